@@ -1,0 +1,162 @@
+using System;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.Windows.Forms;
+
+internal sealed class SegmentWriter
+{
+	public bool WriteSegments(int recordId, int periodId, int column, int row, ClipboardGrid grid, ReportModel model)
+	{
+		int num = 0;
+		int num2 = 0;
+		string text = "";
+		string text2 = "";
+		string fldName = "";
+		string text3 = "";
+		string tableName = "";
+		text3 = recordId.ToString();
+		if (column == model.dth.edx || column == checked(model.dth.edx + 6) || column == checked(model.dth.edx + 5) || column == checked(model.dth.edx + 4))
+		{
+			if (column == model.dth.edx)
+			{
+				num = 4;
+			}
+			else if (column == checked(model.dth.edx + 6))
+			{
+				num = 3;
+			}
+			else if (column == checked(model.dth.edx + 4))
+			{
+				num = 5;
+			}
+			else if (column == checked(model.dth.edx + 5))
+			{
+				num = 4;
+			}
+			num2 = 1;
+			int num3 = column;
+			int num4 = checked(column + num);
+			int num5 = num3;
+			int to2 = num4 - 1;
+			if (num5 <= to2)
+			{
+				do
+				{
+					text2 = StringTable.GetString(21093) + checked(num5 + 1).ToString();
+					fldName = EscapeSql(grid.GetCellText(row, num5));
+					text = text + text2 + StringTable.GetString(21077) + fldName + StringTable.GetString(21000);
+					checked
+					{
+						num5++;
+					}
+				}
+				while (num5 <= to2);
+			}
+			text = text.Substring(0, checked(text.Length - 1));
+			text = StringTable.GetString(20997) + text + StringTable.GetString(20979) + recordId.ToString() + StringTable.GetString(20957) + periodId.ToString();
+			model.dtg.eim(text);
+		}
+		else if (column == model.dth.edv || column == model.dth.edu || column == model.dth.edw)
+		{
+			text2 = StringTable.GetString(21093) + checked(column + 1).ToString();
+			num2 = 1;
+			text = "";
+			fldName = EscapeSql(grid.GetCellText(row, column));
+			text = text + text2 + StringTable.GetString(21077) + fldName + StringTable.GetString(21000);
+			if (column == model.dth.edv)
+			{
+				int num4 = model.dth.edz;
+				int num6 = model.dth.eea;
+				int num5 = num4;
+				int to2 = checked(num6 + 1);
+				if (num5 < to2)
+				{
+					do
+					{
+						text2 = StringTable.GetString(21093) + checked(num5 + 1).ToString();
+						fldName = EscapeSql(grid.GetCellText(row, num5));
+						text = text + text2 + StringTable.GetString(21077) + fldName + StringTable.GetString(21000);
+						checked
+						{
+							num5++;
+						}
+					}
+					while (num5 < to2);
+				}
+			}
+			if (column == model.dth.edu || column == model.dth.edw)
+			{
+				int num4 = model.dth.edx;
+				int num6 = model.dth.edy;
+				int num5 = num4;
+				int to2 = checked(num6 + 1);
+				if (num5 < to2)
+				{
+					do
+					{
+						text2 = StringTable.GetString(21093) + checked(num5 + 1).ToString();
+						fldName = EscapeSql(grid.GetCellText(row, num5));
+						text = text + text2 + StringTable.GetString(21077) + fldName + StringTable.GetString(21000);
+						checked
+						{
+							num5++;
+						}
+					}
+					while (num5 < to2);
+				}
+			}
+			text = text.Substring(0, checked(text.Length - 1));
+			text = StringTable.GetString(20997) + text + StringTable.GetString(20979) + recordId.ToString() + StringTable.GetString(20957) + periodId.ToString();
+			model.dtg.eim(text);
+		}
+		else if (column < checked(model.dth.edm - 1) || column > checked(model.dth.edm + 11))
+		{
+			if (column < checked(model.dth.edo - 1) || column > checked(model.dth.edp + 4))
+			{
+				if (column != model.dth.edf && column != model.dth.ede)
+				{
+					if (column >= model.dth.edk && column <= model.dth.edl)
+					{
+						fldName = EscapeSql(grid.GetCellText(row, column));
+						text2 = EscapeSql(grid.GetRowText(column));
+						num2 = 1;
+						tableName = StringTable.GetString(22450);
+						text = StringTable.GetString(20899) + tableName + StringTable.GetString(20979) + text3 + StringTable.GetString(20957) + periodId.ToString() + StringTable.GetString(22482) + EscapeSql(grid.GetRowText(column)) + StringTable.GetString(22455);
+						model.dtg.eim(text);
+						text = StringTable.GetString(22427) + tableName + StringTable.GetString(22275) + text3 + StringTable.GetString(22211) + periodId.ToString() + StringTable.GetString(22190) + text2 + StringTable.GetString(31321) + fldName + StringTable.GetString(31313);
+						model.dtg.eim(text);
+					}
+					else if (column >= model.dth.edi && column <= model.dth.edj || column == model.dth.edd)
+					{
+						text2 = EscapeSql(grid.GetRowText(column));
+						tableName = StringTable.GetString(29571);
+						num2 = 1;
+						fldName = EscapeSql(grid.GetCellText(row, column));
+						text = StringTable.GetString(20899) + tableName + StringTable.GetString(20979) + text3 + StringTable.GetString(20957) + periodId.ToString() + StringTable.GetString(22482) + EscapeSql(grid.GetRowText(column)) + StringTable.GetString(22455);
+						model.dtg.eim(text);
+						text = StringTable.GetString(22427) + tableName + StringTable.GetString(22275) + text3 + StringTable.GetString(22211) + periodId.ToString() + StringTable.GetString(22190) + text2 + StringTable.GetString(31321) + fldName + StringTable.GetString(31313);
+						model.dtg.eim(text);
+					}
+					else
+					{
+						text2 = StringTable.GetString(21093) + checked(column + 1).ToString();
+						num2 = 1;
+						fldName = EscapeSql(grid.GetCellText(row, column));
+						text = StringTable.GetString(30617) + text2 + StringTable.GetString(21077) + fldName + StringTable.GetString(30394) + text3 + StringTable.GetString(20957) + periodId.ToString();
+						model.dtg.eim(text);
+					}
+				}
+			}
+		}
+		return num2 != 0;
+	}
+
+	private static string EscapeSql(string value)
+	{
+		if (value == null)
+		{
+			return null;
+		}
+		return value.Replace("'", "''");
+	}
+}
