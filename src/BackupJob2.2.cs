@@ -1,4 +1,4 @@
-internal sealed class BackupJob2 {
+internal sealed partial class BackupJob2 {
     private string FitToWidth(string b, int d) {
         if (SelfInstanceHolder115.qvn(b, (char)ConstantProvider.ohc(110)) > -1) {
             return b;

@@ -1,6 +1,6 @@
 using System.Text;
 
-internal sealed class CultureTags
+internal sealed partial class CultureTags
 {
 	/// <summary>
 	/// Trims the input and maps it to the canonical value of the first alias group it matches,

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Text;
-using System.Management;
-using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;

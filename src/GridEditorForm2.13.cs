@@ -201,9 +201,4 @@ internal sealed partial class GridEditorForm2 : Form
 		}
 		MessageBox.Show(StringTable.GetString(840352), StringTable.GetString(840325), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 	}
-
-	private static string EscapeSql(string value)
-	{
-		return value == null ? null : value.Replace("'", "''");
-	}
 }

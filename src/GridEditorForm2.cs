@@ -6,6 +6,10 @@ using System.Windows.Forms;
 
 internal sealed partial class GridEditorForm2 : Form
 {
+	internal delegate void BackupState();
+
+	private BackupState completionHandler;
+
 	/// <summary>
 	/// Adds a handler to completionHandler without a lock. Delegate.Combine returns a new delegate,
 	/// so the loop retries until no other thread has swapped the field between the read and the

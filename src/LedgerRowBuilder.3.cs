@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-internal sealed class LedgerRowBuilder {
+internal sealed partial class LedgerRowBuilder {
     internal int columnIndex;
 
     internal ReportModel Context;

@@ -1,9 +1,5 @@
 using NorroRix;
 using NorroRix.Properties;
-using DocumentFormat.OpenXml.Packaging;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.IO;
-using PdfSharp.Xps;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,7 +9,6 @@ using System.Data.SqlServerCe;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO.Compression;
-using System.Management;
 using System.Net.Http;
 using System.Text;
 using System.Timers;

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 internal sealed partial class MeasurementSet
 {
-    internal ReportModel ScanModel;
-
     internal ArrayList LayoutTextBlock(Hashtable values, string itemKey, string itemText, double width, double height, double blockLength, string option)
     {
         double current = ConstantProvider.ohf(0);

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 internal sealed partial class MeasurementSet
 {
-	internal ReportModel ScanModel;
-
 	internal ArrayList WrapParagraph(Hashtable table, Dictionary<string, string> entries, string name, string style, double width, double height, double step, string profile, ref bool handled, bool useDefaultSize = false, bool limitGap = false, string suffix = "")
 	{
 		double totalLength = 0.0;

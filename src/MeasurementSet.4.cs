@@ -6,16 +6,6 @@ using System.Collections;
 
 internal sealed partial class MeasurementSet
 {
-    private double Value1;
-    private double Value2;
-    private double Value3;
-    private double Value4;
-    private double Value5;
-    private double Value6;
-    private double Value7;
-    private double Value8;
-    private double Value9;
-
     /// <summary>
     /// Loads the coefficients for the given item and category and calculates the rate.
     /// </summary>

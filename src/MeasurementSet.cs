@@ -1,8 +1,8 @@
 /// <summary>
-/// Nine private doubles and three fields shared within the assembly; no members read or write the
-/// doubles.
+/// Nine private doubles (the coefficients TryCalculate loads) and three fields shared within the
+/// assembly.
 /// </summary>
-internal sealed class MeasurementSet
+internal sealed partial class MeasurementSet
 {
     private double Value1;
     private double Value2;

@@ -1,28 +1,13 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
-using System.Data.SqlClient;
 using System.Data.SqlServerCe;
 using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 
-internal sealed class RecordLoader
+internal sealed partial class RecordLoader
 {
-	internal string ConnectionString;
-
-	private OleDbCommand oleDbCommand;
-
-	internal string ProviderName2;
-
-	private SqlCeConnection sqlCeConnection;
-
-	private SQLiteConnection sqliteConnection;
-
-	private SQLiteDataAdapter sqliteAdapter;
-
-	private SqlCeDataAdapter sqlCeAdapter;
-
 	/// <summary>
 	/// Returns the first non-null value of the column as an int, or 0 when there is no connection
 	/// string, no matching row, or an error, so 0 alone does not tell these cases apart.

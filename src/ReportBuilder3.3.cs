@@ -2,15 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using System.Data.SqlClient;
-using PdfSharp;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
 using System.Text;
 using System.Drawing.Drawing2D;
-using DocumentFormat.OpenXml;
-using DocumentFormat.OpenXml.Packaging;
-using DocumentFormat.OpenXml.Spreadsheet;
 using NorroRix;
 
 internal sealed partial class ReportBuilder3

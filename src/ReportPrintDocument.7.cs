@@ -7,29 +7,7 @@ using System.Drawing.Printing;
 /// move it down, so call them in that order. ReleaseResources empties the shared caches once the
 /// page is done.
 /// </summary>
-internal sealed class ReportPrintDocument : PrintDocument {
-    private Font HeaderFont;
-    private Font BodyFont;
-    private Bitmap LogoBitmap;
-    private Bitmap StampBitmap;
-    private Image Background;
-    private Image StampImage;
-    private ArrayList PageImages;
-    private Hashtable FontCache;
-    private Hashtable ColorCache;
-    private Hashtable ImageCache;
-    private string currentText;
-    private string Caption;
-    public string Author;
-    public string Company;
-    public string Notes;
-    private float LeftMargin;
-    private float CursorY;
-    public RecordLoader Layout;
-    private float ColumnSpacing;
-    private Pen gridPen;
-    public int FontSize;
-    public bool HasMorePages;
+internal sealed partial class ReportPrintDocument : PrintDocument {
 
     /// <summary>
     /// Draws a header strip of fixed height at CursorY: a caption cell, an optional stamp image,

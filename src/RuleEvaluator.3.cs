@@ -4,7 +4,7 @@ using System.Collections;
 /// Classifies a record in two stages: two screening answers gate the check, then six scored answers
 /// are counted against a threshold.
 /// </summary>
-internal sealed class RuleEvaluator
+internal sealed partial class RuleEvaluator
 {
 	internal bool IsHighRisk(Hashtable b)
 	{

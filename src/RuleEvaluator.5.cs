@@ -22,15 +22,6 @@ internal sealed partial class RuleEvaluator
     }
 
     /// <summary>
-    /// Compares the field's text with the string for expected through StringEquality.pmg. The rules
-    /// combine several of these calls with || to accept any one of a set of values.
-    /// </summary>
-    private static bool FieldIs(Hashtable values, int key, int expected)
-    {
-        return StringEquality.pmg(FieldText(values, key), StringTable.GetString(expected));
-    }
-
-    /// <summary>
     /// Splits one entry of the list into parts. Only one slot of the separator array is filled; the
     /// other slots keep the default char.
     /// </summary>

@@ -171,6 +171,11 @@ internal static class NumberParser2
         }
         return result;
     }
+    internal static int ParseInt(string text)
+    {
+        // Like ParseFloat and ParseDouble: text that is not a number yields the default value.
+        return int.TryParse(text, out int parsed) ? parsed : ConstantProvider.ohc(1);
+    }
     internal static double Square(double value)
     {
         return value * value;

@@ -235,4 +235,7 @@ internal sealed class ActionTextColumn : DataGridTextBoxColumn
             base.Edit(_Source, rowNum, bounds, @readonly, val, isInstantText);
         }
     }
+
+    // Hidden constant of StatusResolver.ResolveStatus; 61 is -24, pinned by its state machine.
+    internal static int DecodeState(int id) => id == 61 ? -24 : id;
 }

@@ -4,8 +4,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-namespace NorroRix
-{
     internal sealed partial class GridEditorForm2 : Form
     {
         private void ApplyClick(object b, EventArgs d)
@@ -337,4 +335,3 @@ namespace NorroRix
             }
         }
     }
-}
