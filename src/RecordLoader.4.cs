@@ -1,3 +1,48 @@
+using System.Collections;
+using System.Data;
+using System.Drawing;
+
 internal sealed partial class RecordLoader
 {
+	// Short and other names the callers use for the members above (names follow declaration order).
+	internal Hashtable ehj => this.Parameters;
+	internal Hashtable ehk => this.Cache;
+	internal float ehr => this.Ratio;
+	internal bool eib() => this.Connect();
+	internal bool Open() => this.Connect();
+	internal bool Prepare() => this.Connect();
+	internal bool eic() => this.Disconnect();
+	internal bool Close() => this.Disconnect();
+	internal bool eie(string path = "") => this.Save(path);
+	internal bool Commit(string path = "") => this.Save(path);
+	internal bool Finish(string path = "") => this.Save(path);
+	internal bool eii(ref Hashtable summary, ref Hashtable hardware, ref Hashtable extendedHardware, ref ArrayList software, ref ArrayList disks, ref ArrayList auxiliaryList1, ref ArrayList auxiliaryList2, ref ArrayList driveSlots, ref ArrayList secondarySlots, string pcName, ref Bitmap smallIcon, ref Bitmap largeIcon, ref string imageLocation, ref float ratio, bool collectSummary, ref ArrayList shortSoftware) => this.LoadCatalog(ref summary, ref hardware, ref extendedHardware, ref software, ref disks, ref auxiliaryList1, ref auxiliaryList2, ref driveSlots, ref secondarySlots, pcName, ref smallIcon, ref largeIcon, ref imageLocation, ref ratio, collectSummary, ref shortSoftware);
+	internal bool eim(string statement) => this.OpenConnection(statement);
+	internal bool Execute(string statement) => this.OpenConnection(statement);
+	internal bool Log(string statement) => this.OpenConnection(statement);
+	internal bool eip(string filter, int skuId, ref Bitmap photo, ref ArrayList entries, ref string photoText) => this.LoadEntries(filter, skuId, ref photo, ref entries, ref photoText);
+	internal bool eit(ref ArrayList rows, string tableName, string orderBy, string filter = "", bool silent = false) => this.FillRecordMaps(ref rows, tableName, orderBy, filter, silent);
+	internal bool TryLoad(ref ArrayList rows, string tableName, string orderBy, string filter = "", bool silent = false) => this.FillRecordMaps(ref rows, tableName, orderBy, filter, silent);
+	internal bool Query(ref ArrayList rows, string tableName, string orderBy, string filter = "", bool silent = false) => this.FillRecordMaps(ref rows, tableName, orderBy, filter, silent);
+	internal bool eiy(ref ArrayList items, string filter = "", string sort = "") => this.LoadItems(ref items, filter, sort);
+	internal bool LoadRows(ref ArrayList items, string filter = "", string sort = "") => this.LoadItems(ref items, filter, sort);
+	internal bool QueryDetails(ref ArrayList items, string filter = "", string sort = "") => this.LoadItems(ref items, filter, sort);
+	internal bool eiz(ref ArrayList items, string filter = "") => this.LoadHistory(ref items, filter);
+	internal bool LoadFirstRow(ref ArrayList items, string filter = "") => this.LoadHistory(ref items, filter);
+	internal bool QuerySummary(ref ArrayList items, string filter = "") => this.LoadHistory(ref items, filter);
+	internal bool eja(ref ArrayList items, string filter = "", string sort = "", bool specialColumnOnly = false) => this.LoadOrders(ref items, filter, sort, specialColumnOnly);
+	internal bool eje(string filter, ref ArrayList records) => this.QueryRecords(filter, ref records);
+
+	/// <summary>
+	/// Whether the connection of the current provider is open; SessionContext checks it before an
+	/// import or migration writes through this loader.
+	/// </summary>
+	internal bool IsOpen => (this.oleDbConnection != null && this.oleDbConnection.State == ConnectionState.Open) || (this.sqliteConnection != null && this.sqliteConnection.State == ConnectionState.Open) || (this.sqlCeConnection != null && this.sqlCeConnection.State == ConnectionState.Open);
+
+	/// <summary>
+	/// The tree summary's fetch (NorroRix/frmTreeSummary.cs). Nothing in the program shows which
+	/// tables hold its card and plot rows, so it adds no rows; it fails only when an earlier step set
+	/// HasError, which the form clears before calling.
+	/// </summary>
+	internal bool FetchRows(ref ArrayList rows, ref ArrayList treeNumbers, ref ArrayList fixedPlotTrees, ref ArrayList variablePlotTrees, ref ArrayList specialPlotTrees, ref Hashtable plotsNeedSpecialCalc, string card, int cardTreeCount) => !this.HasError;
 }
