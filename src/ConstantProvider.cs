@@ -20,6 +20,10 @@ internal static class ConstantProvider
         { 126, 40 }, { 127, 41 }, { 42, 42 }, { 128, 43 }, { 115, 44 }, { 109, 45 }, { 110, 46 }, { 129, 47 }, { 8, 48 }, { 27, 49 },
         { 7, 50 }, { 28, 51 }, { 130, 52 }, { 131, 53 }, { 29, 54 }, { 132, 55 }, { 133, 56 }, { 134, 57 }, { 135, 58 }, { 136, 59 },
         { 120, 60 }, { 44, 89 }, { 141, 88 }, { 252, 86 }, { 258, 93 },
+        // Bucket rows: labels[bucket - ohc(172)] indexes the 9 (ohc(16)) or 11 (ohc(35)) summary labels in
+        // this order, and ohc(331) must be at least every size class CultureTags.GetBucketIndex returns.
+        { 332, 173 }, { 333, 174 }, { 334, 175 }, { 330, 176 }, { 335, 177 }, { 336, 178 }, { 337, 179 }, { 338, 180 },
+        { 339, 181 }, { 0, 182 }, { 331, 171 },
     };
 
     // ohe(0) and ohf(0) start the running sums, so they are 0.

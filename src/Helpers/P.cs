@@ -36,7 +36,7 @@ internal static class PageEndMarker
 
 internal static class PageHasMore
 {
-    internal static bool suh(PrintPageEventArgs e) => e.HasMorePages;
+    internal static bool suh(PrintPageEventArgs e) => e.Cancel;
     internal static bool Check(PrintPageEventArgs e) => suh(e);
     internal static bool Get(PrintPageEventArgs e) => suh(e);
     internal static bool HasMorePages(PrintPageEventArgs e) => suh(e);

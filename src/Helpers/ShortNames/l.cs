@@ -1,0 +1,6 @@
+using System.IO;
+
+internal static class lx
+{
+    internal static MemoryStream ort() => new MemoryStream();
+}

@@ -1,0 +1,6 @@
+using System;
+
+internal static class nu
+{
+    internal static Type ovm(object value) => value.GetType();
+}

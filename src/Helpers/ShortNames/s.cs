@@ -1,0 +1,7 @@
+using System;
+using System.Data;
+
+internal static class sk
+{
+    internal static DataColumn peo(string columnName, Type dataType) => new DataColumn(columnName, dataType);
+}
