@@ -490,10 +490,10 @@ internal sealed class ReportPrinter8 : PrintDocument
 		// PageIndex was advanced by BuildSummary before this header is drawn. So 1 marks the
 		// all-groups page, and BuildSummary's subgroupKeys[PageIndex - 1] is the entry read here
 		// as PageIndex - 2.
-		if (ReportDefinition.GroupValues.ContainsKey(currentItem) && PageIndex == 1)
+		if (ReportDefinition.GroupTotals.ContainsKey(currentItem) && PageIndex == 1)
 		{
 			float total = ConstantProvider.GetSingle(0);
-			SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)ReportDefinition.GroupValues[currentItem];
+			SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)ReportDefinition.GroupTotals[currentItem];
 			foreach (string groupKey in groups.Keys)
 			{
 				Hashtable groupValues = groups[groupKey];
@@ -828,9 +828,9 @@ internal sealed class ReportPrinter8 : PrintDocument
 		subgroupKeys.Clear();
 		// Both lists receive the same keys in the same sorted order. DrawHeader and OnPrintPage
 		// index them in step.
-		if (ReportDefinition.GroupValues.ContainsKey(itemName))
+		if (ReportDefinition.GroupTotals.ContainsKey(itemName))
 		{
-			SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)ReportDefinition.GroupValues[itemName];
+			SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)ReportDefinition.GroupTotals[itemName];
 			foreach (string groupKey in groups.Keys)
 			{
 				groupKeys.Add(groupKey);
@@ -846,9 +846,9 @@ internal sealed class ReportPrinter8 : PrintDocument
 			if (PageIndex == 0)
 			{
 				memberTotal = ConstantProvider.GetSingle(0);
-				if (ReportDefinition.GroupValues.ContainsKey(itemName))
+				if (ReportDefinition.GroupTotals.ContainsKey(itemName))
 				{
-					SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)ReportDefinition.GroupValues[itemName];
+					SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)ReportDefinition.GroupTotals[itemName];
 					for (int subIndex = 0; subIndex < subgroupKeys.Count; subIndex = checked(subIndex + 1))
 					{
 						values = groups[Convert.ToString(subgroupKeys[subIndex])];
@@ -864,7 +864,7 @@ internal sealed class ReportPrinter8 : PrintDocument
 				// After the all-groups page only the subgroup at PageIndex - 1 counts, and members
 				// absent from it are skipped. OnPrintPage moves to the next item before PageIndex
 				// - 1 can reach the group count, which keeps this index in range.
-				values = ((SortedDictionary<string, Hashtable>)ReportDefinition.GroupValues[itemName])[Convert.ToString(subgroupKeys[checked(PageIndex - 1)])];
+				values = ((SortedDictionary<string, Hashtable>)ReportDefinition.GroupTotals[itemName])[Convert.ToString(subgroupKeys[checked(PageIndex - 1)])];
 				subgroupKey = Convert.ToString(subgroupKeys[checked(PageIndex - 1)]);
 				if (!values.ContainsKey(memberKey))
 				{
@@ -1072,7 +1072,7 @@ internal sealed class ReportPrinter8 : PrintDocument
 						// Modes 1 and 2 pass the raw share through the secondary breakdown and
 						// keep one entry of the result. isFirstPage is true only on the all-groups
 						// page.
-						if (ReportDefinition.CalculationMode == 1 || ReportDefinition.CalculationMode == 2)
+						if (ReportDefinition.PricingMode == 1 || ReportDefinition.PricingMode == 2)
 						{
 							bool isFirstPage = false;
 							if (PageIndex == 0)

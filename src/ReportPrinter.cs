@@ -1028,4 +1028,27 @@ internal sealed partial class ReportPrinter {
     private static string QuoteValue( string value ) {
         return value == null ? null : value.Replace( "'", "''" );
     }
+
+    internal void Print( ref PrintPageEventArgs e ) => this.RenderPage( ref e );
+    internal bool IsComplete => this.HasMorePages;
+    internal float Position => this.CursorY;
+    private SortedDictionary<int, Hashtable> ftl() => BuildBucketTable();
+
+    /// <summary>
+    /// A fresh bucket table, as CalculateGroup and its twins index it without checking: an empty
+    /// row for every size class CultureTags.GetBucketIndex returns, for the summary rows ohc(172),
+    /// ohc(332)–ohc(334) and the threshold rows ohc(330), ohc(335)–ohc(338), plus the further
+    /// summary rows a caller names.
+    /// </summary>
+    internal static SortedDictionary<int, Hashtable> BuildBucketTable( params int[] extraRows ) {
+        SortedDictionary<int, Hashtable> buckets = new SortedDictionary<int, Hashtable>();
+        int[] rows = { 4, 52, 51, 97, 111, 112, 126, 109, 7, 132, 120, 140, 37, 144, 145, 138, 146, 108, 49, 24, 147, 148, 149, 150, 151, 152, 153, 154, 155, 156, 56, 157, 158, 159, 172, 332, 333, 334, 330, 335, 336, 337, 338 };
+        foreach ( int id in rows ) {
+            buckets[ConstantProvider.ohc( id )] = new Hashtable();
+        }
+        foreach ( int id in extraRows ) {
+            buckets[ConstantProvider.ohc( id )] = new Hashtable();
+        }
+        return buckets;
+    }
 }

@@ -443,4 +443,8 @@ internal sealed class ReportPrinter10
             print_list_off = checked(print_list_off + ConstantProvider.GetInt32(41));
         }
     }
+
+    internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+    internal bool IsComplete => HasMorePages;
+    internal float Position => CursorY;
 }

@@ -1663,4 +1663,10 @@ internal sealed partial class ReportPrinter11
             }
         }
     }
+
+    internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+    internal bool IsComplete => ReportFinished;
+    internal float Position => YPosition;
+    // Two more summary rows than ReportPrinter's table: bucketLabels has ohc(35) = 11 entries.
+    private SortedDictionary<int, Hashtable> CreateBuckets() => ReportPrinter.BuildBucketTable(339, 0);
 }

@@ -1468,4 +1468,9 @@ internal sealed partial class ReportPrinter12
             }
         }
     }
+
+    internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+    internal bool IsComplete => IsLastPage;
+    internal float Position => CursorY;
+    private SortedDictionary<int, Hashtable> CreateBuckets() => ReportPrinter.BuildBucketTable();
 }

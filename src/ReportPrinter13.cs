@@ -763,4 +763,10 @@ internal sealed class ReportPrinter13
 		}
 		ReportState.dtl.gqa(ref RowValues);
 	}
+
+	internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+	internal bool IsComplete => IsLastPage;
+	internal float Position => YPosition;
+	internal bool IsLoaded;
+	internal Dictionary<string, Dictionary<string, Dictionary<string, float>>> Entries { get => CellWidths; set => CellWidths = value; }
 }

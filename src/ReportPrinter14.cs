@@ -1758,4 +1758,8 @@ internal sealed class ReportPrinter14
 		}
 		return result;
 	}
+
+	internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+	internal bool IsComplete => IsFinished;
+	internal float Position => CursorY;
 }

@@ -2238,4 +2238,8 @@ internal sealed class ReportPrinter2
     internal RecordLoader Source;
     private SolidBrush headerBrush;
     private SolidBrush shadeBrush;
+
+    internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+    internal bool IsComplete => IsFirstPage;
+    internal float Position => YPosition;
 }

@@ -814,4 +814,10 @@ internal sealed class ReportPrinter20
         this.PrintState.dtl.gqa(ref this.CurrentRow);
     }
     # endregion
+
+    internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+    internal bool IsComplete => IsLastPage;
+    internal float Position => CursorY;
+    internal System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, float>>> Entries { set => CellMeasures = value; }
+    internal bool IsLoaded;
 }

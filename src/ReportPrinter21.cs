@@ -655,4 +655,8 @@ internal sealed class ReportPrinter21
 	private SolidBrush headerBrush;
 
 	private SolidBrush totalBrush;
+
+	internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+	internal bool IsComplete => hasMorePages;
+	internal float Position => yPosition;
 }

@@ -400,4 +400,8 @@ internal sealed class ReportPrinter22
         Rectangle pageBounds = BoundsReader.sut(b);
         return nextBottom > RectRightEdgeReader.soa(ref pageBounds);
     }
+
+    internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+    internal bool IsComplete => isLastPage;
+    internal float Position => cursorY;
 }

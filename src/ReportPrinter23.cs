@@ -1532,4 +1532,10 @@ internal sealed partial class ReportPrinter23
             DictionaryKeyRemover.syr(this.sections, StringTable.GetString(294563));
         }
     }
+
+    internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+    internal bool IsComplete => IsFirstPage;
+    internal float Position => YPosition;
+
+    private SortedDictionary<int, Hashtable> jpl() => ReportPrinter.BuildBucketTable(339, 0);
 }

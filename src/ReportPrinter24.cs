@@ -469,4 +469,8 @@ internal sealed class ReportPrinter24
         // is empty.
         HashtableWriter.Add(reportData, StringTable.GetString(573743), SelfInstanceHolder043.Clone(rows));
     }
+
+    internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+    internal bool IsComplete => Finished;
+    internal float Position => CursorY;
 }

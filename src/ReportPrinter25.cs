@@ -1141,4 +1141,10 @@ internal sealed partial class ReportPrinter25
 	private SolidBrush headerBrush;
 
 	private SolidBrush shadeBrush;
+
+	internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+	internal bool IsComplete => IsFinished;
+	internal float Position => CurrentY;
+
+	private SortedDictionary<int, Hashtable> CreateBuckets() => ReportPrinter.BuildBucketTable(339, 0);
 }

@@ -1263,4 +1263,8 @@ sealed partial class ReportPrinter26
     }
 
     #endregion
+
+    internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+    internal bool IsComplete => isLastPage;
+    internal float Position => yPosition;
 }

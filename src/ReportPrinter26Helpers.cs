@@ -88,4 +88,6 @@ sealed partial class ReportPrinter26
     }
 
     #endregion
+
+    private SortedDictionary<int, Hashtable> kda() => ReportPrinter.BuildBucketTable(339, 0);
 }

@@ -1279,4 +1279,10 @@ internal sealed partial class ReportPrinter27
 		}
 		HashtableWriter.Add(bucket, key, SelfInstanceHolder020.Box(ref amount));
 	}
+
+	internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+	internal bool IsComplete => HasMorePages;
+	internal float Position => CurrentY;
+
+	private SortedDictionary<int, Hashtable> CreateBuckets() => ReportPrinter.BuildBucketTable();
 }

@@ -493,4 +493,6 @@ internal sealed partial class ReportPrinter28
         }
         HashtableWriter.qbp(bucket, StringTable.GetString(401664), SelfInstanceHolder020.qof(ref amount));
     }
+
+    private SortedDictionary<int, Hashtable> CreateRangeTable() => ReportPrinter.BuildBucketTable();
 }

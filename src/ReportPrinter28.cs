@@ -606,4 +606,8 @@ internal sealed partial class ReportPrinter28
             CursorY += cellHeight;
         }
     }
+
+    internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+    internal bool IsComplete => IsFinished;
+    internal float Position => CursorY;
 }

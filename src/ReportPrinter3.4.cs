@@ -488,7 +488,7 @@ internal sealed partial class ReportPrinter3
                                 }
 
                                 // New entry names default to the first status key.
-                                if (!ValueMap.ContainsKey(entryName))
+                                if (!ValueMap.Contains(entryName))
                                     ValueMap[entryName] = StringTable.GetString(214613);
 
                                 sideLabel = StringTable.GetString(305490);
@@ -2397,4 +2397,10 @@ internal sealed partial class ReportPrinter3
             return ratios;
         }
     }
+
+	// The bodies are the RP3.5 helpers under their readable names.
+	private void ApplyDeltas(ref Hashtable t, string key, double amount) => ExtraAmountAssign(ref t, key, amount);
+	private void AddToTotals(ref Hashtable t, string key, double amount) => AddAmount(ref t, key, amount);
+	private void AccumulateCounts(ref Dictionary<string, int> t, string key, int count) => ExtraCountAssign(ref t, key, count);
+	private void BuildEntries(Hashtable source, ref Hashtable t, string groupKey, string mode, string sectionName, string settingName, string unitName, string statusKey, string remarks, double baseAmount, float scale) => AccumulateItemAmounts(source, ref t, groupKey, mode, sectionName, settingName, unitName, statusKey, remarks, baseAmount, scale);
 }

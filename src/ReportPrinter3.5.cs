@@ -11,7 +11,7 @@ internal sealed partial class ReportPrinter3
 	/// For example, 5 added to a new name "X" in an empty table leaves "X" = 5 and both touched
 	/// summary entries at 5.
 	/// </summary>
-	private void ExtraAmountAssign(ref Hashtable extraAmountInfo, string extraAmountElmName, double extraAmount)
+	internal static void ExtraAmountAssign(ref Hashtable extraAmountInfo, string extraAmountElmName, double extraAmount)
 	{
 		double currentValue = ConstantProvider.ohf(0);
 		// The summary names themselves are ignored, so the summaries are only ever fed through
@@ -75,7 +75,7 @@ internal sealed partial class ReportPrinter3
 	/// <summary>
 	/// Single-key running total; a missing key starts at the added amount.
 	/// </summary>
-	private void AddAmount(ref Hashtable amountInfo, string amountKey, double amount)
+	internal static void AddAmount(ref Hashtable amountInfo, string amountKey, double amount)
 	{
 		double currentValue = ConstantProvider.ohf(0);
 		if (KeyChecker.ppa(amountInfo, amountKey))
@@ -94,7 +94,7 @@ internal sealed partial class ReportPrinter3
 	/// Count counterpart of ExtraAmountAssign with the same summary rules. Checked addition throws
 	/// OverflowException instead of wrapping.
 	/// </summary>
-	private void ExtraCountAssign(ref Dictionary<string, int> countInfo, string countElmName, int count)
+	internal static void ExtraCountAssign(ref Dictionary<string, int> countInfo, string countElmName, int count)
 	{
 		int currentCount = 0;
 		if (StringEquality.pmg(countElmName, StringTable.GetString(796908)) || StringEquality.pmg(countElmName, StringTable.GetString(796885)) || StringEquality.pmg(countElmName, StringTable.GetString(796877)))

@@ -652,4 +652,11 @@ internal sealed partial class ReportPrinter3
         // EndY records where this header block ends.
         EndY = YPosition;
     }
+
+    internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+    internal bool IsComplete { get => IsFinished; set => IsFinished = value; }
+    internal float Position => YPosition;
+    // MainForm picks the row set of PrintPage with this before each pass of the two sections.
+    internal bool UseFirstPart { get => ShowTotals; set => ShowTotals = value; }
+    internal Dictionary<int, Hashtable> SourceData => PageRecords;
 }

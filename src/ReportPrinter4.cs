@@ -999,4 +999,9 @@ internal sealed partial class ReportPrinter4
 			totals.Add(grandTotalKey, amount);
 		}
 	}
+
+	internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+	internal bool IsComplete => hasMorePages;
+	internal float Position => yPosition;
+	private SortedDictionary<int, Hashtable> glr() => ReportPrinter.BuildBucketTable();
 }

@@ -839,7 +839,7 @@ internal sealed partial class ReportPrinter5
                 lastValue = 0.0;
                 multiplier = 1.0;
                 value = 0.0;
-                if (Definition.Mode == 1 || Definition.Mode == 2)
+                if (Definition.PricingMode == 1 || Definition.PricingMode == 2)
                 {
                     bool isFirstPreset = false;
                     if (presetIndex == 1)
@@ -1066,4 +1066,9 @@ internal sealed partial class ReportPrinter5
         }
         table.Add(StringTable.GetString(163171), amount.ToString());
     }
+
+    internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+    internal bool IsComplete => IsLastPage;
+    internal float Position => CurrentY;
+    private SortedDictionary<int, Hashtable> CreateRowTables() => ReportPrinter.BuildBucketTable();
 }

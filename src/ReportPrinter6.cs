@@ -990,4 +990,9 @@ internal sealed partial class ReportPrinter6
         }
         HashtableWriter.qbp(b, StringTable.GetString(250589), SelfInstanceHolder020.qof(ref e));
     }
+
+    internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+    internal bool IsComplete => hasMorePages;
+    internal float Position => cursorY;
+    private SortedDictionary<int, Hashtable> CreateRangeTable() => ReportPrinter.BuildBucketTable();
 }

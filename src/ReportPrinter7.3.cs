@@ -730,4 +730,160 @@ internal sealed partial class ReportPrinter7
 		}
 		return totals;
 	}
+
+	// The summary-keeping add, the plain add and the count add are ReportPrinter3's.
+	private void hej(ref Hashtable t, string key, double amount) => ReportPrinter3.ExtraAmountAssign(ref t, key, amount);
+	private void hek(ref Hashtable t, string key, double amount) => ReportPrinter3.AddAmount(ref t, key, amount);
+	private void hel(ref Dictionary<string, int> t, string key, int count) => ReportPrinter3.ExtraCountAssign(ref t, key, count);
+
+	/// <summary>
+	/// Adds each qualifying row of the group in source into totals under its category code: the
+	/// twelve-argument twin of ReportPrinter3.AccumulateItemAmounts, through the tertiary breakdown.
+	/// </summary>
+	private void hem(Hashtable source, ref Hashtable totals, string groupKey, string kind, string period, string filter, string settingKey, string scope, string region, string target, double amount, float rate)
+	{
+		ArrayList orders = ListFactory2.qcv();
+		Dictionary<string, double> breakdown = DictionaryFactory2.qff();
+		string itemId = "";
+		string itemValue = "";
+		string status = "";
+		string categoryLabel = "";
+		string flagText = "";
+		string notes = "";
+		string category = "";
+		string resolvedStatus = "";
+		string query = "";
+		double total = ConstantProvider.ohf(0);
+		StatusResolver statusResolver = new StatusResolver();
+		ScenarioCalculator calculator = new ScenarioCalculator();
+		double baseline = ConstantProvider.ohf(0);
+		bool includeExtra = false;
+		CultureTags tags = new CultureTags();
+		tags.Helper = Printer;
+		tags.Context = ReportContext;
+		ArrayList rows = null;
+		ArrayList row = null;
+		// Nothing is added unless the group exists and kind matches 676272.
+		if (!KeyChecker.ppa(source, groupKey) || !(kind == StringTable.GetString(676272)))
+		{
+			return;
+		}
+		rows = (ArrayList)HashtableReader.ppc(source, groupKey);
+		// Rows are read from index 1 in steps of 3, for example 1, 4, 7, so the rows in between
+		// are never totalled.
+		for (int i = ConstantProvider.ohc(1); i < ListCounter.qdr(rows); i = checked(i + ConstantProvider.ohc(3)))
+		{
+			row = (ArrayList)ListAccess.qdb(rows, i);
+			// Column 13 is read below, so shorter rows are skipped.
+			if (ListCounter.qdr(row) > ConstantProvider.ohc(13))
+			{
+				itemId = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(1)));
+				category = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(2)));
+				status = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(13)));
+				itemValue = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(12)));
+				// The setting and ReportContext.dng choose which threshold table applies; a category
+				// missing from that table has no threshold.
+				if (ConfigReader.qhb(ReportContext.dsj, settingKey) == StringTable.GetString(676266) && ReportContext.dng == StringTable.GetString(676264))
+				{
+					if (KeyChecker.ppa(ReportContext.dqj, CultureTags.NormalizeCulture(category)))
+					{
+						string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportContext.dqj, CultureTags.NormalizeCulture(category)), StringTable.GetString(676261)));
+						if (NumberParser2.ParseFloat(itemValue) < NumberParser2.ParseFloat(limit))
+						{
+							continue;
+						}
+					}
+				}
+				else if (KeyChecker.ppa(ReportContext.dqi, CultureTags.NormalizeCulture(category)))
+				{
+					string limit2 = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportContext.dqi, CultureTags.NormalizeCulture(category)), StringTable.GetString(676261)));
+					if (NumberParser2.ParseFloat(itemValue) < NumberParser2.ParseFloat(limit2))
+					{
+						continue;
+					}
+				}
+				// This composite key is rebuilt for the ReportContext.drl and ReportContext.drm checks and
+				// must stay in the same format as the one used with ReportContext.dqm.
+				string key = StringJoiner.ConcatThree(groupKey, StringTable.GetString(676254), itemId);
+				if (KeyChecker.ppa(ReportContext.dqm, key))
+				{
+					if (status == StringTable.GetString(676252) || status == StringTable.GetString(676250) || status == StringTable.GetString(676209) || status == StringTable.GetString(676192))
+					{
+						status = StringTable.GetString(676192);
+					}
+					else
+					{
+						status = StringTable.GetString(676190);
+					}
+				}
+				flagText = StringTable.GetString(676188);
+				if (status == StringTable.GetString(676252) || status == StringTable.GetString(676250) || status == StringTable.GetString(676209))
+				{
+					flagText = StringTable.GetString(676186);
+				}
+				// Reset for each row so that a row whose order load fails does not carry over the
+				// previous row's notes or labels.
+				notes = "";
+				resolvedStatus = "";
+				categoryLabel = "";
+				query = FormatJoiner.phc(StringTable.GetString(676184), groupKey, StringTable.GetString(676169), itemId);
+				if (Printer.LoadOrders(ref orders, query, "", ConstantProvider.ohc(1) != 0))
+				{
+					// Only the order at this single index is used for the notes and the status.
+					Hashtable order = (Hashtable)ListAccess.qdb(orders, ConstantProvider.ohc(1));
+					if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(order, StringTable.GetString(676149)))), ""))
+					{
+						notes = StringAppender.ovq(notes, StringTable.GetString(676143));
+					}
+					if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(order, StringTable.GetString(676140)))), ""))
+					{
+						notes = StringAppender.ovq(notes, StringTable.GetString(676134));
+					}
+					if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(order, StringTable.GetString(676131)))), ""))
+					{
+						notes = StringAppender.ovq(notes, StringTable.GetString(676125));
+					}
+					if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(order, StringTable.GetString(676122)))), ""))
+					{
+						notes = StringAppender.ovq(notes, StringTable.GetString(676116));
+					}
+					categoryLabel = CultureTags.GetCategoryLabel(category, status, region, ReportContext.dmn);
+					resolvedStatus = statusResolver.ResolveStatus(order, region, ReportContext, categoryLabel);
+				}
+				// The amount columns are 17, 20, 23 and so on, summed from zero for each row.
+				total = ConstantProvider.ohf(0);
+				for (int j = ConstantProvider.ohc(17); j < ListCounter.qdr(row); j = checked(j + ConstantProvider.ohc(3)))
+				{
+					total += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(row, j)));
+				}
+				// A row reaches the totals only if it passes both status filters.
+				if (!StringComparer2.pho(status, StringTable.GetString(676192)) && !ListContains.qdl(ReportContext.drl, StringJoiner.ConcatThree(groupKey, StringTable.GetString(676254), itemId)))
+				{
+					continue;
+				}
+				if (!StringComparer2.pho(status, StringTable.GetString(676190)) && (!(status == StringTable.GetString(676190)) || !ListContains.qdl(ReportContext.drm, StringJoiner.ConcatThree(groupKey, StringTable.GetString(676254), itemId))))
+				{
+					continue;
+				}
+				// For modes 2 and 3 the scenario breakdown replaces the row total before the final
+				// adjustment.
+				if (ReportContext.dno == ConstantProvider.ohc(3) || ReportContext.dno == ConstantProvider.ohc(2))
+				{
+					includeExtra = ConstantProvider.ohc(1) != 0;
+					if (groupDepth == 0)
+					{
+						includeExtra = ConstantProvider.ohc(3) != 0;
+					}
+					CacheClearer.qgf(breakdown);
+					breakdown = calculator.BuildTertiaryBreakdown(ReportContext, includeExtra, total, amount, baseline, category, period, resolvedStatus, filter, settingKey, scope, notes, categoryLabel, flagText, itemValue, status, rate);
+					total = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(676113));
+				}
+				// The value from eez replaces total and is what gets added; the summed columns are
+				// only an input to it.
+				total = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(tags.eez(groupKey, period, region, itemId, category, status, itemValue, target, amount, total, ConstantProvider.ohc(1) != 0, rate), StringTable.GetString(676106))));
+				hek(ref totals, category, total);
+			}
+		}
+	}
+
 }

@@ -56,6 +56,8 @@ internal sealed partial class ReportPrinter7
 
 	private int colStep;
 
+	private int has;
+
 	private float cellWidth;
 
 	private int lineHeight;
@@ -486,4 +488,8 @@ internal sealed partial class ReportPrinter7
 		YPosition += height;
 		savedY = YPosition;
 	}
+
+	internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+	internal bool IsComplete => PrintComplete;
+	internal float Position => YPosition;
 }

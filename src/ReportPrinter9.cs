@@ -1527,4 +1527,8 @@ internal sealed class ReportPrinter9
         x = margins.Left;
         this._legendDone = true;
     }
+
+    internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+    internal bool IsComplete => ShowHeader;
+    internal float Position => YPosition;
 }
