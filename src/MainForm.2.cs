@@ -406,6 +406,7 @@ internal sealed partial class MainForm : Form
 				mkj.dtz();
 				ItemVisibilitySetter.trj(mgq, true);
 				mkj.dur(StringTable.GetString(660069), ref mlc);
+				mlc.FillTables();
 				mlc.eie("");
 				text = StringTable.GetString(660231);
 				mlc.OpenConnection(text);

@@ -8,12 +8,14 @@ using System.Data.Common;
 using System.Data.SqlServerCe;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.IO.Compression;
 using System.Net.Http;
 using System.Text;
 using System.Timers;
 using System.Web;
 using System.Windows.Forms;
+using Microsoft.Win32;
 
 [CLSCompliant(true)]
 internal sealed partial class MainForm : Form
@@ -461,6 +463,123 @@ internal sealed partial class MainForm : Form
             // Any failure during construction is formatted and passed on instead of being thrown.
             // The form can therefore exist with only part of its setup applied.
             SelfInstanceHolder046.qqf(ExceptionFormatter.qbt(exception));
+        }
+    }
+
+    // The short names MainForm.2 uses for fields above: a name's place in the declaration
+    // order points to its field.
+    private OpenFileDialog mee => this.openFileDialog;
+    private SaveFileDialog meg => this.saveFileDialog;
+    private ToolStripMenuItem mer => this.fileCloseItem;
+    private SplitContainer mgm => this.splitContainer;
+    private ToolStripButton mgq => this.exportToolButton;
+    private ConfigStore mio => this.configStore;
+    private ToolStripMenuItem mjn => this.connectItem;
+    private ActionHandler mkf => this.controller;
+    private ReportModel mkj => this.options;
+    private ref PageSettings mkr => ref this.pageSettings;
+    private ref RecordLoader mlc => ref this.editorState;
+    private ArrayList mld => this.pendingItems;
+
+    /// <summary>
+    /// Ticks the progress bar of the overlay while the controller works. The timer runs on a
+    /// pool thread, so the step is handed to the window's thread.
+    /// </summary>
+    private void mnx(object sender, ElapsedEventArgs e)
+    {
+        if (this.IsHandleCreated)
+            this.BeginInvoke(new MethodInvoker(delegate { this.progressBar.Value = (this.progressBar.Value + 10) % (this.progressBar.Maximum + 1); }));
+    }
+
+    // The controller's sign-in has started: the progress overlay shows and the timer ticks it.
+    private void mny(object sender, EventArgs e)
+    {
+        this.actionPanel.Left = this.Width / 2 - this.actionPanel.Width / 2;
+        this.actionPanel.Top = this.Height / 2 - this.actionPanel.Height;
+        this.actionPanel.BringToFront();
+        this.actionPanel.Visible = true;
+        this.progressTimer.Start();
+    }
+
+    // A status text of the controller (the licence server's answer) goes to the status bar.
+    private void mnz(object sender, f e)
+    {
+        this.statusBar.Text = e.Text;
+    }
+
+    // The sign-in has ended: the timer stops and the overlay goes.
+    private void mob(object sender, EventArgs e)
+    {
+        this.progressTimer.Stop();
+        this.actionPanel.Visible = false;
+        this.progressBar.Value = 0;
+    }
+
+    // The licence server could not be asked.
+    private void moc(object sender, c e)
+    {
+        MessageBox.Show(e.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+    }
+
+    // The server accepted the sign-in, so the licence button is no longer offered. The licence
+    // flag itself is only ever set at start-up, from the stored key.
+    private void mod(object sender, EventArgs e)
+    {
+        this.licenseButton.Visible = false;
+    }
+
+    // The server refused the sign-in: its answer is in the status bar and the licence button
+    // stays offered.
+    private void moe(object sender, EventArgs e)
+    {
+        this.licenseButton.Visible = true;
+    }
+
+    /// <summary>
+    /// Resolves an assembly the program carries as a gzip resource named after it. The first
+    /// request loads it and later ones are served from assemblyCache; other names are left to
+    /// the runtime.
+    /// </summary>
+    private System.Reflection.Assembly moh(object sender, ResolveEventArgs args)
+    {
+        string name = new System.Reflection.AssemblyName(args.Name).Name;
+        if (!this.assemblyCache.ContainsKey(name))
+        {
+            using (Stream stream = typeof(MainForm).Assembly.GetManifestResourceStream(name + ".dll.gz"))
+            {
+                if (stream == null)
+                    return null;
+                using (GZipStream unzip = new GZipStream(stream, CompressionMode.Decompress))
+                using (MemoryStream bytes = new MemoryStream())
+                {
+                    unzip.CopyTo(bytes);
+                    this.assemblyCache[name] = System.Reflection.Assembly.Load(bytes.ToArray());
+                }
+            }
+        }
+        return this.assemblyCache[name];
+    }
+
+    /// <summary>
+    /// Reads back what the last closing saved under HKCU\662787: the recent files and the page
+    /// settings. The key is created when missing, so that closing has a key to save into.
+    /// </summary>
+    private void SyncOptions()
+    {
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(StringTable.GetString(662787)))
+        {
+            foreach (string path in Convert.ToString(key.GetValue(StringTable.GetString(660473), "")).Split(new string[] { StringTable.GetString(660475) }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                this.pendingItems.Add(path);
+                this.fileCloseItem.DropDownItems.Add(path, null, new EventHandler(this.mph));
+            }
+            // The margins are saved in the order left, right, top, bottom.
+            if (key.GetValue(StringTable.GetString(662652)) != null)
+            {
+                this.pageSettings = new PageSettings();
+                this.pageSettings.Landscape = Convert.ToBoolean(key.GetValue(StringTable.GetString(662682)));
+                this.pageSettings.Margins = new Margins(Convert.ToInt32(key.GetValue(StringTable.GetString(662652))), Convert.ToInt32(key.GetValue(StringTable.GetString(662624))), Convert.ToInt32(key.GetValue(StringTable.GetString(662597))), Convert.ToInt32(key.GetValue(StringTable.GetString(662567))));
+            }
         }
     }
 }

@@ -1,0 +1,108 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Windows.Forms;
+
+internal sealed partial class MainForm : Form
+{
+	// Pending changes of the open database are saved, without a message, before another file is
+	// opened or the window closes.
+	private void ConfirmAndSave()
+	{
+		if (currentPath != "")
+			mru(false);
+	}
+
+	// The two report options (1 and 2) are one choice: options.dno, which the printers and
+	// ResetPageCounters read.
+	private void ApplyOption(int option, object sender, EventArgs e)
+	{
+		mkj.dno = option;
+		sortAscItem.Checked = option == 1;
+		sortDescItem.Checked = option == 2;
+	}
+
+	private bool OpenDocument(string fileName) => OpenFile(fileName);
+
+	private void mph(object sender, EventArgs e) => OpenDocument(Convert.ToString(sender));
+
+	// Saves the open database before a report or an export reads it; nothing is open, nothing runs.
+	private bool mru(bool showMessage) => mkj.dtg != null && CheckReady(showMessage);
+
+	/// <summary>
+	/// The export command: the chosen file gives the name, its folder and, by its ending, the
+	/// format; the two start options go with it.
+	/// </summary>
+	private void ExportMenuItem_Click(object sender, EventArgs e)
+	{
+		if (meg.ShowDialog() == DialogResult.OK)
+			RunExport(Path.GetFileName(meg.FileName), Path.GetDirectoryName(meg.FileName) + Path.DirectorySeparatorChar, meg.FileName, mkj.dnd, mkj.dne, ref progressBar);
+	}
+
+	private void msq(string name, string folder, string extra, ref ProgressBar progress)
+	{
+		if (!mru(true))
+			return;
+		new ExportWriter { recordLoader = mlc, reportModel = mkj, yearlyRecords = headerFont2.PageRecords, monthlyRecords = destinationFile.PageRecords, weeklyRecords = filterBuilder.PageGroups }.Export(ref progress, name);
+	}
+
+	private void msr(string name, string folder, string extra, ref ProgressBar progress)
+	{
+		if (!mru(true))
+			return;
+		new DataExporter { Session = mkj, Archive = mlc, Records = destinationFile.PageRecords }.Generate(ref progress, name);
+	}
+
+	private void mss(string name, string folder, string extra, ref ProgressBar progress) => msv(name, folder, extra, ref progress, true);
+
+	private void mst(string name, string extra) => msv(name, "", extra, ref progressBar, true);
+
+	private void msu(string name, string folder, string extra, ref ProgressBar progress) => msw(name, folder, extra, ref progress);
+
+	private void msv(string name, string folder, string extra, ref ProgressBar progress, bool canOpen)
+	{
+		if (!mru(true))
+			return;
+		new CsvExporter { Filter = mlc, Settings = mkj, Groups = destinationFile.PageRecords }.Export(ref progress, name, canOpen);
+	}
+
+	private bool msw(string name, string folder, string extra, ref ProgressBar progress)
+	{
+		return mru(true) && new CsvExporter2 { importer = mlc }.ExportToFile(ref progress, name);
+	}
+
+	// Shows which file an export step is writing.
+	private void msy(string text, string path)
+	{
+		statusLabel.Text = text + path;
+		statusLabel.Refresh();
+	}
+
+	// After an open: the licence server is asked with the remembered sign-in; an answer other
+	// than yes, or no server, leaves the window offline.
+	private bool mtg()
+	{
+		try
+		{
+			return mkj.dtx.StartHidden && mkf.Check(FileOps.fjs(mkj.dtx.UserName), FileOps.fjs(mkj.dtx.ProxyHost), out string answer);
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	/// <summary>
+	/// Ends a page of a section: the section caption and the page number go under the last line
+	/// its printer drew (sections with loaded entries span the page, the others the margins), and
+	/// an export writer takes the page.
+	/// </summary>
+	private void FinishPage(ref PrintPageEventArgs e, float position, bool wide)
+	{
+		Rectangle area = wide ? e.PageBounds : e.MarginBounds;
+		PrintContext.muj.eaq = e.Graphics;
+		PrintContext.muj.ebe(PrintContext.Instance.Title + " " + mkj.dnq, footerFont, Brushes.Black, area.Left, Math.Min(position + footerFont.Height, area.Bottom - footerFont.Height), new StringFormat());
+		PrintContext.muj.EndPage(e);
+	}
+}
