@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 /// <summary>
-/// The licence controller of MainForm (its field controller). col() asks for the Clade licence
+/// The licence controller of MainForm (its field controller). col() asks for the licence
 /// sign-in (LoginForm) once the window is idle and checks the credentials with the licence
 /// server; com() ends it when the window closes. Each step is reported through the events
 /// MainForm hooks with cnt, cob, cnv, cnx, cod and cnz. The server's address is the registry

@@ -1,4 +1,4 @@
-// Stand-in for the Clade licence server, which can't be had here. ActionHandler posts each
+// Stand-in for the licence server, which can't be had here. ActionHandler posts each
 // sign-in to the address of the registry setting LicenceServer, whose default
 // (ActionHandler.DefaultServer) is this machine. This listener answers every request there with
 // 403 "refused", so no sign-in is ever accepted; with no listener the sign-in fails to connect,
