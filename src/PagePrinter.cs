@@ -215,4 +215,8 @@ internal sealed class PagePrinter
     // This final row height is added on every page, whether or not the remark was printed.
     this.YPosition += SizeHelper.qmh(ref rowSize);
   }
+
+  internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+  internal bool IsComplete => IsLastPage;
+  internal float Position => YPosition;
 }

@@ -1506,4 +1506,15 @@ internal sealed partial class PrintedReportRenderer
             }
         }
     }
+
+    internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+    internal bool IsComplete => IsFinished;
+    internal float Position => CurrentY;
+
+    /// <summary>
+    /// No source survives. PrintPage calls it once per page key, after resetting the group state, and
+    /// DrawSummaryTable then stores currentTotals into pageData; it starts the key's totals empty.
+    /// CollectRows and AddValue, which nothing calls, are the accumulators it would have run.
+    /// </summary>
+    private void gvy(string key) => currentTotals = HashtableFactory.qer();
 }

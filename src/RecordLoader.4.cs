@@ -24,6 +24,7 @@ internal sealed partial class RecordLoader
 	internal bool eit(ref ArrayList rows, string tableName, string orderBy, string filter = "", bool silent = false) => this.FillRecordMaps(ref rows, tableName, orderBy, filter, silent);
 	internal bool TryLoad(ref ArrayList rows, string tableName, string orderBy, string filter = "", bool silent = false) => this.FillRecordMaps(ref rows, tableName, orderBy, filter, silent);
 	internal bool Query(ref ArrayList rows, string tableName, string orderBy, string filter = "", bool silent = false) => this.FillRecordMaps(ref rows, tableName, orderBy, filter, silent);
+	internal bool Load(ref ArrayList rows, string tableName, string orderBy, string filter = "", bool silent = false) => this.FillRecordMaps(ref rows, tableName, orderBy, filter, silent);
 	internal bool eiy(ref ArrayList items, string filter = "", string sort = "") => this.LoadItems(ref items, filter, sort);
 	internal bool LoadRows(ref ArrayList items, string filter = "", string sort = "") => this.LoadItems(ref items, filter, sort);
 	internal bool QueryDetails(ref ArrayList items, string filter = "", string sort = "") => this.LoadItems(ref items, filter, sort);
@@ -31,6 +32,7 @@ internal sealed partial class RecordLoader
 	internal bool LoadFirstRow(ref ArrayList items, string filter = "") => this.LoadHistory(ref items, filter);
 	internal bool QuerySummary(ref ArrayList items, string filter = "") => this.LoadHistory(ref items, filter);
 	internal bool eja(ref ArrayList items, string filter = "", string sort = "", bool specialColumnOnly = false) => this.LoadOrders(ref items, filter, sort, specialColumnOnly);
+	internal bool LoadRecords(ref ArrayList items, string filter = "", string sort = "", bool specialColumnOnly = false) => this.LoadOrders(ref items, filter, sort, specialColumnOnly);
 	internal bool eje(string filter, ref ArrayList records) => this.QueryRecords(filter, ref records);
 
 	/// <summary>

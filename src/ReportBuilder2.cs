@@ -5,6 +5,23 @@ using System.Windows.Forms;
 
 internal sealed partial class ReportBuilder2
 {
+    internal ReportModel Options;
+    internal RecordLoader Resolver;
+    internal Dictionary<int, Hashtable> ActiveRecords;
+    internal Dictionary<int, Hashtable> PendingRecords;
+    internal Dictionary<string, Dictionary<string, Dictionary<string, float>>> Weights = new Dictionary<string, Dictionary<string, Dictionary<string, float>>>();
+    internal Dictionary<string, Dictionary<string, Dictionary<string, float>>> WeightsBackup = new Dictionary<string, Dictionary<string, Dictionary<string, float>>>();
+    private ProgressBar progressBar;
+    private ArrayList entries = new ArrayList();
+    private string lastHeader = "";
+    private bool isExtended;
+
+    // ReportBuilder3 is the fuller twin of this class (same method shapes, see the notes): its
+    // category column names, classifier and detail-row builder serve here.
+    private string[] names = new ReportBuilder3().ColumnNames;
+    private int Classify(string text) => new ReportBuilder3().Classify(text);
+    private ArrayList BuildDetailRows(string b, string d, string e, string g, string l, string m, string n, string p, double r, int t = -1, float x = 0f) => new ReportBuilder3 { Record = Options, Context = Resolver }.BuildDetailRows(b, d, e, g, l, m, n, p, r, t, x);
+
     /// <summary>
     /// Builds or updates report rows in entries, plus per-order totals in Weights and
     /// WeightsBackup, from the work records loaded by Resolver. Returns true when the whole pass

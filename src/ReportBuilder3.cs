@@ -1,10 +1,63 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using Xl = DocumentFormat.OpenXml.Spreadsheet;
 
 internal sealed partial class ReportBuilder3
 {
+	internal ReportModel Record;
+	internal RecordLoader Context;
+	internal Dictionary<int, Hashtable> HeadersByIndex;
+	internal Dictionary<int, Hashtable> DetailsByIndex;
+	internal ArrayList Records;
+	internal Dictionary<string, Dictionary<string, Dictionary<string, float>>> Rates;
+	internal Dictionary<string, Dictionary<string, Dictionary<string, float>>> Adjustments;
+	internal string[] ColumnNames;
+	private string CachedKey;
+	private bool IsShortForm;
+	private ProgressBar euc;
+	// The twin ReportBuilder2 uses these two.
+	internal int Classify(string text) => ClassifyText(text);
+	internal ArrayList BuildDetailRows(string b, string d, string e, string g, string l, string m, string n, string p, double r, int t = -1, float x = 0f) => CollectRows(b, d, e, g, l, m, n, p, r, t, x);
+
+	/// <summary>
+	/// Builds the costing summary (MainForm.ExportToText, SectionDataLoader) with progress shown
+	/// on progress. When write is set and the build succeeds, Records is written to fileName, one
+	/// line per row: an .xlsx name gets a spreadsheet, any other name tab-separated text.
+	/// </summary>
+	internal void eui(ref ProgressBar progress, string fileName, bool write)
+	{
+		euc = progress;
+		if (!BuildReport() || !write)
+			return;
+		if (!string.Equals(Path.GetExtension(fileName), ".xlsx", StringComparison.OrdinalIgnoreCase))
+		{
+			List<string> lines = new List<string>();
+			foreach (ArrayList row in Records)
+				lines.Add(string.Join("\t", row.ToArray()));
+			File.WriteAllLines(fileName, lines);
+			return;
+		}
+		using (SpreadsheetDocument document = SpreadsheetDocument.Create(fileName, SpreadsheetDocumentType.Workbook))
+		{
+			WorkbookPart book = document.AddWorkbookPart();
+			WorksheetPart part = book.AddNewPart<WorksheetPart>();
+			Xl.SheetData data = new Xl.SheetData();
+			foreach (ArrayList row in Records)
+			{
+				Xl.Row line = new Xl.Row();
+				foreach (object value in row)
+					line.Append(new Xl.Cell { DataType = Xl.CellValues.String, CellValue = new Xl.CellValue(Convert.ToString(value)) });
+				data.Append(line);
+			}
+			part.Worksheet = new Xl.Worksheet(data);
+			book.Workbook = new Xl.Workbook(new Xl.Sheets(new Xl.Sheet { Id = book.GetIdOfPart(part), SheetId = 1U, Name = "Sheet1" }));
+		}
+	}
 	/// <summary>
 	/// Builds the costing summary in one pass over the quotation list, filling Rates, Adjustments
 	/// and Records. Any exception, including the throws for a failed lookup below and

@@ -415,4 +415,69 @@ internal sealed partial class ReportBuilder4
 		ColumnCount = 0;
 		IsFinished = true;
 	}
+
+	internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+	internal bool IsComplete => IsFinished;
+	internal float Position => BottomMargin;
+
+	private Hashtable rateRecord;
+	private void BuildReport(string groupKey) => BuildGroupSummary(groupKey);
+	private void DrawBody(PrintPageEventArgs args) => DrawSummaryPage(args);
+
+	// For the twin ReportPageRenderer4 (its kkj and AddGroupTotal).
+	internal OrderedDictionary SectionsOf(string parentKey)
+	{
+		RebuildSectionIndex(parentKey);
+		return sectionMap;
+	}
+	internal void AddGroupTotal(Hashtable source, ref Hashtable totals, string groupKey, string mode, string label, string settingKey, string note, string culture, string reference, double rate, string resultKey, float factor) => CollectEntries(source, ref totals, groupKey, mode, label, settingKey, note, culture, reference, rate, resultKey, factor);
+
+
+	/// <summary>
+	/// No source survives. Called in the compute pass, with no page at hand, when the item has no
+	/// values but positive totals: it keeps those totals as a table row of the page (under
+	/// ActiveName for the single group total), which DrawPage then shows.
+	/// </summary>
+	private void DrawTotals(bool groupTotal)
+	{
+		ReportValues[groupTotal ? ActiveName : CategoryName] = HashtableCopier.Copy((Hashtable)ReportValues[StringTable.GetString(798513)]);
+	}
+
+	/// <summary>
+	/// No source survives. The table under DrawSummaryPage's header block: a caption row of the
+	/// Columns BuildGroupSummary collects, then one row per table stored in ReportValues, each cell
+	/// that table's value for the column. Rows stop at the bottom margin.
+	/// </summary>
+	private void DrawPage(PrintPageEventArgs args)
+	{
+		GraphicsWriter writer = PrintContext.muj;
+		writer.eaq = args.Graphics;
+		StringFormat format = new StringFormat();
+		float width = args.MarginBounds.Width / (float)(Columns.Count + 1);
+		float height = writer.ebf(StringTable.GetString(798578), ContentFont).Height;
+		float x = args.MarginBounds.Left + width;
+		foreach (object column in Columns)
+		{
+			writer.ebc(TextBrush, x, BottomMargin, width, height);
+			writer.ebd(BorderPen, x, BottomMargin, width, height);
+			writer.ebe(ObjectToString.Convert(column), ContentFont, Brushes.Black, x, BottomMargin, format);
+			x += width;
+		}
+		BottomMargin += height;
+		foreach (DictionaryEntry entry in ReportValues)
+		{
+			Hashtable row = entry.Value as Hashtable;
+			if (row == null || BottomMargin + height > args.MarginBounds.Bottom)
+				continue;
+			x = args.MarginBounds.Left;
+			writer.ebe(ObjectToString.Convert(entry.Key), ContentFont, Brushes.Black, x, BottomMargin, format);
+			foreach (object column in Columns)
+			{
+				x += width;
+				writer.ebd(BorderPen, x, BottomMargin, width, height);
+				writer.ebe(ObjectToString.Convert(row[column]), ContentFont, Brushes.Black, x, BottomMargin, format);
+			}
+			BottomMargin += height;
+		}
+	}
 }

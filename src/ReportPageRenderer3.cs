@@ -511,4 +511,10 @@ internal sealed class ReportPageRenderer3
             this.yPosition += this.rowHeight;
         }
     }
+
+    internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+    internal bool IsComplete => pagesFinished;
+    internal float Position => yPosition;
+    internal Dictionary<string, Dictionary<string, Dictionary<string, float>>> Entries { set => columnTotals = value; }
+    internal bool IsLoaded;
 }

@@ -1598,4 +1598,10 @@ internal sealed partial class ReportPageRenderer4
 		Columns.Insert(0, StringTable.GetString(335302));
 		Columns.Insert(0, StringTable.GetString(334296));
 	}
+
+	/// <summary>Adds amount to the number held under key, which starts from 0 (as ReportBuilder4.AccumulateValue).</summary>
+	private void AddToTotal(ref Hashtable totals, string key, double amount) => totals[key] = (totals.ContainsKey(key) ? Convert.ToDouble(totals[key]) : 0.0) + amount;
+
+	/// <summary>The twin ReportBuilder4.CollectEntries, called with the same model filters (doz, dpa, dpb); lineId has no slot there.</summary>
+	private void AddGroupTotal(Hashtable filter, ref Hashtable totals, string itemId, string itemKind, string sectionKey, string itemCode, string selectedKey, string itemStatus, string unitCode, double baseRate, string columnKey, string lineId, float fixedRate) => new ReportBuilder4 { Layout = Options, Finder = templateReader }.AddGroupTotal(filter, ref totals, itemId, itemKind, sectionKey, itemCode, selectedKey, itemStatus, unitCode, baseRate, columnKey, fixedRate);
 }

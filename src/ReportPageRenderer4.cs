@@ -491,4 +491,13 @@ internal sealed partial class ReportPageRenderer4
         writer.ebe(CurrentText, BodyFont, BrushProvider.qmb(), x, CursorY, format);
         return size.Width;
     }
+
+    internal void Print(ref PrintPageEventArgs e) => RenderPages(ref e);
+    internal bool IsComplete => isFinished;
+    internal float Position => CursorY;
+
+    // ReportBuilder4 is the twin of this class (category × section × item pages over the same
+    // model lists): its section index serves as kkj, and kkf builds the entry's section totals.
+    private void kkj(string category) => sections = new ReportBuilder4 { Layout = Options, Finder = templateReader }.SectionsOf(category);
+    private void kkf(string category) => BuildSectionTotals(category);
 }

@@ -443,4 +443,73 @@ internal sealed partial class ReportPrintDocument : PrintDocument
             PageEndMarker.sud(b, true);
         }
     }
+
+    // OnPrintPage (.2) calls each header group and its value row under the same flag. The pairs
+    // follow the column ranges: PrintFooterSection (.3) and DrawLeadingColumnTitles both span
+    // ohc(40)..ohc(30); DrawTrailingHeaderLabels and PrintLeftColumn (.5) both end in an extra cell
+    // taken from the end of their array; the rest pair by range (ohc(30)..ohc(96)) and by size (two
+    // cells), in the order of this file and of the calls.
+    private void PrintLeftColumnHeader(PrintPageEventArgs b) => DrawTrailingHeaderLabels(b);
+    private void PrintFooterValues(PrintPageEventArgs b) => DrawLeadingColumnTitles(b);
+    private void PrintBorderHeader(PrintPageEventArgs b) => DrawHeaderLabelGroup(b);
+    private void PrintBorderValues(PrintPageEventArgs b) => DrawTrailingColumnTitles(b);
+    private void PrintExtraHeader(PrintPageEventArgs b) => DrawPageLabelGroup(b);
+    private void PrintExtraValues(PrintPageEventArgs b) => DrawFirstLookupPair(b);
+    private void PrintAlternateHeader(PrintPageEventArgs b) => DrawNoteLabelGroup(b);
+    private void PrintAlternateValues(PrintPageEventArgs b) => DrawSecondLookupPair(b);
+
+    /// <summary>
+    /// The value row under DrawLabels (.6): the record's ColumnFormats (OnPrintPage calls it only
+    /// when ColumnFormats is not empty) over the same label slice, one LineSpacing cell each.
+    /// </summary>
+    private void DrawLabelValues(PrintPageEventArgs b, bool secondPart)
+    {
+        Graphics graphics = SelfInstanceHolder507.rzv(b);
+        float left = LeftMargin;
+        SizeF textSize = default(SizeF);
+        StringFormat format = StringFormatFactory.suz();
+        AlignmentSetter.svb(format, StringAlignment.Center);
+        string[] labels = Landscape ? DetailLabels : SummaryLabels;
+        int first = secondPart ? (Landscape ? ConstantProvider.ohc(94) : ConstantProvider.ohc(22)) : ConstantProvider.ohc(1);
+        int last = secondPart ? labels.Length - ConstantProvider.ohc(3) : (Landscape ? ConstantProvider.ohc(40) : ConstantProvider.ohc(35));
+        for (int index = first; index <= last; index += ConstantProvider.ohc(3))
+        {
+            currentText = index < ColumnFormats.Length ? ColumnFormats[index] : "";
+            textSize = TextMeasurer.qmf(graphics, currentText, bodyFont);
+            LineDrawer.qlv(graphics, gridPen, left, CursorY, LineSpacing, SizeHelper.qmh(ref textSize));
+            TextDrawer.qmd(graphics, currentText, bodyFont, BrushProvider.qmb(), left + LineSpacing / ConstantProvider.ohe(3), CursorY, format);
+            left += LineSpacing;
+        }
+        LeftMargin = left;
+    }
+
+    /// <summary>
+    /// The closing rows of a section printed to fit the width (FitToWidth): nothing else draws
+    /// TotalLabels, which the constructor fills, so DrawRowTotals lays them out as one row of cells;
+    /// DrawRowSummary closes with the number of records printed.
+    /// </summary>
+    private void DrawRowTotals(PrintPageEventArgs b)
+    {
+        Graphics graphics = SelfInstanceHolder507.rzv(b);
+        float left = LeftMargin;
+        float height = 0f;
+        foreach (string label in TotalLabels)
+        {
+            SizeF textSize = TextMeasurer.qmf(graphics, label, HeaderFont2);
+            height = SizeHelper.qmh(ref textSize);
+            LineDrawer.qlv(graphics, gridPen, left, CursorY, columnWidth, height);
+            TextDrawer.qmd(graphics, label, HeaderFont2, BrushProvider.qmb(), left, CursorY, StringFormatFactory.suz());
+            left += columnWidth;
+        }
+        CursorY += height;
+    }
+
+    private void DrawRowSummary(PrintPageEventArgs b)
+    {
+        Graphics graphics = SelfInstanceHolder507.rzv(b);
+        currentText = PageImages.Count.ToString();
+        SizeF textSize = TextMeasurer.qmf(graphics, currentText, bodyFont);
+        TextDrawer.qmd(graphics, currentText, bodyFont, BrushProvider.qmb(), LeftMargin, CursorY, StringFormatFactory.suz());
+        CursorY += SizeHelper.qmh(ref textSize);
+    }
 }

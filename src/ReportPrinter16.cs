@@ -1585,4 +1585,8 @@ internal sealed class ReportPrinter16
 		}
 		return lines;
 	}
+
+	internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+	internal bool IsComplete => HasMorePages;
+	internal float Position => YPosition;
 }

@@ -1245,4 +1245,8 @@ internal sealed class ReportPrinter17
         // not filled anywhere in this method.
         ReportModel.dtl.gqa(ref summaryTable);
     }
+
+    internal void Print(ref PrintPageEventArgs e) => DrawPage(ref e);
+    internal bool IsComplete => HasMorePages;
+    internal float Position => CursorY;
 }

@@ -783,4 +783,8 @@ internal sealed class ReportPrinter18
             }
         }
     }
+
+    internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+    internal bool IsComplete => HasMorePages;
+    internal float Position => CurrentY;
 }

@@ -3299,4 +3299,9 @@ internal sealed class ReportPrinter19
 		}
 		difference = (float)SelfInstanceHolder011.qnn(difference);
 	}
+
+	internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+	internal bool IsComplete { get => reachedEnd; set => reachedEnd = value; }
+	internal float Position => yPosition;
+	internal bool UseFirstPart { set => hasHeaderLine = value; }
 }

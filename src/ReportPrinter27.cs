@@ -973,7 +973,7 @@ internal sealed partial class ReportPrinter27
 						// then replaces computed with a value scaled by the calculator factor.
 						// Other modes derive the values from baseValue and the square of the size,
 						// and a positive rate replaces both.
-						if (Model.CalculationMode == 1 || Model.CalculationMode == 2)
+						if (Model.PricingMode == 1 || Model.PricingMode == 2)
 						{
 							bool isFirst = false;
 							if (SubGroupIndex == 0)
@@ -1005,7 +1005,7 @@ internal sealed partial class ReportPrinter27
 						}
 						contribution = computed;
 
-						if (Model.Options.UseLowerRange)
+						if (Model.dtx.ecc)
 						{
 							values = SelfInstanceHolder113.Get(buckets, CultureTags.MapLowerRangeCode(sizeText));
 						}

@@ -1337,4 +1337,10 @@ internal sealed partial class UnitConverter
 			ungrouped.Remove(entryName);
 		}
 	}
+
+	internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+	internal bool IsComplete => IsLastPage;
+	internal float Position => CurrentY;
+
+	private SortedDictionary<int, Hashtable> hya() => ReportPrinter.BuildBucketTable(339, 0);
 }

@@ -11,6 +11,24 @@ internal sealed class ReaderInitializer
     public ReaderInitializer()
     {
     }
+
+    /// <summary>
+    /// Reads the lines of a text file for import into ResultWriter; a read error goes to errorLog.
+    /// The statements that stored the lines are lost, so nothing is written to ResultWriter here.
+    /// </summary>
+    internal bool ExportRecords(string fileName)
+    {
+        try
+        {
+            inputLines.AddRange(System.IO.File.ReadAllLines(fileName));
+            return true;
+        }
+        catch (System.Exception ex)
+        {
+            errorLog += ex.Message;
+            return false;
+        }
+    }
 }
 
 internal static class NumberParser2

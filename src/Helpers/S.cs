@@ -28,6 +28,8 @@ internal static class ShapeSerialization
 {
     internal static string SubstringFromStart(string value, int length) => Strings.Left(value, length);
     internal static string RightPart(string value, int length) => Strings.Right(value, length);
+    internal static string EnsureDecoded(string value) => System.Web.HttpUtility.UrlDecode(value);
+    internal static string Passthrough(string value) => string.Copy(value);
 }
 
 internal static class SizeAdjuster

@@ -1,0 +1,26 @@
+using System.Drawing;
+using System.Drawing.Printing;
+
+/// <summary>
+/// The printer MainForm holds as `lineSpacing` (section 769208). No source of this class survives and no
+/// existing class matches it: its callers show only a page counter, a done flag and the bottom Y,
+/// so it prints the section's title block on one page and ends.
+/// </summary>
+internal sealed class ReportPageRenderer2
+{
+    internal Font BodyFont = new Font(FontFamily.GenericSansSerif, 9f);
+    internal Font TitleFont = new Font(FontFamily.GenericSansSerif, 11f, FontStyle.Bold);
+    internal Pen BorderPen = new Pen(Color.Black);
+    internal ReportModel Model;
+    internal int recordCounter;
+    internal float Position;
+
+    internal bool IsComplete => recordCounter > 0;
+
+    internal void Print(ref PrintPageEventArgs e)
+    {
+        recordCounter++;
+        Model.dnq++;
+        Position = Model.dtl.gqc(StringTable.GetString(769094), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, recordCounter, false);
+    }
+}
