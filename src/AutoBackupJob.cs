@@ -509,4 +509,11 @@ internal sealed partial class AutoBackupJob
         LineY += rowHeight;
         LastLineY = LineY;
     }
+
+    internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+    internal bool IsComplete { get => IsLastPage; set => IsLastPage = value; }
+    internal float Position => LineY;
+    // MainForm picks the layout of the two sections this printer serves before each pass.
+    internal bool UseFirstPart { get => HasHeader; set => HasHeader = value; }
+    internal Dictionary<int, Hashtable> SourceData => PageIndex;
 }

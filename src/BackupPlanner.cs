@@ -539,4 +539,11 @@ internal sealed partial class BackupPlanner
         // BottomY records where this row ended, including the blank line added after it.
         BottomY = YPosition;
     }
+
+    internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+    internal bool IsComplete { get => IsEndOfReport; set => IsEndOfReport = value; }
+    internal float Position => YPosition;
+    // MainForm picks which of the two sections this printer serves before each pass.
+    internal bool UseFirstPart { get => ShowFooter; set => ShowFooter = value; }
+    internal Dictionary<int, Hashtable> SourceData => PageRecords;
 }

@@ -396,4 +396,8 @@ internal sealed partial class BackupRunner
         CurrentY += gap;
         LastYPosition = CurrentY;
     }
+
+    internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+    internal bool IsComplete => isLastPage;
+    internal float Position => CurrentY;
 }

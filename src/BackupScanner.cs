@@ -630,4 +630,9 @@ internal sealed partial class BackupScanner
         CurrentY += rowHeight;
         bottomY = CurrentY;
     }
+
+    internal void Print(ref PrintPageEventArgs e) => RenderPage(ref e);
+    // RenderPage sets IsFirstPage once the whole section has printed (ready for the next run); MainForm clears it.
+    internal bool IsComplete => IsFirstPage;
+    internal float Position => CurrentY;
 }

@@ -359,4 +359,8 @@ internal sealed partial class ConfigEntryProcessor
         YPosition += _sgRowHeight;
         LastY = YPosition;
     }
+
+    internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+    internal bool IsComplete => IsFinished;
+    internal float Position => YPosition;
 }

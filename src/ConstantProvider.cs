@@ -24,6 +24,9 @@ internal static class ConstantProvider
         // this order, and ohc(331) must be at least every size class CultureTags.GetBucketIndex returns.
         { 332, 173 }, { 333, 174 }, { 334, 175 }, { 330, 176 }, { 335, 177 }, { 336, 178 }, { 337, 179 }, { 338, 180 },
         { 339, 181 }, { 0, 182 }, { 331, 171 },
+        // The grey of the shaded cells: the readable twins (ReportPrinter28, ReportPageRenderer4) build
+        // the same brush with Color.FromArgb(209, 209, 209).
+        { 329, 209 },
     };
 
     // ohe(0) and ohf(0) start the running sums, so they are 0.

@@ -104,7 +104,7 @@ internal sealed partial class CultureTags
 								// their width from the laminate stock table; otherwise the
 								// ordinary stock table is used. A missing stock leaves the width
 								// at 0.
-								if (ConfigReader.GetValue(Context.CategorySettings, text2) == "bu_lam_only" && Context.LaminateMode == "Yes")
+								if (ConfigReader.GetValue(Context.Settings, text2) == "bu_lam_only" && Context.LaminateMode == "Yes")
 								{
 									if (Context.LaminateStocks.Contains(NormalizeCulture(text3)))
 									{

@@ -987,4 +987,9 @@ internal sealed partial class EventRouter
 		}
 		HashtableWriter.qbp(b, StringTable.GetString(292719), SelfInstanceHolder020.qof(ref e));
 	}
+
+	internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+	internal bool IsComplete => IsLastPage;
+	internal float Position => CursorY;
+	private SortedDictionary<int, Hashtable> CreateRowTable() => ReportPrinter.BuildBucketTable();
 }

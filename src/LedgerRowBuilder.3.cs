@@ -182,7 +182,7 @@ internal sealed partial class LedgerRowBuilder {
 
             // In calculation modes 1 and 2, the amount summed from the row is replaced by the
             // calculator's breakdown entry before line calculation runs.
-            if (Context.CalculationMode == 1 || Context.CalculationMode == ConstantProvider.GetInt32(2)) {
+            if (Context.PricingMode == 1 || Context.PricingMode == ConstantProvider.GetInt32(2)) {
                 bool includeTax = false;
                 // Tax is included only when columnIndex is zero.
                 if (columnIndex == 0) {

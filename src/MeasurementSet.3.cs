@@ -38,7 +38,7 @@ internal sealed partial class MeasurementSet
 		}
 
 		string metricsKey = CultureTags.NormalizeCulture(name);
-		if (ScanModel.Settings[profile] == StringTable.GetString(546664) && ScanModel.Layout == StringTable.GetString(546651))
+		if (ScanModel.Settings[profile] == StringTable.GetString(546664) && ScanModel.Mode == StringTable.GetString(546651))
 		{
 			if (ScanModel.AlternateMetrics.ContainsKey(metricsKey))
 			{

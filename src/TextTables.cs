@@ -214,4 +214,20 @@ internal sealed class TextTables
 		Lookup11 = HashtableFactory.qer();
 		Lookup12 = HashtableFactory.qer();
 	}
+
+	// PathResolver.ResolveLookup01–12 fill one lookup, read it and clear it. The key/value pairs
+	// each filled are lost (nothing in the code shows them), so the lookups stay empty and every
+	// resolve gives "".
+	internal void FillLookup01() { }
+	internal void FillLookup02() { }
+	internal void FillLookup03() { }
+	internal void FillLookup04() { }
+	internal void FillLookup05() { }
+	internal void FillLookup06() { }
+	internal void FillLookup07() { }
+	internal void FillLookup08() { }
+	internal void FillLookup09() { }
+	internal void FillLookup10() { }
+	internal void FillLookup11() { }
+	internal void FillLookup12() { }
 }

@@ -1268,4 +1268,10 @@ internal sealed partial class TotalsCalculator
 		}
 		HashtableWriter.qbp(b, d, SelfInstanceHolder020.qof(ref e));
 	}
+
+	internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);
+	internal bool IsComplete => this.finished;
+	internal float Position => this.currentY;
+	internal int gir { get => this.pageNumber; set => this.pageNumber = value; }
+	private SortedDictionary<int, Hashtable> gjh() => ReportPrinter.BuildBucketTable();
 }
