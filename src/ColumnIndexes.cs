@@ -21,4 +21,7 @@ internal sealed class ColumnIndexes
     internal int edy;
     internal int edz;
     internal int eea;
+    internal int ColumnOffset;
+    internal int FirstInputColumn;
+    internal int LastInputColumn;
 }

@@ -37,7 +37,7 @@ internal sealed partial class MainForm : Form
 	private void ExportMenuItem_Click(object sender, EventArgs e)
 	{
 		if (meg.ShowDialog() == DialogResult.OK)
-			RunExport(Path.GetFileName(meg.FileName), Path.GetDirectoryName(meg.FileName) + Path.DirectorySeparatorChar, meg.FileName, mkj.dnd, mkj.dne, ref progressBar);
+			RunExport(meg.FileName, Path.GetDirectoryName(meg.FileName) + Path.DirectorySeparatorChar, meg.FileName, mkj.dnd, mkj.dne, ref progressBar);
 	}
 
 	private void msq(string name, string folder, string extra, ref ProgressBar progress)

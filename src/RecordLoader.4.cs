@@ -1,6 +1,11 @@
+using System;
 using System.Collections;
 using System.Data;
+using System.Data.Common;
+using System.Data.OleDb;
+using System.Data.SQLite;
 using System.Drawing;
+using System.Windows.Forms;
 
 internal sealed partial class RecordLoader
 {
@@ -34,6 +39,31 @@ internal sealed partial class RecordLoader
 	internal bool eja(ref ArrayList items, string filter = "", string sort = "", bool specialColumnOnly = false) => this.LoadOrders(ref items, filter, sort, specialColumnOnly);
 	internal bool LoadRecords(ref ArrayList items, string filter = "", string sort = "", bool specialColumnOnly = false) => this.LoadOrders(ref items, filter, sort, specialColumnOnly);
 	internal bool eje(string filter, ref ArrayList records) => this.QueryRecords(filter, ref records);
+
+	/// <summary>
+	/// Runs a statement whose values stand as ? placeholders and are passed as parameters, on the
+	/// connection of the current provider. False when it fails (shown as OpenConnection shows it) or
+	/// changes no row.
+	/// </summary>
+	internal bool Execute(string statement, params object[] values)
+	{
+		try
+		{
+			DbCommand command = this.ProviderName2 == StringTable.GetString(226749) ? new OleDbCommand(statement, this.oleDbConnection) : (DbCommand)new SQLiteCommand(statement, this.ProviderName2 == StringTable.GetString(226737) ? this.sqliteConnection : this.sqlCeConnection?.Connection);
+			foreach (object value in values)
+			{
+				DbParameter parameter = command.CreateParameter();
+				parameter.Value = value;
+				command.Parameters.Add(parameter);
+			}
+			return command.ExecuteNonQuery() > 0;
+		}
+		catch (Exception exception)
+		{
+			MessageBox.Show(exception.Message, StringTable.GetString(297673), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			return false;
+		}
+	}
 
 	/// <summary>
 	/// Whether the connection of the current provider is open; SessionContext checks it before an

@@ -935,7 +935,7 @@ internal sealed class ReportRecord
 							}
 							measurements.kwm(itemCode, settings.dmn, size, NumberParser2.ParseDouble(factorText), limit, ref scanValue, currentGroup);
 							multiplier = ConstantProvider.ohf(1);
-							multiplier = tags.efu(itemCode, sheetItem, kind, settings);
+							multiplier = CultureTags.efu(itemCode, sheetItem, kind, settings);
 							// unitFactor includes the per-item multiplier from efu and plainFactor
 							// does not. Both divide by size squared, so a zero or unparsable size
 							// gives an infinite factor unless fixedRate is set.

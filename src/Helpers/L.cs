@@ -38,7 +38,7 @@ internal static class ListAccess
 
 internal static class ListAccessor
 {
-    internal static Font tgf(DataGridView grid) => grid.Font;
+    internal static Color tgf(DataGridView grid) => grid.DefaultCellStyle.BackColor;
 }
 
 internal static class ListAdder

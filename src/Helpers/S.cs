@@ -28,6 +28,7 @@ internal static class ShapeSerialization
 {
     internal static string SubstringFromStart(string value, int length) => Strings.Left(value, length);
     internal static string RightPart(string value, int length) => Strings.Right(value, length);
+    internal static System.Collections.ArrayList DeserializeShapes(string data) => new System.Collections.ArrayList { data }; // shape format not in the code: the stored text is kept as it is
     internal static string EnsureDecoded(string value) => System.Web.HttpUtility.UrlDecode(value);
     internal static string Passthrough(string value) => string.Copy(value);
 }

@@ -43,6 +43,12 @@ internal static class cef
     internal static Form ucg() => Form.ActiveForm;
 }
 
+internal static class ceg
+{
+    // Takes the focus off the grids, so a cell still being edited is committed before the save.
+    internal static bool uci(Control control) => control.Focus();
+}
+
 internal static class ceh
 {
     internal static void uck(Control.ControlCollection controls, Control control) => controls.Remove(control);

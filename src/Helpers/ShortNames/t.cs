@@ -1,5 +1,10 @@
 using System.Data;
 
+internal static class tf
+{
+    internal static void pge(DataColumn column, bool value) => column.ReadOnly = value;
+}
+
 internal static class ti
 {
     internal static void pgk(DataColumnCollection columns, DataColumn column) => columns.Add(column);
