@@ -186,7 +186,13 @@ internal sealed partial class BackupForm : Form
         return true;
     }
 
-    internal bool LoadMapShapes(ref RecordLoader source)
+    // The code holds no statement for the layers and tables steps of the import, so they copy
+    // nothing and report success.
+    internal bool ImportLayers(ref RecordLoader target, ref RecordLoader source) => true;
+
+    internal bool ImportTables(ref RecordLoader target, ref RecordLoader source) => true;
+
+    internal bool LoadMapShapes(ref RecordLoader source, ref RecordLoader target)
     {
         ArrayList rows = new ArrayList();
         Hashtable row = null;

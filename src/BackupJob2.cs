@@ -5,6 +5,58 @@ using System.Windows.Forms;
 
 internal sealed partial class BackupJob2
 {
+	internal ReportModel settings;
+
+	internal bool isAutomated;
+
+	internal int pageCount;
+
+	internal bool isLegacyFormat;
+
+	internal string errorLog = "";
+
+	private bool epu => isLegacyFormat;
+
+	private string epx { get => errorLog; set => errorLog = value; }
+
+	// The folder of the layout definitions that ArgumentListBuilder.Populate reads; nothing sets
+	// it, so they are read from the working folder.
+	private string epz = "";
+
+	private ArrayList eqa = ListFactory2.qcv();
+
+	private ArrayList eqb = ListFactory2.qcv();
+
+	private ArrayList eqc = ListFactory2.qcv();
+
+	private ArrayList eqd = ListFactory2.qcv();
+
+	private ArrayList eqe = ListFactory2.qcv();
+
+	private ArrayList eqf = ListFactory2.qcv();
+
+	private ArrayList eqg = ListFactory2.qcv();
+
+	private ArrayList eqh = ListFactory2.qcv();
+
+	private ArrayList eqi = ListFactory2.qcv();
+
+	private ArrayList eqj = ListFactory2.qcv();
+
+	private ArrayList eqk = ListFactory2.qcv();
+
+	private ArrayList eql = ListFactory2.qcv();
+
+	private ArrayList eqm = ListFactory2.qcv();
+
+	private ArrayList eqn = ListFactory2.qcv();
+
+	private ArrayList eqo = ListFactory2.qcv();
+
+	private ArrayList eqp = ListFactory2.qcv();
+
+	private ArrayList eqq = ListFactory2.qcv();
+
 	internal bool Import(string connectionString, ref ProgressBar progress)
 	{
 		checked
@@ -2442,5 +2494,25 @@ internal sealed partial class BackupJob2
 			}
 			return true;
 		}
+	}
+
+	// Reads the picked data file into the record list that Import goes through. The record codes
+	// that would send a line to one of the linked lists (eqb to eqq) are not in the code, so every
+	// line is taken as a main record.
+	internal bool ConvertFile(string sourceFile, string targetFile, ref ProgressBar progress)
+	{
+		string line;
+		if (!IsNullOrEmpty.pne(sourceFile))
+		{
+			errorLog = StringAppender.ovq(errorLog, sourceFile);
+			return false;
+		}
+		System.IO.StreamReader reader = SelfInstanceHolder242.rfj(sourceFile);
+		while ((line = SelfInstanceHolder241.rfh(reader)) != null)
+		{
+			ListAppender.qex(eqa, line);
+		}
+		ListRefresher.pzh(reader);
+		return true;
 	}
 }

@@ -27,6 +27,9 @@ internal static class ConstantProvider
         // The grey of the shaded cells: the readable twins (ReportPrinter28, ReportPageRenderer4) build
         // the same brush with Color.FromArgb(209, 209, 209).
         { 329, 209 },
+        // Cast to MessageBoxIcon, ContentAlignment and DataGridViewContentAlignment alike: 64 is the one
+        // value left that all three take (16 and 32 are ids 14 and 32).
+        { 171, 64 },
     };
 
     // ohe(0) and ohf(0) start the running sums, so they are 0.

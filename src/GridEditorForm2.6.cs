@@ -45,7 +45,7 @@ internal sealed partial class GridEditorForm2 : Form
 
 		try
 		{
-			value = Options.Settings.CompressionLevels;
+			value = Options.dtx.CacheFolder;
 			// Each option list is split on one separator character and sorted before it is added,
 			// so the combo shows items in ordinal order whatever order they were stored in. Empty
 			// and whitespace-only pieces are skipped, but the pieces that are kept are added
@@ -60,7 +60,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 
-			value = Options.Settings.CompressionMethods;
+			value = Options.dtx.LogFolder;
 			parts = StringSplitter.Split(value, new[] { (char)ConstantProvider.GetInt(139) });
 			Array.Sort(parts);
 			for (int i = 0; i < parts.Length; i++)
@@ -71,7 +71,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 
-			value = Options.Settings.ExportEncodings;
+			value = Options.dtx.ResourceName;
 			parts = StringSplitter.Split(value, new[] { (char)ConstantProvider.GetInt(139) });
 			Array.Sort(parts);
 			for (int i = 0; i < parts.Length; i++)
@@ -208,7 +208,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 
 				Options.IncrementalMode = SelfInstanceHolder436.IsChecked(IncrementalModeRadio);
-				if (Options.Settings.DisableIncremental)
+				if (Options.dtx.DisableIncremental)
 				{
 					Options.IncrementalMode = false;
 					SelfInstanceHolder445.SetChecked(DefaultRadio, true);

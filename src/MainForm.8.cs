@@ -25,6 +25,27 @@ internal sealed partial class MainForm : Form
 
 	private bool OpenDocument(string fileName) => OpenFile(fileName);
 
+	// BackupJob splits the open database into per-group copies of its file, so it is saved first.
+	private void OnSplitBackupClick(object sender, EventArgs e)
+	{
+		if (!mru(true))
+			return;
+		BackupJob job = new BackupJob { Writer = editorState, Progress = progressBar };
+		MessageBox.Show(job.ExecuteBackup() ? job.PendingWarnings : job.ErrorMessage);
+	}
+
+	// LineParser reads a fixed-width text file into the open database.
+	private void OnImportTextClick(object sender, EventArgs e)
+	{
+		if (openDataDialog.ShowDialog() != DialogResult.OK)
+			return;
+		LineParser parser = new LineParser { Options = options, Output = editorState };
+		parser.ReadFile(openDataDialog.FileName);
+		editorState.Commit("");
+		if (parser.ErrorLog != "")
+			MessageBox.Show(parser.ErrorLog);
+	}
+
 	private void mph(object sender, EventArgs e) => OpenDocument(Convert.ToString(sender));
 
 	// Saves the open database before a report or an export reads it; nothing is open, nothing runs.

@@ -44,7 +44,7 @@ internal sealed partial class MainForm : Form
         this.saveFileDialog = new SaveFileDialog();
         this.openDataDialog = new OpenFileDialog();
         this.saveBackupDialog = new SaveFileDialog();
-        this.saveDialog = new SaveFileDialog();
+        this.saveDialog = new SaveFileDialog { Filter = "PDF|*.pdf" };
         this.mainMenu = new MenuStrip();
         this.fileMenu = new ToolStripMenuItem("File");
         this.fileOpenItem = new ToolStripMenuItem("Open", null, new EventHandler(this.OpenMenuItem_Click));
@@ -54,7 +54,11 @@ internal sealed partial class MainForm : Form
         this.toolsExportItem = new ToolStripMenuItem("Export", null, new EventHandler(this.ExportMenuItem_Click));
         this.printPreviewItem = new ToolStripMenuItem("Choose Reports", null, new EventHandler(this.OnOpenDocumentClick));
         this.pageSetupItem = new ToolStripMenuItem("Page Setup", null, new EventHandler(this.ShowPageSetup));
-        this.fileMenu.DropDownItems.AddRange(new ToolStripItem[] { this.fileOpenItem, this.copyMenuItem, this.fileCloseItem, this.fileSeparatorOne, this.toolsExportItem, this.printPreviewItem, this.pageSetupItem });
+        this.fileMenu.DropDownItems.AddRange(new ToolStripItem[] { this.fileOpenItem, this.copyMenuItem, this.fileCloseItem, this.fileSeparatorOne, this.toolsExportItem, this.printPreviewItem, this.pageSetupItem,
+            new ToolStripMenuItem("Import Fixed-Width Text", null, new EventHandler(this.OnImportTextClick)),
+            new ToolStripMenuItem("Split Into Group Backups", null, new EventHandler(this.OnSplitBackupClick)),
+            new ToolStripMenuItem("Compact Database", null, delegate { new NorroRix.frmCompactFile { Compactor = this.editorState }.ShowDialog(this); }),
+            new ToolStripMenuItem("Additional Records", null, delegate { new RecordImportForm { recordSource = this.editorState, sourceGrid = this.sessionState.MainGrid, importSettings = this.options }.ShowDialog(this); }) });
         this.reportMenuItem = new ToolStripMenuItem("Report", null, new EventHandler(this.NoOp_Click));
         this.editMenuItem = new ToolStripMenuItem(StringTable.GetString(756198), null, new EventHandler(this.OnRefreshClick));
         this.recentMenuItem = new ToolStripMenuItem(StringTable.GetString(756160), null, new EventHandler(this.OnSaveClick));
@@ -85,7 +89,8 @@ internal sealed partial class MainForm : Form
         this.underlineMenuItem = new ToolStripMenuItem(StringTable.GetString(753854), null, new EventHandler(this.OnRemovePageClick));
         this.alignLeftItem = new ToolStripMenuItem(StringTable.GetString(753800), null, new EventHandler(this.OnMoveUpClick));
         this.alignCenterItem = new ToolStripMenuItem(StringTable.GetString(755298), null, new EventHandler(this.OnMoveDownClick));
-        this.reportMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.editMenuItem, this.recentMenuItem, this.recentFileItem, this.printMenuItem, this.marginsItem, this.headerItem, this.footerItem, this.fontItem, this.colorItem, this.gridLinesItem, this.zebraItem, this.filterMenuItem, this.filterClearItem, this.filterApplyItem, this.filterSaveItem, this.filterLoadItem, this.groupMenuItem, this.groupByItem, this.groupClearItem, this.totalsItem, this.subtotalsItem, this.countsItem, this.averagesItem, this.maxItem, this.minItem, this.sumItem, this.underlineMenuItem, this.alignLeftItem, this.alignCenterItem });
+        this.reportMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.editMenuItem, this.recentMenuItem, this.recentFileItem, this.printMenuItem, this.marginsItem, this.headerItem, this.footerItem, this.fontItem, this.colorItem, this.gridLinesItem, this.zebraItem, this.filterMenuItem, this.filterClearItem, this.filterApplyItem, this.filterSaveItem, this.filterLoadItem, this.groupMenuItem, this.groupByItem, this.groupClearItem, this.totalsItem, this.subtotalsItem, this.countsItem, this.averagesItem, this.maxItem, this.minItem, this.sumItem, this.underlineMenuItem, this.alignLeftItem, this.alignCenterItem,
+            new ToolStripMenuItem("Tree Summary", null, delegate { new NorroRix.frmTreeSummary { reportEngine = this.editorState, szCard = StringTable.GetString(87564), m_szFileName = this.currentPath }.ShowDialog(this); }) });
         this.logMenuItem = new ToolStripMenuItem("Log");
         this.logViewItem = new ToolStripMenuItem(StringTable.GetString(747939), null, new EventHandler(this.OnLogSaveClicked));
         this.logClearItem = new ToolStripMenuItem(StringTable.GetString(747925), null, new EventHandler(this.OnLogClearClicked));
@@ -153,6 +158,10 @@ internal sealed partial class MainForm : Form
     /// </summary>
     private void ArrangeLayout()
     {
+        this.sessionState.Options = this.options;
+        this.sessionState.DataSource = this.editorState;
+        this.backupJob.Options = this.options;
+        this.backupJob.Store = this.editorState;
         this.sessionState.TopLevel = false;
         this.sessionState.FormBorderStyle = FormBorderStyle.None;
         this.sessionState.Dock = DockStyle.Fill;

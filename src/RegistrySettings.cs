@@ -27,6 +27,7 @@ internal sealed class RegistrySettings
     internal bool CheckForUpdates;
     internal bool EnableLogging;
     internal bool AutoStart;
+    internal bool DisableIncremental;
     internal string ebl = "";
     internal bool ebr;
     internal bool ebs;

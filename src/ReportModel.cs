@@ -175,6 +175,25 @@ internal sealed class ReportModel
     internal List<string> MediumItems = new List<string>();
     internal List<string> ExtraItems = new List<string>();
     internal List<string> PendingItems = new List<string>();
+    internal bool AutoRun;
+    internal Hashtable Cache = new Hashtable();
+    internal Dictionary<string, string> ColumnCache = new Dictionary<string, string>();
+    internal int CompletedCount;
+    internal bool DefaultOnly;
+    internal bool DifferentialMode;
+    internal int EncodingCode;
+    internal string ExportKind = "";
+    internal int FilterMode;
+    internal bool FirstOption;
+    internal int PendingCount;
+    internal string ReplaceText = "";
+    internal int Retention;
+    internal string SearchTerm = "";
+    internal bool SecondOption;
+    internal string Source = "";
+    internal Dictionary<string, bool> TypeFlags = new Dictionary<string, bool>();
+    internal bool WeeklySchedule;
+    internal bool ApplyEnabled;
 
     // Readable spellings of the fields above.
     internal ref string Culture => ref dmn;
@@ -296,6 +315,28 @@ internal sealed class ReportModel
     internal ref TitleDrawer Renderer => ref dtl;
     internal ref TitleDrawer Header => ref dtl;
     internal ref TitleDrawer Layout => ref dtl;
+    internal ref string Frequency => ref dmn;
+    internal ref string DefaultPath => ref dmz;
+    internal ref string FirstHint => ref dna;
+    internal ref string ModeName => ref dng;
+    internal ref float IntervalValue => ref dnn;
+    internal ref float PrimaryLimit => ref dnn;
+    internal ref float Threshold => ref dnx;
+    internal ref float SecondaryLimit => ref dnx;
+    internal ref bool IncrementalMode => ref dny;
+    internal ref bool Incremental => ref dny;
+    internal ref bool IsModified => ref dny;
+    internal ref bool IsRestricted => ref don;
+    internal ref bool UseAlternate => ref doo;
+    internal ref bool UseCompression => ref doo;
+    internal ref bool Uncompressed => ref doo;
+    internal ref bool SchedulerEnabled => ref dou;
+    internal ref Dictionary<string, double> RowCache => ref drr;
+    internal ref RecordLoader Database => ref dtg;
+    internal ref bool Differential => ref DifferentialMode;
+    // The editor reads the licence flag and ApplyEnabled through these two spellings.
+    internal ReportModel State => this;
+    internal ReportModel Config => this;
 
     // MainForm calls dty(true) once the editors exist and dtz() after a database is opened; the
     // callers show no effect of either, so both do nothing.
@@ -324,9 +365,12 @@ internal sealed class ReportModel
     internal bool HasOption(string key) => dus(key);
     internal bool HasFeature(string key) => dus(key);
     internal bool IsEnabled(string key) => dus(key);
+    internal bool IsLocked(string key) => dus(key);
 
     /// <summary>The program version the stored options were written by.</summary>
     internal string dut() => Application.ProductVersion;
+
+    internal string GetSearchTerm() => SearchTerm;
 
     /// <summary>Copies the stored options into mapping.</summary>
     internal void LoadMapping(ref Dictionary<string, string> mapping)

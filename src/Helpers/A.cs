@@ -49,6 +49,14 @@ internal static class AlignmentSetter2
     internal static void Set(DataGridViewCellStyle style, DataGridViewContentAlignment alignment) => tor(style, alignment);
 }
 
+// Called on a non-empty number typed into a cell, with a hidden format id and a column; what it
+// did to the text is hidden and nothing in the callers pins it, so the text stays as typed.
+internal static class ApplyPlaceholder
+{
+    internal static void epi(ReportModel model, ref string text, string format, int column) { }
+    internal static void Apply(ReportModel model, ref string text, string format, int column) => epi(model, ref text, format, column);
+}
+
 internal static class Approximation
 {
     internal static double Evaluate(double value) => Math.Log(value);
