@@ -36,6 +36,9 @@ internal static class ConstantProvider
     private static readonly Dictionary<int, double> Reals = new Dictionary<int, double>
     {
         { 0, 0.0 },
+        // The small fonts are a step of ohe(15) below a size-ohc(15) (8) font and must stay above 0;
+        // the same step is a pen width.
+        { 15, 1.0 },
     };
 
     internal static int ohc(int id) => Integers.TryGetValue(id, out int value) ? value : id;

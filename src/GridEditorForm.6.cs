@@ -210,7 +210,7 @@ internal sealed partial class GridEditorForm : Form
         // 
         // openDialog
         // 
-        openDialog.Filter = StringTable.GetString(766533);
+        openDialog.Filter = StringTable.GetFilter(766533);
         openDialog.Title = StringTable.GetString(766504);
         // 
         // progressBar
@@ -237,7 +237,7 @@ internal sealed partial class GridEditorForm : Form
         // 
         importDialog.DefaultExt = StringTable.GetString(774220);
         importDialog.FileName = StringTable.GetString(774216);
-        importDialog.Filter = StringTable.GetString(774208);
+        importDialog.Filter = StringTable.GetFilter(774208);
         // The FileOk handler receives a CancelEventArgs. Setting Cancel keeps the dialog open, so
         // rejecting a chosen file there does not close the picker.
         importDialog.FileOk += new CancelEventHandler(OnImportFileOk);
@@ -254,12 +254,12 @@ internal sealed partial class GridEditorForm : Form
         // 
         // saveDialog
         // 
-        saveDialog.Filter = StringTable.GetString(776163);
+        saveDialog.Filter = StringTable.GetFilter(776163);
         saveDialog.Title = StringTable.GetString(776116);
         // 
         // exportDialog
         // 
-        exportDialog.Filter = StringTable.GetString(776079);
+        exportDialog.Filter = StringTable.GetFilter(776079);
         exportDialog.Title = StringTable.GetString(775895);
         // 
         // exportSaveDialog

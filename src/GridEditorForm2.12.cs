@@ -231,7 +231,7 @@ internal sealed partial class GridEditorForm2 : Form
         GridRow entry = null;
         string filter = null, key = null, amountText = null;
         float amount = 0f;
-        openFileDialog.Filter = StringTable.GetString(828991);
+        openFileDialog.Filter = StringTable.GetFilter(828991);
         if (openFileDialog.ShowDialog() != DialogResult.OK)
             return;
         string fileName = openFileDialog.FileName;

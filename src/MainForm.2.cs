@@ -416,6 +416,7 @@ internal sealed partial class MainForm : Form
 					CheckBoxSetter.trl(mjn, true);
 					mkj.dot = true;
 				}
+				ConfigureControls();
 				BuildBackupPath();
 				return true;
 			}

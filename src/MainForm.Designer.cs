@@ -149,12 +149,12 @@ internal sealed partial class MainForm : Form
         this.gridPen = new Pen(Color.Gray);
         this.accentPen = new Pen(Color.Black, 2f);
         this.ResetState();
-        this.ArrangeLayout();
     }
 
     /// <summary>
-    /// Hosts the two editors as borderless child forms, the record viewer in the left panel and
-    /// the settings editor in the right one; ConfigureControls calls it again for new editors.
+    /// Hosts the two editors, on the open database, as borderless child forms: the record viewer
+    /// in the left panel and the settings editor in the right one. ConfigureControls calls it for
+    /// the new editors it makes once a database is open.
     /// </summary>
     private void ArrangeLayout()
     {

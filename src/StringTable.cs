@@ -8,4 +8,8 @@ using System.Globalization;
 internal static class StringTable
 {
     internal static string GetString(int id) => id.ToString(CultureInfo.InvariantCulture);
+
+    // A file dialog's filter: the stand-in's id text alone is no valid filter (a description and
+    // a pattern), so it stands as the description of one pattern for every file.
+    internal static string GetFilter(int id) => GetString(id) + "|*.*";
 }

@@ -194,7 +194,7 @@ using System.Windows.Forms;
             }
 
             bool flag = false;
-            SelfInstanceHolder380.SetFilter(openFileDialog, StringTable.GetString(832088));
+            SelfInstanceHolder380.SetFilter(openFileDialog, StringTable.GetFilter(832088));
             if (SelfInstanceHolder322.ShowDialog(openFileDialog) != DialogResult.OK)
             {
                 return;
