@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Drawing;
+using System.Drawing.Printing;
+using Xunit;
+
+public class PrinterTests
+{
+    // The section keys MainForm.OnPrintPage hands to its printers, one per branch.
+    public static IEnumerable<object[]> Sections() =>
+        new[]
+        {
+            768940, 768874, 768801, 768726, 768708, 768660, 768586, 768522, 768461, 768305, 768258, 768193, 768140, 770008,
+            769936, 769853, 769612, 769529, 769208, 766973, 766878, 766761, 766676, 766586, 766483, 766337, 776339, 778238,
+            778083, 777981, 777882, 777745, 777663, 777542, 777354, 777227, 774937, 774815, 774585, 774442, 774313, 774157,
+            775520, 775185, 780997, 780503, 782124, 781760, 781402, 779044, 778528, 778473, 778268,
+        }.Select(key => new object[] { StringTable.GetString(key) });
+
+    [Theory]
+    [MemberData(nameof(Sections))]
+    public void EachSectionPrinterDrawsItsPagesAndEnds(string section)
+    {
+        using (new Dialogs())
+        using (MainForm form = Running.Start())
+        {
+            PrintContext.muj = new GraphicsWriter(Pens.Black);
+
+            PrintPageEventArgs last = Running.PrintPages(form, 100, out int pages, section);
+
+            // The run ends: the printer finishes its section, or it cancels the run after its
+            // own message (no database is open, so its loads fail).
+            Assert.InRange(pages, 1, 99);
+            Assert.True(last.Cancel || !Running.Get<List<string>>(form, "itemNames").Contains(section));
+            // The export writer keeps every page FinishPage ended.
+            Assert.Equal(pages, PrintContext.muj.eap.Count);
+        }
+    }
+}
