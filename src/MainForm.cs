@@ -573,12 +573,12 @@ internal sealed partial class MainForm : Form
                 this.pendingItems.Add(path);
                 this.fileCloseItem.DropDownItems.Add(path, null, new EventHandler(this.mph));
             }
-            // The margins are saved in the order left, right, top, bottom.
+            // MainForm_Closing saves the margins in the order left, top, bottom, right.
             if (key.GetValue(StringTable.GetString(662652)) != null)
             {
                 this.pageSettings = new PageSettings();
                 this.pageSettings.Landscape = Convert.ToBoolean(key.GetValue(StringTable.GetString(662682)));
-                this.pageSettings.Margins = new Margins(Convert.ToInt32(key.GetValue(StringTable.GetString(662652))), Convert.ToInt32(key.GetValue(StringTable.GetString(662624))), Convert.ToInt32(key.GetValue(StringTable.GetString(662597))), Convert.ToInt32(key.GetValue(StringTable.GetString(662567))));
+                this.pageSettings.Margins = new Margins(Convert.ToInt32(key.GetValue(StringTable.GetString(662652))), Convert.ToInt32(key.GetValue(StringTable.GetString(662567))), Convert.ToInt32(key.GetValue(StringTable.GetString(662624))), Convert.ToInt32(key.GetValue(StringTable.GetString(662597))));
             }
         }
     }

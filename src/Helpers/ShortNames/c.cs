@@ -10,7 +10,8 @@ internal static class cci
 
 internal static class ccy
 {
-    internal static void tzs() => Application.Exit();
+    // ExitThread: MainForm calls it while closing, and Exit would close the closing form again.
+    internal static void tzs() => Application.ExitThread();
 }
 
 internal static class cdx

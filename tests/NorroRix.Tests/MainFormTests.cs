@@ -1,0 +1,78 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+public class MainFormTests
+{
+    private static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items) =>
+        items.OfType<ToolStripMenuItem>().SelectMany(item => new[] { item }.Concat(Items(item.DropDownItems)));
+
+    [Fact]
+    public void EachSectionItemOfTheMenusQueuesItsSectionAndShowsThePreview()
+    {
+        using (Dialogs dialogs = new Dialogs(DialogResult.Cancel))
+        using (MainForm form = Running.Start())
+        {
+            // A database counts as open once the options hold its loader (OpenFile's dur).
+            Running.Get<ReportModel>(form, "options").dtg = Running.Get<RecordLoader>(form, "editorState");
+            MenuStrip menu = Running.Get<MenuStrip>(form, "mainMenu");
+            // The section items are captioned with the stand-in text of the key they queue.
+            List<ToolStripMenuItem> sections = Items(menu.Items).Where(i => i.Text != "" && i.Text.All(char.IsDigit)).ToList();
+
+            foreach (ToolStripMenuItem item in sections)
+            {
+                dialogs.Captions.Clear();
+                item.PerformClick();
+
+                Assert.Equal(new[] { item.Text }, Running.Get<List<string>>(form, "itemNames"));
+                // The preview dialog, which has no caption of its own.
+                Assert.Equal(new[] { "" }, dialogs.Captions);
+            }
+            Assert.Equal(37, sections.Count);
+        }
+    }
+
+    [Fact]
+    public void OpeningADatabaseFileRunsToTheProgramsOwnMessage()
+    {
+        string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "norrorix-open.db");
+        System.IO.File.WriteAllBytes(path, new byte[0]);
+        using (Dialogs dialogs = new Dialogs())
+        using (MainForm form = Running.Start())
+        {
+            bool opened = (bool)Running.Call(form, "OpenDocument", path);
+
+            // The file's ending is checked against a hidden string, so the stand-in refuses it.
+            Assert.False(opened);
+            Assert.Equal(new[] { StringTable.GetString(660372) }, dialogs.Captions);
+            Assert.Equal(path, Running.Get<ArrayList>(form, "pendingItems")[0]);
+        }
+    }
+
+    [Fact]
+    public void ClosingSavesMarginsAndRecentFilesThatTheNextStartReads()
+    {
+        Registry.CurrentUser.DeleteSubKeyTree(StringTable.GetString(662787), false);
+        using (new Dialogs())
+        {
+            using (MainForm form = Running.Start())
+            {
+                Running.Get<ArrayList>(form, "pendingItems").Add("/data/first.db");
+                Running.Set(form, "pageSettings", new PageSettings { Margins = new Margins(10, 20, 30, 40) });
+                // The window's Closing handler (closing the window itself would also end the
+                // thread's message loop, which the other tests' dialogs need).
+                Running.Call(form, "MainForm_Closing", form, new System.ComponentModel.CancelEventArgs());
+            }
+            using (MainForm form = Running.Start())
+            {
+                Assert.Equal(new object[] { "/data/first.db" }, Running.Get<ArrayList>(form, "pendingItems").ToArray());
+                Margins margins = Running.Get<PageSettings>(form, "pageSettings").Margins;
+                Assert.Equal(new[] { 10, 20, 30, 40 }, new[] { margins.Left, margins.Right, margins.Top, margins.Bottom });
+            }
+        }
+    }
+}
