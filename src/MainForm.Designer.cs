@@ -224,10 +224,10 @@ internal sealed partial class MainForm : Form
         this.retryPolicy = new ReportPrinter15();
         this.exportOptions = new ReportPrinter16 { TextFont = baseFont, BoldFont = headerFont, TitleFont = bodyFont, LinePen = borderPen, HeavyPen = gridPen, GridPen = accentPen, Model = options, Source = editorState };
         this.clipboardBridge = new ReportPrinter19 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, linePen = borderPen, borderPen = gridPen, accentPen = accentPen, Model = options, Reader = editorState };
-        this.bookmarkOptions = new LedgerRowBuilder { Context = options, Repository = editorState };
+        this.bookmarkOptions = new LedgerRowBuilder { BodyFont = baseFont, BoldFont = headerFont, GridPen = borderPen, Context = options, Repository = editorState };
         this.linkOptions = new ReportPrinter18 { HeaderFont = baseFont, BodyFont = headerFont, TitleFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, AccentPen = accentPen, ReportLayout = options, DataSource = editorState };
         this.annotationOptions = new PagePrinter { BodyFont = baseFont, HeaderFont = headerFont, AccentFont = bodyFont, BorderPen = borderPen, SecondaryPen = gridPen, TertiaryPen = accentPen, Report = options, Loader = editorState };
-        this.dialogFactory = new RecordAccumulator();
+        this.dialogFactory = new RecordAccumulator { BodyFont = baseFont, HeaderFont = headerFont, BorderPen = borderPen, gen = options, Loader = editorState };
         this.messageBus = new ReportPrinter17 { RegularFont = baseFont, BoldFont = headerFont, SmallFont = bodyFont, LinePen = borderPen, BorderPen = gridPen, ThinPen = accentPen, ReportModel = options, ReportStore = editorState };
         this.compressionOptions = new EventRouter { BodyFont = baseFont, BoldFont = headerFont, LabelFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, AccentPen = accentPen, Model = options, Loader = editorState };
         this.encryptionOptions = new ReportPrinter5 { HeaderFont = baseFont, SubHeaderFont = headerFont, CellFont = bodyFont, GridPen = borderPen, GroupPen = gridPen, BorderPen = accentPen, Definition = options, DataSource = editorState };

@@ -2,6 +2,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
+using Xunit;
+
+// The windows share one display connection and the program keeps static state: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
 /// Starts the program's main window the way Main does and reaches its private members, so a test
@@ -28,6 +32,8 @@ internal static class Running
     /// </summary>
     internal static PrintPageEventArgs PrintPages(MainForm form, int limit, out int pages, params string[] sections)
     {
+        // A database counts as open once the options hold its loader (OpenFile's dur).
+        Get<ReportModel>(form, "options").dtg = Get<RecordLoader>(form, "editorState");
         Set(form, "itemNames", new List<string>(sections));
         pages = 0;
         PrintPageEventArgs page;

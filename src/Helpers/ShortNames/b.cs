@@ -154,7 +154,8 @@ internal static class bsv
 
 internal static class bsw
 {
-    internal static void tfn(PropertyInfo property, object target, object value, object[] index) => property.SetValue(target, value, index);
+    // A property that the (hidden) name finds nothing for is left alone.
+    internal static void tfn(PropertyInfo property, object target, object value, object[] index) => property?.SetValue(target, value, index);
 }
 
 internal static class bue
