@@ -76,7 +76,7 @@ internal sealed partial class BackupRunner
 		HashtableWriter2.pfw(totals, key, SelfInstanceHolder020.qof(ref value));
 	}
 
-	private void BuildEntry(Hashtable source, ref Hashtable totals, string groupKey, string kind, string period, string filter, string settingKey, string scope, string region, string target, double amount, float rate)
+	internal void BuildEntry(Hashtable source, ref Hashtable totals, string groupKey, string kind, string period, string filter, string settingKey, string scope, string region, string target, double amount, float rate)
 	{
 		ArrayList orders = ListFactory2.qcv();
 		Dictionary<string, double> breakdown = DictionaryFactory2.qff();

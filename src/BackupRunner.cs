@@ -22,7 +22,7 @@ internal sealed partial class BackupRunner
     private SortedDictionary<string, SortedDictionary<string, Hashtable>> GroupedValues;
     internal Dictionary<int, Hashtable> PageMap;
     private int PageNumber;
-    private int ColumnIndex;
+    internal int ColumnIndex;
     private int NextIndex;
     private int CurrentIndex;
     private float TotalValue;
