@@ -379,7 +379,8 @@ sealed partial class GridEditorForm2 : Form
         modeMultiRadio = new RadioButton();
         modeRadio = new RadioButton();
         nameColumn = new DataGridViewTextBoxColumn();
-        nav = new Panel();
+        // The pieces name page 6 twice: ShowCellPanel shows ContentPanel, ApplyPanelVisibility hides nav.
+        nav = ContentPanel;
         ndm = new CheckBox();
         ndn = new CheckBox();
         ndo = new CheckBox();
@@ -638,7 +639,6 @@ sealed partial class GridEditorForm2 : Form
         modeMultiRadio.Text = "modeMultiRadio";
         modeRadio.Name = "modeRadio";
         modeRadio.Text = "modeRadio";
-        nav.Name = "nav";
         ndm.Name = "ndm";
         ndm.Text = "ndm";
         ndn.Name = "ndn";
@@ -973,14 +973,14 @@ sealed partial class GridEditorForm2 : Form
         dataGrid.Dock = DockStyle.Top;
         Name = "GridEditorForm2";
         ClientSize = new Size(900, 600);
-        Controls.AddRange(new Control[] { FilterPanel, ToolbarPanel, HeaderPanel, RetentionPanel, FooterPanel, ScheduleOptionsPanel, ContentPanel, SidebarPanel, OptionsPanel, ActionsPanel, PreviewPanel, SummaryPanel, StatusPanel, ScopePanel, NotesPanel, LogPanel, DetailsPanel, FilterOptionsPanel, nav, MainGrid, encodingPanel });
+        Controls.AddRange(new Control[] { FilterPanel, ToolbarPanel, HeaderPanel, RetentionPanel, FooterPanel, ScheduleOptionsPanel, ContentPanel, SidebarPanel, OptionsPanel, ActionsPanel, PreviewPanel, SummaryPanel, StatusPanel, ScopePanel, NotesPanel, LogPanel, DetailsPanel, FilterOptionsPanel, MainGrid, encodingPanel });
     }
 
     /// <summary>Designer code: wires each handler the pieces define to its control.</summary>
     private void nxx()
     {
         this.Load += new EventHandler(RefreshControlStates);
-        this.Paint += new PaintEventHandler(OnFormPaint);
+        // OnFormPaint (base.OnPaint) stays unwired: on this form's Paint it raises Paint again, without end.
         MainGrid.SelectionChanged += new EventHandler(OnRefreshClick);
         MainGrid.CellPainting += new DataGridViewCellPaintingEventHandler(PaintCell);
         nav.Click += new EventHandler(OnPlaceholderClick);
