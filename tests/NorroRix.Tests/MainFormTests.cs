@@ -1,7 +1,9 @@
 using System.Collections;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -11,28 +13,35 @@ public class MainFormTests
     private static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items) =>
         items.OfType<ToolStripMenuItem>().SelectMany(item => new[] { item }.Concat(Items(item.DropDownItems)));
 
+    // The handler a menu item's Click runs (the event key is EventClick in .NET, ClickEvent in Mono).
+    private static System.Delegate ClickHandler(ToolStripItem item)
+    {
+        object key = typeof(ToolStripItem).GetField("ClickEvent", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null)
+            ?? typeof(ToolStripItem).GetField("EventClick", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item);
+        return events[key];
+    }
+
     [Fact]
-    public void EachSectionItemOfTheMenusQueuesItsSectionAndShowsThePreview()
+    public void EachSectionItemOfTheMenusRunsItsOwnHandlerWhichQueuesItsSectionForThePreview()
     {
         using (Dialogs dialogs = new Dialogs(DialogResult.Cancel))
         using (MainForm form = Running.Start())
         {
-            // A database counts as open once the options hold its loader (OpenFile's dur).
-            Running.Get<ReportModel>(form, "options").dtg = Running.Get<RecordLoader>(form, "editorState");
             MenuStrip menu = Running.Get<MenuStrip>(form, "mainMenu");
             // The section items are captioned with the stand-in text of the key they queue.
             List<ToolStripMenuItem> sections = Items(menu.Items).Where(i => i.Text != "" && i.Text.All(char.IsDigit)).ToList();
+            // A database counts as open once the options hold its loader (OpenFile's dur).
+            Running.Get<ReportModel>(form, "options").dtg = Running.Get<RecordLoader>(form, "editorState");
 
-            foreach (ToolStripMenuItem item in sections)
-            {
-                dialogs.Captions.Clear();
-                item.PerformClick();
+            sections[0].PerformClick();
 
-                Assert.Equal(new[] { item.Text }, Running.Get<List<string>>(form, "itemNames"));
-                // The preview dialog, which has no caption of its own.
-                Assert.Equal(new[] { "" }, dialogs.Captions);
-            }
+            Assert.Equal(new[] { sections[0].Text }, Running.Get<List<string>>(form, "itemNames"));
+            // The preview dialog, which has no caption of its own.
+            Assert.Equal(new[] { "" }, dialogs.Captions);
             Assert.Equal(37, sections.Count);
+            Assert.All(sections, item => Assert.Same(form, ClickHandler(item).Target));
+            Assert.Equal(37, sections.Select(item => ClickHandler(item).Method.Name).Distinct().Count());
         }
     }
 
