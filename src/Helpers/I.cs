@@ -1,5 +1,7 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -74,4 +76,19 @@ internal static class ItemSetter
 internal static class ItemVisibilitySetter
 {
     internal static void trj(ToolStripItem item, bool value) => item.Visible = value;
+}
+
+internal static class InstanceHolder120
+{
+    internal static string psv(string path) => Path.GetFileNameWithoutExtension(path);
+}
+
+internal static class InstanceHolder299
+{
+	internal static bool qgp(SortedDictionary<string, Hashtable> dictionary, string key) => dictionary.ContainsKey(key);
+}
+
+internal static class InstanceHolder304
+{
+	internal static void qgz(Dictionary<string, float> dictionary) => dictionary.Clear();
 }
