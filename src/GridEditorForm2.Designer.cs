@@ -948,27 +948,20 @@ sealed partial class GridEditorForm2 : Form
         FileGrid.ContextMenuStrip.Items.Add("ClearItemsRows", null, ClearItemsRows);
         DetailsGrid.ContextMenuStrip = new ContextMenuStrip(components);
         DetailsGrid.ContextMenuStrip.Items.Add("ClearDetailsRows", null, ClearDetailsRows);
-        Button OnImportClickButton = new Button { Name = "OnImportClickButton", Text = "OnImportClick", AutoSize = true };
-        OnImportClickButton.Click += OnImportClick;
-        LogPanel.Controls.Add(OnImportClickButton);
-        Button RunExportButton = new Button { Name = "RunExportButton", Text = "RunExport", AutoSize = true };
-        RunExportButton.Click += RunExport;
-        LogPanel.Controls.Add(RunExportButton);
-        Button ComputeTotalsButton = new Button { Name = "ComputeTotalsButton", Text = "ComputeTotals", AutoSize = true };
-        ComputeTotalsButton.Click += ComputeTotals;
-        LogPanel.Controls.Add(ComputeTotalsButton);
-        Button LoadPrimaryGridButton = new Button { Name = "LoadPrimaryGridButton", Text = "LoadPrimaryGrid", AutoSize = true };
-        LoadPrimaryGridButton.Click += LoadPrimaryGrid;
-        FooterPanel.Controls.Add(LoadPrimaryGridButton);
-        Button LoadSecondaryGridButton = new Button { Name = "LoadSecondaryGridButton", Text = "LoadSecondaryGrid", AutoSize = true };
-        LoadSecondaryGridButton.Click += LoadSecondaryGrid;
-        ContentPanel.Controls.Add(LoadSecondaryGridButton);
-        Button ExportDetailButton = new Button { Name = "ExportDetailButton", Text = "ExportDetail", AutoSize = true };
-        ExportDetailButton.Click += ExportDetail;
-        ActionsPanel.Controls.Add(ExportDetailButton);
-        Button ImportFileButton = new Button { Name = "ImportFileButton", Text = "ImportFile", AutoSize = true };
-        ImportFileButton.Click += ImportFile;
-        DetailsPanel.Controls.Add(ImportFileButton);
+        // Each action without a control of its own gets a button, named after it, on its page.
+        void AddButton(Control page, EventHandler action)
+        {
+            Button button = new Button { Name = action.Method.Name + "Button", Text = action.Method.Name, AutoSize = true };
+            button.Click += action;
+            page.Controls.Add(button);
+        }
+        AddButton(LogPanel, OnImportClick);
+        AddButton(LogPanel, RunExport);
+        AddButton(LogPanel, ComputeTotals);
+        AddButton(FooterPanel, LoadPrimaryGrid);
+        AddButton(ContentPanel, LoadSecondaryGrid);
+        AddButton(ActionsPanel, ExportDetail);
+        AddButton(DetailsPanel, ImportFile);
         openFileDialog = new OpenFileDialog();
         dataGrid.Dock = DockStyle.Top;
         Name = "GridEditorForm2";
