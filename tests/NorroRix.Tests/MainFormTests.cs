@@ -84,4 +84,34 @@ public class MainFormTests
             }
         }
     }
+
+    [Fact]
+    public void PageSetupKeepsAMarginChangedAndConfirmedAndACancelKeepsTheOldOne()
+    {
+        Registry.CurrentUser.DeleteSubKeyTree(StringTable.GetString(662787), false);
+        using (MainForm form = Running.Start())
+        {
+            // Mono's Page Setup form takes its margins from its own OK button. It shows them in
+            // inches or whole millimetres by region: the left one, equal to the right one at
+            // first, is set to twice the shown value.
+            System.Action<Form, string> fill = (dialog, button) =>
+            {
+                foreach (Control left in dialog.Controls.Find("textbox_left", true))
+                {
+                    left.Text = (2 * double.Parse(left.Text)).ToString();
+                    ((Button)dialog.Controls.Find(button, true)[0]).PerformClick();
+                }
+            };
+            using (Dialogs dialogs = new Dialogs(DialogResult.OK, dialog => fill(dialog, "button_ok")))
+            {
+                Running.Get<ToolStripMenuItem>(form, "pageSetupItem").PerformClick();
+                Assert.Equal(new[] { "Page Setup" }, dialogs.Captions);
+            }
+            Margins confirmed = (Margins)Running.Get<PageSettings>(form, "pageSettings").Margins.Clone();
+            Assert.Equal(2 * confirmed.Right, confirmed.Left);
+            using (new Dialogs(DialogResult.Cancel, dialog => fill(dialog, "button_cancel")))
+                Running.Get<ToolStripMenuItem>(form, "pageSetupItem").PerformClick();
+            Assert.Equal(confirmed, Running.Get<PageSettings>(form, "pageSettings").Margins);
+        }
+    }
 }
