@@ -793,6 +793,10 @@ sealed partial class GridEditorForm2 : Form
         HistoryGrid.Columns.AddRange(new DataGridViewColumn[] { new DataGridViewTextBoxColumn { Name = "HistoryGrid0" }, new DataGridViewTextBoxColumn { Name = "HistoryGrid1" } });
         detailGrid.Columns.AddRange(new DataGridViewColumn[] { new DataGridViewTextBoxColumn { Name = "detailGrid0" }, new DataGridViewTextBoxColumn { Name = "detailGrid1" }, new DataGridViewTextBoxColumn { Name = "detailGrid2" }, new DataGridViewTextBoxColumn { Name = "detailGrid3" }, new DataGridViewTextBoxColumn { Name = "detailGrid4" } });
         columnGridB.Columns.AddRange(new DataGridViewColumn[] { new DataGridViewTextBoxColumn { Name = "columnGridB0" }, new DataGridViewTextBoxColumn { Name = "columnGridB1" } });
+        // Mono makes an empty grid's new-row line current when it makes the grid's window, and raises
+        // UserAddedRow for it; the grids with a UserAddedRow handler get their windows here, before nxx wires it.
+        foreach (DataGridView grid in new[] { FolderGrid, importGrid, EditGrid, editGrid, FileGrid2 })
+            grid.CreateControl();
         MainGrid.AllowUserToAddRows = false;
         MainGrid.ReadOnly = true;
         MainGrid.RowHeadersVisible = false;

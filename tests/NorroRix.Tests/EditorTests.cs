@@ -28,17 +28,6 @@ public class EditorTests
 
     private static GridEditorForm2 SettingsEditor() => new GridEditorForm2 { Options = new ReportModel(), Store = new RecordLoader() };
 
-    /// <summary>
-    /// Mono raises UserAddedRow for an empty grid's new-row line once the grid is shown, and the
-    /// lookup grids' handlers then read the row before it; a database would have listed rows, so
-    /// each lookup grid on a page the tests open gets one here.
-    /// </summary>
-    private static void ListOneLookupRow(GridEditorForm2 editor)
-    {
-        foreach (string grid in new[] { "EditGrid", "importGrid", "FileGrid2" })
-            Running.Get<DataGridView>(editor, grid).Rows.Add();
-    }
-
     private static void Click(Control page, string button) => WindowTests.Controls(page).OfType<Button>().Single(b => b.Name == button).PerformClick();
 
     [Fact]
@@ -71,7 +60,6 @@ public class EditorTests
             // Rows 9, 10 and 12 are hidden for everyone; the last shows for this user name.
             int[] listed = Enumerable.Range(0, 18).Where(row => categories.Rows[row].Visible).ToArray();
             Assert.Equal(Enumerable.Range(0, 18).Except(new[] { 9, 10, 12 }), listed);
-            ListOneLookupRow(editor);
 
             // From the last up, so each pick moves the selection.
             foreach (int row in listed.Reverse())
@@ -133,7 +121,6 @@ public class EditorTests
             editor.Options.dtg = editor.Store;
             Running.Get<OpenFileDialog>(editor, "openFileDialog").FileName = file;
             DataGridView categories = Running.Get<DataGridView>(editor, "MainGrid");
-            ListOneLookupRow(editor);
             categories.CurrentCell = categories[0, 16];
             dialogs.Captions.Clear();
 
