@@ -291,9 +291,16 @@ internal sealed partial class GridEditorForm : Form
         }
     }
 
+    /// <summary>
+    /// Load. Mono's DataGridView sizes a column added to a cell-sized grid by its new-row line,
+    /// which lacks the column's cell until the column is in, and throws: ChildGrid and historyGrid,
+    /// which show that line, get their columns unsized and take the designer's AllCells back after.
+    /// </summary>
     private void OnRefreshClicked(object sender, EventArgs e)
     {
+        ChildGrid.AutoSizeColumnsMode = historyGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
         LoadSettings();
+        ChildGrid.AutoSizeColumnsMode = historyGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
     }
 
     /// <summary>

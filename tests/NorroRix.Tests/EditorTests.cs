@@ -4,9 +4,7 @@ using Xunit;
 
 /// <summary>
 /// The two editors MainForm hosts: the settings editor (GridEditorForm2), hosted and loaded as the
-/// main window hosts it, and the record viewer (GridEditorForm), whose Load stops in Mono's
-/// DataGridView (columns added to its cell-sized grids while they show a new-row line), so its jobs
-/// run through their own handlers on the grids as the designer code builds them.
+/// main window hosts it, and the record viewer (GridEditorForm), hosted likewise.
 /// </summary>
 public class EditorTests
 {
@@ -171,7 +169,17 @@ public class EditorTests
         }
     }
 
-    private static GridEditorForm Viewer() => new GridEditorForm { Options = new ReportModel(), DataSource = new RecordLoader() };
+    /// <summary>
+    /// The record viewer with its status handler attached before it is hosted, as MainForm does:
+    /// Mono raises MainGrid's UserAddedRow for the empty list's new-row line once shown, and the
+    /// handler warns (a dialog the tests clear) and calls it.
+    /// </summary>
+    private static GridEditorForm Viewer()
+    {
+        GridEditorForm viewer = new GridEditorForm { Options = new ReportModel(), DataSource = new RecordLoader() };
+        viewer.AddSelectionHandler(text => { });
+        return viewer;
+    }
 
     /// <summary>The record list as lfj fills it: number in column 0, key in column 1.</summary>
     private static DataGridView Records(GridEditorForm viewer, params string[] keys)
@@ -210,11 +218,14 @@ public class EditorTests
             }
         }))
         using (GridEditorForm viewer = Viewer())
+        using (Form window = Host(viewer))
         {
             DataGridView list = Records(viewer, "PC-A", "PC-B", "PC-C");
             list.ClearSelection();
             list.Rows[0].Selected = true;
             list.Rows[2].Selected = true;
+            // Selecting shows a record, whose load fails with no database: not this job's dialog.
+            dialogs.Captions.Clear();
 
             Running.Call(viewer, "SetResultStatus", null, System.EventArgs.Empty);
 
@@ -233,15 +244,11 @@ public class EditorTests
     {
         using (Dialogs dialogs = new Dialogs())
         using (GridEditorForm viewer = Viewer())
+        using (Form window = Host(viewer))
         {
             ClipboardGrid child = Running.Get<ClipboardGrid>(viewer, "ChildGrid");
             DataGridView grid = child;
-            // The columns InitializeChildGrid would add; added with autosizing off, which Mono needs.
-            DataGridViewAutoSizeColumnsMode sizing = grid.AutoSizeColumnsMode;
-            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
-            foreach (string column in new[] { "0", "1", "2", "3" })
-                grid.Columns.Add(column, column);
-            grid.AutoSizeColumnsMode = sizing;
+            dialogs.Captions.Clear();
             grid.Rows.Add("7", "a", "b", "c");
             grid.CurrentCell = grid[1, 0];
 
@@ -263,6 +270,7 @@ public class EditorTests
     {
         using (Dialogs dialogs = new Dialogs())
         using (GridEditorForm viewer = Viewer())
+        using (Form window = Host(viewer))
         {
             DataGridView list = Records(viewer, "PC-C", "PC-A", "PC-B");
 
