@@ -43,7 +43,7 @@ internal sealed partial class BackupForm : Form
 
 	private ArrayList FifthShape = ListFactory2.qcv();
 
-	private string selectedFileName = "";
+	internal string selectedFileName = "";
 
 	private string fileNameOne = "";
 

@@ -58,7 +58,8 @@ internal sealed partial class MainForm : Form
             new ToolStripMenuItem("Import Fixed-Width Text", null, new EventHandler(this.OnImportTextClick)),
             new ToolStripMenuItem("Split Into Group Backups", null, new EventHandler(this.OnSplitBackupClick)),
             new ToolStripMenuItem("Compact Database", null, delegate { new NorroRix.frmCompactFile { Compactor = this.editorState }.ShowDialog(this); }),
-            new ToolStripMenuItem("Additional Records", null, delegate { new RecordImportForm { recordSource = this.editorState, sourceGrid = this.sessionState.MainGrid, importSettings = this.options }.ShowDialog(this); }) });
+            new ToolStripMenuItem("Additional Records", null, delegate { new RecordImportForm { recordSource = this.editorState, sourceGrid = this.sessionState.MainGrid, importSettings = this.options }.ShowDialog(this); }),
+            new ToolStripMenuItem("Merge Data Files", null, delegate { new BackupForm { selectedFileName = this.currentPath }.ShowDialog(this); }) });
         this.reportMenuItem = new ToolStripMenuItem("Report", null, new EventHandler(this.NoOp_Click));
         this.editMenuItem = new ToolStripMenuItem(StringTable.GetString(756198), null, new EventHandler(this.OnRefreshClick));
         this.recentMenuItem = new ToolStripMenuItem(StringTable.GetString(756160), null, new EventHandler(this.OnSaveClick));

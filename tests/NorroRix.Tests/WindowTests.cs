@@ -44,11 +44,12 @@ public class WindowTests
     {
         string data = JobTests.TempFile("grid.dat", "");
         string output = JobTests.TempFile("merged.db", "");
+        string open = output.Replace("merged", "open");
         System.IO.File.Delete(output);
-        using (Dialogs dialogs = new Dialogs(DialogResult.OK, JobTests.PickFile))
-        using (BackupForm window = new BackupForm())
+        Dialogs dialogs = null;
+        Exception error = null;
+        Action<Form> inside = Inside<BackupForm>(window => error = Record.Exception(() =>
         {
-            window.Show();
             Button[] loads = Controls(window).OfType<Button>().Where(b => b.Text == "Load...").ToArray();
             Button save = Controls(window).OfType<Button>().Single(b => b.Text == "Output...");
             Running.Get<OpenFileDialog>(window, "openFileDialog").FileName = data;
@@ -56,7 +57,7 @@ public class WindowTests
             loads[0].PerformClick();
             // The ending names no known database type (the stand-in endings are longer than the
             // 4 or 5 characters compared), but the grid keeps the file's name.
-            Assert.Equal(new[] { "Open", StringTable.GetString(503368) }, dialogs.Captions);
+            Assert.Equal(new[] { "Open", StringTable.GetString(503368) }, dialogs.Captions.Where(c => c != window.Text));
             Assert.Equal(data, Running.Get<Label>(window, "gridOneLabel").Text);
             Assert.Equal(data, Running.Get<string>(window, "fileNameOne"));
 
@@ -69,7 +70,7 @@ public class WindowTests
             loads[1].PerformClick();
             Assert.Equal("", Running.Get<string>(window, "fileNameTwo"));
 
-            // The output may not be a loaded file; a new file is taken as is.
+            // The output may not be a loaded file nor the main window's file; a new file is taken as is.
             dialogs.Captions.Clear();
             SaveFileDialog saveDialog = Running.Get<SaveFileDialog>(window, "saveFileDialog");
             // The window asks itself about an existing file (ConfirmSaveDialog), not the file dialog.
@@ -78,12 +79,26 @@ public class WindowTests
             save.PerformClick();
             Assert.Equal(StringTable.GetString(500264), dialogs.Captions.Last());
             Assert.Equal("", Running.Get<TextBox>(window, "outputBox").Text);
+            saveDialog.FileName = open;
+            save.PerformClick();
+            Assert.Equal("", Running.Get<TextBox>(window, "outputBox").Text);
             saveDialog.FileName = output;
             save.PerformClick();
             Assert.Equal(output, Running.Get<TextBox>(window, "outputBox").Text);
 
+            bool closing = false;
+            window.FormClosing += (sender, e) => closing = true;
             Controls(window).OfType<Button>().Single(b => b.Text == "Commit all").PerformClick();
-            Assert.True(window.IsDisposed);
+            Assert.True(closing);
+        }));
+        using (dialogs = new Dialogs(DialogResult.OK, window => { JobTests.PickFile(window); inside(window); }))
+        using (MainForm form = Running.Start())
+        {
+            Running.Set(form, "currentPath", open);
+
+            ClickMenu(form, "Merge Data Files");
+
+            Assert.Null(error);
         }
     }
 
