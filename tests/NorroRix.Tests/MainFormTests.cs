@@ -114,4 +114,29 @@ public class MainFormTests
             Assert.Equal(confirmed, Running.Get<PageSettings>(form, "pageSettings").Margins);
         }
     }
+
+    [Fact]
+    public void ABatchImportAfterARefusedOpenHostsBothEditorsAndTheWindowStaysUp()
+    {
+        string path = JobTests.TempFile("plots.db", "");
+        using (Dialogs dialogs = new Dialogs(DialogResult.OK, JobTests.PickFile))
+        using (MainForm form = Running.Start())
+        {
+            form.Show();
+            List<ToolStripMenuItem> items = Items(Running.Get<MenuStrip>(form, "mainMenu").Items).ToList();
+            Running.Get<OpenFileDialog>(form, "openFileDialog").FileName = path;
+            Running.Get<OpenFileDialog>(form, "openDataDialog").FileName = path;
+
+            items.Single(i => i.Text == "Open").PerformClick();
+            items.Single(i => i.Text == "Convert / Import").PerformClick();
+            Application.DoEvents();
+
+            // The open dialog and the refusal, then the batch question and the sources' dialog.
+            Assert.Equal(new[] { "Open", StringTable.GetString(660372), StringTable.GetString(667282), "Open" }, dialogs.Captions.Take(4));
+            SplitContainer split = Running.Get<SplitContainer>(form, "splitContainer");
+            Assert.Same(Running.Get<GridEditorForm>(form, "sessionState"), split.Panel1.Controls[0]);
+            Assert.Same(Running.Get<GridEditorForm2>(form, "backupJob"), split.Panel2.Controls[0]);
+            Assert.True(form.Visible && split.Panel1.Controls[0].Visible && split.Panel2.Controls[0].Visible);
+        }
+    }
 }
