@@ -58,6 +58,11 @@ internal sealed partial class GridEditorForm : Form
     internal GridEditorForm()
     {
         BuildLayout();
+        // Mono raises UserAddedRow each time it makes the new-row line current, first when it makes an empty
+        // grid's window: MainGrid gets its window here, its handler off, and lik leaves that line alone.
+        MainGrid.UserAddedRow -= OnRowValidating;
+        _ = MainGrid.Handle;
+        MainGrid.UserAddedRow += OnRowValidating;
     }
 
     internal void AddSelectionHandler(ItemHandler b) => refreshAction = (ItemHandler)Delegate.Combine(refreshAction, b);
@@ -97,7 +102,7 @@ internal sealed partial class GridEditorForm : Form
     internal void lik(bool b)
     {
         lfj();
-        if (b && MainGrid.RowCount > 0)
+        if (b && MainGrid.RowCount > 0 && MainGrid.NewRowIndex != 0)
         {
             IsBusy = true;
             MainGrid.CurrentCell = MainGrid[1, 0];

@@ -133,6 +133,8 @@ public class MainFormTests
 
             // The open dialog and the refusal, then the batch question and the sources' dialog.
             Assert.Equal(new[] { "Open", StringTable.GetString(660372), StringTable.GetString(667282), "Open" }, dialogs.Captions.Take(4));
+            // Hosting the empty record viewer adds no row for the user, so OnRowValidating warns of none.
+            Assert.DoesNotContain(StringTable.GetString(684253), dialogs.Captions);
             SplitContainer split = Running.Get<SplitContainer>(form, "splitContainer");
             Assert.Same(Running.Get<GridEditorForm>(form, "sessionState"), split.Panel1.Controls[0]);
             Assert.Same(Running.Get<GridEditorForm2>(form, "backupJob"), split.Panel2.Controls[0]);
