@@ -18,20 +18,22 @@ internal sealed class TitleDrawer
 
     internal float gqb(PrintPageEventArgs e, Font font, Font boldFont, Brush brush, Pen pen, Hashtable row, IList columns, float y, int first, float columnWidth, float labelWidth, float x, string title)
     {
-        float height = e.Graphics.MeasureString(title, boldFont).Height;
-        e.Graphics.DrawString(title, boldFont, brush, x, y);
-        e.Graphics.DrawLine(pen, x, y + height, e.MarginBounds.Right, y + height);
+        PrintContext.muj.eaq = e.Graphics;
+        float height = PrintContext.muj.ebf(title, boldFont).Height;
+        PrintContext.muj.ebe(title, boldFont, brush, x, y, new StringFormat());
+        PrintContext.muj.ebd(pen, x, y + height, e.MarginBounds.Right - x, 0);
         return y + height;
     }
 
     internal float gqc(string title, PrintPageEventArgs e, Font font, Font titleFont, Brush brush, Brush fillBrush, Pen pen, float y, int page, bool border)
     {
-        float height = e.Graphics.MeasureString(title, titleFont).Height;
+        PrintContext.muj.eaq = e.Graphics;
+        float height = PrintContext.muj.ebf(title, titleFont).Height;
         RectangleF box = new RectangleF(e.MarginBounds.Left, y, e.MarginBounds.Width, height);
-        e.Graphics.FillRectangle(fillBrush, box);
+        PrintContext.muj.ebc(fillBrush, box.X, box.Y, box.Width, box.Height);
         if (border)
-            e.Graphics.DrawRectangle(pen, box.X, box.Y, box.Width, box.Height);
-        e.Graphics.DrawString(title, titleFont, brush, box.X, y);
+            PrintContext.muj.ebd(pen, box.X, box.Y, box.Width, box.Height);
+        PrintContext.muj.ebe(title, titleFont, brush, box.X, y, new StringFormat());
         return y + height;
     }
 

@@ -38,4 +38,21 @@ public class PrinterTests
             Assert.True(last.Cancel || !Running.Get<List<string>>(form, "itemNames").Contains(section));
         }
     }
+
+    [Fact]
+    public void ExportedTitleBlockPageHoldsTheTitleBlock()
+    {
+        using (new Dialogs())
+        using (MainForm form = Running.Start())
+        {
+            PrintContext.muj = new GraphicsWriter(Pens.Black);
+
+            Running.PrintPages(form, 100, out _, StringTable.GetString(766878));
+
+            // TemplateLoader draws only its title block: a light grey box across the top margin
+            // (x 50 to 800, from y 50), kept at twice the page units; its right end holds no text.
+            using (Bitmap page = new Bitmap(PrintContext.muj.eap[0]))
+                Assert.Equal(Color.LightGray.ToArgb(), page.GetPixel(1580, 104).ToArgb());
+        }
+    }
 }
