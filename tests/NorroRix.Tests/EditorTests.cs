@@ -156,17 +156,7 @@ public class EditorTests
         }
     }
 
-    /// <summary>
-    /// The record viewer with its status handler attached before it is hosted, as MainForm does:
-    /// Mono raises MainGrid's UserAddedRow for the empty list's new-row line once shown, and the
-    /// handler warns (a dialog the tests clear) and calls it.
-    /// </summary>
-    private static GridEditorForm Viewer()
-    {
-        GridEditorForm viewer = new GridEditorForm { Options = new ReportModel(), DataSource = new RecordLoader() };
-        viewer.AddSelectionHandler(text => { });
-        return viewer;
-    }
+    private static GridEditorForm Viewer() => new GridEditorForm { Options = new ReportModel(), DataSource = new RecordLoader() };
 
     /// <summary>The record list as lfj fills it: number in column 0, key in column 1.</summary>
     private static DataGridView Records(GridEditorForm viewer, params string[] keys)
