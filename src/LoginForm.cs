@@ -43,7 +43,7 @@ internal sealed class LoginForm : Form
 		settings.ResourceName = Settings.Default.Reports;
 		// Builds below 276 copy the older Settings.Default values into the registry store, then
 		// save them.
-		if (NumberParser2.ParseInt(Application.ProductVersion.Replace("Version", "")) < 276)
+		if (NumberParser2.ParseInt(Application.ProductVersion.Replace(".", "")) < 276)
 		{
 			settings.CacheFolder = Settings.Default.SavedLicensees;
 			settings.UserName = Settings.Default.User;
