@@ -108,6 +108,29 @@ public class EditorTests
     }
 
     [Fact]
+    public void AContentClickOnTheEditGridsSecondColumnListsTheDetailsGridsValuesInIt()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            DataGridView grid = Running.Get<DataGridView>(editor, "EditGrid");
+            DataGridView details = Running.Get<DataGridView>(editor, "DetailsGrid");
+            grid.Rows.Add("7");
+            details.Rows.Add("1", " north ");
+            details.Rows.Add("2");
+            details.Rows.Add("3", "south");
+            details.Rows.Add("4", "north");
+
+            // The click the grid raises for a cell's content reaches the editor's handler.
+            Running.Call(grid, "OnCellContentClick", new DataGridViewCellEventArgs(1, 0));
+
+            // Each value once, trimmed; a row without one adds nothing.
+            Assert.Equal(new object[] { "north", "south" }, ((DataGridViewComboBoxColumn)grid.Columns[1]).Items.Cast<object>());
+        }
+    }
+
+    [Fact]
     public void ATextFileImportClearsTheTableAndStopsAtItsFirstFailedLine()
     {
         string file = JobTests.TempFile("settings.txt", "a\u008Bb\r\nc\u008Bd\r\n");
