@@ -63,11 +63,15 @@ internal sealed partial class AutoBackupJob
 					{
 						text = CurrentKey + StringTable.GetString(405661) + LastGroupKey;
 					}
-					// When the key is absent, hashtable keeps the table from the previous
-					// category.
+					// When the key is absent, an empty table is used, so every column is
+					// queued as an empty string.
 					if (Options.dry.ContainsKey(text))
 					{
 						hashtable = (Hashtable)Options.dry[text];
+					}
+					else
+					{
+						hashtable = new Hashtable();
 					}
 				}
 				else
