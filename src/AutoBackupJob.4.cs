@@ -244,7 +244,7 @@ internal sealed partial class AutoBackupJob {
             // Only the first detail row is used. unitCode, baseRate and overrideValue are not
             // reset between records, so a record whose detail row lacks a column inherits the
             // previous record's value.
-            if (Query.eiz(ref rows, sql)) {
+            if (Query.eiz(ref rows, sql) && rows.Count > 0) {
                 CachedValues = (Hashtable)rows[0];
                 if (CachedValues.ContainsKey(StringTable.GetString(504764))) {
                     unitCode = InputValidator.opf(ObjectToString.ovo(CachedValues[StringTable.GetString(504764)]));
@@ -471,10 +471,10 @@ internal sealed partial class AutoBackupJob {
                                             splitChars[0] = (char)ConstantProvider.ohc(115);
                                             // Notes are split on a single configured character;
                                             // the first piece is the tag and the second the note.
-                                            // A note without that character yields one piece, and
-                                            // reading pieces[1] then throws.
+                                            // A note without that character yields one piece and
+                                            // is kept whole as the note.
                                             string[] pieces = StringSplitter.qgj(columnNote, splitChars);
-                                            if (pieces.Length != 0) {
+                                            if (pieces.Length > 1) {
                                                 columnTag = pieces[0];
                                                 columnNote = pieces[1];
                                             }
@@ -612,7 +612,7 @@ internal sealed partial class AutoBackupJob {
                                         char[] rowSplitChars = new char[1];
                                         rowSplitChars[0] = (char)ConstantProvider.ohc(115);
                                         string[] rowPieces = StringSplitter.qgj(rowNote, rowSplitChars);
-                                        if (rowPieces.Length != 0) {
+                                        if (rowPieces.Length > 1) {
                                             rowTag = rowPieces[0];
                                             rowNote = rowPieces[1];
                                         }
@@ -674,10 +674,16 @@ internal sealed partial class AutoBackupJob {
                             // 195; divided by baseTotals it becomes a weighted mean offset.
                             value = entryRate * afterPartA * (measuredValue - ConstantProvider.ohf(195));
                             kmn(ref offsetTotals, itemCode, value);
-                            // totalQuantity adds fields 5 and 6 to the last amount;
+                            // totalQuantity adds fields 5 and 6, where present, to the last amount;
                             // factorBaseTotals and weightedFactorTotals then yield a rate-weighted
                             // mean of the entry factor.
-                            totalQuantity = lastAmount + NumberParser2.ParseDouble(ObjectToString.ovo(entry[5])) + NumberParser2.ParseDouble(ObjectToString.ovo(entry[6]));
+                            totalQuantity = lastAmount;
+                            if (entry.Count > 5) {
+                                totalQuantity += NumberParser2.ParseDouble(ObjectToString.ovo(entry[5]));
+                            }
+                            if (entry.Count > 6) {
+                                totalQuantity += NumberParser2.ParseDouble(ObjectToString.ovo(entry[6]));
+                            }
                             value = entryRate * totalQuantity;
                             kmn(ref factorBaseTotals, itemCode, value);
                             value = entryRate * NumberParser2.ParseDouble(factorText) * totalQuantity;
