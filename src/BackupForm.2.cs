@@ -13,7 +13,7 @@ internal sealed partial class BackupForm : Form
 		string shortName = null;
 		string line = null;
 		int index = 0;
-		string selected;
+		string selected = null;
 		int number = 0;
 
 		try
@@ -58,6 +58,7 @@ internal sealed partial class BackupForm : Form
 				else
 				{
 					MessageBox.Show(StringTable.GetString(503314), StringTable.GetString(503368), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.Get(14));
+					fileName = "";
 					return;
 				}
 
@@ -104,6 +105,10 @@ internal sealed partial class BackupForm : Form
 		catch (Exception ex)
 		{
 			MessageBox.Show(ExceptionFormatter.Format(ex), StringTable.GetString(503177), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.Get(14));
+			if (selected != null && StringEquality.AreEqual(fileName, selected))
+			{
+				fileName = "";
+			}
 		}
 	}
 

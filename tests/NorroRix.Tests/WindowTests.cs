@@ -56,28 +56,29 @@ public class WindowTests
 
             loads[0].PerformClick();
             // The ending names no known database type (the stand-in endings are longer than the
-            // 4 or 5 characters compared), but the grid keeps the file's name.
+            // 4 or 5 characters compared), so the grid keeps no file name.
             Assert.Equal(new[] { "Open", StringTable.GetString(503368) }, dialogs.Captions.Where(c => c != window.Text));
             Assert.Equal(data, Running.Get<Label>(window, "gridOneLabel").Text);
-            Assert.Equal(data, Running.Get<string>(window, "fileNameOne"));
+            Assert.Equal("", Running.Get<string>(window, "fileNameOne"));
 
             // No rows were loaded, so a sort key button takes no key and keeps its unassigned text.
             Button firstKey = Running.Get<Button>(window, "FirstKeyAscendingButton");
             firstKey.PerformClick();
             Assert.Equal(StringTable.GetString(503510), firstKey.Text);
 
-            // The same file in a second grid is refused.
+            // The same file in a second grid is refused as well.
             loads[1].PerformClick();
             Assert.Equal("", Running.Get<string>(window, "fileNameTwo"));
 
-            // The output may not be a loaded file nor the main window's file; a new file is taken as is.
+            // The output may not be the main window's file; an existing file not loaded into a grid is
+            // asked about, a new file is taken as is.
             dialogs.Captions.Clear();
             SaveFileDialog saveDialog = Running.Get<SaveFileDialog>(window, "saveFileDialog");
             // The window asks itself about an existing file (ConfirmSaveDialog), not the file dialog.
             saveDialog.OverwritePrompt = false;
             saveDialog.FileName = data;
             save.PerformClick();
-            Assert.Equal(StringTable.GetString(500264), dialogs.Captions.Last());
+            Assert.Equal("", dialogs.Captions.Last());
             Assert.Equal("", Running.Get<TextBox>(window, "outputBox").Text);
             saveDialog.FileName = open;
             save.PerformClick();
