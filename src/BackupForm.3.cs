@@ -158,7 +158,7 @@ internal sealed partial class BackupForm : Form
 						for (int column = 1; column < fields.Length - 1; column++)
 						{
 							columns = FormatJoiner.ConcatFour(columns, StringTable.GetString(521473), IntToString.Convert(ref column), StringTable.GetString(521475));
-							values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), ObjectToString.Convert(fields[column]), StringTable.GetString(521448));
+							values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringTrimmer.Trim(InputValidator.Sanitize(ObjectToString.Convert(fields[column]))), StringTable.GetString(521448));
 						}
 						columns = StringSlicer.Slice(columns, 0, StringLength.Get(columns) - 1);
 						values = StringSlicer.Slice(values, 0, StringLength.Get(values) - 1);
@@ -184,17 +184,17 @@ internal sealed partial class BackupForm : Form
 									columns = StringAppender.Append(columns, StringTable.GetString(460433));
 									values = StringJoiner.ConcatThree(values, mappedId, StringTable.GetString(521475));
 									columns = StringAppender.Append(columns, StringTable.GetString(460405));
-									values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[1], StringTable.GetString(521448));
+									values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[1], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 									columns = StringAppender.Append(columns, StringTable.GetString(460376));
-									values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[2], StringTable.GetString(521448));
+									values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[2], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 									columns = StringSlicer.Slice(columns, 0, StringLength.Get(columns) - 1);
 									values = StringSlicer.Slice(values, 0, StringLength.Get(values) - 1);
 									sql = FormatJoiner.ConcatFour(columns, StringTable.GetString(521385), values, StringTable.GetString(521366));
 									if (StringEquality.AreEqual(parts[0], ObjectToString.Convert(fields[0])))
 									{
 										target.OpenConnection(sql);
+										ListAdder.Add(processedLinks, text);
 									}
-									ListAdder.Add(processedLinks, text);
 									columns = "";
 									values = "";
 									sql = "";
@@ -223,17 +223,17 @@ internal sealed partial class BackupForm : Form
 										values = StringJoiner.ConcatThree(values, mappedId, StringTable.GetString(521475));
 									}
 									columns = StringAppender.Append(columns, StringTable.GetString(460405));
-									values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[1], StringTable.GetString(521448));
+									values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[1], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 									columns = StringAppender.Append(columns, StringTable.GetString(460376));
-									values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[2], StringTable.GetString(521448));
+									values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[2], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 									columns = StringSlicer.Slice(columns, 0, StringLength.Get(columns) - 1);
 									values = StringSlicer.Slice(values, 0, StringLength.Get(values) - 1);
 									sql = FormatJoiner.ConcatFour(columns, StringTable.GetString(521385), values, StringTable.GetString(521366));
 									if (StringEquality.AreEqual(fields[0], parts[0]) || StringEquality.AreEqual(parts[0], StringTable.GetString(521452)))
 									{
 										target.OpenConnection(sql);
+										ListAdder.Add(processedNotes, text);
 									}
-									ListAdder.Add(processedNotes, text);
 									columns = "";
 									values = "";
 									sql = "";
@@ -259,7 +259,7 @@ internal sealed partial class BackupForm : Form
 			}
 			else
 			{
-				for (int i = 1; i < SelfInstanceHolder251.GetLength(target.Queries, 0) - 2; i++)
+				for (int i = 0; i < SelfInstanceHolder251.GetLength(target.Queries, 0) - 2; i++)
 				{
 					columns = StringJoiner.ConcatThree(columns, target.Queries[i + 1], StringTable.GetString(521475));
 					values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(ObjectToString.Convert(HashtableReader.Get(recordFields, target.Queries[i + 1])), StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
@@ -291,9 +291,9 @@ internal sealed partial class BackupForm : Form
 						columns = StringAppender.Append(columns, StringTable.GetString(460433));
 						values = StringJoiner.ConcatThree(values, parts[0], StringTable.GetString(521475));
 						columns = StringAppender.Append(columns, StringTable.GetString(460405));
-						values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[1], StringTable.GetString(521448));
+						values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[1], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 						columns = StringAppender.Append(columns, StringTable.GetString(460376));
-						values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[2], StringTable.GetString(521448));
+						values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[2], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 						columns = StringSlicer.Slice(columns, 0, StringLength.Get(columns) - 1);
 						values = StringSlicer.Slice(values, 0, StringLength.Get(values) - 1);
 						sql = FormatJoiner.ConcatFour(columns, StringTable.GetString(521385), values, StringTable.GetString(521366));
@@ -323,9 +323,9 @@ internal sealed partial class BackupForm : Form
 						columns = StringAppender.Append(columns, StringTable.GetString(460433));
 						values = StringJoiner.ConcatThree(values, parts[0], StringTable.GetString(521475));
 						columns = StringAppender.Append(columns, StringTable.GetString(460405));
-						values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[1], StringTable.GetString(521448));
+						values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[1], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 						columns = StringAppender.Append(columns, StringTable.GetString(460376));
-						values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[2], StringTable.GetString(521448));
+						values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[2], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 						columns = StringSlicer.Slice(columns, 0, StringLength.Get(columns) - 1);
 						values = StringSlicer.Slice(values, 0, StringLength.Get(values) - 1);
 						sql = FormatJoiner.ConcatFour(columns, StringTable.GetString(521385), values, StringTable.GetString(521366));
@@ -468,7 +468,7 @@ internal sealed partial class BackupForm : Form
 							for (int column = 1; column < fields.Length - 1; column++)
 							{
 								columns = FormatJoiner.ConcatFour(columns, StringTable.GetString(521473), IntToString.Convert(ref column), StringTable.GetString(521475));
-								values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), ObjectToString.Convert(fields[column]), StringTable.GetString(521448));
+								values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringTrimmer.Trim(InputValidator.Sanitize(ObjectToString.Convert(fields[column]))), StringTable.GetString(521448));
 							}
 							columns = StringSlicer.Slice(columns, 0, StringLength.Get(columns) - 1);
 							values = StringSlicer.Slice(values, 0, StringLength.Get(values) - 1);
@@ -494,17 +494,17 @@ internal sealed partial class BackupForm : Form
 										columns = StringAppender.Append(columns, StringTable.GetString(460433));
 										values = StringJoiner.ConcatThree(values, mappedId, StringTable.GetString(521475));
 										columns = StringAppender.Append(columns, StringTable.GetString(460405));
-										values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[1], StringTable.GetString(521448));
+										values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[1], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 										columns = StringAppender.Append(columns, StringTable.GetString(460376));
-										values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[2], StringTable.GetString(521448));
+										values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[2], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 										columns = StringSlicer.Slice(columns, 0, StringLength.Get(columns) - 1);
 										values = StringSlicer.Slice(values, 0, StringLength.Get(values) - 1);
 										sql = FormatJoiner.ConcatFour(columns, StringTable.GetString(521385), values, StringTable.GetString(521366));
 										if (StringEquality.AreEqual(parts[0], ObjectToString.Convert(fields[0])))
 										{
 											target.OpenConnection(sql);
+											ListAdder.Add(processedLinks, text);
 										}
-										ListAdder.Add(processedLinks, text);
 										columns = "";
 										values = "";
 										sql = "";
@@ -526,17 +526,17 @@ internal sealed partial class BackupForm : Form
 										columns = StringAppender.Append(columns, StringTable.GetString(460433));
 										values = StringJoiner.ConcatThree(values, mappedId, StringTable.GetString(521475));
 										columns = StringAppender.Append(columns, StringTable.GetString(460405));
-										values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[1], StringTable.GetString(521448));
+										values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[1], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 										columns = StringAppender.Append(columns, StringTable.GetString(460376));
-										values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[2], StringTable.GetString(521448));
+										values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[2], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 										columns = StringSlicer.Slice(columns, 0, StringLength.Get(columns) - 1);
 										values = StringSlicer.Slice(values, 0, StringLength.Get(values) - 1);
 										sql = FormatJoiner.ConcatFour(columns, StringTable.GetString(521385), values, StringTable.GetString(521366));
 										if (StringEquality.AreEqual(fields[0], parts[0]) || StringEquality.AreEqual(parts[0], StringTable.GetString(521452)))
 										{
 											target.OpenConnection(sql);
+											ListAdder.Add(processedNotes, text);
 										}
-										ListAdder.Add(processedNotes, text);
 										columns = "";
 										values = "";
 										sql = "";
@@ -562,7 +562,7 @@ internal sealed partial class BackupForm : Form
 				}
 				else
 				{
-					for (int i = 1; i < SelfInstanceHolder251.GetLength(target.Queries, 0) - 2; i++)
+					for (int i = 0; i < SelfInstanceHolder251.GetLength(target.Queries, 0) - 2; i++)
 					{
 						columns = StringJoiner.ConcatThree(columns, target.Queries[i + 1], StringTable.GetString(521475));
 						values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(ObjectToString.Convert(HashtableReader.Get(recordFields, target.Queries[i + 1])), StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
@@ -594,9 +594,9 @@ internal sealed partial class BackupForm : Form
 							columns = StringAppender.Append(columns, StringTable.GetString(460433));
 							values = StringJoiner.ConcatThree(values, parts[0], StringTable.GetString(521475));
 							columns = StringAppender.Append(columns, StringTable.GetString(460405));
-							values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[1], StringTable.GetString(521448));
+							values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[1], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 							columns = StringAppender.Append(columns, StringTable.GetString(460376));
-							values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[2], StringTable.GetString(521448));
+							values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[2], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 							columns = StringSlicer.Slice(columns, 0, StringLength.Get(columns) - 1);
 							values = StringSlicer.Slice(values, 0, StringLength.Get(values) - 1);
 							sql = FormatJoiner.ConcatFour(columns, StringTable.GetString(521385), values, StringTable.GetString(521366));
@@ -626,9 +626,9 @@ internal sealed partial class BackupForm : Form
 							columns = StringAppender.Append(columns, StringTable.GetString(460433));
 							values = StringJoiner.ConcatThree(values, parts[0], StringTable.GetString(521475));
 							columns = StringAppender.Append(columns, StringTable.GetString(460405));
-							values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[1], StringTable.GetString(521448));
+							values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[1], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 							columns = StringAppender.Append(columns, StringTable.GetString(460376));
-							values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), parts[2], StringTable.GetString(521448));
+							values = FormatJoiner.ConcatFour(values, StringTable.GetString(521450), StringReplacer.Replace(parts[2], StringTable.GetString(521450), StringTable.GetString(460063)), StringTable.GetString(521448));
 							columns = StringSlicer.Slice(columns, 0, StringLength.Get(columns) - 1);
 							values = StringSlicer.Slice(values, 0, StringLength.Get(values) - 1);
 							sql = FormatJoiner.ConcatFour(columns, StringTable.GetString(521385), values, StringTable.GetString(521366));
