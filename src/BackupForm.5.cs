@@ -23,7 +23,10 @@ internal sealed partial class BackupForm : global::System.Windows.Forms.Form
 			}
 			if (source.FillRecordMaps(ref sourceRows, StringTable.GetString(565787), StringTable.GetString(565750), "", ConstantProvider.ohc(1) != 0))
 			{
-				rowCount = ListCounter.qdr(targetRows);
+				if (!targetLoaded || ListCounter.qdr(targetRows) <= ConstantProvider.ohc(1))
+				{
+					rowCount = ListCounter.qdr(targetRows);
+				}
 				for (int i = ConstantProvider.ohc(1); i < ListCounter.qdr(sourceRows); i = checked(i + ConstantProvider.ohc(3)))
 				{
 					sourceRow = (global::System.Collections.Hashtable)ListAccess.qdb(sourceRows, i);
@@ -106,9 +109,9 @@ internal sealed partial class BackupForm : global::System.Windows.Forms.Form
 									StringTable.GetString(586931)
 								});
 								target.OpenConnection(sql);
-								HashtableWriter.qbp(idMap, ObjectToString.ovo(HashtableReader.ppc(sourceRow, StringTable.GetString(586835))), ObjectToString.ovo(HashtableReader.ppc(targetRow, StringTable.GetString(586835))));
 								rowCount = checked(rowCount + ConstantProvider.ohc(3));
 							}
+							HashtableWriter.qbp(idMap, ObjectToString.ovo(HashtableReader.ppc(sourceRow, StringTable.GetString(586835))), ObjectToString.ovo(HashtableReader.ppc(targetRow, StringTable.GetString(586835))));
 							sql = StringTable.GetString(527321);
 							break;
 						}
