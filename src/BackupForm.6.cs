@@ -29,7 +29,7 @@ internal sealed partial class BackupForm : Form
                     record = (Hashtable)records[i];
                     foreach (string key in record.Keys)
                     {
-                        value = Conversions.ToString(record[key]);
+                        value = Strings.Replace(Conversions.ToString(record[key]), StringTable.GetString(642680), StringTable.GetString(642184));
                         line = string.Concat(new string[]
                         {
                             StringTable.GetString(546406),
@@ -129,6 +129,7 @@ internal sealed partial class BackupForm : Form
                             target.OpenConnection(line);
                             line = BuildItemLine(record, nextId);
                             target.OpenConnection(line);
+                            nextId = checked(nextId + 1);
                             continue;
                         }
                         if (TextEquals(kind, StringTable.GetString(546165)))
@@ -141,6 +142,7 @@ internal sealed partial class BackupForm : Form
                             target.OpenConnection(line);
                             line = BuildItemLine(record, nextId);
                             target.OpenConnection(line);
+                            nextId = checked(nextId + 1);
                         }
                         else if (TextEquals(kind, StringTable.GetString(546110)))
                         {
@@ -152,6 +154,7 @@ internal sealed partial class BackupForm : Form
                             target.OpenConnection(line);
                             line = BuildItemLine(record, nextId);
                             target.OpenConnection(line);
+                            nextId = checked(nextId + 1);
                         }
                         else if (TextEquals(kind, StringTable.GetString(546071)))
                         {
@@ -163,17 +166,18 @@ internal sealed partial class BackupForm : Form
                             target.OpenConnection(line);
                             line = BuildItemLine(record, nextId);
                             target.OpenConnection(line);
+                            nextId = checked(nextId + 1);
                         }
                         else
                         {
                             line = string.Concat(new string[]
                             {
                                 StringTable.GetString(642858),
-                                FieldText(record, 546195),
+                                Strings.Replace(FieldText(record, 546195), StringTable.GetString(642680), StringTable.GetString(642184)),
                                 StringTable.GetString(642781),
-                                FieldText(record, 545849),
+                                Strings.Replace(FieldText(record, 545849), StringTable.GetString(642680), StringTable.GetString(642184)),
                                 StringTable.GetString(642712),
-                                FieldText(record, 546230),
+                                Strings.Replace(FieldText(record, 546230), StringTable.GetString(642680), StringTable.GetString(642184)),
                                 StringTable.GetString(642680)
                             });
                             if (target.FillRecordMaps(ref targetRecords, StringTable.GetString(546266), StringTable.GetString(546253), line, false))
@@ -303,7 +307,7 @@ internal sealed partial class BackupForm : Form
                         StringTable.GetString(545856),
                         FieldText(record, 639913),
                         StringTable.GetString(545853),
-                        FieldText(record, 639892),
+                        Strings.Replace(FieldText(record, 639892), StringTable.GetString(642680), StringTable.GetString(642184)),
                         StringTable.GetString(551683)
                     });
                     target.OpenConnection(line);
@@ -339,13 +343,13 @@ internal sealed partial class BackupForm : Form
             StringTable.GetString(545883),
             itemId.ToString(),
             StringTable.GetString(545856),
-            FieldText(record, 546195),
+            Strings.Replace(FieldText(record, 546195), StringTable.GetString(642680), StringTable.GetString(642184)),
             StringTable.GetString(545853),
-            FieldText(record, 545849),
+            Strings.Replace(FieldText(record, 545849), StringTable.GetString(642680), StringTable.GetString(642184)),
             StringTable.GetString(545853),
-            FieldText(record, 546230),
+            Strings.Replace(FieldText(record, 546230), StringTable.GetString(642680), StringTable.GetString(642184)),
             StringTable.GetString(545853),
-            FieldText(record, 545829),
+            Strings.Replace(FieldText(record, 545829), StringTable.GetString(642680), StringTable.GetString(642184)),
             StringTable.GetString(551683)
         });
     }
