@@ -237,10 +237,9 @@ internal sealed partial class BackupForm : Form
                                 DisposeHelper.ont(disposable);
                         }
 
-                        // Whatever remains after replacement must parse as a number. If the parser
-                        // throws, the catch at the end shows the error and no result is set for
-                        // this pair.
-                        firstKeyValue1 = NumberParser.qez(text);
+                        // Whatever remains after replacement is parsed as a number. Text that
+                        // still does not parse gets the fixed value ohe(195), like short text.
+                        firstKeyValue1 = ParseKeyText(text);
                     }
                     else
                         firstKeyValue1 = ConstantProvider.ohe(195);
@@ -272,7 +271,7 @@ internal sealed partial class BackupForm : Form
                                 DisposeHelper.ont(disposable);
                         }
 
-                        firstKeyValue2 = NumberParser.qez(text);
+                        firstKeyValue2 = ParseKeyText(text);
                     }
                     else
                         firstKeyValue2 = ConstantProvider.ohe(195);
@@ -307,7 +306,7 @@ internal sealed partial class BackupForm : Form
                                 DisposeHelper.ont(disposable);
                         }
 
-                        secondKeyValue1 = NumberParser.qez(text);
+                        secondKeyValue1 = ParseKeyText(text);
                     }
                     else
                         secondKeyValue1 = ConstantProvider.ohe(195);
@@ -339,7 +338,7 @@ internal sealed partial class BackupForm : Form
                                 DisposeHelper.ont(disposable);
                         }
 
-                        secondKeyValue2 = NumberParser.qez(text);
+                        secondKeyValue2 = ParseKeyText(text);
                     }
                     else
                         secondKeyValue2 = ConstantProvider.ohe(195);
@@ -374,7 +373,7 @@ internal sealed partial class BackupForm : Form
                                 DisposeHelper.ont(disposable);
                         }
 
-                        thirdKeyValue1 = NumberParser.qez(text);
+                        thirdKeyValue1 = ParseKeyText(text);
                     }
                     else
                         thirdKeyValue1 = ConstantProvider.ohe(195);
@@ -406,7 +405,7 @@ internal sealed partial class BackupForm : Form
                                 DisposeHelper.ont(disposable);
                         }
 
-                        thirdKeyValue2 = NumberParser.qez(text);
+                        thirdKeyValue2 = ParseKeyText(text);
                     }
                     else
                         thirdKeyValue2 = ConstantProvider.ohe(195);
@@ -441,7 +440,7 @@ internal sealed partial class BackupForm : Form
                                 DisposeHelper.ont(disposable);
                         }
 
-                        fourthKeyValue1 = NumberParser.qez(text);
+                        fourthKeyValue1 = ParseKeyText(text);
                     }
                     else
                         fourthKeyValue1 = ConstantProvider.ohe(195);
@@ -473,7 +472,7 @@ internal sealed partial class BackupForm : Form
                                 DisposeHelper.ont(disposable);
                         }
 
-                        fourthKeyValue2 = NumberParser.qez(text);
+                        fourthKeyValue2 = ParseKeyText(text);
                     }
                     else
                         fourthKeyValue2 = ConstantProvider.ohe(195);
@@ -511,6 +510,18 @@ internal sealed partial class BackupForm : Form
         {
             _ = MessageDisplay.qef(ExceptionFormatter.qbt(ex), StringTable.GetString(422524), (MessageBoxButtons)ConstantProvider.ohc(1),
                 (MessageBoxIcon)ConstantProvider.ohc(14));
+        }
+    }
+
+    private static float ParseKeyText(string text)
+    {
+        try
+        {
+            return NumberParser.qez(text);
+        }
+        catch (Exception)
+        {
+            return ConstantProvider.ohe(195);
         }
     }
 

@@ -172,4 +172,28 @@ public class WindowTests
             Assert.False(construct);
         }
     }
+
+    [Fact]
+    public void TheBackupWindowSortsAKeyCellThatIsNoNumberWithoutAMessage()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (BackupForm window = new BackupForm())
+        {
+            DataGridView grid = Running.Get<DataGridView>(window, "gridOne");
+            grid.Rows.Add("1", "north");
+            grid.Rows.Add("2", "12");
+            // The first sort key is column 1; the other slots hold the unused marker.
+            Running.Set(window, "gridOneFirstX", 1);
+            foreach (string slot in new[] { "gridOneFirstY", "gridOneSecondX", "gridOneSecondY" })
+                Running.Set(window, slot, ConstantProvider.ohc(142));
+
+            // The grid's sort asks its handler to compare row 0 with row 1.
+            DataGridViewSortCompareEventArgs pair = new DataGridViewSortCompareEventArgs(grid.Columns[1], "north", "12", 0, 1);
+            Running.Call(window, "SortPrimaryGridByColumn", grid, pair);
+
+            // Text that is no number sorts like short text, after the number, and shows no error.
+            Assert.Equal(1, pair.SortResult);
+            Assert.DoesNotContain(StringTable.GetString(422524), dialogs.Captions);
+        }
+    }
 }
