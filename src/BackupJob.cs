@@ -35,7 +35,7 @@ internal sealed class BackupJob
 					}
 					string code = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(hashtable, StringTable.GetString(38399))));
 					string item = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(hashtable, StringTable.GetString(38326))));
-					if(!KeyExists.qdd(groups, ObjectToString.ovo(HashtableReader.ppc(hashtable, StringTable.GetString(38399)))))
+					if(!KeyExists.qdd(groups, code))
 					{
 						if(StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(hashtable, StringTable.GetString(38408)))), ""))
 						{
