@@ -1101,7 +1101,7 @@ internal sealed partial class BackupJob2
 					StringTable.GetString(661732),
 					StringTable.GetString(661708)
 				};
-				for (int j = 0; j < fields.Length; j++)
+				for (int j = 1; j < fields.Length; j++)
 				{
 					if (SelfInstanceHolder250.Count(compTypeLines) > j)
 					{
