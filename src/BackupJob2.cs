@@ -2297,6 +2297,8 @@ internal sealed partial class BackupJob2
 					for (row = ConstantProvider.ohc(1); row < ListCounter.qdr(eqo); row += ConstantProvider.ohc(3))
 					{
 						line = ObjectToString.ovo(ListAccess.qdb(eqo, row));
+						settingKey = "";
+						settingValue = StringAppender.ovq(StringTable.GetString(69798), StringTable.GetString(69798));
 						if (!ok)
 						{
 							break;
