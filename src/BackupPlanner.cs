@@ -354,7 +354,7 @@ internal sealed partial class BackupPlanner
                         RemainingRows = ConstantProvider.GetInt(1);
 
                         // After the last stored page, no further page is requested.
-                        if (checked(PageNumber - ConstantProvider.GetInt(3)) == SelfInstanceHolder110.Count(PageRecords))
+                        if (PageNumber == SelfInstanceHolder110.Count(PageRecords))
                         {
                             break;
                         }
