@@ -46,6 +46,7 @@ internal sealed partial class BackupRunner
         TitleTable.Clear();
         GroupTable.Clear();
         SummaryTable.Clear();
+        AlignTable.Clear();
         FormatTable.Clear();
         BorderTable.Clear();
         FontTable.Clear();
