@@ -150,6 +150,7 @@ internal sealed partial class BackupScanner
 				StringTable.GetString(196624),
 				StringTable.GetString(196624),
 				StringTable.GetString(196624),
+				StringTable.GetString(196624),
 				StringTable.GetString(198159),
 				StringTable.GetString(198159),
 				StringTable.GetString(196624),
@@ -495,7 +496,7 @@ internal sealed partial class BackupScanner
 				this.CurrentText = sections[section];
 				// This one section is read from a saved table file instead of GroupData. The file
 				// name is TableName when it is set, otherwise a default name. If the file is not
-				// found, record keeps the value left by the previous section.
+				// found, the section is written with empty values.
 				if (StringEquality.pmg(this.CurrentText, StringTable.GetString(302843)))
 				{
 					string fileName = StringTable.GetString(326429);
@@ -503,6 +504,7 @@ internal sealed partial class BackupScanner
 					{
 						fileName = this.TableName;
 					}
+					record = new Hashtable();
 					if (SelfInstanceHolder538.scf(this.Context.drw, fileName))
 					{
 						record = SelfInstanceHolder539.sch(this.Context.drw, fileName);
