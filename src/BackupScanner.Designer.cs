@@ -596,7 +596,7 @@ internal sealed partial class BackupScanner
 
                           if (StringEquality.pmg(unitKind, StringTable.GetString(282882)))
                           {
-                            amount = amount * ConstantProvider.ohf(8);
+                            periodAmount = periodAmount * ConstantProvider.ohf(8);
                           }
 
                           CacheClearer.qgf(breakdown);
@@ -627,7 +627,7 @@ internal sealed partial class BackupScanner
                             char[] separators = new char[ConstantProvider.ohc(3)];
                             separators[ConstantProvider.ohc(1)] = (char)ConstantProvider.ohc(115);
                             codeParts = StringSplitter.qgj(code, separators);
-                            if (codeParts.Length != 0)
+                            if (codeParts.Length > ConstantProvider.ohc(3))
                             {
                               codePrefix = codeParts[ConstantProvider.ohc(1)];
                               code = codeParts[ConstantProvider.ohc(3)];
@@ -712,7 +712,7 @@ internal sealed partial class BackupScanner
 
                             if (StringEquality.pmg(unitKind, StringTable.GetString(282882)))
                             {
-                              amount = amount * ConstantProvider.ohf(8);
+                              periodAmount = periodAmount * ConstantProvider.ohf(8);
                             }
 
                             CacheClearer.qgf(breakdown);
@@ -808,7 +808,17 @@ internal sealed partial class BackupScanner
                     UpdateTotal(ref weightedBase, columnKey, scaledAmount);
                     scaledAmount = rate * netAmount * (measured - ConstantProvider.ohf(195));
                     UpdateTotal(ref weightedOffset, columnKey, scaledAmount);
-                    combined = lastAmount + NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(entry, ConstantProvider.ohc(17)))) + NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(entry, ConstantProvider.ohc(18))));
+                    combined = lastAmount;
+                    if (ListCounter.qdr(entry) > ConstantProvider.ohc(17))
+                    {
+                      combined += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(entry, ConstantProvider.ohc(17))));
+                    }
+
+                    if (ListCounter.qdr(entry) > ConstantProvider.ohc(18))
+                    {
+                      combined += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(entry, ConstantProvider.ohc(18))));
+                    }
+
                     scaledAmount = rate * combined;
                     UpdateTotal(ref weightedTotal, columnKey, scaledAmount);
                     scaledAmount = rate * NumberParser2.ParseDouble(entryFactor) * combined;
