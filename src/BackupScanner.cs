@@ -416,9 +416,9 @@ internal sealed partial class BackupScanner
             {
                 RenderPage(b);
             }
-            // More pages are requested until RecordIndex - 1 equals PageRecords.Count. With 3
-            // stored pages, calls 1 to 3 each ask for another page.
-            if (RecordIndex - 1 != PageRecords.Count)
+            // More pages are requested until RecordIndex equals PageRecords.Count. With 3
+            // stored pages, calls 1 and 2 each ask for another page.
+            if (RecordIndex != PageRecords.Count)
             {
                 b.HasMorePages = true;
             }
