@@ -129,6 +129,7 @@ internal sealed partial class BucketClassifier {
                     filter = StringAppender.ovq(StringTable.GetString(53128), modelCode);
                     if (this.Status.eit(ref records, StringTable.GetString(53113), StringTable.GetString(53103), filter, false)) {
                         record = (Hashtable)ListAccess.qdb(records, 0);
+                        text = "";
                         if (KeyChecker.ppa(record, StringTable.GetString(53093))) {
                             text = ObjectToString.ovo(HashtableReader.ppc(record, StringTable.GetString(53093)));
                         }
