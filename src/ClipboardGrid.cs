@@ -103,7 +103,7 @@ internal sealed class ClipboardGrid : DataGridView
 			CopySelection();
 			e.SuppressKeyPress = true;
 		}
-		else if (e.KeyData == Keys.Enter && EnterMovesDown)
+		else if (e.KeyData == Keys.Enter && EnterMovesDown && CurrentCell != null)
 		{
 			int rowIndex = CurrentCell.RowIndex;
 			int columnIndex = CurrentCell.ColumnIndex;
@@ -147,7 +147,7 @@ internal sealed class ClipboardGrid : DataGridView
 	/// </summary>
 	protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 	{
-		if (keyData == Keys.Enter && EnterMovesDown)
+		if (keyData == Keys.Enter && EnterMovesDown && CurrentCell != null)
 		{
 			int rowIndex = CurrentCell.RowIndex;
 			int columnIndex = CurrentCell.ColumnIndex;

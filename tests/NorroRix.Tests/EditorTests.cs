@@ -280,4 +280,22 @@ public class EditorTests
             Assert.Equal(new object[] { "1", "2" }, new[] { list[0, 0].Value, list[0, 1].Value });
         }
     }
+
+    [Fact]
+    public void EnterOnAChildGridWithoutACurrentCellIsLeftToTheGrid()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm viewer = Viewer())
+        using (Form window = Host(viewer))
+        {
+            ClipboardGrid child = Running.Get<ClipboardGrid>(viewer, "ChildGrid");
+            child.CurrentCell = null;
+
+            // Both ways Enter comes in pass it on to the base grid instead of moving on.
+            Running.Call(child, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Running.Call(child, "ProcessCmdKey", new Message(), Keys.Enter);
+
+            Assert.Null(child.CurrentCell);
+        }
+    }
 }
