@@ -307,7 +307,7 @@ internal sealed partial class ConfigEntryProcessor
                     // level is parsed from the same 237018 column that supplies classText.
                     level = NumberParser2.ParseInt(ObjectToString.ovo(HashtableReader.ppc(CurrentRow, StringTable.GetString(237018))));
                     if (KeyChecker.ppa(RowCache, StringTable.GetString(237001))) unitCode = InputValidator.opf(ObjectToString.ovo(HashtableReader.ppc(RowCache, StringTable.GetString(237001))));
-                    if (KeyChecker.ppa(CurrentRow, StringTable.GetString(236964))) baseValue = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(RowCache, StringTable.GetString(236964))));
+                    if (KeyChecker.ppa(RowCache, StringTable.GetString(236964))) baseValue = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(RowCache, StringTable.GetString(236964))));
                     if (KeyChecker.ppa(RowCache, StringTable.GetString(236953)))
                     {
                         // lengthOverride is taken only when Context.doj is set, and it is scaled
@@ -389,11 +389,13 @@ internal sealed partial class ConfigEntryProcessor
                             mode = StringTable.GetString(236620);
                             if (StringEquality.pmg(kind, StringTable.GetString(237239)) || StringEquality.pmg(kind, StringTable.GetString(236880)) || StringEquality.pmg(kind, StringTable.GetString(236839)))
                                 mode = StringTable.GetString(252837);
-                            // detailA, flags, status and categoryLabel are reset for each item. A
-                            // failed detail lookup therefore leaves them blank rather than
-                            // carrying the previous item's values into the scenario and the status
-                            // buckets.
+                            // detailA, detailB, detailC, flags, status and categoryLabel are reset
+                            // for each item. A failed detail lookup therefore leaves them blank
+                            // rather than carrying the previous item's values into the scenario and
+                            // the status buckets.
                             detailA = "";
+                            detailB = "";
+                            detailC = "";
                             flags = "";
                             status = "";
                             categoryLabel = "";
