@@ -12,8 +12,8 @@ internal sealed class CsvExporter
     internal Dictionary<int, Hashtable> Groups;
 
     /// <summary>
-    /// Any exception during writing, including IO failures, is swallowed, so callers get no sign
-    /// the export failed; progressBar and canOpen are not used in this method.
+    /// Any exception during writing, including IO failures, is passed on to the caller, so callers
+    /// see that the export failed; progressBar and canOpen are not used in this method.
     /// </summary>
     internal void Export(ref ProgressBar progressBar, string path, bool canOpen = true)
     {
@@ -123,7 +123,7 @@ internal sealed class CsvExporter
                 }
                 // Groups is read by consecutive int keys from 1 up to Groups.Count, so the keys
                 // must run 1..Count with no gaps; a missing key throws KeyNotFoundException, which
-                // the empty catch swallows and leaves a partly written file.
+                // is passed on to the caller and leaves a partly written file.
                 for (int groupKey = 1; groupKey <= Groups.Count; groupKey++)
                 {
                     Hashtable group = Groups[groupKey];
@@ -178,6 +178,7 @@ internal sealed class CsvExporter
         }
         catch (Exception)
         {
+            throw;
         }
     }
 }

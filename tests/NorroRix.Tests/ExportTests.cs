@@ -163,4 +163,22 @@ public class ExportTests
             Assert.False(File.Exists(file));
         }
     }
+
+    [Fact]
+    public void TheGroupTableExportPassesOnAFileItCannotWrite()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "norrorix-missing");
+        if (Directory.Exists(folder))
+            Directory.Delete(folder, true);
+        string file = Path.Combine(folder, "groups.txt");
+        using (Dialogs dialogs = new Dialogs())
+        using (MainForm form = OpenedWindow(out ReportModel options))
+        {
+            // msv: CsvExporter over the pages the print pass kept, into a folder that is missing.
+            System.Exception failed = Assert.Throws<System.Reflection.TargetInvocationException>(
+                () => Running.Call(form, "msv", file, "", file, new ProgressBar(), false));
+
+            Assert.IsType<DirectoryNotFoundException>(failed.InnerException);
+        }
+    }
 }
