@@ -191,7 +191,7 @@ internal sealed class CsvExporter2
 						text = (string)ListAccess.qdb(itemLines, itemIndex);
 						if (ListCounter.qdr(itemLines) == ListCounter.qdr(itemSuffixes))
 						{
-							text = StringAppender.ovq(text, (string)ListAccess.qdb(itemSuffixes, recordIndex));
+							text = StringAppender.ovq(text, (string)ListAccess.qdb(itemSuffixes, itemIndex));
 						}
 						string[] parts = Split(text, 16);
 						// A fresh row comes from the same table for each item, so its values
