@@ -170,10 +170,10 @@ internal sealed partial class CultureTags
 										array2[5] = (num7 + 2).ToString();
 										array2[6] = "=0, stcmoinput";
 										array2[7] = (num7 + 3).ToString();
-										array2[8] = ",stcmomode = '";
+										array2[8] = "=0,stcmomode = '";
 										array2[9] = EscapeSqlLiteral(text);
 										array2[10] = "', stcmoprice = '0', stcmoweight = '0', stcmotime = '0', stcmoadtime='0', stcmoevent = '0' where stcmowid = '";
-										array2[11] = EscapeSqlLiteral(a);
+										array2[11] = EscapeSqlLiteral(a) + "'";
 										arg = string.Concat(array2);
 									}
 									else
@@ -181,7 +181,7 @@ internal sealed partial class CultureTags
 										// Otherwise the last non-blank slot sits at or past
 										// Slot15, and only that one input column (num3 + 2) is
 										// zeroed, not a run of four.
-										arg = "UPDATE tblcutmatestocks set stcmoinput" + (num3 + 2).ToString() + "=0,stcmomode = '" + EscapeSqlLiteral(text) + "', stcmoprice = '0', stcmoweight = '0', stcmotime = '0', stcmoadtime='0', stcmoevent = '0' where stcmowid = '" + EscapeSqlLiteral(a);
+										arg = "UPDATE tblcutmatestocks set stcmoinput" + (num3 + 2).ToString() + "=0,stcmomode = '" + EscapeSqlLiteral(text) + "', stcmoprice = '0', stcmoweight = '0', stcmotime = '0', stcmoadtime='0', stcmoevent = '0' where stcmowid = '" + EscapeSqlLiteral(a) + "'";
 									}
 									Context.Loader.OpenConnection(arg);
 								}
