@@ -107,6 +107,7 @@ internal sealed partial class CultureTags
 						rateText = ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(22187)));
 					}
 					rate = NumberParser2.ParseDouble(rateText);
+					scale = ConstantProvider.ohe(0);
 					if (KeyChecker.ppa(row, StringTable.GetString(22089)) && Context.doj)
 					{
 						scale = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(22089)))) * ConstantProvider.ohe(108);
@@ -153,7 +154,7 @@ internal sealed partial class CultureTags
 						// Reset for every row so a row without the culture, amount or category key
 						// does not reuse the previous row's values.
 						factor = ConstantProvider.ohf(0);
-						weight = ConstantProvider.ohf(0);
+						weight = ConstantProvider.ohf(1);
 						if (KeyChecker.ppa(row, StringTable.GetString(55321)))
 						{
 							culture = NormalizeCulture(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(55321))));
@@ -248,6 +249,10 @@ internal sealed partial class CultureTags
 						if (KeyChecker.ppa(Context.dpr, group))
 						{
 							factors = (Hashtable)HashtableReader.ppc(Context.dpr, group);
+						}
+						else
+						{
+							factors = HashtableFactory.qer();
 						}
 						// If no factor is found, the factor stays at the zero set for this row.
 						if (KeyChecker.ppa(factors, NormalizeCulture(culture)))
