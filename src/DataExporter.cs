@@ -126,6 +126,8 @@ internal sealed class DataExporter
 					if (Archive.FillRecordMaps(ref results, StringTable.GetString(55602), StringTable.GetString(55597), sql, ConstantProvider.ohc(1) != 0))
 					{
 						record = (Hashtable)ListAccess.qdb(results, ConstantProvider.ohc(1));
+						codeText = "";
+						rawCode = "";
 						if (KeyChecker.ppa(record, StringTable.GetString(55584)))
 						{
 							codeText = ObjectToString.ovo(HashtableReader.ppc(record, StringTable.GetString(55584)));
