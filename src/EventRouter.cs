@@ -233,7 +233,7 @@ internal sealed partial class EventRouter
 			{
 				DrawSectionTable(b);
 			}
-			if (checked(PageIndex - 1) != SelfInstanceHolder110.qvd(Sections))
+			if (PageIndex != SelfInstanceHolder110.qvd(Sections))
 			{
 				PageAdvancer.sul(b, true);
 			}
@@ -679,7 +679,7 @@ internal sealed partial class EventRouter
 			}
 			itemName = ReadString(currentRecord, StringTable.GetString(268586));
 			query = StringJoiner.ConcatThree(StringTable.GetString(271842), EscapeSqlLiteral(itemCode), StringTable.GetString(263214));
-			if (Loader.LoadHistory(ref history, query))
+			if (Loader.LoadHistory(ref history, query) && ListCounter.qdr(history) > 0)
 			{
 				// Only the first history row is used. baseValue and density carry over from
 				// earlier items when this row lacks them.
