@@ -145,6 +145,7 @@ internal sealed class ExportWriter {
                               Dictionary<int, System.Collections.Hashtable> records) {
         string[] labels;
         string[] keys;
+        string[] formats = this.formats;
         // There are two row layouts, chosen by report mode. They share the leading rows but differ
         // in the middle and in length, so the two label/key pairs must each stay matched in count.
         if (this.reportModel.dng == StringTable.GetString(17212)) {
@@ -290,8 +291,8 @@ internal sealed class ExportWriter {
 
         // When this option is on, two extra rows are inserted at index 6 into labels, keys and
         // formats alike, which keeps the three arrays aligned. Because each insert goes at index
-        // 6, the second one lands before the first. formats is a field, so its inserted entries
-        // stay in place for every later call on this instance.
+        // 6, the second one lands before the first. The inserted formats go into a local copy, so
+        // the field keeps its original entries for later calls on this instance.
         if (this.reportModel.dus(StringTable.GetString(150396)) && this.reportModel.doq) {
             List<string> stringList = SelfInstanceHolder162.qzd(labels);
             SelfInstanceHolder163.qzf(stringList, 6, StringTable.GetString(150346));
@@ -304,7 +305,7 @@ internal sealed class ExportWriter {
             stringList = SelfInstanceHolder162.qzd(this.formats);
             SelfInstanceHolder163.qzf(stringList, 6, StringTable.GetString(150081));
             SelfInstanceHolder163.qzf(stringList, 6, StringTable.GetString(150081));
-            this.formats = SelfInstanceHolder164.qzh(stringList);
+            formats = SelfInstanceHolder164.qzh(stringList);
         }
 
         System.Collections.Hashtable record = null;
@@ -575,8 +576,8 @@ internal sealed class ExportWriter {
                                 // empty format keep the raw text.
                                 if (this.reportModel.dng == StringTable.GetString(17212) && StringLength.oox(keys[row]) > 1)
                                     value = NumberParser2.FormatDouble(NumberParser2.ParseDouble(value), StringTable.GetString(150081));
-                                else if (StringComparer2.pho(this.formats[row], ""))
-                                    value = NumberParser2.FormatDouble(NumberParser2.ParseDouble(value), this.formats[row]);
+                                else if (StringComparer2.pho(formats[row], ""))
+                                    value = NumberParser2.FormatDouble(NumberParser2.ParseDouble(value), formats[row]);
 
                                 // All of these alternative empty-looking results are folded into
                                 // one placeholder text, so the output has a single form for "no
