@@ -33,7 +33,7 @@ internal sealed partial class GridEditorForm : Form
         ResetSecondarySortModes();
         SetTertiaryHeaders();
         // Reset selection and scroll tracking. A value of -1 means nothing is selected yet.
-        LastColumnIndex = 1;
+        LastColumnIndex = -1;
         LastRowIndex = -1;
         SelectedRowIndex2 = -1;
         SelectedColumnIndex = -1;
