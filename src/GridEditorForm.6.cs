@@ -1842,7 +1842,7 @@ internal sealed partial class GridEditorForm : Form
         // off in Leave.
         TertiaryGrid.Enter += new System.EventHandler(OnEnableTertiaryClick);
         TertiaryGrid.Leave += new System.EventHandler(OnDisableTertiaryClick);
-        TertiaryGrid.MouseUp += new MouseEventHandler(OnSecondaryGridMouseUp);
+        TertiaryGrid.MouseUp += new MouseEventHandler(OnTertiaryGridMouseUp);
         // 
         // SecondaryGrid
         // 
@@ -1890,7 +1890,7 @@ internal sealed partial class GridEditorForm : Form
         SecondaryGrid.CellClick += new DataGridViewCellEventHandler(OnSecondaryCellClick);
         SecondaryGrid.Enter += new System.EventHandler(OnEnableSecondaryClick);
         SecondaryGrid.Leave += new System.EventHandler(OnDisableSecondaryClick);
-        SecondaryGrid.MouseUp += new MouseEventHandler(OnTertiaryGridMouseUp);
+        SecondaryGrid.MouseUp += new MouseEventHandler(OnSecondaryGridMouseUp);
         // 
         // ChildGrid
         // 
