@@ -55,6 +55,7 @@ internal sealed partial class GridEditorForm : Form
                 ListDisposer.tgn(ChildGrid);
             }
             isDirty = ConstantProvider.ohc(3) != 0;
+            IsBusy = ConstantProvider.ohc(1) != 0;
             return ConstantProvider.ohc(1) != 0;
         }
         cacheMap = HashtableCopier.qhj(DataSource.Parameters);
@@ -441,6 +442,7 @@ internal sealed partial class GridEditorForm : Form
         // Nothing is sorted or renumbered when the row count is at most ohc(3).
         if (ColumnEnd.ten(GridRows.qjt(MainGrid)) <= ConstantProvider.ohc(3))
         {
+            IsBusy = ConstantProvider.ohc(1) != 0;
             return;
         }
         lga(ref PreviousButton, ConstantProvider.ohc(2));
@@ -474,6 +476,7 @@ internal sealed partial class GridEditorForm : Form
         IsBusy = ConstantProvider.ohc(3) != 0;
         if (ColumnEnd.ten(GridRows.qjt(MainGrid)) <= ConstantProvider.ohc(3))
         {
+            IsBusy = ConstantProvider.ohc(1) != 0;
             return;
         }
         lga(ref NextButton, ConstantProvider.ohc(12));
