@@ -36,7 +36,7 @@ internal sealed partial class GridEditorForm2 : Form
             if (this.Store.FillRecordMaps(ref records, StringTable.GetString(823036), StringTable.GetString(823028), "", false) == false)
             {
                 // The progress maximum is the record count. With no records the loop is skipped,
-                // but the current cell is still set afterwards.
+                // and the current cell is set afterwards only when a data row exists.
                 ProgressHelper.qdv(this.encodingProgress, ListCounter.qdr(records));
                 for (int index = 0; index < ListCounter.qdr(records); index++)
                 {
@@ -44,10 +44,10 @@ internal sealed partial class GridEditorForm2 : Form
                     // either side never create a second row.
                     string name = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc((Hashtable)ListAccess.qdb(records, index), StringTable.GetString(823019))));
                     bool found = false;
-                    // Starts at row 1, so row 0 of FileGrid is never compared. Stops before the
+                    // Starts at row 0, so every data row of FileGrid is compared. Stops before the
                     // last row. A row just added at count - 2 is inside this range, so a name
                     // repeated later in records matches it and is not added twice.
-                    for (int row = 1; row < GridCounter.sri(this.FileGrid) - 1; row++)
+                    for (int row = 0; row < GridCounter.sri(this.FileGrid) - 1; row++)
                     {
                         // Empty cells are skipped rather than compared, so a row with no name
                         // never counts as a match.
@@ -82,7 +82,10 @@ internal sealed partial class GridEditorForm2 : Form
                 // The flag is set while the current cell moves to column 1 of the second-to-last
                 // row, so handlers that check it skip this selection change.
                 this.isLoading2 = true;
-                CellValueSetter.tgh(this.FileGrid, CellIndex.tlh(CollectionIndexer.tlf(CellIndexGetter.qjv(GridRows.qjt(this.FileGrid), ColumnEnd.ten(GridRows.qjt(this.FileGrid)) - 2)), 1));
+                if (ColumnEnd.ten(GridRows.qjt(this.FileGrid)) >= 2)
+                {
+                    CellValueSetter.tgh(this.FileGrid, CellIndex.tlh(CollectionIndexer.tlf(CellIndexGetter.qjv(GridRows.qjt(this.FileGrid), ColumnEnd.ten(GridRows.qjt(this.FileGrid)) - 2)), 1));
+                }
                 this.isLoading2 = false;
             }
         }
@@ -134,8 +137,8 @@ internal sealed partial class GridEditorForm2 : Form
                 {
                     string name = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc((Hashtable)ListAccess.qdb(records, index), StringTable.GetString(822984))));
                     bool found = false;
-                    // Unlike the primary grid, this scan starts at row 0, and it also stops before
-                    // the last row.
+                    // Like the primary grid, this scan starts at row 0 and stops before the last
+                    // row.
                     for (int row = 0; row < GridCounter.sri(this.DetailsGrid) - 1; row++)
                     {
                         if (CellValueReader.qjz(GridCellAccessor.qkb(this.DetailsGrid, 1, row)) != null)
@@ -167,10 +170,13 @@ internal sealed partial class GridEditorForm2 : Form
                         this.nvx(ColumnEnd.ten(GridRows.qjt(this.DetailsGrid)) - 2, 1, false);
                     }
                 }
-                // Moves the current cell to column 1 of the second-to-last row while handlers are
-                // suppressed.
+                // Moves the current cell to column 1 of the second-to-last row, when a data row
+                // exists, while handlers are suppressed.
                 this.isLoading2 = true;
-                CellValueSetter.tgh(this.DetailsGrid, CellIndex.tlh(CollectionIndexer.tlf(CellIndexGetter.qjv(GridRows.qjt(this.DetailsGrid), ColumnEnd.ten(GridRows.qjt(this.DetailsGrid)) - 2)), 1));
+                if (ColumnEnd.ten(GridRows.qjt(this.DetailsGrid)) >= 2)
+                {
+                    CellValueSetter.tgh(this.DetailsGrid, CellIndex.tlh(CollectionIndexer.tlf(CellIndexGetter.qjv(GridRows.qjt(this.DetailsGrid), ColumnEnd.ten(GridRows.qjt(this.DetailsGrid)) - 2)), 1));
+                }
                 this.isLoading2 = false;
                 // Runs only when FillRecordMaps returned false, after all rows are in place.
                 this.RecalculateColumnTotals();

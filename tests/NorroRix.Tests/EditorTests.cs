@@ -298,4 +298,26 @@ public class EditorTests
             Assert.Null(child.CurrentCell);
         }
     }
+
+    [Fact]
+    public void LoadingTheNameGridsWithNoRecordsLeavesThemEmpty()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            DataGridView files = Running.Get<DataGridView>(editor, "FileGrid");
+            DataGridView details = Running.Get<DataGridView>(editor, "DetailsGrid");
+
+            files.Rows.Clear();
+
+            // No records come back (no database is open), and each grid holds only its new-row line
+            // (their pages stay hidden: Mono adds a row once a shown grid's new-row line is current).
+            Running.Call(editor, "LoadPrimaryGrid", null, System.EventArgs.Empty);
+            Running.Call(editor, "LoadSecondaryGrid", null, System.EventArgs.Empty);
+
+            Assert.Equal(1, files.Rows.Count);
+            Assert.Equal(1, details.Rows.Count);
+        }
+    }
 }
