@@ -55,6 +55,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form
 		if (!Store.OpenConnection(sql))
 		{
 			MessageDisplay.qef(StringTable.GetString(830464), StringTable.GetString(828363), System.Windows.Forms.MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)ConstantProvider.ohc(14));
+			return;
 		}
 		CellWriter.sga(GridCellAccessor.qkb(EditGrid, 0, rowNumber), IntToString.pvz(ref Store.LastIndex));
 	}
@@ -127,20 +128,20 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form
 				updated = false;
 				sql = FormatJoiner.phc(StringTable.GetString(828253), text, StringTable.GetString(828274), StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(EditGrid, 0, row)))));
 
-				if (CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow)) == null)
+				if (detailRow >= 0 && CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow)) == null)
 				{
 					CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(NameColumn), detailRow), SelfInstanceHolder082.qsz(ref amount));
 					CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow), IntToString.pvz(ref key));
 					updated = true;
 				}
-				else if (StringEquality.pmg(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow)))), ""))
+				else if (detailRow >= 0 && StringEquality.pmg(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow)))), ""))
 				{
 					CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(NameColumn), detailRow), SelfInstanceHolder082.qsz(ref amount));
 					CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow), IntToString.pvz(ref key));
 					updated = true;
 				}
 
-				if (CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(DetailColumn), detailRow)) == null)
+				if (detailRow >= 0 && CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(DetailColumn), detailRow)) == null)
 				{
 					if (!updated)
 					{
@@ -148,7 +149,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form
 						CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(DetailColumn), detailRow), IntToString.pvz(ref key));
 					}
 				}
-				else if (StringEquality.pmg(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(DetailColumn), detailRow)))), ""))
+				else if (detailRow >= 0 && StringEquality.pmg(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(DetailColumn), detailRow)))), ""))
 				{
 					if (!updated)
 					{
@@ -171,7 +172,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form
 				bool typeUpdated = false;
 				sql = FormatJoiner.phc(StringTable.GetString(828253), text, StringTable.GetString(828274), StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(EditGrid, 0, row)))));
 
-				if (CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow)) != null)
+				if (detailRow >= 0 && CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow)) != null)
 				{
 					if (StringEquality.pmg(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow))), IntToString.pvz(ref key)))
 					{
@@ -185,14 +186,14 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form
 						typeUpdated = true;
 					}
 				}
-				else
+				else if (detailRow >= 0)
 				{
 					CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(TypeColumn), detailRow), text);
 					CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow), IntToString.pvz(ref key));
 					typeUpdated = true;
 				}
 
-				if (CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(DetailColumn), detailRow)) != null)
+				if (detailRow >= 0 && CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(DetailColumn), detailRow)) != null)
 				{
 					if (!typeUpdated)
 					{
@@ -207,7 +208,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form
 						}
 					}
 				}
-				else if (!typeUpdated)
+				else if (detailRow >= 0 && !typeUpdated)
 				{
 					CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ModeColumn), detailRow), text);
 					CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(DetailColumn), detailRow), IntToString.pvz(ref key));
@@ -227,11 +228,12 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form
 				bool nameUpdated = false;
 				sql = FormatJoiner.phc(StringTable.GetString(828157), text, StringTable.GetString(828274), StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(EditGrid, 0, row)))));
 
-				if (CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow)) != null)
+				if (detailRow >= 0 && CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow)) != null)
 				{
 					if (StringEquality.pmg(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow))), IntToString.pvz(ref key)))
 					{
 						CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(NameColumn), detailRow), text);
+						nameUpdated = true;
 					}
 					else if (StringEquality.pmg(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow)))), ""))
 					{
@@ -240,14 +242,14 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form
 						nameUpdated = true;
 					}
 				}
-				else
+				else if (detailRow >= 0)
 				{
 					CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(NameColumn), detailRow), text);
 					CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(ValueColumn), detailRow), IntToString.pvz(ref key));
 					nameUpdated = true;
 				}
 
-				if (CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(DetailColumn), detailRow)) != null)
+				if (detailRow >= 0 && CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(DetailColumn), detailRow)) != null)
 				{
 					if (StringEquality.pmg(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(DetailColumn), detailRow))), IntToString.pvz(ref key)))
 					{
@@ -262,7 +264,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form
 						}
 					}
 				}
-				else if (!nameUpdated)
+				else if (detailRow >= 0 && !nameUpdated)
 				{
 					CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(PathColumn), detailRow), text);
 					CellWriter.sga(GridCellAccessor.qkb(DetailsGrid, CellTypeResolver.tih(DetailColumn), detailRow), IntToString.pvz(ref key));

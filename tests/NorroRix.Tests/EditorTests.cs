@@ -320,4 +320,25 @@ public class EditorTests
             Assert.Equal(1, details.Rows.Count);
         }
     }
+
+    [Fact]
+    public void AnEditGridValueWithoutADetailsRowIsStillWritten()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            DataGridView grid = Running.Get<DataGridView>(editor, "EditGrid");
+            grid.Rows.Add("7");
+            dialogs.Captions.Clear();
+
+            // No DetailsGrid row holds this value; the change raises the editor's handler.
+            grid[1, 0].Value = "north";
+
+            // Both statements are sent: the number's update, then the value's, whose failure is
+            // reported.
+            string loader = StringTable.GetString(297673);
+            Assert.Equal(new[] { loader, loader, StringTable.GetString(828058) }, dialogs.Captions);
+        }
+    }
 }
