@@ -44,9 +44,11 @@ internal sealed partial class GridEditorForm2 : Form
             if (!Store.OpenConnection(query))
             {
                 MessageBox.Show(StringTable.GetString(827840), StringTable.GetString(827787), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                EditGrid.Rows.RemoveAt(row);
+                return result;
             }
             // The id of the new row is read from Store.LastIndex right after the insert. It is
-            // written even when the insert reported failure, so the grid can then hold a stale id.
+            // written only when the insert succeeded.
             EditGrid[0, row].Value = Store.LastIndex.ToString();
             EditGrid[1, row].Value = text;
             EditGrid[column, row].Value = value;
@@ -171,6 +173,7 @@ internal sealed partial class GridEditorForm2 : Form
         if (!Store.OpenConnection(query))
         {
             MessageBox.Show(StringTable.GetString(829175), StringTable.GetString(829125), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return;
         }
         editGrid[0, row].Value = Store.LastIndex.ToString();
     }
