@@ -90,13 +90,11 @@ internal sealed partial class GridEditorForm2 : Form
                                 DataGridViewCell c = currentView[xSet, ySet];
                                 if (currentView == dataGrid)
                                 {
-                                    c.Value = dictClipboard[rowKey][columnKey];
-                                    UpdateGridCell(ySet, xSet);
-                                    // After a cut, the cut source cells are cleared once a value
-                                    // is written. This repeats for every pasted value until the
-                                    // flag is reset at the end.
+                                    // After a cut, the cut source cells are cleared once, before
+                                    // the first value is written.
                                     if (hasClipboardData)
                                     {
+                                        hasClipboardData = false;
                                         if (selectedCells != null)
                                         {
                                             foreach (DataGridViewCell clearCell in selectedCells)
@@ -106,15 +104,16 @@ internal sealed partial class GridEditorForm2 : Form
                                             }
                                         }
                                     }
+                                    c.Value = dictClipboard[rowKey][columnKey];
+                                    UpdateGridCell(ySet, xSet);
                                 }
                                 else if (currentView == DetailsGrid)
                                 {
                                     if (!c.ReadOnly)
                                     {
-                                        c.Value = dictClipboard[rowKey][columnKey];
-                                        UpdateDetailsCell(ySet, xSet, true);
                                         if (hasClipboardData)
                                         {
+                                            hasClipboardData = false;
                                             if (selectedCells != null)
                                             {
                                                 foreach (DataGridViewCell clearCell in selectedCells)
@@ -124,16 +123,17 @@ internal sealed partial class GridEditorForm2 : Form
                                                 }
                                             }
                                         }
+                                        c.Value = dictClipboard[rowKey][columnKey];
+                                        UpdateDetailsCell(ySet, xSet, true);
                                     }
                                 }
                                 else if (currentView == detailGrid2)
                                 {
                                     if (!c.ReadOnly)
                                     {
-                                        c.Value = dictClipboard[rowKey][columnKey];
-                                        UpdateDetailGrid2Cell(ySet, xSet);
                                         if (hasClipboardData)
                                         {
+                                            hasClipboardData = false;
                                             if (selectedCells != null)
                                             {
                                                 foreach (DataGridViewCell clearCell in selectedCells)
@@ -143,19 +143,17 @@ internal sealed partial class GridEditorForm2 : Form
                                                 }
                                             }
                                         }
+                                        c.Value = dictClipboard[rowKey][columnKey];
+                                        UpdateDetailGrid2Cell(ySet, xSet);
                                     }
                                 }
                                 else if (currentView == summaryGrid)
                                 {
                                     if (!c.ReadOnly)
                                     {
-                                        c.Value = dictClipboard[rowKey][columnKey];
-                                        // summaryGrid writes go through SaveEntry, and
-                                        // ApplyChanges then runs once per pasted value for that
-                                        // row.
-                                        SaveEntry(ySet, xSet);
                                         if (hasClipboardData)
                                         {
+                                            hasClipboardData = false;
                                             if (selectedCells != null)
                                             {
                                                 foreach (DataGridViewCell clearCell in selectedCells)
@@ -165,6 +163,11 @@ internal sealed partial class GridEditorForm2 : Form
                                                 }
                                             }
                                         }
+                                        c.Value = dictClipboard[rowKey][columnKey];
+                                        // summaryGrid writes go through SaveEntry, and
+                                        // ApplyChanges then runs once per pasted value for that
+                                        // row.
+                                        SaveEntry(ySet, xSet);
                                         ApplyChanges(ySet);
                                     }
                                 }
@@ -172,10 +175,9 @@ internal sealed partial class GridEditorForm2 : Form
                                 {
                                     if (!c.ReadOnly)
                                     {
-                                        c.Value = dictClipboard[rowKey][columnKey];
-                                        UpdateFileCell(ySet, xSet);
                                         if (hasClipboardData)
                                         {
+                                            hasClipboardData = false;
                                             if (selectedCells != null)
                                             {
                                                 foreach (DataGridViewCell clearCell in selectedCells)
@@ -185,6 +187,8 @@ internal sealed partial class GridEditorForm2 : Form
                                                 }
                                             }
                                         }
+                                        c.Value = dictClipboard[rowKey][columnKey];
+                                        UpdateFileCell(ySet, xSet);
                                     }
                                 }
                                 // Each pasted value moves one column right inside this loop. The
@@ -232,10 +236,9 @@ internal sealed partial class GridEditorForm2 : Form
                             DataGridViewCell c = currentView[j, i];
                             if (currentView == dataGrid)
                             {
-                                c.Value = dictClipboard[rowKey][columnKey];
-                                UpdateGridCell(i, j);
                                 if (hasClipboardData)
                                 {
+                                    hasClipboardData = false;
                                     if (selectedCells != null)
                                     {
                                         foreach (DataGridViewCell clearCell in selectedCells)
@@ -245,15 +248,16 @@ internal sealed partial class GridEditorForm2 : Form
                                         }
                                     }
                                 }
+                                c.Value = dictClipboard[rowKey][columnKey];
+                                UpdateGridCell(i, j);
                             }
                             else if (currentView == DetailsGrid)
                             {
                                 if (!c.ReadOnly)
                                 {
-                                    c.Value = dictClipboard[rowKey][columnKey];
-                                    UpdateDetailsCell(i, j, true);
                                     if (hasClipboardData)
                                     {
+                                        hasClipboardData = false;
                                         if (selectedCells != null)
                                         {
                                             foreach (DataGridViewCell clearCell in selectedCells)
@@ -263,16 +267,17 @@ internal sealed partial class GridEditorForm2 : Form
                                             }
                                         }
                                     }
+                                    c.Value = dictClipboard[rowKey][columnKey];
+                                    UpdateDetailsCell(i, j, true);
                                 }
                             }
                             else if (currentView == detailGrid2)
                             {
                                 if (!c.ReadOnly)
                                 {
-                                    c.Value = dictClipboard[rowKey][columnKey];
-                                    UpdateDetailGrid2Cell(i, j);
                                     if (hasClipboardData)
                                     {
+                                        hasClipboardData = false;
                                         if (selectedCells != null)
                                         {
                                             foreach (DataGridViewCell clearCell in selectedCells)
@@ -282,16 +287,17 @@ internal sealed partial class GridEditorForm2 : Form
                                             }
                                         }
                                     }
+                                    c.Value = dictClipboard[rowKey][columnKey];
+                                    UpdateDetailGrid2Cell(i, j);
                                 }
                             }
                             else if (currentView == summaryGrid)
                             {
                                 if (!c.ReadOnly)
                                 {
-                                    c.Value = dictClipboard[rowKey][columnKey];
-                                    SaveEntry(i, j);
                                     if (hasClipboardData)
                                     {
+                                        hasClipboardData = false;
                                         if (selectedCells != null)
                                         {
                                             foreach (DataGridViewCell clearCell in selectedCells)
@@ -301,6 +307,8 @@ internal sealed partial class GridEditorForm2 : Form
                                             }
                                         }
                                     }
+                                    c.Value = dictClipboard[rowKey][columnKey];
+                                    SaveEntry(i, j);
                                     ApplyChanges(i);
                                 }
                             }
@@ -308,10 +316,9 @@ internal sealed partial class GridEditorForm2 : Form
                             {
                                 if (!c.ReadOnly)
                                 {
-                                    c.Value = dictClipboard[rowKey][columnKey];
-                                    UpdateFileCell(i, j);
                                     if (hasClipboardData)
                                     {
+                                        hasClipboardData = false;
                                         if (selectedCells != null)
                                         {
                                             foreach (DataGridViewCell clearCell in selectedCells)
@@ -321,6 +328,8 @@ internal sealed partial class GridEditorForm2 : Form
                                             }
                                         }
                                     }
+                                    c.Value = dictClipboard[rowKey][columnKey];
+                                    UpdateFileCell(i, j);
                                 }
                             }
                         }
@@ -375,14 +384,14 @@ internal sealed partial class GridEditorForm2 : Form
     }
 
     /// <summary>
-    /// Rows split on '\n' only, so a '\r' before it stays at the end of that row's last value. Text
-    /// ending in a newline gives a final row holding one empty value. Keys are zero-based row and
-    /// column positions.
+    /// Rows split on '\n' or "\r\n". One line break at the end of the text is ignored. Keys are
+    /// zero-based row and column positions.
     /// </summary>
     private Dictionary<int, Dictionary<int, string>> ParseGridData(string scriptString)
     {
         Dictionary<int, Dictionary<int, string>> dictResult = new Dictionary<int, Dictionary<int, string>>();
-        string[] rowStrings = scriptString.Split(new char[] { '\n' }), columnStrings;
+        if (scriptString.EndsWith("\n")) { scriptString = scriptString.Substring(0, scriptString.Length - (scriptString.EndsWith("\r\n") ? 2 : 1)); }
+        string[] rowStrings = scriptString.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None), columnStrings;
 
         for (int i = 0; i <= rowStrings.Length - 1; i++)
         {

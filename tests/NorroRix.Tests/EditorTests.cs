@@ -341,4 +341,45 @@ public class EditorTests
             Assert.Equal(new[] { loader, loader, StringTable.GetString(828058) }, dialogs.Captions);
         }
     }
+
+    [Fact]
+    public void TextCopiedFromASpreadsheetPastesIntoTheSettingsGridWithoutLineEndsOrAnEmptyRow()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            DataGridView grid = Running.Get<DataGridView>(editor, "dataGrid");
+            grid.Rows.Add();
+            grid.CurrentCell = grid[0, 0];
+            Clipboard.SetText("a\tb\r\nc\td\r\n");
+
+            Running.Call(editor, "HandleKeyDown", grid, new KeyEventArgs(Keys.Control | Keys.V));
+
+            Assert.Equal(new object[] { "a", "b", "c", "d" }, new[] { grid[0, 0].Value, grid[1, 0].Value, grid[0, 1].Value, grid[1, 1].Value });
+            Assert.Equal(2, grid.Rows.Cast<DataGridViewRow>().Count(row => !row.IsNewRow));
+        }
+    }
+
+    [Fact]
+    public void CutCellsPastedOneColumnOnKeepThePastedValuesWhereTheyOverlapTheCut()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            DataGridView grid = Running.Get<DataGridView>(editor, "dataGrid");
+            grid.Rows.Add("x", "y");
+            grid.ClearSelection();
+            grid[0, 0].Selected = true;
+            grid[1, 0].Selected = true;
+            Running.Call(editor, "HandleKeyDown", grid, new KeyEventArgs(Keys.Control | Keys.X));
+            grid.ClearSelection();
+            grid.CurrentCell = grid[1, 0];
+
+            Running.Call(editor, "HandleKeyDown", grid, new KeyEventArgs(Keys.Control | Keys.V));
+
+            Assert.Equal(new object[] { "", "x", "y" }, new[] { grid[0, 0].Value, grid[1, 0].Value, grid[2, 0].Value });
+        }
+    }
 }
