@@ -1078,7 +1078,7 @@ sealed partial class GridEditorForm2 : Form
 
     void HandleCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
     {
-        if (e.ColumnIndex < SizeColumn.Index)
+        if (e.ColumnIndex < SizeColumn.Index || e.RowIndex < 0)
         {
             return;
         }
