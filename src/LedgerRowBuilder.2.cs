@@ -119,6 +119,7 @@ internal sealed partial class LedgerRowBuilder
 		string categoryLabel = "";
 		string modeCode = "";
 		string periodKey = "";
+		string callerMix = pMixStr;
 		int countMatched = 0;
 		int countExtra = 0;
 		int countTypeA = 0;
@@ -225,6 +226,7 @@ internal sealed partial class LedgerRowBuilder
 		for (int groupIndex = 0; groupIndex < keyList.Count; groupIndex++)
 		{
 			groupKey = Convert.ToString(keyList[groupIndex]);
+			pMixStr = callerMix;
 			// These three share tables and the counters hold values for one group only. They are
 			// reset here, and each share table is also cleared after it is folded into its scaled
 			// total.
@@ -267,8 +269,9 @@ internal sealed partial class LedgerRowBuilder
 			// totalWeight, the divisor for the per-weight outputs.
 			rowHeight += weight;
 			groupWeight = 0f;
-			// groupWeight is the sum of every value stored for the group in dqb. It is used only
-			// inside the scaling factor groupWeight * (weight / groupWeight).
+			// groupWeight is the sum of every value stored for the group in dqb, or 1 when that
+			// sum is 0. It is used only inside the scaling factor groupWeight * (weight /
+			// groupWeight).
 			if (Context.dqb.ContainsKey(groupKey))
 			{
 				hash = (Hashtable)Context.dqb[groupKey];
@@ -278,6 +281,10 @@ internal sealed partial class LedgerRowBuilder
 				}
 			}
 
+			if (groupWeight == 0f)
+			{
+				groupWeight = 1f;
+			}
 			query = string.Concat(new string[] { StringTable.GetString(301772), groupKey, StringTable.GetString(301763), pMixStr, StringTable.GetString(301734) });
 			if (Repository.eiy(ref resultRows, query, ""))
 			{
@@ -285,8 +292,6 @@ internal sealed partial class LedgerRowBuilder
 				// the query fails, the values from the previous group remain.
 				countTypeA = 0;
 				countTypeB = 0;
-				countMatched = 0;
-				countExtra = 0;
 				for (int i = 0; i < resultRows.Count; i++)
 				{
 					currentRow = (Hashtable)resultRows[i];
@@ -369,9 +374,9 @@ internal sealed partial class LedgerRowBuilder
 						countTypeB++;
 						totalTypeB++;
 					}
-					// pMixStr is overwritten with the current row's value. Every later query,
-					// config lookup and CollectRecords call in this method uses the last value
-					// assigned here.
+					// pMixStr is overwritten with the current row's value for this row's config
+					// lookups. The caller's value is restored at the start of each group and
+					// after the group loop.
 					pMixStr = Convert.ToString(currentRow[StringTable.GetString(301132)]);
 					levelValue = NumberParser2.ParseInt(Convert.ToString(currentRow[StringTable.GetString(301315)]));
 					if (lookupRow.ContainsKey(StringTable.GetString(301132)))
@@ -727,9 +732,9 @@ internal sealed partial class LedgerRowBuilder
 												allocSum /= regionNet;
 												allocSum -= cultureTags.efb(statusCode, regionSuffix);
 												allocSum *= regionNet;
-												// Only an infinite result is reset to zero before it
-												// is accumulated.
-												if (double.IsInfinity(allocSum))
+												// An infinite or NaN result is reset to zero before
+												// it is accumulated.
+												if (double.IsInfinity(allocSum) || double.IsNaN(allocSum))
 												{
 													allocSum = 0;
 												}
@@ -812,8 +817,16 @@ internal sealed partial class LedgerRowBuilder
 								charge = unitRate * remaining * (scanResult - ConstantProvider.ohf(195));
 								AccumulateAmount(ref adjustedCharge, itemCode, charge);
 								// The extended amount is the record total plus elements [5] and
-								// [6].
-								double extended = baseAmount + NumberParser2.ParseDouble(Convert.ToString(record[5])) + NumberParser2.ParseDouble(Convert.ToString(record[6]));
+								// [6], where present.
+								double extended = baseAmount;
+								if (record.Count > 5)
+								{
+									extended += NumberParser2.ParseDouble(Convert.ToString(record[5]));
+								}
+								if (record.Count > 6)
+								{
+									extended += NumberParser2.ParseDouble(Convert.ToString(record[6]));
+								}
 								charge = unitRate * extended;
 								AccumulateAmount(ref extendedCharge, itemCode, charge);
 								charge = unitRate * NumberParser2.ParseDouble(qtyText) * extended;
@@ -1351,8 +1364,9 @@ internal sealed partial class LedgerRowBuilder
 		// down therefore matches the first call.
 		columnIndex++;
 		totalWeight = rowHeight;
-		// recordCount divides the per-record outputs. It is collected with the last pMixStr
-		// assigned inside the loop.
+		pMixStr = callerMix;
+		// recordCount divides the per-record outputs. It is collected with the caller's
+		// pMixStr.
 		recordCount = cultureTags.CollectRecords(pStoreCode, pMixStr);
 		Context.dtl.gqa(ref SectionData);
 
