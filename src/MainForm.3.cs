@@ -151,6 +151,8 @@ internal sealed partial class MainForm : Form
                 // Import Records
                 if (strLast4 == StringTable.GetString(663782) || strLast5 == StringTable.GetString(666799) || strLast4 == StringTable.GetString(663758) || strLast5 == StringTable.GetString(663750) || strLast4 == StringTable.GetString(666804))
                 {
+                    RecordLoader sourceLoader = new RecordLoader();
+                    RecordLoader targetLoader = new RecordLoader();
                     try
                     {
                         OrderedDictionary records = new OrderedDictionary();
@@ -162,9 +164,6 @@ internal sealed partial class MainForm : Form
 
                         if (strLast4 == StringTable.GetString(666804))
                             backupForm.isArchive = true;
-
-                        RecordLoader sourceLoader = new RecordLoader();
-                        RecordLoader targetLoader = new RecordLoader();
 
                         // Outside batch mode a separate target connection is opened and must
                         // authenticate first. In batch mode the open editor's loader is reused, so
@@ -310,6 +309,9 @@ internal sealed partial class MainForm : Form
                     }
                     catch (Exception ex)
                     {
+                        if (!blnBatch)
+                            targetLoader.Close();
+                        sourceLoader.Close();
                         MessageBox.Show(ex.Message, StringTable.GetString(663844), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         statusLabel.Text = StringTable.GetString(673281);
                         blnError = true;
