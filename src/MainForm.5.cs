@@ -150,7 +150,7 @@ internal sealed partial class MainForm : Form
         dateFormatter.ResetState();
         // The list is restored from the copy taken before the preview, since drawing pages removes
         // sections from itemNames as they are used.
-        itemNames = savedItems;
+        itemNames = SelfInstanceHolder162.qzd(savedItems);
         pageOptions.PageNumber = ConstantProvider.ohc(1);
         pageHeaderOptions.rowsPrinted = ConstantProvider.ohc(1);
         exportQueue.linesOnPage = ConstantProvider.ohc(1);

@@ -217,4 +217,23 @@ public class RuleTests
             Assert.Equal(53, Running.Get<string[]>(document, "BodyLabels").Length);
         }
     }
+
+    [Fact]
+    public void PrintingThenExportingFromThePreviewStartsEachPassFromTheSavedList()
+    {
+        using (new Dialogs())
+        using (MainForm form = Running.Start())
+        {
+            string section = StringTable.GetString(766483);
+            List<string> saved = new List<string> { section };
+            Running.Get<ReportModel>(form, "options").dno = 0;
+
+            // PrintPages resets from its one saved copy before printing and again before exporting.
+            Running.Call(form, "ResetPageCounters", saved);
+            Running.Call(form, "ResetPageCounters", saved);
+
+            Assert.Equal(new[] { StringTable.GetString(754974), StringTable.GetString(754941), section }, Running.Get<List<string>>(form, "itemNames"));
+            Assert.Equal(new[] { section }, saved);
+        }
+    }
 }
