@@ -135,12 +135,12 @@ internal sealed partial class MeasurementSet
 				{
 					for (int index = 0; index < count; index++)
 					{
-						// Only the last segment is adjusted, and only in modes other than 1 and 2.
-						// Mode 0 stretches a short remainder onto a full step, and any other mode
-						// emits the remainder as it is.
-						if (index == count - 1 && ScanModel.SplitMode != 1 && ScanModel.SplitMode != 2)
+						// Only the last segment is adjusted. Mode 0 stretches a short remainder onto
+						// a full step, mode 2 drops a remainder that was not folded, and any other
+						// mode emits the remainder as it is.
+						if (index == count - 1 && ScanModel.SplitMode != 2)
 						{
-							if (remainder < NumberParser2.ParseDouble(minimumGap) && ScanModel.SplitMode == 0)
+							if ((remainder < NumberParser2.ParseDouble(minimumGap) || remainder < ScanModel.MinimumRemainder) && ScanModel.SplitMode == 0)
 							{
 								step += remainder;
 							}
@@ -148,6 +148,10 @@ internal sealed partial class MeasurementSet
 							{
 								step = remainder;
 							}
+						}
+						else if (index == count - 1 && remainder >= NumberParser2.ParseDouble(minimumGap) && remainder >= ScanModel.MinimumRemainder)
+						{
+							break;
 						}
 						end = start + step;
 						line = start.ToString() + StringTable.GetString(641493) + end.ToString();
