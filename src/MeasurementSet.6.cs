@@ -263,8 +263,10 @@ internal sealed partial class MeasurementSet
                     kind = ObjectToString.Convert(HashtableReader.Get(record, StringTable.GetString(691222)));
                     culture = CultureTags.NormalizeCulture(culture);
 
-                    // overrideCode and overrideName are not cleared per record. An item with no
-                    // override entry keeps the values found for an earlier item.
+                    // overrideCode and overrideName are cleared per record. An item with no
+                    // override entry uses empty values.
+                    overrideCode = "";
+                    overrideName = "";
                     if (DictionaryChecker.ContainsKey(ScanModel.Overrides, FormatJoiner.Join(groupId, StringTable.GetString(696122), itemId, StringTable.GetString(696120))))
                     {
                         overrideCode = ConfigReader.Read(ScanModel.Overrides, FormatJoiner.Join(groupId, StringTable.GetString(696122), itemId, StringTable.GetString(696120)));
@@ -464,9 +466,9 @@ internal sealed partial class MeasurementSet
                     ListAppender.Append(endRow, heightText);
                     ListAppender.Append(endRow, kind);
 
-                    // scale is not reset per item. When the culture is in neither scale table, the
-                    // value from the previous item, or the initial value, is used for the measure
-                    // and the banding.
+                    // scale is reset per item. When the culture is in neither scale table, the
+                    // initial value is used for the measure and the banding.
+                    scale = ConstantProvider.GetDouble(195);
                     if (StringEquality.AreEqual(ConfigReader.Read(ScanModel.CategoryMap, category), StringTable.GetString(711390)) && StringEquality.AreEqual(ScanModel.Variant, StringTable.GetString(711338)))
                     {
                         if (KeyChecker.Contains(ScanModel.SecondaryScales, CultureTags.NormalizeCulture(culture)))
@@ -585,6 +587,7 @@ internal sealed partial class MeasurementSet
                     double lengthSum = ConstantProvider.GetDouble(0);
                     double weightedSum = ConstantProvider.GetDouble(0);
                     double offsetSum = ConstantProvider.GetDouble(0);
+                    int nextValueIndex = 0;
                     for (int segmentIndex = ConstantProvider.GetInt(1); segmentIndex < ListCounter.Count(segments); segmentIndex = checked(segmentIndex + ConstantProvider.GetInt(3)))
                     {
                         entry = ObjectToString.Convert(ListAccess.Get(segments, segmentIndex));
@@ -594,10 +597,11 @@ internal sealed partial class MeasurementSet
                             continue;
                         }
                         // lengthValues, primaryValues and secondaryValues were filled once per
-                        // processed segment, in the same order as segments. Indexing them by
-                        // segmentIndex relies on the previous loop having skipped exactly the same
-                        // short entries.
-                        double segmentLength = DoubleListAccess.Get(lengthValues, segmentIndex);
+                        // processed segment, in the same order as segments. They are indexed by
+                        // the count of processed segments, which skips the same short entries as
+                        // the previous loop.
+                        int valueIndex = nextValueIndex++;
+                        double segmentLength = DoubleListAccess.Get(lengthValues, valueIndex);
                         lengthSum += segmentLength;
                         // The weight is the parsed field divided by the constant, and it is zeroed
                         // for the excluded tag. That matches how weightedTotal was built above.
@@ -609,7 +613,7 @@ internal sealed partial class MeasurementSet
                         weightedSum += segmentWeight * segmentLength;
                         if (StringComparer2.NotEqual(InputValidator.Normalize(parts[ConstantProvider.GetInt(12)]), StringTable.GetString(711020)))
                         {
-                            offsetSum += DoubleListAccess.Get(secondaryValues, segmentIndex);
+                            offsetSum += DoubleListAccess.Get(secondaryValues, valueIndex);
                         }
                         if (parts.Length > ConstantProvider.GetInt(12))
                         {
@@ -625,7 +629,7 @@ internal sealed partial class MeasurementSet
                                 // This first pass seeds each tag's share with segmentLength minus
                                 // the secondary value. The next loop subtracts rest from the same
                                 // entry, so this loop must run first.
-                                SortedDictionaryAdder.Set(ScanModel.TagShares[SegmentKey(ref segmentIndex)], parts[ConstantProvider.GetInt(12)], (float)segmentLength - (float)DoubleListAccess.Get(secondaryValues, segmentIndex));
+                                SortedDictionaryAdder.Set(ScanModel.TagShares[SegmentKey(ref segmentIndex)], parts[ConstantProvider.GetInt(12)], (float)segmentLength - (float)DoubleListAccess.Get(secondaryValues, valueIndex));
                             }
                         }
                     }
@@ -638,6 +642,7 @@ internal sealed partial class MeasurementSet
                     double remainder = ConstantProvider.GetDouble(0);
                     double markedShare = ConstantProvider.GetDouble(0);
                     double otherShare = ConstantProvider.GetDouble(0);
+                    nextValueIndex = 0;
                     for (int segmentIndex = ConstantProvider.GetInt(1); segmentIndex < ListCounter.Count(segments); segmentIndex = checked(segmentIndex + ConstantProvider.GetInt(3)))
                     {
                         entry = ObjectToString.Convert(ListAccess.Get(segments, segmentIndex));
@@ -647,7 +652,7 @@ internal sealed partial class MeasurementSet
                             continue;
                         }
                         double weight = NumberParser2.ParseDouble(parts[ConstantProvider.GetInt(2)]) / ConstantProvider.GetDouble(6);
-                        double baseValue = DoubleListAccess.Get(primaryValues, segmentIndex);
+                        double baseValue = DoubleListAccess.Get(primaryValues, nextValueIndex++);
                         if (StringEquality.AreEqual(InputValidator.Normalize(parts[ConstantProvider.GetInt(12)]), StringTable.GetString(711020)))
                         {
                             weight = ConstantProvider.GetDouble(0);
