@@ -294,7 +294,7 @@ internal sealed class ReportPrinter8 : PrintDocument
 		// columnStart when it reaches column 2, so the loop increment lands on columnIndex. With
 		// MaxColumns 5, the first page draws columns 0 to 5 and leaves columnIndex 6 and
 		// columnStart 5. The next page draws 0, 1 and 2, then 6 onward.
-		if (checked(columnIndex + 1) < columnKeys.Count)
+		if (columnIndex < columnKeys.Count)
 		{
 			columnStart = checked(columnIndex - 1);
 			PageAdvancer.Apply(e, true);
@@ -812,8 +812,8 @@ internal sealed class ReportPrinter8 : PrintDocument
 		measurements.ScanModel = ReportDefinition;
 		cultureTags.Context = ReportDefinition;
 		cultureTags.Helper = RecordFilter;
-		// Cleared before the group check, so an item without group members returns with RowsByName
-		// empty and PageIndex unchanged.
+		// Cleared before the group check, so an item without group members returns with only an
+		// empty summary row and PageIndex advanced.
 		RowsByName.Clear();
 		totalAmount = ConstantProvider.GetSingle(0);
 		if (PageIndex == 0)
@@ -822,6 +822,8 @@ internal sealed class ReportPrinter8 : PrintDocument
 		}
 		if (!ReportDefinition.GroupMembers.ContainsKey(itemName))
 		{
+			PageIndex = checked(PageIndex + 1);
+			RowsByName.Add(StringTable.GetString(463803), new Hashtable());
 			return;
 		}
 		groupKeys.Clear();
@@ -906,7 +908,7 @@ internal sealed class ReportPrinter8 : PrintDocument
 					// kindCode, baseValue and rateOverride are never reset. When this lookup fails
 					// or lacks a column, the previous item's values carry over. The lookup runs
 					// before the type check, so items skipped below still update them.
-					if (RecordFilter.LoadHistory(ref records, query))
+					if (RecordFilter.LoadHistory(ref records, query) && records.Count > 0)
 					{
 						detailRow = (Hashtable)records[0];
 						if (detailRow.ContainsKey(StringTable.GetString(461682)))
@@ -994,7 +996,7 @@ internal sealed class ReportPrinter8 : PrintDocument
 						status = "";
 						categoryLabel = "";
 						query = StringTable.GetString(459293) + itemKey + StringTable.GetString(459278) + code;
-						if (RecordFilter.LoadOrders(ref records, query, "", false))
+						if (RecordFilter.LoadOrders(ref records, query, "", false) && records.Count > 0)
 						{
 							// flags, status and categoryLabel are cleared per row, but reference
 							// is not. A failed lookup keeps an earlier row's reference for the
