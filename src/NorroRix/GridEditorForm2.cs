@@ -46,6 +46,7 @@ using System.Windows.Forms;
             if (!Store.OpenConnection(text))
             {
                 MessageDisplay.Show(StringTable.GetString(835066), StringTable.GetString(835009), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             CellWriter.SetValue(GridCellAccessor.GetCell(FileGrid2, 0, num), IntToString.Convert(ref Store.LastIndex));
         }
@@ -123,7 +124,7 @@ using System.Windows.Forms;
 
         private void TrimValueText(object b, EventArgs d)
         {
-            if (StringEquality.AreEqual(StringTrimmer.Trim(SelfInstanceHolder324.GetText(ValueTextBox)), ""))
+            if (StringEquality.AreEqual(StringTrimmer.Trim(SelfInstanceHolder324.GetText(ValueTextBox)), "") && StringLength.Get(SelfInstanceHolder324.GetText(pathBox2)) > 0)
             {
                 SelfInstanceHolder302.SetText(ValueTextBox, ShapeSerialization.RightPart(SelfInstanceHolder324.GetText(pathBox2), checked(StringLength.Get(SelfInstanceHolder324.GetText(pathBox2)) - 1)));
             }
@@ -277,7 +278,7 @@ using System.Windows.Forms;
                         string[] array = StringSplitter.Split(text, new char[1] { (char)ConstantProvider.Value(139) });
                         if (StringEquality.AreEqual(ShapeSerialization.SubstringFromStart(text, 1), StringTable.GetString(833527)))
                         {
-                            if (array.Length != 0)
+                            if (array.Length > 9)
                             {
                                 cmdText = StringJoiner2.Join(new string[19]
                                 {
@@ -308,7 +309,7 @@ using System.Windows.Forms;
                                 }
                             }
                         }
-                        else if (array.Length != 0)
+                        else if (array.Length > 1)
                         {
                             cmdText = StringJoiner2.Join(new string[5]
                             {

@@ -80,11 +80,11 @@ public class EditorTests
             grid.Rows.Add("", "", "");
             dialogs.Captions.Clear();
 
-            // A row typed into the new-row line: its insert fails, and the id cell takes the
-            // loader's last id, which the failed statement reset.
+            // A row typed into the new-row line: its insert fails, and the id cell is left as it
+            // was.
             Running.Call(editor, "GridRowValidated", grid, new DataGridViewRowEventArgs(grid.Rows[1]));
             Assert.Equal(new[] { loader, StringTable.GetString(835009) }, dialogs.Captions);
-            Assert.Equal("0", grid[0, 0].Value);
+            Assert.Equal("", grid[0, 0].Value);
 
             // An edited name is trimmed and loses the two marker texts before its update.
             dialogs.Captions.Clear();
@@ -95,6 +95,7 @@ public class EditorTests
 
             // Deleting asks first; a row with a numeric id is deleted by its id.
             dialogs.Captions.Clear();
+            grid[0, 0].Value = "7";
             DataGridViewRowCancelEventArgs delete = new DataGridViewRowCancelEventArgs(grid.Rows[0]);
             Running.Call(editor, "GridRowDeleting", grid, delete);
             Assert.Equal(new[] { StringTable.GetString(834989), loader, StringTable.GetString(834876) }, dialogs.Captions);
@@ -380,6 +381,45 @@ public class EditorTests
             Running.Call(editor, "HandleKeyDown", grid, new KeyEventArgs(Keys.Control | Keys.V));
 
             Assert.Equal(new object[] { "", "x", "y" }, new[] { grid[0, 0].Value, grid[1, 0].Value, grid[2, 0].Value });
+        }
+    }
+
+    [Fact]
+    public void ATextFileImportPassesOverALineWithoutASeparatorAndTriesTheNext()
+    {
+        string file = JobTests.TempFile("settings-unseparated.txt", "\r\na\u008Bb\r\n");
+        using (Dialogs dialogs = new Dialogs(DialogResult.OK, JobTests.PickFile))
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            editor.Options.dtg = editor.Store;
+            Running.Get<OpenFileDialog>(editor, "openFileDialog").FileName = file;
+            DataGridView categories = Running.Get<DataGridView>(editor, "MainGrid");
+            categories.CurrentCell = categories[0, 16];
+            dialogs.Captions.Clear();
+
+            Click(Running.Get<Panel>(editor, "DetailsPanel"), "ImportFileButton");
+
+            // The empty line is passed over; the next line's insert is tried and fails.
+            string loader = StringTable.GetString(297673);
+            Assert.Equal(new[] { loader, loader, StringTable.GetString(831604) }, dialogs.Captions.Skip(1));
+        }
+    }
+
+    [Fact]
+    public void EnteringTheEmptyValueBoxWhileThePathBoxIsEmptyLeavesBothEmpty()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            TextBox value = Running.Get<TextBox>(editor, "ValueTextBox");
+            value.Text = "";
+            Running.Get<TextBox>(editor, "pathBox2").Text = "";
+
+            Running.Call(value, "OnEnter", System.EventArgs.Empty);
+
+            Assert.Equal("", value.Text);
         }
     }
 }
