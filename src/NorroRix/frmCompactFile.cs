@@ -75,7 +75,8 @@ namespace NorroRix
 									if (StringLength.oox(data) > ConstantProvider.ohc(4))
 									{
 										_ = new byte[StringLength.oox(data)];
-										Bitmap picture = (Bitmap)SelfInstanceHolder077.qsp(MemoryStreamFactory.opv(SelfInstanceHolder004.qmz(this.Compactor.NormalizeName(data))));
+										using (MemoryStream source = MemoryStreamFactory.opv(SelfInstanceHolder004.qmz(this.Compactor.NormalizeName(data))))
+										using (Bitmap picture = (Bitmap)SelfInstanceHolder077.qsp(source))
 										// Only pictures taller than the threshold are rescaled.
 										// Smaller ones keep their stored data and send no update.
 										if (SelfInstanceHolder437.rul(picture) > ConstantProvider.ohc(49))
@@ -90,19 +91,21 @@ namespace NorroRix
 											// record.
 											int width = checked((int)(SelfInstanceHolder438.run(picture) * scale));
 											int height = checked((int)(SelfInstanceHolder437.rul(picture) * scale));
-											Bitmap resized = SelfInstanceHolder440.rur(picture, new Size(width, height));
-											MemoryStream stream = lx.ort();
-											SelfInstanceHolder442.ruv(resized, stream, SelfInstanceHolder441.rut());
-											data = bh.dlv(stream);
-											// The re-encoded data and the row's tag make up the
-											// update message, so each row is written back on its
-											// own.
-											message = FormatJoiner.phc(StringTable.GetString(7195), data, StringTable.GetString(5098), tag);
-											this.Compactor.OpenConnection(message);
-											// Bitmaps are released only on this path. When an
-											// exception is thrown they are left to the finalizer.
-											SelfInstanceHolder443.rux(resized);
-											SelfInstanceHolder443.rux(picture);
+											using (Bitmap resized = SelfInstanceHolder440.rur(picture, new Size(width, height)))
+											using (MemoryStream stream = lx.ort())
+											{
+												SelfInstanceHolder442.ruv(resized, stream, SelfInstanceHolder441.rut());
+												data = bh.dlv(stream);
+												// The re-encoded data and the row's tag make up the
+												// update message, so each row is written back on its
+												// own.
+												message = FormatJoiner.phc(StringTable.GetString(7195), data, StringTable.GetString(5098), tag);
+												this.Compactor.OpenConnection(message);
+												// Bitmaps are released here. When an exception is
+												// thrown the using blocks release them.
+												SelfInstanceHolder443.rux(resized);
+												SelfInstanceHolder443.rux(picture);
+											}
 										}
 									}
 								}
@@ -133,7 +136,8 @@ namespace NorroRix
 									if (StringLength.oox(data) > ConstantProvider.ohc(4))
 									{
 										_ = new byte[StringLength.oox(data)];
-										Bitmap picture = (Bitmap)SelfInstanceHolder077.qsp(MemoryStreamFactory.opv(SelfInstanceHolder004.qmz(this.Compactor.NormalizeName(data))));
+										using (MemoryStream source = MemoryStreamFactory.opv(SelfInstanceHolder004.qmz(this.Compactor.NormalizeName(data))))
+										using (Bitmap picture = (Bitmap)SelfInstanceHolder077.qsp(source))
 										if (SelfInstanceHolder437.rul(picture) > ConstantProvider.ohc(49))
 										{
 											float maxWidth = ConstantProvider.ohe(150);
@@ -141,14 +145,16 @@ namespace NorroRix
 											float scale = SelfInstanceHolder439.rup(maxWidth / SelfInstanceHolder438.run(picture), maxHeight / SelfInstanceHolder437.rul(picture));
 											int width = checked((int)(SelfInstanceHolder438.run(picture) * scale));
 											int height = checked((int)(SelfInstanceHolder437.rul(picture) * scale));
-											Bitmap resized = SelfInstanceHolder440.rur(picture, new Size(width, height));
-											MemoryStream stream = lx.ort();
-											SelfInstanceHolder442.ruv(resized, stream, SelfInstanceHolder441.rut());
-											data = bh.dlv(stream);
-											message = FormatJoiner.phc(StringTable.GetString(4894), data, StringTable.GetString(5098), tag);
-											this.Compactor.OpenConnection(message);
-											SelfInstanceHolder443.rux(resized);
-											SelfInstanceHolder443.rux(picture);
+											using (Bitmap resized = SelfInstanceHolder440.rur(picture, new Size(width, height)))
+											using (MemoryStream stream = lx.ort())
+											{
+												SelfInstanceHolder442.ruv(resized, stream, SelfInstanceHolder441.rut());
+												data = bh.dlv(stream);
+												message = FormatJoiner.phc(StringTable.GetString(4894), data, StringTable.GetString(5098), tag);
+												this.Compactor.OpenConnection(message);
+												SelfInstanceHolder443.rux(resized);
+												SelfInstanceHolder443.rux(picture);
+											}
 										}
 									}
 								}
