@@ -201,7 +201,7 @@ internal sealed class PagePrinter
         this.cellText = note;
         writer.ebe(this.cellText, this.BodyFont, BrushProvider.qmb(), x, this.YPosition, noteFormat);
         string[] lines = StringSplitter.qgj(note, new char[] { '\n' });
-        this.YPosition += SizeHelper.qmh(ref rowSize) * lines.Length;
+        lineCount = System.Math.Max(lineCount, lines.Length);
         x = MarginMath.sur(margins);
         this.YPosition += SizeHelper.qmh(ref rowSize) * lineCount;
       }
