@@ -248,8 +248,9 @@ internal sealed partial class BackupRunner
             // TotalValue is added to before any group rows are read, so it includes items whose
             // queries later return no rows.
             TotalValue += itemWeight;
-            // referenceWeight is the sum of the item's values in Context.dqb. It appears in every
-            // normalisation below as referenceWeight * (itemWeight / referenceWeight).
+            // referenceWeight is the sum of the item's values in Context.dqb, or 1 when that sum is
+            // zero. It appears in every normalisation below as referenceWeight * (itemWeight /
+            // referenceWeight).
             referenceWeight = ConstantProvider.ohe(0);
             if (KeyChecker.ppa(Context.dqb, itemKey))
             {
@@ -271,6 +272,10 @@ internal sealed partial class BackupRunner
                         DisposeHelper.ont(disposable);
                     }
                 }
+            }
+            if (referenceWeight == ConstantProvider.ohe(0))
+            {
+                referenceWeight = 1f;
             }
             query = "";
             if (Loader.eiz(ref groupRows, query))
@@ -722,7 +727,7 @@ internal sealed partial class BackupRunner
                                                             // the allocation. A text without the separator
                                                             // leaves only one part.
                                                             string[] parts = StringSplitter.qgj(splitText, separators);
-                                                            if (parts.Length != 0)
+                                                            if (parts.Length > ConstantProvider.ohc(3))
                                                             {
                                                                 firstPart = parts[ConstantProvider.ohc(1)];
                                                                 splitText = parts[ConstantProvider.ohc(3)];
@@ -918,9 +923,17 @@ internal sealed partial class BackupRunner
                                         UpdateAmount(ref baseRateTotals, itemName, scratch);
                                         scratch = rate * remainder * (measuredFactor - ConstantProvider.ohf(195));
                                         UpdateAmount(ref factorRateTotals, itemName, scratch);
-                                        // The extended amount adds two fixed cells of the row to
-                                        // the gross amount before it is multiplied by the rate.
-                                        extendedAmount = grossAmount + NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(measurementRow, ConstantProvider.ohc(17)))) + NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(measurementRow, ConstantProvider.ohc(18))));
+                                        // The extended amount adds two fixed cells of the row, where
+                                        // present, to the gross amount before it is multiplied by the rate.
+                                        extendedAmount = grossAmount;
+                                        if (ListCounter.qdr(measurementRow) > ConstantProvider.ohc(17))
+                                        {
+                                            extendedAmount += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(measurementRow, ConstantProvider.ohc(17))));
+                                        }
+                                        if (ListCounter.qdr(measurementRow) > ConstantProvider.ohc(18))
+                                        {
+                                            extendedAmount += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(measurementRow, ConstantProvider.ohc(18))));
+                                        }
                                         scratch = rate * extendedAmount;
                                         UpdateAmount(ref extendedRateTotals, itemName, scratch);
                                         scratch = rate * NumberParser2.ParseDouble(secondaryText) * extendedAmount;
@@ -1778,15 +1791,19 @@ internal sealed partial class BackupRunner
             HashtableClearer.qev(entryTotalsB);
             HashtableClearer.qev(entryTotalsC);
             // The summary quantity is the average over owner matches when there are any. Otherwise
-            // it is the last quantity divided by all record counts. Integer division truncates
-            // both before the weighting.
+            // it is the last quantity divided by all record counts, or zero without records.
+            // Integer division truncates both before the weighting.
             if (ownerMatches > ConstantProvider.ohc(1))
             {
                 shareB = ownerQuantity / ownerMatches;
             }
-            else
+            else if (checked(primaryCount + secondaryCount) > ConstantProvider.ohc(1))
             {
                 shareB = quantity / checked(primaryCount + secondaryCount);
+            }
+            else
+            {
+                shareB = ConstantProvider.ohf(0);
             }
             shareB *= itemWeight;
             UpdateTotal(ref summaryValues, StringTable.GetString(655107), shareB);
