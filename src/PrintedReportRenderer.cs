@@ -267,7 +267,7 @@ internal sealed partial class PrintedReportRenderer
             }
 
             // More pages are requested until the last saved page has been drawn.
-            if (checked(CurrentPage - 1) != SelfInstanceHolder110.qvd(PageSections))
+            if (CurrentPage != SelfInstanceHolder110.qvd(PageSections))
             {
                 PageAdvancer.sul(args, true);
             }
@@ -552,7 +552,7 @@ internal sealed partial class PrintedReportRenderer
                     // the key checks below leave the cell blank.
                     section = (Hashtable)HashtableReader.ppc(pageData, ObjectToString.ovo(sectionKeys[header]));
                     int columnNumber = checked(column + 1);
-                    cells = (Hashtable)HashtableReader.ppc(section, IntToString.pvz(ref columnNumber));
+                    cells = section != null ? (Hashtable)HashtableReader.ppc(section, IntToString.pvz(ref columnNumber)) : HashtableFactory.qer();
                     if (column % 2 != 0)
                     {
                         writer.ebc(shadeBrush, left, CurrentY, cellWidth, rowHeight);
