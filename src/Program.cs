@@ -422,7 +422,7 @@ internal sealed partial class BackupJob2
                 {
                     recordNumber = checked(recordNumber + 1);
                     GroupHelper.qgh(writtenKeys);
-                    if (fields.Length > 12)
+                    if (fields.Length > 13)
                     {
                         sql = StringJoiner2.pke(new string[]
                         {
@@ -457,7 +457,7 @@ internal sealed partial class BackupJob2
                         errors = StringAppender.ovq(errors, StringTable.GetString(738509));
                         succeeded = false;
                     }
-                    if (fields.Length > 10)
+                    if (fields.Length > 11)
                     {
                         string[] values = new string[7];
                         values[0] = StringTable.GetString(738476);

@@ -181,4 +181,23 @@ public class JobTests
             Assert.Equal(new[] { "Open" }, dialogs.Captions);
         }
     }
+
+    [Fact]
+    public void ImportingABackupLineOfElevenFieldsRunsThroughItsStatements()
+    {
+        // A header, then one record line of 11 comma-parted fields.
+        string backup = TempFile("eleven.txt", "header\ng1,7,0,a,b,c,d,e,f,g,2.5\n");
+        using (new Dialogs())
+        using (MainForm form = Running.Start())
+        {
+            ProgressBar progress = new ProgressBar();
+            BackupJob2 job = Job(form);
+            // As ProcessSelectedFiles runs it in batch: the options' loader is the target.
+            job.isAutomated = true;
+            job.settings.dtg = Running.Get<RecordLoader>(form, "editorState");
+
+            // The statements go to the loader, which is not open, so the import reports failure.
+            Assert.False(job.ImportBackup(backup, "", ref progress));
+        }
+    }
 }
