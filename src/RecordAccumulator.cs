@@ -255,9 +255,9 @@ internal sealed partial class RecordAccumulator
 				CurrentText = detailKeys[row];
 				Hashtable values = (Hashtable)LookupTable[CurrentText];
 				printedColumns = ConstantProvider.ohc(1);
-				// Unlike the header section, this loop does not reset or advance ItemCount and
-				// does not jump to the break index. Detail rows walk the columns in sequence until
-				// the page limit is reached.
+				// Unlike the header section, this loop does not reset or advance ItemCount. Detail
+				// rows jump to the break index like the header rows and stop when the page limit
+				// is reached.
 				for (int column = ConstantProvider.ohc(1); column < Columns.Count; column += ConstantProvider.ohc(3))
 				{
 					CurrentText = ObjectToString.ovo(Columns[column]);
@@ -306,6 +306,10 @@ internal sealed partial class RecordAccumulator
 					if (printedColumns + ConstantProvider.ohc(12) > gen.dnp + ConstantProvider.ohc(12))
 					{
 						break;
+					}
+					if (BreakIndex > ConstantProvider.ohc(1) && column == ConstantProvider.ohc(2))
+					{
+						column = BreakIndex - ConstantProvider.ohc(3);
 					}
 				}
 			}
