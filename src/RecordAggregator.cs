@@ -53,7 +53,8 @@ sealed internal class RecordAggregator
 				return false;
 			}
 			// The unit value comes from the first detail row only. When that row lacks the key,
-			// unitValue keeps the value from the previous order.
+			// unitValue stays empty for this order.
+			unitValue = "";
 			Hashtable firstDetail = (Hashtable)details[0];
 			if (firstDetail.ContainsKey(StringTable.GetString(42735)))
 			{
