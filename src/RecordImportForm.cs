@@ -141,7 +141,7 @@ internal sealed partial class RecordImportForm : Form
 	{
 		for (int i = 0; i < records.Count; i++)
 		{
-			grid.Rows.Add();
+			grid.Rows[grid.Rows.Add()].Tag = i;
 			Hashtable record = (Hashtable)records[i];
 			foreach (string key in record.Keys)
 			{
@@ -300,9 +300,10 @@ internal sealed partial class RecordImportForm : Form
 		if (cellValue != null && NumberParser2.ParseInt(Convert.ToString(cellValue)) > 1)
 		{
 			int rowIndex = e.RowIndex;
-			string rowText = rowIndex.ToString();
-			// Columns 19 and 20 of the row supply the two filter keys. The row index itself
-			// becomes the id for the LoadRecords path.
+			object rowTag = grd_papildomi_update.Rows[rowIndex].Tag;
+			string rowText = rowTag != null ? Convert.ToString(rowTag) : rowIndex.ToString();
+			// Columns 19 and 20 of the row supply the two filter keys. The row's original load
+			// position becomes the id for the LoadRecords path.
 			string firstKey = Convert.ToString(grd_papildomi_update[19, rowIndex].Value);
 			string secondKey = Convert.ToString(grd_papildomi_update[20, rowIndex].Value);
 			LoadDetails(rowText, firstKey, secondKey);
