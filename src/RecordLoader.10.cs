@@ -78,7 +78,7 @@ internal sealed partial class RecordLoader
 			}
 			DataTable dataTable = new DataTable();
 			int num3;
-			if (this.ProviderName2 != "SQL CE")
+			if (this.ProviderName2 == "SQL CE")
 			{
 				num3 = 0;
 			}
@@ -133,6 +133,10 @@ internal sealed partial class RecordLoader
 		}
 		catch (Exception ex)
 		{
+			if (reader != null && !reader.IsClosed)
+			{
+				reader.Close();
+			}
 			MessageBox.Show(ex.ToString(), "AMTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			return 0;
 		}
