@@ -32,9 +32,10 @@ internal sealed partial class RecordLoader
                 try
                 {
                     oleDbCommand.CommandText = query;
-                    // The reader is closed only after the loop finishes. An exception thrown
-                    // earlier leaves the reader open.
+                    // The reader is closed also when an exception ends the loop early.
                     var reader = oleDbCommand.ExecuteReader(CommandBehavior.Default);
+                    try
+                    {
 
                     // leggo i valori
                     if (reader.HasRows)
@@ -106,7 +107,11 @@ internal sealed partial class RecordLoader
                         }
                     }
 
-                    reader.Close();
+                    }
+                    finally
+                    {
+                        reader.Close();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -247,6 +252,8 @@ internal sealed partial class RecordLoader
                     // On this path any exception, including a duplicate key, is shown as a
                     // warning, and the method still returns true.
                     var reader = oleDbCommand.ExecuteReader(CommandBehavior.Default);
+                    try
+                    {
                     if (reader.HasRows)
                     {
                         // leggo i valori
@@ -335,7 +342,11 @@ internal sealed partial class RecordLoader
                         }
                     }
 
-                    reader.Close();
+                    }
+                    finally
+                    {
+                        reader.Close();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -406,8 +417,8 @@ internal sealed partial class RecordLoader
                     table = new DataTable();
                     adapter.Fill(table);
                     DataRow row = null;
-                    // This path writes only five data fields after the row number, not seven. Code
-                    // that splits the line must allow for either count.
+                    // This path writes the same seven data fields after the row number as the
+                    // other paths.
                     for (int n = 0, loopTo4 = table.Rows.Count - 1; n <= loopTo4; n++)
                     {
                         record = (n + 1) + StringTable.GetString(129714);
@@ -418,6 +429,8 @@ internal sealed partial class RecordLoader
                         record += Convert.ToString(row[StringTable.GetString(91474)]) + StringTable.GetString(129714);
                         record += Convert.ToString(row[StringTable.GetString(91469)]) + StringTable.GetString(129714);
                         record += Convert.ToString(row[StringTable.GetString(91464)]) + StringTable.GetString(129714);
+                        record += Convert.ToString(row[StringTable.GetString(91459)]) + StringTable.GetString(129714);
+                        record += Convert.ToString(row[StringTable.GetString(91453)]) + StringTable.GetString(129714);
 
                         // AGGIUNGO LE QUERY ALL'ARRAY
                         items.Add((n + 1).ToString(), record);
