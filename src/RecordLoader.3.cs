@@ -80,16 +80,18 @@ internal sealed partial class RecordLoader
         {
             if (this.HasError)
             {
-                query = StringAppender.ovq("SELECT * FROM systemhardwarereport WHERE PcName = ", quotedName);
+                query = StringJoiner.ConcatThree("SELECT * FROM systemhardwarereport WHERE PcName = \"", quotedName, "\"");
             }
             else
             {
-                query = StringAppender.ovq("SELECT * FROM hardwarereport WHERE PcName = ", quotedName);
+                query = StringJoiner.ConcatThree("SELECT * FROM hardwarereport WHERE PcName = \"", quotedName, "\"");
             }
             if (StringEquality.pmg(this.ProviderName2, StringTable.GetString(170083)))
             {
                 CommandRunner.plg(this.oleDbCommand, query);
                 OleDbDataReader reader = SelfInstanceHolder060.qrh(this.oleDbCommand, CommandBehavior.Default);
+                try
+                {
                 if (SelfInstanceHolder061.qrj(reader))
                 {
                     while (ReaderAdvancer2.pjy(reader))
@@ -109,7 +111,11 @@ internal sealed partial class RecordLoader
                         }
                     }
                 }
-                SelfInstanceHolder063.qrn(reader);
+                }
+                finally
+                {
+                    SelfInstanceHolder063.qrn(reader);
+                }
             }
             else
             {
@@ -176,6 +182,8 @@ internal sealed partial class RecordLoader
             {
                 CommandRunner.plg(this.oleDbCommand, query);
                 OleDbDataReader reader = SelfInstanceHolder060.qrh(this.oleDbCommand, CommandBehavior.Default);
+                try
+                {
                 if (SelfInstanceHolder061.qrj(reader))
                 {
                     while (ReaderAdvancer2.pjy(reader))
@@ -195,7 +203,11 @@ internal sealed partial class RecordLoader
                         }
                     }
                 }
-                SelfInstanceHolder063.qrn(reader);
+                }
+                finally
+                {
+                    SelfInstanceHolder063.qrn(reader);
+                }
             }
             else
             {
@@ -287,6 +299,8 @@ internal sealed partial class RecordLoader
             {
                 CommandRunner.plg(this.oleDbCommand, query);
                 OleDbDataReader reader = SelfInstanceHolder060.qrh(this.oleDbCommand, CommandBehavior.Default);
+                try
+                {
                 if (SelfInstanceHolder061.qrj(reader))
                 {
                     while (ReaderAdvancer2.pjy(reader))
@@ -330,7 +344,11 @@ internal sealed partial class RecordLoader
                         }
                     }
                 }
-                SelfInstanceHolder063.qrn(reader);
+                }
+                finally
+                {
+                    SelfInstanceHolder063.qrn(reader);
+                }
             }
             else
             {
@@ -389,11 +407,11 @@ internal sealed partial class RecordLoader
         {
             if (this.HasError)
             {
-                query = StringJoiner.ConcatThree("SELECT PcName FROM systemsoftwarereportshort WHERE PcName = \"", quotedName, "\" ORDER BY TITLE ASC");
+                query = StringJoiner.ConcatThree("SELECT * FROM systemsoftwarereportshort WHERE PcName = \"", quotedName, "\" ORDER BY TITLE ASC");
             }
             else
             {
-                query = StringJoiner.ConcatThree("SELECT PcName FROM softwarereportshort WHERE PcName = \"", quotedName, "\" ORDER BY TITLE ASC");
+                query = StringJoiner.ConcatThree("SELECT * FROM softwarereportshort WHERE PcName = \"", quotedName, "\" ORDER BY TITLE ASC");
             }
             if (!StringEquality.pmg(this.ProviderName2, StringTable.GetString(170083)))
             {
@@ -467,6 +485,8 @@ internal sealed partial class RecordLoader
                 {
                     CommandRunner.plg(this.oleDbCommand, query);
                     OleDbDataReader reader = SelfInstanceHolder060.qrh(this.oleDbCommand, CommandBehavior.Default);
+                    try
+                    {
                     if (SelfInstanceHolder061.qrj(reader))
                     {
                         while (ReaderAdvancer2.pjy(reader))
@@ -507,7 +527,11 @@ internal sealed partial class RecordLoader
                             }
                         }
                     }
-                    SelfInstanceHolder063.qrn(reader);
+                    }
+                    finally
+                    {
+                        SelfInstanceHolder063.qrn(reader);
+                    }
                 }
                 else
                 {
@@ -575,16 +599,18 @@ internal sealed partial class RecordLoader
             {
                 if (this.HasError)
                 {
-                    query = StringJoiner.ConcatThree("SELECT GUID,PCNAME,DRIVELETTER,DRIVETYPE FROM systemdisksreport WHERE PcName = \"", quotedName, "\" ORDER BY PcName, BRANCH ASC");
+                    query = StringJoiner.ConcatThree("SELECT GUID,PCNAME,DRIVELETTER,DRIVETYPE,DESCRIPTION FROM systemdisksreport WHERE PcName = \"", quotedName, "\" ORDER BY PcName, BRANCH ASC");
                 }
                 else
                 {
-                    query = StringJoiner.ConcatThree("SELECT GUID,PCNAME,DRIVELETTER,DRIVETYPE FROM disksreport WHERE PcName = \"", quotedName, "\" ORDER BY PcName, BRANCH ASC");
+                    query = StringJoiner.ConcatThree("SELECT GUID,PCNAME,DRIVELETTER,DRIVETYPE,DESCRIPTION FROM disksreport WHERE PcName = \"", quotedName, "\" ORDER BY PcName, BRANCH ASC");
                 }
                 if (StringEquality.pmg(this.ProviderName2, StringTable.GetString(170083)))
                 {
                     CommandRunner.plg(this.oleDbCommand, query);
                     OleDbDataReader reader = SelfInstanceHolder060.qrh(this.oleDbCommand, CommandBehavior.Default);
+                    try
+                    {
                     if (SelfInstanceHolder061.qrj(reader))
                     {
                         while (ReaderAdvancer2.pjy(reader))
@@ -685,7 +711,11 @@ internal sealed partial class RecordLoader
                             }
                         }
                     }
-                    SelfInstanceHolder063.qrn(reader);
+                    }
+                    finally
+                    {
+                        SelfInstanceHolder063.qrn(reader);
+                    }
                 }
                 else
                 {
@@ -813,6 +843,8 @@ internal sealed partial class RecordLoader
                 {
                     CommandRunner.plg(this.oleDbCommand, query);
                     OleDbDataReader reader = SelfInstanceHolder060.qrh(this.oleDbCommand, CommandBehavior.Default);
+                    try
+                    {
                     if (SelfInstanceHolder061.qrj(reader))
                     {
                         while (ReaderAdvancer2.pjy(reader))
@@ -872,7 +904,11 @@ internal sealed partial class RecordLoader
                             }
                         }
                     }
-                    SelfInstanceHolder063.qrn(reader);
+                    }
+                    finally
+                    {
+                        SelfInstanceHolder063.qrn(reader);
+                    }
                 }
                 else
                 {
@@ -964,6 +1000,8 @@ internal sealed partial class RecordLoader
             {
                 CommandRunner.plg(this.oleDbCommand, query);
                 OleDbDataReader reader = SelfInstanceHolder060.qrh(this.oleDbCommand, CommandBehavior.Default);
+                try
+                {
                 if (SelfInstanceHolder061.qrj(reader))
                 {
                     while (ReaderAdvancer2.pjy(reader))
@@ -983,7 +1021,11 @@ internal sealed partial class RecordLoader
                         }
                     }
                 }
-                SelfInstanceHolder063.qrn(reader);
+                }
+                finally
+                {
+                    SelfInstanceHolder063.qrn(reader);
+                }
             }
             else
             {
@@ -1040,6 +1082,8 @@ internal sealed partial class RecordLoader
             {
                 CommandRunner.plg(this.oleDbCommand, query);
                 OleDbDataReader reader = SelfInstanceHolder060.qrh(this.oleDbCommand, CommandBehavior.Default);
+                try
+                {
                 if (SelfInstanceHolder061.qrj(reader))
                 {
                     while (ReaderAdvancer2.pjy(reader))
@@ -1051,7 +1095,11 @@ internal sealed partial class RecordLoader
                         }
                     }
                 }
-                SelfInstanceHolder063.qrn(reader);
+                }
+                finally
+                {
+                    SelfInstanceHolder063.qrn(reader);
+                }
             }
             else
             {
@@ -1124,6 +1172,8 @@ internal sealed partial class RecordLoader
             {
                 CommandRunner.plg(this.oleDbCommand, query);
                 OleDbDataReader reader = SelfInstanceHolder060.qrh(this.oleDbCommand, CommandBehavior.Default);
+                try
+                {
                 if (SelfInstanceHolder061.qrj(reader))
                 {
                     while (ReaderAdvancer2.pjy(reader))
@@ -1140,7 +1190,11 @@ internal sealed partial class RecordLoader
                         }
                     }
                 }
-                SelfInstanceHolder063.qrn(reader);
+                }
+                finally
+                {
+                    SelfInstanceHolder063.qrn(reader);
+                }
             }
             else
             {

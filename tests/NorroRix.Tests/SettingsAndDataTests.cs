@@ -1,4 +1,8 @@
+using System.Collections;
+using System.Data.SQLite;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using Microsoft.Win32;
 using Xunit;
 
@@ -47,6 +51,35 @@ public class SettingsAndDataTests
             // On the SQLite branch a missing connection fails without a message.
             Assert.False(loader.OpenConnection("UPDATE t SET a = 1"));
             Assert.Empty(dialogs.Captions);
+        }
+    }
+
+    [Fact]
+    public void LoadingACatalogReadsTheComputersHardwareAndDriveSlots()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "norrorix-catalog.db");
+        File.Delete(file);
+        using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + file))
+        using (Dialogs dialogs = new Dialogs())
+        {
+            connection.Open();
+            string names = string.Join("", Enumerable.Range(0, 10).Select(i => ", NAME" + i + " TEXT"));
+            new SQLiteCommand("CREATE TABLE hardwarereport (PcName TEXT" + names + "); INSERT INTO hardwarereport (PcName, NAME0) VALUES ('1PC', 'board');"
+                + "CREATE TABLE disksreport (GUID TEXT, PCNAME TEXT, DRIVELETTER INTEGER, DRIVETYPE TEXT, DESCRIPTION TEXT, BRANCH INTEGER, TITLE TEXT);"
+                + "INSERT INTO disksreport VALUES ('g1', '1PC', 2, 'fixed', 'disk', 0, '')", connection).ExecuteNonQuery();
+            // The loader's SQLite branch over the open file: Connect can't build its connection text here.
+            RecordLoader loader = new RecordLoader { ProviderName2 = StringTable.GetString(170064) };
+            Running.Set(loader, "sqliteConnection", connection);
+            Hashtable summary = new Hashtable(), hardware = new Hashtable(), extended = new Hashtable();
+            ArrayList software = new ArrayList(), disks = new ArrayList(), first = new ArrayList(), second = new ArrayList(), driveSlots = new ArrayList(), slots = new ArrayList(), shortSoftware = new ArrayList();
+            Bitmap small = null, large = null;
+            string image = "";
+            float ratio = 0;
+
+            loader.LoadCatalog(ref summary, ref hardware, ref extended, ref software, ref disks, ref first, ref second, ref driveSlots, ref slots, "1PC", ref small, ref large, ref image, ref ratio, false, ref shortSoftware);
+
+            Assert.Equal("board", hardware["NAME0"]);
+            Assert.Equal("\",g1\",disk\",fixed\",", driveSlots[2]);
         }
     }
 }
