@@ -45,12 +45,15 @@ sealed partial class RecordLoader
 				{
 					CommandRunner.plg(oleDbCommand, sql);
 					reader = SelfInstanceHolder060.qrh(oleDbCommand, CommandBehavior.Default);
+					try
+					{
 					if ((SelfInstanceHolder061.qrj(reader)))
 					{
 						while ((ReaderAdvancer2.pjy(reader)))
 						{
 							keyword = "";
 							rowNo = "";
+							rowValues = new Hashtable();
 							HashtableClearer.qev(rowValues);
 							ordinal = SelfInstanceHolder062.qrl(reader, "r_no");
 							if (!(SelfInstanceHolder070.qsb(reader, ordinal)))
@@ -165,7 +168,11 @@ sealed partial class RecordLoader
 
 					}
 
-					SelfInstanceHolder063.qrn(reader);
+					}
+					finally
+					{
+						SelfInstanceHolder063.qrn(reader);
+					}
 				}
 				else
 				{
@@ -333,11 +340,13 @@ sealed partial class RecordLoader
 			{
 				imagePath = (ObjectToString.ovo(SelfInstanceHolder076.qsn()) + "\\image.jpg");
 				keyword = "";
-				sql = ("SELECT skuPhoto FROM spareskulist where id=" + IntToString.pvz(ref skuId));
+				sql = ("SELECT * FROM spareskulist where id=" + IntToString.pvz(ref skuId));
 				if ((StringEquality.pmg(ProviderName2, "odbc")))
 				{
 					CommandRunner.plg(oleDbCommand, sql);
 					photoReader = SelfInstanceHolder060.qrh(oleDbCommand, CommandBehavior.Default);
+					try
+					{
 					if ((SelfInstanceHolder061.qrj(photoReader)))
 					{
 						while ((ReaderAdvancer2.pjy(photoReader)))
@@ -367,7 +376,11 @@ sealed partial class RecordLoader
 						photoText = keyword;
 					}
 
-					SelfInstanceHolder063.qrn(photoReader);
+					}
+					finally
+					{
+						SelfInstanceHolder063.qrn(photoReader);
+					}
 				}
 				else
 				{
@@ -455,6 +468,8 @@ sealed partial class RecordLoader
 					CommandRunner.plg(oleDbCommand, sql);
 					{
 						OleDbDataReader headReader = SelfInstanceHolder060.qrh(oleDbCommand, CommandBehavior.Default);
+						try
+						{
 						if ((SelfInstanceHolder061.qrj(headReader)))
 						{
 							headCount = 0;
@@ -465,7 +480,11 @@ sealed partial class RecordLoader
 
 						}
 
-						SelfInstanceHolder063.qrn(headReader);
+						}
+						finally
+						{
+							SelfInstanceHolder063.qrn(headReader);
+						}
 					}
 
 				}
@@ -507,7 +526,7 @@ sealed partial class RecordLoader
 				headCount = headCount * 17;
 				index = 0;
 				while (index < headCount) {
-					if (ListCounter.qdr(entries) < index) {
+					if (ListCounter.qdr(entries) <= index) {
 						ListAppender.qex(entries, HashtableFactory.qer());
 					}
 
@@ -545,6 +564,8 @@ sealed partial class RecordLoader
 			{
 				CommandRunner.plg(oleDbCommand, sql);
 				propertyReader = SelfInstanceHolder060.qrh(oleDbCommand, CommandBehavior.Default);
+				try
+				{
 				if ((SelfInstanceHolder061.qrj(propertyReader)))
 				{
 					while ((ReaderAdvancer2.pjy(propertyReader)))
@@ -566,7 +587,11 @@ sealed partial class RecordLoader
 
 				}
 
-				SelfInstanceHolder063.qrn(propertyReader);
+				}
+				finally
+				{
+					SelfInstanceHolder063.qrn(propertyReader);
+				}
 			}
 			else
 			{
@@ -642,6 +667,8 @@ sealed partial class RecordLoader
 			{
 				CommandRunner.plg(oleDbCommand, sql);
 				multiReader = SelfInstanceHolder060.qrh(oleDbCommand, CommandBehavior.Default);
+				try
+				{
 				if ((SelfInstanceHolder061.qrj(multiReader)))
 				{
 					while ((ReaderAdvancer2.pjy(multiReader)))
@@ -661,7 +688,11 @@ sealed partial class RecordLoader
 
 				}
 
-				SelfInstanceHolder063.qrn(multiReader);
+				}
+				finally
+				{
+					SelfInstanceHolder063.qrn(multiReader);
+				}
 			}
 			else
 			{

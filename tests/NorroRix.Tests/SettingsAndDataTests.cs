@@ -82,4 +82,27 @@ public class SettingsAndDataTests
             Assert.Equal("\",g1\",disk\",fixed\",", driveSlots[2]);
         }
     }
+
+    [Fact]
+    public void LoadingEntriesPadsTheListToSeventeenEntriesPerHeadPart()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "norrorix-entries.db");
+        File.Delete(file);
+        using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + file))
+        using (Dialogs dialogs = new Dialogs())
+        {
+            connection.Open();
+            new SQLiteCommand("CREATE TABLE spareskudetail (r_no INTEGER, c_no TEXT, kw TEXT); CREATE TABLE spareskulist (id INTEGER, skuPhoto TEXT, c_no TEXT, kw TEXT);"
+                + "CREATE TABLE headpart (kw TEXT); INSERT INTO headpart VALUES ('head')", connection).ExecuteNonQuery();
+            // "mdb" is the loader's SQLite branch here, over the open file.
+            RecordLoader loader = new RecordLoader { ProviderName2 = "mdb" };
+            Running.Set(loader, "sqliteConnection", connection);
+            Bitmap photo = null;
+            ArrayList entries = new ArrayList();
+            string photoText = "";
+
+            Assert.True(loader.LoadEntries("1 = 1", 1, ref photo, ref entries, ref photoText));
+            Assert.Equal(17, entries.Count);
+        }
+    }
 }
