@@ -31,7 +31,7 @@ internal sealed partial class RecordLoader
         string strPrefix = StringTable.GetString(303975);
         int intPrefixLength = ConstantProvider.ohc(35);
         int ColumnIndex = 0;
-        OleDbDataReader objReader;
+        OleDbDataReader objReader = null;
         DataTable myDataTable;
         DataRow myDataRow;
 
@@ -87,7 +87,7 @@ internal sealed partial class RecordLoader
                                 {
                                     strValue = objReader.GetString(ColumnIndex);
                                 }
-                                if (strName.Substring(0, intPrefixLength) == strPrefix)
+                                if (strName.Length >= intPrefixLength && strName.Substring(0, intPrefixLength) == strPrefix)
                                 {
                                     if (hstb.ContainsKey(strName) == false)
                                     {
@@ -176,6 +176,10 @@ internal sealed partial class RecordLoader
         }
         catch (Exception ex)
         {
+            if (objReader != null && !objReader.IsClosed)
+            {
+                objReader.Close();
+            }
             if (ex.Message.Length > ConstantProvider.ohc(105))
             {
                 if (ex.Message.Substring(0, ConstantProvider.ohc(37)) != StringTable.GetString(304148))
@@ -221,7 +225,7 @@ internal sealed partial class RecordLoader
         string strMySQLSelect = "";
         string strImageData = "";
         string strImageFileName = "";
-        OleDbDataReader objReader;
+        OleDbDataReader objReader = null;
         DataTable myDataTable;
         try
         {
@@ -282,6 +286,10 @@ internal sealed partial class RecordLoader
         }
         catch (Exception ex)
         {
+            if (objReader != null && !objReader.IsClosed)
+            {
+                objReader.Close();
+            }
             MessageBox.Show(ex.Message, StringTable.GetString(309609), MessageBoxButtons.OK, MessageBoxIcon.Information);
             return false;
         }
@@ -307,7 +315,7 @@ internal sealed partial class RecordLoader
         string strFieldName = "";
         string strColumnName = "";
         int ColumnIndex;
-        OleDbDataReader objReader;
+        OleDbDataReader objReader = null;
         DataTable myDataTable;
         DataRow myDataRow;
 
@@ -412,6 +420,10 @@ internal sealed partial class RecordLoader
         }
         catch (Exception ex)
         {
+            if (objReader != null && !objReader.IsClosed)
+            {
+                objReader.Close();
+            }
             if (ex.Message.IndexOf(StringTable.GetString(310396)) > -1)
             {
                 return true;
@@ -445,7 +457,7 @@ internal sealed partial class RecordLoader
         string strFieldName = "";
         string strColumnName = "";
         int ColumnIndex;
-        OleDbDataReader objReader;
+        OleDbDataReader objReader = null;
         DataTable myDataTable;
         DataRow myDataRow;
 
@@ -557,6 +569,10 @@ internal sealed partial class RecordLoader
         }
         catch (Exception ex)
         {
+            if (objReader != null && !objReader.IsClosed)
+            {
+                objReader.Close();
+            }
             MessageBox.Show(ex.Message, StringTable.GetString(308446), MessageBoxButtons.OK, MessageBoxIcon.Information);
             return false;
         }
