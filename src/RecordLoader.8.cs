@@ -22,6 +22,8 @@ internal sealed partial class RecordLoader
         {
             oleDbCommand.CommandText = sqlStr;
             OleDbDataReader reader = oleDbCommand.ExecuteReader(CommandBehavior.Default);
+            try
+            {
             if (reader.HasRows)
             {
                 while (reader.Read())
@@ -64,7 +66,11 @@ internal sealed partial class RecordLoader
                 }
             }
 
-            reader.Close();
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
         else
         {
@@ -122,6 +128,8 @@ internal sealed partial class RecordLoader
         {
             oleDbCommand.CommandText = sqlStr;
             OleDbDataReader reader = oleDbCommand.ExecuteReader(CommandBehavior.Default);
+            try
+            {
             if (reader.HasRows)
             {
                 while (reader.Read())
@@ -148,7 +156,11 @@ internal sealed partial class RecordLoader
                 }
             }
 
-            reader.Close();
+            }
+            finally
+            {
+                reader.Close();
+            }
             return true;
         }
 
@@ -198,6 +210,7 @@ internal sealed partial class RecordLoader
         StatusTable.Clear();
         IndexTable.Clear();
         ItemTable.Clear();
+        LogTable.Clear();
 
         sqlStr = StringTable.GetString(315005);
         if (ProviderName2 == StringTable.GetString(314973))
