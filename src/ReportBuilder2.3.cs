@@ -365,7 +365,7 @@ internal sealed partial class ReportBuilder2
 						slotIndex = ConstantProvider.GetInt(1);
 						counter = ConstantProvider.GetInt(1);
 						filledSlots = ConstantProvider.GetInt(1);
-						// This scan finds the first slot, in key text order, that is not yet full.
+						// This scan finds the first slot, in slot number order, that is not yet full.
 						// That slot receives the next amount.
 						SortedDictionary<string, ArrayList>.KeyCollection.Enumerator enumerator = SelfInstanceHolder188.GetEnumerator(SelfInstanceHolder187.Keys(slots));
 						try
@@ -374,7 +374,7 @@ internal sealed partial class ReportBuilder2
 							{
 								string currentKey = SelfInstanceHolder189.Current(ref enumerator);
 								slotValue = ConstantProvider.GetDouble(0);
-								slot = SelfInstanceHolder185.Get(slots, currentKey);
+								slot = SelfInstanceHolder185.Get(slots, IntToString.Convert(ref counter));
 								slotValue = NumberParser2.ParseDouble(ObjectToString.Convert(ListAccess.Get(slot, ConstantProvider.GetInt(3))));
 								if (slotValue < ConstantProvider.GetDouble(92))
 								{
