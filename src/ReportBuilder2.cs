@@ -164,6 +164,7 @@ internal sealed partial class ReportBuilder2
                         // Only the first matching row is used. Further matches for the same
                         // operation are ignored.
                         entry = (Hashtable)ListAccess.Get(lookup, 0);
+                        current = "";
                         if (KeyChecker.Contains(entry, StringTable.GetString(57027)))
                         {
                             current = ObjectToString.Convert(HashtableReader.Read(entry, StringTable.GetString(57027)));
@@ -368,6 +369,7 @@ internal sealed partial class ReportBuilder2
                             // earlier entry cannot leak into this one. extraText is the only
                             // exception and keeps its last value.
                             baseCount = ConstantProvider.GetDouble(0);
+                            totalCount = 0;
                             measuredSum = ConstantProvider.GetDouble(0);
                             factor = ConstantProvider.GetDouble(0);
                             measuredText = "";
@@ -609,9 +611,9 @@ internal sealed partial class ReportBuilder2
                                 // Fields are split on one separator character. Index 1 is the
                                 // class, 2 the item code and 3 the amount.
                                 fields = StringSplitter.Split(current, separator);
-                                // A line with exactly three fields passes this check but then
-                                // reads fields[3], which throws and ends the report.
-                                if (fields.Length <= 2)
+                                // Lines with fewer than four fields are skipped, since
+                                // fields[3] is read below.
+                                if (fields.Length <= 3)
                                 {
                                     continue;
                                 }
