@@ -417,7 +417,8 @@ internal sealed partial class ReportBuilder3
                         slot = ConstantProvider.GetInt(1);
                         j = ConstantProvider.GetInt(1);
                         startIndex = ConstantProvider.GetInt(1);
-                        // The buckets are sorted by string key, so this walk follows string order.
+                        // The buckets are sorted by string key, so each row is looked up by its
+                        // numeric slot index rather than by the enumerated key.
                         // It starts from zero and stops at the first row below capacity.
                         // startIndex and slot are recomputed here rather than carried over from
                         // the previous item.
@@ -426,7 +427,7 @@ internal sealed partial class ReportBuilder3
                         {
                             while (SelfInstanceHolder190.MoveNext(ref enumerator))
                             {
-                                bucketKey = SelfInstanceHolder189.GetCurrent(ref enumerator);
+                                bucketKey = IntToString.Convert(ref j);
                                 amount = ConstantProvider.GetDouble(0);
                                 row = SelfInstanceHolder185.GetValue(buckets, bucketKey);
                                 amount = NumberParser2.ParseDouble(ObjectToString.Convert(ListAccess.GetItem(row, ConstantProvider.GetInt(3))));
