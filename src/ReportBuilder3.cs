@@ -109,7 +109,7 @@ internal sealed partial class ReportBuilder3
 		string flagText = "";
 		string boardText = "";
 		string[] parts = null;
-		// Several locals such as totalCount, divisor, baseCount, panelFactor and paletteValue are
+		// Several locals such as divisor, baseCount, panelFactor and paletteValue are
 		// never reset per quotation. A record whose detail lookup does not assign them keeps the
 		// values from an earlier one.
 		int columnIndex = ConstantProvider.ohc(1);
@@ -190,6 +190,7 @@ internal sealed partial class ReportBuilder3
 					}
 					// Only one row of the result is used; any further matching rows are ignored.
 					table = (Hashtable)ListAccess.qdb(data, ConstantProvider.ohc(1));
+					text = "";
 					if (KeyChecker.ppa(table, StringTable.GetString(49697)))
 					{
 						text = ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(49697)));
@@ -355,6 +356,7 @@ internal sealed partial class ReportBuilder3
 						// The cost strings are cleared per row so one row's detail values cannot
 						// leak into the next. paletteValue is not cleared.
 						baseCount = ConstantProvider.ohf(0);
+						totalCount = ConstantProvider.ohc(1);
 						sum = ConstantProvider.ohf(0);
 						divisor = ConstantProvider.ohf(0);
 						toolCost1 = "";
@@ -502,7 +504,7 @@ internal sealed partial class ReportBuilder3
 								// Each report row is a delimited string. Rows with too few parts
 								// are skipped before any part is indexed.
 								parts = StringSplitter.qgj(text, separators);
-								if (parts.Length <= ConstantProvider.ohc(2))
+								if (parts.Length <= ConstantProvider.ohc(12))
 								{
 									continue;
 								}
