@@ -373,7 +373,7 @@ internal sealed partial class ReportBuilder4
                     // Only the first detail row for the item code supplies unitType, baseRate and
                     // the override rate.
                     query = StringJoiner.ConcatThree(StringTable.GetString(800917), itemCode, StringTable.GetString(801024));
-                    if (Finder.eiz(ref detailRows, query))
+                    if (Finder.eiz(ref detailRows, query) && ListCounter.qdr(detailRows) > ConstantProvider.ohc(1))
                     {
                         pageSnapshot = (Hashtable)ListAccess.qdb(detailRows, ConstantProvider.ohc(1));
                         if (KeyChecker.ppa(pageSnapshot, StringTable.GetString(800901)))
@@ -790,7 +790,7 @@ internal sealed partial class ReportBuilder4
                                                         char[] separators = new char[ConstantProvider.ohc(3)];
                                                         separators[ConstantProvider.ohc(1)] = (char)ConstantProvider.ohc(115);
                                                         string[] parts = StringSplitter.qgj(detailA, separators);
-                                                        if (parts.Length != 0)
+                                                        if (parts.Length > ConstantProvider.ohc(3))
                                                         {
                                                             detailB = parts[ConstantProvider.ohc(1)];
                                                             detailA = parts[ConstantProvider.ohc(3)];
@@ -996,7 +996,11 @@ internal sealed partial class ReportBuilder4
                                         // ohc(18) to the last amount. rate · combined and rate ·
                                         // itemFactor · combined feed a ratio near the end in which
                                         // the shared divisors cancel.
-                                        combined = lastAmount + NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(itemRow, ConstantProvider.ohc(17)))) + NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(itemRow, ConstantProvider.ohc(18))));
+                                        combined = lastAmount;
+                                        if (ListCounter.qdr(itemRow) > ConstantProvider.ohc(17) && ListCounter.qdr(itemRow) > ConstantProvider.ohc(18))
+                                        {
+                                            combined += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(itemRow, ConstantProvider.ohc(17)))) + NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(itemRow, ConstantProvider.ohc(18))));
+                                        }
                                         work = rate * combined;
                                         AccumulateValue(ref productSums, columnLabel, work);
                                         work = rate * NumberParser2.ParseDouble(itemFactor) * combined;
