@@ -254,10 +254,10 @@ sealed internal class ReportExporter
                         else if (field == StringTable.GetString(79565) && amount > ConstantProvider.ohf(0))
                         {
                             divisor = ComputeAmount(projectKey, columnKeys[column]);
-                            // When the divisor is zero or negative, value still holds whatever the
-                            // previous field left in it, and that stale text is written. For
+                            // When the divisor is zero or negative, an empty value is written. For
                             // example, amount 120 and divisor 40 give "3" in the configured
                             // format.
+                            value = "";
                             if (divisor > ConstantProvider.ohf(0))
                             {
                                 value = (amount / divisor).ToString(StringTable.GetString(87712));
@@ -543,10 +543,11 @@ sealed internal class ReportExporter
                             {
                                 share = NumberParser2.ParseFloat(parts[5]);
                                 lineTotal = NumberParser2.ParseFloat(parts[9]);
-                                // If unitCount stays 0, the division yields Infinity or NaN, which
-                                // flows into the total. For example, share 0.5, line total 200,
+                                // If unitCount stays 0, the line adds nothing to the total. For
+                                // example, share 0.5, line total 200,
                                 // unitCount 4 and unitSum 10 add 0.5 × 500 = 250.
-                                total += share * (float)(lineTotal / unitCount * unitSum);
+                                if (unitCount > ConstantProvider.ohf(0))
+                                    total += share * (float)(lineTotal / unitCount * unitSum);
                             }
                         }
                     }
