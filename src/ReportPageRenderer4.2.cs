@@ -276,7 +276,7 @@ internal sealed partial class ReportPageRenderer4
 			HashtableWriter.qbp(GroupTable, StringTable.GetString(290381), SelfInstanceHolder043.qpz(Columns));
 		}
 		else {
-			Columns = (ArrayList)HashtableReader.ppc(GroupTable, StringTable.GetString(290381));
+			Columns = SelfInstanceHolder043.qpz((ArrayList)HashtableReader.ppc(GroupTable, StringTable.GetString(290381)));
 		}
 
 		// Columns that are empty or equal to this marker are skipped. The header, value and group
@@ -479,9 +479,9 @@ internal sealed partial class ReportPageRenderer4
 			CurrentText = fields[field];
 			// This field reads its values from Options.dry under the category plus a separator,
 			// extended by ParentKey when one is set and b is false. If that key is absent, values
-			// keeps whatever table the previous field loaded, because it is declared outside the
-			// loop.
+			// is an empty table, so every column of this field is sent empty.
 			if (StringEquality.pmg(CurrentText, StringTable.GetString(362440))) {
+				values = new Hashtable();
 				string tableKey = StringAppender.ovq(Category, StringTable.GetString(361856));
 				if (StringComparer2.pho(ParentKey, "") && !b) {
 					tableKey = StringJoiner.ConcatThree(Category, StringTable.GetString(361856), ParentKey);
