@@ -481,7 +481,7 @@ internal sealed partial class ReportPageRenderer4
 								firstRate = NumberParser2.ParseDouble(Convert.ToString(work[StringTable.GetString(393408)]));
 								secondRate = NumberParser2.ParseDouble(Convert.ToString(work[StringTable.GetString(393395)]));
 								thirdRate = NumberParser2.ParseDouble(Convert.ToString(work[StringTable.GetString(393376)]));
-								if (Options.CalculationMode == StringTable.GetString(393323))
+								if (Options.CalculationMode == StringTable.GetString(393323) && amountsByStatus.ContainsKey(status))
 								{
 									chargeSum = 0.0;
 									double lowSum = 0.0;
@@ -647,9 +647,12 @@ internal sealed partial class ReportPageRenderer4
 												// result is scaled back by the amount, so the
 												// deduction applies per unit of amount.
 												chargeSum = calculator.CalculateCharge(specialAmount, thirdPart, firstRate, lineCategory, 0.0, 0.0, "", "", "", "", "", "", "", "", 0, 0);
-												chargeSum /= specialAmount;
-												chargeSum -= calculator.GetChargeDeduction(lineType, chargeGroup);
-												chargeSum *= specialAmount;
+												if (specialAmount != 0.0)
+												{
+													chargeSum /= specialAmount;
+													chargeSum -= calculator.GetChargeDeduction(lineType, chargeGroup);
+													chargeSum *= specialAmount;
+												}
 												AddToTotal(ref specialCharges, specialKey, chargeSum);
 												if (thirdPart < ConstantProvider.GetDouble(112))
 												{
@@ -751,9 +754,17 @@ internal sealed partial class ReportPageRenderer4
 								// get an average.
 								value = rate * netLength * (scanValue - ConstantProvider.GetDouble(195));
 								AddToTotal(ref adjustedNetTotals, columnKey, value);
-								// The extended length adds entries 5 and 6 to the line total. The
-								// quantity-scaled version feeds the ratio at line 1035.
-								extendedLength = lastValue + NumberParser2.ParseDouble(Convert.ToString(line[5])) + NumberParser2.ParseDouble(Convert.ToString(line[6]));
+								// The extended length adds entries 5 and 6, where present, to the
+								// line total. The quantity-scaled version feeds the ratio at line 1035.
+								extendedLength = lastValue;
+								if (line.Count > 5)
+								{
+									extendedLength += NumberParser2.ParseDouble(Convert.ToString(line[5]));
+								}
+								if (line.Count > 6)
+								{
+									extendedLength += NumberParser2.ParseDouble(Convert.ToString(line[6]));
+								}
 								value = rate * extendedLength;
 								AddToTotal(ref baseTotals, columnKey, value);
 								value = rate * NumberParser2.ParseDouble(lineQuantity) * extendedLength;
@@ -1276,7 +1287,7 @@ internal sealed partial class ReportPageRenderer4
 					}
 					// When the section has exactly one break, the value is also recorded under
 					// that break's key, so whole-section and single-break lookups both find it.
-					if (RowKeys.Count == 1)
+					if (RowKeys.Count == 1 && Convert.ToString(RowKeys[0]) != groupLabel)
 					{
 						string firstRowKey = Convert.ToString(RowKeys[0]);
 						if (!Options.SectionAllocations.ContainsKey(sectionKey))
