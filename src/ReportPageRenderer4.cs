@@ -246,7 +246,7 @@ internal sealed partial class ReportPageRenderer4
                 // The category is finished when it has a single break, or when every break has
                 // been emitted (rowIndex has gone one past the count). All per-category state is
                 // then reset and itemIndex moves forward.
-                if ((pageBreaks.Count == 1 || pageBreaks.Count == rowIndex - 1) && isLastRow)
+                if ((pageBreaks.Count <= 1 || pageBreaks.Count == rowIndex - 1) && isLastRow)
                 {
                     itemIndex++;
                     rowIndex = 0;
@@ -298,7 +298,7 @@ internal sealed partial class ReportPageRenderer4
 
         // Draw-only run. pageIndex is 1-based, and pageMap is keyed 1 to Count. For example, with
         // 3 saved pages the third call draws key 3, and HasMorePages stays false because pageIndex
-        // - 1 is 2, which is not 3... so it is set, and then the page 4 call finds no entry.
+        // is no longer below the count.
         pageIndex++;
         Options.dnq++;
         if (pageIndex == 1)
@@ -307,14 +307,14 @@ internal sealed partial class ReportPageRenderer4
         }
         if (pageIndex - 1 < pageMap.Count)
         {
-            GroupTable = pageMap[pageIndex];
+            GroupTable = (Hashtable)pageMap[pageIndex].Clone();
             RenderPageContent(e);
             hasMoreRows = true;
             if (!e.Cancel)
             {
                 RenderPage(e);
             }
-            if (pageIndex - 1 != pageMap.Count)
+            if (pageIndex < pageMap.Count)
             {
                 e.HasMorePages = true;
             }
@@ -425,6 +425,7 @@ internal sealed partial class ReportPageRenderer4
             // The summed total appears only on the first row of a category (rowIndex 0). Later
             // rows show the matching break entry, using rowIndex - 1 as the index into RowKeys and
             // pageBreaks.
+            CurrentText = "";
             if (Options.dqb.ContainsKey(Category) && rowIndex == 0)
             {
                 float total = 0f;
