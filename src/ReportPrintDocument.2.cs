@@ -529,6 +529,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
                     if (!e.HasMorePages)
                     {
                         IsCanceled = true;
+                        AutoFit = false;
                         IsPaginated = false;
                         ShowGroups = false;
                         DetailIndex = 0;
