@@ -338,7 +338,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
         // Both loop bounds come from ConstantProvider, so how many columns this draws depends on
         // those values. Indices equal to ohc(30) take a fixed caption rather than a HeaderLabels
         // entry.
-        for (int k = ConstantProvider.ohc(40); k < ConstantProvider.ohc(30); k++)
+        for (int k = ConstantProvider.ohc(40); k <= ConstantProvider.ohc(30); k++)
         {
             // When IsHeaderVisible is false, this column is skipped entirely, with no box and no
             // advance of left. The group banner width below then shrinks to match.
