@@ -140,14 +140,13 @@ internal sealed partial class ReportPrinter {
         }
 
         // Group names are collected once from records that carry the key field. A name is skipped
-        // when it is already present, but the presence test uses the untrimmed value while the
-        // stored value is trimmed.
+        // when its trimmed value is already present.
         if ( ListCounter2.qel( this.groupNames ) == 0 ) {
             if ( this.dataQuery.LoadItems( ref g, StringTable.GetString( 138265 ), StringTable.GetString( 138265 ) ) ) {
                 for ( int e = 0; e < ListCounter.qdr( g ); e++ ) {
                     this.currentRecord = ( Hashtable )ListAccess.qdb( g, e );
                     if ( KeyChecker.ppa( this.currentRecord, StringTable.GetString( 93193 ) ) ) {
-                        if ( !ListContains.qdl( this.groupNames, ObjectToString.ovo( HashtableReader.ppc( this.currentRecord, StringTable.GetString( 91124 ) ) ) ) ) {
+                        if ( !ListContains.qdl( this.groupNames, ObjectToString.ovo( StringTrimmer.pmy( ObjectToString.ovo( HashtableReader.ppc( this.currentRecord, StringTable.GetString( 91124 ) ) ) ) ) ) ) {
                             ListAdder.qdh( this.groupNames, ObjectToString.ovo( StringTrimmer.pmy( ObjectToString.ovo( HashtableReader.ppc( this.currentRecord, StringTable.GetString( 91124 ) ) ) ) ) );
                         }
                     }
@@ -258,7 +257,7 @@ internal sealed partial class ReportPrinter {
             if ( !PageHasMore.suh( b ) ) {
                 this.DrawTable( b );
             }
-            if ( checked( this.PageNumber - 1 ) != SelfInstanceHolder110.qvd( this.pageStore ) ) {
+            if ( this.PageNumber != SelfInstanceHolder110.qvd( this.pageStore ) ) {
                 PageAdvancer.sul( b, true );
             }
         }
@@ -629,6 +628,7 @@ internal sealed partial class ReportPrinter {
                 for ( int item = 0; item < ListCounter.qdr( itemRows ); item++ ) {
                     this.currentRecord = ( Hashtable )ListAccess.qdb( itemRows, item );
                     partCode = ObjectToString.ovo( HashtableReader.ppc( this.currentRecord, StringTable.GetString( 177827 ) ) );
+                    itemKind = "";
                     if ( KeyChecker.ppa( this.currentRecord, StringTable.GetString( 177807 ) ) ) {
                         itemKind = InputValidator.opf( ObjectToString.ovo( HashtableReader.ppc( this.currentRecord, StringTable.GetString( 177807 ) ) ) );
                     }
@@ -648,9 +648,11 @@ internal sealed partial class ReportPrinter {
                     itemId = ObjectToString.ovo( HashtableReader.ppc( this.currentRecord, StringTable.GetString( 177758 ) ) );
 
                     query = StringJoiner.ConcatThree( StringTable.GetString( 180579 ), QuoteValue( partCode ), StringTable.GetString( 177845 ) );
-                    // Only the first history row is used. baseValue and density carry over from
-                    // the previous item when a row lacks those fields or the load fails, because
-                    // they are not reset per item.
+                    // Only the first history row is used. baseValue, density and historyType are
+                    // reset per item, so a row lacking those fields or a failed load leaves them empty.
+                    historyType = "";
+                    baseValue = ConstantProvider.ohf( 0 );
+                    density = ConstantProvider.ohe( 0 );
                     if ( this.dataQuery.LoadHistory( ref queryRows, query ) ) {
                         this.historyRecord = ( Hashtable )ListAccess.qdb( queryRows, 0 );
                         if ( KeyChecker.ppa( this.historyRecord, StringTable.GetString( 177758 ) ) ) {
