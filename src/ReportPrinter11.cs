@@ -387,14 +387,14 @@ internal sealed partial class ReportPrinter11
         // last cached one.
         if (checked(ItemIndex - 1) < SelfInstanceHolder110.qvd(RowIndex))
         {
-            pageData = SelfInstanceHolder111.qvf(RowIndex, ItemIndex);
+            pageData = HashtableCopier.qhj(SelfInstanceHolder111.qvf(RowIndex, ItemIndex));
             DrawHeader(e);
             pageStarted = true;
             if (!PageHasMore.suh(e))
             {
                 DrawSummaryTable(e);
             }
-            if (checked(ItemIndex - 1) != SelfInstanceHolder110.qvd(RowIndex))
+            if (ItemIndex != SelfInstanceHolder110.qvd(RowIndex))
             {
                 PageAdvancer.sul(e, true);
             }
@@ -695,7 +695,7 @@ internal sealed partial class ReportPrinter11
         }
         else
         {
-            columnKeys = (ArrayList)HashtableReader.ppc(pageData, StringTable.GetString(223311));
+            columnKeys = SelfInstanceHolder043.qpz((ArrayList)HashtableReader.ppc(pageData, StringTable.GetString(223311)));
         }
 
         for (int col = 0; col < ListCounter.qdr(columnKeys); col++)
@@ -990,7 +990,7 @@ internal sealed partial class ReportPrinter11
                     // Only the first history row is read. unitType, weight and density keep their
                     // previous values when the fields are missing, so they can carry over from an
                     // earlier record.
-                    if (DataStore.LoadHistory(ref details, query))
+                    if (DataStore.LoadHistory(ref details, query) && ListCounter.qdr(details) > 0)
                     {
                         detailRecord = (Hashtable)ListAccess.qdb(details, 0);
                         if (KeyChecker.ppa(detailRecord, StringTable.GetString(301031)))
