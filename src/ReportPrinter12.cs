@@ -362,14 +362,14 @@ internal sealed partial class ReportPrinter12
         // The next page is requested only when more saved pages remain after this one.
         if (RowIndex - 1 < PageMap.Count)
         {
-            _pageData = PageMap[RowIndex];
+            _pageData = (Hashtable)PageMap[RowIndex].Clone();
             DrawHeader(b);
             _pageBreak = true;
             if (!PageHasMore.suh(b))
             {
                 DrawTable(b);
             }
-            if (RowIndex - 1 != PageMap.Count)
+            if (RowIndex < PageMap.Count)
             {
                 PageAdvancer.sul(b, true);
             }
@@ -547,7 +547,7 @@ internal sealed partial class ReportPrinter12
         }
         else
         {
-            _columns = (ArrayList)_pageData[StringTable.GetString(252094)];
+            _columns = (ArrayList)((ArrayList)_pageData[StringTable.GetString(252094)]).Clone();
         }
 
         for (int col = 0; col < _columns.Count; col++)
@@ -779,7 +779,7 @@ internal sealed partial class ReportPrinter12
                     filter = StringTable.GetString(253139) + code + StringTable.GetString(253252);
                     // The first history row gives baseValue and, when Model.doj is set, the rate.
                     // Without a history row, the values from the previous record are kept.
-                    if (Lookup.LoadHistory(ref history, filter))
+                    if (Lookup.LoadHistory(ref history, filter) && history.Count > 0)
                     {
                         _detailRecord = (Hashtable)history[0];
                         if (_detailRecord.ContainsKey(StringTable.GetString(253090)))
