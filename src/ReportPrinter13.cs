@@ -272,12 +272,12 @@ internal sealed class ReportPrinter13
 			{
 				currentGroup = ObjectToString.ovo(ListIndexer.qep(groupKeys, PageRowIndex));
 				// A zero columnIndex means this group starts fresh instead of carrying columns
-				// over from the previous page. Only then is the lookup reset, and RowValues is
-				// rebuilt only when it is empty.
+				// over from the previous page. Only then are the lookup and RowValues rebuilt.
 				if (columnIndex == 0)
 				{
 					DictClearer.suf(columnSet);
 					columnOffset = ConstantProvider.ohc(1);
+					HashtableClearer.qev(RowValues);
 					if (CollectionCounter.qhv(RowValues) == 0)
 					{
 						RebuildGroupLookup();
@@ -307,7 +307,7 @@ internal sealed class ReportPrinter13
 				// While columns remain beyond columnIndex, the same group continues on the next
 				// page, starting from the columns that did not fit. Otherwise the column state is
 				// reset and the next group begins.
-				if (checked(columnIndex + ConstantProvider.ohc(3)) < ListCounter.qdr(columnKeys))
+				if (columnIndex < ListCounter.qdr(columnKeys))
 				{
 					columnStart = checked(columnIndex - ConstantProvider.ohc(3));
 					PageAdvancer.sul(e, ConstantProvider.ohc(3) != 0);
@@ -351,7 +351,7 @@ internal sealed class ReportPrinter13
 			{
 				PrintBody(e);
 			}
-			if (checked(columnIndex + ConstantProvider.ohc(3)) < ListCounter.qdr(columnKeys))
+			if (columnIndex < ListCounter.qdr(columnKeys))
 			{
 				columnStart = checked(columnIndex - ConstantProvider.ohc(3));
 				PageAdvancer.sul(e, ConstantProvider.ohc(3) != 0);
@@ -362,7 +362,7 @@ internal sealed class ReportPrinter13
 				columnIndex = ConstantProvider.ohc(1);
 				// No further page is requested after the final stored snapshot, so the replay ends
 				// there.
-				if (checked(PageNumber - ConstantProvider.ohc(3)) != SelfInstanceHolder110.qvd(PageMap))
+				if (PageNumber != SelfInstanceHolder110.qvd(PageMap))
 				{
 					PageAdvancer.sul(e, ConstantProvider.ohc(3) != 0);
 				}
@@ -687,7 +687,7 @@ internal sealed class ReportPrinter13
 					if (columnStart > ConstantProvider.ohc(1) && column == ConstantProvider.ohc(2))
 					{
 						column = columnStart;
-						columnIndex = columnStart;
+						columnIndex = checked(columnStart + ConstantProvider.ohc(3));
 					}
 				}
 			}

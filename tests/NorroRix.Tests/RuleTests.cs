@@ -236,4 +236,28 @@ public class RuleTests
             Assert.Equal(new[] { section }, saved);
         }
     }
+
+    [Fact]
+    public void EachStoredPageHeadsItsOwnGroup()
+    {
+        using (new Dialogs())
+        using (MainForm form = Running.Start())
+        {
+            PrintContext.muj = new GraphicsWriter(Pens.Black);
+            ReportModel options = Running.Get<ReportModel>(form, "options");
+            ReportPrinter13 printer = Running.Get<ReportPrinter13>(form, "pageOptions");
+            DataTable items = Running.Get<DataTable>(Running.Get<RecordLoader>(form, "editorState"), "PageTable");
+            items.Columns.Add(StringTable.GetString(480754));
+            items.Rows.Add("g1");
+            items.Rows.Add("g2");
+            options.dsj["g1"] = options.dsj["g2"] = "";
+            options.dnp = 10;
+
+            Running.PrintPages(form, 20, out _, StringTable.GetString(774815));
+
+            // The header of each page names the page's own group, not the first group printed.
+            Assert.Equal(2, printer.PageMap.Count);
+            Assert.All(printer.PageMap.Values, page => Assert.Equal(page[StringTable.GetString(565978)], page[StringTable.GetString(577507)]));
+        }
+    }
 }
