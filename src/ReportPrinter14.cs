@@ -339,6 +339,10 @@ internal sealed class ReportPrinter14
 		if (PageCursor < ListCounter2.qel(groupKeys))
 		{
 			currentKey = ObjectToString.ovo(ListIndexer.qep(groupKeys, PageCursor));
+			// Order matters here. BuildBands resets pageValues and fills the levels, and
+			// PrintHeader and PrintTable then read both.
+			BuildBands();
+			PrintHeader(args);
 			// On a first pass the group key is recorded and the page values are saved under
 			// PageCursor. When ReportData.doa is set, the earlier values are reused instead.
 			if (!ReportData.doa)
@@ -346,10 +350,6 @@ internal sealed class ReportPrinter14
 				HashtableWriter.qbp(pageValues, StringTable.GetString(222981), currentKey);
 				DictionaryPut.suj(PageRows, PageCursor, HashtableCopier.qhj(pageValues));
 			}
-			// Order matters here. BuildBands resets pageValues and fills the levels, and
-			// PrintHeader and PrintTable then read both.
-			BuildBands();
-			PrintHeader(args);
 			tablePending = ConstantProvider.ohc(3) != 0;
 			PrintTable(args);
 			// PrintTable leaves bandStart at the next band when it splits a group across pages.
