@@ -31,6 +31,7 @@ internal sealed class ReportPrinter16
 	private int RangeMode;
 	private int ScaleMode;
 	private int ValueSelector;
+	private float RangeStep;
 	private int NextGroup;
 	private int RowCount;
 	internal bool HasMorePages;
@@ -219,6 +220,7 @@ internal sealed class ReportPrinter16
 				rangeStart = NumberParser2.ParseInt(ObjectToString.ovo(HashtableReader.ppc(settings, StringTable.GetString(294851))));
 				rangeEnd = NumberParser2.ParseInt(ObjectToString.ovo(HashtableReader.ppc(settings, StringTable.GetString(292873))));
 				rangeStep = NumberParser2.ParseInt(ObjectToString.ovo(HashtableReader.ppc(settings, StringTable.GetString(292967))));
+				RangeStep = rangeStep;
 				SubtractFirst = StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(settings, StringTable.GetString(292908))), StringTable.GetString(290431));
 				SubtractThird = StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(settings, StringTable.GetString(294801))), StringTable.GetString(290431));
 				SubtractSecond = StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(settings, StringTable.GetString(294765))), StringTable.GetString(290431));
@@ -619,6 +621,7 @@ internal sealed class ReportPrinter16
 			}
 			if (!hasValues)
 			{
+				NextGroup = 0;
 				continue;
 			}
 			CellText = StringTable.GetString(427238);
@@ -1133,13 +1136,18 @@ internal sealed class ReportPrinter16
 								Dictionary<string, float> target;
 								// Rows are visited in ascending key order, and the loop stops at
 								// the first range whose limit is above the threshold, so each key
-								// works as an exclusive upper bound. With keys 0, 5 and 10, a
+								// works as an exclusive upper bound; in range mode 1 the limit is
+								// the key plus the step. Outside mode 1, with keys 0, 5 and 10, a
 								// threshold of 7 lands in row 10 and a threshold of 5 also lands
 								// in row 10. A threshold of 12 fills no range row and reaches only
 								// the total row below. The fixed total key is never chosen here.
 								foreach (float rangeKey in fieldRows.Keys)
 								{
 									float limit = rangeKey;
+									if (RangeMode == 1)
+									{
+										limit += RangeStep;
+									}
 									if (ScaleMode == 1)
 									{
 										limit *= ConstantProvider.ohe(182);
