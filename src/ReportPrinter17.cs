@@ -351,6 +351,12 @@ internal sealed class ReportPrinter17
         }
         catch (Exception)
         {
+            CurrentRowIndex = 0;
+            PageNumber = 0;
+            resumeGroupKey = 0;
+            resumeRowIndex = 0;
+            b.HasMorePages = false;
+            b.Cancel = true;
         }
     }
 
@@ -677,12 +683,11 @@ internal sealed class ReportPrinter17
                 // indexed by the same column number, so all three arrays must stay aligned.
                 for (int column = 0; column < valueTables.Length; column++)
                 {
-                    // Every value table must hold an entry for this key and row. Positions filled
-                    // in LoadGroup without a matching detailKey have baseValues but no
-                    // rangeDifferences, extraValues or secondaryValues entry, and an indexer
-                    // lookup on a missing key throws. Any such exception is swallowed by the catch
-                    // in DrawPage.
-                    double value = valueTables[column][key][row];
+                    // Positions filled in LoadGroup without a matching detailKey have baseValues
+                    // but no rangeDifferences, extraValues or secondaryValues entry; such a
+                    // missing entry prints as 0.
+                    double value;
+                    valueTables[column][key].TryGetValue(row, out value);
                     cellText = value.ToString(valueFormats[column]);
                     size = writer.ebf(valueHeaders[column], BoldFont);
                     writer.ebd(ThinPen, x, CursorY, size.Width, size.Height);
@@ -691,7 +696,10 @@ internal sealed class ReportPrinter17
                 }
 
                 // The note column reuses valueHeaders[7] for its width.
-                cellText = rowNotes[key][row];
+                if (!rowNotes[key].TryGetValue(row, out cellText))
+                {
+                    cellText = "";
+                }
                 size = writer.ebf(valueHeaders[7], BoldFont);
                 writer.ebd(ThinPen, x, CursorY, size.Width, size.Height);
                 writer.ebe(cellText, RegularFont, BrushProvider.qmb(), x + size.Width, CursorY, rightFormat);
@@ -716,8 +724,10 @@ internal sealed class ReportPrinter17
             if (CursorY >= b.MarginBounds.Bottom - size.Height * ConstantProvider.ohe(20) && ReportModel.doa)
             {
                 // The group's detail rows all fit, but there is no room for its summary row. The
-                // next page resumes at the following key, so this group's summary is not printed.
-                resumeGroupKey = key + 1;
+                // next page resumes this group key after its detail rows, so only the summary row
+                // is printed there.
+                resumeGroupKey = key;
+                resumeRowIndex = rowNotes[key].Count;
                 return;
             }
             // Only reached when this group finished on the page. The next group key therefore
@@ -761,7 +771,7 @@ internal sealed class ReportPrinter17
             // The totals were stored as formatted strings in LoadGroup and are parsed back here
             // for reformatting. They must therefore round-trip through SelfInstanceHolder020.qof
             // and NumberParser2.ParseDouble.
-            double total = NumberParser2.ParseDouble(totalBase[key]);
+            double total = NumberParser2.ParseDouble(ValueOrEmpty(totalBase, key));
             cellText = total.ToString(StringTable.GetString(301689));
             size = writer.ebf(columnHeaders[8], BoldFont);
             writer.ebc(cellBrush, x, CursorY, size.Width, size.Height);
@@ -769,7 +779,7 @@ internal sealed class ReportPrinter17
             writer.ebe(cellText, RegularFont, BrushProvider.qmb(), x + size.Width / ConstantProvider.ohe(3), CursorY, centerFormat);
             x += size.Width;
 
-            total = NumberParser2.ParseDouble(totalAfterFirst[key]);
+            total = NumberParser2.ParseDouble(ValueOrEmpty(totalAfterFirst, key));
             cellText = total.ToString(StringTable.GetString(301689));
             size = writer.ebf(columnHeaders[9], BoldFont);
             writer.ebc(cellBrush, x, CursorY, size.Width, size.Height);
@@ -777,7 +787,7 @@ internal sealed class ReportPrinter17
             writer.ebe(cellText, RegularFont, BrushProvider.qmb(), x + size.Width / ConstantProvider.ohe(3), CursorY, centerFormat);
             x += size.Width;
 
-            total = NumberParser2.ParseDouble(totalAfterSecond[key]);
+            total = NumberParser2.ParseDouble(ValueOrEmpty(totalAfterSecond, key));
             cellText = total.ToString(StringTable.GetString(301689));
             size = writer.ebf(columnHeaders[10], BoldFont);
             writer.ebc(cellBrush, x, CursorY, size.Width, size.Height);
@@ -785,7 +795,7 @@ internal sealed class ReportPrinter17
             writer.ebe(cellText, RegularFont, BrushProvider.qmb(), x + size.Width / ConstantProvider.ohe(3), CursorY, centerFormat);
             x += size.Width;
 
-            total = NumberParser2.ParseDouble(totalAfterThird[key]);
+            total = NumberParser2.ParseDouble(ValueOrEmpty(totalAfterThird, key));
             cellText = total.ToString(StringTable.GetString(301689));
             size = writer.ebf(columnHeaders[11], BoldFont);
             writer.ebc(cellBrush, x, CursorY, size.Width, size.Height);
@@ -798,7 +808,7 @@ internal sealed class ReportPrinter17
             writer.ebd(ThinPen, x, CursorY, size.Width, size.Height);
             x += size.Width;
 
-            total = rowCounts[key];
+            rowCounts.TryGetValue(key, out total);
             cellText = SelfInstanceHolder020.qof(ref total);
             size = writer.ebf(columnHeaders[13], BoldFont);
             writer.ebc(cellBrush, x, CursorY, size.Width, size.Height);
@@ -806,7 +816,7 @@ internal sealed class ReportPrinter17
             writer.ebe(cellText, RegularFont, BrushProvider.qmb(), x + size.Width / ConstantProvider.ohe(3), CursorY, centerFormat);
             x += size.Width;
 
-            total = NumberParser2.ParseDouble(groupFactors[key]);
+            total = NumberParser2.ParseDouble(ValueOrEmpty(groupFactors, key));
             cellText = total.ToString(StringTable.GetString(301692));
             size = writer.ebf(columnHeaders[14], BoldFont);
             writer.ebc(cellBrush, x, CursorY, size.Width, size.Height);
@@ -825,6 +835,12 @@ internal sealed class ReportPrinter17
         // non-zero values as a request for another page.
         resumeGroupKey = 0;
         resumeRowIndex = 0;
+    }
+
+    private static string ValueOrEmpty(IDictionary<int, string> table, int key)
+    {
+        string text;
+        return table.TryGetValue(key, out text) ? text : "";
     }
 
     /// <summary>
@@ -920,7 +936,7 @@ internal sealed class ReportPrinter17
             query = StringJoiner.ConcatThree(StringTable.GetString(319104), itemKey, StringTable.GetString(319071));
             // History is optional. When it is missing, unit, baseValue and ratio keep the values
             // from the previous item in this loop.
-            if (ReportStore.LoadHistory(ref records, query))
+            if (ReportStore.LoadHistory(ref records, query) && records.Count > 0)
             {
                 historyRow = (Hashtable)records[0];
                 if (historyRow.ContainsKey(StringTable.GetString(317986)))
