@@ -219,7 +219,7 @@ internal sealed class ReportPrinter18
             if (DataSource.LoadItems(ref orders, StringAppender.ovq(StringTable.GetString(215935), currentOrderNo), ""))
             {
                 currentRecord = (Hashtable)orders[0];
-                if (DataSource.LoadHistory(ref orders, StringAppender.ovq(StringTable.GetString(215935), currentOrderNo)))
+                if (DataSource.LoadHistory(ref orders, StringAppender.ovq(StringTable.GetString(215935), currentOrderNo)) && orders.Count > 0)
                 {
                     historyRecord = (Hashtable)orders[0];
                 }
@@ -612,6 +612,10 @@ internal sealed class ReportPrinter18
                     }
                     line = StringJoiner.ConcatThree(line, ahd.qhz(ref ratio, StringTable.GetString(228261)), separator);
                     string criteria = FormatJoiner.phc(StringTable.GetString(228258), b, StringTable.GetString(228243), partNo);
+                    detail = new Hashtable();
+                    status = "";
+                    category = "";
+                    remarks = "";
                     // Only the first matching record is used when several match the part.
                     if (DataSource.LoadOrders(ref results, criteria, "", false))
                     {
@@ -677,8 +681,17 @@ internal sealed class ReportPrinter18
                         value = NumberParser2.ParseDouble(ObjectToString.ovo(values[values.Count - 1]));
                         total = value;
                     }
-                    // The grand total adds the values at indexes 5 and 6 to the weighted total.
-                    double grandTotal = total + NumberParser2.ParseDouble(ObjectToString.ovo(values[5])) + NumberParser2.ParseDouble(ObjectToString.ovo(values[6]));
+                    // The grand total adds the values at indexes 5 and 6, where present, to the
+                    // weighted total.
+                    double grandTotal = total;
+                    if (values.Count > 5)
+                    {
+                        grandTotal += NumberParser2.ParseDouble(ObjectToString.ovo(values[5]));
+                    }
+                    if (values.Count > 6)
+                    {
+                        grandTotal += NumberParser2.ParseDouble(ObjectToString.ovo(values[6]));
+                    }
 
                     line = StringJoiner.ConcatThree(line, ahd.qhz(ref grandTotal, StringTable.GetString(298004)), separator);
                     line = StringJoiner.ConcatThree(line, ahd.qhz(ref total, StringTable.GetString(298004)), separator);
