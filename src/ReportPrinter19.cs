@@ -1090,7 +1090,7 @@ internal sealed class ReportPrinter19
 			detailStatus = ObjectToString.ovo(HashtableReader.ppc(currentRecord, StringTable.GetString(508903)));
 			detailText = ObjectToString.ovo(HashtableReader.ppc(currentRecord, StringTable.GetString(462430)));
 			query = StringJoiner.ConcatThree(StringTable.GetString(462412), groupKey, StringTable.GetString(459258));
-			if (Reader.LoadHistory(ref records, query))
+			if (Reader.LoadHistory(ref records, query) && ListCounter.qdr(records) > 0)
 			{
 				historyRecord = (Hashtable)ListAccess.qdb(records, 0);
 				if (KeyChecker.ppa(historyRecord, StringTable.GetString(511583)))
@@ -1106,6 +1106,7 @@ internal sealed class ReportPrinter19
 				{
 					detailUnit = ObjectToString.ovo(HashtableReader.ppc(historyRecord, StringTable.GetString(459162)));
 				}
+				overrideRate = 0f;
 				if (KeyChecker.ppa(historyRecord, StringTable.GetString(459151)) && Model.doj)
 				{
 					// The override rate applies only when Model.doj is set. Once it is positive,
@@ -1454,10 +1455,13 @@ internal sealed class ReportPrinter19
 										resultSum = tags.efa(specialNet, valueC, shareFirst, itemCode, 0.0, 0.0, "", "", "", "", "", "", "", "", 0, 0);
 										// The result is turned into a ratio per unit of net,
 										// reduced by the mark-dependent offset, and scaled back.
-										// This step depends on specialNet not being 0.
-										resultSum /= specialNet;
-										resultSum -= tags.efb(statusCode, markText);
-										resultSum *= specialNet;
+										// This step is skipped when specialNet is 0.
+										if (specialNet != 0.0)
+										{
+											resultSum /= specialNet;
+											resultSum -= tags.efb(statusCode, markText);
+											resultSum *= specialNet;
+										}
 										AddWithTotals(ref specialResults, specialKey, resultSum);
 										if (valueC < ConstantProvider.ohf(112))
 										{
@@ -1526,7 +1530,15 @@ internal sealed class ReportPrinter19
 							AddWithTotals(ref spreadBase, itemCode, work);
 							work = rate * netPeriod * (scanValue - ConstantProvider.ohf(195));
 							AddWithTotals(ref spreadExcess, itemCode, work);
-							volume = lastPeriod + NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(periodValues, 5))) + NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(periodValues, 6)));
+							volume = lastPeriod;
+							if (ListCounter.qdr(periodValues) > 5)
+							{
+								volume += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(periodValues, 5)));
+							}
+							if (ListCounter.qdr(periodValues) > 6)
+							{
+								volume += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(periodValues, 6)));
+							}
 							work = rate * volume;
 							AddWithTotals(ref volumeBase, itemCode, work);
 							work = rate * NumberParser2.ParseDouble(factorText) * volume;
