@@ -230,6 +230,7 @@ internal sealed class ReportPrinter2
             // then resumes from PageIndex.
             this.PageIndex += ConstantProvider.ohc(3);
             PageAdvancer.sul(args, ConstantProvider.ohc(3) != 0);
+            return;
         }
         // While items remain, the summary is not drawn. It only appears on the callback after the
         // last item block.
@@ -913,7 +914,7 @@ internal sealed class ReportPrinter2
             filter = StringJoiner.ConcatThree(StringTable.GetString(133746), itemId, StringTable.GetString(195116));
             // Only the first history row is read. It supplies the unit type, the unit price and,
             // when Context.doj is set, an override value scaled by a fixed factor.
-            if (this.Source.LoadHistory(ref detailRows, filter))
+            if (this.Source.LoadHistory(ref detailRows, filter) && ListCounter.qdr(detailRows) > ConstantProvider.ohc(1))
             {
                 this.detailRow = (Hashtable)ListAccess.qdb(detailRows, ConstantProvider.ohc(1));
                 if (KeyChecker.ppa(this.detailRow, StringTable.GetString(133809)))
@@ -1199,7 +1200,7 @@ internal sealed class ReportPrinter2
                     // Cross products pair the record's net sample total with its base amount. They
                     // are used for the covariance term below.
                     double cross = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(sampleBuffer, key))) * baseAmount;
-                    this.AddToTotals(ref crossSums, category, cross);
+                    this.AddToTotals(ref crossSums, key, cross);
                 }
                 HashtableClearer.qev(sampleBuffer);
                 HashtableClearer.qev(sampleKeys);
@@ -1848,6 +1849,8 @@ internal sealed class ReportPrinter2
             partB = sum / primaryRecords * totalWeight;
             if (InfinityChecker.pur(partB) || SelfInstanceHolder018.qob(partB)) partB = ConstantProvider.ohf(0);
             this.AddValue(ref this.alternateMean, totalKey, partB);
+            partC = MathFunctions.oxo(variance) / mean * ConstantProvider.ohf(6);
+            if (InfinityChecker.pur(partC) || SelfInstanceHolder018.qob(partC)) partC = ConstantProvider.ohf(0);
             if (!KeyChecker.ppa(this.secondaryDeviation, itemKey))
             {
                 HashtableWriter.qbp(this.secondaryDeviation, itemKey, HashtableFactory.qer());
