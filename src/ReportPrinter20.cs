@@ -245,6 +245,7 @@ internal sealed class ReportPrinter20
                 {
                     DictClearer.suf(this.columnKeys);
                     this.groupStart = ConstantProvider.ohc(1);
+                    HashtableClearer.qev(this.CurrentRow);
                     if (CollectionCounter.qhv(this.CurrentRow) == 0)
                     {
                         this.CollectUniqueNames();
@@ -273,7 +274,7 @@ internal sealed class ReportPrinter20
                 DictionaryPut.suj(this.PageSnapshots, this.PageNumber, HashtableCopier.qhj(this.CurrentRow));
                 // Columns remain, so the same group continues on the next page. RecordIndex is not
                 // advanced, and resumeRow records the restart column.
-                if (checked(this.rowIndex + ConstantProvider.ohc(3)) < ListCounter.qdr(this.columns))
+                if (this.rowIndex < ListCounter.qdr(this.columns))
                 {
                     this.resumeRow = checked(this.rowIndex - ConstantProvider.ohc(3));
                     PageAdvancer.sul(e, ConstantProvider.ohc(3) != 0);
@@ -318,7 +319,7 @@ internal sealed class ReportPrinter20
                 {
                     this.DrawGroupTable(e);
                 }
-                if (checked(this.rowIndex + ConstantProvider.ohc(3)) < ListCounter.qdr(this.columns))
+                if (this.rowIndex < ListCounter.qdr(this.columns))
                 {
                     this.resumeRow = checked(this.rowIndex - ConstantProvider.ohc(3));
                     PageAdvancer.sul(e, ConstantProvider.ohc(3) != 0);
@@ -327,7 +328,7 @@ internal sealed class ReportPrinter20
                 this.resumeRow = ConstantProvider.ohc(1);
                 this.rowIndex = ConstantProvider.ohc(1);
                 // The last snapshot ends the replay without asking for another page.
-                if (checked(this.PageNumber - ConstantProvider.ohc(3)) == SelfInstanceHolder110.qvd(this.PageSnapshots))
+                if (this.PageNumber == SelfInstanceHolder110.qvd(this.PageSnapshots))
                 {
                     break;
                 }
@@ -699,7 +700,7 @@ internal sealed class ReportPrinter20
                     if (this.resumeRow > ConstantProvider.ohc(1) && tableColumnIndex == ConstantProvider.ohc(2))
                     {
                         tableColumnIndex = this.resumeRow;
-                        this.rowIndex = this.resumeRow;
+                        this.rowIndex = checked(this.resumeRow + ConstantProvider.ohc(3));
                     }
                 }
             }
