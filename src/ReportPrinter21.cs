@@ -150,10 +150,15 @@ internal sealed class ReportPrinter21
 			this.recordIndex++;
 			b.HasMorePages = true;
 		}
-		// When layout.doa is not set, the position resets and no summary page is queued; whether
-		// another page follows depends only on HasMorePages as set above.
+		// When layout.doa is not set, no summary page is queued; once every group is printed the
+		// job ends and the position resets.
 		if (!this.layout.doa)
 		{
+			if (this.recordIndex < this.groupKeys.Count)
+			{
+				return;
+			}
+			b.HasMorePages = false;
 			this.recordIndex = 0;
 			this.linesOnPage = 0;
 			this.hasMorePages = true;
