@@ -405,7 +405,7 @@ internal sealed partial class ReportPrinter23
                 // or every part has been passed, with partIndex one past the last amount (3
                 // amounts, partIndex 4). All per-group lists are cleared so the next group starts
                 // at part 0.
-                if ((ListCounter.qdr(this.amounts) == 1 || ListCounter.qdr(this.amounts) == this.partIndex - 1) && this.advanceGroup)
+                if ((ListCounter.qdr(this.amounts) == 0 || ListCounter.qdr(this.amounts) == 1 || ListCounter.qdr(this.amounts) == this.partIndex - 1) && this.advanceGroup)
                 {
                     this.GroupIndex++;
                     this.partIndex = 0;
@@ -480,7 +480,7 @@ internal sealed partial class ReportPrinter23
             {
                 this.DrawTable(args);
             }
-            if (this.RecordIndex - 1 != SelfInstanceHolder110.qvd(this.PageRecords))
+            if (this.RecordIndex != SelfInstanceHolder110.qvd(this.PageRecords))
             {
                 PageAdvancer.sul(args, true);
             }
@@ -984,7 +984,10 @@ internal sealed partial class ReportPrinter23
                 }
                 string category = ObjectToString.ovo(HashtableReader.ppc(this.currentRow, StringTable.GetString(265832)));
                 query = StringJoiner.ConcatThree(StringTable.GetString(265653), itemCode, StringTable.GetString(265026));
-                if (this.Repository.LoadHistory(ref details, query))
+                unitType = "";
+                weight = ConstantProvider.ohf(0);
+                factor = ConstantProvider.ohe(0);
+                if (this.Repository.LoadHistory(ref details, query) && ListCounter.qdr(details) > 0)
                 {
                     // Only the first history row is used.
                     this.detailRow = (Hashtable)ListAccess.qdb(details, 0);
@@ -997,7 +1000,7 @@ internal sealed partial class ReportPrinter23
                         weight = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.detailRow, StringTable.GetString(265637))));
                     }
                     // factor is set only when Options.doj is on. Once positive, it replaces the
-                    // computed unit factor for this item and later ones.
+                    // computed unit factor for this item.
                     if (KeyChecker.ppa(this.detailRow, StringTable.GetString(265632)) && this.Options.doj)
                     {
                         factor = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(this.detailRow, StringTable.GetString(265632)))) * ConstantProvider.ohe(108);
