@@ -177,7 +177,7 @@ internal sealed partial class ReportPrinter25
 			{
 				DrawTable(e);
 			}
-			if (checked(pageCounter - ConstantProvider.ohc(3)) != SelfInstanceHolder110.qvd(pageItems))
+			if (pageCounter != SelfInstanceHolder110.qvd(pageItems))
 			{
 				PageAdvancer.sul(e, ConstantProvider.ohc(3) != 0);
 			}
@@ -414,7 +414,7 @@ internal sealed partial class ReportPrinter25
 		}
 		CurrentY = currentReport.dtl.gqb(e, FontRegular, FontBold, headerBrush, linePen, pageValues, columnKeys, CurrentY, ConstantProvider.ohc(1), cellWidth, labelWidth, posX, tableTitle);
 
-		for (int row = ConstantProvider.ohc(17); row < rowLabels.Length; row = checked(row + ConstantProvider.ohc(3)))
+		for (int row = ConstantProvider.ohc(1); row < rowLabels.Length; row = checked(row + ConstantProvider.ohc(3)))
 		{
 			posX = MarginMath.sur(margins);
 			cellText = rowLabels[row];
@@ -442,7 +442,7 @@ internal sealed partial class ReportPrinter25
 					{
 						cellText = CultureTags.NormalizeCulture(cellText);
 					}
-					if (KeyChecker.ppa(values, cellText))
+					if (values != null && KeyChecker.ppa(values, cellText))
 					{
 						cellText = ObjectToString.ovo(HashtableReader.ppc(values, cellText));
 						// These placeholder values are printed as blank cells.
@@ -467,6 +467,10 @@ internal sealed partial class ReportPrinter25
 		}
 
 		SortedDictionary<int, Hashtable> buckets = (SortedDictionary<int, Hashtable>)HashtableReader.ppc(pageValues, StringTable.GetString(322128));
+		if (buckets == null)
+		{
+			return;
+		}
 		foreach (int bucket in KeyCollectionFactory.svf(buckets))
 		{
 			int bucketKey = bucket;
@@ -587,6 +591,7 @@ internal sealed partial class ReportPrinter25
 		}
 		if (!KeyChecker.ppa(currentReport.dqe, itemId))
 		{
+			groupIndex = checked(groupIndex + ConstantProvider.ohc(3));
 			return;
 		}
 		// Both lists are rebuilt from currentReport.dqc in its sorted key order, so groupIndex
@@ -679,7 +684,10 @@ internal sealed partial class ReportPrinter25
 					}
 
 					string detailQuery = StringJoiner.ConcatThree(StringTable.GetString(320488), recordKey, StringTable.GetString(321592));
-					if (queryEngine.LoadHistory(ref details, detailQuery))
+					recordMode = "";
+					baseValue = ConstantProvider.ohf(0);
+					weightLimit = ConstantProvider.ohe(0);
+					if (queryEngine.LoadHistory(ref details, detailQuery) && ListCounter.qdr(details) > ConstantProvider.ohc(1))
 					{
 						detailRecord = (Hashtable)ListAccess.qdb(details, ConstantProvider.ohc(1));
 						if (KeyChecker.ppa(detailRecord, StringTable.GetString(320405)))
