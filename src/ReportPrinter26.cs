@@ -230,7 +230,7 @@ sealed partial class ReportPrinter26
 
             // Another page is requested only while rowIndex has not reached the count of stored
             // sections.
-            if (checked(rowIndex - ConstantProvider.ohc(3)) != SelfInstanceHolder110.qvd(pageSections))
+            if (rowIndex != SelfInstanceHolder110.qvd(pageSections))
             {
                 PageAdvancer.sul(args, ConstantProvider.ohc(3) != 0);
             }
@@ -531,9 +531,9 @@ sealed partial class ReportPrinter26
         yPosition = reportData.dtl.gqb(args, TitleFont, HeaderFont, headerBrush, borderPen, pageData, columnKeys, yPosition,
             ConstantProvider.ohc(1), valueWidth, labelWidth, x, title);
 
-        // Row iteration starts at a constant index, not necessarily the first array slot. Rows
-        // before that index are not printed by this loop.
-        for (int row = ConstantProvider.ohc(17); row < rowLabels.Length; row = checked(row + ConstantProvider.ohc(3)))
+        // Row iteration starts at the first array slot, so the heading rows and the keyed value
+        // rows are all printed.
+        for (int row = ConstantProvider.ohc(1); row < rowLabels.Length; row = checked(row + ConstantProvider.ohc(3)))
         {
             x = MarginMath.sur(margins);
             currentText = rowLabels[row];
@@ -566,7 +566,7 @@ sealed partial class ReportPrinter26
                         currentText = CultureTags.NormalizeCulture(currentText);
                     }
 
-                    if (KeyChecker.ppa(values, currentText))
+                    if (values != null && KeyChecker.ppa(values, currentText))
                     {
                         currentText = ObjectToString.ovo(HashtableReader.ppc(values, currentText));
                         // Values equal to any of the listed placeholder strings are printed as
@@ -601,6 +601,11 @@ sealed partial class ReportPrinter26
 
         // Summary rows per size/category bucket
         SortedDictionary<int, Hashtable> sections = (SortedDictionary<int, Hashtable>)HashtableReader.ppc(pageData, StringTable.GetString(369869));
+        if (sections == null)
+        {
+            return;
+        }
+
         // The summary rows come from the SortedDictionary stored by PrepareSection, so buckets
         // print in ascending key order.
         SortedDictionary<int, Hashtable>.KeyCollection.Enumerator sectionKeys = SortedEnumeratorFactory.svh(KeyCollectionFactory.svf(sections));
@@ -833,9 +838,12 @@ sealed partial class ReportPrinter26
 
             query = StringJoiner.ConcatThree(StringTable.GetString(329779), itemCode, StringTable.GetString(375596));
             // The first history row supplies the detail type, the rate and, when reportData.doj is
-            // set, a density that is scaled by a constant. rate and density are not reset per
-            // item, so an item without history reuses the previous item's values.
-            if (reportReader.LoadHistory(ref details, query))
+            // set, a density that is scaled by a constant. rate, density and detail type are reset
+            // per item, so an item without history does not reuse the previous item's values.
+            rate = ConstantProvider.ohf(0);
+            density = ConstantProvider.ohe(0);
+            detailType = "";
+            if (reportReader.LoadHistory(ref details, query) && ListCounter.qdr(details) > ConstantProvider.ohc(1))
             {
                 detailRow = (Hashtable)ListAccess.qdb(details, ConstantProvider.ohc(1));
                 if (KeyChecker.ppa(detailRow, StringTable.GetString(388687)))
