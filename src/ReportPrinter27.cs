@@ -702,10 +702,13 @@ internal sealed partial class ReportPrinter27
 		{
 			ListClearer.Clear(SubGroupKeys);
 		}
-		// A group with no item list leaves CurrentRecord empty and SubGroupIndex unchanged. The
-		// band table lookup later reads a key that was never written.
+		// A group with no item list stores an empty band table and steps SubGroupIndex, so the
+		// group finishes after one page.
 		if (!KeyChecker.Contains(Model.GroupItems, groupName))
 		{
+			ListClearer.Clear(PendingKeys);
+			SubGroupIndex = checked(SubGroupIndex + 1);
+			HashtableWriter.Add(CurrentRecord, StringTable.GetString(274630), ValueCollector.Collect(results));
 			return;
 		}
 		ListClearer.Clear(PendingKeys);
@@ -818,9 +821,13 @@ internal sealed partial class ReportPrinter27
 						secondaryTotal = checked(secondaryTotal + 1);
 					}
 					query = StringJoiner.ConcatThree(StringTable.GetString(320208), itemCode, StringTable.GetString(320509));
-					// Only the first history row is read. baseValue and rate are not reset between
-					// items, so an item with no history reuses the previous item's figures.
-					if (Loader.LoadHistory(ref history, query))
+					// Only the first history row is read. historyKind, baseValue and rate are reset
+					// for each item, so an item with no history does not reuse the previous item's
+					// figures.
+					historyKind = "";
+					baseValue = 0.0;
+					rate = 0f;
+					if (Loader.LoadHistory(ref history, query) && ListCounter.Count(history) > 0)
 					{
 						HistoryRecord = (Hashtable)ListAccess.Get(history, 0);
 						if (KeyChecker.Contains(HistoryRecord, StringTable.GetString(326789)))
