@@ -84,11 +84,15 @@ internal sealed partial class ReportPrinter3
                         {
                             text = StringJoiner.ConcatThree(CurrentKey, StringTable.GetString(204719), GroupValue);
                         }
-                        // If the database lacks the key, hashTable keeps the previous group's
-                        // table, or stays null for the first group and faults at ContainsKey.
+                        // If the database lacks the key, an empty table is used, so every value
+                        // of this group prints as an empty cell.
                         if (SelfInstanceHolder538.scf(Layout.drx, text))
                         {
                             hashTable = SelfInstanceHolder539.sch(Layout.drx, text);
+                        }
+                        else
+                        {
+                            hashTable = new Hashtable();
                         }
                     }
                     else
