@@ -386,7 +386,7 @@ internal sealed partial class ReportPrinter3
                     // The first lookup row supplies the alias kind, base weight and, when
                     // Layout.doj is set, a density. Density is scaled by the same ohe(108)
                     // constant that later divides it back out.
-                    if (Source.eiz(ref lookupRows, query))
+                    if (Source.eiz(ref lookupRows, query) && lookupRows.Count > 0)
                     {
                         Aliases = (Hashtable)lookupRows[0];
                         if (Aliases.ContainsKey(StringTable.GetString(221855)))
@@ -395,6 +395,13 @@ internal sealed partial class ReportPrinter3
                             baseWeight = Number(Aliases[StringTable.GetString(301654)]);
                         if (Aliases.ContainsKey(StringTable.GetString(301568)) && Layout.doj)
                             density = NumberParser2.ParseFloat(ObjectToString.ovo(Aliases[StringTable.GetString(301568)])) * ConstantProvider.ohe(108);
+                    }
+                    else
+                    {
+                        Aliases = new Hashtable();
+                        lookupKind = "";
+                        baseWeight = 0.0;
+                        density = 0f;
                     }
                     // The offset is taken as a magnitude, so −3 and 3 both add 3.
                     offset = NumberParser2.ParseInt(ObjectToString.ovo(Aliases[StringTable.GetString(301438)]));
@@ -813,7 +820,7 @@ internal sealed partial class ReportPrinter3
                                     if (Layout.dus(StringTable.GetString(316449)) && Layout.doq)
                                     {
                                         double combined = Number(series[series.Count - 1]);
-                                        combined += Number(series[5]) + Number(series[6]);
+                                        combined += (series.Count > 5 ? Number(series[5]) : 0.0) + (series.Count > 6 ? Number(series[6]) : 0.0);
                                         combined *= factor;
                                         combined *= scale;
                                         partK = combined * (shareK / 100.0);
@@ -837,7 +844,7 @@ internal sealed partial class ReportPrinter3
                                     // before weighting.
                                     product = rate * netLast * (measuredValue - ConstantProvider.ohf(195));
                                     AddToTotals(ref adjustedNetRates, entryName, product);
-                                    double grossAmount = lastValue + Number(series[5]) + Number(series[6]);
+                                    double grossAmount = lastValue + (series.Count > 5 ? Number(series[5]) : 0.0) + (series.Count > 6 ? Number(series[6]) : 0.0);
                                     product = rate * grossAmount;
                                     AddToTotals(ref grossRates, entryName, product);
                                     product = rate * NumberParser2.ParseDouble(entryWidth) * grossAmount;
@@ -1091,6 +1098,8 @@ internal sealed partial class ReportPrinter3
 
                             // Excluded modeA/modeB entries are left out of the record totals.
                             // netValue is 0 for skipped or short series anyway.
+                            if (series.Count <= 4)
+                                continue;
                             string entryKey = recordId + separator + entryId;
                             if (mode == modeA && !Layout.drl.Contains(entryKey))
                                 continue;
@@ -1458,7 +1467,7 @@ internal sealed partial class ReportPrinter3
             // by totalWeight further down.
             double meanOffset = (float)offsetSum / (float)offsetCount;
             meanOffset *= itemWeight;
-            if (double.IsInfinity(meanOffset))
+            if (double.IsInfinity(meanOffset) || double.IsNaN(meanOffset))
                 meanOffset = 0.0;
             ApplyDeltas(ref offsetTotals, StringTable.GetString(324483), meanOffset);
             offsetSum = 0;
