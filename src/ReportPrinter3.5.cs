@@ -16,7 +16,7 @@ internal sealed partial class ReportPrinter3
 		double currentValue = ConstantProvider.ohf(0);
 		// The summary names themselves are ignored, so the summaries are only ever fed through
 		// this method and never counted twice.
-		if (StringEquality.pmg(extraAmountElmName, StringTable.GetString(797022)) || StringEquality.pmg(extraAmountElmName, StringTable.GetString(797006)) || StringEquality.pmg(extraAmountElmName, StringTable.GetString(796997)))
+		if (StringEquality.pmg(extraAmountElmName, StringTable.GetString(797022)) || StringEquality.pmg(extraAmountElmName, StringTable.GetString(797006)) || StringEquality.pmg(extraAmountElmName, StringTable.GetString(796997)) || StringEquality.pmg(extraAmountElmName, StringTable.GetString(796990)))
 		{
 			return;
 		}
