@@ -304,7 +304,7 @@ internal sealed partial class ReportPrinter4
 			{
 				DrawSummary(b);
 			}
-			if (checked(pageIndex - 1) != pageRows.Count)
+			if (pageIndex != pageRows.Count)
 			{
 				b.HasMorePages = true;
 			}
@@ -726,7 +726,9 @@ internal sealed partial class ReportPrinter4
 			}
 			itemClass = ObjectToString.ovo(currentRow[StringTable.GetString(185337)]);
 			query = StringJoiner.ConcatThree(StringTable.GetString(185273), itemId, StringTable.GetString(187439));
-			if (recordLoader.LoadHistory(ref lookup, query))
+			baseValue = ConstantProvider.ohf(0);
+			weight = ConstantProvider.ohe(0);
+			if (recordLoader.LoadHistory(ref lookup, query) && lookup.Count > 0)
 			{
 				historyRow = (Hashtable)lookup[0];
 				if (historyRow.ContainsKey(StringTable.GetString(185257)))
