@@ -304,7 +304,7 @@ internal sealed partial class ReportPrinter6
                 PrintBody(b);
             }
             // No page advance is requested on the last stored state.
-            if (checked(recordIndex - ConstantProvider.ohc(3)) != SelfInstanceHolder110.qvd(pageStates))
+            if (recordIndex != SelfInstanceHolder110.qvd(pageStates))
             {
                 PageAdvancer.sul(b, ConstantProvider.ohc(3) != 0);
             }
@@ -482,7 +482,7 @@ internal sealed partial class ReportPrinter6
         // the data rows start.
         cursorY = reportData.dtl.gqb(b, BodyFont, TitleFont, textBrush, borderPen, pageData, columnKeys, cursorY, ConstantProvider.ohc(1), valueColumn, labelColumn, posX, title);
 
-        for (int row = ConstantProvider.ohc(17); row < labels.Length; row = checked(row + ConstantProvider.ohc(3)))
+        for (int row = ConstantProvider.ohc(1); row < labels.Length; row = checked(row + ConstantProvider.ohc(3)))
         {
             posX = MarginMath.sur(margins);
             cellText = labels[row];
@@ -510,7 +510,7 @@ internal sealed partial class ReportPrinter6
                     {
                         cellText = CultureTags.NormalizeCulture(cellText);
                     }
-                    if (KeyChecker.ppa(values, cellText))
+                    if (values != null && KeyChecker.ppa(values, cellText))
                     {
                         cellText = ObjectToString.ovo(HashtableReader.ppc(values, cellText));
                         // Certain stored placeholder values print as blank cells rather than as
@@ -683,7 +683,7 @@ internal sealed partial class ReportPrinter6
             }
 
             query = StringJoiner.ConcatThree(StringTable.GetString(157445), itemKey, StringTable.GetString(157429));
-            if (queryRunner.LoadHistory(ref history, query))
+            if (queryRunner.LoadHistory(ref history, query) && ListCounter.qdr(history) > ConstantProvider.ohc(1))
             {
                 historyRow = (Hashtable)ListAccess.qdb(history, ConstantProvider.ohc(1));
             }
