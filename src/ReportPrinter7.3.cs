@@ -61,6 +61,7 @@ internal sealed partial class ReportPrinter7
 		cacheTable21.Clear();
 		cacheTable22.Clear();
 		cacheTable23.Clear();
+		cacheTable24.Clear();
 		cacheTable25.Clear();
 		cacheTable26.Clear();
 		cacheTable27.Clear();
