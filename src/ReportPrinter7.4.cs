@@ -475,7 +475,12 @@ internal sealed partial class ReportPrinter7
                                 // The age is then measured against today's value from DateDayPart.
                                 yearValue = NumberParser2.ParseInt(dateParts[ConstantProvider.ohc(2)]);
                                 if (yearValue < ConstantProvider.ohc(49))
-                                    yearValue = checked(yearValue + ConstantProvider.ohc(342));
+                                {
+                                    if (yearValue < ConstantProvider.ohc(7))
+                                        yearValue = checked(yearValue + ConstantProvider.ohc(342));
+                                    else
+                                        yearValue = checked(yearValue + ConstantProvider.ohc(33));
+                                }
                                 // Each sample falls into one of the age bands counted in
                                 // blockCount, rowStep and colStep. Samples whose age fits no band,
                                 // or whose date has too few parts, are counted in has.
@@ -580,6 +585,8 @@ internal sealed partial class ReportPrinter7
                                 if (StringEquality.pmg(category, StringTable.GetString(314045)) || StringEquality.pmg(category, StringTable.GetString(314011)) || StringEquality.pmg(category, StringTable.GetString(314717)))
                                     unitLabel = StringTable.GetString(318751);
                                 statusText = "";
+                                typeText = "";
+                                classText = "";
                                 flags = "";
                                 status = "";
                                 categoryLabel = "";
@@ -706,7 +713,7 @@ internal sealed partial class ReportPrinter7
                                                     char[] pairSeparators = new char[ConstantProvider.ohc(3)];
                                                     pairSeparators[ConstantProvider.ohc(1)] = (char)ConstantProvider.ohc(115);
                                                     string[] pair = StringSplitter.qgj(pairSecond, pairSeparators);
-                                                    if (pair.Length != 0)
+                                                    if (pair.Length > ConstantProvider.ohc(3))
                                                     {
                                                         pairFirst = pair[ConstantProvider.ohc(1)];
                                                         pairSecond = pair[ConstantProvider.ohc(3)];
