@@ -368,8 +368,12 @@ internal sealed partial class ReportPrinter7
 		}
 		RecordIndex = checked(RecordIndex + 1);
 		ReportContext.PrintCount = checked(ReportContext.PrintCount + 1);
-		// This throws ArgumentOutOfRangeException when GroupData had no keys on the first call,
-		// because skippedKeys stays empty.
+		// When GroupData had no keys, skippedKeys stays empty and there is nothing to print.
+		if (skippedKeys.Count == 0)
+		{
+			PrintComplete = true;
+			return;
+		}
 		currentKey = skippedKeys[PageNumber];
 		// Uncached pages start from cleared saved values with two blank entries, and the snapshot
 		// is written after drawing.

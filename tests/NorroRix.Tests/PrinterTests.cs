@@ -55,4 +55,22 @@ public class PrinterTests
                 Assert.Equal(Color.LightGray.ToArgb(), page.GetPixel(1580, 104).ToArgb());
         }
     }
+
+    [Fact]
+    public void TheGroupTableSectionEndsAfterOnePageWhenTheReportHoldsNoGroups()
+    {
+        using (new Dialogs())
+        using (MainForm form = Running.Start())
+        {
+            PrintContext.muj = new GraphicsWriter(Pens.Black);
+            string section = StringTable.GetString(768660);
+
+            // No database is open, so the report's group data holds no keys.
+            PrintPageEventArgs last = Running.PrintPages(form, 100, out int pages, section);
+
+            Assert.Equal(1, pages);
+            Assert.False(last.HasMorePages);
+            Assert.Empty(Running.Get<List<string>>(form, "itemNames"));
+        }
+    }
 }
