@@ -1138,6 +1138,14 @@ internal sealed class ReportPrinter9
 
                     for (; detail < details.Count; detail++)
                     {
+                        // A detail row is drawn only if it and one more row fit above the page
+                        // edge. Otherwise the group continues on the next page from this row.
+                        if (this.YPosition + this._rowHeight + this._rowHeight > e.PageBounds.Bottom)
+                        {
+                            this._groupsDone = false;
+                            return;
+                        }
+
                         record = (Hashtable)details[detail];
                         string itemKey = Convert.ToString(record[StringTable.GetString(260381)]);
                         int valueColumn = NumberParser2.ParseInt(Convert.ToString(record[StringTable.GetString(260360)]));
