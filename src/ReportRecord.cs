@@ -1081,11 +1081,10 @@ internal sealed class ReportRecord
 										{
 											splitValue = ObjectToString.ovo(HashtableReader.ppc(settings.dpf, periodKey));
 											// The split value is cut at one character. Only the
-											// first two parts are used, the prefix and the value,
-											// so a value without the separator leaves a single
-											// part and parts[1] throws.
+											// first two parts are used, the prefix and the value.
+											// A value without the separator is kept whole.
 											string[] parts = StringSplitter.qgj(splitValue, new char[] { (char)ConstantProvider.ohc(115) });
-											if (parts.Length != 0)
+											if (parts.Length > 1)
 											{
 												splitPrefix = parts[0];
 												splitValue = parts[1];
@@ -1198,7 +1197,7 @@ internal sealed class ReportRecord
 											// clears non-finite values. A zero periodNet would
 											// otherwise put NaN into periodAdjustments and every
 											// total built from it.
-											if (InfinityChecker.pur(periodTotal))
+											if (InfinityChecker.pur(periodTotal) || SelfInstanceHolder018.qob(periodTotal))
 											{
 												periodTotal = ConstantProvider.ohf(0);
 											}
@@ -1281,9 +1280,9 @@ internal sealed class ReportRecord
 							value = unitRate * netBase * (scanValue - ConstantProvider.ohf(195));
 							AddWithTotals(ref adjustedProductTotals, itemCode, value);
 							// Indices 5 and 6 of detail are added to the last amount for the
-							// extended totals. Any line that gets this far has more than 4
-							// entries, and the period loop above assumes at least 7.
-							extendedAmount = lastAmount + NumberParser2.ParseDouble(ObjectToString.ovo(detail[5])) + NumberParser2.ParseDouble(ObjectToString.ovo(detail[6]));
+							// extended totals. Lines with fewer than 7 entries add no
+							// extras.
+							extendedAmount = lastAmount + (detail.Count > 6 ? NumberParser2.ParseDouble(ObjectToString.ovo(detail[5])) + NumberParser2.ParseDouble(ObjectToString.ovo(detail[6])) : ConstantProvider.ohf(0));
 							value = unitRate * extendedAmount;
 							AddWithTotals(ref extendedTotals, itemCode, value);
 							value = unitRate * NumberParser2.ParseDouble(factorText) * extendedAmount;
@@ -2138,12 +2137,20 @@ internal sealed class ReportRecord
 			{
 				// For the flagged item, only keys that received a low-period split are written.
 				// Other items always get an entry, even when both sums are zero.
-				if (KeyChecker.ppa(lowPeriodAmounts, itemKey))
+				valueB = ConstantProvider.ohf(0);
+				valueA = ConstantProvider.ohf(0);
+				bool hasLowSplit = false;
+				foreach (string groupKey in EnumerableSource.qbx(lowPeriodAmounts))
 				{
-					valueB = ConstantProvider.ohf(0);
-					valueA = ConstantProvider.ohf(0);
-					valueB += NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(lowPeriodAmounts, itemKey)));
-					valueA += NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(lowPeriodAdjustments, itemKey)));
+					if (groupKey.StartsWith(itemKey + StringTable.GetString(297154), StringComparison.Ordinal))
+					{
+						hasLowSplit = true;
+						valueB += NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(lowPeriodAmounts, groupKey)));
+						valueA += NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(lowPeriodAdjustments, groupKey)));
+					}
+				}
+				if (hasLowSplit)
+				{
 					valueC = valueA / valueB;
 					HashtableWriter.qbp(table, itemKey, SelfInstanceHolder020.qof(ref valueC));
 				}
@@ -2179,12 +2186,20 @@ internal sealed class ReportRecord
 		{
 			if (StringEquality.pmg(CultureTags.NormalizeCulture(itemKey), StringTable.GetString(309888)))
 			{
-				if (KeyChecker.ppa(highPeriodAmounts, itemKey))
+				valueB = ConstantProvider.ohf(0);
+				valueA = ConstantProvider.ohf(0);
+				bool hasHighSplit = false;
+				foreach (string groupKey in EnumerableSource.qbx(highPeriodAmounts))
 				{
-					valueB = ConstantProvider.ohf(0);
-					valueA = ConstantProvider.ohf(0);
-					valueB += NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(highPeriodAmounts, itemKey)));
-					valueA += NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(highPeriodAdjustments, itemKey)));
+					if (groupKey.StartsWith(itemKey + StringTable.GetString(297154), StringComparison.Ordinal))
+					{
+						hasHighSplit = true;
+						valueB += NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(highPeriodAmounts, groupKey)));
+						valueA += NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(highPeriodAdjustments, groupKey)));
+					}
+				}
+				if (hasHighSplit)
+				{
 					valueC = valueA / valueB;
 					HashtableWriter.qbp(table, itemKey, SelfInstanceHolder020.qof(ref valueC));
 				}
