@@ -88,8 +88,8 @@ internal sealed class ReportWriter {
             string x = Convert.ToString(((Hashtable)b[m])[StringTable.GetString(56034)]);
             y = new ArrayList();
             h = StringTable.GetString(55992) + InputValidator.opf(x);
-            if (Host.FillRecordMaps(ref y, StringTable.GetString(56013), StringTable.GetString(56002), h, true)) {
-              // A successful lookup is taken to return at least one row.
+            if (Host.FillRecordMaps(ref y, StringTable.GetString(56013), StringTable.GetString(56002), h, true) && y.Count > 0) {
+              // A successful lookup that returns no rows is skipped.
               string z = Convert.ToString(((Hashtable)y[0])[StringTable.GetString(55976)]);
               foreach (string key in Settings.dqe.Keys) {
                 // A group is listed for a project when its member list contains this row's value.
@@ -385,7 +385,8 @@ internal sealed class ReportWriter {
         f, f, f, f, f, f, f, f, f, f,
         f, f, f, f, f, f, f,
         "", "", "", "",
-        f, f };
+        f, f,
+        "", "", "", "" };
       Hashtable n = null;
       string p;
       string r;
