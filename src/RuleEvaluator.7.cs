@@ -610,6 +610,10 @@ internal sealed partial class RuleEvaluator
 				else if (StringEquality.pmg(CultureTags.NormalizeCulture(culture), StringTable.GetString(201068)) && share > ConstantProvider.ohe(0) && StringEquality.pmg(key, StringTable.GetString(197509)))
 				{
 					targetKey = StringTable.GetString(200971);
+					if (StringComparer2.pho(overrideKey, ""))
+					{
+						targetKey = overrideKey;
+					}
 				}
 				// The target summary may not exist yet, for example a counterpart that had no
 				// recorded amount, so it is created before the add.

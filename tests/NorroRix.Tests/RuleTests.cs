@@ -260,4 +260,21 @@ public class RuleTests
             Assert.All(printer.PageMap.Values, page => Assert.Equal(page[StringTable.GetString(565978)], page[StringTable.GetString(577507)]));
         }
     }
+
+    [Fact]
+    public void ARegionWithAFixedOverrideKeySendsTheMainShareToThatKey()
+    {
+        // Deductions apply (doo is false); the region value is the one that names the fixed key.
+        var report = new ReportModel();
+        report.dpk[StringTable.GetString(197593)] = StringTable.GetString(197500);
+        string sep = StringTable.GetString(197622);
+        string key = StringTable.GetString(197509);
+        report.dst["pre" + sep + "sec" + sep + 0] = new SortedDictionary<string, float> { [key] = 10f };
+        var totals = new SortedDictionary<string, Dictionary<string, float>>();
+
+        RuleEvaluator.AllocateCharges("pre", "sec", StringTable.GetString(201068), " ", "", 1.0, 1.0, 0, 0, 0, report, new ArrayList(new object[10]), ref totals);
+
+        Assert.Contains(StringTable.GetString(201039), totals.Keys);
+        Assert.DoesNotContain(StringTable.GetString(200971), totals.Keys);
+    }
 }
