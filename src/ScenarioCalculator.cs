@@ -418,7 +418,7 @@ internal sealed class ScenarioCalculator
                     groupKeys.Dispose();
                 }
             }
-            else
+            else if (agl.qgp(groups, level))
             {
                 score = CachedScore(model, separator, account, mode, option, level, category, items, amount, period, group, code);
                 weights = DictionaryGetter2.qgt(groups, level);

@@ -277,4 +277,19 @@ public class RuleTests
         Assert.Contains(StringTable.GetString(201039), totals.Keys);
         Assert.DoesNotContain(StringTable.GetString(200971), totals.Keys);
     }
+
+    [Fact]
+    public void TheSecondaryBreakdownOfALevelMissingFromItsCategoryIsZero()
+    {
+        var model = new ReportModel();
+        model.dqc["cat"] = new SortedDictionary<string, Hashtable> { ["g1"] = new Hashtable { ["m"] = "1" } };
+        string sep = StringTable.GetString(91867);
+        model.drr[string.Concat("acct", sep, "m", sep, "opt", sep, "lvl", sep, "cat", sep, "items", sep, "amt", sep, "per", sep, "", sep, "code")] = 0.5;
+
+        // Not expanded, and the level has no group of its own in the category.
+        Dictionary<string, double> result = new ScenarioCalculator().BuildSecondaryBreakdown(model, false, 10.0, 2.0, 0.0, "acct", "m", "opt", "lvl", "cat", "items", "amt", "per", "", "code", 0f);
+
+        Assert.Equal(0.0, result[StringTable.GetString(96895)]);
+        Assert.Equal(0.0, result[StringTable.GetString(96885)]);
+    }
 }
