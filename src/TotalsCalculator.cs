@@ -213,7 +213,7 @@ internal sealed partial class TotalsCalculator
 			{
 				this.DrawTable(e);
 			}
-			if (this.pageNumber - 1 != SelfInstanceHolder110.qvd(this.pageCache))
+			if (this.pageNumber != SelfInstanceHolder110.qvd(this.pageCache))
 			{
 				PageAdvancer.sul(e, true);
 			}
@@ -697,14 +697,18 @@ internal sealed partial class TotalsCalculator
 			this.splitIndex += 1;
 		}
 		// splitKey is the split key for this page: with splitIndex 1 it reads element 0, with 2
-		// element 1. This throws if splitKeys is empty and splitIndex is not 0.
-		if (this.splitIndex != 0)
+		// element 1. Nothing is read when splitKeys is empty.
+		if (this.splitIndex != 0 && ListCounter.qdr(this.splitKeys) > 0)
 		{
 			splitKey = ObjectToString.ovo(ListAccess.qdb(this.splitKeys, this.splitIndex - 1));
 		}
-		// Advanced after use, so after this call splitIndex is one past the page just built;
-		// PrintPage and DrawHeader read it with that offset (splitIndex - 1, splitIndex - 2).
-		this.splitIndex += 1;
+		// Advanced after use when the entry has split keys, so after this call splitIndex is one
+		// past the page just built; PrintPage and DrawHeader read it with that offset
+		// (splitIndex - 1, splitIndex - 2).
+		if (ListCounter.qdr(this.splitKeys) > 0)
+		{
+			this.splitIndex += 1;
+		}
 
 		string query = StringJoiner.ConcatThree(StringTable.GetString(146577), entry, StringTable.GetString(146568));
 		if (this.loader.LoadItems(ref items, query, ""))
@@ -734,9 +738,12 @@ internal sealed partial class TotalsCalculator
 				string scanType = ObjectToString.ovo(HashtableReader.ppc(this.recordRow, StringTable.GetString(149705)));
 
 				query = StringJoiner.ConcatThree(StringTable.GetString(151269), itemId, StringTable.GetString(146568));
-				// Only the first history record is read. historyState, baseSize and radius also
-				// carry over from earlier items when absent.
-				if (this.loader.LoadHistory(ref records, query))
+				// Only the first history record is read. historyState, baseSize and radius are reset
+				// for each item, so they do not carry over from earlier items when absent.
+				historyState = "";
+				baseSize = 0.0;
+				radius = 0f;
+				if (this.loader.LoadHistory(ref records, query) && ListCounter.qdr(records) > 0)
 				{
 					this.detailRow = (Hashtable)ListAccess.qdb(records, 0);
 					if (KeyChecker.ppa(this.detailRow, StringTable.GetString(149705)))
@@ -750,8 +757,7 @@ internal sealed partial class TotalsCalculator
 					if (KeyChecker.ppa(this.detailRow, StringTable.GetString(151199)) && this.model.doj)
 					{
 						// radius is set only when model.doj is on; once set above zero it switches
-						// share and size to the radius formulas for this and all later items in
-						// the call.
+						// share and size to the radius formulas for this item.
 						radius = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(this.detailRow, StringTable.GetString(151199)))) * ConstantProvider.ohe(108);
 					}
 				}
