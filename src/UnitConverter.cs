@@ -193,9 +193,8 @@ internal sealed partial class UnitConverter
 			}
 		}
 
-		// Item codes are gathered once per print run, and duplicates are skipped. The check for an
-		// existing code uses the untrimmed value but the code is added trimmed, so the same code
-		// with surrounding spaces can be added twice.
+		// Item codes are gathered once per print run, and duplicates are skipped. Codes are trimmed
+		// both for the existing-code check and when added.
 		if (itemCodes.Count == 0)
 		{
 			if (Reader.LoadItems(ref records, "", ""))
@@ -205,7 +204,7 @@ internal sealed partial class UnitConverter
 					currentRecord = (Hashtable)records[i];
 					if (currentRecord.ContainsKey(StringTable.GetString(246607)))
 					{
-						if (!itemCodes.Contains(Convert.ToString(currentRecord[StringTable.GetString(246591)])))
+						if (!itemCodes.Contains(Convert.ToString(currentRecord[StringTable.GetString(246591)]).Trim()))
 						{
 							itemCodes.Add(Convert.ToString(currentRecord[StringTable.GetString(246591)]).Trim());
 						}
@@ -400,9 +399,8 @@ internal sealed partial class UnitConverter
 			{
 				PrintTable(b);
 			}
-			// This condition is true for every index up to Count, so HasMorePages is set even on
-			// the final cached page.
-			if (ItemIndex - 1 != itemsByIndex.Count)
+			// More pages are requested unless this is the last cached page.
+			if (ItemIndex != itemsByIndex.Count)
 			{
 				b.HasMorePages = true;
 			}
@@ -814,8 +812,11 @@ internal sealed partial class UnitConverter
 					}
 					string location = Convert.ToString(currentRecord[StringTable.GetString(258753)]);
 
+					historyType = "";
+					baseRate = 0.0;
+					rateOverride = 0f;
 					query = string.Concat(StringTable.GetString(258712), itemId, StringTable.GetString(254726));
-					if (Reader.LoadHistory(ref history, query))
+					if (Reader.LoadHistory(ref history, query) && history.Count > 0)
 					{
 						historyRecord = (Hashtable)history[0];
 						if (historyRecord.ContainsKey(StringTable.GetString(258753)))
@@ -920,6 +921,7 @@ internal sealed partial class UnitConverter
 							mode = StringTable.GetString(200514);
 						}
 						string flags = "";
+						column = "";
 						string status = "";
 						string label = "";
 						query = string.Concat(StringTable.GetString(200512), itemId, StringTable.GetString(200355), subId);
