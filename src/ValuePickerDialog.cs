@@ -27,6 +27,7 @@ internal sealed class ValuePickerDialog : Form
         string[] values = null;
         TextTables tables = new TextTables();
         valueComboBox.Items.Clear();
+        this.SelectedValue = string.Empty;
         // The list is cleared on every category change so values from the previous category never
         // remain. The leading empty entry lets the user pick no value.
         valueComboBox.Items.Add(string.Empty);
