@@ -152,6 +152,7 @@ internal sealed partial class GridEditorForm2 : Form
 		if (!Store.OpenConnection(text))
 		{
 			MessageDisplay.Show(StringTable.GetString(771193), StringTable.GetString(771136), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			return;
 		}
 		CellWriter.SetValue(GridCellAccessor.GetCell(FolderGrid, 0, rowIndex), IntToString.Convert(ref Store.LastIndex));
 	}
@@ -241,6 +242,7 @@ internal sealed partial class GridEditorForm2 : Form
 		if (!Store.OpenConnection(text))
 		{
 			MessageDisplay.Show(StringTable.GetString(781726), StringTable.GetString(781666), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			return;
 		}
 		CellWriter.SetValue(GridCellAccessor.GetCell(importGrid, 0, rowIndex), IntToString.Convert(ref Store.LastIndex));
 	}
