@@ -110,7 +110,7 @@ internal sealed partial class ReportPrinter28
             }
             sampleName = ObjectToString.ovo(HashtableReader.ppc(currentRecord, StringTable.GetString(374622)));
             query = StringJoiner.ConcatThree(StringTable.GetString(379495), sampleId, StringTable.GetString(374781));
-            if (Exporter.LoadHistory(ref details, query))
+            if (Exporter.LoadHistory(ref details, query) && ListCounter.qdr(details) > 0)
             {
                 detailRecord = (Hashtable)ListAccess.qdb(details, 0);
                 if (KeyChecker.ppa(detailRecord, StringTable.GetString(379442)))
