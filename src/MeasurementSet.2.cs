@@ -275,7 +275,7 @@ internal sealed partial class MeasurementSet
                             filled = ConstantProvider.ohc(1);
                             foreach (string key2 in segments.Keys)
                             {
-                                segment = segments[key2];
+                                segment = segments[IntToString.pvz(ref inner)];
                                 current = NumberParser2.ParseDouble(ObjectToString.ovo(segment[ConstantProvider.ohc(3)]));
                                 // The first segment shorter than a block becomes the target slot.
                                 // If every segment is full, the slot ends up one step past the
