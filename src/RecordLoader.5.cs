@@ -426,6 +426,8 @@ internal sealed partial class RecordLoader
             {
                 oleDbCommand.CommandText = text;
                 OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader(CommandBehavior.Default);
+                try
+                {
                 if (oleDbDataReader.HasRows)
                 {
                     // The OLE DB path skips rows whose first column is null and takes the first
@@ -439,9 +441,13 @@ internal sealed partial class RecordLoader
                         }
                     }
                 }
+                }
+                finally
+                {
                 if (!oleDbDataReader.IsClosed)
                 {
                     oleDbDataReader.Close();
+                }
                 }
             }
             else
@@ -502,6 +508,8 @@ internal sealed partial class RecordLoader
                 {
                     oleDbCommand.CommandText = text;
                     OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader(CommandBehavior.Default);
+                    try
+                    {
                     if (oleDbDataReader.HasRows)
                     {
                         // Only the first row is read on this path. GetFloat throws unless the
@@ -511,7 +519,11 @@ internal sealed partial class RecordLoader
                         num = oleDbDataReader.GetOrdinal(empty);
                         Ratio = oleDbDataReader.GetFloat(num);
                     }
-                    oleDbDataReader.Close();
+                    }
+                    finally
+                    {
+                        oleDbDataReader.Close();
+                    }
                 }
                 else
                 {
