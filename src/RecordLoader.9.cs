@@ -119,6 +119,8 @@ sealed partial class RecordLoader
                 {
                     oleDbCommand.CommandText = select;
                     OleDbDataReader reader = oleDbCommand.ExecuteReader(CommandBehavior.Default);
+                    try
+                    {
 
                     if (reader.HasRows)
                     {
@@ -174,7 +176,11 @@ sealed partial class RecordLoader
                             }
                         }
                     }
-                    reader.Close();
+                    }
+                    finally
+                    {
+                        reader.Close();
+                    }
                 }
                 else
                 {
@@ -308,6 +314,8 @@ sealed partial class RecordLoader
             {
                 oleDbCommand.CommandText = SQL;
                 reader = oleDbCommand.ExecuteReader(CommandBehavior.Default);
+                try
+                {
 
                 if (reader.HasRows)
                 {
@@ -325,7 +333,11 @@ sealed partial class RecordLoader
                         }
                     }
                 }
-                reader.Close();
+                }
+                finally
+                {
+                    reader.Close();
+                }
             }
             else
             {
@@ -421,6 +433,8 @@ sealed partial class RecordLoader
                 {
                     oleDbCommand.CommandText = SQL;
                     OleDbDataReader reader = oleDbCommand.ExecuteReader(CommandBehavior.Default);
+                    try
+                    {
 
                     if (reader.HasRows)
                     {
@@ -462,7 +476,11 @@ sealed partial class RecordLoader
                             number++;
                         }
                     }
-                    reader.Close();
+                    }
+                    finally
+                    {
+                        reader.Close();
+                    }
                 }
                 catch (Exception ex)
                 {
