@@ -261,6 +261,8 @@ internal sealed partial class RecordLoader
 				{
 					this.oleDbCommand.CommandText = text;
 					OleDbDataReader reader = this.oleDbCommand.ExecuteReader(CommandBehavior.Default);
+					try
+					{
 					if (reader.HasRows)
 					{
 						reader.Read();
@@ -269,7 +271,11 @@ internal sealed partial class RecordLoader
 						// for this provider.
 						reader.GetOrdinal(name);
 					}
-					reader.Close();
+					}
+					finally
+					{
+						reader.Close();
+					}
 				}
 				else
 				{
@@ -407,6 +413,8 @@ internal sealed partial class RecordLoader
 				{
 					this.oleDbCommand.CommandText = text;
 					OleDbDataReader reader = this.oleDbCommand.ExecuteReader(CommandBehavior.Default);
+					try
+					{
 					// Only the first row is read for this provider.
 					if (reader.HasRows)
 					{
@@ -415,7 +423,11 @@ internal sealed partial class RecordLoader
 						int ordinal = reader.GetOrdinal(name);
 						this.Ratio = SelfInstanceHolder068.ReadSingle(reader, ordinal);
 					}
-					reader.Close();
+					}
+					finally
+					{
+						reader.Close();
+					}
 				}
 				else
 				{
