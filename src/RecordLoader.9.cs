@@ -163,7 +163,7 @@ sealed partial class RecordLoader
                                     value = reader.GetString(i);
                                 }
 
-                                if (name.Substring(0, prefixLength) == prefix)
+                                if (name.Length >= prefixLength && name.Substring(0, prefixLength) == prefix)
                                 {
                                     // If the same name appears again for one identifier, only the
                                     // first value is kept.
