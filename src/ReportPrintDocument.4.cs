@@ -19,7 +19,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
         AlignmentSetter.svb(format, StringAlignment.Center);
         // The loop bounds and the column tests below all come from ConstantProvider. Changing one
         // value without the others shifts which column gets which width.
-        for (int column = ConstantProvider.ohc(40); column < ConstantProvider.ohc(30); column++)
+        for (int column = ConstantProvider.ohc(40); column <= ConstantProvider.ohc(30); column++)
         {
             // When the header is hidden, this column is skipped entirely. No border is drawn and
             // the cursor does not advance, so later cells close the gap.
