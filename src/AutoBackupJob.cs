@@ -317,7 +317,7 @@ internal sealed partial class AutoBackupJob
                 RowStart = ConstantProvider.ohc(1);
                 // The continue flag is raised only while stored pages remain; on the last stored
                 // page it stays unset and printing ends.
-                if (checked(PageNumber - ConstantProvider.ohc(3)) != SelfInstanceHolder110.qvd(PageIndex))
+                if (PageNumber != SelfInstanceHolder110.qvd(PageIndex))
                 {
                     PageAdvancer.sul(b, ConstantProvider.ohc(3) != 0);
                 }
