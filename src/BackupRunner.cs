@@ -286,7 +286,7 @@ internal sealed partial class BackupRunner
             {
                 CurrentIndex = 0;
                 NextIndex = 0;
-                if (checked(CurrentPage - 1) != PageMap.Count)
+                if (CurrentPage != PageMap.Count)
                 {
                     args.HasMorePages = true;
                 }
