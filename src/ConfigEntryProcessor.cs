@@ -238,7 +238,7 @@ internal sealed partial class ConfigEntryProcessor
             {
                 LastHeaderIndex = 0;
                 HeaderIndex = 0;
-                if (checked(PageNumber - 1) != PageGroups.Count)
+                if (PageNumber != PageGroups.Count)
                     e.HasMorePages = true;
             }
         }
