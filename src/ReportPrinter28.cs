@@ -235,7 +235,7 @@ internal sealed partial class ReportPrinter28
                 PrintBody(e);
             }
             // More pages are requested unless this is the final cached page.
-            if (PageNumber - 1 != SelfInstanceHolder110.qvd(Pages))
+            if (PageNumber != SelfInstanceHolder110.qvd(Pages))
             {
                 PageAdvancer.sul(e, true);
             }
