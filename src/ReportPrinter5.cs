@@ -230,9 +230,8 @@ internal sealed partial class ReportPrinter5
             {
                 DrawTable(e);
             }
-            // PageIndex - 1 is always below Count inside this block, so this test is always true
-            // and HasMorePages is always set.
-            if (checked(PageIndex - 1) != PageRecords.Count)
+            // More pages are requested unless this is the last stored page.
+            if (PageIndex != PageRecords.Count)
             {
                 e.HasMorePages = true;
             }
