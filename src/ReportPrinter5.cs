@@ -694,7 +694,7 @@ internal sealed partial class ReportPrinter5
             groupKey = Convert.ToString(currentRecord[StringTable.GetString(150799)]);
 
             query = StringTable.GetString(150777) + itemCode?.Replace("'", "''") + StringTable.GetString(150875);
-            if (DataSource.LoadHistory(ref history, query))
+            if (DataSource.LoadHistory(ref history, query) && history.Count > 0)
             {
                 // Only the first history row is used. baseValue and densityValue are not reset per
                 // item, so an item with no history or no matching field keeps the previous item's
