@@ -80,11 +80,11 @@ public class EditorTests
             grid.Rows.Add("", "", "");
             dialogs.Captions.Clear();
 
-            // A row typed into the new-row line: its insert fails, and the id cell takes the
-            // loader's last id, which the failed statement reset.
+            // A row typed into the new-row line: its insert fails, and the id cell is left as it
+            // was.
             Running.Call(editor, "GridRowValidated", grid, new DataGridViewRowEventArgs(grid.Rows[1]));
             Assert.Equal(new[] { loader, StringTable.GetString(835009) }, dialogs.Captions);
-            Assert.Equal("0", grid[0, 0].Value);
+            Assert.Equal("", grid[0, 0].Value);
 
             // An edited name is trimmed and loses the two marker texts before its update.
             dialogs.Captions.Clear();
@@ -95,6 +95,7 @@ public class EditorTests
 
             // Deleting asks first; a row with a numeric id is deleted by its id.
             dialogs.Captions.Clear();
+            grid[0, 0].Value = "7";
             DataGridViewRowCancelEventArgs delete = new DataGridViewRowCancelEventArgs(grid.Rows[0]);
             Running.Call(editor, "GridRowDeleting", grid, delete);
             Assert.Equal(new[] { StringTable.GetString(834989), loader, StringTable.GetString(834876) }, dialogs.Captions);
@@ -278,6 +279,147 @@ public class EditorTests
 
             Assert.Equal(new[] { "PC-A", "PC-B", "PC-C" }, list.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[1].Value));
             Assert.Equal(new object[] { "1", "2" }, new[] { list[0, 0].Value, list[0, 1].Value });
+        }
+    }
+
+    [Fact]
+    public void EnterOnAChildGridWithoutACurrentCellIsLeftToTheGrid()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm viewer = Viewer())
+        using (Form window = Host(viewer))
+        {
+            ClipboardGrid child = Running.Get<ClipboardGrid>(viewer, "ChildGrid");
+            child.CurrentCell = null;
+
+            // Both ways Enter comes in pass it on to the base grid instead of moving on.
+            Running.Call(child, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Running.Call(child, "ProcessCmdKey", new Message(), Keys.Enter);
+
+            Assert.Null(child.CurrentCell);
+        }
+    }
+
+    [Fact]
+    public void LoadingTheNameGridsWithNoRecordsLeavesThemEmpty()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            DataGridView files = Running.Get<DataGridView>(editor, "FileGrid");
+            DataGridView details = Running.Get<DataGridView>(editor, "DetailsGrid");
+
+            files.Rows.Clear();
+
+            // No records come back (no database is open), and each grid holds only its new-row line
+            // (their pages stay hidden: Mono adds a row once a shown grid's new-row line is current).
+            Running.Call(editor, "LoadPrimaryGrid", null, System.EventArgs.Empty);
+            Running.Call(editor, "LoadSecondaryGrid", null, System.EventArgs.Empty);
+
+            Assert.Equal(1, files.Rows.Count);
+            Assert.Equal(1, details.Rows.Count);
+        }
+    }
+
+    [Fact]
+    public void AnEditGridValueWithoutADetailsRowIsStillWritten()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            DataGridView grid = Running.Get<DataGridView>(editor, "EditGrid");
+            grid.Rows.Add("7");
+            dialogs.Captions.Clear();
+
+            // No DetailsGrid row holds this value; the change raises the editor's handler.
+            grid[1, 0].Value = "north";
+
+            // Both statements are sent: the number's update, then the value's, whose failure is
+            // reported.
+            string loader = StringTable.GetString(297673);
+            Assert.Equal(new[] { loader, loader, StringTable.GetString(828058) }, dialogs.Captions);
+        }
+    }
+
+    [Fact]
+    public void TextCopiedFromASpreadsheetPastesIntoTheSettingsGridWithoutLineEndsOrAnEmptyRow()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            DataGridView grid = Running.Get<DataGridView>(editor, "dataGrid");
+            grid.Rows.Add();
+            grid.CurrentCell = grid[0, 0];
+            Clipboard.SetText("a\tb\r\nc\td\r\n");
+
+            Running.Call(editor, "HandleKeyDown", grid, new KeyEventArgs(Keys.Control | Keys.V));
+
+            Assert.Equal(new object[] { "a", "b", "c", "d" }, new[] { grid[0, 0].Value, grid[1, 0].Value, grid[0, 1].Value, grid[1, 1].Value });
+            Assert.Equal(2, grid.Rows.Cast<DataGridViewRow>().Count(row => !row.IsNewRow));
+        }
+    }
+
+    [Fact]
+    public void CutCellsPastedOneColumnOnKeepThePastedValuesWhereTheyOverlapTheCut()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            DataGridView grid = Running.Get<DataGridView>(editor, "dataGrid");
+            grid.Rows.Add("x", "y");
+            grid.ClearSelection();
+            grid[0, 0].Selected = true;
+            grid[1, 0].Selected = true;
+            Running.Call(editor, "HandleKeyDown", grid, new KeyEventArgs(Keys.Control | Keys.X));
+            grid.ClearSelection();
+            grid.CurrentCell = grid[1, 0];
+
+            Running.Call(editor, "HandleKeyDown", grid, new KeyEventArgs(Keys.Control | Keys.V));
+
+            Assert.Equal(new object[] { "", "x", "y" }, new[] { grid[0, 0].Value, grid[1, 0].Value, grid[2, 0].Value });
+        }
+    }
+
+    [Fact]
+    public void ATextFileImportPassesOverALineWithoutASeparatorAndTriesTheNext()
+    {
+        string file = JobTests.TempFile("settings-unseparated.txt", "\r\na\u008Bb\r\n");
+        using (Dialogs dialogs = new Dialogs(DialogResult.OK, JobTests.PickFile))
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            editor.Options.dtg = editor.Store;
+            Running.Get<OpenFileDialog>(editor, "openFileDialog").FileName = file;
+            DataGridView categories = Running.Get<DataGridView>(editor, "MainGrid");
+            categories.CurrentCell = categories[0, 16];
+            dialogs.Captions.Clear();
+
+            Click(Running.Get<Panel>(editor, "DetailsPanel"), "ImportFileButton");
+
+            // The empty line is passed over; the next line's insert is tried and fails.
+            string loader = StringTable.GetString(297673);
+            Assert.Equal(new[] { loader, loader, StringTable.GetString(831604) }, dialogs.Captions.Skip(1));
+        }
+    }
+
+    [Fact]
+    public void EnteringTheEmptyValueBoxWhileThePathBoxIsEmptyLeavesBothEmpty()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (GridEditorForm2 editor = SettingsEditor())
+        using (Form window = Host(editor))
+        {
+            TextBox value = Running.Get<TextBox>(editor, "ValueTextBox");
+            value.Text = "";
+            Running.Get<TextBox>(editor, "pathBox2").Text = "";
+
+            Running.Call(value, "OnEnter", System.EventArgs.Empty);
+
+            Assert.Equal("", value.Text);
         }
     }
 }

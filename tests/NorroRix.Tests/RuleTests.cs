@@ -217,4 +217,79 @@ public class RuleTests
             Assert.Equal(53, Running.Get<string[]>(document, "BodyLabels").Length);
         }
     }
+
+    [Fact]
+    public void PrintingThenExportingFromThePreviewStartsEachPassFromTheSavedList()
+    {
+        using (new Dialogs())
+        using (MainForm form = Running.Start())
+        {
+            string section = StringTable.GetString(766483);
+            List<string> saved = new List<string> { section };
+            Running.Get<ReportModel>(form, "options").dno = 0;
+
+            // PrintPages resets from its one saved copy before printing and again before exporting.
+            Running.Call(form, "ResetPageCounters", saved);
+            Running.Call(form, "ResetPageCounters", saved);
+
+            Assert.Equal(new[] { StringTable.GetString(754974), StringTable.GetString(754941), section }, Running.Get<List<string>>(form, "itemNames"));
+            Assert.Equal(new[] { section }, saved);
+        }
+    }
+
+    [Fact]
+    public void EachStoredPageHeadsItsOwnGroup()
+    {
+        using (new Dialogs())
+        using (MainForm form = Running.Start())
+        {
+            PrintContext.muj = new GraphicsWriter(Pens.Black);
+            ReportModel options = Running.Get<ReportModel>(form, "options");
+            ReportPrinter13 printer = Running.Get<ReportPrinter13>(form, "pageOptions");
+            DataTable items = Running.Get<DataTable>(Running.Get<RecordLoader>(form, "editorState"), "PageTable");
+            items.Columns.Add(StringTable.GetString(480754));
+            items.Rows.Add("g1");
+            items.Rows.Add("g2");
+            options.dsj["g1"] = options.dsj["g2"] = "";
+            options.dnp = 10;
+
+            Running.PrintPages(form, 20, out _, StringTable.GetString(774815));
+
+            // The header of each page names the page's own group, not the first group printed.
+            Assert.Equal(2, printer.PageMap.Count);
+            Assert.All(printer.PageMap.Values, page => Assert.Equal(page[StringTable.GetString(565978)], page[StringTable.GetString(577507)]));
+        }
+    }
+
+    [Fact]
+    public void ARegionWithAFixedOverrideKeySendsTheMainShareToThatKey()
+    {
+        // Deductions apply (doo is false); the region value is the one that names the fixed key.
+        var report = new ReportModel();
+        report.dpk[StringTable.GetString(197593)] = StringTable.GetString(197500);
+        string sep = StringTable.GetString(197622);
+        string key = StringTable.GetString(197509);
+        report.dst["pre" + sep + "sec" + sep + 0] = new SortedDictionary<string, float> { [key] = 10f };
+        var totals = new SortedDictionary<string, Dictionary<string, float>>();
+
+        RuleEvaluator.AllocateCharges("pre", "sec", StringTable.GetString(201068), " ", "", 1.0, 1.0, 0, 0, 0, report, new ArrayList(new object[10]), ref totals);
+
+        Assert.Contains(StringTable.GetString(201039), totals.Keys);
+        Assert.DoesNotContain(StringTable.GetString(200971), totals.Keys);
+    }
+
+    [Fact]
+    public void TheSecondaryBreakdownOfALevelMissingFromItsCategoryIsZero()
+    {
+        var model = new ReportModel();
+        model.dqc["cat"] = new SortedDictionary<string, Hashtable> { ["g1"] = new Hashtable { ["m"] = "1" } };
+        string sep = StringTable.GetString(91867);
+        model.drr[string.Concat("acct", sep, "m", sep, "opt", sep, "lvl", sep, "cat", sep, "items", sep, "amt", sep, "per", sep, "", sep, "code")] = 0.5;
+
+        // Not expanded, and the level has no group of its own in the category.
+        Dictionary<string, double> result = new ScenarioCalculator().BuildSecondaryBreakdown(model, false, 10.0, 2.0, 0.0, "acct", "m", "opt", "lvl", "cat", "items", "amt", "per", "", "code", 0f);
+
+        Assert.Equal(0.0, result[StringTable.GetString(96895)]);
+        Assert.Equal(0.0, result[StringTable.GetString(96885)]);
+    }
 }

@@ -56,28 +56,29 @@ public class WindowTests
 
             loads[0].PerformClick();
             // The ending names no known database type (the stand-in endings are longer than the
-            // 4 or 5 characters compared), but the grid keeps the file's name.
+            // 4 or 5 characters compared), so the grid keeps no file name.
             Assert.Equal(new[] { "Open", StringTable.GetString(503368) }, dialogs.Captions.Where(c => c != window.Text));
             Assert.Equal(data, Running.Get<Label>(window, "gridOneLabel").Text);
-            Assert.Equal(data, Running.Get<string>(window, "fileNameOne"));
+            Assert.Equal("", Running.Get<string>(window, "fileNameOne"));
 
             // No rows were loaded, so a sort key button takes no key and keeps its unassigned text.
             Button firstKey = Running.Get<Button>(window, "FirstKeyAscendingButton");
             firstKey.PerformClick();
             Assert.Equal(StringTable.GetString(503510), firstKey.Text);
 
-            // The same file in a second grid is refused.
+            // The same file in a second grid is refused as well.
             loads[1].PerformClick();
             Assert.Equal("", Running.Get<string>(window, "fileNameTwo"));
 
-            // The output may not be a loaded file nor the main window's file; a new file is taken as is.
+            // The output may not be the main window's file; an existing file not loaded into a grid is
+            // asked about, a new file is taken as is.
             dialogs.Captions.Clear();
             SaveFileDialog saveDialog = Running.Get<SaveFileDialog>(window, "saveFileDialog");
             // The window asks itself about an existing file (ConfirmSaveDialog), not the file dialog.
             saveDialog.OverwritePrompt = false;
             saveDialog.FileName = data;
             save.PerformClick();
-            Assert.Equal(StringTable.GetString(500264), dialogs.Captions.Last());
+            Assert.Equal("", dialogs.Captions.Last());
             Assert.Equal("", Running.Get<TextBox>(window, "outputBox").Text);
             saveDialog.FileName = open;
             save.PerformClick();
@@ -169,6 +170,30 @@ public class WindowTests
             Assert.Contains(StringTable.GetString(310221), dialogs.Captions);
             Assert.Equal(0, rows);
             Assert.False(construct);
+        }
+    }
+
+    [Fact]
+    public void TheBackupWindowSortsAKeyCellThatIsNoNumberWithoutAMessage()
+    {
+        using (Dialogs dialogs = new Dialogs())
+        using (BackupForm window = new BackupForm())
+        {
+            DataGridView grid = Running.Get<DataGridView>(window, "gridOne");
+            grid.Rows.Add("1", "north");
+            grid.Rows.Add("2", "12");
+            // The first sort key is column 1; the other slots hold the unused marker.
+            Running.Set(window, "gridOneFirstX", 1);
+            foreach (string slot in new[] { "gridOneFirstY", "gridOneSecondX", "gridOneSecondY" })
+                Running.Set(window, slot, ConstantProvider.ohc(142));
+
+            // The grid's sort asks its handler to compare row 0 with row 1.
+            DataGridViewSortCompareEventArgs pair = new DataGridViewSortCompareEventArgs(grid.Columns[1], "north", "12", 0, 1);
+            Running.Call(window, "SortPrimaryGridByColumn", grid, pair);
+
+            // Text that is no number sorts like short text, after the number, and shows no error.
+            Assert.Equal(1, pair.SortResult);
+            Assert.DoesNotContain(StringTable.GetString(422524), dialogs.Captions);
         }
     }
 }
