@@ -2,10 +2,10 @@ using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
-/// The accumulators AutoBackupJob.4 calls under short names. AutoBackupJob, BackupRunner and
-/// RecordAccumulator share one template (shared/notes): kmn and kmo are BackupRunner's UpdateAmount
-/// and UpdateTotal, kmq is the 11-argument entry builder RecordAccumulator.ProcessEntries run over
-/// this printer's Options and Query.
+/// The accumulators AutoBackupJob.GroupSummary calls under short names. AutoBackupJob,
+/// BackupRunner and RecordAccumulator share one template (shared/notes): kmn and kmo are
+/// BackupRunner's UpdateAmount and UpdateTotal, kmq is the 11-argument entry builder
+/// RecordAccumulator.ProcessEntries run over this printer's Options and Query.
 /// </summary>
 internal sealed partial class AutoBackupJob
 {

@@ -1,7 +1,8 @@
 /// <summary>
 /// Members BackupPlanner calls whose pieces are lost: the statistics builder (the twin of
-/// AutoBackupJob.BuildReport, .4) and the export-queue piece (the twin of AutoBackupJob.3, whose
-/// category lists are the piece's own hidden strings). Each is the plainest stand-in.
+/// AutoBackupJob.BuildReport in AutoBackupJob.GroupSummary) and the export-queue piece (the twin
+/// of AutoBackupJob.ExportRows, whose category lists are the piece's own hidden strings). Each is
+/// the plainest stand-in.
 /// </summary>
 internal sealed partial class BackupPlanner
 {

@@ -4,8 +4,9 @@ using System.Collections.Specialized;
 /// <summary>
 /// Members BackupScanner's pieces call under other names. The short names follow the declaration
 /// order of BackupScanner.cs (hgz = BodyFont … hhh = cacheTables, hhz = recordsOnPage,
-/// hia = SubtotalKey, hib = LabelKey); BackupScanner.Designer's accumulators are the two of .3 (the
-/// plain one takes units × rate, as UpdateTotal does in BackupRunner's twin).
+/// hia = SubtotalKey, hib = LabelKey); BackupScanner.Designer's accumulators are the two of
+/// BackupScanner.Accumulators (the plain one takes units × rate, as UpdateTotal does in
+/// BackupRunner's twin).
 /// </summary>
 internal sealed partial class BackupScanner
 {

@@ -466,8 +466,8 @@ internal sealed partial class MainForm : Form
         }
     }
 
-    // The short names MainForm.2 uses for fields above: a name's place in the declaration
-    // order points to its field.
+    // The short names MainForm.ExportAndOpen and MainForm.MenuActions use for fields above: a
+    // name's place in the declaration order points to its field.
     private OpenFileDialog mee => this.openFileDialog;
     private SaveFileDialog meg => this.saveFileDialog;
     private ToolStripMenuItem mer => this.fileCloseItem;

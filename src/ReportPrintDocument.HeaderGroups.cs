@@ -444,9 +444,9 @@ internal sealed partial class ReportPrintDocument : PrintDocument
         }
     }
 
-    // OnPrintPage (.2) calls each header group and its value row under the same flag. The pairs
-    // follow the column ranges: PrintFooterSection (.3) and DrawLeadingColumnTitles both span
-    // ohc(40)..ohc(30); DrawTrailingHeaderLabels and PrintLeftColumn (.5) both end in an extra cell
+    // OnPrintPage (PagePrinting) calls each header group and its value row under the same flag. The pairs
+    // follow the column ranges: PrintFooterSection (ReportRows) and DrawLeadingColumnTitles both span
+    // ohc(40)..ohc(30); DrawTrailingHeaderLabels and PrintLeftColumn (SectionTables) both end in an extra cell
     // taken from the end of their array; the rest pair by range (ohc(30)..ohc(96)) and by size (two
     // cells), in the order of this file and of the calls.
     private void PrintLeftColumnHeader(PrintPageEventArgs b) => DrawTrailingHeaderLabels(b);
@@ -459,7 +459,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
     private void PrintAlternateValues(PrintPageEventArgs b) => DrawSecondLookupPair(b);
 
     /// <summary>
-    /// The value row under DrawLabels (.6): the record's ColumnFormats (OnPrintPage calls it only
+    /// The value row under DrawLabels (TableBody): the record's ColumnFormats (OnPrintPage calls it only
     /// when ColumnFormats is not empty) over the same label slice, one LineSpacing cell each.
     /// </summary>
     private void DrawLabelValues(PrintPageEventArgs b, bool secondPart)

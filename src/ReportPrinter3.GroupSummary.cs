@@ -2407,7 +2407,7 @@ internal sealed partial class ReportPrinter3
         }
     }
 
-	// The bodies are the RP3.5 helpers under their readable names.
+	// The bodies are the ReportPrinter3.Accumulators helpers under their readable names.
 	private void ApplyDeltas(ref Hashtable t, string key, double amount) => ExtraAmountAssign(ref t, key, amount);
 	private void AddToTotals(ref Hashtable t, string key, double amount) => AddAmount(ref t, key, amount);
 	private void AccumulateCounts(ref Dictionary<string, int> t, string key, int count) => ExtraCountAssign(ref t, key, count);

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// The error-text helper BackupForm.8 reports with: clsError.clsErrHand.ErrorRecover(ex).
+/// The error-text helper BackupForm.PlotImport reports with: clsError.clsErrHand.ErrorRecover(ex).
 /// </summary>
 internal static class clsError
 {

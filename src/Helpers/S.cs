@@ -1010,7 +1010,7 @@ internal static class SelfInstanceHolder303
 {
 	internal static void rkc(Control control, bool value) => control.Visible = value;
 	internal static void SetVisible(Control control, bool value) => rkc(control, value);
-	// GridEditorForm.5 spells this holder SetEnabled; the holder sets Visible (see SetVisible in GridEditorForm2.6).
+	// GridEditorForm.GridEvents spells this holder SetEnabled; the holder sets Visible (see SetVisible in GridEditorForm2.SettingsLoading).
 	internal static void SetEnabled(Control control, bool value) => rkc(control, value);
 }
 
@@ -1523,7 +1523,7 @@ internal static class SelfInstanceHolder541
 
 internal static class SelfInstanceHolder559
 {
-	// The member ResultContext sets here is not shown by its one call site (MainForm.5); Enabled is a stand-in.
+	// The member ResultContext sets here is not shown by its one call site (MainForm.PrintPreview); Enabled is a stand-in.
 	internal static void sdv(Control control, bool value) => control.Enabled = value;
 }
 
