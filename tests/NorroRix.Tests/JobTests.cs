@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// The convert, import, migrate and backup jobs of issue 16, each started from its own entry as
+/// The convert, import, migrate and backup jobs, each started from its own entry as
 /// MainForm calls it (ProcessSelectedFiles compares the last 4 or 5 characters of the picked
 /// name with 6-digit stand-in endings, so none of its branches can be picked), on files made here.
 /// No database opens (the connection text is hidden), so each job runs to its own message.

@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// The smaller windows of issue 18, each opened as MainForm opens it and driven through its own
-/// handlers on files made here.
+/// The smaller windows (backup, compact, tree summary, additional records), each opened as MainForm
+/// opens it and driven through its own handlers on files made here.
 /// </summary>
 public class WindowTests
 {
