@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The accumulators AutoBackupJob.GroupSummary calls under short names. AutoBackupJob,
-/// BackupRunner and RecordAccumulator share one template (shared/notes): kmn and kmo are
+/// BackupRunner and RecordAccumulator share one template: kmn and kmo are
 /// BackupRunner's UpdateAmount and UpdateTotal, kmq is the 11-argument entry builder
 /// RecordAccumulator.ProcessEntries run over this printer's Options and Query.
 /// </summary>

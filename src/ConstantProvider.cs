@@ -2,8 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The program's numeric constants by id. The table itself is missing: the values below are
-/// worked out from the code alone (shared/notes/constants.md); where nothing pins a value, the id
-/// itself stands in.
+/// worked out from the code alone; where nothing pins a value, the id itself stands in.
 /// </summary>
 internal static class ConstantProvider
 {
