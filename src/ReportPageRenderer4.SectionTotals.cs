@@ -115,9 +115,8 @@ internal sealed partial class ReportPageRenderer4
 		Columns.Clear();
 		Columns.Add(StringTable.GetString(334296));
 		Columns.Add(StringTable.GetString(335302));
-		// Each by-status table is seeded with the same three status keys. The indexers at lines
-		// 440, 481, 487 and 493 to 497 throw KeyNotFoundException for a status outside these
-		// three.
+		// Each by-status table is seeded with the same three status keys. A line whose status is
+		// not one of these three adds nothing to the by-status tables.
 		chargesByStatus.Add(StringTable.GetString(335278), new Hashtable());
 		chargesByStatus.Add(StringTable.GetString(335276), new Hashtable());
 		chargesByStatus.Add(StringTable.GetString(335274), new Hashtable());

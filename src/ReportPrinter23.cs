@@ -962,8 +962,8 @@ internal sealed partial class ReportPrinter23
                 this.currentRow = (Hashtable)ListAccess.qdb(items, i);
                 string itemCode = ObjectToString.ovo(HashtableReader.ppc(this.currentRow, StringTable.GetString(265024)));
                 // statusCode and location are declared outside the loop, so a row without the key
-                // keeps the previous row's value. The same holds for unitType, weight and factor
-                // below, and for column further down.
+                // keeps the previous row's value. The same holds for column further down; unitType,
+                // weight and factor are reset before each row's history lookup.
                 if (KeyChecker.ppa(this.currentRow, StringTable.GetString(264991)))
                 {
                     statusCode = InputValidator.opf(ObjectToString.ovo(HashtableReader.ppc(this.currentRow, StringTable.GetString(264991))));

@@ -662,9 +662,9 @@ internal sealed partial class ReportPrinter25
 				{
 					currentRecord = (Hashtable)ListAccess.qdb(records, r);
 					string recordKey = ObjectToString.ovo(HashtableReader.ppc(currentRecord, StringTable.GetString(321584)));
-					// recordKind, recordCategory, recordMode, baseValue and weightLimit keep their
-					// previous values when a record lacks the field, so a missing field inherits
-					// the prior record's value.
+					// recordKind and recordCategory keep their previous values when a record lacks
+					// the field, so a missing field inherits the prior record's value. recordMode,
+					// baseValue and weightLimit are reset before each record's detail lookup.
 					if (KeyChecker.ppa(currentRecord, StringTable.GetString(321552)))
 					{
 						recordKind = InputValidator.opf(ObjectToString.ovo(HashtableReader.ppc(currentRecord, StringTable.GetString(321552))));

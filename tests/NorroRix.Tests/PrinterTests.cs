@@ -9,9 +9,10 @@ public class PrinterTests
     // The section keys MainForm.OnPrintPage hands to its printers, one per branch. Left out, as
     // they stop on the stand-in strings or on data only an open database gives: 768708 and 768726
     // (ReportPrinter2 reads its totals under other ids than CalculateTotals writes), 768874
-    // (ReportPrinter24 likewise), 777663 (BackupRunner likewise), 768660 (ReportPrinter7 indexes
-    // the empty group table), 775520 (ReportPrinter16 reads the range table its failed load left
-    // empty) and 780503 (LedgerRowBuilder reads a setting no load filled).
+    // (ReportPrinter24 likewise), 777663 (BackupRunner likewise), 775520 (ReportPrinter16 reads
+    // the range table its failed load left empty) and 780503 (LedgerRowBuilder reads a setting no
+    // load filled). 768660 (ReportPrinter7, which ends after one page when the report holds no
+    // groups) has a test of its own below.
     public static IEnumerable<object[]> Sections() =>
         new[]
         {
