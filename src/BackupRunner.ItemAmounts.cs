@@ -503,8 +503,8 @@ internal sealed partial class BackupRunner
                                         // item of the first kind appears in Context.drl, and an
                                         // item of the second kind appears in Context.drm. Kinds
                                         // outside the two pass the checks that do not apply to
-                                        // them. The same test selects the main branch at line 527
-                                        // and the net totals at line 965.
+                                        // them. The same test selects the main branch and the
+                                        // net totals further down.
                                         if ((StringComparer2.pho(itemKind, StringTable.GetString(546681)) || ListContains.qdl(Context.drl, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
                                             && (StringComparer2.pho(itemKind, StringTable.GetString(546620)) || (StringEquality.pmg(itemKind, StringTable.GetString(546620)) && ListContains.qdl(Context.drm, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))))
                                         {

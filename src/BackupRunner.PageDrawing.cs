@@ -41,8 +41,8 @@ internal sealed partial class BackupRunner {
             prefixText = StringTable.GetString(277910);
         }
         // Three row layouts follow. Two are chosen by `doo` when `dng` matches; the third is used
-        // otherwise. In every layout, an empty key marks a label-only row, and the key checked at
-        // line 95 marks a per-person row.
+        // otherwise. In every layout, an empty key marks a label-only row, and the key the row loop
+        // below checks for marks a per-person row.
         if (StringEquality.pmg(this.Context.dng, StringTable.GetString(277905))) {
             if (this.Context.doo) {
                 // This variant keeps a row that the other `dng` variant drops, so every array here
@@ -105,7 +105,7 @@ internal sealed partial class BackupRunner {
             }
             // On continuation pages (`CurrentIndex` above the start), once the first column has
             // been placed the loop jumps to `CurrentIndex`. That way each page shows its first
-            // column plus the next block of columns. The column loops at lines 130 and 182 repeat
+            // column plus the next block of columns. The column loops of the rows below repeat
             // this jump, and all three must stay identical or the cells will drift from the
             // header.
             if ((this.CurrentIndex > ConstantProvider.ohc(1)) && (i == ConstantProvider.ohc(2))) {
@@ -114,7 +114,7 @@ internal sealed partial class BackupRunner {
             }
         }
         // `totalWidth` is the width of every counted column plus one unit column. Rows past the
-        // threshold at line 145 use it as a single spanning border instead of per-cell borders.
+        // row threshold further down use it as a single spanning border instead of per-cell borders.
         totalWidth = (columnWidth * columnCount) + (columnWidth / ConstantProvider.ohe(157));
         // Rows before this start index are not drawn by this loop.
         for (int j = ConstantProvider.ohc(17); j < labels.Length; j++) {
@@ -157,7 +157,7 @@ internal sealed partial class BackupRunner {
                             // from the page's first column.
                             this.NextIndex = ConstantProvider.ohc(1);
                             columnCount = ConstantProvider.ohc(1);
-                            // This loop must mirror the counting loop at line 73. It uses
+                            // This loop must mirror the counting loop above. It uses
                             // `columnCount > dnp`, which is equivalent to the form used there.
                             for (int k = ConstantProvider.ohc(1); k < this.Columns.Count; k++) {
                                 this.CurrentText = ObjectToString.ovo(ListAccess.qdb(this.Columns, k));
@@ -193,7 +193,7 @@ internal sealed partial class BackupRunner {
                     finally {
                         enumerator2.Dispose();
                     }
-                    // This cancels the advance made after the last person, since line 188 advances
+                    // This cancels the advance made after the last person, since the loop above advances
                     // once more for every row.
                     this.CurrentY -= this.LineHeight;
                 }

@@ -651,8 +651,8 @@ internal sealed partial class BucketClassifier {
                                                                         rounded = Rounder.qih(NumberParser2.ParseFloat(amountText) / divisor, 0);
                                                                         ListItemSetter.qhx(newRow, 22, SelfInstanceHolder020.qof(ref rounded));
                                                                         // Column 23 first holds the unrounded price per
-                                                                        // divisor. Column 24 reads it back before line 550
-                                                                        // rounds it, so these steps must stay in this order.
+                                                                        // divisor. Column 24 reads it back before it is
+                                                                        // rounded, so these steps must stay in this order.
                                                                         rounded = NumberParser2.ParseFloat(priceText) / divisor;
                                                                         ListItemSetter.qhx(newRow, 23, SelfInstanceHolder020.qof(ref rounded));
                                                                         rounded = Rounder.qih(NumberParser2.ParseFloat(shareText) / NumberParser2.ParseFloat(ObjectToString.ovo(ListAccess.qdb(newRow, 23))) * ConstantProvider.ohe(34), 1);

@@ -178,7 +178,7 @@ sealed internal class ReportExporter
                 }
 
                 // Every column starts inactive for each row. A column becomes active only when the
-                // field checked at line 247 holds a non-blank value that is not the blank marker.
+                // field checked further down holds a non-blank value that is not the blank marker.
                 activeColumns = new Dictionary<string, bool>();
                 for (int c = 0; c < columnKeys.Length; c += 1)
                     activeColumns.Add(columnKeys[c], false);
@@ -626,7 +626,7 @@ sealed internal class ReportExporter
 
             string lookupKey = groupKey + StringTable.GetString(132829) + itemKey;
             // For rows listed in dqm, kind is collapsed to one of two values, and both values are
-            // skipped at line 543. Listed rows therefore never produce output.
+            // skipped just below. Listed rows therefore never produce output.
             if (exportOptions.dqm.ContainsKey(lookupKey))
             {
                 if (kind == StringTable.GetString(132824) || kind == StringTable.GetString(132819) || kind == StringTable.GetString(132817) || kind == StringTable.GetString(132791))

@@ -451,7 +451,7 @@ internal sealed partial class ReportPageRenderer4
 								}
 							}
 							// Measure returns scanValue by reference. That value is used only in
-							// the adjusted net total at line 621.
+							// the adjusted net total further down.
 							measurements.Measure(lineCategory, Options.RegionCode, sizeValue, NumberParser2.ParseDouble(lineQuantity), limit, ref scanValue, itemCode);
 							factor = CultureTags.GetLineFactor(lineCategory, sectionKey, lineType, Options);
 							// unitFactor scales inversely with the square of the size. For
@@ -691,7 +691,7 @@ internal sealed partial class ReportPageRenderer4
 											}
 											// unitFactor is added once for each column, so a line
 											// with more columns weighs more in the detailed ratios
-											// at lines 1055 and 1126.
+											// further down.
 											AddToTotal(ref unitFactors, columnKey, unitFactor);
 										}
 									}
@@ -726,7 +726,7 @@ internal sealed partial class ReportPageRenderer4
 									// Outside the pricing modes, the rate uses the same
 									// inverse-square formula as unitFactor. With a fixed rate,
 									// weight is rebuilt from the square of the size divided by a
-									// constant. Lines 975 and 998 invert this form.
+									// constant. The equivalent sizes further down invert this form.
 									amount = NumberParser2.ParseDouble(Convert.ToString(line[line.Count - 1]));
 									weight = baseRate * factor;
 									rate = baseRate * ConstantProvider.GetDouble(127) / (sizeValue * sizeValue) * multiplier * factor;
@@ -749,12 +749,12 @@ internal sealed partial class ReportPageRenderer4
 								double value = rate * netLength;
 								AddToTotal(ref netFactorTotals, columnKey, value);
 								// The adjusted total weights each line by how far scanValue sits
-								// from a fixed offset. Line 1044 divides it by the plain total to
+								// from a fixed offset. Further down it is divided by the plain total to
 								// get an average.
 								value = rate * netLength * (scanValue - ConstantProvider.GetDouble(195));
 								AddToTotal(ref adjustedNetTotals, columnKey, value);
 								// The extended length adds entries 5 and 6, where present, to the
-								// line total. The quantity-scaled version feeds the ratio at line 1035.
+								// line total. The quantity-scaled version feeds a ratio further down.
 								extendedLength = lastValue;
 								if (line.Count > 5)
 								{
@@ -790,7 +790,7 @@ internal sealed partial class ReportPageRenderer4
 								secondPart = lineCount * rate;
 								AddToTotal(ref countTotals, columnKey, secondPart);
 								// firstShares and thirdShares are taken from the converted amount.
-								// Line 1116 subtracts them from the gross before dividing by the
+								// Further down they are subtracted from the gross before dividing by the
 								// count total.
 								value = amount * unitFactor;
 								if (unitCode == StringTable.GetString(338903))
@@ -938,7 +938,7 @@ internal sealed partial class ReportPageRenderer4
 									AddToTotal(ref sizeMatchTotals, columnKey, amount);
 								}
 								// Each group filter totals the line separately. The three tables
-								// feed the percentages at lines 1192 to 1218.
+								// feed the percentages further down.
 								AddGroupTotal(Options.FirstGroupFilter, ref firstGroupTotals, itemId, itemKind, sectionKey, itemCode, selectedKey, itemStatus, unitCode, baseRate, columnKey, lineId, fixedRate);
 								AddGroupTotal(Options.SecondGroupFilter, ref secondGroupTotals, itemId, itemKind, sectionKey, itemCode, selectedKey, itemStatus, unitCode, baseRate, columnKey, lineId, fixedRate);
 								AddGroupTotal(Options.ThirdGroupFilter, ref thirdGroupTotals, itemId, itemKind, sectionKey, itemCode, selectedKey, itemStatus, unitCode, baseRate, columnKey, lineId, fixedRate);
@@ -1170,7 +1170,7 @@ internal sealed partial class ReportPageRenderer4
 			{
 				double averageRate = NumberParser2.ParseDouble(Convert.ToString(rateSums[totalKey])) / primaryCount;
 				double average = NumberParser2.ParseDouble(Convert.ToString(weightTotals[totalKey])) / primaryCount;
-				// This reverses the weight formula at line 609: the average weight and the average
+				// This reverses the weight formula above: the average weight and the average
 				// rate give back an equivalent size for the column.
 				average = ConstantProvider.GetDouble(204) * Math.Sqrt(average / (ConstantProvider.GetDouble(77) * averageRate));
 				work.Add(totalKey, average.ToString());

@@ -569,7 +569,7 @@ internal sealed partial class ReportPrinter7
 
                                 // A position counts as included only when an override or a dpr
                                 // entry exists for the item and it passes the same two category
-                                // and list filters used at line 543. A mode match from string
+                                // and list filters used again below. A mode match from string
                                 // 314673 adds a second count.
                                 if ((overrideValue > ConstantProvider.ohe(0) || KeyChecker.ppa(ReportContext.dpr, itemName))
                                     && (StringComparer2.pho(category, StringTable.GetString(314709)) || ListContains.qdl(ReportContext.drl, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
@@ -1079,7 +1079,7 @@ internal sealed partial class ReportPrinter7
                             }
 
                             // netAmount is added only for positions that pass both category
-                            // filters. This is the same test as at line 543.
+                            // filters. This is the same test as above.
                             if ((StringComparer2.pho(category, StringTable.GetString(314709)) || ListContains.qdl(ReportContext.drl, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
                                 && (StringComparer2.pho(category, StringTable.GetString(314696)) || (StringEquality.pmg(category, StringTable.GetString(314696)) && ListContains.qdl(ReportContext.drm, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))))
                             {
@@ -1667,7 +1667,7 @@ internal sealed partial class ReportPrinter7
                         hej(ref cacheTable20, key, categoryShare);
                     }
                     // agedNet can already be empty here. When dng matches string 314074, it is
-                    // cleared at line 1460 before this loop runs, so the aged share is then never
+                    // cleared above before this loop runs, so the aged share is then never
                     // filled for this item.
                     if (KeyChecker.ppa(agedNet, key))
                     {

@@ -99,7 +99,7 @@ internal sealed partial class RuleEvaluator
 		{
 			// At the last index, the span is paired with the previous neighbour's span. At the
 			// other tested index, it is paired with the next neighbour's span. A neighbour that
-			// does not exist contributes the initial value from lines 11 and 12.
+			// does not exist contributes the initial value of previousSpan or nextSpan.
 			if ((e == checked(ListCounter.qdr(g) - ConstantProvider.ohc(3)) && span + previousSpan < ConstantProvider.ohe(35)) || (e == checked(ListCounter.qdr(g) - ConstantProvider.ohc(2)) && span + nextSpan < ConstantProvider.ohe(35)))
 			{
 				return StringTable.GetString(87756);

@@ -124,7 +124,7 @@ internal sealed partial class RuleEvaluator
         {
             return StringTable.GetString(158525);
         }
-        // ComputePenalty is evaluated again at line 138. Both calls must return the same value for
+        // ComputePenalty is evaluated again further down. Both calls must return the same value for
         // these two rules to agree.
         if (ComputePenalty(values) > ConstantProvider.ohc(2))
         {
@@ -262,8 +262,8 @@ internal sealed partial class RuleEvaluator
             return StringTable.GetString(157776);
         }
 
-        // This is the last group that can be reached for the mode checked at line 248. With that
-        // mode, evaluation never goes past that point.
+        // This is the last group that can be reached when mode is 157776: the group's last rule
+        // returns for that mode, so evaluation never goes past it.
         if (reference <= ConstantProvider.ohe(38))
         {
             return StringTable.GetString(159680);
