@@ -6,7 +6,8 @@ using PdfSharp.Pdf;
 /// <summary>
 /// Writes the pages an export print pass collected (GraphicsWriter.eap, one PNG each) into the file
 /// the report save dialog named, as a PDF with one page per picture (MainForm.PrintPages; the
-/// PdfSharp usings of MainForm.cs name the format). Each PDF page takes its picture's size.
+/// PdfSharp usings the decompiled MainForm.cs carried name the format). Each PDF page takes its
+/// picture's size.
 /// </summary>
 internal static class cfy
 {
