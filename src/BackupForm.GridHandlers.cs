@@ -62,7 +62,7 @@ internal sealed partial class BackupForm : Form
 					return;
 				}
 
-				loader.Open();
+				loader.Connect();
 
 				if (loader.FillOrderedDictionary(ref records))
 				{
@@ -355,11 +355,11 @@ internal sealed partial class BackupForm : Form
 	/// </summary>
 	private void OnCommitAllClick(object sender, EventArgs e)
 	{
-		gridOneData.Commit();
-		gridTwoData.Commit();
-		gridThreeData.Commit();
-		gridFourData.Commit();
-		allData.Commit();
+		gridOneData.Save();
+		gridTwoData.Save();
+		gridThreeData.Save();
+		gridFourData.Save();
+		allData.Save();
 		Close();
 	}
 

@@ -125,7 +125,7 @@ internal sealed class BackupJob
 
 		try
 		{
-			if(!loader.eib())
+			if(!loader.Connect())
 			{
 				this.ErrorMessage = StringTable.GetString(44282);
 				return false;
@@ -235,8 +235,8 @@ internal sealed class BackupJob
 			text = ShapeSerialization.SubstringFromStart(text, checked(StringLength.oox(text) - 5));
 			text = StringAppender.ovq(StringTable.GetString(58281), text);
 			loader.OpenConnection(text);
-			loader.eie("");
-			loader.eic();
+			loader.Save("");
+			loader.Disconnect();
 		}
 		catch (System.Exception)
 		{

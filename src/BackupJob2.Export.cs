@@ -32,7 +32,7 @@ internal sealed partial class BackupJob2
         output.ProviderName2 = settings.dms;
         source.ConnectionString = sourceConnection;
         source.ProviderName2 = StringTable.GetString(444442);
-        source.eib();
+        source.Connect();
 
         #region fm.progressBar1
         ActionRunnerC.qhl(progressBar, 0);
@@ -55,7 +55,7 @@ internal sealed partial class BackupJob2
             if (session.erv(targetConnection, settings.dms))
             {
                 output.Options = settings;
-                output.eib();
+                output.Connect();
                 session.erq = output;
 
                 if (!session.erw(settings.dnf))
@@ -1242,7 +1242,7 @@ internal sealed partial class BackupJob2
         UiPump.qeb();
         #endregion
 
-        source.eic();
+        source.Disconnect();
         text = StringTable.GetString(708859);
         if (StringEquality.pmg(settings.dms, StringTable.GetString(443707)))
         {
@@ -1250,8 +1250,8 @@ internal sealed partial class BackupJob2
         }
         if (!this.isAutomated)
         {
-            output.eie("");
-            output.eic();
+            output.Save("");
+            output.Disconnect();
         }
         return true;
     }

@@ -48,7 +48,7 @@ internal sealed partial class BackupJob2
         source.ProviderName2 = StringTable.GetString(766997);
         // The source is opened before any target checks. If the target checks fail, the method
         // returns without closing it.
-        source.Open();
+        source.Connect();
         ActionRunnerC.Run(progressBar, 0);
         ProgressHelper.Apply(progressBar, 11);
         ActionRunnerA.Run(progressBar, 0);
@@ -65,7 +65,7 @@ internal sealed partial class BackupJob2
                 return false;
             }
             target.Options = settings;
-            target.Open();
+            target.Connect();
             session.Loader = target;
             // EnsureDatabase runs only after session.Loader is set, since it works through that
             // loader.
@@ -1177,7 +1177,7 @@ internal sealed partial class BackupJob2
         UiPump.Run();
         // The source is closed before the final provider-specific statement and before the target
         // is finished.
-        source.Close();
+        source.Disconnect();
         text = StringTable.GetString(726599);
         if (StringEquality.AreEqual(settings.ProviderName, StringTable.GetString(772760)))
         {
@@ -1185,8 +1185,8 @@ internal sealed partial class BackupJob2
         }
         if (!isAutomated)
         {
-            target.Finish("");
-            target.Close();
+            target.Save("");
+            target.Disconnect();
         }
         return true;
     }

@@ -44,7 +44,7 @@ internal sealed partial class BackupJob2
 		target.ProviderName2 = settings.DatabaseType;
 		source.ConnectionString = sourceConnection;
 		source.ProviderName2 = StringTable.GetString(656625);
-		source.Prepare();
+		source.Connect();
 		// The progress bar runs from 0 to 11 in steps of 1; each ProgressReset.Advance below moves
 		// it one step, so adding or removing a step means changing the maximum too.
 		ActionRunnerC.SetMinimum(progress, 0);
@@ -60,7 +60,7 @@ internal sealed partial class BackupJob2
 			if (session.Connect(targetConnection, settings.DatabaseType))
 			{
 				target.Options = settings;
-				target.Prepare();
+				target.Connect();
 				session.Connection = target;
 				// If the database cannot be selected the export stops before anything is written,
 				// after telling the user.
@@ -1230,7 +1230,7 @@ internal sealed partial class BackupJob2
 
 		// The source is closed before the closing statement, which is paired with the one run
 		// before the type step.
-		source.Close();
+		source.Disconnect();
 		sql = StringTable.GetString(767209);
 		if (StringEquality.AreEqual(settings.DatabaseType, StringTable.GetString(662379)))
 		{
@@ -1241,7 +1241,7 @@ internal sealed partial class BackupJob2
 		if (!isAutomated)
 		{
 			target.Save("");
-			target.Close();
+			target.Disconnect();
 		}
 		return true;
 	}

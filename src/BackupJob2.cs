@@ -106,7 +106,7 @@ internal sealed partial class BackupJob2
 				if (session.erv(connectionString, settings.dms))
 				{
 					loader.Options = settings;
-					loader.eib();
+					loader.Connect();
 					session.erq = loader;
 					if (!session.erw(settings.dnf))
 					{
@@ -2486,8 +2486,8 @@ internal sealed partial class BackupJob2
 			}
 			if (!isAutomated)
 			{
-				loader.eie("");
-				loader.eic();
+				loader.Save("");
+				loader.Disconnect();
 			}
 			if (StringComparer2.pho(errors, ""))
 			{

@@ -19,15 +19,15 @@ internal sealed partial class BucketClassifier
         messageLine.ProviderName2 = StringTable.GetString(46168);
         detailLine.ConnectionString = g;
         detailLine.ProviderName2 = StringTable.GetString(46168);
-        messageLine.eib();
-        detailLine.eib();
+        messageLine.Connect();
+        detailLine.Connect();
         if (BuildReport())
         {
             esk(d);
         }
         // Both sources are closed whether or not BuildReport succeeded; an exception earlier skips
         // this.
-        messageLine.eic();
-        detailLine.eic();
+        messageLine.Disconnect();
+        detailLine.Disconnect();
     }
 }

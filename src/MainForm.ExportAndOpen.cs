@@ -375,7 +375,7 @@ internal sealed partial class MainForm : Form
 					return false;
 				}
 
-				if (!mlc.eib())
+				if (!mlc.Connect())
 				{
 					MessageBox.Show(StringTable.GetString(660436), StringTable.GetString(660372), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
 					return false;
@@ -407,7 +407,7 @@ internal sealed partial class MainForm : Form
 				ItemVisibilitySetter.trj(mgq, true);
 				mkj.dur(StringTable.GetString(660069), ref mlc);
 				mlc.FillTables();
-				mlc.eie("");
+				mlc.Save("");
 				text = StringTable.GetString(660231);
 				mlc.OpenConnection(text);
 				mkj.dot = false;
@@ -440,7 +440,7 @@ internal sealed partial class MainForm : Form
 	{
 		ceg.uci(mgm);
 		// Any failure here blocks readiness regardless of showMessage.
-		if (!mkj.dtg.eie(""))
+		if (!mkj.dtg.Save(""))
 		{
 			MessageBox.Show(StringTable.GetString(666206), StringTable.GetString(666179), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
 			return false;

@@ -176,21 +176,21 @@ internal sealed partial class MainForm : Form
 
                             if (session.CanConnect(strTargetFile, options.ProviderName))
                             {
-                                targetLoader.Open();
+                                targetLoader.Connect();
                                 session.Loader = targetLoader;
 
                                 if (!session.Authenticate(options.AccessKey))
                                 {
                                     // The target is closed before throwing so that no connection
                                     // is left open when the catch below reports the message.
-                                    targetLoader.Close();
+                                    targetLoader.Disconnect();
                                     blnError = true;
                                     throw new Exception(StringTable.GetString(667967));
                                 }
                             }
                             else
                             {
-                                targetLoader.Close();
+                                targetLoader.Disconnect();
                                 blnError = true;
                                 throw new Exception(StringTable.GetString(667967));
                             }
@@ -209,7 +209,7 @@ internal sealed partial class MainForm : Form
                             sourceLoader.ProviderName2 = StringTable.GetString(673380);
 
                         sourceLoader.ConnectionString = strSourceFile;
-                        sourceLoader.Open();
+                        sourceLoader.Connect();
 
                         if (sourceLoader.FillOrderedDictionary(ref records))
                         {
@@ -301,17 +301,17 @@ internal sealed partial class MainForm : Form
                         // loader belongs to the editor.
                         if (!blnBatch)
                         {
-                            targetLoader.Commit("");
-                            targetLoader.Close();
+                            targetLoader.Save("");
+                            targetLoader.Disconnect();
                         }
 
-                        sourceLoader.Close();
+                        sourceLoader.Disconnect();
                     }
                     catch (Exception ex)
                     {
                         if (!blnBatch)
-                            targetLoader.Close();
-                        sourceLoader.Close();
+                            targetLoader.Disconnect();
+                        sourceLoader.Disconnect();
                         MessageBox.Show(ex.Message, StringTable.GetString(663844), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         statusLabel.Text = StringTable.GetString(673281);
                         blnError = true;

@@ -41,7 +41,7 @@ internal sealed partial class MainForm : Form
 			return;
 		LineParser parser = new LineParser { Options = options, Output = editorState };
 		parser.ReadFile(openDataDialog.FileName);
-		editorState.Commit("");
+		editorState.Save("");
 		if (parser.ErrorLog != "")
 			MessageBox.Show(parser.ErrorLog);
 	}

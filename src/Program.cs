@@ -40,7 +40,7 @@ internal sealed partial class BackupJob2
         target.ProviderName2 = settings.dms;
         source.ConnectionString = sourceConnection;
         source.ProviderName2 = StringTable.GetString(735184);
-        source.eib();
+        source.Connect();
         ActionRunnerC.qhl(progressBar, 0);
         ProgressHelper.qdv(progressBar, 11);
         ActionRunnerA.qhn(progressBar, 0);
@@ -57,7 +57,7 @@ internal sealed partial class BackupJob2
                 if (session.erv(targetConnection, settings.dms))
                 {
                     target.Options = settings;
-                    target.eib();
+                    target.Connect();
                     session.erq = target;
                     if (!session.erw(settings.dnf))
                     {
@@ -329,7 +329,7 @@ internal sealed partial class BackupJob2
             ExceptionFormatter.qbt(ex);
             ProgressReset.qdz(progressBar);
             UiPump.qeb();
-            source.eic();
+            source.Disconnect();
             sql = StringTable.GetString(738000);
             if (StringEquality.pmg(settings.dms, StringTable.GetString(734960)))
             {
@@ -337,14 +337,14 @@ internal sealed partial class BackupJob2
             }
             if (!isAutomated)
             {
-                target.eie("");
-                target.eic();
+                target.Save("");
+                target.Disconnect();
             }
             return false;
         }
         ProgressReset.qdz(progressBar);
         UiPump.qeb();
-        source.eic();
+        source.Disconnect();
         sql = StringTable.GetString(738000);
         if (StringEquality.pmg(settings.dms, StringTable.GetString(734960)))
         {
@@ -352,8 +352,8 @@ internal sealed partial class BackupJob2
         }
         if (!isAutomated)
         {
-            target.eie("");
-            target.eic();
+            target.Save("");
+            target.Disconnect();
         }
         return true;
     }
@@ -376,7 +376,7 @@ internal sealed partial class BackupJob2
             if (session.erv(targetConnection, settings.dms))
             {
                 target.Options = settings;
-                target.eib();
+                target.Connect();
                 session.erq = target;
                 if (!session.erw(settings.dnf))
                 {
@@ -535,8 +535,8 @@ internal sealed partial class BackupJob2
         }
         if (!isAutomated)
         {
-            target.eie("");
-            target.eic();
+            target.Save("");
+            target.Disconnect();
         }
         if (!succeeded)
         {

@@ -13,14 +13,6 @@ internal sealed partial class RecordLoader
 	internal Hashtable ehj => this.Parameters;
 	internal Hashtable ehk => this.Cache;
 	internal float ehr => this.Ratio;
-	internal bool eib() => this.Connect();
-	internal bool Open() => this.Connect();
-	internal bool Prepare() => this.Connect();
-	internal bool eic() => this.Disconnect();
-	internal bool Close() => this.Disconnect();
-	internal bool eie(string path = "") => this.Save(path);
-	internal bool Commit(string path = "") => this.Save(path);
-	internal bool Finish(string path = "") => this.Save(path);
 	internal bool eii(ref Hashtable summary, ref Hashtable hardware, ref Hashtable extendedHardware, ref ArrayList software, ref ArrayList disks, ref ArrayList auxiliaryList1, ref ArrayList auxiliaryList2, ref ArrayList driveSlots, ref ArrayList secondarySlots, string pcName, ref Bitmap smallIcon, ref Bitmap largeIcon, ref string imageLocation, ref float ratio, bool collectSummary, ref ArrayList shortSoftware) => this.LoadCatalog(ref summary, ref hardware, ref extendedHardware, ref software, ref disks, ref auxiliaryList1, ref auxiliaryList2, ref driveSlots, ref secondarySlots, pcName, ref smallIcon, ref largeIcon, ref imageLocation, ref ratio, collectSummary, ref shortSoftware);
 	internal bool eim(string statement) => this.OpenConnection(statement);
 	internal bool Execute(string statement) => this.OpenConnection(statement);

@@ -68,7 +68,7 @@ public class JobTests
             // The source loader as ProcessSelectedFiles makes it for the plain ending.
             RecordLoader sourceLoader = new RecordLoader { ProviderName2 = StringTable.GetString(673380), ConnectionString = source };
             OrderedDictionary records = new OrderedDictionary();
-            sourceLoader.Open();
+            sourceLoader.Connect();
 
             // MainForm builds no report and runs none of BackupForm's steps without records.
             Assert.False(sourceLoader.FillOrderedDictionary(ref records));
