@@ -170,7 +170,7 @@ internal sealed partial class GridEditorForm2 : Form
 					{
 						value = Str(779413);
 						string message = Str(779359);
-						Store.Log(message);
+						Store.OpenConnection(message);
 					}
 				}
 
@@ -1549,7 +1549,7 @@ internal sealed partial class GridEditorForm2 : Form
 					if (StringEquality.AreEqual(Read(row, 734020), Str(779478)))
 					{
 						string message = StringAppender.Concat(Str(733996), Read(row, 778395));
-						Store.Log(message);
+						Store.OpenConnection(message);
 					}
 					else
 					{
@@ -1630,7 +1630,7 @@ internal sealed partial class GridEditorForm2 : Form
 					if (StringEquality.AreEqual(Read(row, 734020), Str(779478)))
 					{
 						string message = StringAppender.Concat(Str(733333), Read(row, 778395));
-						Store.Log(message);
+						Store.OpenConnection(message);
 					}
 					else
 					{
@@ -1716,7 +1716,7 @@ internal sealed partial class GridEditorForm2 : Form
 					if (!ListContains.Check(detailNames, Read(row, 739741)))
 					{
 						string message = StringAppender.Concat(Str(739696), Read(row, 778395));
-						Store.Log(message);
+						Store.OpenConnection(message);
 					}
 					else
 					{
@@ -1748,7 +1748,7 @@ internal sealed partial class GridEditorForm2 : Form
 			if (!Options.IncrementalMode)
 			{
 				string notice = Str(740740);
-				Store.Log(notice);
+				Store.OpenConnection(notice);
 			}
 
 			// In the "all" mode, incremental mode and the enable check are not allowed together.

@@ -122,7 +122,7 @@ internal sealed partial class MeasurementSet
             // is set. The closing statement is guarded by the same condition on both exit paths.
             if (StringEquality.AreEqual(ScanModel.StorageMode, StringTable.GetString(691316)) & useTransaction)
             {
-                Primary.Execute(query);
+                Primary.OpenConnection(query);
             }
 
             for (int groupIndex = ConstantProvider.GetInt(1); groupIndex < ListCounter.Count(ScanModel.GroupIds); groupIndex = checked(groupIndex + ConstantProvider.GetInt(3)))
@@ -794,7 +794,7 @@ internal sealed partial class MeasurementSet
             query = StringTable.GetString(714622);
             if (StringEquality.AreEqual(ScanModel.StorageMode, StringTable.GetString(691316)) & useTransaction)
             {
-                Primary.Execute(query);
+                Primary.OpenConnection(query);
             }
             // The error path returns a different value from normal completion, which lets callers
             // tell the two apart.
@@ -804,7 +804,7 @@ internal sealed partial class MeasurementSet
         query = StringTable.GetString(714622);
         if (StringEquality.AreEqual(ScanModel.StorageMode, StringTable.GetString(691316)) & useTransaction)
         {
-            Primary.Execute(query);
+            Primary.OpenConnection(query);
         }
         return ConstantProvider.GetInt(3) != 0;
     }
