@@ -106,7 +106,7 @@ internal sealed partial class BucketClassifier {
             stamp = StringJoiner2.pke(stampParts);
             // If the component list cannot be read, nothing is built and the method still returns
             // true.
-            if (this.Status.eit(ref components, StringTable.GetString(52151), StringTable.GetString(52110), "", false)) {
+            if (this.Status.FillRecordMaps(ref components, StringTable.GetString(52151), StringTable.GetString(52110), "", false)) {
                 ActionRunnerC.qhl(this.progressBar, 0);
                 ProgressHelper.qdv(this.progressBar, ListCounter.qdr(components));
                 ActionRunnerD.qhp(this.progressBar, 1);
@@ -127,7 +127,7 @@ internal sealed partial class BucketClassifier {
                     // component's account record.
                     accountCode = "";
                     filter = StringAppender.ovq(StringTable.GetString(53128), modelCode);
-                    if (this.Status.eit(ref records, StringTable.GetString(53113), StringTable.GetString(53103), filter, false)) {
+                    if (this.Status.FillRecordMaps(ref records, StringTable.GetString(53113), StringTable.GetString(53103), filter, false)) {
                         record = (Hashtable)ListAccess.qdb(records, 0);
                         text = "";
                         if (KeyChecker.ppa(record, StringTable.GetString(53093))) {
@@ -160,7 +160,7 @@ internal sealed partial class BucketClassifier {
                         // through the outer catch.
                         throw ExceptionFactory.pwd(StringTable.GetString(52882));
                     }
-                    if (this.Status.eit(ref records, StringTable.GetString(52800), StringTable.GetString(53103), "", false)) {
+                    if (this.Status.FillRecordMaps(ref records, StringTable.GetString(52800), StringTable.GetString(53103), "", false)) {
                         record = (Hashtable)ListAccess.qdb(records, 0);
                         if (StringEquality.pmg(accountCode, "")) {
                             if (KeyChecker.ppa(record, StringTable.GetString(49481))) {
@@ -188,7 +188,7 @@ internal sealed partial class BucketClassifier {
                         this.isRunning = true;
                     }
                     filter = StringAppender.ovq(StringTable.GetString(53128), modelCode);
-                    if (this.Status.eit(ref records, StringTable.GetString(49195), StringTable.GetString(53103), filter, false)) {
+                    if (this.Status.FillRecordMaps(ref records, StringTable.GetString(49195), StringTable.GetString(53103), filter, false)) {
                         record = (Hashtable)ListAccess.qdb(records, 0);
                         if (KeyChecker.ppa(record, StringTable.GetString(49187))) {
                             heightText = ObjectToString.ovo(HashtableReader.ppc(record, StringTable.GetString(49187)));
@@ -203,7 +203,7 @@ internal sealed partial class BucketClassifier {
                         throw ExceptionFactory.pwd(StringTable.GetString(51192));
                     }
                     filter = StringAppender.ovq(StringTable.GetString(53128), modelCode);
-                    if (this.Status.eit(ref records, StringTable.GetString(51136), StringTable.GetString(51130), filter, false)) {
+                    if (this.Status.FillRecordMaps(ref records, StringTable.GetString(51136), StringTable.GetString(51130), filter, false)) {
                         for (int j = 0; j < ListCounter.qdr(records); j++) {
                             record = (Hashtable)ListAccess.qdb(records, j);
                             // Records whose field contains the character ohc(23) are ignored
@@ -251,7 +251,7 @@ internal sealed partial class BucketClassifier {
                                                     rate = ConstantProvider.ohf(0);
                                                     rateColumn = this.GetRateColumn(sizeCode);
                                                     text = FormatJoiner.phc(this.BuildFilter(StringTable.GetString(51062), lineId), StringTable.GetString(51054), groupCode, StringTable.GetString(51040));
-                                                    this.detailLine.eit(ref lookup, StringTable.GetString(51024), StringTable.GetString(51062), text, false);
+                                                    this.detailLine.FillRecordMaps(ref lookup, StringTable.GetString(51024), StringTable.GetString(51062), text, false);
                                                     if (ListCounter.qdr(lookup) > 0)
                                                     {
                                                         lookupRecord = (Hashtable)ListAccess.qdb(lookup, 0);
@@ -267,7 +267,7 @@ internal sealed partial class BucketClassifier {
                                                         slotIndex = NumberParser2.ParseInt(ObjectToString.ovo(HashtableReader.ppc(lookupRecord, StringTable.GetString(50964))));
                                                     }
                                                     text = StringAppender.ovq(StringTable.GetString(50949), IntToString.pvz(ref slotIndex));
-                                                    this.detailLine.eit(ref lookup, StringTable.GetString(50931), StringTable.GetString(50813), text, false);
+                                                    this.detailLine.FillRecordMaps(ref lookup, StringTable.GetString(50931), StringTable.GetString(50813), text, false);
                                                     if (ListCounter.qdr(lookup) > 0)
                                                     {
                                                         lookupRecord = (Hashtable)ListAccess.qdb(lookup, 0);
@@ -275,7 +275,7 @@ internal sealed partial class BucketClassifier {
                                                     }
                                                     groupIndex = 0;
                                                     text = StringAppender.ovq(StringTable.GetString(50804), groupCode);
-                                                    this.detailLine.eit(ref lookup, StringTable.GetString(50796), StringTable.GetString(50751), text, false);
+                                                    this.detailLine.FillRecordMaps(ref lookup, StringTable.GetString(50796), StringTable.GetString(50751), text, false);
                                                     if (ListCounter.qdr(lookup) > 0)
                                                     {
                                                         lookupRecord = (Hashtable)ListAccess.qdb(lookup, 0);
@@ -283,7 +283,7 @@ internal sealed partial class BucketClassifier {
                                                     }
                                                     itemIndex = 0;
                                                     text = StringJoiner.ConcatThree(StringTable.GetString(50742), itemId, StringTable.GetString(50730));
-                                                    this.detailLine.eit(ref lookup, StringTable.GetString(50697), StringTable.GetString(50813), text, false);
+                                                    this.detailLine.FillRecordMaps(ref lookup, StringTable.GetString(50697), StringTable.GetString(50813), text, false);
                                                     if (ListCounter.qdr(lookup) > 0)
                                                     {
                                                         lookupRecord = (Hashtable)ListAccess.qdb(lookup, 0);
@@ -298,7 +298,7 @@ internal sealed partial class BucketClassifier {
                                                     quoteParts[4] = StringTable.GetString(50656);
                                                     quoteParts[5] = this.BuildFilter(StringTable.GetString(57407), lineId);
                                                     text = StringJoiner2.pke(quoteParts);
-                                                    this.messageLine.eit(ref lookup, StringTable.GetString(57392), StringTable.GetString(50751), text, false);
+                                                    this.messageLine.FillRecordMaps(ref lookup, StringTable.GetString(57392), StringTable.GetString(50751), text, false);
                                                     if (ListCounter.qdr(lookup) > 0)
                                                     {
                                                         lookupRecord = (Hashtable)ListAccess.qdb(lookup, 0);
@@ -306,7 +306,7 @@ internal sealed partial class BucketClassifier {
                                                     }
                                                     baseAmount = ConstantProvider.ohf(0);
                                                     text = FormatJoiner.phc(StringTable.GetString(50742), itemId, StringTable.GetString(50674), groupCode);
-                                                    this.messageLine.eit(ref lookup, StringTable.GetString(59391), StringTable.GetString(50751), text, false);
+                                                    this.messageLine.FillRecordMaps(ref lookup, StringTable.GetString(59391), StringTable.GetString(50751), text, false);
                                                     if (ListCounter.qdr(lookup) > 0)
                                                     {
                                                         lookupRecord = (Hashtable)ListAccess.qdb(lookup, 0);
@@ -386,7 +386,7 @@ internal sealed partial class BucketClassifier {
                                                                 weight /= baseAmount;
                                                                 unitPrice = ConstantProvider.ohf(0);
                                                                 text = StringJoiner.ConcatThree(StringTable.GetString(50742), itemId, StringTable.GetString(50730));
-                                                                this.detailLine.eit(ref lookup, StringTable.GetString(50697), StringTable.GetString(11844), text, false);
+                                                                this.detailLine.FillRecordMaps(ref lookup, StringTable.GetString(50697), StringTable.GetString(11844), text, false);
                                                                 lookupRecord = (Hashtable)ListAccess.qdb(lookup, 0);
                                                                 divisor = ConstantProvider.ohf(0);
                                                                 divisor = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(lookupRecord, StringTable.GetString(11830))));
@@ -400,7 +400,7 @@ internal sealed partial class BucketClassifier {
                                                                 priceParts[3] = IntToString.pvz(ref itemIndex);
                                                                 priceParts[4] = StringTable.GetString(9951);
                                                                 text = StringJoiner2.pke(priceParts);
-                                                                this.detailLine.eit(ref lookup, StringTable.GetString(9506), StringTable.GetString(9317), text, false);
+                                                                this.detailLine.FillRecordMaps(ref lookup, StringTable.GetString(9506), StringTable.GetString(9317), text, false);
                                                                 for (int l = 0; l < ListCounter.qdr(lookup); l++)
                                                                 {
                                                                     lookupRecord = (Hashtable)ListAccess.qdb(lookup, l);
@@ -411,7 +411,7 @@ internal sealed partial class BucketClassifier {
                                                                     slotIndex = -1;
                                                                     ArrayList subLookup = ListFactory2.qcv();
                                                                     text = StringAppender.ovq(StringTable.GetString(20436), ObjectToString.ovo(HashtableReader.ppc(lookupRecord, StringTable.GetString(20405))));
-                                                                    this.detailLine.eit(ref subLookup, StringTable.GetString(50931), StringTable.GetString(50813), text, false);
+                                                                    this.detailLine.FillRecordMaps(ref subLookup, StringTable.GetString(50931), StringTable.GetString(50813), text, false);
                                                                     if (ListCounter.qdr(subLookup) > 0 && ListCounter.qdr(lookup) > 0)
                                                                     {
                                                                         slotIndex = NumberParser2.ParseInt(ObjectToString.ovo(HashtableReader.ppc((Hashtable)ListAccess.qdb(subLookup, 0), StringTable.GetString(50964))));
@@ -426,7 +426,7 @@ internal sealed partial class BucketClassifier {
                                                                     rateParts[3] = StringTable.GetString(20354);
                                                                     rateParts[4] = IntToString.pvz(ref slotIndex);
                                                                     text = StringJoiner2.pke(rateParts);
-                                                                    this.detailLine.eit(ref subLookup, StringTable.GetString(51024), StringTable.GetString(51062), text, false);
+                                                                    this.detailLine.FillRecordMaps(ref subLookup, StringTable.GetString(51024), StringTable.GetString(51062), text, false);
                                                                     if (ListCounter.qdr(subLookup) > 0)
                                                                     {
                                                                         Hashtable rateRecord = (Hashtable)ListAccess.qdb(subLookup, 0);
@@ -443,7 +443,7 @@ internal sealed partial class BucketClassifier {
                                                                         // for this group and slot. The same style rule then
                                                                         // zeroes the rate.
                                                                         text = FormatJoiner.phc(this.BuildFilter(StringTable.GetString(51062), lineId), StringTable.GetString(51054), groupCode, StringTable.GetString(20265));
-                                                                        this.detailLine.eit(ref subLookup, StringTable.GetString(51024), StringTable.GetString(51062), text, false);
+                                                                        this.detailLine.FillRecordMaps(ref subLookup, StringTable.GetString(51024), StringTable.GetString(51062), text, false);
                                                                         if (ListCounter.qdr(subLookup) > 0)
                                                                         {
                                                                             Hashtable fallbackRecord = (Hashtable)ListAccess.qdb(subLookup, 0);
@@ -486,7 +486,7 @@ internal sealed partial class BucketClassifier {
                                                                 // row receives 0.
                                                                 weight = netTotal;
                                                                 text = FormatJoiner.phc(StringTable.GetString(19913), itemId, StringTable.GetString(19881), this.BuildFilter(StringTable.GetString(57407), lineId));
-                                                                this.messageLine.eit(ref lookup, StringTable.GetString(19706), StringTable.GetString(50751), text, false);
+                                                                this.messageLine.FillRecordMaps(ref lookup, StringTable.GetString(19706), StringTable.GetString(50751), text, false);
                                                                 lookupRecord = (Hashtable)ListAccess.qdb(lookup, 0);
                                                                 rateText = ObjectToString.ovo(HashtableReader.ppc(lookupRecord, StringTable.GetString(19672)));
                                                                 priceText = ObjectToString.ovo(HashtableReader.ppc(lookupRecord, StringTable.GetString(19651)));
@@ -512,7 +512,7 @@ internal sealed partial class BucketClassifier {
                                                                 {
                                                                     text = FormatJoiner.phc(StringTable.GetString(19913), itemId, StringTable.GetString(23942), this.BuildFilter(StringTable.GetString(57407), lineId));
                                                                 }
-                                                                this.messageLine.eit(ref lookup, StringTable.GetString(19706), StringTable.GetString(50751), text, false);
+                                                                this.messageLine.FillRecordMaps(ref lookup, StringTable.GetString(19706), StringTable.GetString(50751), text, false);
                                                                 if (ListCounter.qdr(lookup) > 0)
                                                                 {
                                                                     for (int m = 0; m < ListCounter.qdr(lookup); m++)
@@ -537,7 +537,7 @@ internal sealed partial class BucketClassifier {
                                                                 {
                                                                     text = FormatJoiner.phc(StringTable.GetString(19913), itemId, StringTable.GetString(100858), this.BuildFilter(StringTable.GetString(57407), lineId));
                                                                 }
-                                                                this.messageLine.eit(ref lookup, StringTable.GetString(19706), StringTable.GetString(50751), text, false);
+                                                                this.messageLine.FillRecordMaps(ref lookup, StringTable.GetString(19706), StringTable.GetString(50751), text, false);
                                                                 if (ListCounter.qdr(lookup) > 0)
                                                                 {
                                                                     for (int n = 0; n < ListCounter.qdr(lookup); n++)
@@ -562,7 +562,7 @@ internal sealed partial class BucketClassifier {
                                                                 {
                                                                     text = FormatJoiner.phc(StringTable.GetString(19913), itemId, StringTable.GetString(109657), this.BuildFilter(StringTable.GetString(57407), lineId));
                                                                 }
-                                                                this.messageLine.eit(ref lookup, StringTable.GetString(19706), StringTable.GetString(50751), text, false);
+                                                                this.messageLine.FillRecordMaps(ref lookup, StringTable.GetString(19706), StringTable.GetString(50751), text, false);
                                                                 if (ListCounter.qdr(lookup) > 0)
                                                                 {
                                                                     for (int p = 0; p < ListCounter.qdr(lookup); p++)
@@ -576,7 +576,7 @@ internal sealed partial class BucketClassifier {
                                                                 }
                                                                 patternText = "";
                                                                 text = StringJoiner.ConcatThree(StringTable.GetString(107506), itemId, StringTable.GetString(50730));
-                                                                this.messageLine.eit(ref lookup, StringTable.GetString(107478), StringTable.GetString(50751), text, false);
+                                                                this.messageLine.FillRecordMaps(ref lookup, StringTable.GetString(107478), StringTable.GetString(50751), text, false);
                                                                 if (ListCounter.qdr(lookup) > 0)
                                                                 {
                                                                     lookupRecord = (Hashtable)ListAccess.qdb(lookup, 0);

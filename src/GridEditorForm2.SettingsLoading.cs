@@ -84,7 +84,7 @@ internal sealed partial class GridEditorForm2 : Form
 
 			// Main settings table. Only the first row returned is read. If TryLoad succeeds with
 			// zero rows, the cast of element 0 throws and the catch block reports a load error.
-			if (Store.TryLoad(ref rows, Str(778416), Str(778395), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(778416), Str(778395), "", false))
 			{
 				row = (Hashtable)ListAccess.Get(rows, 0);
 				if (Has(row, 779737))
@@ -365,7 +365,7 @@ internal sealed partial class GridEditorForm2 : Form
 			}
 
 			// Export settings table. As with the main table, only the first row is used.
-			if (Store.TryLoad(ref rows, Str(784733), Str(778395), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(784733), Str(778395), "", false))
 			{
 				row = (Hashtable)ListAccess.Get(rows, 0);
 				if (Has(row, 784707))
@@ -788,7 +788,7 @@ internal sealed partial class GridEditorForm2 : Form
 			// Detail table. When it has no rows, only the canonical mode loses incremental. When
 			// it has rows, the "all" mode always loses incremental, and any other mode keeps it
 			// only if the first detail row matches the expected values exactly.
-			if (Store.TryLoad(ref rows, Str(732092), Str(732028), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(732092), Str(732028), "", false))
 			{
 				if (ListCounter.Count(rows) == 0)
 				{
@@ -866,7 +866,7 @@ internal sealed partial class GridEditorForm2 : Form
 			// The column cache is initialized before type rows are loaded, because each type row
 			// adds its entry to it.
 			CacheInitializer.Initialize(Options.ColumnCache);
-			if (Store.TryLoad(ref rows, Str(731463), Str(732028), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(731463), Str(732028), "", false))
 			{
 				for (int i = 0; i < ListCounter.Count(rows); i++)
 				{
@@ -920,7 +920,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 
-			if (Store.TryLoad(ref rows, Str(731191), Str(732028), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(731191), Str(732028), "", false))
 			{
 				for (int i = 0; i < ListCounter.Count(rows); i++)
 				{
@@ -935,7 +935,7 @@ internal sealed partial class GridEditorForm2 : Form
 						// Per-file values are matched to columns through the column Tag. Columns
 						// without a Tag are skipped.
 						string filter = StringAppender.Concat(Str(733099), value);
-						if (Store.TryLoad(ref subRows, Str(733037), Str(732028), filter, false))
+						if (Store.FillRecordMaps(ref subRows, Str(733037), Str(732028), filter, false))
 						{
 							for (int j = 0; j < ListCounter.Count(subRows); j++)
 							{
@@ -995,7 +995,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 
-			if (Store.TryLoad(ref rows, Str(732652), Str(732028), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(732652), Str(732028), "", false))
 			{
 				for (int i = 0; i < ListCounter.Count(rows); i++)
 				{
@@ -1075,7 +1075,7 @@ internal sealed partial class GridEditorForm2 : Form
 			// column reuses that column; otherwise a new column is inserted just before the amount
 			// column. For example, with the amount column at 9, the new column sits at 9 and the
 			// amount column moves to 10.
-			if (Store.TryLoad(ref rows, Str(729710), Str(732028), Str(729648), false))
+			if (Store.FillRecordMaps(ref rows, Str(729710), Str(732028), Str(729648), false))
 			{
 				for (int i = 0; i < ListCounter.Count(rows); i++)
 				{
@@ -1118,7 +1118,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 
-			if (Store.TryLoad(ref rows, Str(729437), Str(732028), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(729437), Str(732028), "", false))
 			{
 				for (int i = 0; i < ListCounter.Count(rows); i++)
 				{
@@ -1179,7 +1179,7 @@ internal sealed partial class GridEditorForm2 : Form
 				RecalculateColumnTotals();
 			}
 
-			if (Store.TryLoad(ref rows, Str(729710), Str(732028), Str(729174), false))
+			if (Store.FillRecordMaps(ref rows, Str(729710), Str(732028), Str(729174), false))
 			{
 				for (int i = 0; i < ListCounter.Count(rows); i++)
 				{
@@ -1197,7 +1197,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 
-			if (Store.TryLoad(ref rows, Str(729097), Str(778395), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(729097), Str(778395), "", false))
 			{
 				row = (Hashtable)ListAccess.Get(rows, 0);
 				if (Has(row, 731124) && StringEquality.AreEqual(Read(row, 731124), Str(784807)))
@@ -1303,7 +1303,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 
-			if (Store.TryLoad(ref rows, Str(730518), Str(732028), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(730518), Str(732028), "", false))
 			{
 				int targetRow = 0;
 				float amount = ConstantProvider.GetFloat(0);
@@ -1363,7 +1363,7 @@ internal sealed partial class GridEditorForm2 : Form
 				RecalculateTotals();
 			}
 
-			if (Store.TryLoad(ref rows, Str(730316), Str(732028), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(730316), Str(732028), "", false))
 			{
 				for (int i = 0; i < ListCounter.Count(rows); i++)
 				{
@@ -1406,7 +1406,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 
-			if (Store.TryLoad(ref rows, Str(736082), Str(732028), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(736082), Str(732028), "", false))
 			{
 				for (int i = 0; i < ListCounter.Count(rows); i++)
 				{
@@ -1449,7 +1449,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 
-			if (Store.TryLoad(ref rows, Str(735772), Str(732028), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(735772), Str(732028), "", false))
 			{
 				// The row count is set once up front, so the grid has one row per entry plus one
 				// extra row, and row headers can be set by index.
@@ -1471,7 +1471,7 @@ internal sealed partial class GridEditorForm2 : Form
 					ColumnDictionaryAdder.Add(entry.Values, Str(737129), Read(row, 737028));
 					ColumnDictionaryAdder.Add(entry.Values, Str(736886), Read(row, 736838));
 					string filter = StringAppender.Concat(Str(736831), Read(row, 778395));
-					if (Store.TryLoad(ref subRows, Str(736795), Str(778395), filter, false))
+					if (Store.FillRecordMaps(ref subRows, Str(736795), Str(778395), filter, false))
 					{
 						for (int j = 0; j < ListCounter.Count(subRows); j++)
 						{
@@ -1509,7 +1509,7 @@ internal sealed partial class GridEditorForm2 : Form
 			RebuildTargetGrid();
 			// Lookup values not yet in a combo are added before being selected, so the selection
 			// always finds an item.
-			if (Store.TryLoad(ref rows, Str(736679), Str(778395), "", false) && ListCounter.Count(rows) > 0)
+			if (Store.FillRecordMaps(ref rows, Str(736679), Str(778395), "", false) && ListCounter.Count(rows) > 0)
 			{
 				row = (Hashtable)ListAccess.Get(rows, 0);
 				if (!FileChecker.Contains(SelfInstanceHolder421.GetItems(lookupScopeCombo), Read(row, 736628)))
@@ -1534,7 +1534,7 @@ internal sealed partial class GridEditorForm2 : Form
 				SelfInstanceHolder302.SetText(exportEncodingCombo, Read(row, 734128));
 			}
 
-			if (Store.TryLoad(ref rows, Str(734042), Str(732028), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(734042), Str(732028), "", false))
 			{
 				DataGridViewComboBoxColumn editColumn = (DataGridViewComboBoxColumn)ColumnAccessor.Get(ColumnAccess.Columns(EditGrid), 1);
 				ComboBoxClearer.Clear(ComboBoxGetter.Items(editColumn));
@@ -1620,7 +1620,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 
-			if (Store.TryLoad(ref rows, Str(733457), Str(732028), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(733457), Str(732028), "", false))
 			{
 				DataGridViewComboBoxColumn ruleColumn = (DataGridViewComboBoxColumn)ColumnAccessor.Get(ColumnAccess.Columns(editGrid), 1);
 				ComboBoxClearer.Clear(ComboBoxGetter.Items(ruleColumn));
@@ -1677,7 +1677,7 @@ internal sealed partial class GridEditorForm2 : Form
 			// Both item lists are loaded after the edit and rule grids are filled.
 			LoadFirstItems();
 			LoadRuleItems();
-			if (Store.TryLoad(ref rows, Str(735139), Str(778395), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(735139), Str(778395), "", false))
 			{
 				for (int i = 0; i < ListCounter.Count(rows); i++)
 				{
@@ -1704,7 +1704,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 
-			if (Store.TryLoad(ref rows, Str(739860), Str(778395), "", false))
+			if (Store.FillRecordMaps(ref rows, Str(739860), Str(778395), "", false))
 			{
 				ComboBoxClearer.Clear(ComboBoxGetter.Items((DataGridViewComboBoxColumn)ColumnAccessor.Get(ColumnAccess.Columns(BackupGrid), 1)));
 				for (int i = 0; i < ListCounter.Count(rows); i++)
@@ -1739,7 +1739,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 
-			if (Store.TryLoad(ref rows, Str(740824), Str(778395), "", false) && ListCounter.Count(rows) > 0)
+			if (Store.FillRecordMaps(ref rows, Str(740824), Str(778395), "", false) && ListCounter.Count(rows) > 0)
 			{
 				row = (Hashtable)ListAccess.Get(rows, 0);
 				SelfInstanceHolder302.SetText(cachePathBox, Read(row, 740773));

@@ -134,7 +134,7 @@ internal sealed partial class MeasurementSet
 
                 // A failed lookup throws. The catch block shows the message and runs the closing
                 // statement, so groups already processed stay in the shared tables.
-                if (Primary.Query(ref results, StringTable.GetString(691294), StringTable.GetString(691287), query, ConstantProvider.GetInt(1) != 0))
+                if (Primary.FillRecordMaps(ref results, StringTable.GetString(691294), StringTable.GetString(691287), query, ConstantProvider.GetInt(1) != 0))
                 {
                     record = (Hashtable)ListAccess.Get(results, ConstantProvider.GetInt(1));
                 }
@@ -192,7 +192,7 @@ internal sealed partial class MeasurementSet
                 // every group. A failed lookup aborts the whole run through the catch block.
                 if (StringEquality.AreEqual(reference, ""))
                 {
-                    if (Primary.Query(ref results, StringTable.GetString(694533), StringTable.GetString(691287), "", ConstantProvider.GetInt(1) != 0))
+                    if (Primary.FillRecordMaps(ref results, StringTable.GetString(694533), StringTable.GetString(691287), "", ConstantProvider.GetInt(1) != 0))
                     {
                         record = (Hashtable)ListAccess.Get(results, ConstantProvider.GetInt(1));
                         reference = ObjectToString.Convert(HashtableReader.Get(record, StringTable.GetString(694505)));
@@ -215,7 +215,7 @@ internal sealed partial class MeasurementSet
                     query = StringAppender.Append(query, StringTable.GetString(696205));
                 }
 
-                if (!Primary.Query(ref results, StringTable.GetString(696186), StringTable.GetString(696180), query, ConstantProvider.GetInt(1) != 0))
+                if (!Primary.FillRecordMaps(ref results, StringTable.GetString(696186), StringTable.GetString(696180), query, ConstantProvider.GetInt(1) != 0))
                 {
                     throw ExceptionFactory.Create(StringTable.GetString(712205));
                 }

@@ -15,10 +15,6 @@ internal sealed partial class RecordLoader
 	internal float ehr => this.Ratio;
 	internal bool eii(ref Hashtable summary, ref Hashtable hardware, ref Hashtable extendedHardware, ref ArrayList software, ref ArrayList disks, ref ArrayList auxiliaryList1, ref ArrayList auxiliaryList2, ref ArrayList driveSlots, ref ArrayList secondarySlots, string pcName, ref Bitmap smallIcon, ref Bitmap largeIcon, ref string imageLocation, ref float ratio, bool collectSummary, ref ArrayList shortSoftware) => this.LoadCatalog(ref summary, ref hardware, ref extendedHardware, ref software, ref disks, ref auxiliaryList1, ref auxiliaryList2, ref driveSlots, ref secondarySlots, pcName, ref smallIcon, ref largeIcon, ref imageLocation, ref ratio, collectSummary, ref shortSoftware);
 	internal bool eip(string filter, int skuId, ref Bitmap photo, ref ArrayList entries, ref string photoText) => this.LoadEntries(filter, skuId, ref photo, ref entries, ref photoText);
-	internal bool eit(ref ArrayList rows, string tableName, string orderBy, string filter = "", bool silent = false) => this.FillRecordMaps(ref rows, tableName, orderBy, filter, silent);
-	internal bool TryLoad(ref ArrayList rows, string tableName, string orderBy, string filter = "", bool silent = false) => this.FillRecordMaps(ref rows, tableName, orderBy, filter, silent);
-	internal bool Query(ref ArrayList rows, string tableName, string orderBy, string filter = "", bool silent = false) => this.FillRecordMaps(ref rows, tableName, orderBy, filter, silent);
-	internal bool Load(ref ArrayList rows, string tableName, string orderBy, string filter = "", bool silent = false) => this.FillRecordMaps(ref rows, tableName, orderBy, filter, silent);
 	internal bool eiy(ref ArrayList items, string filter = "", string sort = "") => this.LoadItems(ref items, filter, sort);
 	internal bool LoadRows(ref ArrayList items, string filter = "", string sort = "") => this.LoadItems(ref items, filter, sort);
 	internal bool QueryDetails(ref ArrayList items, string filter = "", string sort = "") => this.LoadItems(ref items, filter, sort);

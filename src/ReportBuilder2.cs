@@ -121,7 +121,7 @@ internal sealed partial class ReportBuilder2
             documentCode = StringJoiner2.Join(dateParts);
             // When the first load fails the method still returns true with nothing built. Only the
             // later per-record lookups treat a failed load as an error.
-            if (Resolver.Load(ref rows, StringTable.GetString(47994), StringTable.GetString(47938), "", false))
+            if (Resolver.FillRecordMaps(ref rows, StringTable.GetString(47994), StringTable.GetString(47938), "", false))
             {
                 if (progressBar != null)
                 {
@@ -159,7 +159,7 @@ internal sealed partial class ReportBuilder2
                     // The filter is built by appending the raw operationId to a fixed prefix.
                     // Whatever the operation value contains ends up inside the query text.
                     whereClause = StringAppender.Concat(StringTable.GetString(57084), operationId);
-                    if (Resolver.Load(ref lookup, StringTable.GetString(57049), StringTable.GetString(57041), whereClause, false))
+                    if (Resolver.FillRecordMaps(ref lookup, StringTable.GetString(57049), StringTable.GetString(57041), whereClause, false))
                     {
                         // Only the first matching row is used. Further matches for the same
                         // operation are ignored.
@@ -214,7 +214,7 @@ internal sealed partial class ReportBuilder2
 
                     // This lookup has no filter, so it always reads the first row of that source,
                     // whatever the record being processed.
-                    if (Resolver.Load(ref lookup, StringTable.GetString(56400), StringTable.GetString(57041), "", false))
+                    if (Resolver.FillRecordMaps(ref lookup, StringTable.GetString(56400), StringTable.GetString(57041), "", false))
                     {
                         entry = (Hashtable)ListAccess.Get(lookup, 0);
                         // Because drawingCode was cleared for this record, this check is always
@@ -256,7 +256,7 @@ internal sealed partial class ReportBuilder2
                     }
 
                     whereClause = StringAppender.Concat(StringTable.GetString(57084), operationId);
-                    if (Resolver.Load(ref lookup, StringTable.GetString(5643), StringTable.GetString(57041), whereClause, false))
+                    if (Resolver.FillRecordMaps(ref lookup, StringTable.GetString(5643), StringTable.GetString(57041), whereClause, false))
                     {
                         entry = (Hashtable)ListAccess.Get(lookup, 0);
                         if (KeyChecker.Contains(entry, StringTable.GetString(19024)))
@@ -288,7 +288,7 @@ internal sealed partial class ReportBuilder2
                     }
 
                     whereClause = StringAppender.Concat(StringTable.GetString(57084), operationId);
-                    if (Resolver.Load(ref lookup, StringTable.GetString(18966), StringTable.GetString(18918), whereClause, false))
+                    if (Resolver.FillRecordMaps(ref lookup, StringTable.GetString(18966), StringTable.GetString(18918), whereClause, false))
                     {
                         // Each entry of the operation is turned into zero or more report rows. The
                         // filters below skip entries that cannot produce them.

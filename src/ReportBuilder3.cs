@@ -152,7 +152,7 @@ internal sealed partial class ReportBuilder3
 			dateLabel = StringJoiner2.pke(dateParts);
 			// If the top-level list query fails, the loop never runs and the method falls through
 			// to its normal return value.
-			if (Context.eit(ref rows, StringTable.GetString(51261), StringTable.GetString(51213), "", ConstantProvider.ohc(1) != 0))
+			if (Context.FillRecordMaps(ref rows, StringTable.GetString(51261), StringTable.GetString(51213), "", ConstantProvider.ohc(1) != 0))
 			{
 				if (euc != null)
 				{
@@ -184,7 +184,7 @@ internal sealed partial class ReportBuilder3
 					filter = StringAppender.ovq(StringTable.GetString(52553), EscapeQuotes(qciNumber));
 					// The quotation lookup is required. When it fails, the whole report is
 					// abandoned through the outer catch, not just this record.
-					if (!Context.eit(ref data, StringTable.GetString(52383), StringTable.GetString(49709), filter, ConstantProvider.ohc(1) != 0))
+					if (!Context.FillRecordMaps(ref data, StringTable.GetString(52383), StringTable.GetString(49709), filter, ConstantProvider.ohc(1) != 0))
 					{
 						throw ExceptionFactory.pwd(StringTable.GetString(49582));
 					}
@@ -229,7 +229,7 @@ internal sealed partial class ReportBuilder3
 					}
 					// This lookup has no filter, so every quotation reads the same source row.
 					// Failure aborts the report.
-					if (!Context.eit(ref data, StringTable.GetString(49546), StringTable.GetString(49709), "", ConstantProvider.ohc(1) != 0))
+					if (!Context.FillRecordMaps(ref data, StringTable.GetString(49546), StringTable.GetString(49709), "", ConstantProvider.ohc(1) != 0))
 					{
 						throw ExceptionFactory.pwd(StringTable.GetString(49448));
 					}
@@ -264,7 +264,7 @@ internal sealed partial class ReportBuilder3
 					}
 					filter = StringAppender.ovq(StringTable.GetString(52553), EscapeQuotes(qciNumber));
 					// The mould lookup is required as well; failure aborts the whole report.
-					if (!Context.eit(ref data, StringTable.GetString(49391), StringTable.GetString(49709), filter, ConstantProvider.ohc(1) != 0))
+					if (!Context.FillRecordMaps(ref data, StringTable.GetString(49391), StringTable.GetString(49709), filter, ConstantProvider.ohc(1) != 0))
 					{
 						throw ExceptionFactory.pwd(StringTable.GetString(49182));
 					}
@@ -292,7 +292,7 @@ internal sealed partial class ReportBuilder3
 					filter = StringAppender.ovq(StringTable.GetString(52553), EscapeQuotes(qciNumber));
 					// Unlike the lookups above, a failed reject/yield lookup skips only this
 					// quotation.
-					if (!Context.eit(ref data, StringTable.GetString(51154), StringTable.GetString(51148), filter, ConstantProvider.ohc(1) != 0))
+					if (!Context.FillRecordMaps(ref data, StringTable.GetString(51154), StringTable.GetString(51148), filter, ConstantProvider.ohc(1) != 0))
 					{
 						continue;
 					}

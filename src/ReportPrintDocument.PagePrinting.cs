@@ -447,7 +447,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
                 CursorY = e.MarginBounds.Top;
                 DrawColumnHeaders(e);
                 bool loaded = true;
-                if (!Layout.eit(ref DetailRecords, StringTable.GetString(370541), StringTable.GetString(370533), "", false))
+                if (!Layout.FillRecordMaps(ref DetailRecords, StringTable.GetString(370541), StringTable.GetString(370533), "", false))
                 {
                     loaded = false;
                 }
@@ -503,7 +503,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
                 CursorY = e.MarginBounds.Top;
                 DrawColumnHeaders(e);
                 bool loaded = true;
-                if (!Layout.eit(ref DetailRecords, StringTable.GetString(370472), StringTable.GetString(370533), "", false))
+                if (!Layout.FillRecordMaps(ref DetailRecords, StringTable.GetString(370472), StringTable.GetString(370533), "", false))
                 {
                     loaded = false;
                 }

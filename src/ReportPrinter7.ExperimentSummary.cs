@@ -418,7 +418,7 @@ internal sealed partial class ReportPrinter7
                     if (isLandscape)
                     {
                         query = StringAppender.ovq(StringTable.GetString(308280), sampleId);
-                        if (Printer.eit(ref queryResult, StringTable.GetString(314258), StringTable.GetString(314253), query, ConstantProvider.ohc(1) != 0) && ListCounter.qdr(queryResult) > ConstantProvider.ohc(1))
+                        if (Printer.FillRecordMaps(ref queryResult, StringTable.GetString(314258), StringTable.GetString(314253), query, ConstantProvider.ohc(1) != 0) && ListCounter.qdr(queryResult) > ConstantProvider.ohc(1))
                         {
                             table = (Hashtable)ListAccess.qdb(queryResult, ConstantProvider.ohc(1));
                             string dateText = ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(314238)));
