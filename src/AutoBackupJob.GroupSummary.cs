@@ -209,7 +209,7 @@ internal sealed partial class AutoBackupJob {
         sql = StringJoiner.ConcatThree(StringTable.GetString(504818), groupKey, StringTable.GetString(504799));
         // A failed query ends the method before any totals are written, so CurrentRow stays
         // cleared and nothing is cached for this group.
-        if (!Query.eiy(ref records, sql, "")) {
+        if (!Query.LoadItems(ref records, sql, "")) {
             return;
         }
         // recordCountA and recordCountB partition the records by type; every record lands in
@@ -244,7 +244,7 @@ internal sealed partial class AutoBackupJob {
             // Only the first detail row is used. unitCode, baseRate and overrideValue are not
             // reset between records, so a record whose detail row lacks a column inherits the
             // previous record's value.
-            if (Query.eiz(ref rows, sql) && rows.Count > 0) {
+            if (Query.LoadHistory(ref rows, sql) && rows.Count > 0) {
                 CachedValues = (Hashtable)rows[0];
                 if (CachedValues.ContainsKey(StringTable.GetString(504764))) {
                     unitCode = InputValidator.opf(ObjectToString.ovo(CachedValues[StringTable.GetString(504764)]));
@@ -338,7 +338,7 @@ internal sealed partial class AutoBackupJob {
                         // returns no row; the detailRow from a previous entry is then still used
                         // by the later lookups.
                         sql = FormatJoiner.phc(StringTable.GetString(461525), recordId, StringTable.GetString(461489), entryId);
-                        if (Query.eja(ref rows, sql, "", false)) {
+                        if (Query.LoadOrders(ref rows, sql, "", false)) {
                             detailRow = (Hashtable)rows[0];
                             flagAValue = StringTrimmer.pmy(ObjectToString.ovo(detailRow[StringTable.GetString(461454)]));
                             flagBValue = StringTrimmer.pmy(ObjectToString.ovo(detailRow[StringTable.GetString(461433)]));
@@ -921,7 +921,7 @@ internal sealed partial class AutoBackupJob {
             } else if (StringEquality.pmg(recordType, StringTable.GetString(577117))) {
                 sql = StringJoiner.ConcatThree(StringTable.GetString(504514), recordId, StringTable.GetString(504799));
                 extraRecordCount = 0;
-                if (Query.eja(ref rows, sql, "", false)) {
+                if (Query.LoadOrders(ref rows, sql, "", false)) {
                     for (int rowIndex = 0; rowIndex < rows.Count; rowIndex++) {
                         detailRow = (Hashtable)rows[rowIndex];
                         string rowKind = ObjectToString.ovo(detailRow[StringTable.GetString(504759)]);

@@ -189,7 +189,7 @@ internal sealed partial class BackupRunner
         // Collects the distinct item keys from the unfiltered query. The membership check keeps
         // each key once, in first-seen order.
         itemKeys = ListFactory2.qcv();
-        if (Loader.eiy(ref queryRows, "", ""))
+        if (Loader.LoadItems(ref queryRows, "", ""))
         {
             for (int rowIndex = ConstantProvider.ohc(1); rowIndex < ListCounter.qdr(queryRows); rowIndex = checked(rowIndex + ConstantProvider.ohc(3)))
             {
@@ -278,7 +278,7 @@ internal sealed partial class BackupRunner
                 referenceWeight = 1f;
             }
             query = "";
-            if (Loader.eiz(ref groupRows, query))
+            if (Loader.LoadHistory(ref groupRows, query))
             {
                 // The counters are reset each time the group query succeeds. This makes
                 // primaryCount and secondaryCount per-item record counts used as divisors later.
@@ -373,7 +373,7 @@ internal sealed partial class BackupRunner
                     query = StringJoiner2.pke(queryParts);
                     // Only the first returned row is used as the current record. The count check
                     // keeps the read at ListAccess from running on an empty result.
-                    if (Loader.eiy(ref queryRows, query, "") && ListCounter.qdr(queryRows) > ConstantProvider.ohc(1))
+                    if (Loader.LoadItems(ref queryRows, query, "") && ListCounter.qdr(queryRows) > ConstantProvider.ohc(1))
                     {
                         CurrentRecord = (Hashtable)ListAccess.qdb(queryRows, ConstantProvider.ohc(1));
                         if (KeyChecker.ppa(CurrentRecord, StringTable.GetString(531461)))
@@ -529,7 +529,7 @@ internal sealed partial class BackupRunner
                                     statusLabel = "";
                                     categoryLabel = "";
                                     HashtableClearer.qev(detailRecord);
-                                    if (Loader.eja(ref queryRows, query, "", ConstantProvider.ohc(1) != 0))
+                                    if (Loader.LoadOrders(ref queryRows, query, "", ConstantProvider.ohc(1) != 0))
                                     {
                                         detailRecord = (Hashtable)ListAccess.qdb(queryRows, ConstantProvider.ohc(1));
                                         detailCode = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(555811))));
@@ -646,7 +646,7 @@ internal sealed partial class BackupRunner
                                         ratioC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(639621))));
                                         query = FormatJoiner.phc(StringTable.GetString(546126), groupCode, StringTable.GetString(552159), entryCode);
                                         HashtableClearer.qev(detailRecord);
-                                        if (Loader.eja(ref queryRows, query, "", ConstantProvider.ohc(1) != 0))
+                                        if (Loader.LoadOrders(ref queryRows, query, "", ConstantProvider.ohc(1) != 0))
                                         {
                                             detailRecord = (Hashtable)ListAccess.qdb(queryRows, ConstantProvider.ohc(1));
                                         }
@@ -1179,7 +1179,7 @@ internal sealed partial class BackupRunner
                             if (StringEquality.pmg(recordKind, StringTable.GetString(640773)))
                             {
                                 query = StringJoiner.ConcatThree(StringTable.GetString(546126), groupCode, StringTable.GetString(531837));
-                                if (Loader.eja(ref queryRows, query, "", ConstantProvider.ohc(1) != 0))
+                                if (Loader.LoadOrders(ref queryRows, query, "", ConstantProvider.ohc(1) != 0))
                                 {
                                     for (int recordIndex = ConstantProvider.ohc(1); recordIndex < ListCounter.qdr(queryRows); recordIndex = checked(recordIndex + ConstantProvider.ohc(3)))
                                     {

@@ -228,7 +228,7 @@ internal sealed partial class BackupScanner
       }
 
       query = StringJoiner.pjo(StringTable.GetString(326898), filterKey, StringTable.GetString(326668));
-      if (Prompter.eiy(ref itemRows, query, ""))
+      if (Prompter.LoadItems(ref itemRows, query, ""))
       {
         activeCount = ConstantProvider.ohc(1);
         inactiveCount = ConstantProvider.ohc(1);
@@ -260,7 +260,7 @@ internal sealed partial class BackupScanner
 
           itemGroup = ObjectToString.ovo(HashtableReader.ppc(currentItem, StringTable.GetString(324285)));
           query = StringJoiner.pjo(StringTable.GetString(324207), itemId, StringTable.GetString(326668));
-          if (Prompter.eiz(ref detailRows, query))
+          if (Prompter.LoadHistory(ref detailRows, query))
           {
             lookupTable = (Hashtable)ListAccess.qdb(detailRows, ConstantProvider.ohc(1));
             if (KeyChecker.ppa(lookupTable, StringTable.GetString(324285)))
@@ -400,7 +400,7 @@ internal sealed partial class BackupScanner
                   query = FormatJoiner.phc(StringTable.GetString(324207), itemId, StringTable.GetString(372635), entryId);
                   columnKey = StringTable.GetString(368978);
                   HashtableClearer.qev(detailRow);
-                  if (Prompter.eja(ref detailRows, query, "", ConstantProvider.ohc(1) != 0))
+                  if (Prompter.LoadOrders(ref detailRows, query, "", ConstantProvider.ohc(1) != 0))
                   {
                     detailRow = (Hashtable)ListAccess.qdb(detailRows, ConstantProvider.ohc(1));
                     if (StringComparer2.pho(labelColumn, ""))
@@ -562,7 +562,7 @@ internal sealed partial class BackupScanner
                     percentC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(369762))));
                     query = FormatJoiner.phc(StringTable.GetString(324207), itemId, StringTable.GetString(372635), entryId);
                     HashtableClearer.qev(detailRow);
-                    if (Prompter.eja(ref detailRows, query, "", ConstantProvider.ohc(1) != 0))
+                    if (Prompter.LoadOrders(ref detailRows, query, "", ConstantProvider.ohc(1) != 0))
                     {
                       detailRow = (Hashtable)ListAccess.qdb(detailRows, ConstantProvider.ohc(1));
                     }
@@ -1141,7 +1141,7 @@ internal sealed partial class BackupScanner
           if (StringEquality.pmg(itemState, StringTable.GetString(385173)))
           {
             query = StringJoiner.pjo(StringTable.GetString(324207), itemId, StringTable.GetString(326668));
-            if (Prompter.eja(ref detailRows, query, "", ConstantProvider.ohc(1) != 0))
+            if (Prompter.LoadOrders(ref detailRows, query, "", ConstantProvider.ohc(1) != 0))
             {
               for (rowIndex = ConstantProvider.ohc(1); rowIndex < ListCounter.qdr(detailRows); rowIndex = checked(rowIndex + ConstantProvider.ohc(3)))
               {

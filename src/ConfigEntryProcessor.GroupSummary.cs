@@ -132,7 +132,7 @@ internal sealed partial class ConfigEntryProcessor
         matchedKeys = ListFactory2.qcv();
         // memberKeys receives each distinct value of the 237199 column once, in first-seen order.
         // Repeats from further rows are skipped.
-        if (QueryRunner.eiy(ref rows, "", ""))
+        if (QueryRunner.LoadItems(ref rows, "", ""))
         {
             for (int rowIndex = ConstantProvider.ohc(1); rowIndex < ListCounter.qdr(rows); rowIndex = checked(rowIndex + ConstantProvider.ohc(3)))
             {
@@ -200,7 +200,7 @@ internal sealed partial class ConfigEntryProcessor
                 finally { disposable = keys as IDisposable; if (disposable != null) DisposeHelper.ont(disposable); }
             }
             query = StringJoiner.ConcatThree(StringTable.GetString(237133), memberKey, StringTable.GetString(237124));
-            if (QueryRunner.eiy(ref memberRows, query, ""))
+            if (QueryRunner.LoadItems(ref memberRows, query, ""))
             {
                 typedCount = ConstantProvider.ohc(1);
                 untypedCount = ConstantProvider.ohc(1);
@@ -216,7 +216,7 @@ internal sealed partial class ConfigEntryProcessor
                     // An entry is skipped when its lookup fails or returns no more rows than the
                     // ohc(1) count. RowCache then holds the entry's first row, which is read for
                     // owner, weight, unit, base value and length below.
-                    if (!(QueryRunner.eiz(ref rows, query) && ListCounter.qdr(rows) > ConstantProvider.ohc(1))) continue;
+                    if (!(QueryRunner.LoadHistory(ref rows, query) && ListCounter.qdr(rows) > ConstantProvider.ohc(1))) continue;
                     RowCache = (Hashtable)ListAccess.qdb(rows, ConstantProvider.ohc(1));
                     ownerKey = ObjectToString.ovo(HashtableReader.ppc(RowCache, StringTable.GetString(237075)));
                     weight = NumberParser2.ParseInt(ObjectToString.ovo(HashtableReader.ppc(RowCache, StringTable.GetString(237057))));
@@ -280,7 +280,7 @@ internal sealed partial class ConfigEntryProcessor
                     // Without a member-entry row, the entry contributes nothing further.
                     // matchedKeys lists each member with at least one joined entry once. It later
                     // limits which Context.drp scopes are summed.
-                    if (!(QueryRunner.eiy(ref rows, query, "") && ListCounter.qdr(rows) > ConstantProvider.ohc(1))) continue;
+                    if (!(QueryRunner.LoadItems(ref rows, query, "") && ListCounter.qdr(rows) > ConstantProvider.ohc(1))) continue;
                     CurrentRow = (Hashtable)ListAccess.qdb(rows, ConstantProvider.ohc(1));
                     if (!KeyExists2.qgx(matchedKeys, memberKey)) ListAppender.qex(matchedKeys, memberKey);
                     weightTotal = checked(weightTotal + weight);
@@ -400,7 +400,7 @@ internal sealed partial class ConfigEntryProcessor
                             status = "";
                             categoryLabel = "";
                             HashtableClearer.qev(detailRow);
-                            if (QueryRunner.eja(ref rows, query, "", ConstantProvider.ohc(1) != 0))
+                            if (QueryRunner.LoadOrders(ref rows, query, "", ConstantProvider.ohc(1) != 0))
                             {
                                 detailRow = (Hashtable)ListAccess.qdb(rows, ConstantProvider.ohc(1));
                                 detailA = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(252835))));
@@ -468,7 +468,7 @@ internal sealed partial class ConfigEntryProcessor
                                 // The detail row is read again after the inclusion test. The
                                 // breakdown below therefore sees this item's row, or an empty one
                                 // when the lookup fails.
-                                if (QueryRunner.eja(ref rows, query, "", ConstantProvider.ohc(1) != 0)) detailRow = (Hashtable)ListAccess.qdb(rows, ConstantProvider.ohc(1));
+                                if (QueryRunner.LoadOrders(ref rows, query, "", ConstantProvider.ohc(1) != 0)) detailRow = (Hashtable)ListAccess.qdb(rows, ConstantProvider.ohc(1));
                                 // The per-column breakdown runs only when Context.dng equals
                                 // 255437 and the entry belongs to groupKey, either directly or
                                 // through the owner rewrite above.
@@ -841,7 +841,7 @@ internal sealed partial class ConfigEntryProcessor
                         // its size is above ohe(0). Rows whose size parses to ohe(0) or less are
                         // therefore never dropped by that filter.
                         query = StringJoiner.ConcatThree(StringTable.GetString(236792), entryId, StringTable.GetString(237124));
-                        if (QueryRunner.eja(ref rows, query, "", ConstantProvider.ohc(1) != 0))
+                        if (QueryRunner.LoadOrders(ref rows, query, "", ConstantProvider.ohc(1) != 0))
                         {
                             for (int detailIndex = ConstantProvider.ohc(1); detailIndex < ListCounter.qdr(rows); detailIndex = checked(detailIndex + ConstantProvider.ohc(3)))
                             {

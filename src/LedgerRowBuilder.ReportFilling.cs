@@ -211,7 +211,7 @@ internal sealed partial class LedgerRowBuilder
 		// Distinct group keys, in first-seen order. Each key becomes one pass of the group loop
 		// below.
 		keyList = new ArrayList();
-		if (Repository.eiy(ref lookupList, "", ""))
+		if (Repository.LoadItems(ref lookupList, "", ""))
 		{
 			for (int i = 0; i < lookupList.Count; i++)
 			{
@@ -286,7 +286,7 @@ internal sealed partial class LedgerRowBuilder
 				groupWeight = 1f;
 			}
 			query = string.Concat(new string[] { StringTable.GetString(301772), groupKey, StringTable.GetString(301763), pMixStr, StringTable.GetString(301734) });
-			if (Repository.eiy(ref resultRows, query, ""))
+			if (Repository.LoadItems(ref resultRows, query, ""))
 			{
 				// The per-group type counters are reset only when the group query returns rows. If
 				// the query fails, the values from the previous group remain.
@@ -297,7 +297,7 @@ internal sealed partial class LedgerRowBuilder
 					currentRow = (Hashtable)resultRows[i];
 					rowId = Convert.ToString(currentRow[StringTable.GetString(301718)]);
 					query = StringTable.GetString(301681) + rowId;
-					if (!Repository.eiz(ref lookupList, query) || lookupList.Count <= 0)
+					if (!Repository.LoadHistory(ref lookupList, query) || lookupList.Count <= 0)
 					{
 						continue;
 					}
@@ -345,7 +345,7 @@ internal sealed partial class LedgerRowBuilder
 					}
 
 					query = string.Concat(new string[] { StringTable.GetString(301681), rowId, StringTable.GetString(301563), groupKey, StringTable.GetString(301734) });
-					if (!Repository.eiy(ref lookupList, query, "") || lookupList.Count <= 0)
+					if (!Repository.LoadItems(ref lookupList, query, "") || lookupList.Count <= 0)
 					{
 						continue;
 					}
@@ -484,7 +484,7 @@ internal sealed partial class LedgerRowBuilder
 							// lookup leaves them empty rather than holding the previous record's
 							// values.
 							detailRow.Clear();
-							if (Repository.eja(ref lookupList, query, "", false))
+							if (Repository.LoadOrders(ref lookupList, query, "", false))
 							{
 								detailRow = (Hashtable)lookupList[0];
 								attrA = Convert.ToString(detailRow[StringTable.GetString(305324)]).Trim();
@@ -562,7 +562,7 @@ internal sealed partial class LedgerRowBuilder
 								pctC = NumberParser2.ParseDouble(Convert.ToString(hash[StringTable.GetString(309677)]));
 								query = string.Concat(StringTable.GetString(300796), rowId, StringTable.GetString(300780), lineNo);
 								detailRow.Clear();
-								if (Repository.eja(ref lookupList, query, "", false))
+								if (Repository.LoadOrders(ref lookupList, query, "", false))
 								{
 									detailRow = (Hashtable)lookupList[0];
 								}
@@ -1047,7 +1047,7 @@ internal sealed partial class LedgerRowBuilder
 						// same drl/drm rules as above, and also when their size is positive but
 						// below the item minimum.
 						query = StringTable.GetString(300796) + rowId + StringTable.GetString(301734);
-						if (Repository.eja(ref lookupList, query, "", false))
+						if (Repository.LoadOrders(ref lookupList, query, "", false))
 						{
 							for (int k = 0; k < lookupList.Count; k++)
 							{

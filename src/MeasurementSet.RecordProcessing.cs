@@ -143,7 +143,7 @@ internal sealed partial class MeasurementSet
                     throw ExceptionFactory.Create(StringTable.GetString(691269));
                 }
 
-                if (Primary.QueryDetails(ref results, query, ""))
+                if (Primary.LoadItems(ref results, query, ""))
                 {
                     record = (Hashtable)ListAccess.Get(results, ConstantProvider.GetInt(1));
                     category = ObjectToString.Convert(HashtableReader.Get(record, StringTable.GetString(691234)));
@@ -178,7 +178,7 @@ internal sealed partial class MeasurementSet
                     throw ExceptionFactory.Create(StringTable.GetString(694578));
                 }
 
-                if (Primary.QuerySummary(ref results, query))
+                if (Primary.LoadHistory(ref results, query))
                 {
                     record = (Hashtable)ListAccess.Get(results, ConstantProvider.GetInt(1));
                     flagText = ObjectToString.Convert(HashtableReader.Get(record, StringTable.GetString(691222)));

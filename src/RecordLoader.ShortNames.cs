@@ -15,14 +15,6 @@ internal sealed partial class RecordLoader
 	internal float ehr => this.Ratio;
 	internal bool eii(ref Hashtable summary, ref Hashtable hardware, ref Hashtable extendedHardware, ref ArrayList software, ref ArrayList disks, ref ArrayList auxiliaryList1, ref ArrayList auxiliaryList2, ref ArrayList driveSlots, ref ArrayList secondarySlots, string pcName, ref Bitmap smallIcon, ref Bitmap largeIcon, ref string imageLocation, ref float ratio, bool collectSummary, ref ArrayList shortSoftware) => this.LoadCatalog(ref summary, ref hardware, ref extendedHardware, ref software, ref disks, ref auxiliaryList1, ref auxiliaryList2, ref driveSlots, ref secondarySlots, pcName, ref smallIcon, ref largeIcon, ref imageLocation, ref ratio, collectSummary, ref shortSoftware);
 	internal bool eip(string filter, int skuId, ref Bitmap photo, ref ArrayList entries, ref string photoText) => this.LoadEntries(filter, skuId, ref photo, ref entries, ref photoText);
-	internal bool eiy(ref ArrayList items, string filter = "", string sort = "") => this.LoadItems(ref items, filter, sort);
-	internal bool LoadRows(ref ArrayList items, string filter = "", string sort = "") => this.LoadItems(ref items, filter, sort);
-	internal bool QueryDetails(ref ArrayList items, string filter = "", string sort = "") => this.LoadItems(ref items, filter, sort);
-	internal bool eiz(ref ArrayList items, string filter = "") => this.LoadHistory(ref items, filter);
-	internal bool LoadFirstRow(ref ArrayList items, string filter = "") => this.LoadHistory(ref items, filter);
-	internal bool QuerySummary(ref ArrayList items, string filter = "") => this.LoadHistory(ref items, filter);
-	internal bool eja(ref ArrayList items, string filter = "", string sort = "", bool specialColumnOnly = false) => this.LoadOrders(ref items, filter, sort, specialColumnOnly);
-	internal bool LoadRecords(ref ArrayList items, string filter = "", string sort = "", bool specialColumnOnly = false) => this.LoadOrders(ref items, filter, sort, specialColumnOnly);
 	internal bool eje(string filter, ref ArrayList records) => this.QueryRecords(filter, ref records);
 
 	/// <summary>

@@ -336,7 +336,7 @@ internal sealed partial class ReportBuilder4
             rateQueryParts[ConstantProvider.ohc(12)] = columnKey;
             rateQueryParts[ConstantProvider.ohc(13)] = StringTable.GetString(801024);
             query = StringJoiner2.pke(rateQueryParts);
-            if (Finder.eiy(ref rateRows, query, ""))
+            if (Finder.LoadItems(ref rateRows, query, ""))
             {
                 // primaryCount, secondaryCount and unitCount restart for each column that has rate
                 // rows, because that column's averages divide by primaryCount. primaryPages and
@@ -373,7 +373,7 @@ internal sealed partial class ReportBuilder4
                     // Only the first detail row for the item code supplies unitType, baseRate and
                     // the override rate.
                     query = StringJoiner.ConcatThree(StringTable.GetString(800917), itemCode, StringTable.GetString(801024));
-                    if (Finder.eiz(ref detailRows, query) && ListCounter.qdr(detailRows) > ConstantProvider.ohc(1))
+                    if (Finder.LoadHistory(ref detailRows, query) && ListCounter.qdr(detailRows) > ConstantProvider.ohc(1))
                     {
                         pageSnapshot = (Hashtable)ListAccess.qdb(detailRows, ConstantProvider.ohc(1));
                         if (KeyChecker.ppa(pageSnapshot, StringTable.GetString(800901)))
@@ -529,7 +529,7 @@ internal sealed partial class ReportBuilder4
                                     query = FormatJoiner.phc(StringTable.GetString(800917), itemCode, StringTable.GetString(802537), itemNumber);
                                     columnLabel = StringTable.GetString(802512);
                                     HashtableClearer.qev(detailRecord);
-                                    if (Finder.eja(ref detailRows, query, "", ConstantProvider.ohc(1) != 0))
+                                    if (Finder.LoadOrders(ref detailRows, query, "", ConstantProvider.ohc(1) != 0))
                                     {
                                         detailRecord = (Hashtable)ListAccess.qdb(detailRows, ConstantProvider.ohc(1));
                                         if (StringComparer2.pho(markField, ""))
@@ -704,7 +704,7 @@ internal sealed partial class ReportBuilder4
                                         shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(802218))));
                                         query = FormatJoiner.phc(StringTable.GetString(800917), itemCode, StringTable.GetString(802537), itemNumber);
                                         HashtableClearer.qev(detailRecord);
-                                        if (Finder.eja(ref detailRows, query, "", ConstantProvider.ohc(1) != 0))
+                                        if (Finder.LoadOrders(ref detailRows, query, "", ConstantProvider.ohc(1) != 0))
                                         {
                                             detailRecord = (Hashtable)ListAccess.qdb(detailRows, ConstantProvider.ohc(1));
                                         }
@@ -1284,7 +1284,7 @@ internal sealed partial class ReportBuilder4
                     if (StringEquality.pmg(itemKind, StringTable.GetString(799664)))
                     {
                         query = StringJoiner.ConcatThree(StringTable.GetString(800917), itemCode, StringTable.GetString(801024));
-                        if (Finder.eja(ref detailRows, query, "", ConstantProvider.ohc(1) != 0))
+                        if (Finder.LoadOrders(ref detailRows, query, "", ConstantProvider.ohc(1) != 0))
                         {
                             for (int detailIndex = ConstantProvider.ohc(1); detailIndex < ListCounter.qdr(detailRows); detailIndex += ConstantProvider.ohc(3))
                             {

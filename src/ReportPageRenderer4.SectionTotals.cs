@@ -174,7 +174,7 @@ internal sealed partial class ReportPageRenderer4
 		query = StringTable.GetString(335074) + sectionKey + StringTable.GetString(335065);
 		// When the item query returns nothing, no totals are built, but the column clean-up at the
 		// end still runs.
-		if (templateReader.LoadRows(ref itemRows, query, ""))
+		if (templateReader.LoadItems(ref itemRows, query, ""))
 		{
 			for (int rowNo = 0; rowNo < itemRows.Count; rowNo++)
 			{
@@ -204,7 +204,7 @@ internal sealed partial class ReportPageRenderer4
 				query = StringTable.GetString(332750) + itemId + StringTable.GetString(335065);
 				// unitCode, baseRate and fixedRate also carry over from the previous item when
 				// this lookup fails or lacks the column.
-				if (templateReader.LoadFirstRow(ref queryRows, query))
+				if (templateReader.LoadHistory(ref queryRows, query))
 				{
 					headerCache = (Hashtable)queryRows[0];
 					if (headerCache.ContainsKey(StringTable.GetString(334881)))
@@ -330,7 +330,7 @@ internal sealed partial class ReportPageRenderer4
 							// If the detail lookup fails, columnKey keeps the default key. status,
 							// flags, categoryLabel and the three attributes keep their values from
 							// the previous line.
-							if (templateReader.LoadRecords(ref queryRows, query, "", false))
+							if (templateReader.LoadOrders(ref queryRows, query, "", false))
 							{
 								detailRow = (Hashtable)queryRows[0];
 								if (detailColumn != "")

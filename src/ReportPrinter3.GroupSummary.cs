@@ -351,7 +351,7 @@ internal sealed partial class ReportPrinter3
             // loop.
             RunningTotal += itemWeight;
             query = StringTable.GetString(214452) + group + StringTable.GetString(222069) + itemName + StringTable.GetString(222022);
-            if (Source.eiy(ref rows, query, ""))
+            if (Source.LoadItems(ref rows, query, ""))
             {
                 // These counters restart per item. totalSamples and totalOthers keep counting
                 // across items for the group-wide statistics.
@@ -386,7 +386,7 @@ internal sealed partial class ReportPrinter3
                     // The first lookup row supplies the alias kind, base weight and, when
                     // Layout.doj is set, a density. Density is scaled by the same ohe(108)
                     // constant that later divides it back out.
-                    if (Source.eiz(ref lookupRows, query) && lookupRows.Count > 0)
+                    if (Source.LoadHistory(ref lookupRows, query) && lookupRows.Count > 0)
                     {
                         Aliases = (Hashtable)lookupRows[0];
                         if (Aliases.ContainsKey(StringTable.GetString(221855)))
@@ -510,7 +510,7 @@ internal sealed partial class ReportPrinter3
                                 // yields the category label and the status used to pick per-status
                                 // tables.
                                 query = StringTable.GetString(305472) + recordId + StringTable.GetString(305308) + entryId;
-                                if (Source.eja(ref lookupRows, query, "", false))
+                                if (Source.LoadOrders(ref lookupRows, query, "", false))
                                 {
                                     detailRow = (Hashtable)lookupRows[0];
                                     codeA = StringTrimmer.pmy(ObjectToString.ovo(detailRow[StringTable.GetString(305288)]));
@@ -580,7 +580,7 @@ internal sealed partial class ReportPrinter3
                                     shareM = Number(table[StringTable.GetString(304218)]);
                                     query = StringTable.GetString(228948) + recordId + StringTable.GetString(307294) + entryId;
                                     detailRow.Clear();
-                                    if (Source.eja(ref lookupRows, query, "", false))
+                                    if (Source.LoadOrders(ref lookupRows, query, "", false))
                                         detailRow = (Hashtable)lookupRows[0];
 
                                     // Per-point processing applies only in entry mode.
@@ -1142,7 +1142,7 @@ internal sealed partial class ReportPrinter3
                     else if (recordKind == StringTable.GetString(320761))
                     {
                         query = StringTable.GetString(228948) + recordId + StringTable.GetString(222022);
-                        if (Source.eja(ref lookupRows, query, "", false))
+                        if (Source.LoadOrders(ref lookupRows, query, "", false))
                         {
                             for (int lookupIndex = 0; lookupIndex < lookupRows.Count; lookupIndex++)
                             {

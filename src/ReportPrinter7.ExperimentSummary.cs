@@ -229,7 +229,7 @@ internal sealed partial class ReportPrinter7
         // keeps whatever it held before.
         if (isLandscape)
         {
-            if (Printer.eiy(ref queryResult, "", ""))
+            if (Printer.LoadItems(ref queryResult, "", ""))
             {
                 for (int lineIndex = ConstantProvider.ohc(1); lineIndex < ListCounter.qdr(queryResult); lineIndex = checked(lineIndex + ConstantProvider.ohc(3)))
                 {
@@ -311,7 +311,7 @@ internal sealed partial class ReportPrinter7
             }
 
             query = StringJoiner.pjo(StringTable.GetString(309113), itemName, StringTable.GetString(309095));
-            if (Printer.eiy(ref rows, query, ""))
+            if (Printer.LoadItems(ref rows, query, ""))
             {
                 // These counters are per item and feed the means and the spread statistics. They
                 // must be reset before the sample loop and read only after it.
@@ -327,7 +327,7 @@ internal sealed partial class ReportPrinter7
                     query = StringAppender.ovq(StringTable.GetString(308280), sampleId);
                     // A sample whose header query fails or returns no rows is skipped, and it adds
                     // nothing to any count or span.
-                    if (!Printer.eiz(ref queryResult, query) || ListCounter.qdr(queryResult) <= ConstantProvider.ohc(1))
+                    if (!Printer.LoadHistory(ref queryResult, query) || ListCounter.qdr(queryResult) <= ConstantProvider.ohc(1))
                         continue;
 
                     headerValues = (Hashtable)ListAccess.qdb(queryResult, ConstantProvider.ohc(1));
@@ -595,7 +595,7 @@ internal sealed partial class ReportPrinter7
                                 // first detail row of the position. When the query fails, they
                                 // stay empty strings, and the status resolved from them is
                                 // skipped.
-                                if (Printer.eja(ref queryResult, query, "", ConstantProvider.ohc(1) != 0))
+                                if (Printer.LoadOrders(ref queryResult, query, "", ConstantProvider.ohc(1) != 0))
                                 {
                                     detailRow = (Hashtable)ListAccess.qdb(queryResult, ConstantProvider.ohc(1));
                                     statusText = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(318671))));
@@ -648,7 +648,7 @@ internal sealed partial class ReportPrinter7
                                     shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(325781))));
                                     query = FormatJoiner.phc(StringTable.GetString(314642), sampleId, StringTable.GetString(318815), position);
                                     HashtableClearer.qev(detailRow);
-                                    if (Printer.eja(ref queryResult, query, "", ConstantProvider.ohc(1) != 0))
+                                    if (Printer.LoadOrders(ref queryResult, query, "", ConstantProvider.ohc(1) != 0))
                                         detailRow = (Hashtable)ListAccess.qdb(queryResult, ConstantProvider.ohc(1));
 
                                     // The per-cell scenario breakdown is built only for samples
@@ -1155,7 +1155,7 @@ internal sealed partial class ReportPrinter7
                     else if (StringEquality.pmg(sampleType, StringTable.GetString(324470)))
                     {
                         query = StringJoiner.pjo(StringTable.GetString(314642), sampleId, StringTable.GetString(309095));
-                        if (Printer.eja(ref queryResult, query, "", ConstantProvider.ohc(1) != 0))
+                        if (Printer.LoadOrders(ref queryResult, query, "", ConstantProvider.ohc(1) != 0))
                         {
                             for (int detailIndex = ConstantProvider.ohc(1); detailIndex < ListCounter.qdr(queryResult); detailIndex = checked(detailIndex + ConstantProvider.ohc(3)))
                             {
