@@ -13,9 +13,6 @@ internal sealed partial class RecordLoader
 	internal Hashtable ehj => this.Parameters;
 	internal Hashtable ehk => this.Cache;
 	internal float ehr => this.Ratio;
-	internal bool eii(ref Hashtable summary, ref Hashtable hardware, ref Hashtable extendedHardware, ref ArrayList software, ref ArrayList disks, ref ArrayList auxiliaryList1, ref ArrayList auxiliaryList2, ref ArrayList driveSlots, ref ArrayList secondarySlots, string pcName, ref Bitmap smallIcon, ref Bitmap largeIcon, ref string imageLocation, ref float ratio, bool collectSummary, ref ArrayList shortSoftware) => this.LoadCatalog(ref summary, ref hardware, ref extendedHardware, ref software, ref disks, ref auxiliaryList1, ref auxiliaryList2, ref driveSlots, ref secondarySlots, pcName, ref smallIcon, ref largeIcon, ref imageLocation, ref ratio, collectSummary, ref shortSoftware);
-	internal bool eip(string filter, int skuId, ref Bitmap photo, ref ArrayList entries, ref string photoText) => this.LoadEntries(filter, skuId, ref photo, ref entries, ref photoText);
-	internal bool eje(string filter, ref ArrayList records) => this.QueryRecords(filter, ref records);
 
 	/// <summary>
 	/// Runs a statement whose values stand as ? placeholders and are passed as parameters, on the

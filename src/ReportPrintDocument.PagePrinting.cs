@@ -44,7 +44,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
             {
                 ReleaseResources();
                 Subtitle = Conversions.ToString(Bookmarks[Conversions.ToString(RowsPerPage)]);
-                if (!Layout.eii(ref ImageCache, ref FontCache, ref ColorCache, ref PageImages, ref Lines, ref Rows, ref Cells, ref Footers, ref Headers, Subtitle, ref LogoBitmap, ref StampBitmap, ref Caption, ref layoutValue, true, ref ColumnWidths))
+                if (!Layout.LoadCatalog(ref ImageCache, ref FontCache, ref ColorCache, ref PageImages, ref Lines, ref Rows, ref Cells, ref Footers, ref Headers, Subtitle, ref LogoBitmap, ref StampBitmap, ref Caption, ref layoutValue, true, ref ColumnWidths))
                 {
                     // A failed load cancels printing; FontCache is still checked below so an empty
                     // result prints nothing.
@@ -405,7 +405,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
                 DrawHeaderLines(e);
                 while (FirstPage <= LastPage)
                 {
-                    if (!Layout.eip(StringTable.GetString(370547), FirstPage, ref StampBitmap, ref Columns, ref recordKey))
+                    if (!Layout.LoadEntries(StringTable.GetString(370547), FirstPage, ref StampBitmap, ref Columns, ref recordKey))
                     {
                         e.Cancel = true;
                     }
@@ -556,7 +556,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
 
         CursorY = e.MarginBounds.Top;
         PrintHeaderPage(e);
-        if (!Layout.eje(StringTable.GetString(370547), ref Sorts))
+        if (!Layout.QueryRecords(StringTable.GetString(370547), ref Sorts))
         {
             MessageBox.Show(StringTable.GetString(370426), StringTable.GetString(368760), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             e.Cancel = true;
