@@ -4,16 +4,10 @@ using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
 using System.Data.SQLite;
-using System.Drawing;
 using System.Windows.Forms;
 
 internal sealed partial class RecordLoader
 {
-	// Short and other names the callers use for the members above (names follow declaration order).
-	internal Hashtable ehj => this.Parameters;
-	internal Hashtable ehk => this.Cache;
-	internal float ehr => this.Ratio;
-
 	/// <summary>
 	/// Runs a statement whose values stand as ? placeholders and are passed as parameters, on the
 	/// connection of the current provider. False when it fails (shown as OpenConnection shows it) or

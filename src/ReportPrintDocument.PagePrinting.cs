@@ -51,8 +51,8 @@ internal sealed partial class ReportPrintDocument : PrintDocument
                     e.Cancel = true;
                 }
 
-                Tags = Layout.ehj;
-                Aliases = Layout.ehk;
+                Tags = Layout.Parameters;
+                Aliases = Layout.Cache;
             }
 
             if (!e.Cancel && FontCache.Count > 0)
@@ -389,7 +389,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
 
         // The following listings run only after all sections are done and nothing requested
         // another page.
-        if (RepeatHeaders && !e.Cancel && !e.HasMorePages && Layout.ehr >= 201.0)
+        if (RepeatHeaders && !e.Cancel && !e.HasMorePages && Layout.Ratio >= 201.0)
         {
             e.HasMorePages = false;
             // The first time through, this listing only asks for a new page; it is drawn on the
