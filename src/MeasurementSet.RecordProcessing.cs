@@ -122,7 +122,7 @@ internal sealed partial class MeasurementSet
             // is set. The closing statement is guarded by the same condition on both exit paths.
             if (StringEquality.AreEqual(ScanModel.StorageMode, StringTable.GetString(691316)) & useTransaction)
             {
-                Primary.Execute(query);
+                Primary.OpenConnection(query);
             }
 
             for (int groupIndex = ConstantProvider.GetInt(1); groupIndex < ListCounter.Count(ScanModel.GroupIds); groupIndex = checked(groupIndex + ConstantProvider.GetInt(3)))
@@ -134,7 +134,7 @@ internal sealed partial class MeasurementSet
 
                 // A failed lookup throws. The catch block shows the message and runs the closing
                 // statement, so groups already processed stay in the shared tables.
-                if (Primary.Query(ref results, StringTable.GetString(691294), StringTable.GetString(691287), query, ConstantProvider.GetInt(1) != 0))
+                if (Primary.FillRecordMaps(ref results, StringTable.GetString(691294), StringTable.GetString(691287), query, ConstantProvider.GetInt(1) != 0))
                 {
                     record = (Hashtable)ListAccess.Get(results, ConstantProvider.GetInt(1));
                 }
@@ -143,7 +143,7 @@ internal sealed partial class MeasurementSet
                     throw ExceptionFactory.Create(StringTable.GetString(691269));
                 }
 
-                if (Primary.QueryDetails(ref results, query, ""))
+                if (Primary.LoadItems(ref results, query, ""))
                 {
                     record = (Hashtable)ListAccess.Get(results, ConstantProvider.GetInt(1));
                     category = ObjectToString.Convert(HashtableReader.Get(record, StringTable.GetString(691234)));
@@ -178,7 +178,7 @@ internal sealed partial class MeasurementSet
                     throw ExceptionFactory.Create(StringTable.GetString(694578));
                 }
 
-                if (Primary.QuerySummary(ref results, query))
+                if (Primary.LoadHistory(ref results, query))
                 {
                     record = (Hashtable)ListAccess.Get(results, ConstantProvider.GetInt(1));
                     flagText = ObjectToString.Convert(HashtableReader.Get(record, StringTable.GetString(691222)));
@@ -192,7 +192,7 @@ internal sealed partial class MeasurementSet
                 // every group. A failed lookup aborts the whole run through the catch block.
                 if (StringEquality.AreEqual(reference, ""))
                 {
-                    if (Primary.Query(ref results, StringTable.GetString(694533), StringTable.GetString(691287), "", ConstantProvider.GetInt(1) != 0))
+                    if (Primary.FillRecordMaps(ref results, StringTable.GetString(694533), StringTable.GetString(691287), "", ConstantProvider.GetInt(1) != 0))
                     {
                         record = (Hashtable)ListAccess.Get(results, ConstantProvider.GetInt(1));
                         reference = ObjectToString.Convert(HashtableReader.Get(record, StringTable.GetString(694505)));
@@ -215,7 +215,7 @@ internal sealed partial class MeasurementSet
                     query = StringAppender.Append(query, StringTable.GetString(696205));
                 }
 
-                if (!Primary.Query(ref results, StringTable.GetString(696186), StringTable.GetString(696180), query, ConstantProvider.GetInt(1) != 0))
+                if (!Primary.FillRecordMaps(ref results, StringTable.GetString(696186), StringTable.GetString(696180), query, ConstantProvider.GetInt(1) != 0))
                 {
                     throw ExceptionFactory.Create(StringTable.GetString(712205));
                 }
@@ -794,7 +794,7 @@ internal sealed partial class MeasurementSet
             query = StringTable.GetString(714622);
             if (StringEquality.AreEqual(ScanModel.StorageMode, StringTable.GetString(691316)) & useTransaction)
             {
-                Primary.Execute(query);
+                Primary.OpenConnection(query);
             }
             // The error path returns a different value from normal completion, which lets callers
             // tell the two apart.
@@ -804,7 +804,7 @@ internal sealed partial class MeasurementSet
         query = StringTable.GetString(714622);
         if (StringEquality.AreEqual(ScanModel.StorageMode, StringTable.GetString(691316)) & useTransaction)
         {
-            Primary.Execute(query);
+            Primary.OpenConnection(query);
         }
         return ConstantProvider.GetInt(3) != 0;
     }

@@ -44,15 +44,15 @@ internal sealed partial class ReportPrintDocument : PrintDocument
             {
                 ReleaseResources();
                 Subtitle = Conversions.ToString(Bookmarks[Conversions.ToString(RowsPerPage)]);
-                if (!Layout.eii(ref ImageCache, ref FontCache, ref ColorCache, ref PageImages, ref Lines, ref Rows, ref Cells, ref Footers, ref Headers, Subtitle, ref LogoBitmap, ref StampBitmap, ref Caption, ref layoutValue, true, ref ColumnWidths))
+                if (!Layout.LoadCatalog(ref ImageCache, ref FontCache, ref ColorCache, ref PageImages, ref Lines, ref Rows, ref Cells, ref Footers, ref Headers, Subtitle, ref LogoBitmap, ref StampBitmap, ref Caption, ref layoutValue, true, ref ColumnWidths))
                 {
                     // A failed load cancels printing; FontCache is still checked below so an empty
                     // result prints nothing.
                     e.Cancel = true;
                 }
 
-                Tags = Layout.ehj;
-                Aliases = Layout.ehk;
+                Tags = Layout.Parameters;
+                Aliases = Layout.Cache;
             }
 
             if (!e.Cancel && FontCache.Count > 0)
@@ -389,7 +389,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
 
         // The following listings run only after all sections are done and nothing requested
         // another page.
-        if (RepeatHeaders && !e.Cancel && !e.HasMorePages && Layout.ehr >= 201.0)
+        if (RepeatHeaders && !e.Cancel && !e.HasMorePages && Layout.Ratio >= 201.0)
         {
             e.HasMorePages = false;
             // The first time through, this listing only asks for a new page; it is drawn on the
@@ -405,7 +405,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
                 DrawHeaderLines(e);
                 while (FirstPage <= LastPage)
                 {
-                    if (!Layout.eip(StringTable.GetString(370547), FirstPage, ref StampBitmap, ref Columns, ref recordKey))
+                    if (!Layout.LoadEntries(StringTable.GetString(370547), FirstPage, ref StampBitmap, ref Columns, ref recordKey))
                     {
                         e.Cancel = true;
                     }
@@ -447,7 +447,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
                 CursorY = e.MarginBounds.Top;
                 DrawColumnHeaders(e);
                 bool loaded = true;
-                if (!Layout.eit(ref DetailRecords, StringTable.GetString(370541), StringTable.GetString(370533), "", false))
+                if (!Layout.FillRecordMaps(ref DetailRecords, StringTable.GetString(370541), StringTable.GetString(370533), "", false))
                 {
                     loaded = false;
                 }
@@ -503,7 +503,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
                 CursorY = e.MarginBounds.Top;
                 DrawColumnHeaders(e);
                 bool loaded = true;
-                if (!Layout.eit(ref DetailRecords, StringTable.GetString(370472), StringTable.GetString(370533), "", false))
+                if (!Layout.FillRecordMaps(ref DetailRecords, StringTable.GetString(370472), StringTable.GetString(370533), "", false))
                 {
                     loaded = false;
                 }
@@ -556,7 +556,7 @@ internal sealed partial class ReportPrintDocument : PrintDocument
 
         CursorY = e.MarginBounds.Top;
         PrintHeaderPage(e);
-        if (!Layout.eje(StringTable.GetString(370547), ref Sorts))
+        if (!Layout.QueryRecords(StringTable.GetString(370547), ref Sorts))
         {
             MessageBox.Show(StringTable.GetString(370426), StringTable.GetString(368760), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             e.Cancel = true;
