@@ -23,10 +23,10 @@ internal sealed partial class MainForm : Form
 
 		try
 		{
-			if (mkj.dtx.ecb)
+			if (options.dtx.ecb)
 			{
 				// The duplicate-code check runs only for these four format endings and only when
-				// mkj.dtx.ecb is set.
+				// options.dtx.ecb is set.
 				if (Tail(ConstantProvider.ohc(13)) == StringTable.GetString(659395)
 					|| Tail(ConstantProvider.ohc(13)) == StringTable.GetString(659390)
 					|| Tail(ConstantProvider.ohc(17)) == StringTable.GetString(659385)
@@ -36,7 +36,7 @@ internal sealed partial class MainForm : Form
 					warnings = "";
 					// The summary box at 77 is shown even when LoadItems fails, holding just the
 					// heading text.
-					if (mlc.LoadItems(ref items, "", ""))
+					if (editorState.LoadItems(ref items, "", ""))
 					{
 						groups = new List<string>();
 						subGroups = new List<string>();
@@ -94,25 +94,25 @@ internal sealed partial class MainForm : Form
 			if (Tail(ConstantProvider.ohc(13)) == StringTable.GetString(659395))
 			{
 				// The chosen dialog file replaces the fileName argument for this export.
-				fileName = meg.FileName;
-				new ExportJob(fileName, currentPath) { eno = mlc, enq = mkj }.ens(ref progress, StringTable.GetString(657333));
+				fileName = saveFileDialog.FileName;
+				new ExportJob(fileName, currentPath) { eno = editorState, enq = options }.ens(ref progress, StringTable.GetString(657333));
 			}
 			else if (Tail(ConstantProvider.ohc(13)) == StringTable.GetString(659390)
 				|| Tail(ConstantProvider.ohc(17)) == StringTable.GetString(659385)
 				|| Tail(ConstantProvider.ohc(13)) == StringTable.GetString(659373))
 			{
-				fileName = meg.FileName;
+				fileName = saveFileDialog.FileName;
 				job = new ExportJob(fileName, currentPath);
-				job.eno = mlc;
-				job.enq = mkj;
+				job.eno = editorState;
+				job.enq = options;
 				if (Tail(ConstantProvider.ohc(17)) == StringTable.GetString(659385))
 					job.enp = true;
 				job.ens(ref progress, StringTable.GetString(657329));
 			}
 			else if (Tail(ConstantProvider.ohc(13)) == StringTable.GetString(657323))
 			{
-				fileName = meg.FileName;
-				new ExportJob(fileName, currentPath) { eno = mlc, enq = mkj }.enu(ref progress, StringTable.GetString(657318));
+				fileName = saveFileDialog.FileName;
+				new ExportJob(fileName, currentPath) { eno = editorState, enq = options }.enu(ref progress, StringTable.GetString(657318));
 			}
 			else if (Tail(ConstantProvider.ohc(13)) == StringTable.GetString(657314)
 				|| Tail(ConstantProvider.ohc(17)) == StringTable.GetString(657309)
@@ -137,8 +137,8 @@ internal sealed partial class MainForm : Form
 			else if (ShapeSerialization.RightPart(format, ConstantProvider.ohc(15)) == StringTable.GetString(657131))
 			{
 				classifier = new BucketClassifier();
-				classifier.Status = mlc;
-				classifier.Options = mkj;
+				classifier.Status = editorState;
+				classifier.Options = options;
 				// Only one dialog result sets IsDone; every other answer leaves it false.
 				if ((int)MessageBox.Show(StringTable.GetString(657122), StringTable.GetString(657086), (MessageBoxButtons)ConstantProvider.ohc(13)) == ConstantProvider.ohc(18))
 					classifier.IsDone = true;
@@ -183,7 +183,7 @@ internal sealed partial class MainForm : Form
 			else if (Tail(ConstantProvider.ohc(19)) == StringTable.GetString(657017))
 			{
 				// The same file name is passed as both constructor arguments.
-				new ExportJob(fileName, fileName) { eno = mlc }.ent(fileName, caption, format, ref progress);
+				new ExportJob(fileName, fileName) { eno = editorState }.ent(fileName, caption, format, ref progress);
 			}
 			else if (Tail(ConstantProvider.ohc(19)) == StringTable.GetString(657009))
 			{
@@ -228,31 +228,31 @@ internal sealed partial class MainForm : Form
 		settingsKey = rootKey.OpenSubKey(StringTable.GetString(662787), true);
 		if (settingsKey != null)
 		{
-			if (mkr != null)
+			if (pageSettings != null)
 			{
-				landscape = cdz.ubu(mkr);
+				landscape = cdz.ubu(pageSettings);
 				// A bool is stored as its string form, while the margins are stored as decimal
 				// strings.
 				settingsKey.SetValue(StringTable.GetString(662682), landscape);
 
-				value = MarginMath.sur(mkr.Margins);
+				value = MarginMath.sur(pageSettings.Margins);
 				settingsKey.SetValue(StringTable.GetString(662652), value.ToString());
 
-				value = ceb.uby(mkr.Margins);
+				value = ceb.uby(pageSettings.Margins);
 				settingsKey.SetValue(StringTable.GetString(662624), value.ToString());
 
-				value = cea.ubw(mkr.Margins);
+				value = cea.ubw(pageSettings.Margins);
 				settingsKey.SetValue(StringTable.GetString(662597), value.ToString());
 
-				value = HeightCalc.sux(mkr.Margins);
+				value = HeightCalc.sux(pageSettings.Margins);
 				settingsKey.SetValue(StringTable.GetString(662567), value.ToString());
 			}
-			for (int i = 0; i < mld.Count; i++)
+			for (int i = 0; i < pendingItems.Count; i++)
 			{
 				// Blank entries are skipped. Each kept entry is followed by the separator, so a
 				// non-empty list ends with it.
-				if (Convert.ToString(mld[i]).Trim() != "")
-					recentList = recentList + Convert.ToString(mld[i]) + StringTable.GetString(660475);
+				if (Convert.ToString(pendingItems[i]).Trim() != "")
+					recentList = recentList + Convert.ToString(pendingItems[i]) + StringTable.GetString(660475);
 			}
 			settingsKey.SetValue(StringTable.GetString(660473), recentList);
 			settingsKey.Close();
@@ -263,14 +263,14 @@ internal sealed partial class MainForm : Form
 		// The configuration is encrypted only after the registry work, so it is saved even when
 		// the key was missing.
 		configText = new RsaCryptoService().EncryptText(configText);
-		mkf.com();
-		mio.eps(mkj.dnc, configText);
+		controller.com();
+		configStore.eps(options.dnc, configText);
 	}
 
 	private void ApplyDefaultRange()
 	{
-		mkj.dok = mkj.dtx.ebr;
-		mkj.dol = mkj.dtx.ebs;
+		options.dok = options.dtx.ebr;
+		options.dol = options.dtx.ebs;
 	}
 
 	protected bool OpenFile(string fileName)
@@ -292,11 +292,11 @@ internal sealed partial class MainForm : Form
 				path = fileName;
 				selected = true;
 			}
-			else if (mee.ShowDialog() == DialogResult.OK)
+			else if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				ConfirmAndSave();
 				selected = true;
-				path = mee.FileName;
+				path = openFileDialog.FileName;
 			}
 
 			if (selected)
@@ -312,20 +312,20 @@ internal sealed partial class MainForm : Form
 
 				parts = path.Split(new char[] { (char)ConstantProvider.ohc(177) });
 
-				for (int i = 0; i < mer.DropDownItems.Count; i++)
+				for (int i = 0; i < fileCloseItem.DropDownItems.Count; i++)
 				{
-					// Menu items and mld are assumed to share indexes, because the menu index is
-					// used to remove from mld.
-					if (Convert.ToString(mer.DropDownItems[i]) == path)
+					// Menu items and pendingItems are assumed to share indexes, because the menu index is
+					// used to remove from pendingItems.
+					if (Convert.ToString(fileCloseItem.DropDownItems[i]) == path)
 					{
 						found = true;
-						mld.RemoveAt(i);
-						mld.Insert(0, path);
-						mer.DropDownItems.Clear();
-						for (int j = 0; j < mld.Count; j++)
+						pendingItems.RemoveAt(i);
+						pendingItems.Insert(0, path);
+						fileCloseItem.DropDownItems.Clear();
+						for (int j = 0; j < pendingItems.Count; j++)
 						{
-							text = Convert.ToString(mld[j]);
-							mer.DropDownItems.Add(text, null, new EventHandler(mph));
+							text = Convert.ToString(pendingItems[j]);
+							fileCloseItem.DropDownItems.Add(text, null, new EventHandler(mph));
 						}
 						break;
 					}
@@ -333,23 +333,23 @@ internal sealed partial class MainForm : Form
 
 				if (!found)
 				{
-					mer.DropDownItems.Clear();
-					if (mld.Count > 0)
+					fileCloseItem.DropDownItems.Clear();
+					if (pendingItems.Count > 0)
 					{
 						// Drops the oldest entry only when the list is exactly at the cap, so it
 						// never grows past the cap.
-						if (mld.Count == ConstantProvider.ohc(13))
-							mld.RemoveAt(mld.Count - 1);
-						mld.Insert(0, path);
+						if (pendingItems.Count == ConstantProvider.ohc(13))
+							pendingItems.RemoveAt(pendingItems.Count - 1);
+						pendingItems.Insert(0, path);
 					}
 					else
 					{
-						mld.Add(path);
+						pendingItems.Add(path);
 					}
-					for (int j = 0; j < mld.Count; j++)
+					for (int j = 0; j < pendingItems.Count; j++)
 					{
-						text = Convert.ToString(mld[j]);
-						mer.DropDownItems.Add(text, null, new EventHandler(mph));
+						text = Convert.ToString(pendingItems[j]);
+						fileCloseItem.DropDownItems.Add(text, null, new EventHandler(mph));
 					}
 				}
 
@@ -360,14 +360,14 @@ internal sealed partial class MainForm : Form
 				currentPath = path;
 
 				FilePath = title;
-				mkj.dmt = title;
-				mkj.dmu = path;
-				mlc.ConnectionString = path;
+				options.dmt = title;
+				options.dmu = path;
+				editorState.ConnectionString = path;
 
 				// A title shorter than the compared length throws and ends up in the catch block.
 				if (StringTrimmer2.psr(title.Substring(title.Length - ConstantProvider.ohc(13), ConstantProvider.ohc(13))) == StringTable.GetString(660441))
 				{
-					mlc.ProviderName2 = mkj.dms;
+					editorState.ProviderName2 = options.dms;
 				}
 				else
 				{
@@ -375,25 +375,25 @@ internal sealed partial class MainForm : Form
 					return false;
 				}
 
-				if (!mlc.eib())
+				if (!editorState.eib())
 				{
 					MessageBox.Show(StringTable.GetString(660436), StringTable.GetString(660372), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
 					return false;
 				}
 
-				SchemaUpgrader.MigrateSchema(mlc.Ratio, ref mlc);
-				mkj.dom = false;
+				SchemaUpgrader.MigrateSchema(editorState.Ratio, ref editorState);
+				options.dom = false;
 				records = new ArrayList();
 				text = StringTable.GetString(660366);
-				if (!mkj.doj)
+				if (!options.doj)
 				{
-					if (mlc.FillRecordMaps(ref records, StringTable.GetString(660351), StringTable.GetString(660343), text, false))
+					if (editorState.FillRecordMaps(ref records, StringTable.GetString(660351), StringTable.GetString(660343), text, false))
 					{
 						if (records.Count > 0)
 						{
 							MessageBox.Show(StringTable.GetString(660333), StringTable.GetString(660284), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(8));
-							if (mkj.doj)
-								mkj.dom = true;
+							if (options.doj)
+								options.dom = true;
 						}
 					}
 					else
@@ -403,18 +403,18 @@ internal sealed partial class MainForm : Form
 					}
 				}
 
-				mkj.dtz();
-				ItemVisibilitySetter.trj(mgq, true);
-				mkj.dur(StringTable.GetString(660069), ref mlc);
-				mlc.FillTables();
-				mlc.eie("");
+				options.dtz();
+				ItemVisibilitySetter.trj(exportToolButton, true);
+				options.dur(StringTable.GetString(660069), ref editorState);
+				editorState.FillTables();
+				editorState.eie("");
 				text = StringTable.GetString(660231);
-				mlc.OpenConnection(text);
-				mkj.dot = false;
+				editorState.OpenConnection(text);
+				options.dot = false;
 				if (mtg())
 				{
-					CheckBoxSetter.trl(mjn, true);
-					mkj.dot = true;
+					CheckBoxSetter.trl(connectItem, true);
+					options.dot = true;
 				}
 				ConfigureControls();
 				BuildBackupPath();
@@ -438,9 +438,9 @@ internal sealed partial class MainForm : Form
 
 	internal bool CheckReady(bool showMessage = true)
 	{
-		ceg.uci(mgm);
+		ceg.uci(splitContainer);
 		// Any failure here blocks readiness regardless of showMessage.
-		if (!mkj.dtg.eie(""))
+		if (!options.dtg.eie(""))
 		{
 			MessageBox.Show(StringTable.GetString(666206), StringTable.GetString(666179), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
 			return false;

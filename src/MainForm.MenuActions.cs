@@ -18,7 +18,7 @@ internal sealed partial class MainForm : Form
 	// ResetPageCounters read.
 	private void ApplyOption(int option, object sender, EventArgs e)
 	{
-		mkj.dno = option;
+		options.dno = option;
 		sortAscItem.Checked = option == 1;
 		sortDescItem.Checked = option == 2;
 	}
@@ -49,7 +49,7 @@ internal sealed partial class MainForm : Form
 	private void mph(object sender, EventArgs e) => OpenDocument(Convert.ToString(sender));
 
 	// Saves the open database before a report or an export reads it; nothing is open, nothing runs.
-	private bool mru(bool showMessage) => mkj.dtg != null && CheckReady(showMessage);
+	private bool mru(bool showMessage) => options.dtg != null && CheckReady(showMessage);
 
 	/// <summary>
 	/// The export command: the chosen file gives the name, its folder and, by its ending, the
@@ -57,22 +57,22 @@ internal sealed partial class MainForm : Form
 	/// </summary>
 	private void ExportMenuItem_Click(object sender, EventArgs e)
 	{
-		if (meg.ShowDialog() == DialogResult.OK)
-			RunExport(meg.FileName, Path.GetDirectoryName(meg.FileName) + Path.DirectorySeparatorChar, meg.FileName, mkj.dnd, mkj.dne, ref progressBar);
+		if (saveFileDialog.ShowDialog() == DialogResult.OK)
+			RunExport(saveFileDialog.FileName, Path.GetDirectoryName(saveFileDialog.FileName) + Path.DirectorySeparatorChar, saveFileDialog.FileName, options.dnd, options.dne, ref progressBar);
 	}
 
 	private void msq(string name, string folder, string extra, ref ProgressBar progress)
 	{
 		if (!mru(true))
 			return;
-		new ExportWriter { recordLoader = mlc, reportModel = mkj, yearlyRecords = headerFont2.PageRecords, monthlyRecords = destinationFile.PageRecords, weeklyRecords = filterBuilder.PageGroups }.Export(ref progress, name);
+		new ExportWriter { recordLoader = editorState, reportModel = options, yearlyRecords = headerFont2.PageRecords, monthlyRecords = destinationFile.PageRecords, weeklyRecords = filterBuilder.PageGroups }.Export(ref progress, name);
 	}
 
 	private void msr(string name, string folder, string extra, ref ProgressBar progress)
 	{
 		if (!mru(true))
 			return;
-		new DataExporter { Session = mkj, Archive = mlc, Records = destinationFile.PageRecords }.Generate(ref progress, name);
+		new DataExporter { Session = options, Archive = editorState, Records = destinationFile.PageRecords }.Generate(ref progress, name);
 	}
 
 	private void mss(string name, string folder, string extra, ref ProgressBar progress) => msv(name, folder, extra, ref progress, true);
@@ -85,12 +85,12 @@ internal sealed partial class MainForm : Form
 	{
 		if (!mru(true))
 			return;
-		new CsvExporter { Filter = mlc, Settings = mkj, Groups = destinationFile.PageRecords }.Export(ref progress, name, canOpen);
+		new CsvExporter { Filter = editorState, Settings = options, Groups = destinationFile.PageRecords }.Export(ref progress, name, canOpen);
 	}
 
 	private bool msw(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		return mru(true) && new CsvExporter2 { importer = mlc }.ExportToFile(ref progress, name);
+		return mru(true) && new CsvExporter2 { importer = editorState }.ExportToFile(ref progress, name);
 	}
 
 	// Shows which file an export step is writing.
@@ -123,7 +123,7 @@ internal sealed partial class MainForm : Form
 	{
 		Rectangle area = wide ? e.PageBounds : e.MarginBounds;
 		PrintContext.muj.eaq = e.Graphics;
-		PrintContext.muj.ebe(PrintContext.Instance.Title + " " + mkj.dnq, footerFont, Brushes.Black, area.Left, Math.Min(position + footerFont.Height, area.Bottom - footerFont.Height), new StringFormat());
+		PrintContext.muj.ebe(PrintContext.Instance.Title + " " + options.dnq, footerFont, Brushes.Black, area.Left, Math.Min(position + footerFont.Height, area.Bottom - footerFont.Height), new StringFormat());
 		PrintContext.muj.EndPage(e);
 	}
 }

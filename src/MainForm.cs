@@ -466,20 +466,9 @@ internal sealed partial class MainForm : Form
         }
     }
 
-    // The short names MainForm.2 uses for fields above: a name's place in the declaration
-    // order points to its field.
-    private OpenFileDialog mee => this.openFileDialog;
-    private SaveFileDialog meg => this.saveFileDialog;
-    private ToolStripMenuItem mer => this.fileCloseItem;
-    private SplitContainer mgm => this.splitContainer;
-    private ToolStripButton mgq => this.exportToolButton;
-    private ConfigStore mio => this.configStore;
-    private ToolStripMenuItem mjn => this.connectItem;
+    // The short names the licence check mtg still uses for two fields above.
     private ActionHandler mkf => this.controller;
     private ReportModel mkj => this.options;
-    private ref PageSettings mkr => ref this.pageSettings;
-    private ref RecordLoader mlc => ref this.editorState;
-    private ArrayList mld => this.pendingItems;
 
     /// <summary>
     /// Ticks the progress bar of the overlay while the controller works. The timer runs on a
