@@ -187,7 +187,7 @@ internal sealed partial class MainForm : Form
 			}
 			else if (Tail(ConstantProvider.ohc(19)) == StringTable.GetString(657009))
 			{
-				msu(fileName, caption, format, ref progress);
+				msw(fileName, caption, format, ref progress);
 			}
 			else if (Tail(ConstantProvider.ohc(4)) == StringTable.GetString(657001))
 			{
@@ -456,6 +456,6 @@ internal sealed partial class MainForm : Form
 
 	private void OpenMenuItem_Click(object sender, EventArgs e)
 	{
-		OpenDocument("");
+		OpenFile("");
 	}
 }

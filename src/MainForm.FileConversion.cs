@@ -449,7 +449,7 @@ internal sealed partial class MainForm : Form
                 if (!blnBatch)
                 {
                     if (MessageBox.Show(StringTable.GetString(673174), StringTable.GetString(673094), MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
-                        OpenDocument(saveBackupDialog.FileName);
+                        OpenFile(saveBackupDialog.FileName);
                 }
                 else
                 {

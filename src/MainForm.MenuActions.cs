@@ -23,8 +23,6 @@ internal sealed partial class MainForm : Form
 		sortDescItem.Checked = option == 2;
 	}
 
-	private bool OpenDocument(string fileName) => OpenFile(fileName);
-
 	// BackupJob splits the open database into per-group copies of its file, so it is saved first.
 	private void OnSplitBackupClick(object sender, EventArgs e)
 	{
@@ -46,7 +44,7 @@ internal sealed partial class MainForm : Form
 			MessageBox.Show(parser.ErrorLog);
 	}
 
-	private void mph(object sender, EventArgs e) => OpenDocument(Convert.ToString(sender));
+	private void mph(object sender, EventArgs e) => OpenFile(Convert.ToString(sender));
 
 	// Saves the open database before a report or an export reads it; nothing is open, nothing runs.
 	private bool mru(bool showMessage) => options.dtg != null && CheckReady(showMessage);
@@ -78,8 +76,6 @@ internal sealed partial class MainForm : Form
 	private void mss(string name, string folder, string extra, ref ProgressBar progress) => msv(name, folder, extra, ref progress, true);
 
 	private void mst(string name, string extra) => msv(name, "", extra, ref progressBar, true);
-
-	private void msu(string name, string folder, string extra, ref ProgressBar progress) => msw(name, folder, extra, ref progress);
 
 	private void msv(string name, string folder, string extra, ref ProgressBar progress, bool canOpen)
 	{

@@ -53,7 +53,7 @@ public class MainFormTests
         using (Dialogs dialogs = new Dialogs())
         using (MainForm form = Running.Start())
         {
-            bool opened = (bool)Running.Call(form, "OpenDocument", path);
+            bool opened = (bool)Running.Call(form, "OpenFile", path);
 
             // The file's ending is checked against a hidden string, so the stand-in refuses it.
             Assert.False(opened);
