@@ -129,10 +129,10 @@ internal sealed partial class MainForm : Form
 				}
 				// Exported twice: once as given, then again with the same suffix appended to both
 				// the name and the format.
-				mst(fileName, format);
+				ExportGroupTableWithFormProgress(fileName, format);
 				fileName = fileName + StringTable.GetString(657133);
 				format = format + StringTable.GetString(657133);
-				mst(fileName, format);
+				ExportGroupTableWithFormProgress(fileName, format);
 			}
 			else if (ShapeSerialization.RightPart(format, ConstantProvider.ohc(15)) == StringTable.GetString(657131))
 			{
@@ -170,15 +170,15 @@ internal sealed partial class MainForm : Form
 			}
 			else if (Tail(ConstantProvider.ohc(18)) == StringTable.GetString(657042))
 			{
-				msq(fileName, caption, format, ref progress);
+				ExportPeriodReport(fileName, caption, format, ref progress);
 			}
 			else if (Tail(ConstantProvider.ohc(18)) == StringTable.GetString(657035))
 			{
-				msr(fileName, caption, format, ref progress);
+				ExportRecordRows(fileName, caption, format, ref progress);
 			}
 			else if (Tail(ConstantProvider.ohc(4)) == StringTable.GetString(657028))
 			{
-				mss(fileName, caption, format, ref progress);
+				ExportOpenableGroupTable(fileName, caption, format, ref progress);
 			}
 			else if (Tail(ConstantProvider.ohc(19)) == StringTable.GetString(657017))
 			{
@@ -187,20 +187,20 @@ internal sealed partial class MainForm : Form
 			}
 			else if (Tail(ConstantProvider.ohc(19)) == StringTable.GetString(657009))
 			{
-				msw(fileName, caption, format, ref progress);
+				ExportRecordsWithItems(fileName, caption, format, ref progress);
 			}
 			else if (Tail(ConstantProvider.ohc(4)) == StringTable.GetString(657001))
 			{
-				msv(fileName, caption, format, ref progress, false);
+				ExportGroupTable(fileName, caption, format, ref progress, false);
 			}
 			else if (Tail(ConstantProvider.ohc(35)) == StringTable.GetString(656990))
 			{
-				msv(fileName, caption, format, ref progress, true);
+				ExportGroupTable(fileName, caption, format, ref progress, true);
 			}
 			else if (Tail(ConstantProvider.ohc(17)) == StringTable.GetString(656978))
 			{
 				// This is the only branch whose result comes from the export itself.
-				return msw(fileName, caption, format, ref progress);
+				return ExportRecordsWithItems(fileName, caption, format, ref progress);
 			}
 		}
 		catch (Exception)
@@ -325,7 +325,7 @@ internal sealed partial class MainForm : Form
 						for (int j = 0; j < pendingItems.Count; j++)
 						{
 							text = Convert.ToString(pendingItems[j]);
-							fileCloseItem.DropDownItems.Add(text, null, new EventHandler(mph));
+							fileCloseItem.DropDownItems.Add(text, null, new EventHandler(OpenRecentFile));
 						}
 						break;
 					}
@@ -349,7 +349,7 @@ internal sealed partial class MainForm : Form
 					for (int j = 0; j < pendingItems.Count; j++)
 					{
 						text = Convert.ToString(pendingItems[j]);
-						fileCloseItem.DropDownItems.Add(text, null, new EventHandler(mph));
+						fileCloseItem.DropDownItems.Add(text, null, new EventHandler(OpenRecentFile));
 					}
 				}
 

@@ -191,9 +191,9 @@ internal sealed partial class MainForm : Form
 
 	private void ExportToCsv(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		// Every export first calls mru(true) and stops when it returns false, so nothing is
+		// Every export first calls SaveOpenDatabase(true) and stops when it returns false, so nothing is
 		// written or prompted for until that check passes.
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		// The last four characters of name are cut off and a new ending is put on. Name must be at
 		// least 4 characters long, or the length passed goes negative.
@@ -208,7 +208,7 @@ internal sealed partial class MainForm : Form
 
 	private void ExportToExcel(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		new ReportWriter
 		{
@@ -223,7 +223,7 @@ internal sealed partial class MainForm : Form
 
 	private void ExportToText(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		new ReportBuilder3
 		{
@@ -237,7 +237,7 @@ internal sealed partial class MainForm : Form
 	private void ExportToAccess(string name, string folder, string extra, ref ProgressBar progress)
 	{
 		string text = null;
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		NorroRix.frmPelmevelExport exportForm = new NorroRix.frmPelmevelExport();
 		exportForm.Exporter = options;
@@ -275,7 +275,7 @@ internal sealed partial class MainForm : Form
 
 	private void ExportToHtml(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		ReportExporter cb = new ReportExporter();
 		cb.exportOptions = options;
@@ -298,7 +298,7 @@ internal sealed partial class MainForm : Form
 
 	private void ExportAllFormats(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		try
 		{
@@ -325,7 +325,7 @@ internal sealed partial class MainForm : Form
 				else
 					return;
 			}
-			msy(StringTable.GetString(749489), textPath);
+			ShowExportStatus(StringTable.GetString(749489), textPath);
 
 			NorroRix.CExportMDB exporter = new NorroRix.CExportMDB();
 			exporter.eoo = exportFlag;
@@ -333,7 +333,7 @@ internal sealed partial class MainForm : Form
 			// The text file is written before the database step starts, so a failure later on can
 			// leave the text file in place by itself.
 			exporter.eot(textPath, ref editorState, ref progress);
-			msy(StringTable.GetString(749459), databasePath);
+			ShowExportStatus(StringTable.GetString(749459), databasePath);
 
 			de tables = new de();
 			tables.fhp(databasePath, ObjectToString.ovo(SelfInstanceHolder076.qsn()));

@@ -11,7 +11,7 @@ internal sealed partial class MainForm : Form
 	private void ConfirmAndSave()
 	{
 		if (currentPath != "")
-			mru(false);
+			SaveOpenDatabase(false);
 	}
 
 	// The two report options (1 and 2) are one choice: options.dno, which the printers and
@@ -26,7 +26,7 @@ internal sealed partial class MainForm : Form
 	// BackupJob splits the open database into per-group copies of its file, so it is saved first.
 	private void OnSplitBackupClick(object sender, EventArgs e)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		BackupJob job = new BackupJob { Writer = editorState, Progress = progressBar };
 		MessageBox.Show(job.ExecuteBackup() ? job.PendingWarnings : job.ErrorMessage);
@@ -44,10 +44,10 @@ internal sealed partial class MainForm : Form
 			MessageBox.Show(parser.ErrorLog);
 	}
 
-	private void mph(object sender, EventArgs e) => OpenFile(Convert.ToString(sender));
+	private void OpenRecentFile(object sender, EventArgs e) => OpenFile(Convert.ToString(sender));
 
 	// Saves the open database before a report or an export reads it; nothing is open, nothing runs.
-	private bool mru(bool showMessage) => options.dtg != null && CheckReady(showMessage);
+	private bool SaveOpenDatabase(bool showMessage) => options.dtg != null && CheckReady(showMessage);
 
 	/// <summary>
 	/// The export command: the chosen file gives the name, its folder and, by its ending, the
@@ -59,38 +59,38 @@ internal sealed partial class MainForm : Form
 			RunExport(saveFileDialog.FileName, Path.GetDirectoryName(saveFileDialog.FileName) + Path.DirectorySeparatorChar, saveFileDialog.FileName, options.dnd, options.dne, ref progressBar);
 	}
 
-	private void msq(string name, string folder, string extra, ref ProgressBar progress)
+	private void ExportPeriodReport(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		new ExportWriter { recordLoader = editorState, reportModel = options, yearlyRecords = headerFont2.PageRecords, monthlyRecords = destinationFile.PageRecords, weeklyRecords = filterBuilder.PageGroups }.Export(ref progress, name);
 	}
 
-	private void msr(string name, string folder, string extra, ref ProgressBar progress)
+	private void ExportRecordRows(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		new DataExporter { Session = options, Archive = editorState, Records = destinationFile.PageRecords }.Generate(ref progress, name);
 	}
 
-	private void mss(string name, string folder, string extra, ref ProgressBar progress) => msv(name, folder, extra, ref progress, true);
+	private void ExportOpenableGroupTable(string name, string folder, string extra, ref ProgressBar progress) => ExportGroupTable(name, folder, extra, ref progress, true);
 
-	private void mst(string name, string extra) => msv(name, "", extra, ref progressBar, true);
+	private void ExportGroupTableWithFormProgress(string name, string extra) => ExportGroupTable(name, "", extra, ref progressBar, true);
 
-	private void msv(string name, string folder, string extra, ref ProgressBar progress, bool canOpen)
+	private void ExportGroupTable(string name, string folder, string extra, ref ProgressBar progress, bool canOpen)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		new CsvExporter { Filter = editorState, Settings = options, Groups = destinationFile.PageRecords }.Export(ref progress, name, canOpen);
 	}
 
-	private bool msw(string name, string folder, string extra, ref ProgressBar progress)
+	private bool ExportRecordsWithItems(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		return mru(true) && new CsvExporter2 { importer = editorState }.ExportToFile(ref progress, name);
+		return SaveOpenDatabase(true) && new CsvExporter2 { importer = editorState }.ExportToFile(ref progress, name);
 	}
 
 	// Shows which file an export step is writing.
-	private void msy(string text, string path)
+	private void ShowExportStatus(string text, string path)
 	{
 		statusLabel.Text = text + path;
 		statusLabel.Refresh();

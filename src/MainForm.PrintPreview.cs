@@ -77,7 +77,7 @@ internal sealed partial class MainForm : Form
         GroupHelper.qgh(itemNames);
         // When this check fails, the method returns before printing, so the form-state calls at
         // the end do not run for this path.
-        if (!mru(ConstantProvider.ohc(1) != 0))
+        if (!SaveOpenDatabase(ConstantProvider.ohc(1) != 0))
         {
             return;
         }

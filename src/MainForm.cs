@@ -312,7 +312,7 @@ internal sealed partial class MainForm : Form
         {
             // The resolver is hooked before InitializeComponents, so assemblies the designer code
             // loads can already be resolved through it.
-            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(moh);
+            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(ResolveEmbeddedAssembly);
             this.InitializeComponents();
             this.currentPath = "";
             this.FilePath = "";
@@ -332,13 +332,13 @@ internal sealed partial class MainForm : Form
             // created here but not started.
             this.progressTimer = new System.Timers.Timer();
             this.progressTimer.Interval = (double)500;
-            this.progressTimer.Elapsed += new ElapsedEventHandler(this.mnx);
-            this.controller.cnt(new EventHandler(this.mny));
-            this.controller.cob(new EventHandler<f>(this.mnz));
-            this.controller.cnv(new EventHandler(this.mob));
-            this.controller.cnx(new EventHandler<c>(this.moc));
-            this.controller.cod(new EventHandler(this.mod));
-            this.controller.cnz(new EventHandler(this.moe));
+            this.progressTimer.Elapsed += new ElapsedEventHandler(this.StepProgressBar);
+            this.controller.cnt(new EventHandler(this.ShowProgressOverlay));
+            this.controller.cob(new EventHandler<f>(this.ShowControllerStatus));
+            this.controller.cnv(new EventHandler(this.HideProgressOverlay));
+            this.controller.cnx(new EventHandler<c>(this.ShowSignInError));
+            this.controller.cod(new EventHandler(this.HideLicenseButton));
+            this.controller.cnz(new EventHandler(this.ShowLicenseButton));
             this.options.dnl = arguments;
             // The dots are stripped from the product version and the digits are read as one
             // integer, so a version such as 4.5.2 is compared as 452. At 0x1C4 (452) and above,
@@ -474,14 +474,14 @@ internal sealed partial class MainForm : Form
     /// Ticks the progress bar of the overlay while the controller works. The timer runs on a
     /// pool thread, so the step is handed to the window's thread.
     /// </summary>
-    private void mnx(object sender, ElapsedEventArgs e)
+    private void StepProgressBar(object sender, ElapsedEventArgs e)
     {
         if (this.IsHandleCreated)
             this.BeginInvoke(new MethodInvoker(delegate { this.progressBar.Value = (this.progressBar.Value + 10) % (this.progressBar.Maximum + 1); }));
     }
 
     // The controller's sign-in has started: the progress overlay shows and the timer ticks it.
-    private void mny(object sender, EventArgs e)
+    private void ShowProgressOverlay(object sender, EventArgs e)
     {
         this.actionPanel.Left = this.Width / 2 - this.actionPanel.Width / 2;
         this.actionPanel.Top = this.Height / 2 - this.actionPanel.Height;
@@ -491,13 +491,13 @@ internal sealed partial class MainForm : Form
     }
 
     // A status text of the controller (the licence server's answer) goes to the status bar.
-    private void mnz(object sender, f e)
+    private void ShowControllerStatus(object sender, f e)
     {
         this.statusBar.Text = e.Text;
     }
 
     // The sign-in has ended: the timer stops and the overlay goes.
-    private void mob(object sender, EventArgs e)
+    private void HideProgressOverlay(object sender, EventArgs e)
     {
         this.progressTimer.Stop();
         this.actionPanel.Visible = false;
@@ -505,21 +505,21 @@ internal sealed partial class MainForm : Form
     }
 
     // The licence server could not be asked.
-    private void moc(object sender, c e)
+    private void ShowSignInError(object sender, c e)
     {
         MessageBox.Show(e.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
     }
 
     // The server accepted the sign-in, so the licence button is no longer offered. The licence
     // flag itself is only ever set at start-up, from the stored key.
-    private void mod(object sender, EventArgs e)
+    private void HideLicenseButton(object sender, EventArgs e)
     {
         this.licenseButton.Visible = false;
     }
 
     // The server refused the sign-in: its answer is in the status bar and the licence button
     // stays offered.
-    private void moe(object sender, EventArgs e)
+    private void ShowLicenseButton(object sender, EventArgs e)
     {
         this.licenseButton.Visible = true;
     }
@@ -529,7 +529,7 @@ internal sealed partial class MainForm : Form
     /// request loads it and later ones are served from assemblyCache; other names are left to
     /// the runtime.
     /// </summary>
-    private System.Reflection.Assembly moh(object sender, ResolveEventArgs args)
+    private System.Reflection.Assembly ResolveEmbeddedAssembly(object sender, ResolveEventArgs args)
     {
         string name = new System.Reflection.AssemblyName(args.Name).Name;
         if (!this.assemblyCache.ContainsKey(name))
@@ -560,7 +560,7 @@ internal sealed partial class MainForm : Form
             foreach (string path in Convert.ToString(key.GetValue(StringTable.GetString(660473), "")).Split(new string[] { StringTable.GetString(660475) }, StringSplitOptions.RemoveEmptyEntries))
             {
                 this.pendingItems.Add(path);
-                this.fileCloseItem.DropDownItems.Add(path, null, new EventHandler(this.mph));
+                this.fileCloseItem.DropDownItems.Add(path, null, new EventHandler(this.OpenRecentFile));
             }
             // MainForm_Closing saves the margins in the order left, top, bottom, right.
             if (key.GetValue(StringTable.GetString(662652)) != null)

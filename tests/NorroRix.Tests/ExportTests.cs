@@ -120,7 +120,7 @@ public class ExportTests
     [Fact]
     public void TheReportFileExportWritesTheTitleTheHeaderValuesAndTheSettings()
     {
-        // The ending RunExport sends to msq (ExportWriter): the last six characters of the name.
+        // The ending RunExport sends to ExportPeriodReport (ExportWriter): the last six characters of the name.
         string file = TempFile("." + StringTable.GetString(657042));
         using (Dialogs dialogs = new Dialogs())
         using (MainForm form = OpenedWindow(out ReportModel options))
@@ -174,9 +174,9 @@ public class ExportTests
         using (Dialogs dialogs = new Dialogs())
         using (MainForm form = OpenedWindow(out ReportModel options))
         {
-            // msv: CsvExporter over the pages the print pass kept, into a folder that is missing.
+            // ExportGroupTable: CsvExporter over the pages the print pass kept, into a folder that is missing.
             System.Exception failed = Assert.Throws<System.Reflection.TargetInvocationException>(
-                () => Running.Call(form, "msv", file, "", file, new ProgressBar(), false));
+                () => Running.Call(form, "ExportGroupTable", file, "", file, new ProgressBar(), false));
 
             Assert.IsType<DirectoryNotFoundException>(failed.InnerException);
         }
