@@ -182,21 +182,21 @@ internal sealed partial class MainForm : Form
     private void ResetState()
     {
         this.pageIndex = 0;
-        this.gridRenderer = new AutoBackupJob { TextFont = baseFont, HeadingFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, HeaderPen = gridPen, GridPen = accentPen, Options = options, Query = editorState };
-        this.gridLayout = new ReportPageRenderer4 { BodyFont = baseFont, BoldFont = headerFont, FooterFont = bodyFont, GridPen = borderPen, boldPen = gridPen, thickPen = accentPen, Options = options, templateReader = editorState };
-        this.exportHelper = new ReportPrinter7 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HeaderPen = accentPen, ReportContext = options, Printer = editorState };
-        this.columnSizer = new ReportPageRenderer { Model = options };
-        this.bodyLayout = new ReportPrinter { TitleFont = baseFont, SubtitleFont = headerFont, DetailFont = bodyFont, borderPen = borderPen, gridPen = gridPen, accentPen = accentPen, DataSource = options, dataQuery = editorState };
-        this.dataBinder = new ReportPrinter4 { BodyFont = baseFont, BoldFont = headerFont, FooterFont = bodyFont, linePen = borderPen, boldPen = gridPen, gridPen = accentPen, printContext = options, recordLoader = editorState };
-        this.destinationFile = new ReportPrinter3 { NormalFont = baseFont, BoldFont = headerFont, LargeFont = bodyFont, LinePen = borderPen, BorderPen = gridPen, GridPen = accentPen, Layout = options, Source = editorState };
-        this.archiveFile = new ReportBuilder4 { TitleFont = baseFont, ContentFont = headerFont, NoteFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HighlightPen = accentPen, Layout = options, Finder = editorState };
-        this.cellFormatter = new ReportPrinter2 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, GridPen = borderPen, BorderPen = gridPen, AccentPen = accentPen, Context = options, Source = editorState };
-        this.headerFormatter = new ReportPrinter2 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, GridPen = borderPen, BorderPen = gridPen, AccentPen = accentPen, Context = options, Source = editorState };
-        this.headerFont2 = new BackupPlanner { BaseFont = baseFont, BoldFont = headerFont, ItalicFont = bodyFont, BorderPen = borderPen, HighlightPen = gridPen, LinePen = accentPen, ReportContext = options, ReportPrompt = editorState };
-        this.headerSpacing = new BackupScanner { BodyFont = baseFont, HeaderFont = headerFont, TertiaryFont = bodyFont, GridPen = borderPen, BorderPen = gridPen, HighlightPen = accentPen, Context = options, Prompter = editorState };
-        this.footerSpacing = new TotalsCalculator { bodyFont = baseFont, headerFont = headerFont, captionFont = bodyFont, gridPen = borderPen, highlightPen = gridPen, borderPen = accentPen, model = options, loader = editorState };
-        this.filterBuilder = new ConfigEntryProcessor { HeaderFont = baseFont, BodyFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, LinePen = gridPen, HighlightPen = accentPen, Context = options, QueryRunner = editorState };
-        this.bodyFont2 = new BackupRunner { BodyFont = baseFont, HeaderFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, HighlightPen = gridPen, AccentPen = accentPen, Context = options, Loader = editorState };
+        this.autoBackupJob = new AutoBackupJob { TextFont = baseFont, HeadingFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, HeaderPen = gridPen, GridPen = accentPen, Options = options, Query = editorState };
+        this.reportPageRenderer4 = new ReportPageRenderer4 { BodyFont = baseFont, BoldFont = headerFont, FooterFont = bodyFont, GridPen = borderPen, boldPen = gridPen, thickPen = accentPen, Options = options, templateReader = editorState };
+        this.reportPrinter7 = new ReportPrinter7 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HeaderPen = accentPen, ReportContext = options, Printer = editorState };
+        this.reportPageRenderer = new ReportPageRenderer { Model = options };
+        this.reportPrinter = new ReportPrinter { TitleFont = baseFont, SubtitleFont = headerFont, DetailFont = bodyFont, borderPen = borderPen, gridPen = gridPen, accentPen = accentPen, DataSource = options, dataQuery = editorState };
+        this.reportPrinter4 = new ReportPrinter4 { BodyFont = baseFont, BoldFont = headerFont, FooterFont = bodyFont, linePen = borderPen, boldPen = gridPen, gridPen = accentPen, printContext = options, recordLoader = editorState };
+        this.reportPrinter3 = new ReportPrinter3 { NormalFont = baseFont, BoldFont = headerFont, LargeFont = bodyFont, LinePen = borderPen, BorderPen = gridPen, GridPen = accentPen, Layout = options, Source = editorState };
+        this.reportBuilder4 = new ReportBuilder4 { TitleFont = baseFont, ContentFont = headerFont, NoteFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HighlightPen = accentPen, Layout = options, Finder = editorState };
+        this.firstReportPrinter2 = new ReportPrinter2 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, GridPen = borderPen, BorderPen = gridPen, AccentPen = accentPen, Context = options, Source = editorState };
+        this.secondReportPrinter2 = new ReportPrinter2 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, GridPen = borderPen, BorderPen = gridPen, AccentPen = accentPen, Context = options, Source = editorState };
+        this.backupPlanner = new BackupPlanner { BaseFont = baseFont, BoldFont = headerFont, ItalicFont = bodyFont, BorderPen = borderPen, HighlightPen = gridPen, LinePen = accentPen, ReportContext = options, ReportPrompt = editorState };
+        this.backupScanner = new BackupScanner { BodyFont = baseFont, HeaderFont = headerFont, TertiaryFont = bodyFont, GridPen = borderPen, BorderPen = gridPen, HighlightPen = accentPen, Context = options, Prompter = editorState };
+        this.totalsCalculator = new TotalsCalculator { bodyFont = baseFont, headerFont = headerFont, captionFont = bodyFont, gridPen = borderPen, highlightPen = gridPen, borderPen = accentPen, model = options, loader = editorState };
+        this.configEntryProcessor = new ConfigEntryProcessor { HeaderFont = baseFont, BodyFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, LinePen = gridPen, HighlightPen = accentPen, Context = options, QueryRunner = editorState };
+        this.backupRunner = new BackupRunner { BodyFont = baseFont, HeaderFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, HighlightPen = gridPen, AccentPen = accentPen, Context = options, Loader = editorState };
         this.bodySpacing = new PrintedReportRenderer { BodyFont = baseFont, BoldFont = headerFont, HeaderFont = bodyFont, GridPen = borderPen, HighlightPen = gridPen, BorderPen = accentPen, ReportState = options, DataLoader = editorState };
         this.columnSpacing = new ReportPrinter29 { Model = options };
         this.importReader = new ImportReader { Model = options };

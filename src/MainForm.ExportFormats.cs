@@ -214,10 +214,10 @@ internal sealed partial class MainForm : Form
 		{
 			Settings = options,
 			Host = editorState,
-			primaryRows = headerFont2.PageRecords,
-			secondaryRows = destinationFile.PageRecords,
-			tertiaryRows = filterBuilder.PageGroups,
-			summaryRows = headerFormatter.PageTables
+			primaryRows = backupPlanner.PageRecords,
+			secondaryRows = reportPrinter3.PageRecords,
+			tertiaryRows = configEntryProcessor.PageGroups,
+			summaryRows = secondReportPrinter2.PageTables
 		}.Export(ref progress, name);
 	}
 
@@ -229,8 +229,8 @@ internal sealed partial class MainForm : Form
 		{
 			Record = options,
 			Context = editorState,
-			HeadersByIndex = headerFont2.PageRecords,
-			DetailsByIndex = destinationFile.PageRecords
+			HeadersByIndex = backupPlanner.PageRecords,
+			DetailsByIndex = reportPrinter3.PageRecords
 		}.eui(ref progress, name, true);
 	}
 
@@ -256,9 +256,9 @@ internal sealed partial class MainForm : Form
 		exporter.ewk = StringJoiner.ConcatThree(StringTable.GetString(747721), text, StringTable.GetString(747699));
 		exporter.evv = options;
 		exporter.evu = editorState;
-		exporter.evz = headerFont2.PageRecords;
-		exporter.ewa = destinationFile.PageRecords;
-		exporter.ewb = columnSizer.pages;
+		exporter.evz = backupPlanner.PageRecords;
+		exporter.ewa = reportPrinter3.PageRecords;
+		exporter.ewb = reportPageRenderer.pages;
 		// A non-blank value box sets the title. Otherwise the title is an options.dpk entry with
 		// its first character dropped, so for "XName" the length is 5 - 1 = 4 and the result is
 		// "Name".
@@ -280,9 +280,9 @@ internal sealed partial class MainForm : Form
 		ReportExporter cb = new ReportExporter();
 		cb.exportOptions = options;
 		cb.dataAccess = editorState;
-		cb.rowsOne = headerFont2.PageRecords;
-		cb.rowsTwo = destinationFile.PageRecords;
-		cb.rowsThree = columnSizer.pages;
+		cb.rowsOne = backupPlanner.PageRecords;
+		cb.rowsTwo = reportPrinter3.PageRecords;
+		cb.rowsThree = reportPageRenderer.pages;
 		// Same title rule as the Access export: take the trimmed value box, or else the stored
 		// entry minus its first character.
 		if (StringComparer2.pho(StringTrimmer.pmy(SelfInstanceHolder324.rls(backupJob.ValueTextBox)), ""))
@@ -337,17 +337,17 @@ internal sealed partial class MainForm : Form
 
 			de tables = new de();
 			tables.fhp(databasePath, ObjectToString.ovo(SelfInstanceHolder076.qsn()));
-			tables.fgo = destinationFile.PageRecords;
+			tables.fgo = reportPrinter3.PageRecords;
 			tables.fih(ref options, false);
 			// tables.fgo is reassigned between steps, so each call in this chain reads the rows
 			// that were set just before it.
-			tables.fgo = archiveFile.PageTable;
+			tables.fgo = reportBuilder4.PageTable;
 			tables.fii(ref options);
 			tables.fia(ref options);
 			tables.fhq();
 			if (StringEquality.pmg(options.dng, StringTable.GetString(747662)))
 			{
-				tables.fgo = destinationFile.PageRecords;
+				tables.fgo = reportPrinter3.PageRecords;
 				tables.fic(ref options);
 			}
 

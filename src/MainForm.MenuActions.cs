@@ -63,14 +63,14 @@ internal sealed partial class MainForm : Form
 	{
 		if (!SaveOpenDatabase(true))
 			return;
-		new ExportWriter { recordLoader = editorState, reportModel = options, yearlyRecords = headerFont2.PageRecords, monthlyRecords = destinationFile.PageRecords, weeklyRecords = filterBuilder.PageGroups }.Export(ref progress, name);
+		new ExportWriter { recordLoader = editorState, reportModel = options, yearlyRecords = backupPlanner.PageRecords, monthlyRecords = reportPrinter3.PageRecords, weeklyRecords = configEntryProcessor.PageGroups }.Export(ref progress, name);
 	}
 
 	private void ExportRecordRows(string name, string folder, string extra, ref ProgressBar progress)
 	{
 		if (!SaveOpenDatabase(true))
 			return;
-		new DataExporter { Session = options, Archive = editorState, Records = destinationFile.PageRecords }.Generate(ref progress, name);
+		new DataExporter { Session = options, Archive = editorState, Records = reportPrinter3.PageRecords }.Generate(ref progress, name);
 	}
 
 	private void ExportOpenableGroupTable(string name, string folder, string extra, ref ProgressBar progress) => ExportGroupTable(name, folder, extra, ref progress, true);
@@ -81,7 +81,7 @@ internal sealed partial class MainForm : Form
 	{
 		if (!SaveOpenDatabase(true))
 			return;
-		new CsvExporter { Filter = editorState, Settings = options, Groups = destinationFile.PageRecords }.Export(ref progress, name, canOpen);
+		new CsvExporter { Filter = editorState, Settings = options, Groups = reportPrinter3.PageRecords }.Export(ref progress, name, canOpen);
 	}
 
 	private bool ExportRecordsWithItems(string name, string folder, string extra, ref ProgressBar progress)

@@ -130,25 +130,25 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            cellFormatter.Print(ref e);
-            if (cellFormatter.IsComplete)
+            firstReportPrinter2.Print(ref e);
+            if (firstReportPrinter2.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768726));
-                FinishPage(ref e, cellFormatter.Position, false);
+                FinishPage(ref e, firstReportPrinter2.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, cellFormatter.Position, false);
+                FinishPage(ref e, firstReportPrinter2.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(768708)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768708)))
         {
             // This section prints before its caption is set and never calls FinishPage. Its
             // caption is a fixed string and does not depend on the loaded text set.
-            headerFormatter.Print(ref e);
+            secondReportPrinter2.Print(ref e);
             if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle(StringTable.GetString(768672));
-            if (headerFormatter.IsComplete)
+            if (secondReportPrinter2.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768708));
                 // The section is dropped only when the printer reports completion. Otherwise it
@@ -168,16 +168,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            exportHelper.Print(ref e);
-            if (exportHelper.IsComplete)
+            reportPrinter7.Print(ref e);
+            if (reportPrinter7.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768660));
-                FinishPage(ref e, exportHelper.Position, false);
+                FinishPage(ref e, reportPrinter7.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, exportHelper.Position, false);
+                FinishPage(ref e, reportPrinter7.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(768586)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768586)))
         {
@@ -192,23 +192,23 @@ internal sealed partial class MainForm : Form
                 PrintContext.Instance.SetTitle("");
             // This must be set before Print on every page because the partner branch flips the
             // same flag on the shared printer.
-            headerFont2.UseFirstPart = false;
-            headerFont2.Print(ref e);
-            if (headerFont2.IsComplete)
+            backupPlanner.UseFirstPart = false;
+            backupPlanner.Print(ref e);
+            if (backupPlanner.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768586));
-                FinishPage(ref e, headerFont2.Position, false);
+                FinishPage(ref e, backupPlanner.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
-                // headerFont2 serves both this section and its partner, with UseFirstPart choosing
+                // backupPlanner serves both this section and its partner, with UseFirstPart choosing
                 // which part prints. Completion is cleared while the partner is still queued so
                 // the shared printer starts the other part fresh rather than reporting it as
                 // already done.
                 if (ListContains.Contains(itemNames, StringTable.GetString(768522)))
-                    headerFont2.IsComplete = false;
+                    backupPlanner.IsComplete = false;
             }
             else
-                FinishPage(ref e, headerFont2.Position, false);
+                FinishPage(ref e, backupPlanner.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(768522)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768522)))
         {
@@ -223,21 +223,21 @@ internal sealed partial class MainForm : Form
                 PrintContext.Instance.SetTitle("");
             // This is the first-part counterpart of the branch above. The flag is set on every
             // page for the same reason.
-            headerFont2.UseFirstPart = true;
-            headerFont2.Print(ref e);
-            if (headerFont2.IsComplete)
+            backupPlanner.UseFirstPart = true;
+            backupPlanner.Print(ref e);
+            if (backupPlanner.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768522));
-                FinishPage(ref e, headerFont2.Position, false);
+                FinishPage(ref e, backupPlanner.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
                 // This resets the shared printer when the second part is still pending, mirroring
                 // the partner branch.
                 if (ListContains.Contains(itemNames, StringTable.GetString(768586)))
-                    headerFont2.IsComplete = false;
+                    backupPlanner.IsComplete = false;
             }
             else
-                FinishPage(ref e, headerFont2.Position, false);
+                FinishPage(ref e, backupPlanner.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(768461)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768461)))
         {
@@ -250,16 +250,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            headerSpacing.Print(ref e);
-            if (headerSpacing.IsComplete)
+            backupScanner.Print(ref e);
+            if (backupScanner.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768461));
-                FinishPage(ref e, headerSpacing.Position, false);
+                FinishPage(ref e, backupScanner.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, headerSpacing.Position, false);
+                FinishPage(ref e, backupScanner.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(768305)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768305)))
         {
@@ -272,23 +272,23 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            // destinationFile is shared with its partner section in the same way as headerFont2.
+            // reportPrinter3 is shared with its partner section in the same way as backupPlanner.
             // The flag must be set before each Print.
-            destinationFile.UseFirstPart = false;
-            destinationFile.Print(ref e);
-            if (destinationFile.IsComplete)
+            reportPrinter3.UseFirstPart = false;
+            reportPrinter3.Print(ref e);
+            if (reportPrinter3.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768305));
-                FinishPage(ref e, destinationFile.Position, false);
+                FinishPage(ref e, reportPrinter3.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
                 // Completion is cleared so the partner section, which uses the same printer, does
                 // not end immediately.
                 if (ListContains.Contains(itemNames, StringTable.GetString(768258)))
-                    destinationFile.IsComplete = false;
+                    reportPrinter3.IsComplete = false;
             }
             else
-                FinishPage(ref e, destinationFile.Position, false);
+                FinishPage(ref e, reportPrinter3.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(768258)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768258)))
         {
@@ -301,21 +301,21 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            // This is the first-part pass of the shared destinationFile printer.
-            destinationFile.UseFirstPart = true;
-            destinationFile.Print(ref e);
-            if (destinationFile.IsComplete)
+            // This is the first-part pass of the shared reportPrinter3 printer.
+            reportPrinter3.UseFirstPart = true;
+            reportPrinter3.Print(ref e);
+            if (reportPrinter3.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768258));
-                FinishPage(ref e, destinationFile.Position, false);
+                FinishPage(ref e, reportPrinter3.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
                 // This resets the shared printer while the second-part section is still queued.
                 if (ListContains.Contains(itemNames, StringTable.GetString(768305)))
-                    destinationFile.IsComplete = false;
+                    reportPrinter3.IsComplete = false;
             }
             else
-                FinishPage(ref e, destinationFile.Position, false);
+                FinishPage(ref e, reportPrinter3.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(768193)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768193)))
         {
@@ -328,16 +328,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            archiveFile.Print(ref e);
-            if (archiveFile.IsComplete)
+            reportBuilder4.Print(ref e);
+            if (reportBuilder4.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768193));
-                FinishPage(ref e, archiveFile.Position, false);
+                FinishPage(ref e, reportBuilder4.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, archiveFile.Position, false);
+                FinishPage(ref e, reportBuilder4.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(768140)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768140)))
         {
@@ -350,23 +350,23 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            // gridRenderer is shared with its partner section. UseFirstPart is chosen anew before
+            // autoBackupJob is shared with its partner section. UseFirstPart is chosen anew before
             // each Print.
-            gridRenderer.UseFirstPart = false;
-            gridRenderer.Print(ref e);
-            if (gridRenderer.IsComplete)
+            autoBackupJob.UseFirstPart = false;
+            autoBackupJob.Print(ref e);
+            if (autoBackupJob.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768140));
-                FinishPage(ref e, gridRenderer.Position, false);
+                FinishPage(ref e, autoBackupJob.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
                 // Completion is cleared so the partner section on the same printer starts from the
                 // beginning.
                 if (ListContains.Contains(itemNames, StringTable.GetString(770008)))
-                    gridRenderer.IsComplete = false;
+                    autoBackupJob.IsComplete = false;
             }
             else
-                FinishPage(ref e, gridRenderer.Position, false);
+                FinishPage(ref e, autoBackupJob.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(770008)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(770008)))
         {
@@ -379,21 +379,21 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            // This is the first-part pass of the shared gridRenderer printer.
-            gridRenderer.UseFirstPart = true;
-            gridRenderer.Print(ref e);
-            if (gridRenderer.IsComplete)
+            // This is the first-part pass of the shared autoBackupJob printer.
+            autoBackupJob.UseFirstPart = true;
+            autoBackupJob.Print(ref e);
+            if (autoBackupJob.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(770008));
-                FinishPage(ref e, gridRenderer.Position, false);
+                FinishPage(ref e, autoBackupJob.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
-                // This resets gridRenderer while its second-part section still waits in the list.
+                // This resets autoBackupJob while its second-part section still waits in the list.
                 if (ListContains.Contains(itemNames, StringTable.GetString(768140)))
-                    gridRenderer.IsComplete = false;
+                    autoBackupJob.IsComplete = false;
             }
             else
-                FinishPage(ref e, gridRenderer.Position, false);
+                FinishPage(ref e, autoBackupJob.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(769936)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(769936)))
         {
@@ -406,16 +406,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            gridLayout.Print(ref e);
-            if (gridLayout.IsComplete)
+            reportPageRenderer4.Print(ref e);
+            if (reportPageRenderer4.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(769936));
-                FinishPage(ref e, gridLayout.Position, false);
+                FinishPage(ref e, reportPageRenderer4.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, gridLayout.Position, false);
+                FinishPage(ref e, reportPageRenderer4.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(769853)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(769853)))
         {
@@ -692,16 +692,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            footerSpacing.Print(ref e);
-            if (footerSpacing.IsComplete)
+            totalsCalculator.Print(ref e);
+            if (totalsCalculator.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(778238));
-                FinishPage(ref e, footerSpacing.Position, false);
+                FinishPage(ref e, totalsCalculator.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, footerSpacing.Position, false);
+                FinishPage(ref e, totalsCalculator.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(778083)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(778083)))
         {
@@ -714,16 +714,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            bodyLayout.Print(ref e);
-            if (bodyLayout.IsComplete)
+            reportPrinter.Print(ref e);
+            if (reportPrinter.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(778083));
-                FinishPage(ref e, bodyLayout.Position, false);
+                FinishPage(ref e, reportPrinter.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, bodyLayout.Position, false);
+                FinishPage(ref e, reportPrinter.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(777981)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777981)))
         {
@@ -736,16 +736,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            columnSizer.Print(ref e);
-            if (columnSizer.IsComplete)
+            reportPageRenderer.Print(ref e);
+            if (reportPageRenderer.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(777981));
-                FinishPage(ref e, columnSizer.Position, false);
+                FinishPage(ref e, reportPageRenderer.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, columnSizer.Position, false);
+                FinishPage(ref e, reportPageRenderer.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(777882)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777882)))
         {
@@ -758,16 +758,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            dataBinder.Print(ref e);
-            if (dataBinder.IsComplete)
+            reportPrinter4.Print(ref e);
+            if (reportPrinter4.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(777882));
-                FinishPage(ref e, dataBinder.Position, false);
+                FinishPage(ref e, reportPrinter4.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, dataBinder.Position, false);
+                FinishPage(ref e, reportPrinter4.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(777745)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777745)))
         {
@@ -802,16 +802,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            bodyFont2.Print(ref e);
-            if (bodyFont2.IsComplete)
+            backupRunner.Print(ref e);
+            if (backupRunner.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(777663));
-                FinishPage(ref e, bodyFont2.Position, false);
+                FinishPage(ref e, backupRunner.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, bodyFont2.Position, false);
+                FinishPage(ref e, backupRunner.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(777542)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777542)))
         {
@@ -824,16 +824,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            filterBuilder.Print(ref e);
-            if (filterBuilder.IsComplete)
+            configEntryProcessor.Print(ref e);
+            if (configEntryProcessor.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(777542));
-                FinishPage(ref e, filterBuilder.Position, false);
+                FinishPage(ref e, configEntryProcessor.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, filterBuilder.Position, false);
+                FinishPage(ref e, configEntryProcessor.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(777354)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777354)))
         {
@@ -909,16 +909,16 @@ internal sealed partial class MainForm : Form
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
             // The entries are built once per pageOptions, guarded by IsLoaded, so later pages of
-            // the section reuse them instead of reloading. The loader reads headerFont2.SourceData
-            // and destinationFile.SourceData, so it sees whatever those printers hold when this
+            // the section reuse them instead of reloading. The loader reads backupPlanner.SourceData
+            // and reportPrinter3.SourceData, so it sees whatever those printers hold when this
             // section first prints.
             if (!pageOptions.IsLoaded)
             {
                 SectionDataLoader loader = new SectionDataLoader();
                 loader.Options = options;
                 loader.EditorState = editorState;
-                loader.FirstSource = headerFont2.SourceData;
-                loader.SecondSource = destinationFile.SourceData;
+                loader.FirstSource = backupPlanner.SourceData;
+                loader.SecondSource = reportPrinter3.SourceData;
                 loader.Load(ref progressBar, "");
                 // This section keeps PrimaryResult. The branch below runs its own load with the
                 // same inputs and keeps SecondaryResult.
@@ -958,8 +958,8 @@ internal sealed partial class MainForm : Form
                 SectionDataLoader loader = new SectionDataLoader();
                 loader.Options = options;
                 loader.EditorState = editorState;
-                loader.FirstSource = headerFont2.SourceData;
-                loader.SecondSource = destinationFile.SourceData;
+                loader.FirstSource = backupPlanner.SourceData;
+                loader.SecondSource = reportPrinter3.SourceData;
                 loader.Load(ref progressBar, "");
                 // This section takes SecondaryResult. pageOptions takes PrimaryResult from an
                 // identical load.
@@ -1076,14 +1076,14 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            // This loads once per aliasResolver, from gridRenderer.SourceData as it stands when
+            // This loads once per aliasResolver, from autoBackupJob.SourceData as it stands when
             // this section first prints.
             if (!aliasResolver.IsLoaded)
             {
                 ExtraDataLoader loader = new ExtraDataLoader();
                 loader.Options = options;
                 loader.EditorState = editorState;
-                loader.Source = gridRenderer.SourceData;
+                loader.Source = autoBackupJob.SourceData;
                 loader.Load(ref progressBar, "");
                 // Entries is assigned before IsLoaded is set, so a failed load leaves the flag
                 // clear for a retry.

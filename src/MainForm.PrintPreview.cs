@@ -108,27 +108,27 @@ internal sealed partial class MainForm : Form
     {
         options.doa = ConstantProvider.ohc(3) != 0;
         options.dnq = ConstantProvider.ohc(1);
-        cellFormatter.IsFirstPage = ConstantProvider.ohc(1) != 0;
+        firstReportPrinter2.IsFirstPage = ConstantProvider.ohc(1) != 0;
         columnSpacing.IsLastPage = ConstantProvider.ohc(1) != 0;
-        headerSpacing.IsFirstPage = ConstantProvider.ohc(1) != 0;
-        archiveFile.IsFinished = ConstantProvider.ohc(1) != 0;
-        gridLayout.isFinished = ConstantProvider.ohc(1) != 0;
+        backupScanner.IsFirstPage = ConstantProvider.ohc(1) != 0;
+        reportBuilder4.IsFinished = ConstantProvider.ohc(1) != 0;
+        reportPageRenderer4.isFinished = ConstantProvider.ohc(1) != 0;
         logReader.Finished = ConstantProvider.ohc(1) != 0;
         alignmentOptions.ShowHeader = ConstantProvider.ohc(1) != 0;
-        gridRenderer.PageNumber = ConstantProvider.ohc(1);
-        gridLayout.pageIndex = ConstantProvider.ohc(1);
-        exportHelper.RecordIndex = ConstantProvider.ohc(1);
-        columnSizer.pageNumber = ConstantProvider.ohc(1);
-        bodyLayout.PageNumber = ConstantProvider.ohc(1);
-        dataBinder.pageIndex = ConstantProvider.ohc(1);
-        destinationFile.PageNumber = ConstantProvider.ohc(1);
-        archiveFile.ColumnCount = ConstantProvider.ohc(1);
-        cellFormatter.PageNumber = ConstantProvider.ohc(1);
-        headerFont2.PageNumber = ConstantProvider.ohc(1);
-        headerSpacing.RecordIndex = ConstantProvider.ohc(1);
-        footerSpacing.gir = ConstantProvider.ohc(1);
-        filterBuilder.PageNumber = ConstantProvider.ohc(1);
-        bodyFont2.CurrentPage = ConstantProvider.ohc(1);
+        autoBackupJob.PageNumber = ConstantProvider.ohc(1);
+        reportPageRenderer4.pageIndex = ConstantProvider.ohc(1);
+        reportPrinter7.RecordIndex = ConstantProvider.ohc(1);
+        reportPageRenderer.pageNumber = ConstantProvider.ohc(1);
+        reportPrinter.PageNumber = ConstantProvider.ohc(1);
+        reportPrinter4.pageIndex = ConstantProvider.ohc(1);
+        reportPrinter3.PageNumber = ConstantProvider.ohc(1);
+        reportBuilder4.ColumnCount = ConstantProvider.ohc(1);
+        firstReportPrinter2.PageNumber = ConstantProvider.ohc(1);
+        backupPlanner.PageNumber = ConstantProvider.ohc(1);
+        backupScanner.RecordIndex = ConstantProvider.ohc(1);
+        totalsCalculator.gir = ConstantProvider.ohc(1);
+        configEntryProcessor.PageNumber = ConstantProvider.ohc(1);
+        backupRunner.CurrentPage = ConstantProvider.ohc(1);
         bodySpacing.CurrentPage = ConstantProvider.ohc(1);
         columnSpacing.PageNumber = ConstantProvider.ohc(1);
         importReader.jys = ConstantProvider.ohc(1);
@@ -213,17 +213,17 @@ internal sealed partial class MainForm : Form
             // output and the export all share one layout.
             brx.tdp(cfc.uea(pDoc), ConstantProvider.ohc(3) != 0);
 
-            // These three sections are dropped when the page map of gridLayout is empty, so no
+            // These three sections are dropped when the page map of reportPageRenderer4 is empty, so no
             // section is printed with nothing to show.
-            if (ListContains.qdl(itemNames, StringTable.GetString(755055)) && SelfInstanceHolder110.qvd(gridLayout.pageMap) == 0)
+            if (ListContains.qdl(itemNames, StringTable.GetString(755055)) && SelfInstanceHolder110.qvd(reportPageRenderer4.pageMap) == 0)
             {
                 ListItemRemover.syp(itemNames, StringTable.GetString(755055));
             }
-            if (ListContains.qdl(itemNames, StringTable.GetString(755028)) && SelfInstanceHolder110.qvd(gridLayout.pageMap) == 0)
+            if (ListContains.qdl(itemNames, StringTable.GetString(755028)) && SelfInstanceHolder110.qvd(reportPageRenderer4.pageMap) == 0)
             {
                 ListItemRemover.syp(itemNames, StringTable.GetString(755028));
             }
-            if (ListContains.qdl(itemNames, StringTable.GetString(754992)) && SelfInstanceHolder110.qvd(gridLayout.pageMap) == 0)
+            if (ListContains.qdl(itemNames, StringTable.GetString(754992)) && SelfInstanceHolder110.qvd(reportPageRenderer4.pageMap) == 0)
             {
                 ListItemRemover.syp(itemNames, StringTable.GetString(754992));
             }
@@ -236,29 +236,29 @@ internal sealed partial class MainForm : Form
             // queue, the retry policy and the export options, and it clears a few more flags.
             options.doa = ConstantProvider.ohc(3) != 0;
             options.dnq = ConstantProvider.ohc(1);
-            cellFormatter.IsFirstPage = ConstantProvider.ohc(1) != 0;
+            firstReportPrinter2.IsFirstPage = ConstantProvider.ohc(1) != 0;
             columnSpacing.IsLastPage = ConstantProvider.ohc(1) != 0;
-            headerSpacing.IsFirstPage = ConstantProvider.ohc(1) != 0;
-            archiveFile.IsFinished = ConstantProvider.ohc(1) != 0;
-            gridLayout.isFinished = ConstantProvider.ohc(1) != 0;
+            backupScanner.IsFirstPage = ConstantProvider.ohc(1) != 0;
+            reportBuilder4.IsFinished = ConstantProvider.ohc(1) != 0;
+            reportPageRenderer4.isFinished = ConstantProvider.ohc(1) != 0;
             logReader.Finished = ConstantProvider.ohc(1) != 0;
             alignmentOptions.ShowHeader = ConstantProvider.ohc(1) != 0;
             clipboardBridge.reachedEnd = ConstantProvider.ohc(1) != 0;
             bookmarkOptions.finished = ConstantProvider.ohc(1) != 0;
-            gridRenderer.PageNumber = ConstantProvider.ohc(1);
-            gridLayout.pageIndex = ConstantProvider.ohc(1);
-            exportHelper.RecordIndex = ConstantProvider.ohc(1);
-            columnSizer.pageNumber = ConstantProvider.ohc(1);
-            bodyLayout.PageNumber = ConstantProvider.ohc(1);
-            dataBinder.pageIndex = ConstantProvider.ohc(1);
-            destinationFile.PageNumber = ConstantProvider.ohc(1);
-            archiveFile.ColumnCount = ConstantProvider.ohc(1);
-            cellFormatter.PageNumber = ConstantProvider.ohc(1);
-            headerFont2.PageNumber = ConstantProvider.ohc(1);
-            headerSpacing.RecordIndex = ConstantProvider.ohc(1);
-            footerSpacing.gir = ConstantProvider.ohc(1);
-            filterBuilder.PageNumber = ConstantProvider.ohc(1);
-            bodyFont2.CurrentPage = ConstantProvider.ohc(1);
+            autoBackupJob.PageNumber = ConstantProvider.ohc(1);
+            reportPageRenderer4.pageIndex = ConstantProvider.ohc(1);
+            reportPrinter7.RecordIndex = ConstantProvider.ohc(1);
+            reportPageRenderer.pageNumber = ConstantProvider.ohc(1);
+            reportPrinter.PageNumber = ConstantProvider.ohc(1);
+            reportPrinter4.pageIndex = ConstantProvider.ohc(1);
+            reportPrinter3.PageNumber = ConstantProvider.ohc(1);
+            reportBuilder4.ColumnCount = ConstantProvider.ohc(1);
+            firstReportPrinter2.PageNumber = ConstantProvider.ohc(1);
+            backupPlanner.PageNumber = ConstantProvider.ohc(1);
+            backupScanner.RecordIndex = ConstantProvider.ohc(1);
+            totalsCalculator.gir = ConstantProvider.ohc(1);
+            configEntryProcessor.PageNumber = ConstantProvider.ohc(1);
+            backupRunner.CurrentPage = ConstantProvider.ohc(1);
             bodySpacing.CurrentPage = ConstantProvider.ohc(1);
             columnSpacing.PageNumber = ConstantProvider.ohc(1);
             importReader.jys = ConstantProvider.ohc(1);
@@ -284,15 +284,15 @@ internal sealed partial class MainForm : Form
             pageHeaderOptions.pagesFinished = ConstantProvider.ohc(1) != 0;
             exportQueue.linesOnPage = ConstantProvider.ohc(1);
             importQueue.SectionCounter = ConstantProvider.ohc(1);
-            importQueue.ColumnRows = destinationFile.PageRecords;
+            importQueue.ColumnRows = reportPrinter3.PageRecords;
             importQueue.IsFinished = ConstantProvider.ohc(1) != 0;
             importQueue.PageCursor = ConstantProvider.ohc(1);
             retryPolicy.PageNumber = ConstantProvider.ohc(1);
-            retryPolicy.RowLookup = gridRenderer.PageIndex;
+            retryPolicy.RowLookup = autoBackupJob.PageIndex;
             retryPolicy.IsFinished = ConstantProvider.ohc(1) != 0;
             retryPolicy.PageCursor = ConstantProvider.ohc(1);
             exportOptions.PageNumber = ConstantProvider.ohc(1);
-            exportOptions.ColumnLookup = destinationFile.PageRecords;
+            exportOptions.ColumnLookup = reportPrinter3.PageRecords;
             exportOptions.HasMorePages = ConstantProvider.ohc(1) != 0;
             exportOptions.ColumnOffset = ConstantProvider.ohc(1);
             aliasResolver.PageNumber = ConstantProvider.ohc(1);

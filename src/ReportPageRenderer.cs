@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 
 /// <summary>
-/// The printer MainForm holds as `columnSizer` (section 777981). No source of this class survives and no
+/// The printer MainForm holds as `reportPageRenderer` (section 777981). No source of this class survives and no
 /// existing class matches it: its callers show only a page counter, a done flag and the bottom Y,
 /// so it prints the section's title block on one page and ends. `pages` is read by MainForm's
 /// Access and HTML exports; nothing that survives fills it, so it stays empty.
