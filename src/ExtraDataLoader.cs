@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 /// <summary>
-/// Builds the table the aliasResolver section prints from (MainForm.OnPrintPage). It is
+/// Builds the table the reportPrinter20 section prints from (MainForm.OnPrintPage). It is
 /// DataExporter run without writing a file, whose ScoreTable it hands back.
 /// </summary>
 internal sealed class ExtraDataLoader

@@ -44,20 +44,20 @@ internal sealed partial class MainForm : Form
                     PrintContext.Instance.SetTitle("");
                 // e is passed by ref so the printer can change the page arguments, including
                 // HasMorePages, before FinishPage sees them.
-                alignmentOptions.Print(ref e);
+                reportPrinter9.Print(ref e);
                 // The section is removed only once its printer reports that it is done. An
                 // unfinished section stays first in the list, so the next page continues it.
-                if (alignmentOptions.IsComplete)
+                if (reportPrinter9.IsComplete)
                 {
                     ListItemRemover.Remove(itemNames, StringTable.GetString(768940));
-                    FinishPage(ref e, alignmentOptions.Position, false);
+                    FinishPage(ref e, reportPrinter9.Position, false);
                     // Another page is requested only while names remain in the list. The last
                     // section leaves HasMorePages unset.
                     if (ListCounter2.Count(itemNames) > 0)
                         PageAdvancer.SetHasMorePages(e, true);
                 }
                 else
-                    FinishPage(ref e, alignmentOptions.Position, false);
+                    FinishPage(ref e, reportPrinter9.Position, false);
             }
             else
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768940));
@@ -78,16 +78,16 @@ internal sealed partial class MainForm : Form
                 }
                 else
                     PrintContext.Instance.SetTitle("");
-                logReader.Print(ref e);
-                if (logReader.IsComplete)
+                reportPrinter24.Print(ref e);
+                if (reportPrinter24.IsComplete)
                 {
                     ListItemRemover.Remove(itemNames, StringTable.GetString(768874));
-                    FinishPage(ref e, logReader.Position, false);
+                    FinishPage(ref e, reportPrinter24.Position, false);
                     if (ListCounter2.Count(itemNames) > 0)
                         PageAdvancer.SetHasMorePages(e, true);
                 }
                 else
-                    FinishPage(ref e, logReader.Position, false);
+                    FinishPage(ref e, reportPrinter24.Position, false);
             }
             else
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768874));
@@ -107,16 +107,16 @@ internal sealed partial class MainForm : Form
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
             // Unlike the first two branches, this section prints without checking the page bounds.
-            scriptHost.Print(ref e);
-            if (scriptHost.IsComplete)
+            reportPrinter10.Print(ref e);
+            if (reportPrinter10.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(768801));
-                FinishPage(ref e, scriptHost.Position, false);
+                FinishPage(ref e, reportPrinter10.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, scriptHost.Position, false);
+                FinishPage(ref e, reportPrinter10.Position, false);
             PageAdvancer.SetHasMorePages(e, true);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(768726)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768726)))
@@ -450,16 +450,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            fontCatalog.Print(ref e);
-            if (fontCatalog.IsComplete)
+            reportPrinter12.Print(ref e);
+            if (reportPrinter12.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(769612));
-                FinishPage(ref e, fontCatalog.Position, false);
+                FinishPage(ref e, reportPrinter12.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, fontCatalog.Position, false);
+                FinishPage(ref e, reportPrinter12.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(769529)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(769529)))
         {
@@ -472,16 +472,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            connectionManager.Print(ref e);
-            if (connectionManager.IsComplete)
+            reportPrinter27.Print(ref e);
+            if (reportPrinter27.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(769529));
-                FinishPage(ref e, connectionManager.Position, false);
+                FinishPage(ref e, reportPrinter27.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, connectionManager.Position, false);
+                FinishPage(ref e, reportPrinter27.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(769208)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(769208)))
         {
@@ -494,16 +494,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            lineSpacing.Print(ref e);
-            if (lineSpacing.IsComplete)
+            reportPageRenderer2.Print(ref e);
+            if (reportPageRenderer2.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(769208));
-                FinishPage(ref e, lineSpacing.Position, false);
+                FinishPage(ref e, reportPageRenderer2.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, lineSpacing.Position, false);
+                FinishPage(ref e, reportPageRenderer2.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(766973)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766973)))
         {
@@ -516,16 +516,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            gridStyle.Print(ref e);
-            if (gridStyle.IsComplete)
+            reportPrinter28.Print(ref e);
+            if (reportPrinter28.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(766973));
-                FinishPage(ref e, gridStyle.Position, false);
+                FinishPage(ref e, reportPrinter28.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, gridStyle.Position, false);
+                FinishPage(ref e, reportPrinter28.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(766878)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766878)))
         {
@@ -560,16 +560,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            cellPadding.Print(ref e);
-            if (cellPadding.IsComplete)
+            passwordVault.Print(ref e);
+            if (passwordVault.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(766761));
-                FinishPage(ref e, cellPadding.Position, false);
+                FinishPage(ref e, passwordVault.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, cellPadding.Position, false);
+                FinishPage(ref e, passwordVault.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(766676)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766676)))
         {
@@ -582,16 +582,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            imageOffset.Print(ref e);
-            if (imageOffset.IsComplete)
+            unitConverter.Print(ref e);
+            if (unitConverter.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(766676));
-                FinishPage(ref e, imageOffset.Position, false);
+                FinishPage(ref e, unitConverter.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, imageOffset.Position, false);
+                FinishPage(ref e, unitConverter.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(766586)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766586)))
         {
@@ -604,16 +604,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            gridOffset.Print(ref e);
-            if (gridOffset.IsComplete)
+            reportPrinter25.Print(ref e);
+            if (reportPrinter25.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(766586));
-                FinishPage(ref e, gridOffset.Position, false);
+                FinishPage(ref e, reportPrinter25.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, gridOffset.Position, false);
+                FinishPage(ref e, reportPrinter25.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(766483)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766483)))
         {
@@ -626,16 +626,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            colorPalette.Print(ref e);
-            if (colorPalette.IsComplete)
+            reportPrinter11.Print(ref e);
+            if (reportPrinter11.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(766483));
-                FinishPage(ref e, colorPalette.Position, false);
+                FinishPage(ref e, reportPrinter11.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, colorPalette.Position, false);
+                FinishPage(ref e, reportPrinter11.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(766337)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766337)))
         {
@@ -648,16 +648,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            cellBorder.Print(ref e);
-            if (cellBorder.IsComplete)
+            reportPrinter26.Print(ref e);
+            if (reportPrinter26.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(766337));
-                FinishPage(ref e, cellBorder.Position, false);
+                FinishPage(ref e, reportPrinter26.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, cellBorder.Position, false);
+                FinishPage(ref e, reportPrinter26.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(776339)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(776339)))
         {
@@ -670,16 +670,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            lineOptions.Print(ref e);
-            if (lineOptions.IsComplete)
+            reportPrinter23.Print(ref e);
+            if (reportPrinter23.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(776339));
-                FinishPage(ref e, lineOptions.Position, false);
+                FinishPage(ref e, reportPrinter23.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, lineOptions.Position, false);
+                FinishPage(ref e, reportPrinter23.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(778238)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(778238)))
         {
@@ -780,16 +780,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            bodySpacing.Print(ref e);
-            if (bodySpacing.IsComplete)
+            printedReportRenderer.Print(ref e);
+            if (printedReportRenderer.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(777745));
-                FinishPage(ref e, bodySpacing.Position, false);
+                FinishPage(ref e, printedReportRenderer.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, bodySpacing.Position, false);
+                FinishPage(ref e, printedReportRenderer.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(777663)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777663)))
         {
@@ -846,16 +846,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            columnSpacing.Print(ref e);
-            if (columnSpacing.IsComplete)
+            reportPrinter29.Print(ref e);
+            if (reportPrinter29.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(777354));
-                FinishPage(ref e, columnSpacing.Position, false);
+                FinishPage(ref e, reportPrinter29.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, columnSpacing.Position, false);
+                FinishPage(ref e, reportPrinter29.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(777227)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777227)))
         {
@@ -868,16 +868,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            dateFormatter.Print(ref e);
-            if (dateFormatter.IsComplete)
+            reportPrinter22.Print(ref e);
+            if (reportPrinter22.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(777227));
-                FinishPage(ref e, dateFormatter.Position, false);
+                FinishPage(ref e, reportPrinter22.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, dateFormatter.Position, false);
+                FinishPage(ref e, reportPrinter22.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(774937)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(774937)))
         {
@@ -890,7 +890,7 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            numberFormatter.Print(ref e);
+            receiptPrinter.Print(ref e);
             // This section is removed after a single Print call regardless of IsComplete, so it
             // always occupies exactly one page. No FinishPage call is made for it.
             ListItemRemover.Remove(itemNames, StringTable.GetString(774937));
@@ -908,11 +908,11 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            // The entries are built once per pageOptions, guarded by IsLoaded, so later pages of
+            // The entries are built once per reportPrinter13, guarded by IsLoaded, so later pages of
             // the section reuse them instead of reloading. The loader reads backupPlanner.SourceData
             // and reportPrinter3.SourceData, so it sees whatever those printers hold when this
             // section first prints.
-            if (!pageOptions.IsLoaded)
+            if (!reportPrinter13.IsLoaded)
             {
                 SectionDataLoader loader = new SectionDataLoader();
                 loader.Options = options;
@@ -922,23 +922,23 @@ internal sealed partial class MainForm : Form
                 loader.Load(ref progressBar, "");
                 // This section keeps PrimaryResult. The branch below runs its own load with the
                 // same inputs and keeps SecondaryResult.
-                pageOptions.Entries = loader.PrimaryResult;
+                reportPrinter13.Entries = loader.PrimaryResult;
                 // IsLoaded is set only after Entries is assigned, so a load that throws leaves the
                 // flag clear and a later page retries the load.
-                pageOptions.IsLoaded = true;
+                reportPrinter13.IsLoaded = true;
             }
-            pageOptions.Print(ref e);
-            if (pageOptions.IsComplete)
+            reportPrinter13.Print(ref e);
+            if (reportPrinter13.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(774815));
                 // Sections with loaded entries pass true to FinishPage. All other sections pass
                 // false.
-                FinishPage(ref e, pageOptions.Position, true);
+                FinishPage(ref e, reportPrinter13.Position, true);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, pageOptions.Position, true);
+                FinishPage(ref e, reportPrinter13.Position, true);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(774585)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(774585)))
         {
@@ -951,9 +951,9 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            // This is a separate lazy load with the same sources as pageOptions. It runs even if
-            // pageOptions already loaded, because each section keeps its own flag.
-            if (!pageHeaderOptions.IsLoaded)
+            // This is a separate lazy load with the same sources as reportPrinter13. It runs even if
+            // reportPrinter13 already loaded, because each section keeps its own flag.
+            if (!reportPageRenderer3.IsLoaded)
             {
                 SectionDataLoader loader = new SectionDataLoader();
                 loader.Options = options;
@@ -961,21 +961,21 @@ internal sealed partial class MainForm : Form
                 loader.FirstSource = backupPlanner.SourceData;
                 loader.SecondSource = reportPrinter3.SourceData;
                 loader.Load(ref progressBar, "");
-                // This section takes SecondaryResult. pageOptions takes PrimaryResult from an
+                // This section takes SecondaryResult. reportPrinter13 takes PrimaryResult from an
                 // identical load.
-                pageHeaderOptions.Entries = loader.SecondaryResult;
-                pageHeaderOptions.IsLoaded = true;
+                reportPageRenderer3.Entries = loader.SecondaryResult;
+                reportPageRenderer3.IsLoaded = true;
             }
-            pageHeaderOptions.Print(ref e);
-            if (pageHeaderOptions.IsComplete)
+            reportPageRenderer3.Print(ref e);
+            if (reportPageRenderer3.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(774585));
-                FinishPage(ref e, pageHeaderOptions.Position, true);
+                FinishPage(ref e, reportPageRenderer3.Position, true);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, pageHeaderOptions.Position, true);
+                FinishPage(ref e, reportPageRenderer3.Position, true);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(774442)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(774442)))
         {
@@ -988,16 +988,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            exportQueue.Print(ref e);
-            if (exportQueue.IsComplete)
+            reportPrinter21.Print(ref e);
+            if (reportPrinter21.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(774442));
-                FinishPage(ref e, exportQueue.Position, false);
+                FinishPage(ref e, reportPrinter21.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, exportQueue.Position, false);
+                FinishPage(ref e, reportPrinter21.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(774313)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(774313)))
         {
@@ -1010,16 +1010,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            importQueue.Print(ref e);
-            if (importQueue.IsComplete)
+            reportPrinter14.Print(ref e);
+            if (reportPrinter14.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(774313));
-                FinishPage(ref e, importQueue.Position, false);
+                FinishPage(ref e, reportPrinter14.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, importQueue.Position, false);
+                FinishPage(ref e, reportPrinter14.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(774157)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(774157)))
         {
@@ -1032,16 +1032,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            retryPolicy.Print(ref e);
-            if (retryPolicy.IsComplete)
+            reportPrinter15.Print(ref e);
+            if (reportPrinter15.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(774157));
-                FinishPage(ref e, retryPolicy.Position, false);
+                FinishPage(ref e, reportPrinter15.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, retryPolicy.Position, false);
+                FinishPage(ref e, reportPrinter15.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(775520)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(775520)))
         {
@@ -1054,16 +1054,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            exportOptions.Print(ref e);
-            if (exportOptions.IsComplete)
+            reportPrinter16.Print(ref e);
+            if (reportPrinter16.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(775520));
-                FinishPage(ref e, exportOptions.Position, false);
+                FinishPage(ref e, reportPrinter16.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, exportOptions.Position, false);
+                FinishPage(ref e, reportPrinter16.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(775185)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(775185)))
         {
@@ -1076,9 +1076,9 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            // This loads once per aliasResolver, from autoBackupJob.SourceData as it stands when
+            // This loads once per reportPrinter20, from autoBackupJob.SourceData as it stands when
             // this section first prints.
-            if (!aliasResolver.IsLoaded)
+            if (!reportPrinter20.IsLoaded)
             {
                 ExtraDataLoader loader = new ExtraDataLoader();
                 loader.Options = options;
@@ -1087,19 +1087,19 @@ internal sealed partial class MainForm : Form
                 loader.Load(ref progressBar, "");
                 // Entries is assigned before IsLoaded is set, so a failed load leaves the flag
                 // clear for a retry.
-                aliasResolver.Entries = loader.Result;
-                aliasResolver.IsLoaded = true;
+                reportPrinter20.Entries = loader.Result;
+                reportPrinter20.IsLoaded = true;
             }
-            aliasResolver.Print(ref e);
-            if (aliasResolver.IsComplete)
+            reportPrinter20.Print(ref e);
+            if (reportPrinter20.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(775185));
-                FinishPage(ref e, aliasResolver.Position, true);
+                FinishPage(ref e, reportPrinter20.Position, true);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, aliasResolver.Position, true);
+                FinishPage(ref e, reportPrinter20.Position, true);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(780997)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(780997)))
         {
@@ -1112,19 +1112,19 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            clipboardBridge.UseFirstPart = true;
-            clipboardBridge.Print(ref e);
-            if (clipboardBridge.IsComplete)
+            reportPrinter19.UseFirstPart = true;
+            reportPrinter19.Print(ref e);
+            if (reportPrinter19.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(780997));
-                FinishPage(ref e, clipboardBridge.Position, false);
+                FinishPage(ref e, reportPrinter19.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
                 if (ListContains.Contains(itemNames, StringTable.GetString(780997)))
-                    clipboardBridge.IsComplete = false;
+                    reportPrinter19.IsComplete = false;
             }
             else
-                FinishPage(ref e, clipboardBridge.Position, false);
+                FinishPage(ref e, reportPrinter19.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(780503)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(780503)))
         {
@@ -1137,18 +1137,18 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            bookmarkOptions.Print(ref e);
-            if (bookmarkOptions.IsComplete)
+            ledgerRowBuilder.Print(ref e);
+            if (ledgerRowBuilder.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(780503));
-                FinishPage(ref e, bookmarkOptions.Position, false);
+                FinishPage(ref e, ledgerRowBuilder.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
                 if (ListContains.Contains(itemNames, StringTable.GetString(780503)))
-                    bookmarkOptions.IsComplete = false;
+                    ledgerRowBuilder.IsComplete = false;
             }
             else
-                FinishPage(ref e, bookmarkOptions.Position, false);
+                FinishPage(ref e, ledgerRowBuilder.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(782124)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(782124)))
         {
@@ -1161,16 +1161,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            linkOptions.Print(ref e);
-            if (linkOptions.IsComplete)
+            reportPrinter18.Print(ref e);
+            if (reportPrinter18.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(782124));
-                FinishPage(ref e, linkOptions.Position, false);
+                FinishPage(ref e, reportPrinter18.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, linkOptions.Position, false);
+                FinishPage(ref e, reportPrinter18.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(781760)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(781760)))
         {
@@ -1183,16 +1183,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            annotationOptions.Print(ref e);
-            if (annotationOptions.IsComplete)
+            pagePrinter.Print(ref e);
+            if (pagePrinter.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(781760));
-                FinishPage(ref e, annotationOptions.Position, false);
+                FinishPage(ref e, pagePrinter.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, annotationOptions.Position, false);
+                FinishPage(ref e, pagePrinter.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(781402)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(781402)))
         {
@@ -1205,16 +1205,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            dialogFactory.Print(ref e);
-            if (dialogFactory.IsComplete)
+            recordAccumulator.Print(ref e);
+            if (recordAccumulator.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(781402));
-                FinishPage(ref e, dialogFactory.Position, false);
+                FinishPage(ref e, recordAccumulator.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, dialogFactory.Position, false);
+                FinishPage(ref e, recordAccumulator.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(779044)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(779044)))
         {
@@ -1227,16 +1227,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            messageBus.Print(ref e);
-            if (messageBus.IsComplete)
+            reportPrinter17.Print(ref e);
+            if (reportPrinter17.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(779044));
-                FinishPage(ref e, messageBus.Position, false);
+                FinishPage(ref e, reportPrinter17.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, messageBus.Position, false);
+                FinishPage(ref e, reportPrinter17.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(778528)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(778528)))
         {
@@ -1249,16 +1249,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            compressionOptions.Print(ref e);
-            if (compressionOptions.IsComplete)
+            eventRouter.Print(ref e);
+            if (eventRouter.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(778528));
-                FinishPage(ref e, compressionOptions.Position, false);
+                FinishPage(ref e, eventRouter.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, compressionOptions.Position, false);
+                FinishPage(ref e, eventRouter.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(778473)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(778473)))
         {
@@ -1271,16 +1271,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            encryptionOptions.Print(ref e);
-            if (encryptionOptions.IsComplete)
+            reportPrinter5.Print(ref e);
+            if (reportPrinter5.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(778473));
-                FinishPage(ref e, encryptionOptions.Position, false);
+                FinishPage(ref e, reportPrinter5.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, encryptionOptions.Position, false);
+                FinishPage(ref e, reportPrinter5.Position, false);
         }
         else if (ListContains.Contains(itemNames, StringTable.GetString(778268)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(778268)))
         {
@@ -1293,16 +1293,16 @@ internal sealed partial class MainForm : Form
             }
             else if (options.ShowSectionTitles)
                 PrintContext.Instance.SetTitle("");
-            permissionOptions.Print(ref e);
-            if (permissionOptions.IsComplete)
+            reportPrinter6.Print(ref e);
+            if (reportPrinter6.IsComplete)
             {
                 ListItemRemover.Remove(itemNames, StringTable.GetString(778268));
-                FinishPage(ref e, permissionOptions.Position, false);
+                FinishPage(ref e, reportPrinter6.Position, false);
                 if (ListCounter2.Count(itemNames) > 0)
                     PageAdvancer.SetHasMorePages(e, true);
             }
             else
-                FinishPage(ref e, permissionOptions.Position, false);
+                FinishPage(ref e, reportPrinter6.Position, false);
         }
         // This is the final guard. Once every section has been removed, the job is told that no
         // page follows, whatever a branch set earlier.

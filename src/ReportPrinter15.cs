@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 
 /// <summary>
-/// Section 774157, held in MainForm.retryPolicy. No file of this printer survives: its callers show
+/// Section 774157, held in MainForm.reportPrinter15. No file of this printer survives: its callers show
 /// only that it prints over RowLookup, the pages autoBackupJob (AutoBackupJob) stores in PageIndex,
 /// with ReportPrinter14's counters. It draws one stored page per call, each entry as a label and
 /// value row, and is finished after the last stored page.

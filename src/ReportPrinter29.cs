@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 
 /// <summary>
-/// The printer MainForm holds as `columnSpacing` (section 777354). No source of this class survives and no
+/// The printer MainForm holds as `reportPrinter29` (section 777354). No source of this class survives and no
 /// existing class matches it: its callers show only a page counter, a done flag and the bottom Y,
 /// so it prints the section's title block on one page and ends.
 /// </summary>

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 /// <summary>
-/// Builds the per-group tables two report sections print from (MainForm.OnPrintPage: pageOptions
-/// takes PrimaryResult, pageHeaderOptions SecondaryResult). It is the costing summary of
+/// Builds the per-group tables two report sections print from (MainForm.OnPrintPage: reportPrinter13
+/// takes PrimaryResult, reportPageRenderer3 SecondaryResult). It is the costing summary of
 /// ReportBuilder3 run without writing a file: the same inputs as MainForm.ExportToText, whose
 /// Rates and Adjustments tables it hands back.
 /// </summary>
