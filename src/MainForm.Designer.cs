@@ -49,12 +49,12 @@ internal sealed partial class MainForm : Form
         this.fileMenu = new ToolStripMenuItem("File");
         this.fileOpenItem = new ToolStripMenuItem("Open", null, new EventHandler(this.OpenMenuItem_Click));
         this.copyMenuItem = new ToolStripMenuItem("Convert / Import", null, new EventHandler(this.ProcessSelectedFiles));
-        this.fileCloseItem = new ToolStripMenuItem("Recent Files");
+        this.recentFilesItem = new ToolStripMenuItem("Recent Files");
         this.fileSeparatorOne = new ToolStripSeparator();
         this.toolsExportItem = new ToolStripMenuItem("Export", null, new EventHandler(this.ExportMenuItem_Click));
         this.printPreviewItem = new ToolStripMenuItem("Choose Reports", null, new EventHandler(this.OnOpenDocumentClick));
         this.pageSetupItem = new ToolStripMenuItem("Page Setup", null, new EventHandler(this.ShowPageSetup));
-        this.fileMenu.DropDownItems.AddRange(new ToolStripItem[] { this.fileOpenItem, this.copyMenuItem, this.fileCloseItem, this.fileSeparatorOne, this.toolsExportItem, this.printPreviewItem, this.pageSetupItem,
+        this.fileMenu.DropDownItems.AddRange(new ToolStripItem[] { this.fileOpenItem, this.copyMenuItem, this.recentFilesItem, this.fileSeparatorOne, this.toolsExportItem, this.printPreviewItem, this.pageSetupItem,
             new ToolStripMenuItem("Import Fixed-Width Text", null, new EventHandler(this.OnImportTextClick)),
             new ToolStripMenuItem("Split Into Group Backups", null, new EventHandler(this.OnSplitBackupClick)),
             new ToolStripMenuItem("Compact Database", null, delegate { new NorroRix.frmCompactFile { Compactor = this.editorState }.ShowDialog(this); }),
@@ -117,10 +117,10 @@ internal sealed partial class MainForm : Form
         this.toolbarNewButton = new ToolStripButton("Open", null, new EventHandler(this.OpenMenuItem_Click));
         this.exportToolButton = new ToolStripButton("Export", null, new EventHandler(this.ExportMenuItem_Click)) { Visible = false };
         this.toolbarSeparator = new ToolStripSeparator();
-        this.disableButton = new ToolStripButton("<", null, new EventHandler(this.OnMoveUpClicked));
-        this.boldButton = new ToolStripButton(">", null, new EventHandler(this.OnMoveDownClicked));
+        this.previousPageButton = new ToolStripButton("<", null, new EventHandler(this.OnMoveUpClicked));
+        this.nextPageButton = new ToolStripButton(">", null, new EventHandler(this.OnMoveDownClicked));
         this.licenseButton = new ToolStripButton("Licence", null, delegate { this.controller.col(); });
-        this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.toolbarNewButton, this.exportToolButton, this.toolbarSeparator, this.disableButton, this.boldButton, this.licenseButton });
+        this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.toolbarNewButton, this.exportToolButton, this.toolbarSeparator, this.previousPageButton, this.nextPageButton, this.licenseButton });
         this.statusBar = new StatusBar();
         this.statusLabel = new Label { Dock = DockStyle.Top, TextAlign = ContentAlignment.MiddleCenter };
         this.progressBar = new ProgressBar { Dock = DockStyle.Bottom };

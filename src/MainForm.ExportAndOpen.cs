@@ -312,20 +312,20 @@ internal sealed partial class MainForm : Form
 
 				parts = path.Split(new char[] { (char)ConstantProvider.ohc(177) });
 
-				for (int i = 0; i < fileCloseItem.DropDownItems.Count; i++)
+				for (int i = 0; i < recentFilesItem.DropDownItems.Count; i++)
 				{
 					// Menu items and pendingItems are assumed to share indexes, because the menu index is
 					// used to remove from pendingItems.
-					if (Convert.ToString(fileCloseItem.DropDownItems[i]) == path)
+					if (Convert.ToString(recentFilesItem.DropDownItems[i]) == path)
 					{
 						found = true;
 						pendingItems.RemoveAt(i);
 						pendingItems.Insert(0, path);
-						fileCloseItem.DropDownItems.Clear();
+						recentFilesItem.DropDownItems.Clear();
 						for (int j = 0; j < pendingItems.Count; j++)
 						{
 							text = Convert.ToString(pendingItems[j]);
-							fileCloseItem.DropDownItems.Add(text, null, new EventHandler(OpenRecentFile));
+							recentFilesItem.DropDownItems.Add(text, null, new EventHandler(OpenRecentFile));
 						}
 						break;
 					}
@@ -333,7 +333,7 @@ internal sealed partial class MainForm : Form
 
 				if (!found)
 				{
-					fileCloseItem.DropDownItems.Clear();
+					recentFilesItem.DropDownItems.Clear();
 					if (pendingItems.Count > 0)
 					{
 						// Drops the oldest entry only when the list is exactly at the cap, so it
@@ -349,7 +349,7 @@ internal sealed partial class MainForm : Form
 					for (int j = 0; j < pendingItems.Count; j++)
 					{
 						text = Convert.ToString(pendingItems[j]);
-						fileCloseItem.DropDownItems.Add(text, null, new EventHandler(OpenRecentFile));
+						recentFilesItem.DropDownItems.Add(text, null, new EventHandler(OpenRecentFile));
 					}
 				}
 

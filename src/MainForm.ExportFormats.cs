@@ -19,11 +19,11 @@ internal sealed partial class MainForm : Form
 		// Page 5 is the last page forward, so the forward button is hidden there and shown
 		// everywhere else.
 		if (pageIndex == 5)
-			ItemVisibilitySetter.trj(boldButton, false);
+			ItemVisibilitySetter.trj(nextPageButton, false);
 		else
-			ItemVisibilitySetter.trj(boldButton, true);
+			ItemVisibilitySetter.trj(nextPageButton, true);
 		// After any forward step there is a page behind, so the back button is always shown again.
-		ItemVisibilitySetter.trj(disableButton, true);
+		ItemVisibilitySetter.trj(previousPageButton, true);
 	}
 
 	private void OnMoveUpClicked(object sender, EventArgs e)
@@ -38,10 +38,10 @@ internal sealed partial class MainForm : Form
 		// The back button is hidden once the index falls below the ConstantProvider.ohc(11) bound,
 		// and the forward button is always shown again.
 		if (pageIndex < ConstantProvider.ohc(11))
-			ItemVisibilitySetter.trj(disableButton, false);
+			ItemVisibilitySetter.trj(previousPageButton, false);
 		else
-			ItemVisibilitySetter.trj(disableButton, true);
-		ItemVisibilitySetter.trj(boldButton, true);
+			ItemVisibilitySetter.trj(previousPageButton, true);
+		ItemVisibilitySetter.trj(nextPageButton, true);
 	}
 
 	private void OnFormDisposed(object sender, EventArgs e)

@@ -33,7 +33,7 @@ internal sealed partial class MainForm : Form
     private ToolStripMenuItem fileMenu;
     private ToolStripMenuItem fileOpenItem;
     private ToolStripMenuItem copyMenuItem;
-    private ToolStripMenuItem fileCloseItem;
+    private ToolStripMenuItem recentFilesItem;
     private ToolStripSeparator fileSeparatorOne;
     private ToolStripMenuItem cutMenuItem;
     private ToolStripMenuItem editCopyItem;
@@ -120,8 +120,8 @@ internal sealed partial class MainForm : Form
     private ToolStripMenuItem sumItem;
     private ToolStripSeparator sumSeparator;
     private ToolStripMenuItem formatMenuItem;
-    private ToolStripButton boldButton;
-    private ToolStripButton disableButton;
+    private ToolStripButton nextPageButton;
+    private ToolStripButton previousPageButton;
     private ToolStripMenuItem underlineMenuItem;
     private ToolStripButton alignButton;
     private ToolStripMenuItem alignLeftItem;
@@ -560,7 +560,7 @@ internal sealed partial class MainForm : Form
             foreach (string path in Convert.ToString(key.GetValue(StringTable.GetString(660473), "")).Split(new string[] { StringTable.GetString(660475) }, StringSplitOptions.RemoveEmptyEntries))
             {
                 this.pendingItems.Add(path);
-                this.fileCloseItem.DropDownItems.Add(path, null, new EventHandler(this.OpenRecentFile));
+                this.recentFilesItem.DropDownItems.Add(path, null, new EventHandler(this.OpenRecentFile));
             }
             // MainForm_Closing saves the margins in the order left, top, bottom, right.
             if (key.GetValue(StringTable.GetString(662652)) != null)
