@@ -117,8 +117,8 @@ internal sealed partial class MainForm : Form
         this.toolbarNewButton = new ToolStripButton("Open", null, new EventHandler(this.OpenMenuItem_Click));
         this.exportToolButton = new ToolStripButton("Export", null, new EventHandler(this.ExportMenuItem_Click)) { Visible = false };
         this.toolbarSeparator = new ToolStripSeparator();
-        this.previousPageButton = new ToolStripButton("<", null, new EventHandler(this.OnMoveUpClicked));
-        this.nextPageButton = new ToolStripButton(">", null, new EventHandler(this.OnMoveDownClicked));
+        this.previousPageButton = new ToolStripButton("<", null, new EventHandler(this.OnPreviousPageClicked));
+        this.nextPageButton = new ToolStripButton(">", null, new EventHandler(this.OnNextPageClicked));
         this.licenseButton = new ToolStripButton("Licence", null, delegate { this.controller.col(); });
         this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.toolbarNewButton, this.exportToolButton, this.toolbarSeparator, this.previousPageButton, this.nextPageButton, this.licenseButton });
         this.statusBar = new StatusBar();

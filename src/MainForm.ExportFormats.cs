@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 internal sealed partial class MainForm : Form
 {
-	private void OnMoveDownClicked(object sender, EventArgs e)
+	private void OnNextPageClicked(object sender, EventArgs e)
 	{
 		// With no current path the pager does nothing, so neither editor is told about a page
 		// change and pageIndex stays where it is.
@@ -26,7 +26,7 @@ internal sealed partial class MainForm : Form
 		ItemVisibilitySetter.trj(previousPageButton, true);
 	}
 
-	private void OnMoveUpClicked(object sender, EventArgs e)
+	private void OnPreviousPageClicked(object sender, EventArgs e)
 	{
 		if (StringEquality.pmg(currentPath, ""))
 			return;
