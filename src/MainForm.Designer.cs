@@ -7,13 +7,13 @@ internal sealed partial class MainForm : Form
 {
     internal void BuildStatusText(string text)
     {
-        int count = checked(ColumnEnd.ten(GridRows.qjt(sessionState.MainGrid)) - ConstantProvider.ohc(2));
+        int count = checked(ColumnEnd.ten(GridRows.qjt(gridEditorForm.MainGrid)) - ConstantProvider.ohc(2));
         string status = StringAppender.ovq(StringTable.GetString(393457), IntToString.pvz(ref count));
 
-        count = checked(ColumnEnd.ten(GridRows.qjt(backupJob.FileGrid)) - ConstantProvider.ohc(2));
+        count = checked(ColumnEnd.ten(GridRows.qjt(gridEditorForm2.FileGrid)) - ConstantProvider.ohc(2));
         status = StringJoiner.ConcatThree(status, StringTable.GetString(393449), IntToString.pvz(ref count));
 
-        count = checked(ColumnEnd.ten(GridRows.qjt(backupJob.DetailsGrid)) - ConstantProvider.ohc(3));
+        count = checked(ColumnEnd.ten(GridRows.qjt(gridEditorForm2.DetailsGrid)) - ConstantProvider.ohc(3));
         status = StringJoiner.ConcatThree(status, StringTable.GetString(393474), IntToString.pvz(ref count));
 
         SelfInstanceHolder302.rka(statusBar, status);
@@ -21,8 +21,8 @@ internal sealed partial class MainForm : Form
 
     internal void RunRefresh()
     {
-        sessionState.lhq();
-        sessionState.lik(ConstantProvider.ohc(1) != 0);
+        gridEditorForm.lhq();
+        gridEditorForm.lik(ConstantProvider.ohc(1) != 0);
         BuildStatusText("");
     }
 
@@ -57,8 +57,8 @@ internal sealed partial class MainForm : Form
         this.fileMenu.DropDownItems.AddRange(new ToolStripItem[] { this.fileOpenItem, this.copyMenuItem, this.recentFilesItem, this.fileSeparatorOne, this.toolsExportItem, this.printPreviewItem, this.pageSetupItem,
             new ToolStripMenuItem("Import Fixed-Width Text", null, new EventHandler(this.OnImportTextClick)),
             new ToolStripMenuItem("Split Into Group Backups", null, new EventHandler(this.OnSplitBackupClick)),
-            new ToolStripMenuItem("Compact Database", null, delegate { new NorroRix.frmCompactFile { Compactor = this.editorState }.ShowDialog(this); }),
-            new ToolStripMenuItem("Additional Records", null, delegate { new RecordImportForm { recordSource = this.editorState, sourceGrid = this.sessionState.MainGrid, importSettings = this.options }.ShowDialog(this); }),
+            new ToolStripMenuItem("Compact Database", null, delegate { new NorroRix.frmCompactFile { Compactor = this.databaseLoader }.ShowDialog(this); }),
+            new ToolStripMenuItem("Additional Records", null, delegate { new RecordImportForm { recordSource = this.databaseLoader, sourceGrid = this.gridEditorForm.MainGrid, importSettings = this.options }.ShowDialog(this); }),
             new ToolStripMenuItem("Merge Data Files", null, delegate { new BackupForm { selectedFileName = this.currentPath }.ShowDialog(this); }) });
         this.reportMenuItem = new ToolStripMenuItem("Report", null, new EventHandler(this.NoOp_Click));
         this.editMenuItem = new ToolStripMenuItem(StringTable.GetString(756198), null, new EventHandler(this.OnRefreshClick));
@@ -91,7 +91,7 @@ internal sealed partial class MainForm : Form
         this.alignLeftItem = new ToolStripMenuItem(StringTable.GetString(753800), null, new EventHandler(this.OnMoveUpClick));
         this.alignCenterItem = new ToolStripMenuItem(StringTable.GetString(755298), null, new EventHandler(this.OnMoveDownClick));
         this.reportMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.editMenuItem, this.recentMenuItem, this.recentFileItem, this.printMenuItem, this.marginsItem, this.headerItem, this.footerItem, this.fontItem, this.colorItem, this.gridLinesItem, this.zebraItem, this.filterMenuItem, this.filterClearItem, this.filterApplyItem, this.filterSaveItem, this.filterLoadItem, this.groupMenuItem, this.groupByItem, this.groupClearItem, this.totalsItem, this.subtotalsItem, this.countsItem, this.averagesItem, this.maxItem, this.minItem, this.sumItem, this.underlineMenuItem, this.alignLeftItem, this.alignCenterItem,
-            new ToolStripMenuItem("Tree Summary", null, delegate { new NorroRix.frmTreeSummary { reportEngine = this.editorState, szCard = StringTable.GetString(87564), m_szFileName = this.currentPath }.ShowDialog(this); }) });
+            new ToolStripMenuItem("Tree Summary", null, delegate { new NorroRix.frmTreeSummary { reportEngine = this.databaseLoader, szCard = StringTable.GetString(87564), m_szFileName = this.currentPath }.ShowDialog(this); }) });
         this.logMenuItem = new ToolStripMenuItem("Log");
         this.logViewItem = new ToolStripMenuItem(StringTable.GetString(747939), null, new EventHandler(this.OnLogSaveClicked));
         this.logClearItem = new ToolStripMenuItem(StringTable.GetString(747925), null, new EventHandler(this.OnLogClearClicked));
@@ -159,20 +159,20 @@ internal sealed partial class MainForm : Form
     /// </summary>
     private void ArrangeLayout()
     {
-        this.sessionState.Options = this.options;
-        this.sessionState.DataSource = this.editorState;
-        this.backupJob.Options = this.options;
-        this.backupJob.Store = this.editorState;
-        this.sessionState.TopLevel = false;
-        this.sessionState.FormBorderStyle = FormBorderStyle.None;
-        this.sessionState.Dock = DockStyle.Fill;
-        this.splitContainer.Panel1.Controls.Add(this.sessionState);
-        this.sessionState.Show();
-        this.backupJob.TopLevel = false;
-        this.backupJob.FormBorderStyle = FormBorderStyle.None;
-        this.backupJob.Dock = DockStyle.Fill;
-        this.splitContainer.Panel2.Controls.Add(this.backupJob);
-        this.backupJob.Show();
+        this.gridEditorForm.Options = this.options;
+        this.gridEditorForm.DataSource = this.databaseLoader;
+        this.gridEditorForm2.Options = this.options;
+        this.gridEditorForm2.Store = this.databaseLoader;
+        this.gridEditorForm.TopLevel = false;
+        this.gridEditorForm.FormBorderStyle = FormBorderStyle.None;
+        this.gridEditorForm.Dock = DockStyle.Fill;
+        this.splitContainer.Panel1.Controls.Add(this.gridEditorForm);
+        this.gridEditorForm.Show();
+        this.gridEditorForm2.TopLevel = false;
+        this.gridEditorForm2.FormBorderStyle = FormBorderStyle.None;
+        this.gridEditorForm2.Dock = DockStyle.Fill;
+        this.splitContainer.Panel2.Controls.Add(this.gridEditorForm2);
+        this.gridEditorForm2.Show();
     }
 
     /// <summary>
@@ -182,56 +182,56 @@ internal sealed partial class MainForm : Form
     private void ResetState()
     {
         this.pageIndex = 0;
-        this.autoBackupJob = new AutoBackupJob { TextFont = baseFont, HeadingFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, HeaderPen = gridPen, GridPen = accentPen, Options = options, Query = editorState };
-        this.reportPageRenderer4 = new ReportPageRenderer4 { BodyFont = baseFont, BoldFont = headerFont, FooterFont = bodyFont, GridPen = borderPen, boldPen = gridPen, thickPen = accentPen, Options = options, templateReader = editorState };
-        this.reportPrinter7 = new ReportPrinter7 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HeaderPen = accentPen, ReportContext = options, Printer = editorState };
+        this.autoBackupJob = new AutoBackupJob { TextFont = baseFont, HeadingFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, HeaderPen = gridPen, GridPen = accentPen, Options = options, Query = databaseLoader };
+        this.reportPageRenderer4 = new ReportPageRenderer4 { BodyFont = baseFont, BoldFont = headerFont, FooterFont = bodyFont, GridPen = borderPen, boldPen = gridPen, thickPen = accentPen, Options = options, templateReader = databaseLoader };
+        this.reportPrinter7 = new ReportPrinter7 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HeaderPen = accentPen, ReportContext = options, Printer = databaseLoader };
         this.reportPageRenderer = new ReportPageRenderer { Model = options };
-        this.reportPrinter = new ReportPrinter { TitleFont = baseFont, SubtitleFont = headerFont, DetailFont = bodyFont, borderPen = borderPen, gridPen = gridPen, accentPen = accentPen, DataSource = options, dataQuery = editorState };
-        this.reportPrinter4 = new ReportPrinter4 { BodyFont = baseFont, BoldFont = headerFont, FooterFont = bodyFont, linePen = borderPen, boldPen = gridPen, gridPen = accentPen, printContext = options, recordLoader = editorState };
-        this.reportPrinter3 = new ReportPrinter3 { NormalFont = baseFont, BoldFont = headerFont, LargeFont = bodyFont, LinePen = borderPen, BorderPen = gridPen, GridPen = accentPen, Layout = options, Source = editorState };
-        this.reportBuilder4 = new ReportBuilder4 { TitleFont = baseFont, ContentFont = headerFont, NoteFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HighlightPen = accentPen, Layout = options, Finder = editorState };
-        this.firstReportPrinter2 = new ReportPrinter2 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, GridPen = borderPen, BorderPen = gridPen, AccentPen = accentPen, Context = options, Source = editorState };
-        this.secondReportPrinter2 = new ReportPrinter2 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, GridPen = borderPen, BorderPen = gridPen, AccentPen = accentPen, Context = options, Source = editorState };
-        this.backupPlanner = new BackupPlanner { BaseFont = baseFont, BoldFont = headerFont, ItalicFont = bodyFont, BorderPen = borderPen, HighlightPen = gridPen, LinePen = accentPen, ReportContext = options, ReportPrompt = editorState };
-        this.backupScanner = new BackupScanner { BodyFont = baseFont, HeaderFont = headerFont, TertiaryFont = bodyFont, GridPen = borderPen, BorderPen = gridPen, HighlightPen = accentPen, Context = options, Prompter = editorState };
-        this.totalsCalculator = new TotalsCalculator { bodyFont = baseFont, headerFont = headerFont, captionFont = bodyFont, gridPen = borderPen, highlightPen = gridPen, borderPen = accentPen, model = options, loader = editorState };
-        this.configEntryProcessor = new ConfigEntryProcessor { HeaderFont = baseFont, BodyFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, LinePen = gridPen, HighlightPen = accentPen, Context = options, QueryRunner = editorState };
-        this.backupRunner = new BackupRunner { BodyFont = baseFont, HeaderFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, HighlightPen = gridPen, AccentPen = accentPen, Context = options, Loader = editorState };
-        this.printedReportRenderer = new PrintedReportRenderer { BodyFont = baseFont, BoldFont = headerFont, HeaderFont = bodyFont, GridPen = borderPen, HighlightPen = gridPen, BorderPen = accentPen, ReportState = options, DataLoader = editorState };
+        this.reportPrinter = new ReportPrinter { TitleFont = baseFont, SubtitleFont = headerFont, DetailFont = bodyFont, borderPen = borderPen, gridPen = gridPen, accentPen = accentPen, DataSource = options, dataQuery = databaseLoader };
+        this.reportPrinter4 = new ReportPrinter4 { BodyFont = baseFont, BoldFont = headerFont, FooterFont = bodyFont, linePen = borderPen, boldPen = gridPen, gridPen = accentPen, printContext = options, recordLoader = databaseLoader };
+        this.reportPrinter3 = new ReportPrinter3 { NormalFont = baseFont, BoldFont = headerFont, LargeFont = bodyFont, LinePen = borderPen, BorderPen = gridPen, GridPen = accentPen, Layout = options, Source = databaseLoader };
+        this.reportBuilder4 = new ReportBuilder4 { TitleFont = baseFont, ContentFont = headerFont, NoteFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HighlightPen = accentPen, Layout = options, Finder = databaseLoader };
+        this.firstReportPrinter2 = new ReportPrinter2 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, GridPen = borderPen, BorderPen = gridPen, AccentPen = accentPen, Context = options, Source = databaseLoader };
+        this.secondReportPrinter2 = new ReportPrinter2 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, GridPen = borderPen, BorderPen = gridPen, AccentPen = accentPen, Context = options, Source = databaseLoader };
+        this.backupPlanner = new BackupPlanner { BaseFont = baseFont, BoldFont = headerFont, ItalicFont = bodyFont, BorderPen = borderPen, HighlightPen = gridPen, LinePen = accentPen, ReportContext = options, ReportPrompt = databaseLoader };
+        this.backupScanner = new BackupScanner { BodyFont = baseFont, HeaderFont = headerFont, TertiaryFont = bodyFont, GridPen = borderPen, BorderPen = gridPen, HighlightPen = accentPen, Context = options, Prompter = databaseLoader };
+        this.totalsCalculator = new TotalsCalculator { bodyFont = baseFont, headerFont = headerFont, captionFont = bodyFont, gridPen = borderPen, highlightPen = gridPen, borderPen = accentPen, model = options, loader = databaseLoader };
+        this.configEntryProcessor = new ConfigEntryProcessor { HeaderFont = baseFont, BodyFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, LinePen = gridPen, HighlightPen = accentPen, Context = options, QueryRunner = databaseLoader };
+        this.backupRunner = new BackupRunner { BodyFont = baseFont, HeaderFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, HighlightPen = gridPen, AccentPen = accentPen, Context = options, Loader = databaseLoader };
+        this.printedReportRenderer = new PrintedReportRenderer { BodyFont = baseFont, BoldFont = headerFont, HeaderFont = bodyFont, GridPen = borderPen, HighlightPen = gridPen, BorderPen = accentPen, ReportState = options, DataLoader = databaseLoader };
         this.reportPrinter29 = new ReportPrinter29 { Model = options };
         this.importReader = new ImportReader { Model = options };
-        this.reportPrinter27 = new ReportPrinter27 { RegularFont = baseFont, TitleFont = headerFont, SmallFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HighlightPen = accentPen, Model = options, Loader = editorState };
-        this.renderContext = new RenderContext { TitleFont = baseFont, BodyFont = headerFont, LabelFont = bodyFont, BorderPen = borderPen, AccentPen = gridPen, GridPen = accentPen, Layout = options, Style = editorState };
-        this.reportPrinter28 = new ReportPrinter28 { PrintFont = baseFont, HeaderFont = headerFont, TitleFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HighlightPen = accentPen, Report = options, Exporter = editorState };
-        this.reportPrinter25 = new ReportPrinter25 { FontRegular = baseFont, FontBold = headerFont, FontSmall = bodyFont, linePen = borderPen, boldLinePen = gridPen, thinLinePen = accentPen, currentReport = options, queryEngine = editorState };
+        this.reportPrinter27 = new ReportPrinter27 { RegularFont = baseFont, TitleFont = headerFont, SmallFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HighlightPen = accentPen, Model = options, Loader = databaseLoader };
+        this.renderContext = new RenderContext { TitleFont = baseFont, BodyFont = headerFont, LabelFont = bodyFont, BorderPen = borderPen, AccentPen = gridPen, GridPen = accentPen, Layout = options, Style = databaseLoader };
+        this.reportPrinter28 = new ReportPrinter28 { PrintFont = baseFont, HeaderFont = headerFont, TitleFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HighlightPen = accentPen, Report = options, Exporter = databaseLoader };
+        this.reportPrinter25 = new ReportPrinter25 { FontRegular = baseFont, FontBold = headerFont, FontSmall = bodyFont, linePen = borderPen, boldLinePen = gridPen, thinLinePen = accentPen, currentReport = options, queryEngine = databaseLoader };
         this.passwordVault = new PasswordVault { Model = options };
-        this.reportPrinter26 = new ReportPrinter26 { TitleFont = baseFont, HeaderFont = headerFont, BodyFont = bodyFont, borderPen = borderPen, headerPen = gridPen, linePen = accentPen, reportData = options, reportReader = editorState };
-        this.reportPrinter24 = new ReportPrinter24 { HeaderFont = baseFont, TitleFont = headerFont, BodyFont = bodyFont, GridPen = borderPen, HeaderPen = gridPen, BorderPen = accentPen, Page = options, Writer = editorState };
-        this.reportPrinter9 = new ReportPrinter9 { NormalFont = baseFont, BoldFont = headerFont, LargeFont = bodyFont, LinePen = borderPen, HighlightPen = gridPen, FramePen = accentPen, ReportData = options, ReportLayout = editorState };
-        this.reportPrinter10 = new ReportPrinter10 { BodyFont = baseFont, HeadingFont = headerFont, NoteFont = bodyFont, LinePen = borderPen, HighlightPen = gridPen, BorderPen = accentPen, Layout = options, FileDialogs = editorState };
+        this.reportPrinter26 = new ReportPrinter26 { TitleFont = baseFont, HeaderFont = headerFont, BodyFont = bodyFont, borderPen = borderPen, headerPen = gridPen, linePen = accentPen, reportData = options, reportReader = databaseLoader };
+        this.reportPrinter24 = new ReportPrinter24 { HeaderFont = baseFont, TitleFont = headerFont, BodyFont = bodyFont, GridPen = borderPen, HeaderPen = gridPen, BorderPen = accentPen, Page = options, Writer = databaseLoader };
+        this.reportPrinter9 = new ReportPrinter9 { NormalFont = baseFont, BoldFont = headerFont, LargeFont = bodyFont, LinePen = borderPen, HighlightPen = gridPen, FramePen = accentPen, ReportData = options, ReportLayout = databaseLoader };
+        this.reportPrinter10 = new ReportPrinter10 { BodyFont = baseFont, HeadingFont = headerFont, NoteFont = bodyFont, LinePen = borderPen, HighlightPen = gridPen, BorderPen = accentPen, Layout = options, FileDialogs = databaseLoader };
         this.templateLoader = new TemplateLoader { Model = options };
-        this.reportPrinter23 = new ReportPrinter23 { TitleFont = baseFont, DetailFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, HeaderPen = gridPen, SeparatorPen = accentPen, Options = options, Repository = editorState };
+        this.reportPrinter23 = new ReportPrinter23 { TitleFont = baseFont, DetailFont = headerFont, FooterFont = bodyFont, BorderPen = borderPen, HeaderPen = gridPen, SeparatorPen = accentPen, Options = options, Repository = databaseLoader };
         this.reportPageRenderer2 = new ReportPageRenderer2 { Model = options };
-        this.reportPrinter11 = new ReportPrinter11 { PrimaryFont = baseFont, SecondaryFont = headerFont, TertiaryFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, AccentPen = accentPen, ReportState = options, DataStore = editorState };
-        this.reportPrinter12 = new ReportPrinter12 { NormalFont = baseFont, BoldFont = headerFont, SmallFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HighlightPen = accentPen, Model = options, Lookup = editorState };
-        this.unitConverter = new UnitConverter { BodyFont = baseFont, HeaderFont = headerFont, TitleFont = bodyFont, BlackPen = borderPen, GrayPen = gridPen, RedPen = accentPen, Report = options, Reader = editorState };
-        this.reportPrinter22 = new ReportPrinter22 { TitleFont = baseFont, HeaderFont = headerFont, FooterFont = bodyFont, borderPen = borderPen, gridPen = gridPen, headerPen = accentPen, reportData = options, formatter = editorState };
-        this.receiptPrinter = new ReceiptPrinter { BodyFont = baseFont, TitleFont = headerFont, HeaderFont = bodyFont, LabelFont = footerFont, BoldFont = captionFont, SmallFont = noteFont, FooterFont = baseFont, BorderPen = borderPen, HighlightPen = gridPen, SeparatorPen = accentPen, Data = options, Template = editorState };
-        this.reportPrinter13 = new ReportPrinter13 { RegularFont = baseFont, BoldFont = headerFont, TitleFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HighlightPen = accentPen, ReportState = options, DataSource = editorState };
-        this.reportPrinter20 = new ReportPrinter20 { CaptionFont = baseFont, HeaderFont = headerFont, NoteFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, SeparatorPen = accentPen, PrintState = options, RecordSource = editorState };
-        this.reportPageRenderer3 = new ReportPageRenderer3 { BodyFont = baseFont, HeaderFont = headerFont, FooterFont = bodyFont, gridPen = borderPen, accentPen = gridPen, borderPen = accentPen, renderContext = options, itemSource = editorState };
-        this.reportPrinter21 = new ReportPrinter21 { TitleFont = baseFont, BodyFont = headerFont, FooterFont = bodyFont, linePen = borderPen, thickPen = gridPen, lightPen = accentPen, layout = options, recordSource = editorState };
-        this.reportPrinter14 = new ReportPrinter14 { BodyFont = baseFont, BoldFont = headerFont, TitleFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, SeparatorPen = accentPen, ReportData = options, ReportSource = editorState };
+        this.reportPrinter11 = new ReportPrinter11 { PrimaryFont = baseFont, SecondaryFont = headerFont, TertiaryFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, AccentPen = accentPen, ReportState = options, DataStore = databaseLoader };
+        this.reportPrinter12 = new ReportPrinter12 { NormalFont = baseFont, BoldFont = headerFont, SmallFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HighlightPen = accentPen, Model = options, Lookup = databaseLoader };
+        this.unitConverter = new UnitConverter { BodyFont = baseFont, HeaderFont = headerFont, TitleFont = bodyFont, BlackPen = borderPen, GrayPen = gridPen, RedPen = accentPen, Report = options, Reader = databaseLoader };
+        this.reportPrinter22 = new ReportPrinter22 { TitleFont = baseFont, HeaderFont = headerFont, FooterFont = bodyFont, borderPen = borderPen, gridPen = gridPen, headerPen = accentPen, reportData = options, formatter = databaseLoader };
+        this.receiptPrinter = new ReceiptPrinter { BodyFont = baseFont, TitleFont = headerFont, HeaderFont = bodyFont, LabelFont = footerFont, BoldFont = captionFont, SmallFont = noteFont, FooterFont = baseFont, BorderPen = borderPen, HighlightPen = gridPen, SeparatorPen = accentPen, Data = options, Template = databaseLoader };
+        this.reportPrinter13 = new ReportPrinter13 { RegularFont = baseFont, BoldFont = headerFont, TitleFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, HighlightPen = accentPen, ReportState = options, DataSource = databaseLoader };
+        this.reportPrinter20 = new ReportPrinter20 { CaptionFont = baseFont, HeaderFont = headerFont, NoteFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, SeparatorPen = accentPen, PrintState = options, RecordSource = databaseLoader };
+        this.reportPageRenderer3 = new ReportPageRenderer3 { BodyFont = baseFont, HeaderFont = headerFont, FooterFont = bodyFont, gridPen = borderPen, accentPen = gridPen, borderPen = accentPen, renderContext = options, itemSource = databaseLoader };
+        this.reportPrinter21 = new ReportPrinter21 { TitleFont = baseFont, BodyFont = headerFont, FooterFont = bodyFont, linePen = borderPen, thickPen = gridPen, lightPen = accentPen, layout = options, recordSource = databaseLoader };
+        this.reportPrinter14 = new ReportPrinter14 { BodyFont = baseFont, BoldFont = headerFont, TitleFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, SeparatorPen = accentPen, ReportData = options, ReportSource = databaseLoader };
         this.reportPrinter15 = new ReportPrinter15();
-        this.reportPrinter16 = new ReportPrinter16 { TextFont = baseFont, BoldFont = headerFont, TitleFont = bodyFont, LinePen = borderPen, HeavyPen = gridPen, GridPen = accentPen, Model = options, Source = editorState };
-        this.reportPrinter19 = new ReportPrinter19 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, linePen = borderPen, borderPen = gridPen, accentPen = accentPen, Model = options, Reader = editorState };
-        this.ledgerRowBuilder = new LedgerRowBuilder { BodyFont = baseFont, BoldFont = headerFont, GridPen = borderPen, Context = options, Repository = editorState };
-        this.reportPrinter18 = new ReportPrinter18 { HeaderFont = baseFont, BodyFont = headerFont, TitleFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, AccentPen = accentPen, ReportLayout = options, DataSource = editorState };
-        this.pagePrinter = new PagePrinter { BodyFont = baseFont, HeaderFont = headerFont, AccentFont = bodyFont, BorderPen = borderPen, SecondaryPen = gridPen, TertiaryPen = accentPen, Report = options, Loader = editorState };
-        this.recordAccumulator = new RecordAccumulator { BodyFont = baseFont, HeaderFont = headerFont, BorderPen = borderPen, gen = options, Loader = editorState };
-        this.reportPrinter17 = new ReportPrinter17 { RegularFont = baseFont, BoldFont = headerFont, SmallFont = bodyFont, LinePen = borderPen, BorderPen = gridPen, ThinPen = accentPen, ReportModel = options, ReportStore = editorState };
-        this.eventRouter = new EventRouter { BodyFont = baseFont, BoldFont = headerFont, LabelFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, AccentPen = accentPen, Model = options, Loader = editorState };
-        this.reportPrinter5 = new ReportPrinter5 { HeaderFont = baseFont, SubHeaderFont = headerFont, CellFont = bodyFont, GridPen = borderPen, GroupPen = gridPen, BorderPen = accentPen, Definition = options, DataSource = editorState };
-        this.reportPrinter6 = new ReportPrinter6 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, borderPen = borderPen, gridPen = gridPen, accentPen = accentPen, reportData = options, queryRunner = editorState };
+        this.reportPrinter16 = new ReportPrinter16 { TextFont = baseFont, BoldFont = headerFont, TitleFont = bodyFont, LinePen = borderPen, HeavyPen = gridPen, GridPen = accentPen, Model = options, Source = databaseLoader };
+        this.reportPrinter19 = new ReportPrinter19 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, linePen = borderPen, borderPen = gridPen, accentPen = accentPen, Model = options, Reader = databaseLoader };
+        this.ledgerRowBuilder = new LedgerRowBuilder { BodyFont = baseFont, BoldFont = headerFont, GridPen = borderPen, Context = options, Repository = databaseLoader };
+        this.reportPrinter18 = new ReportPrinter18 { HeaderFont = baseFont, BodyFont = headerFont, TitleFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, AccentPen = accentPen, ReportLayout = options, DataSource = databaseLoader };
+        this.pagePrinter = new PagePrinter { BodyFont = baseFont, HeaderFont = headerFont, AccentFont = bodyFont, BorderPen = borderPen, SecondaryPen = gridPen, TertiaryPen = accentPen, Report = options, Loader = databaseLoader };
+        this.recordAccumulator = new RecordAccumulator { BodyFont = baseFont, HeaderFont = headerFont, BorderPen = borderPen, gen = options, Loader = databaseLoader };
+        this.reportPrinter17 = new ReportPrinter17 { RegularFont = baseFont, BoldFont = headerFont, SmallFont = bodyFont, LinePen = borderPen, BorderPen = gridPen, ThinPen = accentPen, ReportModel = options, ReportStore = databaseLoader };
+        this.eventRouter = new EventRouter { BodyFont = baseFont, BoldFont = headerFont, LabelFont = bodyFont, BorderPen = borderPen, GridPen = gridPen, AccentPen = accentPen, Model = options, Loader = databaseLoader };
+        this.reportPrinter5 = new ReportPrinter5 { HeaderFont = baseFont, SubHeaderFont = headerFont, CellFont = bodyFont, GridPen = borderPen, GroupPen = gridPen, BorderPen = accentPen, Definition = options, DataSource = databaseLoader };
+        this.reportPrinter6 = new ReportPrinter6 { BodyFont = baseFont, TitleFont = headerFont, FooterFont = bodyFont, borderPen = borderPen, gridPen = gridPen, accentPen = accentPen, reportData = options, queryRunner = databaseLoader };
     }
 }

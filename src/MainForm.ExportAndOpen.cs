@@ -36,7 +36,7 @@ internal sealed partial class MainForm : Form
 					warnings = "";
 					// The summary box at 77 is shown even when LoadItems fails, holding just the
 					// heading text.
-					if (editorState.LoadItems(ref items, "", ""))
+					if (databaseLoader.LoadItems(ref items, "", ""))
 					{
 						groups = new List<string>();
 						subGroups = new List<string>();
@@ -95,7 +95,7 @@ internal sealed partial class MainForm : Form
 			{
 				// The chosen dialog file replaces the fileName argument for this export.
 				fileName = saveFileDialog.FileName;
-				new ExportJob(fileName, currentPath) { eno = editorState, enq = options }.ens(ref progress, StringTable.GetString(657333));
+				new ExportJob(fileName, currentPath) { eno = databaseLoader, enq = options }.ens(ref progress, StringTable.GetString(657333));
 			}
 			else if (Tail(ConstantProvider.ohc(13)) == StringTable.GetString(659390)
 				|| Tail(ConstantProvider.ohc(17)) == StringTable.GetString(659385)
@@ -103,7 +103,7 @@ internal sealed partial class MainForm : Form
 			{
 				fileName = saveFileDialog.FileName;
 				job = new ExportJob(fileName, currentPath);
-				job.eno = editorState;
+				job.eno = databaseLoader;
 				job.enq = options;
 				if (Tail(ConstantProvider.ohc(17)) == StringTable.GetString(659385))
 					job.enp = true;
@@ -112,7 +112,7 @@ internal sealed partial class MainForm : Form
 			else if (Tail(ConstantProvider.ohc(13)) == StringTable.GetString(657323))
 			{
 				fileName = saveFileDialog.FileName;
-				new ExportJob(fileName, currentPath) { eno = editorState, enq = options }.enu(ref progress, StringTable.GetString(657318));
+				new ExportJob(fileName, currentPath) { eno = databaseLoader, enq = options }.enu(ref progress, StringTable.GetString(657318));
 			}
 			else if (Tail(ConstantProvider.ohc(13)) == StringTable.GetString(657314)
 				|| Tail(ConstantProvider.ohc(17)) == StringTable.GetString(657309)
@@ -137,7 +137,7 @@ internal sealed partial class MainForm : Form
 			else if (ShapeSerialization.RightPart(format, ConstantProvider.ohc(15)) == StringTable.GetString(657131))
 			{
 				classifier = new BucketClassifier();
-				classifier.Status = editorState;
+				classifier.Status = databaseLoader;
 				classifier.Options = options;
 				// Only one dialog result sets IsDone; every other answer leaves it false.
 				if ((int)MessageBox.Show(StringTable.GetString(657122), StringTable.GetString(657086), (MessageBoxButtons)ConstantProvider.ohc(13)) == ConstantProvider.ohc(18))
@@ -183,7 +183,7 @@ internal sealed partial class MainForm : Form
 			else if (Tail(ConstantProvider.ohc(19)) == StringTable.GetString(657017))
 			{
 				// The same file name is passed as both constructor arguments.
-				new ExportJob(fileName, fileName) { eno = editorState }.ent(fileName, caption, format, ref progress);
+				new ExportJob(fileName, fileName) { eno = databaseLoader }.ent(fileName, caption, format, ref progress);
 			}
 			else if (Tail(ConstantProvider.ohc(19)) == StringTable.GetString(657009))
 			{
@@ -362,12 +362,12 @@ internal sealed partial class MainForm : Form
 				FilePath = title;
 				options.dmt = title;
 				options.dmu = path;
-				editorState.ConnectionString = path;
+				databaseLoader.ConnectionString = path;
 
 				// A title shorter than the compared length throws and ends up in the catch block.
 				if (StringTrimmer2.psr(title.Substring(title.Length - ConstantProvider.ohc(13), ConstantProvider.ohc(13))) == StringTable.GetString(660441))
 				{
-					editorState.ProviderName2 = options.dms;
+					databaseLoader.ProviderName2 = options.dms;
 				}
 				else
 				{
@@ -375,19 +375,19 @@ internal sealed partial class MainForm : Form
 					return false;
 				}
 
-				if (!editorState.eib())
+				if (!databaseLoader.eib())
 				{
 					MessageBox.Show(StringTable.GetString(660436), StringTable.GetString(660372), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
 					return false;
 				}
 
-				SchemaUpgrader.MigrateSchema(editorState.Ratio, ref editorState);
+				SchemaUpgrader.MigrateSchema(databaseLoader.Ratio, ref databaseLoader);
 				options.dom = false;
 				records = new ArrayList();
 				text = StringTable.GetString(660366);
 				if (!options.doj)
 				{
-					if (editorState.FillRecordMaps(ref records, StringTable.GetString(660351), StringTable.GetString(660343), text, false))
+					if (databaseLoader.FillRecordMaps(ref records, StringTable.GetString(660351), StringTable.GetString(660343), text, false))
 					{
 						if (records.Count > 0)
 						{
@@ -405,11 +405,11 @@ internal sealed partial class MainForm : Form
 
 				options.dtz();
 				ItemVisibilitySetter.trj(exportToolButton, true);
-				options.dur(StringTable.GetString(660069), ref editorState);
-				editorState.FillTables();
-				editorState.eie("");
+				options.dur(StringTable.GetString(660069), ref databaseLoader);
+				databaseLoader.FillTables();
+				databaseLoader.eie("");
 				text = StringTable.GetString(660231);
-				editorState.OpenConnection(text);
+				databaseLoader.OpenConnection(text);
 				options.dot = false;
 				if (mtg())
 				{

@@ -12,8 +12,8 @@ internal sealed partial class MainForm : Form
 			return;
 		// Both editors get the direction (1 here) and the index of the page being left before the
 		// index moves, so they act on the old page.
-		backupJob.ResizeColumnWidths(1, pageIndex);
-		sessionState.ljg(1, pageIndex);
+		gridEditorForm2.ResizeColumnWidths(1, pageIndex);
+		gridEditorForm.ljg(1, pageIndex);
 		// checked makes an overflow throw instead of wrapping the page number.
 		pageIndex = checked(pageIndex + 1);
 		// Page 5 is the last page forward, so the forward button is hidden there and shown
@@ -32,8 +32,8 @@ internal sealed partial class MainForm : Form
 			return;
 		// The direction code 2 means backward, and the page being left is passed before the
 		// decrement.
-		backupJob.ResizeColumnWidths(2, pageIndex);
-		sessionState.ljg(2, pageIndex);
+		gridEditorForm2.ResizeColumnWidths(2, pageIndex);
+		gridEditorForm.ljg(2, pageIndex);
 		pageIndex = checked(pageIndex - 1);
 		// The back button is hidden once the index falls below the ConstantProvider.ohc(11) bound,
 		// and the forward button is always shown again.
@@ -71,25 +71,25 @@ internal sealed partial class MainForm : Form
 		// handlers fired during setup see the form as busy.
 		hasChanges = true;
 		ResetState();
-		sessionState.lhq();
+		gridEditorForm.lhq();
 		// The old editors are detached and their handlers removed before they are replaced.
 		// Otherwise the discarded instances would keep calling BuildStatusText and RunRefresh.
-		ceh.uck(SelfInstanceHolder363.ros(cci.tym(splitContainer)), sessionState);
-		ceh.uck(SelfInstanceHolder363.ros(cci.tym(splitContainer)), backupJob);
-		backupJob.TryReplaceEntryLocked(new GridEditorForm2.CacheEntry(BuildStatusText));
-		backupJob.ReplaceState(new GridEditorForm2.BackupState(RunRefresh));
-		sessionState.RemoveSelectionHandler(new GridEditorForm.ItemHandler(BuildStatusText));
-		SelfInstanceHolder058.qrd(sessionState);
-		SelfInstanceHolder058.qrd(backupJob);
+		ceh.uck(SelfInstanceHolder363.ros(cci.tym(splitContainer)), gridEditorForm);
+		ceh.uck(SelfInstanceHolder363.ros(cci.tym(splitContainer)), gridEditorForm2);
+		gridEditorForm2.TryReplaceEntryLocked(new GridEditorForm2.CacheEntry(BuildStatusText));
+		gridEditorForm2.ReplaceState(new GridEditorForm2.BackupState(RunRefresh));
+		gridEditorForm.RemoveSelectionHandler(new GridEditorForm.ItemHandler(BuildStatusText));
+		SelfInstanceHolder058.qrd(gridEditorForm);
+		SelfInstanceHolder058.qrd(gridEditorForm2);
 		// New editor instances get the same handlers attached that were just removed from the old
 		// ones.
-		sessionState = new GridEditorForm();
-		backupJob = new GridEditorForm2();
-		backupJob.TryReplaceEntry(new GridEditorForm2.CacheEntry(BuildStatusText));
-		backupJob.ApplyState(new GridEditorForm2.BackupState(RunRefresh));
-		sessionState.AddSelectionHandler(new GridEditorForm.ItemHandler(BuildStatusText));
+		gridEditorForm = new GridEditorForm();
+		gridEditorForm2 = new GridEditorForm2();
+		gridEditorForm2.TryReplaceEntry(new GridEditorForm2.CacheEntry(BuildStatusText));
+		gridEditorForm2.ApplyState(new GridEditorForm2.BackupState(RunRefresh));
+		gridEditorForm.AddSelectionHandler(new GridEditorForm.ItemHandler(BuildStatusText));
 		ArrangeLayout();
-		sessionState.lik(true);
+		gridEditorForm.lik(true);
 		options.dty(true);
 		hasChanges = false;
 		options.dob = true;
@@ -201,7 +201,7 @@ internal sealed partial class MainForm : Form
 		new ch
 		{
 			eou = options,
-			eov = editorState,
+			eov = databaseLoader,
 			eow = name
 		}.epb();
 	}
@@ -213,7 +213,7 @@ internal sealed partial class MainForm : Form
 		new ReportWriter
 		{
 			Settings = options,
-			Host = editorState,
+			Host = databaseLoader,
 			primaryRows = backupPlanner.PageRecords,
 			secondaryRows = reportPrinter3.PageRecords,
 			tertiaryRows = configEntryProcessor.PageGroups,
@@ -228,7 +228,7 @@ internal sealed partial class MainForm : Form
 		new ReportBuilder3
 		{
 			Record = options,
-			Context = editorState,
+			Context = databaseLoader,
 			HeadersByIndex = backupPlanner.PageRecords,
 			DetailsByIndex = reportPrinter3.PageRecords
 		}.eui(ref progress, name, true);
@@ -241,8 +241,8 @@ internal sealed partial class MainForm : Form
 			return;
 		NorroRix.frmPelmevelExport exportForm = new NorroRix.frmPelmevelExport();
 		exportForm.Exporter = options;
-		exportForm.TargetCombo = backupJob.ModeCombo2;
-		exportForm.FormatCombo = backupJob.timeoutCombo;
+		exportForm.TargetCombo = gridEditorForm2.ModeCombo2;
+		exportForm.FormatCombo = gridEditorForm2.timeoutCombo;
 		// A dialog result other than OK cancels the export without writing anything.
 		if ((int)SelfInstanceHolder209.rcu(exportForm) != (int)DialogResult.OK)
 			return;
@@ -255,16 +255,16 @@ internal sealed partial class MainForm : Form
 		exporter.ewj = text;
 		exporter.ewk = StringJoiner.ConcatThree(StringTable.GetString(747721), text, StringTable.GetString(747699));
 		exporter.evv = options;
-		exporter.evu = editorState;
+		exporter.evu = databaseLoader;
 		exporter.evz = backupPlanner.PageRecords;
 		exporter.ewa = reportPrinter3.PageRecords;
 		exporter.ewb = reportPageRenderer.pages;
 		// A non-blank value box sets the title. Otherwise the title is an options.dpk entry with
 		// its first character dropped, so for "XName" the length is 5 - 1 = 4 and the result is
 		// "Name".
-		if (StringComparer2.pho(StringTrimmer.pmy(SelfInstanceHolder324.rls(backupJob.ValueTextBox)), ""))
+		if (StringComparer2.pho(StringTrimmer.pmy(SelfInstanceHolder324.rls(gridEditorForm2.ValueTextBox)), ""))
 		{
-			exporter.ewi = StringTrimmer.pmy(SelfInstanceHolder324.rls(backupJob.ValueTextBox));
+			exporter.ewi = StringTrimmer.pmy(SelfInstanceHolder324.rls(gridEditorForm2.ValueTextBox));
 		}
 		else
 		{
@@ -279,15 +279,15 @@ internal sealed partial class MainForm : Form
 			return;
 		ReportExporter cb = new ReportExporter();
 		cb.exportOptions = options;
-		cb.dataAccess = editorState;
+		cb.dataAccess = databaseLoader;
 		cb.rowsOne = backupPlanner.PageRecords;
 		cb.rowsTwo = reportPrinter3.PageRecords;
 		cb.rowsThree = reportPageRenderer.pages;
 		// Same title rule as the Access export: take the trimmed value box, or else the stored
 		// entry minus its first character.
-		if (StringComparer2.pho(StringTrimmer.pmy(SelfInstanceHolder324.rls(backupJob.ValueTextBox)), ""))
+		if (StringComparer2.pho(StringTrimmer.pmy(SelfInstanceHolder324.rls(gridEditorForm2.ValueTextBox)), ""))
 		{
-			cb.reportTitle = StringTrimmer.pmy(SelfInstanceHolder324.rls(backupJob.ValueTextBox));
+			cb.reportTitle = StringTrimmer.pmy(SelfInstanceHolder324.rls(gridEditorForm2.ValueTextBox));
 		}
 		else
 		{
@@ -332,7 +332,7 @@ internal sealed partial class MainForm : Form
 			exporter.eoq = options;
 			// The text file is written before the database step starts, so a failure later on can
 			// leave the text file in place by itself.
-			exporter.eot(textPath, ref editorState, ref progress);
+			exporter.eot(textPath, ref databaseLoader, ref progress);
 			ShowExportStatus(StringTable.GetString(749459), databasePath);
 
 			de tables = new de();

@@ -114,7 +114,7 @@ internal sealed partial class MainForm : Form
                     if (blnBatch)
                     {
                         convertJob.isAutomated = true;
-                        convertJob.pageCount = sessionState.GetPageCount();
+                        convertJob.pageCount = gridEditorForm.GetPageCount();
                     }
 
                     if (strLast4 == StringTable.GetString(663952))
@@ -201,7 +201,7 @@ internal sealed partial class MainForm : Form
                         }
                         else
                         {
-                            targetLoader = editorState;
+                            targetLoader = databaseLoader;
                             options.RegisterLoader(StringTable.GetString(673397), ref targetLoader);
                         }
 
@@ -239,7 +239,7 @@ internal sealed partial class MainForm : Form
                             // gives modeCode 15.
                             int intOffset = 0;
                             if (blnBatch)
-                                intOffset = sessionState.GetPageCount();
+                                intOffset = gridEditorForm.GetPageCount();
 
                             foreach (DictionaryEntry entry in records)
                             {
@@ -339,7 +339,7 @@ internal sealed partial class MainForm : Form
                     if (blnBatch)
                     {
                         exportJob.isAutomated = true;
-                        exportJob.pageCount = sessionState.GetPageCount();
+                        exportJob.pageCount = gridEditorForm.GetPageCount();
                     }
 
                     if (!exportJob.Export(strTargetFile, strSourceFile, ref progressBar))
@@ -375,7 +375,7 @@ internal sealed partial class MainForm : Form
                     if (blnBatch)
                     {
                         importJob.isAutomated = true;
-                        importJob.pageCount = sessionState.GetPageCount();
+                        importJob.pageCount = gridEditorForm.GetPageCount();
                     }
 
                     if (!importJob.ImportBackup(strSourceFile, strTargetFile, ref progressBar))
@@ -413,7 +413,7 @@ internal sealed partial class MainForm : Form
                     if (blnBatch)
                     {
                         backupJob.isAutomated = true;
-                        backupJob.pageCount = sessionState.GetPageCount();
+                        backupJob.pageCount = gridEditorForm.GetPageCount();
                     }
 
                     if (!backupJob.ExportBackup(strTargetFile, strSourceFile, ref progressBar))

@@ -28,7 +28,7 @@ internal sealed partial class MainForm : Form
 	{
 		if (!SaveOpenDatabase(true))
 			return;
-		BackupJob job = new BackupJob { Writer = editorState, Progress = progressBar };
+		BackupJob job = new BackupJob { Writer = databaseLoader, Progress = progressBar };
 		MessageBox.Show(job.ExecuteBackup() ? job.PendingWarnings : job.ErrorMessage);
 	}
 
@@ -37,9 +37,9 @@ internal sealed partial class MainForm : Form
 	{
 		if (openDataDialog.ShowDialog() != DialogResult.OK)
 			return;
-		LineParser parser = new LineParser { Options = options, Output = editorState };
+		LineParser parser = new LineParser { Options = options, Output = databaseLoader };
 		parser.ReadFile(openDataDialog.FileName);
-		editorState.Commit("");
+		databaseLoader.Commit("");
 		if (parser.ErrorLog != "")
 			MessageBox.Show(parser.ErrorLog);
 	}
@@ -63,14 +63,14 @@ internal sealed partial class MainForm : Form
 	{
 		if (!SaveOpenDatabase(true))
 			return;
-		new ExportWriter { recordLoader = editorState, reportModel = options, yearlyRecords = backupPlanner.PageRecords, monthlyRecords = reportPrinter3.PageRecords, weeklyRecords = configEntryProcessor.PageGroups }.Export(ref progress, name);
+		new ExportWriter { recordLoader = databaseLoader, reportModel = options, yearlyRecords = backupPlanner.PageRecords, monthlyRecords = reportPrinter3.PageRecords, weeklyRecords = configEntryProcessor.PageGroups }.Export(ref progress, name);
 	}
 
 	private void ExportRecordRows(string name, string folder, string extra, ref ProgressBar progress)
 	{
 		if (!SaveOpenDatabase(true))
 			return;
-		new DataExporter { Session = options, Archive = editorState, Records = reportPrinter3.PageRecords }.Generate(ref progress, name);
+		new DataExporter { Session = options, Archive = databaseLoader, Records = reportPrinter3.PageRecords }.Generate(ref progress, name);
 	}
 
 	private void ExportOpenableGroupTable(string name, string folder, string extra, ref ProgressBar progress) => ExportGroupTable(name, folder, extra, ref progress, true);
@@ -81,12 +81,12 @@ internal sealed partial class MainForm : Form
 	{
 		if (!SaveOpenDatabase(true))
 			return;
-		new CsvExporter { Filter = editorState, Settings = options, Groups = reportPrinter3.PageRecords }.Export(ref progress, name, canOpen);
+		new CsvExporter { Filter = databaseLoader, Settings = options, Groups = reportPrinter3.PageRecords }.Export(ref progress, name, canOpen);
 	}
 
 	private bool ExportRecordsWithItems(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		return SaveOpenDatabase(true) && new CsvExporter2 { importer = editorState }.ExportToFile(ref progress, name);
+		return SaveOpenDatabase(true) && new CsvExporter2 { importer = databaseLoader }.ExportToFile(ref progress, name);
 	}
 
 	// Shows which file an export step is writing.

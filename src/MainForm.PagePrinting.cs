@@ -916,7 +916,7 @@ internal sealed partial class MainForm : Form
             {
                 SectionDataLoader loader = new SectionDataLoader();
                 loader.Options = options;
-                loader.EditorState = editorState;
+                loader.EditorState = databaseLoader;
                 loader.FirstSource = backupPlanner.SourceData;
                 loader.SecondSource = reportPrinter3.SourceData;
                 loader.Load(ref progressBar, "");
@@ -957,7 +957,7 @@ internal sealed partial class MainForm : Form
             {
                 SectionDataLoader loader = new SectionDataLoader();
                 loader.Options = options;
-                loader.EditorState = editorState;
+                loader.EditorState = databaseLoader;
                 loader.FirstSource = backupPlanner.SourceData;
                 loader.SecondSource = reportPrinter3.SourceData;
                 loader.Load(ref progressBar, "");
@@ -1082,7 +1082,7 @@ internal sealed partial class MainForm : Form
             {
                 ExtraDataLoader loader = new ExtraDataLoader();
                 loader.Options = options;
-                loader.EditorState = editorState;
+                loader.EditorState = databaseLoader;
                 loader.Source = autoBackupJob.SourceData;
                 loader.Load(ref progressBar, "");
                 // Entries is assigned before IsLoaded is set, so a failed load leaves the flag

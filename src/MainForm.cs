@@ -179,8 +179,8 @@ internal sealed partial class MainForm : Form
     private ToolStripMenuItem debugTestItem;
     private ActionHandler controller;
     private Dictionary<string, System.Reflection.Assembly> assemblyCache;
-    private GridEditorForm sessionState;
-    private GridEditorForm2 backupJob;
+    private GridEditorForm gridEditorForm;
+    private GridEditorForm2 gridEditorForm2;
     private ReportModel options;
     internal string currentPath;
     internal string currentName;
@@ -200,7 +200,7 @@ internal sealed partial class MainForm : Form
     private string[] columnFormats;
     private string[] columnFooters;
     private string[] columnTypes;
-    private RecordLoader editorState;
+    private RecordLoader databaseLoader;
     private ArrayList pendingItems;
     private string currentFilter;
     private Dictionary<int, string> messageTexts;
@@ -275,8 +275,8 @@ internal sealed partial class MainForm : Form
     {
         this.configStore = new ConfigStore();
         this.assemblyCache = new Dictionary<string, System.Reflection.Assembly>();
-        this.sessionState = new GridEditorForm();
-        this.backupJob = new GridEditorForm2();
+        this.gridEditorForm = new GridEditorForm();
+        this.gridEditorForm2 = new GridEditorForm2();
         this.options = new ReportModel();
         this.currentPath = "";
         this.currentName = "";
@@ -301,7 +301,7 @@ internal sealed partial class MainForm : Form
         this.columnFormats = new string[] { "", "", "", "", "", "", "", "", "", "" };
         this.columnFooters = new string[] { "" };
         this.columnTypes = new string[] { "", "", "", "" };
-        this.editorState = new RecordLoader();
+        this.databaseLoader = new RecordLoader();
         this.pendingItems = new ArrayList();
         this.currentFilter = "";
         this.messageTexts = new Dictionary<int, string>();
@@ -320,9 +320,9 @@ internal sealed partial class MainForm : Form
             this.isSorted = false;
             this.isGrouped = false;
             this.isLoaded = false;
-            // editorState shares the same ReportModel instance, so the values written to options
+            // databaseLoader shares the same ReportModel instance, so the values written to options
             // below are visible through it as well.
-            this.editorState.Options = this.options;
+            this.databaseLoader.Options = this.options;
             this.options.dmy = mode;
             this.options.dnc = dataName;
             this.options.dnf = dataPath;
@@ -454,9 +454,9 @@ internal sealed partial class MainForm : Form
             // settings set above.
             this.SyncOptions();
             // The editor callbacks are wired last, so they cannot fire against a half-built form.
-            this.backupJob.TryReplaceEntry(new GridEditorForm2.CacheEntry(this.BuildStatusText));
-            this.backupJob.ApplyState(new GridEditorForm2.BackupState(this.RunRefresh));
-            this.sessionState.AddSelectionHandler(new GridEditorForm.ItemHandler(this.BuildStatusText));
+            this.gridEditorForm2.TryReplaceEntry(new GridEditorForm2.CacheEntry(this.BuildStatusText));
+            this.gridEditorForm2.ApplyState(new GridEditorForm2.BackupState(this.RunRefresh));
+            this.gridEditorForm.AddSelectionHandler(new GridEditorForm.ItemHandler(this.BuildStatusText));
         }
         catch (Exception exception)
         {

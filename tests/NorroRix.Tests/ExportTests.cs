@@ -79,7 +79,7 @@ public class ExportTests
     {
         MainForm form = Running.Start();
         options = Running.Get<ReportModel>(form, "options");
-        options.dtg = WithItems(Running.Get<RecordLoader>(form, "editorState"));
+        options.dtg = WithItems(Running.Get<RecordLoader>(form, "databaseLoader"));
         options.dmw = "3-7-2024";
         options.dmv = "Spring";
         options.dmn = "en-GB";

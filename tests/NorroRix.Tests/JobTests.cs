@@ -147,7 +147,7 @@ public class JobTests
             Running.Call(form, "OnSplitBackupClick", null, EventArgs.Empty);
             Assert.Empty(dialogs.Captions);
 
-            RecordLoader loader = Running.Get<RecordLoader>(form, "editorState");
+            RecordLoader loader = Running.Get<RecordLoader>(form, "databaseLoader");
             loader.ConnectionString = database;
             Running.Get<ReportModel>(form, "options").dtg = loader;
             Running.Call(form, "OnSplitBackupClick", null, EventArgs.Empty);
@@ -166,7 +166,7 @@ public class JobTests
         using (MainForm form = Running.Start())
         {
             // The parser as OnImportTextClick makes it.
-            LineParser parser = new LineParser { Options = Running.Get<ReportModel>(form, "options"), Output = Running.Get<RecordLoader>(form, "editorState") };
+            LineParser parser = new LineParser { Options = Running.Get<ReportModel>(form, "options"), Output = Running.Get<RecordLoader>(form, "databaseLoader") };
             parser.ReadFile(text);
 
             Assert.Equal(new object[] { StringTable.GetString(18599) + "Alice" }, Running.Get<ArrayList>(parser, "lines").ToArray());
@@ -194,7 +194,7 @@ public class JobTests
             BackupJob2 job = Job(form);
             // As ProcessSelectedFiles runs it in batch: the options' loader is the target.
             job.isAutomated = true;
-            job.settings.dtg = Running.Get<RecordLoader>(form, "editorState");
+            job.settings.dtg = Running.Get<RecordLoader>(form, "databaseLoader");
 
             // The statements go to the loader, which is not open, so the import reports failure.
             Assert.False(job.ImportBackup(backup, "", ref progress));

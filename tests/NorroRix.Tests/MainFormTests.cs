@@ -32,7 +32,7 @@ public class MainFormTests
             // The section items are captioned with the stand-in text of the key they queue.
             List<ToolStripMenuItem> sections = Items(menu.Items).Where(i => i.Text != "" && i.Text.All(char.IsDigit)).ToList();
             // A database counts as open once the options hold its loader (OpenFile's dur).
-            Running.Get<ReportModel>(form, "options").dtg = Running.Get<RecordLoader>(form, "editorState");
+            Running.Get<ReportModel>(form, "options").dtg = Running.Get<RecordLoader>(form, "databaseLoader");
 
             sections[0].PerformClick();
 
@@ -136,8 +136,8 @@ public class MainFormTests
             // Hosting the empty record viewer adds no row for the user, so OnRowValidating warns of none.
             Assert.DoesNotContain(StringTable.GetString(684253), dialogs.Captions);
             SplitContainer split = Running.Get<SplitContainer>(form, "splitContainer");
-            Assert.Same(Running.Get<GridEditorForm>(form, "sessionState"), split.Panel1.Controls[0]);
-            Assert.Same(Running.Get<GridEditorForm2>(form, "backupJob"), split.Panel2.Controls[0]);
+            Assert.Same(Running.Get<GridEditorForm>(form, "gridEditorForm"), split.Panel1.Controls[0]);
+            Assert.Same(Running.Get<GridEditorForm2>(form, "gridEditorForm2"), split.Panel2.Controls[0]);
             Assert.True(form.Visible && split.Panel1.Controls[0].Visible && split.Panel2.Controls[0].Visible);
         }
     }

@@ -160,7 +160,7 @@ public class RuleTests
             ReportModel options = Running.Get<ReportModel>(form, "options");
             ReportPrinter13 printer = Running.Get<ReportPrinter13>(form, "reportPrinter13");
             // The groups as the loader's item table holds them, with the group settings the load gives.
-            DataTable items = Running.Get<DataTable>(Running.Get<RecordLoader>(form, "editorState"), "PageTable");
+            DataTable items = Running.Get<DataTable>(Running.Get<RecordLoader>(form, "databaseLoader"), "PageTable");
             items.Columns.Add(StringTable.GetString(480754));
             items.Rows.Add("g2");
             items.Rows.Add("g1");
@@ -246,7 +246,7 @@ public class RuleTests
             PrintContext.muj = new GraphicsWriter(Pens.Black);
             ReportModel options = Running.Get<ReportModel>(form, "options");
             ReportPrinter13 printer = Running.Get<ReportPrinter13>(form, "reportPrinter13");
-            DataTable items = Running.Get<DataTable>(Running.Get<RecordLoader>(form, "editorState"), "PageTable");
+            DataTable items = Running.Get<DataTable>(Running.Get<RecordLoader>(form, "databaseLoader"), "PageTable");
             items.Columns.Add(StringTable.GetString(480754));
             items.Rows.Add("g1");
             items.Rows.Add("g2");
