@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 internal sealed partial class MainForm : Form
 {
-	private void OnMoveDownClicked(object sender, EventArgs e)
+	private void OnNextPageClicked(object sender, EventArgs e)
 	{
 		// With no current path the pager does nothing, so neither editor is told about a page
 		// change and pageIndex stays where it is.
@@ -12,36 +12,36 @@ internal sealed partial class MainForm : Form
 			return;
 		// Both editors get the direction (1 here) and the index of the page being left before the
 		// index moves, so they act on the old page.
-		backupJob.ResizeColumnWidths(1, pageIndex);
-		sessionState.ljg(1, pageIndex);
+		gridEditorForm2.ResizeColumnWidths(1, pageIndex);
+		gridEditorForm.ljg(1, pageIndex);
 		// checked makes an overflow throw instead of wrapping the page number.
 		pageIndex = checked(pageIndex + 1);
 		// Page 5 is the last page forward, so the forward button is hidden there and shown
 		// everywhere else.
 		if (pageIndex == 5)
-			ItemVisibilitySetter.trj(boldButton, false);
+			ItemVisibilitySetter.trj(nextPageButton, false);
 		else
-			ItemVisibilitySetter.trj(boldButton, true);
+			ItemVisibilitySetter.trj(nextPageButton, true);
 		// After any forward step there is a page behind, so the back button is always shown again.
-		ItemVisibilitySetter.trj(disableButton, true);
+		ItemVisibilitySetter.trj(previousPageButton, true);
 	}
 
-	private void OnMoveUpClicked(object sender, EventArgs e)
+	private void OnPreviousPageClicked(object sender, EventArgs e)
 	{
 		if (StringEquality.pmg(currentPath, ""))
 			return;
 		// The direction code 2 means backward, and the page being left is passed before the
 		// decrement.
-		backupJob.ResizeColumnWidths(2, pageIndex);
-		sessionState.ljg(2, pageIndex);
+		gridEditorForm2.ResizeColumnWidths(2, pageIndex);
+		gridEditorForm.ljg(2, pageIndex);
 		pageIndex = checked(pageIndex - 1);
 		// The back button is hidden once the index falls below the ConstantProvider.ohc(11) bound,
 		// and the forward button is always shown again.
 		if (pageIndex < ConstantProvider.ohc(11))
-			ItemVisibilitySetter.trj(disableButton, false);
+			ItemVisibilitySetter.trj(previousPageButton, false);
 		else
-			ItemVisibilitySetter.trj(disableButton, true);
-		ItemVisibilitySetter.trj(boldButton, true);
+			ItemVisibilitySetter.trj(previousPageButton, true);
+		ItemVisibilitySetter.trj(nextPageButton, true);
 	}
 
 	private void OnFormDisposed(object sender, EventArgs e)
@@ -71,25 +71,25 @@ internal sealed partial class MainForm : Form
 		// handlers fired during setup see the form as busy.
 		hasChanges = true;
 		ResetState();
-		sessionState.lhq();
+		gridEditorForm.lhq();
 		// The old editors are detached and their handlers removed before they are replaced.
 		// Otherwise the discarded instances would keep calling BuildStatusText and RunRefresh.
-		ceh.uck(SelfInstanceHolder363.ros(cci.tym(splitContainer)), sessionState);
-		ceh.uck(SelfInstanceHolder363.ros(cci.tym(splitContainer)), backupJob);
-		backupJob.TryReplaceEntryLocked(new GridEditorForm2.CacheEntry(BuildStatusText));
-		backupJob.ReplaceState(new GridEditorForm2.BackupState(RunRefresh));
-		sessionState.RemoveSelectionHandler(new GridEditorForm.ItemHandler(BuildStatusText));
-		SelfInstanceHolder058.qrd(sessionState);
-		SelfInstanceHolder058.qrd(backupJob);
+		ceh.uck(SelfInstanceHolder363.ros(cci.tym(splitContainer)), gridEditorForm);
+		ceh.uck(SelfInstanceHolder363.ros(cci.tym(splitContainer)), gridEditorForm2);
+		gridEditorForm2.TryReplaceEntryLocked(new GridEditorForm2.CacheEntry(BuildStatusText));
+		gridEditorForm2.ReplaceState(new GridEditorForm2.BackupState(RunRefresh));
+		gridEditorForm.RemoveSelectionHandler(new GridEditorForm.ItemHandler(BuildStatusText));
+		SelfInstanceHolder058.qrd(gridEditorForm);
+		SelfInstanceHolder058.qrd(gridEditorForm2);
 		// New editor instances get the same handlers attached that were just removed from the old
 		// ones.
-		sessionState = new GridEditorForm();
-		backupJob = new GridEditorForm2();
-		backupJob.TryReplaceEntry(new GridEditorForm2.CacheEntry(BuildStatusText));
-		backupJob.ApplyState(new GridEditorForm2.BackupState(RunRefresh));
-		sessionState.AddSelectionHandler(new GridEditorForm.ItemHandler(BuildStatusText));
+		gridEditorForm = new GridEditorForm();
+		gridEditorForm2 = new GridEditorForm2();
+		gridEditorForm2.TryReplaceEntry(new GridEditorForm2.CacheEntry(BuildStatusText));
+		gridEditorForm2.ApplyState(new GridEditorForm2.BackupState(RunRefresh));
+		gridEditorForm.AddSelectionHandler(new GridEditorForm.ItemHandler(BuildStatusText));
 		ArrangeLayout();
-		sessionState.lik(true);
+		gridEditorForm.lik(true);
 		options.dty(true);
 		hasChanges = false;
 		options.dob = true;
@@ -191,9 +191,9 @@ internal sealed partial class MainForm : Form
 
 	private void ExportToCsv(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		// Every export first calls mru(true) and stops when it returns false, so nothing is
+		// Every export first calls SaveOpenDatabase(true) and stops when it returns false, so nothing is
 		// written or prompted for until that check passes.
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		// The last four characters of name are cut off and a new ending is put on. Name must be at
 		// least 4 characters long, or the length passed goes negative.
@@ -201,48 +201,48 @@ internal sealed partial class MainForm : Form
 		new ch
 		{
 			eou = options,
-			eov = editorState,
+			eov = databaseLoader,
 			eow = name
 		}.epb();
 	}
 
 	private void ExportToExcel(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		new ReportWriter
 		{
 			Settings = options,
-			Host = editorState,
-			primaryRows = headerFont2.PageRecords,
-			secondaryRows = destinationFile.PageRecords,
-			tertiaryRows = filterBuilder.PageGroups,
-			summaryRows = headerFormatter.PageTables
+			Host = databaseLoader,
+			primaryRows = backupPlanner.PageRecords,
+			secondaryRows = reportPrinter3.PageRecords,
+			tertiaryRows = configEntryProcessor.PageGroups,
+			summaryRows = secondReportPrinter2.PageTables
 		}.Export(ref progress, name);
 	}
 
 	private void ExportToText(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		new ReportBuilder3
 		{
 			Record = options,
-			Context = editorState,
-			HeadersByIndex = headerFont2.PageRecords,
-			DetailsByIndex = destinationFile.PageRecords
+			Context = databaseLoader,
+			HeadersByIndex = backupPlanner.PageRecords,
+			DetailsByIndex = reportPrinter3.PageRecords
 		}.eui(ref progress, name, true);
 	}
 
 	private void ExportToAccess(string name, string folder, string extra, ref ProgressBar progress)
 	{
 		string text = null;
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		NorroRix.frmPelmevelExport exportForm = new NorroRix.frmPelmevelExport();
 		exportForm.Exporter = options;
-		exportForm.TargetCombo = backupJob.ModeCombo2;
-		exportForm.FormatCombo = backupJob.timeoutCombo;
+		exportForm.TargetCombo = gridEditorForm2.ModeCombo2;
+		exportForm.FormatCombo = gridEditorForm2.timeoutCombo;
 		// A dialog result other than OK cancels the export without writing anything.
 		if ((int)SelfInstanceHolder209.rcu(exportForm) != (int)DialogResult.OK)
 			return;
@@ -255,16 +255,16 @@ internal sealed partial class MainForm : Form
 		exporter.ewj = text;
 		exporter.ewk = StringJoiner.ConcatThree(StringTable.GetString(747721), text, StringTable.GetString(747699));
 		exporter.evv = options;
-		exporter.evu = editorState;
-		exporter.evz = headerFont2.PageRecords;
-		exporter.ewa = destinationFile.PageRecords;
-		exporter.ewb = columnSizer.pages;
+		exporter.evu = databaseLoader;
+		exporter.evz = backupPlanner.PageRecords;
+		exporter.ewa = reportPrinter3.PageRecords;
+		exporter.ewb = reportPageRenderer.pages;
 		// A non-blank value box sets the title. Otherwise the title is an options.dpk entry with
 		// its first character dropped, so for "XName" the length is 5 - 1 = 4 and the result is
 		// "Name".
-		if (StringComparer2.pho(StringTrimmer.pmy(SelfInstanceHolder324.rls(backupJob.ValueTextBox)), ""))
+		if (StringComparer2.pho(StringTrimmer.pmy(SelfInstanceHolder324.rls(gridEditorForm2.ValueTextBox)), ""))
 		{
-			exporter.ewi = StringTrimmer.pmy(SelfInstanceHolder324.rls(backupJob.ValueTextBox));
+			exporter.ewi = StringTrimmer.pmy(SelfInstanceHolder324.rls(gridEditorForm2.ValueTextBox));
 		}
 		else
 		{
@@ -275,19 +275,19 @@ internal sealed partial class MainForm : Form
 
 	private void ExportToHtml(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		ReportExporter cb = new ReportExporter();
 		cb.exportOptions = options;
-		cb.dataAccess = editorState;
-		cb.rowsOne = headerFont2.PageRecords;
-		cb.rowsTwo = destinationFile.PageRecords;
-		cb.rowsThree = columnSizer.pages;
+		cb.dataAccess = databaseLoader;
+		cb.rowsOne = backupPlanner.PageRecords;
+		cb.rowsTwo = reportPrinter3.PageRecords;
+		cb.rowsThree = reportPageRenderer.pages;
 		// Same title rule as the Access export: take the trimmed value box, or else the stored
 		// entry minus its first character.
-		if (StringComparer2.pho(StringTrimmer.pmy(SelfInstanceHolder324.rls(backupJob.ValueTextBox)), ""))
+		if (StringComparer2.pho(StringTrimmer.pmy(SelfInstanceHolder324.rls(gridEditorForm2.ValueTextBox)), ""))
 		{
-			cb.reportTitle = StringTrimmer.pmy(SelfInstanceHolder324.rls(backupJob.ValueTextBox));
+			cb.reportTitle = StringTrimmer.pmy(SelfInstanceHolder324.rls(gridEditorForm2.ValueTextBox));
 		}
 		else
 		{
@@ -298,7 +298,7 @@ internal sealed partial class MainForm : Form
 
 	private void ExportAllFormats(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
 		try
 		{
@@ -325,29 +325,29 @@ internal sealed partial class MainForm : Form
 				else
 					return;
 			}
-			msy(StringTable.GetString(749489), textPath);
+			ShowExportStatus(StringTable.GetString(749489), textPath);
 
 			NorroRix.CExportMDB exporter = new NorroRix.CExportMDB();
 			exporter.eoo = exportFlag;
 			exporter.eoq = options;
 			// The text file is written before the database step starts, so a failure later on can
 			// leave the text file in place by itself.
-			exporter.eot(textPath, ref editorState, ref progress);
-			msy(StringTable.GetString(749459), databasePath);
+			exporter.eot(textPath, ref databaseLoader, ref progress);
+			ShowExportStatus(StringTable.GetString(749459), databasePath);
 
 			de tables = new de();
 			tables.fhp(databasePath, ObjectToString.ovo(SelfInstanceHolder076.qsn()));
-			tables.fgo = destinationFile.PageRecords;
+			tables.fgo = reportPrinter3.PageRecords;
 			tables.fih(ref options, false);
 			// tables.fgo is reassigned between steps, so each call in this chain reads the rows
 			// that were set just before it.
-			tables.fgo = archiveFile.PageTable;
+			tables.fgo = reportBuilder4.PageTable;
 			tables.fii(ref options);
 			tables.fia(ref options);
 			tables.fhq();
 			if (StringEquality.pmg(options.dng, StringTable.GetString(747662)))
 			{
-				tables.fgo = destinationFile.PageRecords;
+				tables.fgo = reportPrinter3.PageRecords;
 				tables.fic(ref options);
 			}
 

@@ -11,26 +11,24 @@ internal sealed partial class MainForm : Form
 	private void ConfirmAndSave()
 	{
 		if (currentPath != "")
-			mru(false);
+			SaveOpenDatabase(false);
 	}
 
 	// The two report options (1 and 2) are one choice: options.dno, which the printers and
 	// ResetPageCounters read.
 	private void ApplyOption(int option, object sender, EventArgs e)
 	{
-		mkj.dno = option;
+		options.dno = option;
 		sortAscItem.Checked = option == 1;
 		sortDescItem.Checked = option == 2;
 	}
 
-	private bool OpenDocument(string fileName) => OpenFile(fileName);
-
 	// BackupJob splits the open database into per-group copies of its file, so it is saved first.
 	private void OnSplitBackupClick(object sender, EventArgs e)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
-		BackupJob job = new BackupJob { Writer = editorState, Progress = progressBar };
+		BackupJob job = new BackupJob { Writer = databaseLoader, Progress = progressBar };
 		MessageBox.Show(job.ExecuteBackup() ? job.PendingWarnings : job.ErrorMessage);
 	}
 
@@ -39,17 +37,17 @@ internal sealed partial class MainForm : Form
 	{
 		if (openDataDialog.ShowDialog() != DialogResult.OK)
 			return;
-		LineParser parser = new LineParser { Options = options, Output = editorState };
+		LineParser parser = new LineParser { Options = options, Output = databaseLoader };
 		parser.ReadFile(openDataDialog.FileName);
-		editorState.Save("");
+		databaseLoader.Save("");
 		if (parser.ErrorLog != "")
 			MessageBox.Show(parser.ErrorLog);
 	}
 
-	private void mph(object sender, EventArgs e) => OpenDocument(Convert.ToString(sender));
+	private void OpenRecentFile(object sender, EventArgs e) => OpenFile(Convert.ToString(sender));
 
 	// Saves the open database before a report or an export reads it; nothing is open, nothing runs.
-	private bool mru(bool showMessage) => mkj.dtg != null && CheckReady(showMessage);
+	private bool SaveOpenDatabase(bool showMessage) => options.dtg != null && CheckReady(showMessage);
 
 	/// <summary>
 	/// The export command: the chosen file gives the name, its folder and, by its ending, the
@@ -57,44 +55,42 @@ internal sealed partial class MainForm : Form
 	/// </summary>
 	private void ExportMenuItem_Click(object sender, EventArgs e)
 	{
-		if (meg.ShowDialog() == DialogResult.OK)
-			RunExport(meg.FileName, Path.GetDirectoryName(meg.FileName) + Path.DirectorySeparatorChar, meg.FileName, mkj.dnd, mkj.dne, ref progressBar);
+		if (saveFileDialog.ShowDialog() == DialogResult.OK)
+			RunExport(saveFileDialog.FileName, Path.GetDirectoryName(saveFileDialog.FileName) + Path.DirectorySeparatorChar, saveFileDialog.FileName, options.dnd, options.dne, ref progressBar);
 	}
 
-	private void msq(string name, string folder, string extra, ref ProgressBar progress)
+	private void ExportPeriodReport(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
-		new ExportWriter { recordLoader = mlc, reportModel = mkj, yearlyRecords = headerFont2.PageRecords, monthlyRecords = destinationFile.PageRecords, weeklyRecords = filterBuilder.PageGroups }.Export(ref progress, name);
+		new ExportWriter { recordLoader = databaseLoader, reportModel = options, yearlyRecords = backupPlanner.PageRecords, monthlyRecords = reportPrinter3.PageRecords, weeklyRecords = configEntryProcessor.PageGroups }.Export(ref progress, name);
 	}
 
-	private void msr(string name, string folder, string extra, ref ProgressBar progress)
+	private void ExportRecordRows(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
-		new DataExporter { Session = mkj, Archive = mlc, Records = destinationFile.PageRecords }.Generate(ref progress, name);
+		new DataExporter { Session = options, Archive = databaseLoader, Records = reportPrinter3.PageRecords }.Generate(ref progress, name);
 	}
 
-	private void mss(string name, string folder, string extra, ref ProgressBar progress) => msv(name, folder, extra, ref progress, true);
+	private void ExportOpenableGroupTable(string name, string folder, string extra, ref ProgressBar progress) => ExportGroupTable(name, folder, extra, ref progress, true);
 
-	private void mst(string name, string extra) => msv(name, "", extra, ref progressBar, true);
+	private void ExportGroupTableWithFormProgress(string name, string extra) => ExportGroupTable(name, "", extra, ref progressBar, true);
 
-	private void msu(string name, string folder, string extra, ref ProgressBar progress) => msw(name, folder, extra, ref progress);
-
-	private void msv(string name, string folder, string extra, ref ProgressBar progress, bool canOpen)
+	private void ExportGroupTable(string name, string folder, string extra, ref ProgressBar progress, bool canOpen)
 	{
-		if (!mru(true))
+		if (!SaveOpenDatabase(true))
 			return;
-		new CsvExporter { Filter = mlc, Settings = mkj, Groups = destinationFile.PageRecords }.Export(ref progress, name, canOpen);
+		new CsvExporter { Filter = databaseLoader, Settings = options, Groups = reportPrinter3.PageRecords }.Export(ref progress, name, canOpen);
 	}
 
-	private bool msw(string name, string folder, string extra, ref ProgressBar progress)
+	private bool ExportRecordsWithItems(string name, string folder, string extra, ref ProgressBar progress)
 	{
-		return mru(true) && new CsvExporter2 { importer = mlc }.ExportToFile(ref progress, name);
+		return SaveOpenDatabase(true) && new CsvExporter2 { importer = databaseLoader }.ExportToFile(ref progress, name);
 	}
 
 	// Shows which file an export step is writing.
-	private void msy(string text, string path)
+	private void ShowExportStatus(string text, string path)
 	{
 		statusLabel.Text = text + path;
 		statusLabel.Refresh();
@@ -123,7 +119,7 @@ internal sealed partial class MainForm : Form
 	{
 		Rectangle area = wide ? e.PageBounds : e.MarginBounds;
 		PrintContext.muj.eaq = e.Graphics;
-		PrintContext.muj.ebe(PrintContext.Instance.Title + " " + mkj.dnq, footerFont, Brushes.Black, area.Left, Math.Min(position + footerFont.Height, area.Bottom - footerFont.Height), new StringFormat());
+		PrintContext.muj.ebe(PrintContext.Instance.Title + " " + options.dnq, footerFont, Brushes.Black, area.Left, Math.Min(position + footerFont.Height, area.Bottom - footerFont.Height), new StringFormat());
 		PrintContext.muj.EndPage(e);
 	}
 }

@@ -77,7 +77,7 @@ internal sealed partial class MainForm : Form
         GroupHelper.qgh(itemNames);
         // When this check fails, the method returns before printing, so the form-state calls at
         // the end do not run for this path.
-        if (!mru(ConstantProvider.ohc(1) != 0))
+        if (!SaveOpenDatabase(ConstantProvider.ohc(1) != 0))
         {
             return;
         }
@@ -108,73 +108,73 @@ internal sealed partial class MainForm : Form
     {
         options.doa = ConstantProvider.ohc(3) != 0;
         options.dnq = ConstantProvider.ohc(1);
-        cellFormatter.IsFirstPage = ConstantProvider.ohc(1) != 0;
-        columnSpacing.IsLastPage = ConstantProvider.ohc(1) != 0;
-        headerSpacing.IsFirstPage = ConstantProvider.ohc(1) != 0;
-        archiveFile.IsFinished = ConstantProvider.ohc(1) != 0;
-        gridLayout.isFinished = ConstantProvider.ohc(1) != 0;
-        logReader.Finished = ConstantProvider.ohc(1) != 0;
-        alignmentOptions.ShowHeader = ConstantProvider.ohc(1) != 0;
-        gridRenderer.PageNumber = ConstantProvider.ohc(1);
-        gridLayout.pageIndex = ConstantProvider.ohc(1);
-        exportHelper.RecordIndex = ConstantProvider.ohc(1);
-        columnSizer.pageNumber = ConstantProvider.ohc(1);
-        bodyLayout.PageNumber = ConstantProvider.ohc(1);
-        dataBinder.pageIndex = ConstantProvider.ohc(1);
-        destinationFile.PageNumber = ConstantProvider.ohc(1);
-        archiveFile.ColumnCount = ConstantProvider.ohc(1);
-        cellFormatter.PageNumber = ConstantProvider.ohc(1);
-        headerFont2.PageNumber = ConstantProvider.ohc(1);
-        headerSpacing.RecordIndex = ConstantProvider.ohc(1);
-        footerSpacing.gir = ConstantProvider.ohc(1);
-        filterBuilder.PageNumber = ConstantProvider.ohc(1);
-        bodyFont2.CurrentPage = ConstantProvider.ohc(1);
-        bodySpacing.CurrentPage = ConstantProvider.ohc(1);
-        columnSpacing.PageNumber = ConstantProvider.ohc(1);
+        firstReportPrinter2.IsFirstPage = ConstantProvider.ohc(1) != 0;
+        reportPrinter29.IsLastPage = ConstantProvider.ohc(1) != 0;
+        backupScanner.IsFirstPage = ConstantProvider.ohc(1) != 0;
+        reportBuilder4.IsFinished = ConstantProvider.ohc(1) != 0;
+        reportPageRenderer4.isFinished = ConstantProvider.ohc(1) != 0;
+        reportPrinter24.Finished = ConstantProvider.ohc(1) != 0;
+        reportPrinter9.ShowHeader = ConstantProvider.ohc(1) != 0;
+        autoBackupJob.PageNumber = ConstantProvider.ohc(1);
+        reportPageRenderer4.pageIndex = ConstantProvider.ohc(1);
+        reportPrinter7.RecordIndex = ConstantProvider.ohc(1);
+        reportPageRenderer.pageNumber = ConstantProvider.ohc(1);
+        reportPrinter.PageNumber = ConstantProvider.ohc(1);
+        reportPrinter4.pageIndex = ConstantProvider.ohc(1);
+        reportPrinter3.PageNumber = ConstantProvider.ohc(1);
+        reportBuilder4.ColumnCount = ConstantProvider.ohc(1);
+        firstReportPrinter2.PageNumber = ConstantProvider.ohc(1);
+        backupPlanner.PageNumber = ConstantProvider.ohc(1);
+        backupScanner.RecordIndex = ConstantProvider.ohc(1);
+        totalsCalculator.gir = ConstantProvider.ohc(1);
+        configEntryProcessor.PageNumber = ConstantProvider.ohc(1);
+        backupRunner.CurrentPage = ConstantProvider.ohc(1);
+        printedReportRenderer.CurrentPage = ConstantProvider.ohc(1);
+        reportPrinter29.PageNumber = ConstantProvider.ohc(1);
         importReader.jys = ConstantProvider.ohc(1);
-        connectionManager.RecordIndex = ConstantProvider.ohc(1);
-        gridWidth.Spacing = ConstantProvider.ohc(1);
-        gridStyle.PageNumber = ConstantProvider.ohc(1);
-        gridOffset.pageCounter = ConstantProvider.ohc(1);
-        cellPadding.PageNumber = ConstantProvider.ohc(1);
-        cellBorder.rowIndex = ConstantProvider.ohc(1);
-        logReader.RowCount = ConstantProvider.ohc(1);
-        alignmentOptions.PageNumber = ConstantProvider.ohc(1);
-        scriptHost.PageNumber = ConstantProvider.ohc(1);
+        reportPrinter27.RecordIndex = ConstantProvider.ohc(1);
+        renderContext.Spacing = ConstantProvider.ohc(1);
+        reportPrinter28.PageNumber = ConstantProvider.ohc(1);
+        reportPrinter25.pageCounter = ConstantProvider.ohc(1);
+        passwordVault.PageNumber = ConstantProvider.ohc(1);
+        reportPrinter26.rowIndex = ConstantProvider.ohc(1);
+        reportPrinter24.RowCount = ConstantProvider.ohc(1);
+        reportPrinter9.PageNumber = ConstantProvider.ohc(1);
+        reportPrinter10.PageNumber = ConstantProvider.ohc(1);
         templateLoader.jrd = ConstantProvider.ohc(1);
-        lineOptions.RecordIndex = ConstantProvider.ohc(1);
-        lineSpacing.recordCounter = ConstantProvider.ohc(1);
-        colorPalette.ItemIndex = ConstantProvider.ohc(1);
-        fontCatalog.RowIndex = ConstantProvider.ohc(1);
-        imageOffset.ItemIndex = ConstantProvider.ohc(1);
-        dateFormatter.ResetState();
+        reportPrinter23.RecordIndex = ConstantProvider.ohc(1);
+        reportPageRenderer2.recordCounter = ConstantProvider.ohc(1);
+        reportPrinter11.ItemIndex = ConstantProvider.ohc(1);
+        reportPrinter12.RowIndex = ConstantProvider.ohc(1);
+        unitConverter.ItemIndex = ConstantProvider.ohc(1);
+        reportPrinter22.ResetState();
         // The list is restored from the copy taken before the preview, since drawing pages removes
         // sections from itemNames as they are used.
         itemNames = SelfInstanceHolder162.qzd(savedItems);
-        pageOptions.PageNumber = ConstantProvider.ohc(1);
-        pageHeaderOptions.rowsPrinted = ConstantProvider.ohc(1);
-        exportQueue.linesOnPage = ConstantProvider.ohc(1);
-        importQueue.SectionCounter = ConstantProvider.ohc(1);
-        importQueue.IsFinished = ConstantProvider.ohc(1) != 0;
-        importQueue.PageCursor = ConstantProvider.ohc(1);
-        retryPolicy.PageNumber = ConstantProvider.ohc(1);
-        retryPolicy.IsFinished = ConstantProvider.ohc(1) != 0;
-        retryPolicy.PageCursor = ConstantProvider.ohc(1);
-        exportOptions.PageNumber = ConstantProvider.ohc(1);
-        exportOptions.HasMorePages = ConstantProvider.ohc(1) != 0;
-        exportOptions.ColumnOffset = ConstantProvider.ohc(1);
-        aliasResolver.PageNumber = ConstantProvider.ohc(1);
-        clipboardBridge.reachedEnd = ConstantProvider.ohc(1) != 0;
-        clipboardBridge.pageNumber = ConstantProvider.ohc(1);
-        bookmarkOptions.finished = ConstantProvider.ohc(1) != 0;
-        bookmarkOptions.pageCount = ConstantProvider.ohc(1);
-        linkOptions.PageNumber = ConstantProvider.ohc(1);
-        annotationOptions.PageNumber = ConstantProvider.ohc(1);
-        dialogFactory.geh = ConstantProvider.ohc(1);
-        messageBus.PageNumber = ConstantProvider.ohc(1);
-        compressionOptions.PageIndex = ConstantProvider.ohc(1);
-        encryptionOptions.PageIndex = ConstantProvider.ohc(1);
-        permissionOptions.recordIndex = ConstantProvider.ohc(1);
+        reportPrinter13.PageNumber = ConstantProvider.ohc(1);
+        reportPageRenderer3.rowsPrinted = ConstantProvider.ohc(1);
+        reportPrinter21.linesOnPage = ConstantProvider.ohc(1);
+        reportPrinter14.SectionCounter = ConstantProvider.ohc(1);
+        reportPrinter14.IsFinished = ConstantProvider.ohc(1) != 0;
+        reportPrinter14.PageCursor = ConstantProvider.ohc(1);
+        reportPrinter15.PageNumber = ConstantProvider.ohc(1);
+        reportPrinter15.IsFinished = ConstantProvider.ohc(1) != 0;
+        reportPrinter15.PageCursor = ConstantProvider.ohc(1);
+        reportPrinter16.PageNumber = ConstantProvider.ohc(1);
+        reportPrinter16.HasMorePages = ConstantProvider.ohc(1) != 0;
+        reportPrinter16.ColumnOffset = ConstantProvider.ohc(1);
+        reportPrinter20.PageNumber = ConstantProvider.ohc(1);
+        reportPrinter19.reachedEnd = ConstantProvider.ohc(1) != 0;
+        reportPrinter19.pageNumber = ConstantProvider.ohc(1);
+        ledgerRowBuilder.finished = ConstantProvider.ohc(1) != 0;
+        ledgerRowBuilder.pageCount = ConstantProvider.ohc(1);
+        reportPrinter18.PageNumber = ConstantProvider.ohc(1);
+        pagePrinter.PageNumber = ConstantProvider.ohc(1);
+        recordAccumulator.geh = ConstantProvider.ohc(1);
+        reportPrinter17.PageNumber = ConstantProvider.ohc(1);
+        eventRouter.PageIndex = ConstantProvider.ohc(1);
+        reportPrinter5.PageIndex = ConstantProvider.ohc(1);
+        reportPrinter6.recordIndex = ConstantProvider.ohc(1);
         // One fixed section is always inserted at the front. Two more are added only when missing,
         // so calling this again does not add duplicates.
         SelfInstanceHolder163.qzf(itemNames, ConstantProvider.ohc(1), StringTable.GetString(754974));
@@ -213,17 +213,17 @@ internal sealed partial class MainForm : Form
             // output and the export all share one layout.
             brx.tdp(cfc.uea(pDoc), ConstantProvider.ohc(3) != 0);
 
-            // These three sections are dropped when the page map of gridLayout is empty, so no
+            // These three sections are dropped when the page map of reportPageRenderer4 is empty, so no
             // section is printed with nothing to show.
-            if (ListContains.qdl(itemNames, StringTable.GetString(755055)) && SelfInstanceHolder110.qvd(gridLayout.pageMap) == 0)
+            if (ListContains.qdl(itemNames, StringTable.GetString(755055)) && SelfInstanceHolder110.qvd(reportPageRenderer4.pageMap) == 0)
             {
                 ListItemRemover.syp(itemNames, StringTable.GetString(755055));
             }
-            if (ListContains.qdl(itemNames, StringTable.GetString(755028)) && SelfInstanceHolder110.qvd(gridLayout.pageMap) == 0)
+            if (ListContains.qdl(itemNames, StringTable.GetString(755028)) && SelfInstanceHolder110.qvd(reportPageRenderer4.pageMap) == 0)
             {
                 ListItemRemover.syp(itemNames, StringTable.GetString(755028));
             }
-            if (ListContains.qdl(itemNames, StringTable.GetString(754992)) && SelfInstanceHolder110.qvd(gridLayout.pageMap) == 0)
+            if (ListContains.qdl(itemNames, StringTable.GetString(754992)) && SelfInstanceHolder110.qvd(reportPageRenderer4.pageMap) == 0)
             {
                 ListItemRemover.syp(itemNames, StringTable.GetString(754992));
             }
@@ -236,76 +236,76 @@ internal sealed partial class MainForm : Form
             // queue, the retry policy and the export options, and it clears a few more flags.
             options.doa = ConstantProvider.ohc(3) != 0;
             options.dnq = ConstantProvider.ohc(1);
-            cellFormatter.IsFirstPage = ConstantProvider.ohc(1) != 0;
-            columnSpacing.IsLastPage = ConstantProvider.ohc(1) != 0;
-            headerSpacing.IsFirstPage = ConstantProvider.ohc(1) != 0;
-            archiveFile.IsFinished = ConstantProvider.ohc(1) != 0;
-            gridLayout.isFinished = ConstantProvider.ohc(1) != 0;
-            logReader.Finished = ConstantProvider.ohc(1) != 0;
-            alignmentOptions.ShowHeader = ConstantProvider.ohc(1) != 0;
-            clipboardBridge.reachedEnd = ConstantProvider.ohc(1) != 0;
-            bookmarkOptions.finished = ConstantProvider.ohc(1) != 0;
-            gridRenderer.PageNumber = ConstantProvider.ohc(1);
-            gridLayout.pageIndex = ConstantProvider.ohc(1);
-            exportHelper.RecordIndex = ConstantProvider.ohc(1);
-            columnSizer.pageNumber = ConstantProvider.ohc(1);
-            bodyLayout.PageNumber = ConstantProvider.ohc(1);
-            dataBinder.pageIndex = ConstantProvider.ohc(1);
-            destinationFile.PageNumber = ConstantProvider.ohc(1);
-            archiveFile.ColumnCount = ConstantProvider.ohc(1);
-            cellFormatter.PageNumber = ConstantProvider.ohc(1);
-            headerFont2.PageNumber = ConstantProvider.ohc(1);
-            headerSpacing.RecordIndex = ConstantProvider.ohc(1);
-            footerSpacing.gir = ConstantProvider.ohc(1);
-            filterBuilder.PageNumber = ConstantProvider.ohc(1);
-            bodyFont2.CurrentPage = ConstantProvider.ohc(1);
-            bodySpacing.CurrentPage = ConstantProvider.ohc(1);
-            columnSpacing.PageNumber = ConstantProvider.ohc(1);
+            firstReportPrinter2.IsFirstPage = ConstantProvider.ohc(1) != 0;
+            reportPrinter29.IsLastPage = ConstantProvider.ohc(1) != 0;
+            backupScanner.IsFirstPage = ConstantProvider.ohc(1) != 0;
+            reportBuilder4.IsFinished = ConstantProvider.ohc(1) != 0;
+            reportPageRenderer4.isFinished = ConstantProvider.ohc(1) != 0;
+            reportPrinter24.Finished = ConstantProvider.ohc(1) != 0;
+            reportPrinter9.ShowHeader = ConstantProvider.ohc(1) != 0;
+            reportPrinter19.reachedEnd = ConstantProvider.ohc(1) != 0;
+            ledgerRowBuilder.finished = ConstantProvider.ohc(1) != 0;
+            autoBackupJob.PageNumber = ConstantProvider.ohc(1);
+            reportPageRenderer4.pageIndex = ConstantProvider.ohc(1);
+            reportPrinter7.RecordIndex = ConstantProvider.ohc(1);
+            reportPageRenderer.pageNumber = ConstantProvider.ohc(1);
+            reportPrinter.PageNumber = ConstantProvider.ohc(1);
+            reportPrinter4.pageIndex = ConstantProvider.ohc(1);
+            reportPrinter3.PageNumber = ConstantProvider.ohc(1);
+            reportBuilder4.ColumnCount = ConstantProvider.ohc(1);
+            firstReportPrinter2.PageNumber = ConstantProvider.ohc(1);
+            backupPlanner.PageNumber = ConstantProvider.ohc(1);
+            backupScanner.RecordIndex = ConstantProvider.ohc(1);
+            totalsCalculator.gir = ConstantProvider.ohc(1);
+            configEntryProcessor.PageNumber = ConstantProvider.ohc(1);
+            backupRunner.CurrentPage = ConstantProvider.ohc(1);
+            printedReportRenderer.CurrentPage = ConstantProvider.ohc(1);
+            reportPrinter29.PageNumber = ConstantProvider.ohc(1);
             importReader.jys = ConstantProvider.ohc(1);
-            connectionManager.RecordIndex = ConstantProvider.ohc(1);
-            gridWidth.Spacing = ConstantProvider.ohc(1);
-            gridStyle.PageNumber = ConstantProvider.ohc(1);
-            gridOffset.pageCounter = ConstantProvider.ohc(1);
-            cellPadding.PageNumber = ConstantProvider.ohc(1);
-            cellBorder.rowIndex = ConstantProvider.ohc(1);
-            logReader.RowCount = ConstantProvider.ohc(1);
-            alignmentOptions.PageNumber = ConstantProvider.ohc(1);
-            scriptHost.PageNumber = ConstantProvider.ohc(1);
+            reportPrinter27.RecordIndex = ConstantProvider.ohc(1);
+            renderContext.Spacing = ConstantProvider.ohc(1);
+            reportPrinter28.PageNumber = ConstantProvider.ohc(1);
+            reportPrinter25.pageCounter = ConstantProvider.ohc(1);
+            passwordVault.PageNumber = ConstantProvider.ohc(1);
+            reportPrinter26.rowIndex = ConstantProvider.ohc(1);
+            reportPrinter24.RowCount = ConstantProvider.ohc(1);
+            reportPrinter9.PageNumber = ConstantProvider.ohc(1);
+            reportPrinter10.PageNumber = ConstantProvider.ohc(1);
             templateLoader.jrd = ConstantProvider.ohc(1);
-            lineOptions.RecordIndex = ConstantProvider.ohc(1);
-            lineSpacing.recordCounter = ConstantProvider.ohc(1);
-            colorPalette.ItemIndex = ConstantProvider.ohc(1);
-            fontCatalog.RowIndex = ConstantProvider.ohc(1);
-            imageOffset.ItemIndex = ConstantProvider.ohc(1);
-            dateFormatter.ResetState();
-            pageOptions.PageNumber = ConstantProvider.ohc(1);
-            pageOptions.IsLastPage = ConstantProvider.ohc(1) != 0;
-            pageHeaderOptions.rowsPrinted = ConstantProvider.ohc(1);
-            pageHeaderOptions.pagesFinished = ConstantProvider.ohc(1) != 0;
-            exportQueue.linesOnPage = ConstantProvider.ohc(1);
-            importQueue.SectionCounter = ConstantProvider.ohc(1);
-            importQueue.ColumnRows = destinationFile.PageRecords;
-            importQueue.IsFinished = ConstantProvider.ohc(1) != 0;
-            importQueue.PageCursor = ConstantProvider.ohc(1);
-            retryPolicy.PageNumber = ConstantProvider.ohc(1);
-            retryPolicy.RowLookup = gridRenderer.PageIndex;
-            retryPolicy.IsFinished = ConstantProvider.ohc(1) != 0;
-            retryPolicy.PageCursor = ConstantProvider.ohc(1);
-            exportOptions.PageNumber = ConstantProvider.ohc(1);
-            exportOptions.ColumnLookup = destinationFile.PageRecords;
-            exportOptions.HasMorePages = ConstantProvider.ohc(1) != 0;
-            exportOptions.ColumnOffset = ConstantProvider.ohc(1);
-            aliasResolver.PageNumber = ConstantProvider.ohc(1);
-            aliasResolver.IsLastPage = ConstantProvider.ohc(1) != 0;
-            clipboardBridge.pageNumber = ConstantProvider.ohc(1);
-            bookmarkOptions.pageCount = ConstantProvider.ohc(1);
-            linkOptions.PageNumber = ConstantProvider.ohc(1);
-            annotationOptions.PageNumber = ConstantProvider.ohc(1);
-            dialogFactory.geh = ConstantProvider.ohc(1);
-            messageBus.PageNumber = ConstantProvider.ohc(1);
-            compressionOptions.PageIndex = ConstantProvider.ohc(1);
-            encryptionOptions.PageIndex = ConstantProvider.ohc(1);
-            permissionOptions.recordIndex = ConstantProvider.ohc(1);
+            reportPrinter23.RecordIndex = ConstantProvider.ohc(1);
+            reportPageRenderer2.recordCounter = ConstantProvider.ohc(1);
+            reportPrinter11.ItemIndex = ConstantProvider.ohc(1);
+            reportPrinter12.RowIndex = ConstantProvider.ohc(1);
+            unitConverter.ItemIndex = ConstantProvider.ohc(1);
+            reportPrinter22.ResetState();
+            reportPrinter13.PageNumber = ConstantProvider.ohc(1);
+            reportPrinter13.IsLastPage = ConstantProvider.ohc(1) != 0;
+            reportPageRenderer3.rowsPrinted = ConstantProvider.ohc(1);
+            reportPageRenderer3.pagesFinished = ConstantProvider.ohc(1) != 0;
+            reportPrinter21.linesOnPage = ConstantProvider.ohc(1);
+            reportPrinter14.SectionCounter = ConstantProvider.ohc(1);
+            reportPrinter14.ColumnRows = reportPrinter3.PageRecords;
+            reportPrinter14.IsFinished = ConstantProvider.ohc(1) != 0;
+            reportPrinter14.PageCursor = ConstantProvider.ohc(1);
+            reportPrinter15.PageNumber = ConstantProvider.ohc(1);
+            reportPrinter15.RowLookup = autoBackupJob.PageIndex;
+            reportPrinter15.IsFinished = ConstantProvider.ohc(1) != 0;
+            reportPrinter15.PageCursor = ConstantProvider.ohc(1);
+            reportPrinter16.PageNumber = ConstantProvider.ohc(1);
+            reportPrinter16.ColumnLookup = reportPrinter3.PageRecords;
+            reportPrinter16.HasMorePages = ConstantProvider.ohc(1) != 0;
+            reportPrinter16.ColumnOffset = ConstantProvider.ohc(1);
+            reportPrinter20.PageNumber = ConstantProvider.ohc(1);
+            reportPrinter20.IsLastPage = ConstantProvider.ohc(1) != 0;
+            reportPrinter19.pageNumber = ConstantProvider.ohc(1);
+            ledgerRowBuilder.pageCount = ConstantProvider.ohc(1);
+            reportPrinter18.PageNumber = ConstantProvider.ohc(1);
+            pagePrinter.PageNumber = ConstantProvider.ohc(1);
+            recordAccumulator.geh = ConstantProvider.ohc(1);
+            reportPrinter17.PageNumber = ConstantProvider.ohc(1);
+            eventRouter.PageIndex = ConstantProvider.ohc(1);
+            reportPrinter5.PageIndex = ConstantProvider.ohc(1);
+            reportPrinter6.recordIndex = ConstantProvider.ohc(1);
 
             SelfInstanceHolder504.rzp(pDoc, new PrintPageEventHandler(OnPrintPage));
             printDialog = cfe.uee();
