@@ -172,8 +172,8 @@ internal sealed partial class AutoBackupJob {
         // totalWeight is the sum of the configured weights for this group; it later divides the
         // record total in the per-weight figure, so a group with no configured weights produces an
         // infinite value there.
-        if (Options.dqb.ContainsKey(groupKey)) {
-            table = (Hashtable)Options.dqb[groupKey];
+        if (Options.GroupPresets.ContainsKey(groupKey)) {
+            table = (Hashtable)Options.GroupPresets[groupKey];
             foreach (object weightObj in table.Keys) {
                 string weightKey = (string)weightObj;
                 totalWeight += NumberParser2.ParseFloat(ObjectToString.ovo(table[weightKey]));
@@ -182,8 +182,8 @@ internal sealed partial class AutoBackupJob {
         // RowKeys and RowLabels are filled only once, on the first call with empty lists, so later
         // columns reuse the same order and labels. Both lists are appended in the same pass, which
         // keeps RowKeys[i] paired with RowLabels[i].
-        if (RowKeys.Count == 0 && Options.dqb.ContainsKey(groupKey)) {
-            table = (Hashtable)Options.dqb[groupKey];
+        if (RowKeys.Count == 0 && Options.GroupPresets.ContainsKey(groupKey)) {
+            table = (Hashtable)Options.GroupPresets[groupKey];
             foreach (object labelObj in table.Keys) {
                 string rowLabel = (string)labelObj;
                 ListAppender.qex(RowKeys, ObjectToString.ovo(table[rowLabel]));
@@ -252,18 +252,18 @@ internal sealed partial class AutoBackupJob {
                 if (CachedValues.ContainsKey(StringTable.GetString(504123))) {
                     baseRate = NumberParser2.ParseDouble(ObjectToString.ovo(CachedValues[StringTable.GetString(504123)]));
                 }
-                if (CachedValues.ContainsKey(StringTable.GetString(504032)) && Options.doj) {
+                if (CachedValues.ContainsKey(StringTable.GetString(504032)) && Options.UseFixedRates) {
                     overrideValue = NumberParser2.ParseFloat(ObjectToString.ovo(CachedValues[StringTable.GetString(504032)])) * ConstantProvider.ohe(108);
                 }
             }
-            // useAltLimits selects the dqj limit table instead of dqi. It is true only when the
+            // useAltLimits selects the AlternateThresholds limit table instead of Thresholds. It is true only when the
             // group code is configured for it and the detailed mode is active.
-            bool useAltLimits = StringEquality.pmg(ConfigReader.qhb(Options.dsj, groupCode), StringTable.GetString(503929)) && StringEquality.pmg(Options.dng, detailedMode);
+            bool useAltLimits = StringEquality.pmg(ConfigReader.qhb(Options.Settings, groupCode), StringTable.GetString(503929)) && StringEquality.pmg(Options.ReportMode, detailedMode);
             rowRate = ConstantProvider.ohf(0);
             // Per-entry processing runs only for records of the first type that have entries in
-            // doy. Records of the matching extra type are counted by the else branch further down.
-            if (Options.doy.ContainsKey(recordId) && StringEquality.pmg(recordType, StringTable.GetString(504766))) {
-                entryList = (ArrayList)Options.doy[recordId];
+            // ItemLines. Records of the matching extra type are counted by the else branch further down.
+            if (Options.ItemLines.ContainsKey(recordId) && StringEquality.pmg(recordType, StringTable.GetString(504766))) {
+                entryList = (ArrayList)Options.ItemLines[recordId];
                 for (int entryIndex = 0; entryIndex < entryList.Count; entryIndex++) {
                     // rowRate is reset for each entry so that a skipped or excluded entry adds
                     // zero to rateSums rather than the previous entry's value.
@@ -284,26 +284,26 @@ internal sealed partial class AutoBackupJob {
                         // entirely, including from the counts and from rateSums, because continue
                         // skips the rest of the loop body.
                         if (useAltLimits) {
-                            if (Options.dqj.ContainsKey(CultureTags.KeyPrefix(itemCode))) {
-                                string minimumDate = ObjectToString.ovo(((Hashtable)Options.dqj[CultureTags.KeyPrefix(itemCode)])[StringTable.GetString(461745)]);
+                            if (Options.AlternateThresholds.ContainsKey(CultureTags.KeyPrefix(itemCode))) {
+                                string minimumDate = ObjectToString.ovo(((Hashtable)Options.AlternateThresholds[CultureTags.KeyPrefix(itemCode)])[StringTable.GetString(461745)]);
                                 if (NumberParser2.ParseFloat(dateValue) < NumberParser2.ParseFloat(minimumDate)) {
                                     continue;
                                 }
                             }
-                        } else if (Options.dqi.ContainsKey(CultureTags.KeyPrefix(itemCode))) {
-                            string minimumDate = ObjectToString.ovo(((Hashtable)Options.dqi[CultureTags.KeyPrefix(itemCode)])[StringTable.GetString(461745)]);
+                        } else if (Options.Thresholds.ContainsKey(CultureTags.KeyPrefix(itemCode))) {
+                            string minimumDate = ObjectToString.ovo(((Hashtable)Options.Thresholds[CultureTags.KeyPrefix(itemCode)])[StringTable.GetString(461745)]);
                             if (NumberParser2.ParseFloat(dateValue) < NumberParser2.ParseFloat(minimumDate)) {
                                 continue;
                             }
                         }
-                        // flaggedCount counts entries present in dsq; it is added only to the
+                        // flaggedCount counts entries present in LineOverrides; it is added only to the
                         // average-entries figure at the end.
-                        if (DictionaryContains.qir(Options.dsq, entryKey)) {
+                        if (DictionaryContains.qir(Options.LineOverrides, entryKey)) {
                             flaggedCount++;
                         }
-                        // Entries listed in dqm have their kind folded into one of the two base
+                        // Entries listed in MappedKeys have their kind folded into one of the two base
                         // kinds, so the include test below sees only kindA or kindB for them.
-                        if (Options.dqm.ContainsKey(entryKey)) {
+                        if (Options.MappedKeys.ContainsKey(entryKey)) {
                             if (StringEquality.pmg(kind, levelC) || StringEquality.pmg(kind, StringTable.GetString(461677)) || StringEquality.pmg(kind, StringTable.GetString(461670)) || StringEquality.pmg(kind, kindA)) {
                                 kind = kindA;
                             } else {
@@ -313,8 +313,8 @@ internal sealed partial class AutoBackupJob {
                         // Entries are counted only when an override value exists or the group is
                         // listed in dpr. The doubled unit code counts each entry twice.
                         if (overrideValue > ConstantProvider.ohe(0) || Options.dpr.ContainsKey(groupKey)) {
-                            bool skipCount = (!StringComparer2.pho(kind, kindA) && (!StringEquality.pmg(kind, kindA) || !ListContains.qdl(Options.drl, entryKey)))
-                                || (!StringComparer2.pho(kind, kindB) && (!StringEquality.pmg(kind, kindB) || !ListContains.qdl(Options.drm, entryKey)));
+                            bool skipCount = (!StringComparer2.pho(kind, kindA) && (!StringEquality.pmg(kind, kindA) || !ListContains.qdl(Options.PrimaryKeys, entryKey)))
+                                || (!StringComparer2.pho(kind, kindB) && (!StringEquality.pmg(kind, kindB) || !ListContains.qdl(Options.SecondaryKeys, entryKey)));
                             if (!skipCount) {
                                 countedEntries++;
                                 if (StringEquality.pmg(unitCode, doubledUnit)) {
@@ -357,7 +357,7 @@ internal sealed partial class AutoBackupJob {
                             if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(detailRow[StringTable.GetString(461454)])), "")) {
                                 flags = StringAppender.ovq(flags, StringTable.GetString(465602));
                             }
-                            categoryLabel = CultureTags.GetCategoryLabel(itemCode, kind, ageText, Options.dmn);
+                            categoryLabel = CultureTags.GetCategoryLabel(itemCode, kind, ageText, Options.Culture);
                             status = statusResolver.ResolveStatus(detailRow, ageText, Options, categoryLabel);
                         }
                         // The measurement call uses a default limit of the constant 116 unless the
@@ -366,19 +366,19 @@ internal sealed partial class AutoBackupJob {
                         dateNumber = NumberParser2.ParseDouble(dateValue);
                         double limitValue = ConstantProvider.ohf(116);
                         if (useAltLimits) {
-                            if (Options.dqj.ContainsKey(CultureTags.KeyPrefix(itemCode))) {
-                                string limitText = ObjectToString.ovo(((Hashtable)Options.dqj[CultureTags.KeyPrefix(itemCode)])[StringTable.GetString(465390)]);
+                            if (Options.AlternateThresholds.ContainsKey(CultureTags.KeyPrefix(itemCode))) {
+                                string limitText = ObjectToString.ovo(((Hashtable)Options.AlternateThresholds[CultureTags.KeyPrefix(itemCode)])[StringTable.GetString(465390)]);
                                 if (NumberParser2.ParseFloat(limitText) > ConstantProvider.ohf(0)) {
                                     limitValue = NumberParser2.ParseFloat(limitText);
                                 }
                             }
-                        } else if (Options.dqi.ContainsKey(CultureTags.KeyPrefix(itemCode))) {
-                            string limitText = ObjectToString.ovo(((Hashtable)Options.dqi[CultureTags.KeyPrefix(itemCode)])[StringTable.GetString(465390)]);
+                        } else if (Options.Thresholds.ContainsKey(CultureTags.KeyPrefix(itemCode))) {
+                            string limitText = ObjectToString.ovo(((Hashtable)Options.Thresholds[CultureTags.KeyPrefix(itemCode)])[StringTable.GetString(465390)]);
                             if (NumberParser2.ParseFloat(limitText) > ConstantProvider.ohf(0)) {
                                 limitValue = NumberParser2.ParseFloat(limitText);
                             }
                         }
-                        measurements.kwm(itemCode, Options.dmn, dateNumber, NumberParser2.ParseDouble(factorText), limitValue, ref measuredValue, groupCode);
+                        measurements.kwm(itemCode, Options.Culture, dateNumber, NumberParser2.ParseDouble(factorText), limitValue, ref measuredValue, groupCode);
                         itemFactor = CultureTags.efu(itemCode, groupKey, kind, Options);
                         // scaledFactor includes itemFactor and unscaledFactor does not. Both
                         // divide by the square of the date number, so a zero or missing date gives
@@ -395,10 +395,10 @@ internal sealed partial class AutoBackupJob {
                         tempA = ConstantProvider.ohf(0);
                         multiplier = ConstantProvider.ohf(1);
                         // include is true for an entry that is neither kindA nor kindB, for kindB
-                        // only when listed in drm, and for kindA only when listed in drl. The
+                        // only when listed in SecondaryKeys, and for kindA only when listed in PrimaryKeys. The
                         // counting and rate tests elsewhere use the same lists.
-                        bool include = (StringComparer2.pho(kind, kindA) && (StringComparer2.pho(kind, kindB) || (StringEquality.pmg(kind, kindB) && ListContains.qdl(Options.drm, entryKey))))
-                            || (StringEquality.pmg(kind, kindA) && ListContains.qdl(Options.drl, entryKey));
+                        bool include = (StringComparer2.pho(kind, kindA) && (StringComparer2.pho(kind, kindB) || (StringEquality.pmg(kind, kindB) && ListContains.qdl(Options.SecondaryKeys, entryKey))))
+                            || (StringEquality.pmg(kind, kindA) && ListContains.qdl(Options.PrimaryKeys, entryKey));
                         if (include) {
                             // The three percentages come from tags.efh and are divided by the
                             // constant 6 wherever they are applied, so they are treated as
@@ -407,7 +407,7 @@ internal sealed partial class AutoBackupJob {
                             percentA = NumberParser2.ParseDouble(ObjectToString.ovo(table[StringTable.GetString(463782)]));
                             percentB = NumberParser2.ParseDouble(ObjectToString.ovo(table[StringTable.GetString(463745)]));
                             percentC = NumberParser2.ParseDouble(ObjectToString.ovo(table[StringTable.GetString(463729)]));
-                            if (StringEquality.pmg(Options.dng, extendedMode)) {
+                            if (StringEquality.pmg(Options.ReportMode, extendedMode)) {
                                 tempB = ConstantProvider.ohf(0);
                                 tempA = ConstantProvider.ohf(0);
                                 tempC = ConstantProvider.ohf(0);
@@ -432,7 +432,7 @@ internal sealed partial class AutoBackupJob {
                                     // calculator and use its primary value instead of the raw
                                     // amount; the doubled unit code doubles the amount before
                                     // that.
-                                    if (Options.dno == 1 || Options.dno == 2) {
+                                    if (Options.LayoutType == 1 || Options.LayoutType == 2) {
                                         bool firstColumn = ColumnCount == 1;
                                         if (StringEquality.pmg(unitCode, doubledUnit)) {
                                             columnAmount *= ConstantProvider.ohf(8);
@@ -448,25 +448,25 @@ internal sealed partial class AutoBackupJob {
                                     // parts, then scaled and spread per divisor and period.
                                     // Example: amount 100 with percentages of 10, 5 and 5 and a
                                     // scale of 100 leaves 80 before scaling. The divisor comes
-                                    // from dqk and must exist for the group; a missing key throws
+                                    // from SectionCounts and must exist for the group; a missing key throws
                                     // on the cast.
                                     double netAmount = columnAmount - columnPartB - columnPartA - columnPartC;
                                     netAmount = scaledFactor * netAmount;
-                                    int divisor = (int)Options.dqk[groupKey];
+                                    int divisor = (int)Options.SectionCounts[groupKey];
                                     netAmount = netAmount / (float)divisor * periodFactor;
                                     table = DictionaryGetter2.qgt(netByStatus, status);
                                     kmn(ref table, itemCode, netAmount);
-                                    // Only columns with an entry in dpd contribute to the adjusted
+                                    // Only columns with an entry in ColumnValues contribute to the adjusted
                                     // sums and the low and high splits.
-                                    if (Options.dpd.ContainsKey(columnKey)) {
+                                    if (Options.ColumnValues.ContainsKey(columnKey)) {
                                         string columnNote = "";
                                         string columnTag = "";
                                         string detail1 = "";
                                         string detail2 = "";
                                         string detail3 = "";
                                         string detail4 = "";
-                                        if (Options.dpf.ContainsKey(columnKey)) {
-                                            columnNote = ObjectToString.ovo(Options.dpf[columnKey]);
+                                        if (Options.ColumnSources.ContainsKey(columnKey)) {
+                                            columnNote = ObjectToString.ovo(Options.ColumnSources[columnKey]);
                                             char[] splitChars = new char[1];
                                             splitChars[0] = (char)ConstantProvider.ohc(115);
                                             // Notes are split on a single configured character;
@@ -491,11 +491,11 @@ internal sealed partial class AutoBackupJob {
                                         if (detailRow.ContainsKey(StringTable.GetString(504776))) {
                                             detail4 = ObjectToString.ovo(detailRow[StringTable.GetString(504776)]);
                                         }
-                                        tempC = NumberParser2.ParseDouble(ObjectToString.ovo(Options.dpd[columnKey]));
+                                        tempC = NumberParser2.ParseDouble(ObjectToString.ovo(Options.ColumnValues[columnKey]));
                                         tempB = tags.efa(netAmount, tempC, percentA, itemCode, percentC, percentB, columnNote, columnTag, factorText, detail1, detail2, detail3, detail4, kind, checked(column - 6), checked(entry.Count - ConstantProvider.ohc(15)));
                                         adjustedSum += tempB;
                                         // The low and high splits partition columns at the
-                                        // constant 112 on the dpd value, so each column goes to
+                                        // constant 112 on the ColumnValues value, so each column goes to
                                         // exactly one side.
                                         if (tempC < ConstantProvider.ohf(112)) {
                                             table = DictionaryGetter2.qgt(netLowByStatus, status);
@@ -539,7 +539,7 @@ internal sealed partial class AutoBackupJob {
                                         subParts[4] = IntToString.pvz(ref subOffset);
                                         string subColumnKey = StringJoiner2.pke(subParts);
                                         columnAmount = NumberParser2.ParseDouble(ObjectToString.ovo(entry[subColumn]));
-                                        if (Options.dno == 1 || Options.dno == 2) {
+                                        if (Options.LayoutType == 1 || Options.LayoutType == 2) {
                                             bool firstSubColumn = ColumnCount == 1;
                                             if (StringEquality.pmg(unitCode, doubledUnit)) {
                                                 columnAmount *= ConstantProvider.ohf(8);
@@ -553,11 +553,11 @@ internal sealed partial class AutoBackupJob {
                                         tempC = columnAmount * (percentC / ConstantProvider.ohf(6));
                                         double subNet = columnAmount - tempB - tempA - tempC;
                                         subNet = scaledFactor * subNet;
-                                        int subDivisor = (int)Options.dqk[groupKey];
+                                        int subDivisor = (int)Options.SectionCounts[groupKey];
                                         subNet = subNet / (float)subDivisor * periodFactor;
                                         kmn(ref subGross, subKey, subNet);
-                                        if (Options.dpd.ContainsKey(subColumnKey)) {
-                                            tempC = NumberParser2.ParseDouble(ObjectToString.ovo(Options.dpd[subColumnKey]));
+                                        if (Options.ColumnValues.ContainsKey(subColumnKey)) {
+                                            tempC = NumberParser2.ParseDouble(ObjectToString.ovo(Options.ColumnValues[subColumnKey]));
                                             // The sub adjusted value is converted to a ratio of
                                             // subNet, reduced by tags.efb for this kind and
                                             // sub-code, then scaled back. A subNet of zero makes
@@ -581,7 +581,7 @@ internal sealed partial class AutoBackupJob {
                             }
                             // Detailed mode emits one output row per data column through kmr and
                             // adds scaledFactor to rateTotals once per column.
-                            if (StringEquality.pmg(Options.dng, detailedMode)) {
+                            if (StringEquality.pmg(Options.ReportMode, detailedMode)) {
                                 for (int rowColumn = 7; rowColumn < entry.Count - 1; rowColumn++) {
                                     string[] rowParts = new string[5];
                                     rowParts[0] = recordId;
@@ -592,7 +592,7 @@ internal sealed partial class AutoBackupJob {
                                     rowParts[4] = IntToString.pvz(ref rowOffset);
                                     string rowColumnKey = StringJoiner2.pke(rowParts);
                                     columnAmount = NumberParser2.ParseDouble(ObjectToString.ovo(entry[rowColumn]));
-                                    if (Options.dno == 1 || Options.dno == 2) {
+                                    if (Options.LayoutType == 1 || Options.LayoutType == 2) {
                                         bool firstRowColumn = ColumnCount == 1;
                                         if (StringEquality.pmg(unitCode, doubledUnit)) {
                                             columnAmount *= ConstantProvider.ohf(8);
@@ -607,8 +607,8 @@ internal sealed partial class AutoBackupJob {
                                     kmn(ref rateTotals, itemCode, scaledFactor);
                                     string rowNote = "";
                                     string rowTag = "";
-                                    if (Options.dpf.ContainsKey(rowColumnKey)) {
-                                        rowNote = ObjectToString.ovo(Options.dpf[rowColumnKey]);
+                                    if (Options.ColumnSources.ContainsKey(rowColumnKey)) {
+                                        rowNote = ObjectToString.ovo(Options.ColumnSources[rowColumnKey]);
                                         char[] rowSplitChars = new char[1];
                                         rowSplitChars[0] = (char)ConstantProvider.ohc(115);
                                         string[] rowPieces = StringSplitter.qgj(rowNote, rowSplitChars);
@@ -618,9 +618,9 @@ internal sealed partial class AutoBackupJob {
                                         }
                                     }
                                     string rowExtra = ObjectToString.ovo(ConfigReader.qhb(Options.dta, rowColumnKey));
-                                    // kmr reads dpd and dpe for every column without a ContainsKey
+                                    // kmr reads ColumnValues and dpe for every column without a ContainsKey
                                     // check.
-                                    kmr(groupKey, groupCode, field3, field2, entryId, rowNote, rowTag, NumberParser2.ParseDouble(ObjectToString.ovo(Options.dpd[rowColumnKey])), NumberParser2.ParseDouble(ObjectToString.ovo(Options.dpe[rowColumnKey])), columnAmount, tempC, tempA, tempB, checked(rowColumn - 6), checked(entry.Count - ConstantProvider.ohc(15)), tags.RowLimit, rowExtra);
+                                    kmr(groupKey, groupCode, field3, field2, entryId, rowNote, rowTag, NumberParser2.ParseDouble(ObjectToString.ovo(Options.ColumnValues[rowColumnKey])), NumberParser2.ParseDouble(ObjectToString.ovo(Options.dpe[rowColumnKey])), columnAmount, tempC, tempA, tempB, checked(rowColumn - 6), checked(entry.Count - ConstantProvider.ohc(15)), tags.RowLimit, rowExtra);
                                 }
                             }
                             tempB = ConstantProvider.ohf(0);
@@ -633,7 +633,7 @@ internal sealed partial class AutoBackupJob {
                             // Modes 1 and 2 take the amount, demand, rate and multiplier from the
                             // calculator's breakdown; the other modes derive demand and rate from
                             // baseRate and the date.
-                            if (Options.dno == 1 || Options.dno == 2) {
+                            if (Options.LayoutType == 1 || Options.LayoutType == 2) {
                                 bool firstAmountColumn = ColumnCount == 1;
                                 amount = NumberParser2.ParseDouble(ObjectToString.ovo(entry[entry.Count - 1]));
                                 CacheClearer.qgf(breakdown);
@@ -698,12 +698,12 @@ internal sealed partial class AutoBackupJob {
                             value = value - tempC - tempB - tempA;
                             rowRate = value;
                             int units;
-                            // Units come from dsr in detailed mode with doo set, and default to 0
+                            // Units come from LineCounts in detailed mode with UseAlternate set, and default to 0
                             // when the entry is missing there. Otherwise units is the field count
                             // minus the constant 15.
-                            if (StringEquality.pmg(Options.dng, detailedMode) && Options.doo) {
-                                if (DictionaryContains.qir(Options.dsr, entryKey)) {
-                                    units = DictionaryReader.qiv(Options.dsr, entryKey);
+                            if (StringEquality.pmg(Options.ReportMode, detailedMode) && Options.UseAlternate) {
+                                if (DictionaryContains.qir(Options.LineCounts, entryKey)) {
+                                    units = DictionaryReader.qiv(Options.LineCounts, entryKey);
                                 } else {
                                     units = 0;
                                 }
@@ -744,18 +744,18 @@ internal sealed partial class AutoBackupJob {
                             kmn(ref partSumTotals, itemCode, tempA + tempB + tempC);
                             amount = amount - tempC - tempB - tempA;
                             kmn(ref netTotals, itemCode, amount);
-                            if (StringEquality.pmg(Options.dng, detailedMode)) {
+                            if (StringEquality.pmg(Options.ReportMode, detailedMode)) {
                                 RuleEvaluator.AllocateCharges(recordId, entryId, itemCode, "", unitCode, multiplier, entryRate, percentA, percentB, percentC, Options, entry, ref allocations, false);
                             }
                             kmn(ref netShareBase, itemCode, amount);
-                            // Qualification comes from dsl in detailed mode with doo set;
+                            // Qualification comes from Overrides in detailed mode with UseAlternate set;
                             // otherwise it depends on kind, item prefix, market and age
                             // thresholds.
-                            if (StringEquality.pmg(Options.dng, detailedMode) && Options.doo) {
-                                if (StringEquality.pmg(ConfigReader.qhb(Options.dsl, FormatJoiner.phc(recordId, separator, entryId, StringTable.GetString(480827))), StringTable.GetString(569768))) {
+                            if (StringEquality.pmg(Options.ReportMode, detailedMode) && Options.UseAlternate) {
+                                if (StringEquality.pmg(ConfigReader.qhb(Options.Overrides, FormatJoiner.phc(recordId, separator, entryId, StringTable.GetString(480827))), StringTable.GetString(569768))) {
                                     kmn(ref qualifiedTotals, itemCode, amount);
                                 }
-                                if (StringEquality.pmg(ConfigReader.qhb(Options.dsl, FormatJoiner.phc(recordId, separator, entryId, StringTable.GetString(480827))), StringTable.GetString(569768)) && !CultureTags.IsSpecialKey(itemCode)) {
+                                if (StringEquality.pmg(ConfigReader.qhb(Options.Overrides, FormatJoiner.phc(recordId, separator, entryId, StringTable.GetString(480827))), StringTable.GetString(569768)) && !CultureTags.IsSpecialKey(itemCode)) {
                                     kmn(ref specialTotals, itemCode, amount);
                                 }
                             } else {
@@ -766,7 +766,7 @@ internal sealed partial class AutoBackupJob {
                                         kmn(ref qualifiedTotals, itemCode, amount);
                                     } else if (levelKind) {
                                         bool prefixMatch = StringEquality.pmg(CultureTags.KeyPrefix(itemCode), StringTable.GetString(569657)) || StringEquality.pmg(CultureTags.KeyPrefix(itemCode), StringTable.GetString(569630));
-                                        bool marketMatch = StringEquality.pmg(Options.dmn, StringTable.GetString(569617)) || StringEquality.pmg(Options.dmn, StringTable.GetString(461630));
+                                        bool marketMatch = StringEquality.pmg(Options.Culture, StringTable.GetString(569617)) || StringEquality.pmg(Options.Culture, StringTable.GetString(461630));
                                         if (prefixMatch && marketMatch && NumberParser2.ParseInt(ageText) < ConstantProvider.ohc(16)) {
                                             kmn(ref qualifiedTotals, itemCode, amount);
                                         } else if (NumberParser2.ParseInt(ageText) < 5) {
@@ -813,9 +813,9 @@ internal sealed partial class AutoBackupJob {
                             } else if (StringEquality.pmg(InputValidator.opf(markValue), StringTable.GetString(569729)) && StringEquality.pmg(itemPrefix, StringTable.GetString(577036))) {
                                 kmn(ref classifiedTotals, itemCode, amount);
                             }
-                            bool detailedWithOption = StringEquality.pmg(Options.dng, detailedMode) && Options.doo;
+                            bool detailedWithOption = StringEquality.pmg(Options.ReportMode, detailedMode) && Options.UseAlternate;
                             // The two group totals are exclusive per entry. kindB and kindA join
-                            // them only in detailed mode with doo set.
+                            // them only in detailed mode with UseAlternate set.
                             if (StringEquality.pmg(kind, levelA) || StringEquality.pmg(kind, levelB) || StringEquality.pmg(kind, StringTable.GetString(569459)) || StringEquality.pmg(kind, StringTable.GetString(569729))
                                 || (StringEquality.pmg(kind, kindB) && detailedWithOption)) {
                                 kmn(ref groupATotals, itemCode, amount);
@@ -835,14 +835,14 @@ internal sealed partial class AutoBackupJob {
                             }
                             kmn(ref unitSums, itemCode, unitValue);
                             kmn(ref unitSumsPerRow, itemCode, unitValue);
-                        } else if (StringEquality.pmg(Options.dng, extendedMode) || (StringEquality.pmg(Options.dng, detailedMode) && (!Options.doo || StringEquality.pmg(kind, kindB)))) {
+                        } else if (StringEquality.pmg(Options.ReportMode, extendedMode) || (StringEquality.pmg(Options.ReportMode, detailedMode) && (!Options.UseAlternate || StringEquality.pmg(kind, kindB)))) {
                             amount = ConstantProvider.ohf(0);
                             multiplier = ConstantProvider.ohf(1);
                             demand = ConstantProvider.ohf(0);
                             double secondaryRate = ConstantProvider.ohf(0);
                             // This branch compares the mode with the constant 142 rather than 1 or
                             // 2.
-                            if (Options.dno == ConstantProvider.ohc(142)) {
+                            if (Options.LayoutType == ConstantProvider.ohc(142)) {
                                 bool firstSecondaryColumn = ColumnCount == 1;
                                 amount = NumberParser2.ParseDouble(ObjectToString.ovo(entry[entry.Count - 1]));
                                 if (StringEquality.pmg(unitCode, doubledUnit)) {
@@ -863,7 +863,7 @@ internal sealed partial class AutoBackupJob {
                             kmn(ref secondaryCapacityTotals, itemCode, secondaryRate);
                             kmn(ref secondaryDemandTotals, itemCode, demand);
                             if (StringEquality.pmg(kind, kindA) && Options.dus(StringTable.GetString(573822))) {
-                                if (Options.dno == 1 || Options.dno == 2) {
+                                if (Options.LayoutType == 1 || Options.LayoutType == 2) {
                                     bool firstExtraColumn = ColumnCount == 1;
                                     amount = NumberParser2.ParseDouble(ObjectToString.ovo(entry[entry.Count - 1]));
                                     CacheClearer.qgf(breakdown);
@@ -880,8 +880,8 @@ internal sealed partial class AutoBackupJob {
                     string currentEntryKey = StringJoiner.ConcatThree(recordId, separator, entryId);
                     // This reuses the include test. Entries it rejects add nothing to rateSums,
                     // which feed the variance below.
-                    bool skipRate = (!StringComparer2.pho(kind, kindA) && (!StringEquality.pmg(kind, kindA) || !ListContains.qdl(Options.drl, currentEntryKey)))
-                        || (!StringComparer2.pho(kind, kindB) && (!StringEquality.pmg(kind, kindB) || !ListContains.qdl(Options.drm, currentEntryKey)));
+                    bool skipRate = (!StringComparer2.pho(kind, kindA) && (!StringEquality.pmg(kind, kindA) || !ListContains.qdl(Options.PrimaryKeys, currentEntryKey)))
+                        || (!StringComparer2.pho(kind, kindB) && (!StringEquality.pmg(kind, kindB) || !ListContains.qdl(Options.SecondaryKeys, currentEntryKey)));
                     if (skipRate) {
                         continue;
                     }
@@ -927,23 +927,23 @@ internal sealed partial class AutoBackupJob {
                         string rowKind = ObjectToString.ovo(detailRow[StringTable.GetString(504759)]);
                         // These tests use entryId left over from the last entry of an earlier
                         // record, not a value from the current row.
-                        if (!StringComparer2.pho(rowKind, kindA) && (!StringEquality.pmg(rowKind, kindA) || !ListContains.qdl(Options.drl, StringJoiner.ConcatThree(recordId, separator, entryId)))) {
+                        if (!StringComparer2.pho(rowKind, kindA) && (!StringEquality.pmg(rowKind, kindA) || !ListContains.qdl(Options.PrimaryKeys, StringJoiner.ConcatThree(recordId, separator, entryId)))) {
                             continue;
                         }
-                        if (!StringComparer2.pho(rowKind, kindB) && !ListContains.qdl(Options.drm, StringJoiner.ConcatThree(recordId, separator, entryId))) {
+                        if (!StringComparer2.pho(rowKind, kindB) && !ListContains.qdl(Options.SecondaryKeys, StringJoiner.ConcatThree(recordId, separator, entryId))) {
                             continue;
                         }
                         dateValue = ObjectToString.ovo(detailRow[StringTable.GetString(504754)]);
                         string rowItem = ObjectToString.ovo(detailRow[StringTable.GetString(504764)]);
                         if (useAltLimits) {
-                            if (Options.dqj.ContainsKey(CultureTags.KeyPrefix(rowItem))) {
-                                string rowMinimum = ObjectToString.ovo(((Hashtable)Options.dqj[CultureTags.KeyPrefix(rowItem)])[StringTable.GetString(461745)]);
+                            if (Options.AlternateThresholds.ContainsKey(CultureTags.KeyPrefix(rowItem))) {
+                                string rowMinimum = ObjectToString.ovo(((Hashtable)Options.AlternateThresholds[CultureTags.KeyPrefix(rowItem)])[StringTable.GetString(461745)]);
                                 if (NumberParser2.ParseFloat(dateValue) < NumberParser2.ParseFloat(rowMinimum) && NumberParser2.ParseFloat(dateValue) > ConstantProvider.ohe(0)) {
                                     continue;
                                 }
                             }
-                        } else if (Options.dqi.ContainsKey(CultureTags.KeyPrefix(rowItem))) {
-                            string rowMinimum = ObjectToString.ovo(((Hashtable)Options.dqi[CultureTags.KeyPrefix(rowItem)])[StringTable.GetString(461745)]);
+                        } else if (Options.Thresholds.ContainsKey(CultureTags.KeyPrefix(rowItem))) {
+                            string rowMinimum = ObjectToString.ovo(((Hashtable)Options.Thresholds[CultureTags.KeyPrefix(rowItem)])[StringTable.GetString(461745)]);
                             if (NumberParser2.ParseFloat(dateValue) < NumberParser2.ParseFloat(rowMinimum) && NumberParser2.ParseFloat(dateValue) > ConstantProvider.ohe(0)) {
                                 continue;
                             }
@@ -955,15 +955,15 @@ internal sealed partial class AutoBackupJob {
             }
             // Extended mode accumulates three extra totals per record through kmq; they become
             // ratios of net at the end.
-            if (StringEquality.pmg(Options.dng, extendedMode)) {
-                kmq(Options.doz, ref extraTotals1, recordId, recordType, groupKey, groupCode, columnLabel, ageText, unitCode, baseRate, overrideValue);
-                kmq(Options.dpa, ref extraTotals2, recordId, recordType, groupKey, groupCode, columnLabel, ageText, unitCode, baseRate, overrideValue);
-                kmq(Options.dpb, ref extraTotals3, recordId, recordType, groupKey, groupCode, columnLabel, ageText, unitCode, baseRate, overrideValue);
+            if (StringEquality.pmg(Options.ReportMode, extendedMode)) {
+                kmq(Options.FirstGroupFilter, ref extraTotals1, recordId, recordType, groupKey, groupCode, columnLabel, ageText, unitCode, baseRate, overrideValue);
+                kmq(Options.SecondGroupFilter, ref extraTotals2, recordId, recordType, groupKey, groupCode, columnLabel, ageText, unitCode, baseRate, overrideValue);
+                kmq(Options.ThirdGroupFilter, ref extraTotals3, recordId, recordType, groupKey, groupCode, columnLabel, ageText, unitCode, baseRate, overrideValue);
             }
         }
         // Output starts here. Each block builds a fresh table and stores it in CurrentRow under
         // its own key, so reusing table is safe.
-        Options.dtl.gqa(ref CurrentRow);
+        Options.TitlePrinter.gqa(ref CurrentRow);
         table = HashtableFactory.qer();
         foreach (object obj in grossTotals.Keys) {
             string b1 = (string)obj;
@@ -1030,7 +1030,7 @@ internal sealed partial class AutoBackupJob {
             HashtableWriter.qbp(table, b7, SelfInstanceHolder020.qof(ref tempB));
         }
         HashtableWriter.qbp(CurrentRow, StringTable.GetString(574723), table);
-        if (StringEquality.pmg(Options.dng, detailedMode)) {
+        if (StringEquality.pmg(Options.ReportMode, detailedMode)) {
             // The raw allocations are copied before they are turned into rounded percentages, so
             // the second pass can recompute amounts from the original values.
             SortedDictionary<string, Dictionary<string, float>> allocationsCopy = NestedMapFactory.swr();
@@ -1278,29 +1278,29 @@ internal sealed partial class AutoBackupJob {
         }
         HashtableWriter.qbp(CurrentRow, StringTable.GetString(542240), table);
         table = HashtableFactory.qer();
-        if (StringEquality.pmg(Options.dng, detailedMode) && Options.doo) {
+        if (StringEquality.pmg(Options.ReportMode, detailedMode) && Options.UseAlternate) {
             foreach (object obj21 in rateTotals.Keys) {
                 string b21 = (string)obj21;
                 tempB = NumberParser2.ParseDouble(ObjectToString.ovo(rateTotals[b21])) / recordCountA * periodFactor;
                 tempC = NumberParser2.ParseDouble(ObjectToString.ovo(netTotals[b21])) / recordCountA * periodFactor;
                 tempA = tempC / tempB;
                 HashtableWriter.qbp(table, b21, SelfInstanceHolder020.qof(ref tempA));
-                if (!brr.tdd(Options.drp, groupKey)) {
-                    Options.drp.Add(groupKey, brs.tdf());
+                if (!brr.tdd(Options.GroupValues, groupKey)) {
+                    Options.GroupValues.Add(groupKey, brs.tdf());
                 }
-                if (!DictionaryValueMatches.sxt(Options.drp[groupKey], seriesLabel)) {
-                    Options.drp[groupKey].Add(seriesLabel, DictionaryFactory2.qff());
+                if (!DictionaryValueMatches.sxt(Options.GroupValues[groupKey], seriesLabel)) {
+                    Options.GroupValues[groupKey].Add(seriesLabel, DictionaryFactory2.qff());
                 }
-                SelfInstanceHolder152.qyj(Options.drp[groupKey][seriesLabel], b21, tempB);
+                SelfInstanceHolder152.qyj(Options.GroupValues[groupKey][seriesLabel], b21, tempB);
                 if (RowLabels.Count == 1) {
                     string singleLabel = ObjectToString.ovo(RowLabels[0]);
-                    if (!brr.tdd(Options.drp, groupKey)) {
-                        Options.drp.Add(groupKey, brs.tdf());
+                    if (!brr.tdd(Options.GroupValues, groupKey)) {
+                        Options.GroupValues.Add(groupKey, brs.tdf());
                     }
-                    if (!DictionaryValueMatches.sxt(Options.drp[groupKey], singleLabel)) {
-                        Options.drp[groupKey].Add(singleLabel, DictionaryFactory2.qff());
+                    if (!DictionaryValueMatches.sxt(Options.GroupValues[groupKey], singleLabel)) {
+                        Options.GroupValues[groupKey].Add(singleLabel, DictionaryFactory2.qff());
                     }
-                    SelfInstanceHolder152.qyj(Options.drp[groupKey][singleLabel], b21, tempB);
+                    SelfInstanceHolder152.qyj(Options.GroupValues[groupKey][singleLabel], b21, tempB);
                 }
             }
         } else {
@@ -1310,7 +1310,7 @@ internal sealed partial class AutoBackupJob {
                 double grossMean = NumberParser2.ParseDouble(ObjectToString.ovo(grossByItem[b22])) / recordCountA;
                 tempB = NumberParser2.ParseDouble(ObjectToString.ovo(partAByItem[b22])) / recordCountA;
                 tempC = NumberParser2.ParseDouble(ObjectToString.ovo(partCByItem[b22])) / recordCountA;
-                // Outside detailed mode with doo set, the per-count value is gross less parts A
+                // Outside detailed mode with UseAlternate set, the per-count value is gross less parts A
                 // and C, divided by the count total.
                 grossMean = (grossMean - tempB - tempC) / countMean;
                 HashtableWriter.qbp(table, b22, SelfInstanceHolder020.qof(ref grossMean));
@@ -1318,7 +1318,7 @@ internal sealed partial class AutoBackupJob {
         }
         HashtableWriter.qbp(CurrentRow, StringTable.GetString(542215), table);
         table = HashtableFactory.qer();
-        if (StringEquality.pmg(Options.dng, detailedMode) && Options.doo) {
+        if (StringEquality.pmg(Options.ReportMode, detailedMode) && Options.UseAlternate) {
             foreach (object obj23 in rateTotals.Keys) {
                 string b23 = (string)obj23;
                 tempB = NumberParser2.ParseDouble(ObjectToString.ovo(rateTotals[b23])) / recordCountA * periodFactor;
@@ -1357,7 +1357,7 @@ internal sealed partial class AutoBackupJob {
             HashtableWriter.qbp(table, b26, SelfInstanceHolder020.qof(ref tempC));
         }
         HashtableWriter.qbp(CurrentRow, StringTable.GetString(541838), table);
-        if (StringEquality.pmg(Options.dng, detailedMode)) {
+        if (StringEquality.pmg(Options.ReportMode, detailedMode)) {
             table = HashtableFactory.qer();
             foreach (object obj27 in specialTotals.Keys) {
                 string b27 = (string)obj27;

@@ -44,30 +44,30 @@ internal sealed partial class AutoBackupJob
 		string[] array2 = null;
 		string[] keys = null;
 		string[] array3 = null;
-		string argument = SelfInstanceHolder082.qsz(ref this.Options.dnn);
+		string argument = SelfInstanceHolder082.qsz(ref this.Options.SegmentLength);
 		argument = StringAppender.ovq(argument, StringTable.GetString(284621));
-		// The later check wins. If both doo and dop are set, dop's text is used. That text becomes
+		// The later check wins. If both UseAlternate and AlternateRate are set, AlternateRate's text is used. That text becomes
 		// part of one row label in the branches that use it.
 		string text = StringTable.GetString(284605);
-		if (this.Options.doo)
+		if (this.Options.UseAlternate)
 		{
 			text = StringTable.GetString(284521);
 		}
-		if (this.Options.dop)
+		if (this.Options.AlternateRate)
 		{
 			text = StringTable.GetString(284479);
 		}
-		// Four layouts are chosen by two things: HasHeader, and whether dng matches one string.
+		// Four layouts are chosen by two things: HasHeader, and whether ReportMode matches one string.
 		// Each layout has its own row count and row order. The same key can therefore sit at a
 		// different index in each layout. Code below that compares k with fixed bounds behaves
 		// differently in each layout.
 		if (this.HasHeader)
 		{
-			if (StringEquality.pmg(this.Options.dng, StringTable.GetString(284390)))
+			if (StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(284390)))
 			{
-				// In this layout, doo empties argument. The three rows built with ConcatThree then
+				// In this layout, UseAlternate empties argument. The three rows built with ConcatThree then
 				// show only their two fixed parts.
-				if (this.Options.doo)
+				if (this.Options.UseAlternate)
 				{
 					argument = "";
 				}
@@ -424,11 +424,11 @@ internal sealed partial class AutoBackupJob
 				array3[ConstantProvider.ohc(42)] = StringTable.GetString(371839);
 			}
 		}
-		else if (StringEquality.pmg(this.Options.dng, StringTable.GetString(284390)))
+		else if (StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(284390)))
 		{
-			// This has the same effect on argument as in the header layout with the same dng
+			// This has the same effect on argument as in the header layout with the same ReportMode
 			// match.
-			if (this.Options.doo)
+			if (this.Options.UseAlternate)
 			{
 				argument = "";
 			}
@@ -757,7 +757,7 @@ internal sealed partial class AutoBackupJob
 		}
 		// The header drawer returns the y position where the first row starts. All later row
 		// drawing is relative to that position.
-		this.LineY = this.Options.dtl.gqb(b, this.TextFont, this.HeadingFont, this.TextBrush, this.BorderPen, this.CurrentRow, this.PrintedRows, this.LineY, this.RowEnd, num3, num2, num, title);
+		this.LineY = this.Options.TitlePrinter.gqb(b, this.TextFont, this.HeadingFont, this.TextBrush, this.BorderPen, this.CurrentRow, this.PrintedRows, this.LineY, this.RowEnd, num3, num2, num, title);
 		// This loop draws nothing. It runs the same column walk as the value loops below, to count
 		// how many columns fit on this page into num5. num4 is then the width of one cell spanning
 		// all of those columns plus the narrow cell. The walk must match the value loops exactly,
@@ -769,8 +769,8 @@ internal sealed partial class AutoBackupJob
 			num += num3;
 			this.RowStart = checked(this.RowStart + ConstantProvider.ohc(3));
 			num5 = checked(num5 + ConstantProvider.ohc(3));
-			// Stops once the count goes past dnp. At most dnp columns are used per page.
-			if (num5 > this.Options.dnp)
+			// Stops once the count goes past ColumnsPerPage. At most ColumnsPerPage columns are used per page.
+			if (num5 > this.Options.ColumnsPerPage)
 			{
 				break;
 			}
@@ -856,7 +856,7 @@ internal sealed partial class AutoBackupJob
 								num += num3;
 								this.RowStart = checked(this.RowStart + ConstantProvider.ohc(3));
 								num5 = checked(num5 + ConstantProvider.ohc(3));
-								if (num5 > this.Options.dnp)
+								if (num5 > this.Options.ColumnsPerPage)
 								{
 									break;
 								}
@@ -925,17 +925,17 @@ internal sealed partial class AutoBackupJob
 						}
 						if (k > ConstantProvider.ohc(17))
 						{
-							// For an unflagged column, when dno matches, rows after the first
+							// For an unflagged column, when LayoutType matches, rows after the first
 							// drawn row and before the row keyed 383563 are blanked. If no key
 							// equals 383563, IndexOf returns -1 and this blanking never applies.
-							if (!SelfInstanceHolder034.qph(dictionary, ObjectToString.ovo(ListAccess.qdb(this.PrintedRows, col))) && this.Options.dno == ConstantProvider.ohc(2) && k < Array.IndexOf<string>(keys, StringTable.GetString(383563)))
+							if (!SelfInstanceHolder034.qph(dictionary, ObjectToString.ovo(ListAccess.qdb(this.PrintedRows, col))) && this.Options.LayoutType == ConstantProvider.ohc(2) && k < Array.IndexOf<string>(keys, StringTable.GetString(383563)))
 							{
 								this.CurrentText = "";
 							}
 						}
-						if (this.Options.dno == ConstantProvider.ohc(2))
+						if (this.Options.LayoutType == ConstantProvider.ohc(2))
 						{
-							// When dno matches, these two rows are always blank, whatever the
+							// When LayoutType matches, these two rows are always blank, whatever the
 							// value.
 							if (StringEquality.pmg(ObjectToString.ovo(keys[k]), StringTable.GetString(372935)) || StringEquality.pmg(ObjectToString.ovo(keys[k]), StringTable.GetString(372927)))
 							{
@@ -990,7 +990,7 @@ internal sealed partial class AutoBackupJob
 					num += num3;
 					this.RowStart = checked(this.RowStart + ConstantProvider.ohc(3));
 					num5 = checked(num5 + ConstantProvider.ohc(3));
-					if (num5 > this.Options.dnp)
+					if (num5 > this.Options.ColumnsPerPage)
 					{
 						break;
 					}
@@ -1005,15 +1005,15 @@ internal sealed partial class AutoBackupJob
 			// rows after their correction.
 			this.LineY += this.ColumnWidth;
 		}
-		// Backups are queued only when doa is off and doc is on.
-		if (!this.Options.doa && this.Options.doc)
+		// Backups are queued only when UseStoredPages is off and CollectExportRows is on.
+		if (!this.Options.UseStoredPages && this.Options.CollectExportRows)
 		{
 			this.QueueBackupFiles(ConstantProvider.ohc(1) != 0);
 			// A second queue pass is made when the entry for CurrentKey has exactly the count
 			// checked here. Before that pass, LastGroupKey is set from the first row label.
-			if (KeyChecker.ppa(this.Options.dqb, this.CurrentKey))
+			if (KeyChecker.ppa(this.Options.GroupPresets, this.CurrentKey))
 			{
-				hashtable = (Hashtable)HashtableReader.ppc(this.Options.dqb, this.CurrentKey);
+				hashtable = (Hashtable)HashtableReader.ppc(this.Options.GroupPresets, this.CurrentKey);
 				if (CollectionCounter.qhv(hashtable) == ConstantProvider.ohc(3))
 				{
 					this.LastGroupKey = ObjectToString.ovo(ListAccess.qdb(this.RowLabels, ConstantProvider.ohc(1)));

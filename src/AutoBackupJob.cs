@@ -163,9 +163,9 @@ internal sealed partial class AutoBackupJob
                             // Each group key is added only once, so a key that appears in many
                             // orders keeps its first position in the ordered dictionary.
                             SelfInstanceHolder073.qsh(GroupedRows, ObjectToString.ovo(HashtableReader.ppc(CurrentRecord, StringTable.GetString(325918))), StringTable.GetString(325879));
-                            if (!Options.doa)
+                            if (!Options.UseStoredPages)
                             {
-                                if (Options.doc)
+                                if (Options.CollectExportRows)
                                 {
                                     LogFileEntry(ObjectToString.ovo(HashtableReader.ppc(CurrentRecord, StringTable.GetString(325918))));
                                 }
@@ -187,10 +187,10 @@ internal sealed partial class AutoBackupJob
                 while (EnumeratorMover.opj(keys))
                 {
                     string groupKey = (string)EnumeratorCurrent2.pei(keys);
-                    // The label slot for each group is its position in Options.dnm shifted by a
+                    // The label slot for each group is its position in Options.ColumnOrder shifted by a
                     // constant, so labels come out in the order of that list rather than in load
                     // order.
-                    CultureTags.efj(ref labels, checked(SelfInstanceHolder405.rrz(Options.dnm, groupKey) + ConstantProvider.ohc(12)), groupKey, Options);
+                    CultureTags.efj(ref labels, checked(SelfInstanceHolder405.rrz(Options.ColumnOrder, groupKey) + ConstantProvider.ohc(12)), groupKey, Options);
                 }
             }
             finally
@@ -211,12 +211,12 @@ internal sealed partial class AutoBackupJob
             }
         }
 
-        // PageNumber and Options.dnq advance together on every call, so PageIndex entries and the
+        // PageNumber and Options.PageCounter advance together on every call, so PageIndex entries and the
         // page counter in Options stay in step.
         PageNumber = checked(PageNumber + ConstantProvider.ohc(3));
-        Options.dnq = checked(Options.dnq + ConstantProvider.ohc(3));
+        Options.PageCounter = checked(Options.PageCounter + ConstantProvider.ohc(3));
 
-        if (!Options.doa)
+        if (!Options.UseStoredPages)
         {
             // Only the first column of ColumnNames is rendered per call: the loop always breaks
             // after one pass, so the print system calls back for the next page and RowIndex
@@ -236,7 +236,7 @@ internal sealed partial class AutoBackupJob
                 {
                     RenderPage(b);
                     // A copy of CurrentRow is stored per page number so that a later pass with
-                    // Options.doa set can replay the same header cells from PageIndex instead of
+                    // Options.UseStoredPages set can replay the same header cells from PageIndex instead of
                     // recomputing them.
                     DictionaryPut.suj(PageIndex, PageNumber, HashtableCopier.qhj(CurrentRow));
                 }
@@ -361,14 +361,14 @@ internal sealed partial class AutoBackupJob
         }
         // The title routine returns the new vertical position, and all header cells are drawn from
         // there.
-        LineY = Options.dtl.gqc(CurrentText, b, TextFont, HeadingFont, TextBrush, HeaderBrush, BorderPen, LineY, PageNumber, ConstantProvider.ohc(1) != 0);
+        LineY = Options.TitlePrinter.gqc(CurrentText, b, TextFont, HeadingFont, TextBrush, HeaderBrush, BorderPen, LineY, PageNumber, ConstantProvider.ohc(1) != 0);
         AlignmentSetter.svb(format, StringAlignment.Near);
         float x = left;
 
-        // On a first pass each cell value is written to CurrentRow; with Options.doa set or a
+        // On a first pass each cell value is written to CurrentRow; with Options.UseStoredPages set or a
         // value already stored, the stored value is read back so replayed pages match the
         // originals.
-        if (!Options.doa && !KeyChecker.ppa(CurrentRow, StringTable.GetString(271411)))
+        if (!Options.UseStoredPages && !KeyChecker.ppa(CurrentRow, StringTable.GetString(271411)))
         {
             HashtableWriter.qbp(CurrentRow, StringTable.GetString(271411), CurrentKey);
         }
@@ -430,7 +430,7 @@ internal sealed partial class AutoBackupJob
         writer.ebe(CurrentText, TextFont, BrushProvider.qmb(), x, LineY, format);
         x += SizeReader.sje(ref size);
 
-        if (!Options.doa && !KeyChecker.ppa(CurrentRow, StringTable.GetString(277317)))
+        if (!Options.UseStoredPages && !KeyChecker.ppa(CurrentRow, StringTable.GetString(277317)))
         {
             CurrentText = IntToString.pvz(ref CurrentColumn);
             HashtableWriter.qbp(CurrentRow, StringTable.GetString(277317), CurrentText);
@@ -451,15 +451,15 @@ internal sealed partial class AutoBackupJob
         writer.ebe(CurrentText, TextFont, BrushProvider.qmb(), x, LineY, format);
         x += SizeReader.sje(ref size);
 
-        if (!Options.doa && !KeyChecker.ppa(CurrentRow, StringTable.GetString(277299)))
+        if (!Options.UseStoredPages && !KeyChecker.ppa(CurrentRow, StringTable.GetString(277299)))
         {
-            // A total is computed only on the first column group and only when Options.dqb holds
+            // A total is computed only on the first column group and only when Options.GroupPresets holds
             // entries for the key; the values are parsed as floats and summed, so entries 2.5 and
             // 4 give 6.5.
-            if (KeyChecker.ppa(Options.dqb, CurrentKey) && ColumnCount == ConstantProvider.ohc(3))
+            if (KeyChecker.ppa(Options.GroupPresets, CurrentKey) && ColumnCount == ConstantProvider.ohc(3))
             {
                 float total = ConstantProvider.ohe(0);
-                Hashtable values = (Hashtable)HashtableReader.ppc(Options.dqb, CurrentKey);
+                Hashtable values = (Hashtable)HashtableReader.ppc(Options.GroupPresets, CurrentKey);
                 IEnumerator entries = EnumeratorFactory.qbz(EnumerableSource.qbx(values));
                 try
                 {

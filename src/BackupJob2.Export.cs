@@ -29,7 +29,7 @@ internal sealed partial class BackupJob2
         new PathResolver();
 
         output.ConnectionString = targetConnection;
-        output.ProviderName2 = settings.dms;
+        output.ProviderName2 = settings.ProviderName;
         source.ConnectionString = sourceConnection;
         source.ProviderName2 = StringTable.GetString(444442);
         source.eib();
@@ -52,13 +52,13 @@ internal sealed partial class BackupJob2
 
         if (!this.isAutomated)
         {
-            if (session.erv(targetConnection, settings.dms))
+            if (session.erv(targetConnection, settings.ProviderName))
             {
                 output.Options = settings;
                 output.eib();
                 session.erq = output;
 
-                if (!session.erw(settings.dnf))
+                if (!session.erw(settings.DatabaseName))
                 {
                     MessageDisplay.qef(StringTable.GetString(443916), StringTable.GetString(443878), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
@@ -66,10 +66,10 @@ internal sealed partial class BackupJob2
 
                 settings.dur(StringTable.GetString(443872), ref output);
 
-                text = StringJoiner.ConcatThree(StringTable.GetString(443865), settings.dmy, StringTable.GetString(443807));
+                text = StringJoiner.ConcatThree(StringTable.GetString(443865), settings.SourceName, StringTable.GetString(443807));
                 output.OpenConnection(text);
 
-                text = StringJoiner.ConcatThree(StringTable.GetString(443805), settings.dnf, StringTable.GetString(443807));
+                text = StringJoiner.ConcatThree(StringTable.GetString(443805), settings.DatabaseName, StringTable.GetString(443807));
                 output.OpenConnection(text);
             }
             else
@@ -80,7 +80,7 @@ internal sealed partial class BackupJob2
         }
         else
         {
-            output = settings.dtg;
+            output = settings.Loader;
         }
 
         #region fm.progressBar1
@@ -89,7 +89,7 @@ internal sealed partial class BackupJob2
         #endregion
 
         text = StringTable.GetString(443728);
-        if (StringEquality.pmg(settings.dms, StringTable.GetString(443707)))
+        if (StringEquality.pmg(settings.ProviderName, StringTable.GetString(443707)))
         {
             output.OpenConnection(text);
         }
@@ -1244,7 +1244,7 @@ internal sealed partial class BackupJob2
 
         source.eic();
         text = StringTable.GetString(708859);
-        if (StringEquality.pmg(settings.dms, StringTable.GetString(443707)))
+        if (StringEquality.pmg(settings.ProviderName, StringTable.GetString(443707)))
         {
             output.OpenConnection(text);
         }

@@ -41,7 +41,7 @@ internal sealed partial class BackupJob2
 		RecordLoader source = new RecordLoader();
 		new PathResolver();
 		target.ConnectionString = targetConnection;
-		target.ProviderName2 = settings.DatabaseType;
+		target.ProviderName2 = settings.ProviderName;
 		source.ConnectionString = sourceConnection;
 		source.ProviderName2 = StringTable.GetString(656625);
 		source.Prepare();
@@ -57,7 +57,7 @@ internal sealed partial class BackupJob2
 		// or closed at the end.
 		if (!isAutomated)
 		{
-			if (session.Connect(targetConnection, settings.DatabaseType))
+			if (session.Connect(targetConnection, settings.ProviderName))
 			{
 				target.Options = settings;
 				target.Prepare();
@@ -73,7 +73,7 @@ internal sealed partial class BackupJob2
 
 				// These two statements are built from the server and database names in settings,
 				// so those names go into the SQL text unescaped.
-				sql = StringJoiner.ConcatThree(StringTable.GetString(656439), settings.ServerName, StringTable.GetString(662507));
+				sql = StringJoiner.ConcatThree(StringTable.GetString(656439), settings.SourceName, StringTable.GetString(662507));
 				target.OpenConnection(sql);
 
 				sql = StringJoiner.ConcatThree(StringTable.GetString(662502), settings.DatabaseName, StringTable.GetString(662507));
@@ -87,7 +87,7 @@ internal sealed partial class BackupJob2
 		}
 		else
 		{
-			target = settings.Connection;
+			target = settings.Loader;
 		}
 		// DoEvents after each step keeps the form responsive and lets the bar repaint during a
 		// long export.
@@ -97,7 +97,7 @@ internal sealed partial class BackupJob2
 		// This statement runs only for one database type, and the matching statement after the
 		// last step is gated by the same test, so the two stay paired.
 		sql = StringTable.GetString(662412);
-		if (StringEquality.AreEqual(settings.DatabaseType, StringTable.GetString(662379)))
+		if (StringEquality.AreEqual(settings.ProviderName, StringTable.GetString(662379)))
 		{
 			target.OpenConnection(sql);
 		}
@@ -1232,7 +1232,7 @@ internal sealed partial class BackupJob2
 		// before the type step.
 		source.Close();
 		sql = StringTable.GetString(767209);
-		if (StringEquality.AreEqual(settings.DatabaseType, StringTable.GetString(662379)))
+		if (StringEquality.AreEqual(settings.ProviderName, StringTable.GetString(662379)))
 		{
 			target.OpenConnection(sql);
 		}

@@ -99,24 +99,24 @@ internal sealed partial class BackupJob2
 			SessionContext session = new SessionContext();
 			RecordLoader loader = new RecordLoader();
 			loader.ConnectionString = connectionString;
-			loader.ProviderName2 = settings.dms;
+			loader.ProviderName2 = settings.ProviderName;
 			new PathResolver();
 			if (!isAutomated)
 			{
-				if (session.erv(connectionString, settings.dms))
+				if (session.erv(connectionString, settings.ProviderName))
 				{
 					loader.Options = settings;
 					loader.eib();
 					session.erq = loader;
-					if (!session.erw(settings.dnf))
+					if (!session.erw(settings.DatabaseName))
 					{
 						MessageDisplay.qef(StringTable.GetString(72548), StringTable.GetString(72504), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return false;
 					}
 					settings.dur(StringTable.GetString(72908), ref loader);
-					sql = StringJoiner.ConcatThree(StringTable.GetString(70299), settings.dmy, StringTable.GetString(69798));
+					sql = StringJoiner.ConcatThree(StringTable.GetString(70299), settings.SourceName, StringTable.GetString(69798));
 					loader.OpenConnection(sql);
-					sql = StringJoiner.ConcatThree(StringTable.GetString(69695), settings.dnf, StringTable.GetString(69798));
+					sql = StringJoiner.ConcatThree(StringTable.GetString(69695), settings.DatabaseName, StringTable.GetString(69798));
 					loader.OpenConnection(sql);
 				}
 				else
@@ -127,11 +127,11 @@ internal sealed partial class BackupJob2
 			}
 			else
 			{
-				loader = settings.dtg;
+				loader = settings.Loader;
 			}
 			source = epz;
 			sql = StringTable.GetString(71404);
-			if (StringEquality.pmg(settings.dms, StringTable.GetString(71386)))
+			if (StringEquality.pmg(settings.ProviderName, StringTable.GetString(71386)))
 			{
 				loader.OpenConnection(sql);
 			}
@@ -2480,7 +2480,7 @@ internal sealed partial class BackupJob2
 			sql = StringTable.GetString(221120);
 			loader.OpenConnection(sql);
 			sql = StringTable.GetString(225099);
-			if (StringEquality.pmg(settings.dms, StringTable.GetString(71386)))
+			if (StringEquality.pmg(settings.ProviderName, StringTable.GetString(71386)))
 			{
 				loader.OpenConnection(sql);
 			}

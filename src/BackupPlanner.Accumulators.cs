@@ -199,9 +199,9 @@ internal sealed partial class BackupPlanner
 			bool useModeThreshold = ConfigReader.GetValue(ReportContext.Settings, pSettingName) == StringTable.GetString(745077) && ReportContext.ReportMode == StringTable.GetString(745043);
 			if (useModeThreshold)
 			{
-				if (ReportContext.ModeThresholds.ContainsKey(CultureTags.NormalizeCulture(groupName)))
+				if (ReportContext.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(groupName)))
 				{
-					string modeThreshold = Convert.ToString(((Hashtable)ReportContext.ModeThresholds[CultureTags.NormalizeCulture(groupName)])[StringTable.GetString(745040)]);
+					string modeThreshold = Convert.ToString(((Hashtable)ReportContext.AlternateThresholds[CultureTags.NormalizeCulture(groupName)])[StringTable.GetString(745040)]);
 					if (NumberParser2.ParseFloat(entryValue) < NumberParser2.ParseFloat(modeThreshold))
 					{
 						continue;

@@ -38,15 +38,15 @@ internal sealed partial class BackupPlanner
 		// The suffix is built once here, but it is cleared in some branches below before the
 		// labels that embed it are built. It must be cleared before those arrays are created,
 		// because it is read while they are built.
-		string suffix = SelfInstanceHolder082.qsz(ref ReportContext.dnn);
+		string suffix = SelfInstanceHolder082.qsz(ref ReportContext.SegmentLength);
 		suffix = StringAppender.ovq(suffix, StringTable.GetString(166477));
 		string modeText = StringTable.GetString(166471);
 		// If both flags are set, the second test wins, because it runs after this one.
-		if (ReportContext.doo)
+		if (ReportContext.UseAlternate)
 		{
 			modeText = StringTable.GetString(166461);
 		}
-		if (ReportContext.dop)
+		if (ReportContext.AlternateRate)
 		{
 			modeText = StringTable.GetString(166447);
 		}
@@ -57,9 +57,9 @@ internal sealed partial class BackupPlanner
 		// layout chosen here.
 		if (ShowFooter)
 		{
-			if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(166442)))
+			if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(166442)))
 			{
-				if (ReportContext.doo)
+				if (ReportContext.UseAlternate)
 				{
 					suffix = "";
 				}
@@ -440,11 +440,11 @@ internal sealed partial class BackupPlanner
 				};
 			}
 		}
-		else if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(166442)))
+		else if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(166442)))
 		{
 			// This is the same suffix rule as in the footer layout. It must run before the labels
 			// array that embeds the suffix is built.
-			if (ReportContext.doo)
+			if (ReportContext.UseAlternate)
 			{
 				suffix = "";
 			}
@@ -783,7 +783,7 @@ internal sealed partial class BackupPlanner
 		// go out of step.
 		if (ReportContext.dus(StringTable.GetString(157654)))
 		{
-			if (ReportContext.doq)
+			if (ReportContext.InsertExtraRows)
 			{
 				// Each array is copied into a list, grown, and converted back. After this, every
 				// row that was at index 8 or later sits two places further down. The fixed index
@@ -822,9 +822,9 @@ internal sealed partial class BackupPlanner
 
 		string headerText = StringTable.GetString(157174);
 
-		if (SelfInstanceHolder176.rag(ReportContext.dsj, StringTable.GetString(157150)))
+		if (SelfInstanceHolder176.rag(ReportContext.Settings, StringTable.GetString(157150)))
 		{
-			if (!SelfInstanceHolder176.rag(ReportContext.dsj, StringTable.GetString(157042)))
+			if (!SelfInstanceHolder176.rag(ReportContext.Settings, StringTable.GetString(157042)))
 			{
 				headerText = StringTable.GetString(157029);
 			}
@@ -835,7 +835,7 @@ internal sealed partial class BackupPlanner
 		}
 		// The header drawer returns the next y position, and every row below starts from that
 		// value.
-		YPosition = ReportContext.dtl.gqb(e, BaseFont, BoldFont, TextBrush, BorderPen, CurrentPageRow, GroupRows, YPosition, PreviousRemaining, columnWidth, labelWidth, xPos, headerText);
+		YPosition = ReportContext.TitlePrinter.gqb(e, BaseFont, BoldFont, TextBrush, BorderPen, CurrentPageRow, GroupRows, YPosition, PreviousRemaining, columnWidth, labelWidth, xPos, headerText);
 		xPos += labelWidth + columnWidth / ConstantProvider.ohe(157);
 		int columnCount = 0;
 		// This loop only counts how many group columns fit on the page, so the span width can be
@@ -846,10 +846,10 @@ internal sealed partial class BackupPlanner
 			xPos += columnWidth;
 			RemainingRows = checked(RemainingRows + 1);
 			columnCount = checked(columnCount + 1);
-			// Adding 3 to both sides does not change the result. The loop stops once more than dnp
-			// columns have been counted. Because the arithmetic is checked, an extreme dnp value
+			// Adding 3 to both sides does not change the result. The loop stops once more than ColumnsPerPage
+			// columns have been counted. Because the arithmetic is checked, an extreme ColumnsPerPage value
 			// throws an overflow exception here instead of wrapping around.
-			if (checked(columnCount + 3 > ReportContext.dnp + 3))
+			if (checked(columnCount + 3 > ReportContext.ColumnsPerPage + 3))
 			{
 				break;
 			}
@@ -919,7 +919,7 @@ internal sealed partial class BackupPlanner
 							xPos += labelWidth;
 							xPos += columnWidth / ConstantProvider.ohe(157);
 							Dictionary<string, float> values = groupedValues[groupName];
-							// Each sub-row restarts the column count and applies the same dnp
+							// Each sub-row restarts the column count and applies the same ColumnsPerPage
 							// limit and index jump as the main rows. This keeps sub-row cells
 							// under the matching column headers.
 							RemainingRows = 0;
@@ -946,7 +946,7 @@ internal sealed partial class BackupPlanner
 								columnCount = checked(columnCount + 1);
 								// This is the same stop rule as in the counting loop, written
 								// without the +3 offset.
-								if (columnCount > ReportContext.dnp)
+								if (columnCount > ReportContext.ColumnsPerPage)
 								{
 									break;
 								}
@@ -1022,12 +1022,12 @@ internal sealed partial class BackupPlanner
 							// no value. In mode 2, only rows before the row keyed by 139410 are
 							// blanked. If that key is not in the array, IndexOf returns -1 and
 							// nothing is blanked in mode 2.
-							if ((!hasValue && ReportContext.dno < 2) || (!hasValue && ReportContext.dno == 2 && k < Array.IndexOf<string>(keys, StringTable.GetString(139410))))
+							if ((!hasValue && ReportContext.LayoutType < 2) || (!hasValue && ReportContext.LayoutType == 2 && k < Array.IndexOf<string>(keys, StringTable.GetString(139410))))
 							{
 								CurrentText = "";
 							}
 						}
-						if (ReportContext.dno == 2)
+						if (ReportContext.LayoutType == 2)
 						{
 							if (StringEquality.pmg(ObjectToString.ovo(keys[k]), StringTable.GetString(139181)) || StringEquality.pmg(ObjectToString.ovo(keys[k]), StringTable.GetString(139153)))
 							{
@@ -1073,7 +1073,7 @@ internal sealed partial class BackupPlanner
 					xPos += columnWidth;
 					RemainingRows = checked(RemainingRows + 1);
 					columnCount = checked(columnCount + 1);
-					if (checked(columnCount + 3 > ReportContext.dnp + 3))
+					if (checked(columnCount + 3 > ReportContext.ColumnsPerPage + 3))
 					{
 						break;
 					}
@@ -1089,15 +1089,15 @@ internal sealed partial class BackupPlanner
 			YPosition += ReservedHeight;
 		}
 		// Follow-up pages are queued only after the whole table has been drawn.
-		if (!ReportContext.doa)
+		if (!ReportContext.UseStoredPages)
 		{
-			if (ReportContext.doc)
+			if (ReportContext.CollectExportRows)
 			{
 				QueueFullBackups();
 				// When the current group holds exactly one entry, the title is taken from the
 				// first report row and the full-backup pages are queued a second time under that
 				// title.
-				if (KeyChecker.ppa(ReportContext.dqc, CurrentGroupKey) && SortedCountHelper.syd((SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportContext.dqc, CurrentGroupKey)) == 1)
+				if (KeyChecker.ppa(ReportContext.GroupTotals, CurrentGroupKey) && SortedCountHelper.syd((SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportContext.GroupTotals, CurrentGroupKey)) == 1)
 				{
 					TitleText = ObjectToString.ovo(ListAccess.qdb(ReportRows, 0));
 					QueueFullBackups();

@@ -207,7 +207,7 @@ internal sealed partial class BackupPlanner
                 {
                     // Each column gets its stored width plus a fixed padding, so a label is never
                     // sized tighter than its saved width.
-                    CultureTags.AdjustColumn(ref columns, (SelfInstanceHolder405.GetValue(ReportContext.ColumnWidths, key) + ConstantProvider.GetInt(12)), key, ReportContext); //AUTO ADJUST THE COLUMN WIDTH
+                    CultureTags.AdjustColumn(ref columns, (SelfInstanceHolder405.GetValue(ReportContext.ColumnOrder, key) + ConstantProvider.GetInt(12)), key, ReportContext); //AUTO ADJUST THE COLUMN WIDTH
                 }
                 for (index = ConstantProvider.GetInt(1); index < ListCounter.Count(columns); index = index + ConstantProvider.GetInt(3))
                 {
@@ -224,12 +224,12 @@ internal sealed partial class BackupPlanner
             // The page counters are moved forward before any row is drawn, so the title and the
             // stored page entry see the number of the page being printed.
             PageNumber = PageNumber + ConstantProvider.GetInt(3);
-            ReportContext.PageCount = ReportContext.PageCount + ConstantProvider.GetInt(3);
+            ReportContext.PageCounter = ReportContext.PageCounter + ConstantProvider.GetInt(3);
         }
 
         // On a fresh print, rows are built from the loaded records and each finished page is
         // copied into PageRecords. On a reprint, only those stored pages are replayed.
-        if (!ReportContext.IsReprint)
+        if (!ReportContext.UseStoredPages)
         {
 
             while (RowIndex < ListCounter2.Count(FilterValues))

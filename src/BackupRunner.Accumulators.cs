@@ -117,31 +117,31 @@ internal sealed partial class BackupRunner
 				category = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(2)));
 				status = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(13)));
 				itemValue = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(12)));
-				// The setting and Context.dng choose which threshold table applies; a category
+				// The setting and Context.ReportMode choose which threshold table applies; a category
 				// missing from that table has no threshold.
-				if (ConfigReader.qhb(Context.dsj, settingKey) == StringTable.GetString(676266) && Context.dng == StringTable.GetString(676264))
+				if (ConfigReader.qhb(Context.Settings, settingKey) == StringTable.GetString(676266) && Context.ReportMode == StringTable.GetString(676264))
 				{
-					if (KeyChecker.ppa(Context.dqj, CultureTags.NormalizeCulture(category)))
+					if (KeyChecker.ppa(Context.AlternateThresholds, CultureTags.NormalizeCulture(category)))
 					{
-						string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqj, CultureTags.NormalizeCulture(category)), StringTable.GetString(676261)));
+						string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.AlternateThresholds, CultureTags.NormalizeCulture(category)), StringTable.GetString(676261)));
 						if (NumberParser2.ParseFloat(itemValue) < NumberParser2.ParseFloat(limit))
 						{
 							continue;
 						}
 					}
 				}
-				else if (KeyChecker.ppa(Context.dqi, CultureTags.NormalizeCulture(category)))
+				else if (KeyChecker.ppa(Context.Thresholds, CultureTags.NormalizeCulture(category)))
 				{
-					string limit2 = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqi, CultureTags.NormalizeCulture(category)), StringTable.GetString(676261)));
+					string limit2 = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(category)), StringTable.GetString(676261)));
 					if (NumberParser2.ParseFloat(itemValue) < NumberParser2.ParseFloat(limit2))
 					{
 						continue;
 					}
 				}
-				// This composite key is rebuilt for the Context.drl and Context.drm checks and
-				// must stay in the same format as the one used with Context.dqm.
+				// This composite key is rebuilt for the Context.PrimaryKeys and Context.SecondaryKeys checks and
+				// must stay in the same format as the one used with Context.MappedKeys.
 				string key = StringJoiner.ConcatThree(groupKey, StringTable.GetString(676254), itemId);
-				if (KeyChecker.ppa(Context.dqm, key))
+				if (KeyChecker.ppa(Context.MappedKeys, key))
 				{
 					if (status == StringTable.GetString(676252) || status == StringTable.GetString(676250) || status == StringTable.GetString(676209) || status == StringTable.GetString(676192))
 					{
@@ -183,7 +183,7 @@ internal sealed partial class BackupRunner
 					{
 						notes = StringAppender.ovq(notes, StringTable.GetString(676116));
 					}
-					categoryLabel = CultureTags.GetCategoryLabel(category, status, region, Context.dmn);
+					categoryLabel = CultureTags.GetCategoryLabel(category, status, region, Context.Culture);
 					resolvedStatus = statusResolver.ResolveStatus(order, region, Context, categoryLabel);
 				}
 				// The amount columns are 17, 20, 23 and so on, summed from zero for each row.
@@ -193,17 +193,17 @@ internal sealed partial class BackupRunner
 					total += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(row, j)));
 				}
 				// A row reaches the totals only if it passes both status filters.
-				if (!StringComparer2.pho(status, StringTable.GetString(676192)) && !ListContains.qdl(Context.drl, StringJoiner.ConcatThree(groupKey, StringTable.GetString(676254), itemId)))
+				if (!StringComparer2.pho(status, StringTable.GetString(676192)) && !ListContains.qdl(Context.PrimaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(676254), itemId)))
 				{
 					continue;
 				}
-				if (!StringComparer2.pho(status, StringTable.GetString(676190)) && (!(status == StringTable.GetString(676190)) || !ListContains.qdl(Context.drm, StringJoiner.ConcatThree(groupKey, StringTable.GetString(676254), itemId))))
+				if (!StringComparer2.pho(status, StringTable.GetString(676190)) && (!(status == StringTable.GetString(676190)) || !ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(676254), itemId))))
 				{
 					continue;
 				}
 				// For modes 2 and 3 the scenario breakdown replaces the row total before the final
 				// adjustment.
-				if (Context.dno == ConstantProvider.ohc(3) || Context.dno == ConstantProvider.ohc(2))
+				if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
 				{
 					includeExtra = ConstantProvider.ohc(1) != 0;
 					if (ColumnIndex == 0)

@@ -183,7 +183,7 @@ internal sealed partial class BackupRunner
         // ColumnIndex advances once per call, so the next call selects the next column's caption.
         ColumnIndex = checked(ColumnIndex + ConstantProvider.GetInt(3));
         TotalValue = total;
-        Context.Layout.Fill(ref PageValues);
+        Context.TitlePrinter.Fill(ref PageValues);
 
         string totalKey = StringTable.GetString(506937);
         string secondKey = StringTable.GetString(475107);
@@ -233,7 +233,7 @@ internal sealed partial class BackupRunner
         }
         PageValues.Add(StringTable.GetString(506965), values);
 
-        if (Context.Mode == fullMode)
+        if (Context.ReportMode == fullMode)
         {
             // Columns are walked from a starting index with a fixed step. Each pass balances the
             // shares of one column across every measure that holds an entry for it.
@@ -434,7 +434,7 @@ internal sealed partial class BackupRunner
         }
         PageValues.Add(StringTable.GetString(475130), values);
 
-        if (Context.Mode == fullMode)
+        if (Context.ReportMode == fullMode)
         {
             values = new Hashtable();
             foreach (string key in FooterTable.Keys)
@@ -503,7 +503,7 @@ internal sealed partial class BackupRunner
         values = new Hashtable();
         // Group totals are summed across every group that has an entry for the current label. Each
         // footer value is then divided by that sum for its key.
-        if (Context.Mode == fullMode && Context.UseGroupTotals)
+        if (Context.ReportMode == fullMode && Context.UseAlternate)
         {
             section = new Hashtable();
             foreach (string group in Context.GroupValues.Keys)

@@ -146,9 +146,9 @@ internal sealed partial class BackupRunner
         ListClearer.qet(Notes);
         // The section may have no note tables. In that case Notes stays empty, and the per-item
         // weight read from Notes when ColumnIndex is 0 adds nothing.
-        if (KeyChecker.ppa(Context.dqf, sectionName))
+        if (KeyChecker.ppa(Context.ScenarioResults, sectionName))
         {
-            SortedDictionary<string, Hashtable> noteTables = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.dqf, sectionName);
+            SortedDictionary<string, Hashtable> noteTables = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.ScenarioResults, sectionName);
             keyEnumerator = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(noteTables));
             try
             {
@@ -215,9 +215,9 @@ internal sealed partial class BackupRunner
             // of the section. Otherwise only the table under Caption is used.
             if (ColumnIndex == 0)
             {
-                if (KeyChecker.ppa(Context.dqf, sectionName))
+                if (KeyChecker.ppa(Context.ScenarioResults, sectionName))
                 {
-                    SortedDictionary<string, Hashtable> sectionTables = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.dqf, sectionName);
+                    SortedDictionary<string, Hashtable> sectionTables = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.ScenarioResults, sectionName);
                     for (int noteIndex = ConstantProvider.ohc(1); noteIndex < ListCounter.qdr(Notes); noteIndex = checked(noteIndex + ConstantProvider.ohc(3)))
                     {
                         table = DictionaryGetter2.qgt(sectionTables, ObjectToString.ovo(ListAccess.qdb(Notes, noteIndex)));
@@ -230,7 +230,7 @@ internal sealed partial class BackupRunner
             }
             else
             {
-                SortedDictionary<string, Hashtable> captionTables = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.dqf, sectionName);
+                SortedDictionary<string, Hashtable> captionTables = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.ScenarioResults, sectionName);
                 // An item is skipped entirely when the caption table is missing or has no entry
                 // for the item. In that case it adds nothing to TotalValue or to any table.
                 if (!agl.qgp(captionTables, Caption))
@@ -248,13 +248,13 @@ internal sealed partial class BackupRunner
             // TotalValue is added to before any group rows are read, so it includes items whose
             // queries later return no rows.
             TotalValue += itemWeight;
-            // referenceWeight is the sum of the item's values in Context.dqb, or 1 when that sum is
+            // referenceWeight is the sum of the item's values in Context.GroupPresets, or 1 when that sum is
             // zero. It appears in every normalisation below as referenceWeight * (itemWeight /
             // referenceWeight).
             referenceWeight = ConstantProvider.ohe(0);
-            if (KeyChecker.ppa(Context.dqb, itemKey))
+            if (KeyChecker.ppa(Context.GroupPresets, itemKey))
             {
-                table = (Hashtable)HashtableReader.ppc(Context.dqb, itemKey);
+                table = (Hashtable)HashtableReader.ppc(Context.GroupPresets, itemKey);
                 enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(table));
                 try
                 {
@@ -304,9 +304,9 @@ internal sealed partial class BackupRunner
                     // held under another owner key.
                     if (StringComparer2.pho(sectionName, ownerKey))
                     {
-                        if (KeyChecker.ppa(Context.dqf, sectionName))
+                        if (KeyChecker.ppa(Context.ScenarioResults, sectionName))
                         {
-                            SortedDictionary<string, Hashtable> ownerTables = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.dqf, sectionName);
+                            SortedDictionary<string, Hashtable> ownerTables = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.ScenarioResults, sectionName);
                             keyEnumerator = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(ownerTables));
                             try
                             {
@@ -423,11 +423,11 @@ internal sealed partial class BackupRunner
                         {
                             baseValue = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(SpareTable, StringTable.GetString(542181))));
                         }
-                        // The fixed rate is taken only when Context.doj is set. When it is
+                        // The fixed rate is taken only when Context.UseFixedRates is set. When it is
                         // positive it replaces the computed scale and rate in every branch below.
                         if (KeyChecker.ppa(SpareTable, StringTable.GetString(542161)))
                         {
-                            if (Context.doj)
+                            if (Context.UseFixedRates)
                             {
                                 fixedRate = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(SpareTable, StringTable.GetString(542161)))) * ConstantProvider.ohe(108);
                             }
@@ -439,9 +439,9 @@ internal sealed partial class BackupRunner
                         // Measurement rows are processed only for primary-kind records whose group
                         // code has stored rows. Other records fall through to the secondary-record
                         // count.
-                        if (KeyChecker.ppa(Context.doy, groupCode) && StringEquality.pmg(recordKind, StringTable.GetString(529340)))
+                        if (KeyChecker.ppa(Context.ItemLines, groupCode) && StringEquality.pmg(recordKind, StringTable.GetString(529340)))
                         {
-                            measurementRows = (ArrayList)HashtableReader.ppc(Context.doy, groupCode);
+                            measurementRows = (ArrayList)HashtableReader.ppc(Context.ItemLines, groupCode);
                             for (int measurementIndex = ConstantProvider.ohc(1); measurementIndex < ListCounter.qdr(measurementRows); measurementIndex = checked(measurementIndex + ConstantProvider.ohc(3)))
                             {
                                 netAmount = ConstantProvider.ohf(0);
@@ -456,15 +456,15 @@ internal sealed partial class BackupRunner
                                     itemName = ObjectToString.ovo(ListAccess.qdb(measurementRow, ConstantProvider.ohc(2)));
                                     itemKind = ObjectToString.ovo(ListAccess.qdb(measurementRow, ConstantProvider.ohc(13)));
                                     measureText = ObjectToString.ovo(ListAccess.qdb(measurementRow, ConstantProvider.ohc(12)));
-                                    // The minimum measure comes from Context.dqj when the model's
-                                    // configuration and Context.dng both match the fixed values.
-                                    // Otherwise it comes from Context.dqi. A row whose measure is
+                                    // The minimum measure comes from Context.AlternateThresholds when the model's
+                                    // configuration and Context.ReportMode both match the fixed values.
+                                    // Otherwise it comes from Context.Thresholds. A row whose measure is
                                     // below that minimum is skipped for every total.
-                                    if (StringEquality.pmg(ConfigReader.qhb(Context.dsj, modelName), StringTable.GetString(541826)) && StringEquality.pmg(Context.dng, StringTable.GetString(541822)))
+                                    if (StringEquality.pmg(ConfigReader.qhb(Context.Settings, modelName), StringTable.GetString(541826)) && StringEquality.pmg(Context.ReportMode, StringTable.GetString(541822)))
                                     {
-                                        if (KeyChecker.ppa(Context.dqj, CultureTags.NormalizeCulture(itemName)))
+                                        if (KeyChecker.ppa(Context.AlternateThresholds, CultureTags.NormalizeCulture(itemName)))
                                         {
-                                            string minimumTextA = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqj, CultureTags.NormalizeCulture(itemName)), StringTable.GetString(547792)));
+                                            string minimumTextA = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.AlternateThresholds, CultureTags.NormalizeCulture(itemName)), StringTable.GetString(547792)));
                                             if (NumberParser2.ParseFloat(measureText) < NumberParser2.ParseFloat(minimumTextA))
                                             {
                                                 continue;
@@ -473,9 +473,9 @@ internal sealed partial class BackupRunner
                                     }
                                     else
                                     {
-                                        if (KeyChecker.ppa(Context.dqi, CultureTags.NormalizeCulture(itemName)))
+                                        if (KeyChecker.ppa(Context.Thresholds, CultureTags.NormalizeCulture(itemName)))
                                         {
-                                            string minimumTextB = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqi, CultureTags.NormalizeCulture(itemName)), StringTable.GetString(547792)));
+                                            string minimumTextB = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(itemName)), StringTable.GetString(547792)));
                                             if (NumberParser2.ParseFloat(measureText) < NumberParser2.ParseFloat(minimumTextB))
                                             {
                                                 continue;
@@ -483,10 +483,10 @@ internal sealed partial class BackupRunner
                                         }
                                     }
                                     string entryKey = StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode);
-                                    // For entries listed in Context.dqm, the item kind is
+                                    // For entries listed in Context.MappedKeys, the item kind is
                                     // collapsed to one of two kinds. One set of kinds maps to the
                                     // first, and everything else maps to the second.
-                                    if (KeyChecker.ppa(Context.dqm, entryKey))
+                                    if (KeyChecker.ppa(Context.MappedKeys, entryKey))
                                     {
                                         if (StringEquality.pmg(itemKind, StringTable.GetString(547553)) || StringEquality.pmg(itemKind, StringTable.GetString(547551)) || StringEquality.pmg(itemKind, StringTable.GetString(547536)) || StringEquality.pmg(itemKind, StringTable.GetString(546681)))
                                         {
@@ -500,13 +500,13 @@ internal sealed partial class BackupRunner
                                     if (KeyChecker.ppa(Context.dpr, itemKey))
                                     {
                                         // The row counts as matched when both conditions hold: an
-                                        // item of the first kind appears in Context.drl, and an
-                                        // item of the second kind appears in Context.drm. Kinds
+                                        // item of the first kind appears in Context.PrimaryKeys, and an
+                                        // item of the second kind appears in Context.SecondaryKeys. Kinds
                                         // outside the two pass the checks that do not apply to
                                         // them. The same test selects the main branch at line 527
                                         // and the net totals at line 965.
-                                        if ((StringComparer2.pho(itemKind, StringTable.GetString(546681)) || ListContains.qdl(Context.drl, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
-                                            && (StringComparer2.pho(itemKind, StringTable.GetString(546620)) || (StringEquality.pmg(itemKind, StringTable.GetString(546620)) && ListContains.qdl(Context.drm, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))))
+                                        if ((StringComparer2.pho(itemKind, StringTable.GetString(546681)) || ListContains.qdl(Context.PrimaryKeys, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
+                                            && (StringComparer2.pho(itemKind, StringTable.GetString(546620)) || (StringEquality.pmg(itemKind, StringTable.GetString(546620)) && ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))))
                                         {
                                             matchedCount = checked(matchedCount + ConstantProvider.ohc(3));
                                             if (StringEquality.pmg(unitFlag, StringTable.GetString(546566)))
@@ -554,7 +554,7 @@ internal sealed partial class BackupRunner
                                         {
                                             flags = StringAppender.ovq(flags, StringTable.GetString(639789));
                                         }
-                                        categoryLabel = CultureTags.GetCategoryLabel(itemName, itemKind, statusCode, Context.dmn);
+                                        categoryLabel = CultureTags.GetCategoryLabel(itemName, itemKind, statusCode, Context.Culture);
                                         statusLabel = statusResolver.ResolveStatus(detailRecord, statusCode, Context, categoryLabel);
                                     }
                                     // Each item name is registered in PageOrder once, the first
@@ -569,11 +569,11 @@ internal sealed partial class BackupRunner
                                     // limit. A configured limit of zero or a negative one keeps
                                     // the default.
                                     double limit = ConstantProvider.ohf(116);
-                                    if (StringEquality.pmg(ConfigReader.qhb(Context.dsj, modelName), StringTable.GetString(541826)) && StringEquality.pmg(Context.dng, StringTable.GetString(541822)))
+                                    if (StringEquality.pmg(ConfigReader.qhb(Context.Settings, modelName), StringTable.GetString(541826)) && StringEquality.pmg(Context.ReportMode, StringTable.GetString(541822)))
                                     {
-                                        if (KeyChecker.ppa(Context.dqj, CultureTags.NormalizeCulture(itemName)))
+                                        if (KeyChecker.ppa(Context.AlternateThresholds, CultureTags.NormalizeCulture(itemName)))
                                         {
-                                            string limitTextA = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqj, CultureTags.NormalizeCulture(itemName)), StringTable.GetString(639749)));
+                                            string limitTextA = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.AlternateThresholds, CultureTags.NormalizeCulture(itemName)), StringTable.GetString(639749)));
                                             if (NumberParser2.ParseFloat(limitTextA) > ConstantProvider.ohf(0))
                                             {
                                                 limit = NumberParser2.ParseFloat(limitTextA);
@@ -582,9 +582,9 @@ internal sealed partial class BackupRunner
                                     }
                                     else
                                     {
-                                        if (KeyChecker.ppa(Context.dqi, CultureTags.NormalizeCulture(itemName)))
+                                        if (KeyChecker.ppa(Context.Thresholds, CultureTags.NormalizeCulture(itemName)))
                                         {
-                                            string limitTextB = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqi, CultureTags.NormalizeCulture(itemName)), StringTable.GetString(639749)));
+                                            string limitTextB = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(itemName)), StringTable.GetString(639749)));
                                             if (NumberParser2.ParseFloat(limitTextB) > ConstantProvider.ohf(0))
                                             {
                                                 limit = NumberParser2.ParseFloat(limitTextB);
@@ -593,7 +593,7 @@ internal sealed partial class BackupRunner
                                     }
                                     // measuredFactor is filled by reference here. It is later used
                                     // as an offset multiplier for factorRateTotals.
-                                    measurements.kwm(itemName, Context.dmn, measure, NumberParser2.ParseDouble(secondaryText), limit, ref measuredFactor, modelName);
+                                    measurements.kwm(itemName, Context.Culture, measure, NumberParser2.ParseDouble(secondaryText), limit, ref measuredFactor, modelName);
                                     kindFactor = ConstantProvider.ohf(1);
                                     kindFactor = CultureTags.efu(itemName, itemKey, itemKind, Context);
                                     // scale and baseScale differ only by kindFactor. baseScale
@@ -616,14 +616,14 @@ internal sealed partial class BackupRunner
                                         {
                                             if (StringEquality.pmg(itemKind, StringTable.GetString(546620)))
                                             {
-                                                ListContains.qdl(Context.drm, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode));
+                                                ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode));
                                             }
                                         }
                                     }
                                     double lowAllocated = ConstantProvider.ohf(0);
                                     double highAllocated = ConstantProvider.ohf(0);
-                                    if ((StringComparer2.pho(itemKind, StringTable.GetString(546681)) || ListContains.qdl(Context.drl, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
-                                        && (StringComparer2.pho(itemKind, StringTable.GetString(546620)) || (StringEquality.pmg(itemKind, StringTable.GetString(546620)) && ListContains.qdl(Context.drm, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))))
+                                    if ((StringComparer2.pho(itemKind, StringTable.GetString(546681)) || ListContains.qdl(Context.PrimaryKeys, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
+                                        && (StringComparer2.pho(itemKind, StringTable.GetString(546620)) || (StringEquality.pmg(itemKind, StringTable.GetString(546620)) && ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))))
                                     {
                                         // Hits are counted in FontTable per item key and item name
                                         // only for rows owned by the section.
@@ -650,11 +650,11 @@ internal sealed partial class BackupRunner
                                         {
                                             detailRecord = (Hashtable)ListAccess.qdb(queryRows, ConstantProvider.ohc(1));
                                         }
-                                        // The per-cell allocation runs only in one Context.dng
+                                        // The per-cell allocation runs only in one Context.ReportMode
                                         // mode and only for rows owned by the section. It walks
                                         // the value cells between the fixed leading columns and
                                         // the last cell.
-                                        if (StringEquality.pmg(Context.dng, StringTable.GetString(639568)))
+                                        if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(639568)))
                                         {
                                             if (StringEquality.pmg(ownerKey, sectionName))
                                             {
@@ -671,7 +671,7 @@ internal sealed partial class BackupRunner
                                                     cellParts[ConstantProvider.ohc(12)] = StringTable.GetString(542195);
                                                     // The cell key suffix is the cell's offset from the
                                                     // first value column. It must match the keys in
-                                                    // Context.dpd and Context.dpf.
+                                                    // Context.ColumnValues and Context.ColumnSources.
                                                     offset = checked(cellIndex - ConstantProvider.ohc(19));
                                                     cellParts[ConstantProvider.ohc(13)] = IntToString.pvz(ref offset);
                                                     string cellKey = StringJoiner2.pke(cellParts);
@@ -680,7 +680,7 @@ internal sealed partial class BackupRunner
                                                     // replaced by the calculator's result. The unit-flag
                                                     // multiplication applies to amount, not to the cell
                                                     // value.
-                                                    if (Context.dno == ConstantProvider.ohc(3) || Context.dno == ConstantProvider.ohc(2))
+                                                    if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
                                                     {
                                                         bool columnFlag = ConstantProvider.ohc(1) != 0;
                                                         if (ColumnIndex == 0)
@@ -700,16 +700,16 @@ internal sealed partial class BackupRunner
                                                     shareC = cellValue * (ratioC / ConstantProvider.ohf(6));
                                                     double cellAmount = cellValue - shareB - shareA - shareC;
                                                     cellAmount = scale * cellAmount;
-                                                    // Context.dqk must hold a boxed int for every item
+                                                    // Context.SectionCounts must hold a boxed int for every item
                                                     // key reaching this point, because the cast would
                                                     // fail on a missing or differently typed value. The
                                                     // cell amount is divided by that count and then
                                                     // weighted by itemWeight.
-                                                    int cellCount = (int)HashtableReader.ppc(Context.dqk, itemKey);
+                                                    int cellCount = (int)HashtableReader.ppc(Context.SectionCounts, itemKey);
                                                     cellAmount = cellAmount / (float)cellCount * itemWeight;
                                                     table = DictionaryGetter2.qgt(GroupTables, statusLabel);
                                                     UpdateAmount(ref table, itemName, cellAmount);
-                                                    if (KeyChecker.ppa(Context.dpd, cellKey))
+                                                    if (KeyChecker.ppa(Context.ColumnValues, cellKey))
                                                     {
                                                         string splitText = "";
                                                         string firstPart = "";
@@ -717,12 +717,12 @@ internal sealed partial class BackupRunner
                                                         string keyText = "";
                                                         string detailText = "";
                                                         string kindText = "";
-                                                        if (KeyChecker.ppa(Context.dpf, cellKey))
+                                                        if (KeyChecker.ppa(Context.ColumnSources, cellKey))
                                                         {
-                                                            splitText = ObjectToString.ovo(HashtableReader.ppc(Context.dpf, cellKey));
+                                                            splitText = ObjectToString.ovo(HashtableReader.ppc(Context.ColumnSources, cellKey));
                                                             char[] separators = new char[ConstantProvider.ohc(3)];
                                                             separators[ConstantProvider.ohc(1)] = (char)ConstantProvider.ohc(115);
-                                                            // The Context.dpf text is split on one separator.
+                                                            // The Context.ColumnSources text is split on one separator.
                                                             // The first part and the next part are passed on to
                                                             // the allocation. A text without the separator
                                                             // leaves only one part.
@@ -749,7 +749,7 @@ internal sealed partial class BackupRunner
                                                         {
                                                             kindText = ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(531461)));
                                                         }
-                                                        shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.dpd, cellKey)));
+                                                        shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.ColumnValues, cellKey)));
                                                         shareB = cultureTags.efa(cellAmount, shareC, ratioA, itemName, ratioC, ratioB, splitText, firstPart, secondaryText, quantityText, keyText, detailText, kindText,
                                                             itemKind, checked(cellIndex - ConstantProvider.ohc(18)), checked(ListCounter.qdr(measurementRow) - ConstantProvider.ohc(15)));
                                                         allocated += shareB;
@@ -804,7 +804,7 @@ internal sealed partial class BackupRunner
                                                         detailParts[ConstantProvider.ohc(13)] = IntToString.pvz(ref offset);
                                                         string detailCellKey = StringJoiner2.pke(detailParts);
                                                         cellValue = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(measurementRow, detailIndex)));
-                                                        if (Context.dno == ConstantProvider.ohc(3) || Context.dno == ConstantProvider.ohc(2))
+                                                        if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
                                                         {
                                                             bool detailFlag = ConstantProvider.ohc(1) != 0;
                                                             if (ColumnIndex == 0)
@@ -824,12 +824,12 @@ internal sealed partial class BackupRunner
                                                         shareC = cellValue * (ratioC / ConstantProvider.ohf(6));
                                                         double detailAmount = cellValue - shareB - shareA - shareC;
                                                         detailAmount = scale * detailAmount;
-                                                        int detailCount = (int)HashtableReader.ppc(Context.dqk, itemKey);
+                                                        int detailCount = (int)HashtableReader.ppc(Context.SectionCounts, itemKey);
                                                         detailAmount = detailAmount / (float)detailCount * itemWeight;
                                                         UpdateAmount(ref IdTable, detailKey, detailAmount);
-                                                        if (KeyChecker.ppa(Context.dpd, detailCellKey))
+                                                        if (KeyChecker.ppa(Context.ColumnValues, detailCellKey))
                                                         {
-                                                            shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.dpd, detailCellKey)));
+                                                            shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.ColumnValues, detailCellKey)));
                                                             allocated = cultureTags.efa(detailAmount, shareC, ratioA, itemName, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "",
                                                                 "", "", ConstantProvider.ohc(1), ConstantProvider.ohc(1));
                                                             // The allocation is turned into a ratio of the
@@ -871,7 +871,7 @@ internal sealed partial class BackupRunner
                                         // multiplier come from the calculator for the last cell.
                                         // Otherwise they are computed here from baseValue, the
                                         // measure and kindFactor.
-                                        if (Context.dno == ConstantProvider.ohc(3) || Context.dno == ConstantProvider.ohc(2))
+                                        if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
                                         {
                                             bool totalFlag = ConstantProvider.ohc(1) != 0;
                                             if (ColumnIndex == 0)
@@ -951,15 +951,15 @@ internal sealed partial class BackupRunner
                                         // amount below uses scale, which includes it.
                                         netAmount = scratch;
                                         int units;
-                                        // In one mode with Context.doo set, the unit count per
-                                        // entry comes from Context.dsr and defaults when it is
+                                        // In one mode with Context.UseAlternate set, the unit count per
+                                        // entry comes from Context.LineCounts and defaults when it is
                                         // missing. Otherwise it is the number of value cells in
                                         // the row.
-                                        if (StringEquality.pmg(Context.dng, StringTable.GetString(541822)) && Context.doo)
+                                        if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(541822)) && Context.UseAlternate)
                                         {
-                                            if (DictionaryContains.qir(Context.dsr, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
+                                            if (DictionaryContains.qir(Context.LineCounts, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
                                             {
-                                                units = DictionaryReader.qiv(Context.dsr, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode));
+                                                units = DictionaryReader.qiv(Context.LineCounts, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode));
                                             }
                                             else
                                             {
@@ -1016,7 +1016,7 @@ internal sealed partial class BackupRunner
                                         amount = amount - shareC - shareB - shareA;
                                         UpdateTotal(ref netAmounts, itemName, amount);
                                         UpdateAmount(ref netRunningTotals, itemName, amount);
-                                        if (StringEquality.pmg(Context.dng, StringTable.GetString(541822)))
+                                        if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(541822)))
                                         {
                                             RuleEvaluator.AllocateCharges(groupCode, entryCode, itemName, "", unitFlag, multiplier, rate, ratioA, ratioB, ratioC, Context, measurementRow, ref allocations, ConstantProvider.ohc(1) != 0);
                                         }
@@ -1053,27 +1053,27 @@ internal sealed partial class BackupRunner
                                             || StringEquality.pmg(itemKind, StringTable.GetString(640737))
                                             || StringEquality.pmg(itemKind, StringTable.GetString(640690))
                                             || StringEquality.pmg(itemKind, StringTable.GetString(640590))
-                                            || (StringEquality.pmg(Context.dng, StringTable.GetString(541822)) && StringEquality.pmg(itemKind, StringTable.GetString(546620)) && Context.doo))
+                                            || (StringEquality.pmg(Context.ReportMode, StringTable.GetString(541822)) && StringEquality.pmg(itemKind, StringTable.GetString(546620)) && Context.UseAlternate))
                                         {
                                             UpdateTotal(ref primaryKindAmounts, itemName, amount);
                                         }
                                         if (StringEquality.pmg(itemKind, StringTable.GetString(547553))
                                             || StringEquality.pmg(itemKind, StringTable.GetString(547551))
                                             || StringEquality.pmg(itemKind, StringTable.GetString(547536))
-                                            || (StringEquality.pmg(itemKind, StringTable.GetString(546681)) && StringEquality.pmg(Context.dng, StringTable.GetString(541822)) && Context.doo))
+                                            || (StringEquality.pmg(itemKind, StringTable.GetString(546681)) && StringEquality.pmg(Context.ReportMode, StringTable.GetString(541822)) && Context.UseAlternate))
                                         {
                                             UpdateTotal(ref secondaryKindAmounts, itemName, amount);
                                         }
-                                        if (StringEquality.pmg(Context.dng, StringTable.GetString(541822)) && Context.doo)
+                                        if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(541822)) && Context.UseAlternate)
                                         {
-                                            if (StringEquality.pmg(ConfigReader.qhb(Context.dsl, FormatJoiner.phc(groupCode, StringTable.GetString(542195), entryCode, StringTable.GetString(645585))), StringTable.GetString(646160)) && !CultureTags.IsKnownAlias(itemName))
+                                            if (StringEquality.pmg(ConfigReader.qhb(Context.Overrides, FormatJoiner.phc(groupCode, StringTable.GetString(542195), entryCode, StringTable.GetString(645585))), StringTable.GetString(646160)) && !CultureTags.IsKnownAlias(itemName))
                                             {
                                                 UpdateTotal(ref specialAmounts, itemName, amount);
                                             }
                                         }
                                         else
                                         {
-                                            // Outside the Context.doo mode, whether an amount
+                                            // Outside the Context.UseAlternate mode, whether an amount
                                             // counts as special depends on the record number
                                             // compared with a fixed bound. Item names that are
                                             // known aliases are always excluded.
@@ -1100,7 +1100,7 @@ internal sealed partial class BackupRunner
                                         multiplier = ConstantProvider.ohf(1);
                                         factor = ConstantProvider.ohf(0);
                                         double alternateRate = ConstantProvider.ohf(0);
-                                        if (Context.dno == ConstantProvider.ohc(142))
+                                        if (Context.LayoutType == ConstantProvider.ohc(142))
                                         {
                                             bool alternateFlag = ConstantProvider.ohc(1) != 0;
                                             if (ColumnIndex == 0)
@@ -1140,8 +1140,8 @@ internal sealed partial class BackupRunner
                                         }
                                     }
                                 }
-                                if ((StringComparer2.pho(itemKind, StringTable.GetString(546681)) || ListContains.qdl(Context.drl, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
-                                    && (StringComparer2.pho(itemKind, StringTable.GetString(546620)) || (StringEquality.pmg(itemKind, StringTable.GetString(546620)) && ListContains.qdl(Context.drm, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))))
+                                if ((StringComparer2.pho(itemKind, StringTable.GetString(546681)) || ListContains.qdl(Context.PrimaryKeys, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
+                                    && (StringComparer2.pho(itemKind, StringTable.GetString(546620)) || (StringEquality.pmg(itemKind, StringTable.GetString(546620)) && ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))))
                                 {
                                     UpdateAmount(ref netAmountTotals, itemName, netAmount);
                                     UpdateAmount(ref pendingNetAmounts, itemName, netAmount);
@@ -1186,25 +1186,25 @@ internal sealed partial class BackupRunner
                                         detailRecord = (Hashtable)ListAccess.qdb(queryRows, recordIndex);
                                         if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(531910))), StringTable.GetString(546681)))
                                         {
-                                            if (!ListContains.qdl(Context.drl, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
+                                            if (!ListContains.qdl(Context.PrimaryKeys, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
                                             {
                                                 continue;
                                             }
                                         }
                                         if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(531910))), StringTable.GetString(546620)))
                                         {
-                                            if (!ListContains.qdl(Context.drm, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
+                                            if (!ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(groupCode, StringTable.GetString(542195), entryCode)))
                                             {
                                                 continue;
                                             }
                                         }
                                         measureText = ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(542205)));
                                         string recordModel = ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(529323)));
-                                        if (StringEquality.pmg(ConfigReader.qhb(Context.dsj, modelName), StringTable.GetString(541826)) && StringEquality.pmg(Context.dng, StringTable.GetString(541822)))
+                                        if (StringEquality.pmg(ConfigReader.qhb(Context.Settings, modelName), StringTable.GetString(541826)) && StringEquality.pmg(Context.ReportMode, StringTable.GetString(541822)))
                                         {
-                                            if (KeyChecker.ppa(Context.dqj, CultureTags.NormalizeCulture(recordModel)))
+                                            if (KeyChecker.ppa(Context.AlternateThresholds, CultureTags.NormalizeCulture(recordModel)))
                                             {
-                                                string minimumTextC = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqj, CultureTags.NormalizeCulture(recordModel)), StringTable.GetString(547792)));
+                                                string minimumTextC = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.AlternateThresholds, CultureTags.NormalizeCulture(recordModel)), StringTable.GetString(547792)));
                                                 if (NumberParser2.ParseFloat(measureText) < NumberParser2.ParseFloat(minimumTextC) && NumberParser2.ParseFloat(measureText) > ConstantProvider.ohe(0))
                                                 {
                                                     continue;
@@ -1213,9 +1213,9 @@ internal sealed partial class BackupRunner
                                         }
                                         else
                                         {
-                                            if (KeyChecker.ppa(Context.dqi, CultureTags.NormalizeCulture(recordModel)))
+                                            if (KeyChecker.ppa(Context.Thresholds, CultureTags.NormalizeCulture(recordModel)))
                                             {
-                                                string minimumTextD = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqi, CultureTags.NormalizeCulture(recordModel)), StringTable.GetString(547792)));
+                                                string minimumTextD = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(recordModel)), StringTable.GetString(547792)));
                                                 if (NumberParser2.ParseFloat(measureText) < NumberParser2.ParseFloat(minimumTextD) && NumberParser2.ParseFloat(measureText) > ConstantProvider.ohe(0))
                                                 {
                                                     continue;
@@ -1227,11 +1227,11 @@ internal sealed partial class BackupRunner
                                 }
                             }
                         }
-                        if (StringEquality.pmg(Context.dng, StringTable.GetString(639568)))
+                        if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(639568)))
                         {
-                            BuildEntry(Context.doz, ref entryTotalsA, groupCode, recordKind, itemKey, captionKey, modelName, ownerKey, statusCode, unitFlag, baseValue, fixedRate);
-                            BuildEntry(Context.dpa, ref entryTotalsB, groupCode, recordKind, itemKey, captionKey, modelName, ownerKey, statusCode, unitFlag, baseValue, fixedRate);
-                            BuildEntry(Context.dpb, ref entryTotalsC, groupCode, recordKind, itemKey, captionKey, modelName, ownerKey, statusCode, unitFlag, baseValue, fixedRate);
+                            BuildEntry(Context.FirstGroupFilter, ref entryTotalsA, groupCode, recordKind, itemKey, captionKey, modelName, ownerKey, statusCode, unitFlag, baseValue, fixedRate);
+                            BuildEntry(Context.SecondGroupFilter, ref entryTotalsB, groupCode, recordKind, itemKey, captionKey, modelName, ownerKey, statusCode, unitFlag, baseValue, fixedRate);
+                            BuildEntry(Context.ThirdGroupFilter, ref entryTotalsC, groupCode, recordKind, itemKey, captionKey, modelName, ownerKey, statusCode, unitFlag, baseValue, fixedRate);
                         }
                         // The weight comes from Context.dpy by lookupKey. weightedFactors and the
                         // weight tables use the factor and netAmount left by the last measurement
@@ -1480,7 +1480,7 @@ internal sealed partial class BackupRunner
                 }
             }
             HashtableClearer.qev(adjustedThirdShares);
-            if (StringEquality.pmg(Context.dng, StringTable.GetString(541822)))
+            if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(541822)))
             {
                 enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(specialAmounts));
                 try
@@ -1734,7 +1734,7 @@ internal sealed partial class BackupRunner
             HashtableClearer.qev(alternateRates);
             // Allocations are added into MeasureTable once for each column text present. Missing
             // keys and column entries are created, and existing entries are added to.
-            if (StringEquality.pmg(Context.dng, StringTable.GetString(541822)))
+            if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(541822)))
             {
                 for (int textIndex = ConstantProvider.ohc(1); textIndex < ListCounter.qdr(Columns); textIndex = checked(textIndex + ConstantProvider.ohc(3)))
                 {

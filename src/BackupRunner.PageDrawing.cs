@@ -31,28 +31,28 @@ internal sealed partial class BackupRunner {
         string[] units = null;
         string[] keys = null;
         string[] formats = null;
-        string suffixText = SelfInstanceHolder082.qsz(ref this.Context.dnn);
+        string suffixText = SelfInstanceHolder082.qsz(ref this.Context.SegmentLength);
         string prefixText = StringTable.GetString(277960);
-        // `dop` is checked after `doo`, so if both are set, `dop`'s prefix wins.
-        if (this.Context.doo) {
+        // `AlternateRate` is checked after `UseAlternate`, so if both are set, `AlternateRate`'s prefix wins.
+        if (this.Context.UseAlternate) {
             prefixText = StringTable.GetString(277915);
         }
-        if (this.Context.dop) {
+        if (this.Context.AlternateRate) {
             prefixText = StringTable.GetString(277910);
         }
-        // Three row layouts follow. Two are chosen by `doo` when `dng` matches; the third is used
+        // Three row layouts follow. Two are chosen by `UseAlternate` when `ReportMode` matches; the third is used
         // otherwise. In every layout, an empty key marks a label-only row, and the key checked at
         // line 95 marks a per-person row.
-        if (StringEquality.pmg(this.Context.dng, StringTable.GetString(277905))) {
-            if (this.Context.doo) {
-                // This variant keeps a row that the other `dng` variant drops, so every array here
+        if (StringEquality.pmg(this.Context.ReportMode, StringTable.GetString(277905))) {
+            if (this.Context.UseAlternate) {
+                // This variant keeps a row that the other `ReportMode` variant drops, so every array here
                 // has one more entry there.
                 labels = new string[] { StringTable.GetString(277902), StringTable.GetString(283059), StringTable.GetString(283040), StringTable.GetString(284516), StringTable.GetString(284508), StringTable.GetString(284500), StringTable.GetString(284474), StringTable.GetString(284455), StringTable.GetString(284438), StringTable.GetString(284422), StringTable.GetString(284405), StringTable.GetString(284387), StringTable.GetString(284354), StringTable.GetString(284331), StringTable.GetString(284314), StringTable.GetString(284297), StringTable.GetString(284270), StringTable.GetString(284256), StringTable.GetString(284238), StringTable.GetString(284229), StringTable.GetString(284209), StringTable.GetString(284179), StringTable.GetString(284172), StringAppender.ovq(prefixText, StringTable.GetString(284154)) };
                 units = new string[] { "", StringTable.GetString(283898), StringTable.GetString(283898), StringTable.GetString(283898), StringTable.GetString(283891), "", StringTable.GetString(283889), StringTable.GetString(283889), StringTable.GetString(283886), StringTable.GetString(283886), StringTable.GetString(283886), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(283889), StringTable.GetString(283889), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(290466), "" };
                 keys = new string[] { "", StringTable.GetString(284145), StringTable.GetString(284117), StringTable.GetString(284109), StringTable.GetString(284101), "", StringTable.GetString(284091), StringTable.GetString(284072), StringTable.GetString(284065), StringTable.GetString(284056), StringTable.GetString(284043), StringTable.GetString(284032), StringTable.GetString(284014), StringTable.GetString(283996), StringTable.GetString(283975), StringTable.GetString(283959), StringTable.GetString(283942), StringTable.GetString(283932), StringTable.GetString(284238), StringTable.GetString(284229), StringTable.GetString(284209), StringTable.GetString(284179), StringTable.GetString(283922), StringTable.GetString(283909) };
                 formats = new string[] { "", "", "", "", "", "", StringTable.GetString(290447), StringTable.GetString(290447), StringTable.GetString(290439), StringTable.GetString(290439), StringTable.GetString(290439), StringTable.GetString(290447), StringTable.GetString(290447), StringTable.GetString(290447), StringTable.GetString(290447), StringTable.GetString(290413), StringTable.GetString(290413), StringTable.GetString(290413), StringTable.GetString(290447), StringTable.GetString(290447), StringTable.GetString(290447), StringTable.GetString(290447), StringTable.GetString(290384), StringTable.GetString(290447) };
             } else {
-                // Here the label at this position embeds `suffixText`, which was read from `dnn`
+                // Here the label at this position embeds `suffixText`, which was read from `SegmentLength`
                 // above.
                 labels = new string[] { StringTable.GetString(277902), StringTable.GetString(283059), StringTable.GetString(283040), StringTable.GetString(284516), StringTable.GetString(284508), StringTable.GetString(284500), StringTable.GetString(284474), StringTable.GetString(284455), StringTable.GetString(284438), StringTable.GetString(284422), StringTable.GetString(284405), StringTable.GetString(284387), StringTable.GetString(284354), StringTable.GetString(284314), StringTable.GetString(284297), StringJoiner.ConcatThree(StringTable.GetString(290364), suffixText, StringTable.GetString(290357)), StringTable.GetString(284256), StringTable.GetString(284238), StringTable.GetString(284229), StringTable.GetString(284209), StringTable.GetString(284179), StringTable.GetString(284172), StringAppender.ovq(prefixText, StringTable.GetString(284154)) };
                 units = new string[] { "", StringTable.GetString(283898), StringTable.GetString(283898), StringTable.GetString(283898), StringTable.GetString(283891), "", StringTable.GetString(283889), StringTable.GetString(283889), StringTable.GetString(283886), StringTable.GetString(283886), StringTable.GetString(283886), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(283889), StringTable.GetString(283889), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(290466), StringTable.GetString(290466), "" };
@@ -78,16 +78,16 @@ internal sealed partial class BackupRunner {
         columnWidth = height / ConstantProvider.ohe(163);
         left = left + height + (columnWidth / ConstantProvider.ohe(157));
         string text = StringTable.GetString(362210);
-        // The header caption depends on which of two markers `dsj` contains. If it contains
+        // The header caption depends on which of two markers `Settings` contains. If it contains
         // neither, or only the second, the default text stays.
-        if (SelfInstanceHolder176.rag(this.Context.dsj, StringTable.GetString(362208)) && !SelfInstanceHolder176.rag(this.Context.dsj, StringTable.GetString(362206))) {
+        if (SelfInstanceHolder176.rag(this.Context.Settings, StringTable.GetString(362208)) && !SelfInstanceHolder176.rag(this.Context.Settings, StringTable.GetString(362206))) {
             text = StringTable.GetString(362204);
         }
-        if (SelfInstanceHolder176.rag(this.Context.dsj, StringTable.GetString(362208)) && SelfInstanceHolder176.rag(this.Context.dsj, StringTable.GetString(362206))) {
+        if (SelfInstanceHolder176.rag(this.Context.Settings, StringTable.GetString(362208)) && SelfInstanceHolder176.rag(this.Context.Settings, StringTable.GetString(362206))) {
             text = StringTable.GetString(362202);
         }
-        // The header is drawn through `dtl`. It returns the Y position where the body rows start.
-        this.CurrentY = this.Context.dtl.gqb(b, this.BodyFont, this.HeaderFont, this.PrimaryBrush, this.BorderPen, this.PageValues, this.Columns, this.CurrentY, this.CurrentIndex, columnWidth, height, left, text);
+        // The header is drawn through `TitlePrinter`. It returns the Y position where the body rows start.
+        this.CurrentY = this.Context.TitlePrinter.gqb(b, this.BodyFont, this.HeaderFont, this.PrimaryBrush, this.BorderPen, this.PageValues, this.Columns, this.CurrentY, this.CurrentIndex, columnWidth, height, left, text);
         left = (left + height) + (columnWidth / ConstantProvider.ohe(157));
         // This first pass only counts how many columns fit on this page, so that `totalWidth` can
         // be computed before any row is drawn.
@@ -98,9 +98,9 @@ internal sealed partial class BackupRunner {
             // with `columnCount` so the two stay aligned.
             this.NextIndex += ConstantProvider.ohc(3);
             columnCount += ConstantProvider.ohc(3);
-            // The same constant is added to both sides, so this is just `columnCount > dnp`. `dnp`
+            // The same constant is added to both sides, so this is just `columnCount > ColumnsPerPage`. `ColumnsPerPage`
             // is the column budget per page.
-            if ((columnCount + ConstantProvider.ohc(12)) > (this.Context.dnp + ConstantProvider.ohc(12))) {
+            if ((columnCount + ConstantProvider.ohc(12)) > (this.Context.ColumnsPerPage + ConstantProvider.ohc(12))) {
                 break;
             }
             // On continuation pages (`CurrentIndex` above the start), once the first column has
@@ -158,7 +158,7 @@ internal sealed partial class BackupRunner {
                             this.NextIndex = ConstantProvider.ohc(1);
                             columnCount = ConstantProvider.ohc(1);
                             // This loop must mirror the counting loop at line 73. It uses
-                            // `columnCount > dnp`, which is equivalent to the form used there.
+                            // `columnCount > ColumnsPerPage`, which is equivalent to the form used there.
                             for (int k = ConstantProvider.ohc(1); k < this.Columns.Count; k++) {
                                 this.CurrentText = ObjectToString.ovo(ListAccess.qdb(this.Columns, k));
                                 writer.ebd(this.BorderPen, left, this.CurrentY, columnWidth, this.LineHeight);
@@ -179,7 +179,7 @@ internal sealed partial class BackupRunner {
                                 left += columnWidth;
                                 this.NextIndex += ConstantProvider.ohc(3);
                                 columnCount += ConstantProvider.ohc(3);
-                                if (columnCount > this.Context.dnp) {
+                                if (columnCount > this.Context.ColumnsPerPage) {
                                     break;
                                 }
                                 if ((this.CurrentIndex > ConstantProvider.ohc(1)) && (k == ConstantProvider.ohc(2))) {
@@ -244,7 +244,7 @@ internal sealed partial class BackupRunner {
                     left += columnWidth;
                     this.NextIndex += ConstantProvider.ohc(3);
                     columnCount += ConstantProvider.ohc(3);
-                    if ((columnCount + ConstantProvider.ohc(12)) > (this.Context.dnp + ConstantProvider.ohc(12))) {
+                    if ((columnCount + ConstantProvider.ohc(12)) > (this.Context.ColumnsPerPage + ConstantProvider.ohc(12))) {
                         break;
                     }
                     if ((this.CurrentIndex > ConstantProvider.ohc(1)) && (n == ConstantProvider.ohc(2))) {
@@ -256,9 +256,9 @@ internal sealed partial class BackupRunner {
             // Every row, including per-person blocks, ends by advancing exactly one line.
             this.CurrentY += this.LineHeight;
         }
-        // The next step starts only when `doa` is false and `doc` is set, once this page is fully
+        // The next step starts only when `UseStoredPages` is false and `CollectExportRows` is set, once this page is fully
         // drawn.
-        if (!this.Context.doa && this.Context.doc) {
+        if (!this.Context.UseStoredPages && this.Context.CollectExportRows) {
             this.Run(false);
         }
     }

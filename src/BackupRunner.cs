@@ -123,8 +123,8 @@ internal sealed partial class BackupRunner
     }
 
     /// <summary>
-    /// Prints one page. The first pass (Context.doa false) computes each page's values and stores
-    /// them in PageMap. Later passes (doa true) replay pages from PageMap instead of recomputing.
+    /// Prints one page. The first pass (Context.UseStoredPages false) computes each page's values and stores
+    /// them in PageMap. Later passes (UseStoredPages true) replay pages from PageMap instead of recomputing.
     /// All counters use checked arithmetic, so overflow throws OverflowException rather than
     /// wrapping.
     /// </summary>
@@ -175,7 +175,7 @@ internal sealed partial class BackupRunner
             ArrayList ordered = new ArrayList();
             foreach (string key in PageOrder.Keys)
             {
-                CultureTags.efj(ref ordered, checked(SelfInstanceHolder405.rrz(Context.dnm, key) + 3), key, Context);
+                CultureTags.efj(ref ordered, checked(SelfInstanceHolder405.rrz(Context.ColumnOrder, key) + 3), key, Context);
             }
 
             for (int i = 0; i < ordered.Count; i = checked(i + 1))
@@ -192,8 +192,8 @@ internal sealed partial class BackupRunner
         // CurrentPage starts at 1 on the first printed page. It is also the PageMap key, so both
         // passes must count pages the same way.
         CurrentPage = checked(CurrentPage + 1);
-        Context.dnq = checked(Context.dnq + 1);
-        if (!Context.doa)
+        Context.PageCounter = checked(Context.PageCounter + 1);
+        if (!Context.UseStoredPages)
         {
             if (GroupPass < 1)
             {
@@ -325,7 +325,7 @@ internal sealed partial class BackupRunner
         LeadingGap = sizeF.Height;
         float gap = sizeF.Height;
         // gqc returns the Y just below the heading, and the row is drawn from there.
-        CurrentY = Context.dtl.gqc(StringTable.GetString(277478), args, BodyFont, HeaderFont, PrimaryBrush, SecondaryBrush, BorderPen, CurrentY, CurrentPage, false);
+        CurrentY = Context.TitlePrinter.gqc(StringTable.GetString(277478), args, BodyFont, HeaderFont, PrimaryBrush, SecondaryBrush, BorderPen, CurrentY, CurrentPage, false);
         stringFormat.Alignment = StringAlignment.Near;
         num = left;
         CurrentText = StringTable.GetString(277438);
@@ -338,7 +338,7 @@ internal sealed partial class BackupRunner
 
         // The value text is computed once per page on the first pass and cached. Afterwards, and
         // on replay, the cached text is reused.
-        if (!Context.doa && !PageValues.ContainsKey(StringTable.GetString(278312)))
+        if (!Context.UseStoredPages && !PageValues.ContainsKey(StringTable.GetString(278312)))
         {
             Hashtable item = null;
             float num3 = 0f;
@@ -347,11 +347,11 @@ internal sealed partial class BackupRunner
             {
                 // Sums every value in every nested table, e.g. "2.5", "3" and "4.25" give 9.75
                 // before rounding.
-                foreach (string key in Context.dqf.Keys)
+                foreach (string key in Context.ScenarioResults.Keys)
                 {
-                    if (Context.dqf.ContainsKey(key))
+                    if (Context.ScenarioResults.ContainsKey(key))
                     {
-                        SortedDictionary<string, Hashtable> val = (SortedDictionary<string, Hashtable>)Context.dqf[key];
+                        SortedDictionary<string, Hashtable> val = (SortedDictionary<string, Hashtable>)Context.ScenarioResults[key];
                         foreach (string current in val.Keys)
                         {
                             item = val[current];

@@ -113,34 +113,34 @@ internal sealed partial class BackupScanner
 			itemCode = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(2)));
 			itemType = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(13)));
 			itemValue = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(12)));
-			// Thresholds come from dqj only when both the config value and dng match. Otherwise
-			// they come from dqi. If dqj is chosen but has no entry for the code, dqi is not
+			// Thresholds come from AlternateThresholds only when both the config value and ReportMode match. Otherwise
+			// they come from Thresholds. If AlternateThresholds is chosen but has no entry for the code, Thresholds is not
 			// consulted. A code with no entry always passes. A value equal to its threshold
 			// passes; only a smaller one skips the row.
-			if (StringEquality.pmg(ConfigReader.qhb(Context.dsj, configKey), StringTable.GetString(744690)) && StringEquality.pmg(Context.dng, StringTable.GetString(744688)))
+			if (StringEquality.pmg(ConfigReader.qhb(Context.Settings, configKey), StringTable.GetString(744690)) && StringEquality.pmg(Context.ReportMode, StringTable.GetString(744688)))
 			{
-				if (KeyChecker.ppa(Context.dqj, CultureTags.NormalizeCulture(itemCode)))
+				if (KeyChecker.ppa(Context.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)))
 				{
-					string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqj, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(744685)));
+					string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(744685)));
 					if (NumberParser2.ParseFloat(itemValue) < NumberParser2.ParseFloat(threshold))
 					{
 						continue;
 					}
 				}
 			}
-			else if (KeyChecker.ppa(Context.dqi, CultureTags.NormalizeCulture(itemCode)))
+			else if (KeyChecker.ppa(Context.Thresholds, CultureTags.NormalizeCulture(itemCode)))
 			{
-				string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqi, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(744685)));
+				string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(744685)));
 				if (NumberParser2.ParseFloat(itemValue) < NumberParser2.ParseFloat(threshold))
 				{
 					continue;
 				}
 			}
 			string lookupKey = StringJoiner.ConcatThree(sectionKey, StringTable.GetString(744678), itemId);
-			// For rows listed in dqm, the type collapses to one of two values. The four listed
+			// For rows listed in MappedKeys, the type collapses to one of two values. The four listed
 			// types become the first value and every other type becomes the second. The key is
-			// section, separator and id, the same form used for drl and drm below.
-			if (KeyChecker.ppa(Context.dqm, lookupKey))
+			// section, separator and id, the same form used for PrimaryKeys and SecondaryKeys below.
+			if (KeyChecker.ppa(Context.MappedKeys, lookupKey))
 			{
 				if (StringEquality.pmg(itemType, StringTable.GetString(744676)) || StringEquality.pmg(itemType, StringTable.GetString(744674)) || StringEquality.pmg(itemType, StringTable.GetString(744672)) || StringEquality.pmg(itemType, StringTable.GetString(744670)))
 				{
@@ -184,7 +184,7 @@ internal sealed partial class BackupScanner
 				{
 					flags = StringAppender.ovq(flags, StringTable.GetString(744540));
 				}
-				categoryLabel = CultureTags.GetCategoryLabel(itemCode, itemType, locale, Context.dmn);
+				categoryLabel = CultureTags.GetCategoryLabel(itemCode, itemType, locale, Context.Culture);
 				status = statusResolver.ResolveStatus(header, locale, Context, categoryLabel);
 			}
 			// Rows are dropped here by code only after the detail query has already run for them.
@@ -260,23 +260,23 @@ internal sealed partial class BackupScanner
 			{
 				amount += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(row, column)));
 			}
-			// drl and drm gate the two collapsed item types. A row of either type must be listed
+			// PrimaryKeys and SecondaryKeys gate the two collapsed item types. A row of either type must be listed
 			// under section, separator and id to be totalled.
-			if (!StringComparer2.pho(itemType, StringTable.GetString(744670)) && !ListContains.qdl(Context.drl, StringJoiner.ConcatThree(sectionKey, StringTable.GetString(744678), itemId)))
+			if (!StringComparer2.pho(itemType, StringTable.GetString(744670)) && !ListContains.qdl(Context.PrimaryKeys, StringJoiner.ConcatThree(sectionKey, StringTable.GetString(744678), itemId)))
 			{
 				continue;
 			}
 			if (!StringComparer2.pho(itemType, StringTable.GetString(744668)))
 			{
-				if (!StringEquality.pmg(itemType, StringTable.GetString(744668)) || !ListContains.qdl(Context.drm, StringJoiner.ConcatThree(sectionKey, StringTable.GetString(744678), itemId)))
+				if (!StringEquality.pmg(itemType, StringTable.GetString(744668)) || !ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(sectionKey, StringTable.GetString(744678), itemId)))
 				{
 					continue;
 				}
 			}
-			// In these dno modes the summed amount is replaced by the calculator's breakdown
+			// In these LayoutType modes the summed amount is replaced by the calculator's breakdown
 			// value. baseAmount is passed at its initial value, because nothing in this method
 			// assigns it.
-			if (Context.dno == ConstantProvider.ohc(3) || Context.dno == ConstantProvider.ohc(2))
+			if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
 			{
 				bool primary = ConstantProvider.ohc(1) != 0;
 				if (hhz == 0)
@@ -323,11 +323,11 @@ internal sealed partial class BackupScanner
 			for (int index = ConstantProvider.ohc(1); index < ListCounter.qdr(records); index += ConstantProvider.ohc(3))
 			{
 				entry = (Hashtable)ListAccess.qdb(records, index);
-				if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741614)) && !ListContains.qdl(Context.drl, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
+				if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741614)) && !ListContains.qdl(Context.PrimaryKeys, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
 				{
 					continue;
 				}
-				if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741598)) && !ListContains.qdl(Context.drm, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
+				if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741598)) && !ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
 				{
 					continue;
 				}
@@ -353,11 +353,11 @@ internal sealed partial class BackupScanner
 				{
 					entry = (Hashtable)ListAccess.qdb(orders, orderIndex);
 					groupName = ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741596)));
-					if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741614)) && !ListContains.qdl(Context.drl, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
+					if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741614)) && !ListContains.qdl(Context.PrimaryKeys, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
 					{
 						continue;
 					}
-					if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741598)) && !ListContains.qdl(Context.drm, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
+					if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741598)) && !ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
 					{
 						continue;
 					}

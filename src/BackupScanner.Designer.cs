@@ -149,13 +149,13 @@ internal sealed partial class BackupScanner
     }
     else
     {
-      enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(Context.dqb));
+      enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(Context.GroupPresets));
       try
       {
         while (EnumeratorMover.opj(enumerator))
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
-          table = (Hashtable)HashtableReader.ppc(Context.dqb, entryKey);
+          table = (Hashtable)HashtableReader.ppc(Context.GroupPresets, entryKey);
           if (KeyChecker.ppa(table, groupKey))
           {
             totalWeight += NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(table, groupKey)));
@@ -177,9 +177,9 @@ internal sealed partial class BackupScanner
       filterKey = ObjectToString.ovo(ListIndexer.qep(filterKeys, filterIndex));
       filterWeight = ConstantProvider.ohe(0);
       filterTotal = ConstantProvider.ohe(0);
-      if (KeyChecker.ppa(Context.dqb, filterKey))
+      if (KeyChecker.ppa(Context.GroupPresets, filterKey))
       {
-        table = (Hashtable)HashtableReader.ppc(Context.dqb, filterKey);
+        table = (Hashtable)HashtableReader.ppc(Context.GroupPresets, filterKey);
         if (recordsOnPage == 0)
         {
           enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(table));
@@ -275,7 +275,7 @@ internal sealed partial class BackupScanner
 
             if (KeyChecker.ppa(lookupTable, StringTable.GetString(324151)))
             {
-              if (Context.doj)
+              if (Context.UseFixedRates)
               {
                 overrideRate = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(lookupTable, StringTable.GetString(324151)))) * ConstantProvider.ohe(108);
               }
@@ -284,11 +284,11 @@ internal sealed partial class BackupScanner
 
           residual = ConstantProvider.ohf(0);
           multiplier = ConstantProvider.ohc(1);
-          if (KeyChecker.ppa(Context.doy, itemId))
+          if (KeyChecker.ppa(Context.ItemLines, itemId))
           {
             if (StringEquality.pmg(itemState, StringTable.GetString(324295)))
             {
-              entryList = (ArrayList)HashtableReader.ppc(Context.doy, itemId);
+              entryList = (ArrayList)HashtableReader.ppc(Context.ItemLines, itemId);
               for (entryIndex = ConstantProvider.ohc(1); entryIndex < ListCounter.qdr(entryList); entryIndex = checked(entryIndex + ConstantProvider.ohc(3)))
               {
                 residual = ConstantProvider.ohf(0);
@@ -308,12 +308,12 @@ internal sealed partial class BackupScanner
                     rangeKind = StringTable.GetString(265400);
                   }
 
-                  if (StringEquality.pmg(ConfigReader.qhb(Context.dsj, itemGroup), StringTable.GetString(265394)) &&
-                      StringEquality.pmg(Context.dng, StringTable.GetString(271349)))
+                  if (StringEquality.pmg(ConfigReader.qhb(Context.Settings, itemGroup), StringTable.GetString(265394)) &&
+                      StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)))
                   {
-                    if (KeyChecker.ppa(Context.dqj, CultureTags.NormalizeCulture(entryCode)))
+                    if (KeyChecker.ppa(Context.AlternateThresholds, CultureTags.NormalizeCulture(entryCode)))
                     {
-                      string minimumText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqj, CultureTags.NormalizeCulture(entryCode)), StringTable.GetString(277974)));
+                      string minimumText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.AlternateThresholds, CultureTags.NormalizeCulture(entryCode)), StringTable.GetString(277974)));
                       if (NumberParser2.ParseFloat(entryValue) < NumberParser2.ParseFloat(minimumText))
                       {
                         continue;
@@ -322,9 +322,9 @@ internal sealed partial class BackupScanner
                   }
                   else
                   {
-                    if (KeyChecker.ppa(Context.dqi, CultureTags.NormalizeCulture(entryCode)))
+                    if (KeyChecker.ppa(Context.Thresholds, CultureTags.NormalizeCulture(entryCode)))
                     {
-                      string minimumText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqi, CultureTags.NormalizeCulture(entryCode)), StringTable.GetString(277974)));
+                      string minimumText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(entryCode)), StringTable.GetString(277974)));
                       if (NumberParser2.ParseFloat(entryValue) < NumberParser2.ParseFloat(minimumText))
                       {
                         continue;
@@ -333,7 +333,7 @@ internal sealed partial class BackupScanner
                   }
 
                   itemEntry = StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId);
-                  if (KeyChecker.ppa(Context.dqm, itemEntry))
+                  if (KeyChecker.ppa(Context.MappedKeys, itemEntry))
                   {
                     if (StringEquality.pmg(entryType, StringTable.GetString(325830)) || StringEquality.pmg(entryType, StringTable.GetString(324047)) ||
                         StringEquality.pmg(entryType, StringTable.GetString(265406)) || StringEquality.pmg(entryType, StringTable.GetString(277962)))
@@ -349,10 +349,10 @@ internal sealed partial class BackupScanner
                   if (KeyChecker.ppa(Context.dpr, filterKey))
                   {
                     if ((StringComparer2.pho(entryType, StringTable.GetString(277962)) ||
-                         ListContains.qdl(Context.drl, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))) &&
+                         ListContains.qdl(Context.PrimaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))) &&
                         (StringComparer2.pho(entryType, StringTable.GetString(282905)) ||
                          StringEquality.pmg(entryType, StringTable.GetString(282905)) &&
-                         ListContains.qdl(Context.drm, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))))
+                         ListContains.qdl(Context.SecondaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))))
                     {
                       matchCount = checked(matchCount + ConstantProvider.ohc(3));
                       if (StringEquality.pmg(unitKind, StringTable.GetString(282882)))
@@ -498,7 +498,7 @@ internal sealed partial class BackupScanner
                       flags = StringAppender.ovq(flags, StringTable.GetString(368701));
                     }
 
-                    categoryLabel = CultureTags.GetCategoryLabel(entryCode, entryType, itemAge, Context.dmn);
+                    categoryLabel = CultureTags.GetCategoryLabel(entryCode, entryType, itemAge, Context.Culture);
                     statusKey = statusResolver.ResolveStatus(detailRow, itemAge, Context, categoryLabel);
                   }
 
@@ -515,12 +515,12 @@ internal sealed partial class BackupScanner
                   ratio = ConstantProvider.ohf(1);
                   size = NumberParser2.ParseDouble(entryValue);
                   threshold = ConstantProvider.ohf(116);
-                  if (StringEquality.pmg(ConfigReader.qhb(Context.dsj, itemGroup), StringTable.GetString(265394)) &&
-                      StringEquality.pmg(Context.dng, StringTable.GetString(271349)))
+                  if (StringEquality.pmg(ConfigReader.qhb(Context.Settings, itemGroup), StringTable.GetString(265394)) &&
+                      StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)))
                   {
-                    if (KeyChecker.ppa(Context.dqj, CultureTags.NormalizeCulture(entryCode)))
+                    if (KeyChecker.ppa(Context.AlternateThresholds, CultureTags.NormalizeCulture(entryCode)))
                     {
-                      string thresholdText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqj, CultureTags.NormalizeCulture(entryCode)), StringTable.GetString(368667)));
+                      string thresholdText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.AlternateThresholds, CultureTags.NormalizeCulture(entryCode)), StringTable.GetString(368667)));
                       if (NumberParser2.ParseFloat(thresholdText) > ConstantProvider.ohf(0))
                       {
                         threshold = NumberParser2.ParseFloat(thresholdText);
@@ -529,9 +529,9 @@ internal sealed partial class BackupScanner
                   }
                   else
                   {
-                    if (KeyChecker.ppa(Context.dqi, CultureTags.NormalizeCulture(entryCode)))
+                    if (KeyChecker.ppa(Context.Thresholds, CultureTags.NormalizeCulture(entryCode)))
                     {
-                      string thresholdText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqi, CultureTags.NormalizeCulture(entryCode)), StringTable.GetString(368667)));
+                      string thresholdText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(entryCode)), StringTable.GetString(368667)));
                       if (NumberParser2.ParseFloat(thresholdText) > ConstantProvider.ohf(0))
                       {
                         threshold = NumberParser2.ParseFloat(thresholdText);
@@ -539,7 +539,7 @@ internal sealed partial class BackupScanner
                     }
                   }
 
-                  measurementSet.kwm(entryCode, Context.dmn, size, NumberParser2.ParseDouble(entryFactor), threshold, ref measured, itemGroup);
+                  measurementSet.kwm(entryCode, Context.Culture, size, NumberParser2.ParseDouble(entryFactor), threshold, ref measured, itemGroup);
                   adjustment = ConstantProvider.ohf(1);
                   adjustment = CultureTags.efu(entryCode, filterKey, entryType, Context);
                   scale = baseValue * ConstantProvider.ohf(127) / (size * size) * ratio * adjustment;
@@ -551,10 +551,10 @@ internal sealed partial class BackupScanner
                   }
 
                   if ((StringComparer2.pho(entryType, StringTable.GetString(277962)) ||
-                       ListContains.qdl(Context.drl, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))) &&
+                       ListContains.qdl(Context.PrimaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))) &&
                       (StringComparer2.pho(entryType, StringTable.GetString(282905)) ||
                        StringEquality.pmg(entryType, StringTable.GetString(282905)) &&
-                       ListContains.qdl(Context.drm, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))))
+                       ListContains.qdl(Context.SecondaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))))
                   {
                     table = cultureTags.efh(itemId, entryId, entryCode, entryValue, entryType, itemAge);
                     percentA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(370651))));
@@ -567,7 +567,7 @@ internal sealed partial class BackupScanner
                       detailRow = (Hashtable)ListAccess.qdb(detailRows, ConstantProvider.ohc(1));
                     }
 
-                    if (StringEquality.pmg(Context.dng, StringTable.GetString(369749)))
+                    if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(369749)))
                     {
                       valueB = ConstantProvider.ohf(0);
                       valueA = ConstantProvider.ohf(0);
@@ -586,7 +586,7 @@ internal sealed partial class BackupScanner
                         keyParts[ConstantProvider.ohc(13)] = IntToString.pvz(ref periodNumber);
                         periodKey = StringJoiner2.pke(keyParts);
                         periodAmount = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(entry, periodIndex)));
-                        if (Context.dno == ConstantProvider.ohc(3) || Context.dno == ConstantProvider.ohc(2))
+                        if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
                         {
                           noRecords = ConstantProvider.ohc(1) != 0;
                           if (recordsOnPage == 0)
@@ -609,11 +609,11 @@ internal sealed partial class BackupScanner
                         valueC = periodAmount * (percentC / ConstantProvider.ohf(6));
                         periodNet = periodAmount - valueB - valueA - valueC;
                         periodNet = scale * periodNet;
-                        divisor = (int)HashtableReader.ppc(Context.dqk, filterKey);
+                        divisor = (int)HashtableReader.ppc(Context.SectionCounts, filterKey);
                         periodNet = periodNet / (float)divisor * filterWeight;
                         table = DictionaryGetter2.qgt(netByStatus, statusKey);
                         UpdateTotal(ref table, columnKey, periodNet);
-                        if (KeyChecker.ppa(Context.dpd, periodKey))
+                        if (KeyChecker.ppa(Context.ColumnValues, periodKey))
                         {
                           code = "";
                           codePrefix = "";
@@ -621,9 +621,9 @@ internal sealed partial class BackupScanner
                           detailB = "";
                           detailC = "";
                           detailState = "";
-                          if (KeyChecker.ppa(Context.dpf, periodKey))
+                          if (KeyChecker.ppa(Context.ColumnSources, periodKey))
                           {
-                            code = ObjectToString.ovo(HashtableReader.ppc(Context.dpf, periodKey));
+                            code = ObjectToString.ovo(HashtableReader.ppc(Context.ColumnSources, periodKey));
                             char[] separators = new char[ConstantProvider.ohc(3)];
                             separators[ConstantProvider.ohc(1)] = (char)ConstantProvider.ohc(115);
                             codeParts = StringSplitter.qgj(code, separators);
@@ -654,7 +654,7 @@ internal sealed partial class BackupScanner
                             detailState = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(324574)));
                           }
 
-                          valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.dpd, periodKey)));
+                          valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.ColumnValues, periodKey)));
                           valueB = checked(cultureTags.efa(periodNet, valueC, percentA, entryCode, percentC, percentB, code, codePrefix, entryFactor, detailA, detailB, detailC, detailState, entryType,
                             periodIndex - ConstantProvider.ohc(18), ListCounter.qdr(entry) - ConstantProvider.ohc(15)));
                           periodSum = periodSum + valueB;
@@ -702,7 +702,7 @@ internal sealed partial class BackupScanner
                           keyParts[ConstantProvider.ohc(13)] = IntToString.pvz(ref periodNumber);
                           categoryKey = StringJoiner2.pke(keyParts);
                           periodAmount = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(entry, categoryIndex)));
-                          if (Context.dno == ConstantProvider.ohc(3) || Context.dno == ConstantProvider.ohc(2))
+                          if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
                           {
                             noRecords2 = ConstantProvider.ohc(1) != 0;
                             if (recordsOnPage == 0)
@@ -725,12 +725,12 @@ internal sealed partial class BackupScanner
                           valueC = periodAmount * (percentC / ConstantProvider.ohf(6));
                           categoryNet = periodAmount - valueB - valueA - valueC;
                           categoryNet = scale * categoryNet;
-                          categoryDivisor = (int)HashtableReader.ppc(Context.dqk, filterKey);
+                          categoryDivisor = (int)HashtableReader.ppc(Context.SectionCounts, filterKey);
                           categoryNet = categoryNet / (float)categoryDivisor * filterWeight;
                           UpdateTotal(ref categoryBase, categoryColumn, categoryNet);
-                          if (KeyChecker.ppa(Context.dpd, categoryKey))
+                          if (KeyChecker.ppa(Context.ColumnValues, categoryKey))
                           {
-                            valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.dpd, categoryKey)));
+                            valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.ColumnValues, categoryKey)));
                             periodSum = cultureTags.efa(categoryNet, valueC, percentA, entryCode, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", ConstantProvider.ohc(1), ConstantProvider.ohc(1));
                             periodSum = periodSum / categoryNet;
                             periodSum = periodSum - cultureTags.efb(entryType, categoryCode);
@@ -759,7 +759,7 @@ internal sealed partial class BackupScanner
                     ratio = ConstantProvider.ohf(1);
                     weight = ConstantProvider.ohf(0);
                     rate = ConstantProvider.ohf(0);
-                    if (Context.dno == ConstantProvider.ohc(3) || Context.dno == ConstantProvider.ohc(2))
+                    if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
                     {
                       noRecords3 = ConstantProvider.ohc(1) != 0;
                       if (recordsOnPage == 0)
@@ -835,11 +835,11 @@ internal sealed partial class BackupScanner
                     scaledAmount = scaledAmount - valueC - valueB - valueA;
                     residual = scaledAmount;
                     units = ConstantProvider.ohc(1);
-                    if (StringEquality.pmg(Context.dng, StringTable.GetString(271349)) && Context.doo)
+                    if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)) && Context.UseAlternate)
                     {
-                      if (DictionaryContains.qir(Context.dsr, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId)))
+                      if (DictionaryContains.qir(Context.LineCounts, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId)))
                       {
-                        units = DictionaryReader.qiv(Context.dsr, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId));
+                        units = DictionaryReader.qiv(Context.LineCounts, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId));
                       }
                       else
                       {
@@ -896,7 +896,7 @@ internal sealed partial class BackupScanner
                     amount = amount - valueC - valueB - valueA;
                     ReduceTotal(ref remainderRaw, columnKey, amount);
                     UpdateTotal(ref remainderTotals, columnKey, amount);
-                    if (StringEquality.pmg(Context.dng, StringTable.GetString(271349)))
+                    if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)))
                     {
                       RuleEvaluator.AllocateCharges(itemId, entryId, entryCode, columnKey, unitKind, ratio, rate, percentA, percentB, percentC, Context, entry, ref allocations, ConstantProvider.ohc(1) != 0);
                     }
@@ -907,14 +907,14 @@ internal sealed partial class BackupScanner
                     UpdateTotal(ref weightTotals, columnKey, weight);
                     UpdateTotal(ref weightCurrent, columnKey, weight);
                     ReduceTotal(ref baseRaw, columnKey, amount);
-                    if (StringEquality.pmg(Context.dng, StringTable.GetString(271349)) && Context.doo)
+                    if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)) && Context.UseAlternate)
                     {
-                      if (StringEquality.pmg(ConfigReader.qhb(Context.dsl, FormatJoiner.phc(itemId, StringTable.GetString(324215), entryId, StringTable.GetString(385864))), StringTable.GetString(385787)))
+                      if (StringEquality.pmg(ConfigReader.qhb(Context.Overrides, FormatJoiner.phc(itemId, StringTable.GetString(324215), entryId, StringTable.GetString(385864))), StringTable.GetString(385787)))
                       {
                         ReduceTotal(ref eligibleRaw, columnKey, amount);
                       }
 
-                      if (StringEquality.pmg(ConfigReader.qhb(Context.dsl, FormatJoiner.phc(itemId, StringTable.GetString(324215), entryId, StringTable.GetString(385864))), StringTable.GetString(385787)) &&
+                      if (StringEquality.pmg(ConfigReader.qhb(Context.Overrides, FormatJoiner.phc(itemId, StringTable.GetString(324215), entryId, StringTable.GetString(385864))), StringTable.GetString(385787)) &&
                           !CultureTags.IsKnownAlias(entryCode))
                       {
                         ReduceTotal(ref specialRaw, columnKey, amount);
@@ -935,7 +935,7 @@ internal sealed partial class BackupScanner
                           {
                             if ((StringEquality.pmg(CultureTags.NormalizeCulture(entryCode), StringTable.GetString(385609)) ||
                                  StringEquality.pmg(CultureTags.NormalizeCulture(entryCode), StringTable.GetString(385584))) &&
-                                (StringEquality.pmg(Context.dmn, StringTable.GetString(385509)) || StringEquality.pmg(Context.dmn, StringTable.GetString(324126))) &&
+                                (StringEquality.pmg(Context.Culture, StringTable.GetString(385509)) || StringEquality.pmg(Context.Culture, StringTable.GetString(324126))) &&
                                 NumberParser2.ParseInt(itemAge) < ConstantProvider.ohc(16))
                             {
                               ReduceTotal(ref eligibleRaw, columnKey, amount);
@@ -972,7 +972,7 @@ internal sealed partial class BackupScanner
 
                     if (StringEquality.pmg(entryType, StringTable.GetString(325863)) || StringEquality.pmg(entryType, StringTable.GetString(325859)) ||
                         StringEquality.pmg(entryType, StringTable.GetString(385402)) || StringEquality.pmg(entryType, StringTable.GetString(385743)) ||
-                        StringEquality.pmg(Context.dng, StringTable.GetString(271349)) && StringEquality.pmg(entryType, StringTable.GetString(282905)) && Context.doo)
+                        StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)) && StringEquality.pmg(entryType, StringTable.GetString(282905)) && Context.UseAlternate)
                     {
                       ReduceTotal(ref typedRaw, columnKey, amount);
                     }
@@ -980,7 +980,7 @@ internal sealed partial class BackupScanner
                     {
                       if (StringEquality.pmg(entryType, StringTable.GetString(325830)) || StringEquality.pmg(entryType, StringTable.GetString(324047)) ||
                           StringEquality.pmg(entryType, StringTable.GetString(265406)) ||
-                          StringEquality.pmg(entryType, StringTable.GetString(277962)) && StringEquality.pmg(Context.dng, StringTable.GetString(271349)) && Context.doo)
+                          StringEquality.pmg(entryType, StringTable.GetString(277962)) && StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)) && Context.UseAlternate)
                       {
                         ReduceTotal(ref otherRaw, columnKey, amount);
                       }
@@ -1028,7 +1028,7 @@ internal sealed partial class BackupScanner
                     ratio = ConstantProvider.ohf(1);
                     weight = ConstantProvider.ohf(0);
                     altRate = ConstantProvider.ohf(0);
-                    if (Context.dno == ConstantProvider.ohc(142))
+                    if (Context.LayoutType == ConstantProvider.ohc(142))
                     {
                       noRecords4 = ConstantProvider.ohc(1) != 0;
                       if (recordsOnPage == 0)
@@ -1065,10 +1065,10 @@ internal sealed partial class BackupScanner
                   }
 
                   if ((StringComparer2.pho(entryType, StringTable.GetString(277962)) ||
-                       ListContains.qdl(Context.drl, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))) &&
+                       ListContains.qdl(Context.PrimaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))) &&
                       (StringComparer2.pho(entryType, StringTable.GetString(282905)) ||
                        StringEquality.pmg(entryType, StringTable.GetString(282905)) &&
-                       ListContains.qdl(Context.drm, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))))
+                       ListContains.qdl(Context.SecondaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))))
                   {
                     UpdateTotal(ref residualTotals, columnKey, residual);
                     UpdateTotal(ref residualCurrent, columnKey, residual);
@@ -1131,9 +1131,9 @@ internal sealed partial class BackupScanner
               }
 
               HashtableClearer.qev(factorCurrent);
-              ProcessRecord(Context.doz, ref recordTotalsA, itemId, itemState, filterKey, itemGroup, groupKey, itemAge, unitKind, baseValue, columnKey, overrideRate);
-              ProcessRecord(Context.dpa, ref recordTotalsB, itemId, itemState, filterKey, itemGroup, groupKey, itemAge, unitKind, baseValue, columnKey, overrideRate);
-              ProcessRecord(Context.dpb, ref recordTotalsC, itemId, itemState, filterKey, itemGroup, groupKey, itemAge, unitKind, baseValue, columnKey, overrideRate);
+              ProcessRecord(Context.FirstGroupFilter, ref recordTotalsA, itemId, itemState, filterKey, itemGroup, groupKey, itemAge, unitKind, baseValue, columnKey, overrideRate);
+              ProcessRecord(Context.SecondGroupFilter, ref recordTotalsB, itemId, itemState, filterKey, itemGroup, groupKey, itemAge, unitKind, baseValue, columnKey, overrideRate);
+              ProcessRecord(Context.ThirdGroupFilter, ref recordTotalsC, itemId, itemState, filterKey, itemGroup, groupKey, itemAge, unitKind, baseValue, columnKey, overrideRate);
               continue;
             }
           }
@@ -1147,25 +1147,25 @@ internal sealed partial class BackupScanner
               {
                 detailRow = (Hashtable)ListAccess.qdb(detailRows, rowIndex);
                 if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(324241))), StringTable.GetString(277962)) &&
-                    !ListContains.qdl(Context.drl, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId)))
+                    !ListContains.qdl(Context.PrimaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId)))
                 {
                   continue;
                 }
 
                 if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(324241))), StringTable.GetString(282905)) &&
-                    !ListContains.qdl(Context.drm, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId)))
+                    !ListContains.qdl(Context.SecondaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId)))
                 {
                   continue;
                 }
 
                 entryValue = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(324229)));
                 string rowGroup = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(324285)));
-                if (StringEquality.pmg(ConfigReader.qhb(Context.dsj, itemGroup), StringTable.GetString(265394)) &&
-                    StringEquality.pmg(Context.dng, StringTable.GetString(271349)))
+                if (StringEquality.pmg(ConfigReader.qhb(Context.Settings, itemGroup), StringTable.GetString(265394)) &&
+                    StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)))
                 {
-                  if (KeyChecker.ppa(Context.dqj, CultureTags.NormalizeCulture(rowGroup)))
+                  if (KeyChecker.ppa(Context.AlternateThresholds, CultureTags.NormalizeCulture(rowGroup)))
                   {
-                    string rowMinimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqj, CultureTags.NormalizeCulture(rowGroup)), StringTable.GetString(277974)));
+                    string rowMinimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.AlternateThresholds, CultureTags.NormalizeCulture(rowGroup)), StringTable.GetString(277974)));
                     if (NumberParser2.ParseFloat(entryValue) < NumberParser2.ParseFloat(rowMinimum) && NumberParser2.ParseFloat(entryValue) > ConstantProvider.ohe(0))
                     {
                       continue;
@@ -1174,9 +1174,9 @@ internal sealed partial class BackupScanner
                 }
                 else
                 {
-                  if (KeyChecker.ppa(Context.dqi, CultureTags.NormalizeCulture(rowGroup)))
+                  if (KeyChecker.ppa(Context.Thresholds, CultureTags.NormalizeCulture(rowGroup)))
                   {
-                    string rowMinimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqi, CultureTags.NormalizeCulture(rowGroup)), StringTable.GetString(277974)));
+                    string rowMinimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(rowGroup)), StringTable.GetString(277974)));
                     if (NumberParser2.ParseFloat(entryValue) < NumberParser2.ParseFloat(rowMinimum) && NumberParser2.ParseFloat(entryValue) > ConstantProvider.ohe(0))
                     {
                       continue;
@@ -1289,7 +1289,7 @@ internal sealed partial class BackupScanner
       }
 
       HashtableClearer.qev(otherRaw);
-      if (StringEquality.pmg(Context.dng, StringTable.GetString(369749)))
+      if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(369749)))
       {
         enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(eligibleRaw));
         try
@@ -1313,7 +1313,7 @@ internal sealed partial class BackupScanner
         HashtableClearer.qev(eligibleRaw);
       }
 
-      if (StringEquality.pmg(Context.dng, StringTable.GetString(271349)))
+      if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)))
       {
         enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(eligibleRaw));
         try
@@ -2128,7 +2128,7 @@ internal sealed partial class BackupScanner
 
       HashtableClearer.qev(weightedOffset);
       HashtableClearer.qev(weightedBase);
-      if (StringEquality.pmg(Context.dng, StringTable.GetString(271349)))
+      if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)))
       {
         for (columnIndex = ConstantProvider.ohc(1); columnIndex < ListCounter.qdr(ColumnKeys); columnIndex = checked(columnIndex + ConstantProvider.ohc(3)))
         {
@@ -2329,7 +2329,7 @@ internal sealed partial class BackupScanner
     }
 
     HashtableWriter.qbp(GroupData, StringTable.GetString(334329), table);
-    if (StringEquality.pmg(Context.dng, StringTable.GetString(271349)))
+    if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)))
     {
       for (normalizeIndex = ConstantProvider.ohc(1); normalizeIndex < ListCounter.qdr(ColumnKeys); normalizeIndex = checked(normalizeIndex + ConstantProvider.ohc(3)))
       {
@@ -2720,17 +2720,17 @@ internal sealed partial class BackupScanner
 
     HashtableWriter.qbp(GroupData, StringTable.GetString(332968), table);
     table = HashtableFactory.qer();
-    if (StringEquality.pmg(Context.dng, StringTable.GetString(271349)) && Context.doo)
+    if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)) && Context.UseAlternate)
     {
       valueA = ConstantProvider.ohf(0);
       target = HashtableFactory.qer();
-      sectionEnumerator = Context.drq.Keys.GetEnumerator();
+      sectionEnumerator = Context.SectionAllocations.Keys.GetEnumerator();
       try
       {
         while (bph.syj(ref sectionEnumerator))
         {
           string sectionKey = bpg.syh(ref sectionEnumerator);
-          pairEnumerator = Context.drq[sectionKey].Keys.GetEnumerator();
+          pairEnumerator = Context.SectionAllocations[sectionKey].Keys.GetEnumerator();
           try
           {
             while (DoubleKeyMover.sxv(ref pairEnumerator))
@@ -2740,15 +2740,15 @@ internal sealed partial class BackupScanner
               pairSeparators[ConstantProvider.ohc(1)] = (char)ConstantProvider.ohc(109);
               string[] pairParts = StringSplitter.qgj(pairKey, pairSeparators);
               if (StringEquality.pmg(pairParts[ConstantProvider.ohc(1)], LabelKey) && StringEquality.pmg(pairParts[ConstantProvider.ohc(3)], SubtotalKey) &&
-                  DictionaryValueMatches.sxt(Context.drq[sectionKey][pairKey], breakdownKey))
+                  DictionaryValueMatches.sxt(Context.SectionAllocations[sectionKey][pairKey], breakdownKey))
               {
-                valueEnumerator = SelfInstanceHolder154.qyn(SelfInstanceHolder153.qyl(Context.drq[sectionKey][pairKey][breakdownKey]));
+                valueEnumerator = SelfInstanceHolder154.qyn(SelfInstanceHolder153.qyl(Context.SectionAllocations[sectionKey][pairKey][breakdownKey]));
                 try
                 {
                   while (SelfInstanceHolder156.qyr(ref valueEnumerator))
                   {
                     string valueKey = SelfInstanceHolder155.qyp(ref valueEnumerator);
-                    double count = SelfInstanceHolder022.qoj(Context.drq[sectionKey][pairKey][breakdownKey], valueKey);
+                    double count = SelfInstanceHolder022.qoj(Context.SectionAllocations[sectionKey][pairKey][breakdownKey], valueKey);
                     ReduceTotal(ref target, valueKey, count);
                   }
                 }
@@ -2824,17 +2824,17 @@ internal sealed partial class BackupScanner
 
     HashtableWriter.qbp(GroupData, StringTable.GetString(332870), table);
     table = HashtableFactory.qer();
-    if (StringEquality.pmg(Context.dng, StringTable.GetString(271349)) && Context.doo)
+    if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)) && Context.UseAlternate)
     {
       valueA = ConstantProvider.ohf(0);
       target = HashtableFactory.qer();
-      sectionEnumerator = Context.drq.Keys.GetEnumerator();
+      sectionEnumerator = Context.SectionAllocations.Keys.GetEnumerator();
       try
       {
         while (bph.syj(ref sectionEnumerator))
         {
           string sectionKey = bpg.syh(ref sectionEnumerator);
-          pairEnumerator = Context.drq[sectionKey].Keys.GetEnumerator();
+          pairEnumerator = Context.SectionAllocations[sectionKey].Keys.GetEnumerator();
           try
           {
             while (DoubleKeyMover.sxv(ref pairEnumerator))
@@ -2844,15 +2844,15 @@ internal sealed partial class BackupScanner
               pairSeparators[ConstantProvider.ohc(1)] = (char)ConstantProvider.ohc(109);
               string[] pairParts = StringSplitter.qgj(pairKey, pairSeparators);
               if (StringEquality.pmg(pairParts[ConstantProvider.ohc(1)], LabelKey) && StringEquality.pmg(pairParts[ConstantProvider.ohc(3)], SubtotalKey) &&
-                  DictionaryValueMatches.sxt(Context.drq[sectionKey][pairKey], breakdownKey))
+                  DictionaryValueMatches.sxt(Context.SectionAllocations[sectionKey][pairKey], breakdownKey))
               {
-                valueEnumerator = SelfInstanceHolder154.qyn(SelfInstanceHolder153.qyl(Context.drq[sectionKey][pairKey][breakdownKey]));
+                valueEnumerator = SelfInstanceHolder154.qyn(SelfInstanceHolder153.qyl(Context.SectionAllocations[sectionKey][pairKey][breakdownKey]));
                 try
                 {
                   while (SelfInstanceHolder156.qyr(ref valueEnumerator))
                   {
                     string valueKey = SelfInstanceHolder155.qyp(ref valueEnumerator);
-                    double count = SelfInstanceHolder022.qoj(Context.drq[sectionKey][pairKey][breakdownKey], valueKey);
+                    double count = SelfInstanceHolder022.qoj(Context.SectionAllocations[sectionKey][pairKey][breakdownKey], valueKey);
                     ReduceTotal(ref target, valueKey, count);
                   }
                 }
@@ -2976,7 +2976,7 @@ internal sealed partial class BackupScanner
     }
 
     HashtableWriter.qbp(GroupData, StringTable.GetString(338896), table);
-    if (StringEquality.pmg(Context.dng, StringTable.GetString(271349)))
+    if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)))
     {
       table = HashtableFactory.qer();
       enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(remainderScaled));
@@ -3196,7 +3196,7 @@ internal sealed partial class BackupScanner
 
     HashtableWriter.qbp(GroupData, StringTable.GetString(436795), table);
     table = HashtableFactory.qer();
-    if (StringEquality.pmg(Context.dng, StringTable.GetString(369749)))
+    if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(369749)))
     {
       table = HashtableFactory.qer();
       enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(remainderScaled));

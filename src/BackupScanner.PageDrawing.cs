@@ -36,26 +36,26 @@ internal sealed partial class BackupScanner
 		string[] styles = null;
 		// The unit text is built before the label arrays, because three labels in the first layout
 		// embed it.
-		string unit = SelfInstanceHolder082.qsz(ref this.Context.dnn);
+		string unit = SelfInstanceHolder082.qsz(ref this.Context.SegmentLength);
 		unit = StringAppender.ovq(unit, StringTable.GetString(253761));
 		string totalLabel = StringTable.GetString(253720);
-		// The later check takes precedence: when both dop and doo are set, the dop label is used.
-		if (this.Context.doo)
+		// The later check takes precedence: when both AlternateRate and UseAlternate are set, the AlternateRate label is used.
+		if (this.Context.UseAlternate)
 		{
 			totalLabel = StringTable.GetString(253710);
 		}
-		if (this.Context.dop)
+		if (this.Context.AlternateRate)
 		{
 			totalLabel = StringTable.GetString(253705);
 		}
 		// The two layouts differ in their trailing rows. In both, labels, keys, formats and styles
 		// are read at the same row index, so a row added to one array has to be added at the same
 		// position in the others.
-		if (StringEquality.pmg(this.Context.dng, StringTable.GetString(253700)))
+		if (StringEquality.pmg(this.Context.ReportMode, StringTable.GetString(253700)))
 		{
-			if (this.Context.doo)
+			if (this.Context.UseAlternate)
 			{
-				// With doo set, the unit is blanked, so the labels that embed it show no unit
+				// With UseAlternate set, the unit is blanked, so the labels that embed it show no unit
 				// text.
 				unit = "";
 			}
@@ -284,7 +284,7 @@ internal sealed partial class BackupScanner
 		x = x + labelWidth + columnWidth / ConstantProvider.ohe(157);
 		// The first page stores the column list in GroupData under a fixed key. Later pages read
 		// it back, so every page prints the same columns in the same order.
-		if (!this.Context.doa)
+		if (!this.Context.UseStoredPages)
 		{
 			HashtableWriter.qbp(this.GroupData, StringTable.GetString(211570), SelfInstanceHolder043.qpz(this.ColumnKeys));
 		}
@@ -427,11 +427,11 @@ internal sealed partial class BackupScanner
 			}
 			this.CurrentY += this.LineHeight;
 		}
-		// Records are written only on the pass that stored the column list, and only when doc is
+		// Records are written only on the pass that stored the column list, and only when CollectExportRows is
 		// set.
-		if (!this.Context.doa)
+		if (!this.Context.UseStoredPages)
 		{
-			if (this.Context.doc)
+			if (this.Context.CollectExportRows)
 			{
 				this.WriteRecords();
 				// On this pass the same records are written a second time under another table

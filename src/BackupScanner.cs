@@ -194,7 +194,7 @@ internal sealed partial class BackupScanner
         {
             Prompter.ReadIntSetting(ref PassIndex, StringTable.GetString(151808), "");
         }
-        continuesFromPrevious = Context.doa;
+        continuesFromPrevious = Context.UseStoredPages;
         if (cacheTables.Count == 0)
         {
             RefreshCache();
@@ -216,7 +216,7 @@ internal sealed partial class BackupScanner
             return;
         }
 
-        // Context.doa picks the path. When it is false, rows are built from the cached tables and
+        // Context.UseStoredPages picks the path. When it is false, rows are built from the cached tables and
         // snapshotted into PageRecords. When it is true, the snapshots are replayed in RecordIndex
         // order without reading the tables again.
         if (!continuesFromPrevious)
@@ -320,7 +320,7 @@ internal sealed partial class BackupScanner
                                 && LabelKey != StringTable.GetString(233227))
                             {
                                 RecordIndex++;
-                                Context.dnq++;
+                                Context.PageCounter++;
                             }
                             if (hasValues
                                 && !PageRecords.ContainsKey(RecordIndex)
@@ -395,14 +395,14 @@ internal sealed partial class BackupScanner
             needsHeader = false;
             pageBreakPending = false;
             recordsOnPage = 0;
-            Context.dnq++;
+            Context.PageCounter++;
             return;
         }
 
         // RecordIndex is raised before the lookup, so the replay reads keys 1, 2, 3… to match how
         // they were stored.
         RecordIndex++;
-        Context.dnq++;
+        Context.PageCounter++;
         if (RecordIndex == 1)
         {
             IsFirstPage = false;
@@ -462,7 +462,7 @@ internal sealed partial class BackupScanner
         // On the first pass the label key is saved into GroupData. On a replay it is read back
         // from the snapshot. If a replayed snapshot lacks it, a fixed label is used and only the
         // header is drawn.
-        if (!Context.doa && !GroupData.ContainsKey(StringTable.GetString(231029)))
+        if (!Context.UseStoredPages && !GroupData.ContainsKey(StringTable.GetString(231029)))
         {
             GroupData[StringTable.GetString(231029)] = LabelKey;
         }
@@ -481,7 +481,7 @@ internal sealed partial class BackupScanner
         sumHeight = size.Height;
         rowHeight = size.Height;
         // gqc draws the header and returns the new Y, so the rows below start under it.
-        CurrentY = Context.dtl.gqc(StringTable.GetString(230624) + LabelKey + StringTable.GetString(230591), b, BodyFont, HeaderFont, HeaderBrush, AccentBrush, GridPen, CurrentY, RecordIndex, false);
+        CurrentY = Context.TitlePrinter.gqc(StringTable.GetString(230624) + LabelKey + StringTable.GetString(230591), b, BodyFont, HeaderFont, HeaderBrush, AccentBrush, GridPen, CurrentY, RecordIndex, false);
         format.Alignment = StringAlignment.Near;
         if (missingLabel)
         {
@@ -493,7 +493,7 @@ internal sealed partial class BackupScanner
         {
             float total = 0f;
             // On the first row name the total comes from Context.dnv. Later row names sum that
-            // name's column over every row in Context.dqb that has it, e.g. 12.5 + 7.5 = 20.
+            // name's column over every row in Context.GroupPresets that has it, e.g. 12.5 + 7.5 = 20.
             if (recordsOnPage == 0)
             {
                 total = Context.dnv;
@@ -506,9 +506,9 @@ internal sealed partial class BackupScanner
             }
             else
             {
-                foreach (string key in Context.dqb.Keys)
+                foreach (string key in Context.GroupPresets.Keys)
                 {
-                    Hashtable row = (Hashtable)Context.dqb[key];
+                    Hashtable row = (Hashtable)Context.GroupPresets[key];
                     if (row.ContainsKey(currentRowName))
                     {
                         total += NumberParser2.ParseFloat(Convert.ToString(row[currentRowName]));
@@ -548,7 +548,7 @@ internal sealed partial class BackupScanner
         x += size.Width;
         // Like the label key, the supplier key is saved on the first pass and restored on a
         // replay.
-        if (!Context.doa && !GroupData.ContainsKey(StringTable.GetString(237462)))
+        if (!Context.UseStoredPages && !GroupData.ContainsKey(StringTable.GetString(237462)))
         {
             GroupData[StringTable.GetString(237462)] = SubtotalKey;
         }

@@ -135,20 +135,20 @@ internal sealed partial class ConfigEntryProcessor
             // holds but the category is absent from the primary limits, no limit is checked at
             // all, not even a secondary one.
             bool settingMatches = StringEquality.AreEqual(ConfigReader.Read(Context.Settings, settingKey), StringTable.GetString(570264));
-            if (settingMatches && StringEquality.AreEqual(Context.Mode, StringTable.GetString(570262)))
+            if (settingMatches && StringEquality.AreEqual(Context.ReportMode, StringTable.GetString(570262)))
             {
-                if (KeyChecker.ContainsKey(Context.PrimaryLimits, CultureTags.NormalizeCulture(category)))
+                if (KeyChecker.ContainsKey(Context.AlternateThresholds, CultureTags.NormalizeCulture(category)))
                 {
-                    string limit = ObjectToString.Convert(HashtableReader.GetItem((Hashtable)HashtableReader.GetItem(Context.PrimaryLimits, CultureTags.NormalizeCulture(category)), StringTable.GetString(570259)));
+                    string limit = ObjectToString.Convert(HashtableReader.GetItem((Hashtable)HashtableReader.GetItem(Context.AlternateThresholds, CultureTags.NormalizeCulture(category)), StringTable.GetString(570259)));
                     if (NumberParser2.ParseFloat(amountText) < NumberParser2.ParseFloat(limit))
                     {
                         continue;
                     }
                 }
             }
-            else if (KeyChecker.ContainsKey(Context.SecondaryLimits, CultureTags.NormalizeCulture(category)))
+            else if (KeyChecker.ContainsKey(Context.Thresholds, CultureTags.NormalizeCulture(category)))
             {
-                string limit = ObjectToString.Convert(HashtableReader.GetItem((Hashtable)HashtableReader.GetItem(Context.SecondaryLimits, CultureTags.NormalizeCulture(category)), StringTable.GetString(570259)));
+                string limit = ObjectToString.Convert(HashtableReader.GetItem((Hashtable)HashtableReader.GetItem(Context.Thresholds, CultureTags.NormalizeCulture(category)), StringTable.GetString(570259)));
                 if (NumberParser2.ParseFloat(amountText) < NumberParser2.ParseFloat(limit))
                 {
                     continue;
@@ -157,7 +157,7 @@ internal sealed partial class ConfigEntryProcessor
             string entryKey = StringJoiner.ConcatThree(groupKey, StringTable.GetString(570252), itemId);
             // The override check must come before tierLabel and the filters below, since they read
             // the rewritten status.
-            if (KeyChecker.ContainsKey(Context.OverrideKeys, entryKey))
+            if (KeyChecker.ContainsKey(Context.MappedKeys, entryKey))
             {
                 if (StringEquality.AreEqual(status, StringTable.GetString(570230)) || StringEquality.AreEqual(status, StringTable.GetString(570228)) || StringEquality.AreEqual(status, StringTable.GetString(570226)) || StringEquality.AreEqual(status, StringTable.GetString(570171)))
                 {
@@ -229,7 +229,7 @@ internal sealed partial class ConfigEntryProcessor
             }
             // The breakdown result replaces the summed amount. ConfigMode 0 chooses a different
             // fullBreakdown flag.
-            if (Context.Level == ConstantProvider.GetInt(3) || Context.Level == ConstantProvider.GetInt(2))
+            if (Context.LayoutType == ConstantProvider.GetInt(3) || Context.LayoutType == ConstantProvider.GetInt(2))
             {
                 bool fullBreakdown = ConstantProvider.GetInt(1) != 0;
                 if (ConfigMode == 0)

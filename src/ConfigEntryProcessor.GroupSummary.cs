@@ -110,12 +110,12 @@ internal sealed partial class ConfigEntryProcessor
         if (!KeyChecker.ppa(Context.dqh, groupKey)) return;
         ListClearer.qet(PendingRows);
         ListClearer.qet(GroupNames);
-        // GroupNames is rebuilt from the keys of Context.dqf[groupKey], in the sorted key order of
+        // GroupNames is rebuilt from the keys of Context.ScenarioResults[groupKey], in the sorted key order of
         // the SortedDictionary. The ConfigMode - ohc(3) index used for single-group scope relies
         // on that order being the same on every call.
-        if (KeyChecker.ppa(Context.dqf, groupKey))
+        if (KeyChecker.ppa(Context.ScenarioResults, groupKey))
         {
-            SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.dqf, groupKey);
+            SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.ScenarioResults, groupKey);
             SortedDictionary<string, Hashtable>.KeyCollection.Enumerator groupEnum = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(groups));
             try
             {
@@ -158,9 +158,9 @@ internal sealed partial class ConfigEntryProcessor
             // still processed. scopeLabel takes the fixed 237184 label in this mode.
             if (ConfigMode == 0)
             {
-                if (KeyChecker.ppa(Context.dqf, groupKey))
+                if (KeyChecker.ppa(Context.ScenarioResults, groupKey))
                 {
-                    SortedDictionary<string, Hashtable> memberGroups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.dqf, groupKey);
+                    SortedDictionary<string, Hashtable> memberGroups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.ScenarioResults, groupKey);
                     for (int groupIndex = ConstantProvider.ohc(1); groupIndex < ListCounter.qdr(GroupNames); groupIndex = checked(groupIndex + ConstantProvider.ohc(3)))
                     {
                         table = DictionaryGetter2.qgt(memberGroups, ObjectToString.ovo(ListAccess.qdb(GroupNames, groupIndex)));
@@ -171,7 +171,7 @@ internal sealed partial class ConfigEntryProcessor
             }
             else
             {
-                table = DictionaryGetter2.qgt((SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.dqf, groupKey), ObjectToString.ovo(ListAccess.qdb(GroupNames, checked(ConfigMode - ConstantProvider.ohc(3)))));
+                table = DictionaryGetter2.qgt((SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.ScenarioResults, groupKey), ObjectToString.ovo(ListAccess.qdb(GroupNames, checked(ConfigMode - ConstantProvider.ohc(3)))));
                 groupLabel = ObjectToString.ovo(ListAccess.qdb(GroupNames, checked(ConfigMode - ConstantProvider.ohc(3))));
                 scopeLabel = groupLabel;
                 // In single-group mode, a member missing from the chosen group table is skipped
@@ -183,11 +183,11 @@ internal sealed partial class ConfigEntryProcessor
             // divisor of the per-group tables written after the loop.
             CurrentValue += share;
             memberTotal = ConstantProvider.ohe(0);
-            // memberTotal is the sum of all values stored for the member in Context.dqb. A member
+            // memberTotal is the sum of all values stored for the member in Context.GroupPresets. A member
             // without an entry there keeps ohe(0).
-            if (KeyChecker.ppa(Context.dqb, memberKey))
+            if (KeyChecker.ppa(Context.GroupPresets, memberKey))
             {
-                table = (Hashtable)HashtableReader.ppc(Context.dqb, memberKey);
+                table = (Hashtable)HashtableReader.ppc(Context.GroupPresets, memberKey);
                 keys = EnumeratorFactory.qbz(EnumerableSource.qbx(table));
                 try
                 {
@@ -226,14 +226,14 @@ internal sealed partial class ConfigEntryProcessor
                     bool found = (byte)ConstantProvider.ohc(1) != 0;
                     // When the pho test on groupKey and ownerKey holds, ownerKey is replaced by
                     // groupKey if memberKey appears as a key in any group table of
-                    // Context.dqf[groupKey]. The scan stops at the first hit. A rewritten owner
+                    // Context.ScenarioResults[groupKey]. The scan stops at the first hit. A rewritten owner
                     // makes the entry eligible for the per-column breakdown below, but it does not
                     // add to matchCount.
                     if (StringComparer2.pho(groupKey, ownerKey))
                     {
-                        if (KeyChecker.ppa(Context.dqf, groupKey))
+                        if (KeyChecker.ppa(Context.ScenarioResults, groupKey))
                         {
-                            SortedDictionary<string, Hashtable> ownerGroups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.dqf, groupKey);
+                            SortedDictionary<string, Hashtable> ownerGroups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Context.ScenarioResults, groupKey);
                             SortedDictionary<string, Hashtable>.KeyCollection.Enumerator ownerEnum = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(ownerGroups));
                             try
                             {
@@ -279,7 +279,7 @@ internal sealed partial class ConfigEntryProcessor
                     query = StringJoiner2.pke(queryParts);
                     // Without a member-entry row, the entry contributes nothing further.
                     // matchedKeys lists each member with at least one joined entry once. It later
-                    // limits which Context.drp scopes are summed.
+                    // limits which Context.GroupValues scopes are summed.
                     if (!(QueryRunner.eiy(ref rows, query, "") && ListCounter.qdr(rows) > ConstantProvider.ohc(1))) continue;
                     CurrentRow = (Hashtable)ListAccess.qdb(rows, ConstantProvider.ohc(1));
                     if (!KeyExists2.qgx(matchedKeys, memberKey)) ListAppender.qex(matchedKeys, memberKey);
@@ -310,16 +310,16 @@ internal sealed partial class ConfigEntryProcessor
                     if (KeyChecker.ppa(RowCache, StringTable.GetString(236964))) baseValue = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(RowCache, StringTable.GetString(236964))));
                     if (KeyChecker.ppa(RowCache, StringTable.GetString(236953)))
                     {
-                        // lengthOverride is taken only when Context.doj is set, and it is scaled
+                        // lengthOverride is taken only when Context.UseFixedRates is set, and it is scaled
                         // by ohe(108). A positive lengthOverride later replaces both scale and
                         // rate by ohe(108) / lengthOverride.
-                        if (Context.doj) lengthOverride = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(RowCache, StringTable.GetString(236953)))) * ConstantProvider.ohe(108);
+                        if (Context.UseFixedRates) lengthOverride = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(RowCache, StringTable.GetString(236953)))) * ConstantProvider.ohe(108);
                     }
                     // Items are valued only for typed entries that have an item list in
-                    // Context.doy.
-                    if (KeyChecker.ppa(Context.doy, entryId) && StringEquality.pmg(entryType, StringTable.GetString(237008)))
+                    // Context.ItemLines.
+                    if (KeyChecker.ppa(Context.ItemLines, entryId) && StringEquality.pmg(entryType, StringTable.GetString(237008)))
                     {
-                        items = (ArrayList)HashtableReader.ppc(Context.doy, entryId);
+                        items = (ArrayList)HashtableReader.ppc(Context.ItemLines, entryId);
                         for (int itemIndex = ConstantProvider.ohc(1); itemIndex < ListCounter.qdr(items); itemIndex = checked(itemIndex + ConstantProvider.ohc(3)))
                         {
                             item = (ArrayList)ListAccess.qdb(items, itemIndex);
@@ -332,35 +332,35 @@ internal sealed partial class ConfigEntryProcessor
                             code = ObjectToString.ovo(ListAccess.qdb(item, ConstantProvider.ohc(2)));
                             kind = ObjectToString.ovo(ListAccess.qdb(item, ConstantProvider.ohc(13)));
                             sizeText = ObjectToString.ovo(ListAccess.qdb(item, ConstantProvider.ohc(12)));
-                            // Minimum-size filter. When the device's Context.dsj setting equals
-                            // 236942 and Context.dng equals 236940, the limits come from
-                            // Context.dqj; otherwise they come from Context.dqi. Both are keyed by
+                            // Minimum-size filter. When the device's Context.Settings setting equals
+                            // 236942 and Context.ReportMode equals 236940, the limits come from
+                            // Context.AlternateThresholds; otherwise they come from Context.Thresholds. Both are keyed by
                             // the normalized code. An item smaller than its code's 236937 minimum
                             // is dropped before it is counted or valued, and a code without limits
                             // is not filtered. The size-limit lookup further down repeats the same
                             // table choice and must stay in step with it.
-                            if (StringEquality.pmg(ConfigReader.qhb(Context.dsj, deviceText), StringTable.GetString(236942)) && StringEquality.pmg(Context.dng, StringTable.GetString(236940)))
+                            if (StringEquality.pmg(ConfigReader.qhb(Context.Settings, deviceText), StringTable.GetString(236942)) && StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)))
                             {
-                                if (KeyChecker.ppa(Context.dqj, CultureTags.NormalizeCulture(code)))
+                                if (KeyChecker.ppa(Context.AlternateThresholds, CultureTags.NormalizeCulture(code)))
                                 {
-                                    string minimumText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqj, CultureTags.NormalizeCulture(code)), StringTable.GetString(236937)));
+                                    string minimumText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.AlternateThresholds, CultureTags.NormalizeCulture(code)), StringTable.GetString(236937)));
                                     if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimumText)) continue;
                                 }
                             }
-                            else if (KeyChecker.ppa(Context.dqi, CultureTags.NormalizeCulture(code)))
+                            else if (KeyChecker.ppa(Context.Thresholds, CultureTags.NormalizeCulture(code)))
                             {
-                                string minimumText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqi, CultureTags.NormalizeCulture(code)), StringTable.GetString(236937)));
+                                string minimumText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(code)), StringTable.GetString(236937)));
                                 if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimumText)) continue;
                             }
                             // rowKey joins entryId and itemId with the 236971 separator.
-                            // Context.drl, Context.drm, Context.dqm and Context.dsr are all looked
+                            // Context.PrimaryKeys, Context.SecondaryKeys, Context.MappedKeys and Context.LineCounts are all looked
                             // up with this form.
                             string rowKey = StringJoiner.ConcatThree(entryId, StringTable.GetString(236971), itemId);
-                            // For a row listed in Context.dqm, the kind collapses to one of two
+                            // For a row listed in Context.MappedKeys, the kind collapses to one of two
                             // values. The four kinds named here become 236837, and every other
                             // kind becomes 236833. The inclusion tests, the mode choice and the
                             // kind groups below see only the collapsed value.
-                            if (KeyChecker.ppa(Context.dqm, rowKey))
+                            if (KeyChecker.ppa(Context.MappedKeys, rowKey))
                             {
                                 if (StringEquality.pmg(kind, StringTable.GetString(237239)) || StringEquality.pmg(kind, StringTable.GetString(236880)) || StringEquality.pmg(kind, StringTable.GetString(236839)) || StringEquality.pmg(kind, StringTable.GetString(236837)))
                                     kind = StringTable.GetString(236837);
@@ -372,12 +372,12 @@ internal sealed partial class ConfigEntryProcessor
                                 // This counting test must stay identical to the inclusion test
                                 // further down, so that countA counts the same items that are
                                 // valued. A row passes only if two conditions both hold. First,
-                                // the kind passes pho against 236837 or rowKey is in Context.drl.
+                                // the kind passes pho against 236837 or rowKey is in Context.PrimaryKeys.
                                 // Second, the kind passes pho against 236833, or it equals 236833
-                                // with rowKey in Context.drm.
+                                // with rowKey in Context.SecondaryKeys.
                                 bool counted = true;
-                                if (!StringComparer2.pho(kind, StringTable.GetString(236837)) && !ListContains.qdl(Context.drl, rowKey)) counted = false;
-                                if (counted && !StringComparer2.pho(kind, StringTable.GetString(236833)) && (!StringEquality.pmg(kind, StringTable.GetString(236833)) || !ListContains.qdl(Context.drm, rowKey))) counted = false;
+                                if (!StringComparer2.pho(kind, StringTable.GetString(236837)) && !ListContains.qdl(Context.PrimaryKeys, rowKey)) counted = false;
+                                if (counted && !StringComparer2.pho(kind, StringTable.GetString(236833)) && (!StringEquality.pmg(kind, StringTable.GetString(236833)) || !ListContains.qdl(Context.SecondaryKeys, rowKey))) counted = false;
                                 if (counted)
                                 {
                                     countA = checked(countA + ConstantProvider.ohc(3));
@@ -414,7 +414,7 @@ internal sealed partial class ConfigEntryProcessor
                                 if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(252807)))), "")) flags = StringAppender.ovq(flags, StringTable.GetString(251446));
                                 if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(252829)))), "")) flags = StringAppender.ovq(flags, StringTable.GetString(254080));
                                 if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(252835)))), "")) flags = StringAppender.ovq(flags, StringTable.GetString(255992));
-                                categoryLabel = CultureTags.GetCategoryLabel(code, kind, classText, Context.dmn);
+                                categoryLabel = CultureTags.GetCategoryLabel(code, kind, classText, Context.Culture);
                                 // status chooses which split table receives this item's portions
                                 // and charges. It is also passed to every scenario call for the
                                 // item.
@@ -427,20 +427,20 @@ internal sealed partial class ConfigEntryProcessor
                             // 255976 value only when that value is above ohf(0), using the same
                             // table choice as the minimum filter.
                             double limit = ConstantProvider.ohf(116);
-                            if (StringEquality.pmg(ConfigReader.qhb(Context.dsj, deviceText), StringTable.GetString(236942)) && StringEquality.pmg(Context.dng, StringTable.GetString(236940)))
+                            if (StringEquality.pmg(ConfigReader.qhb(Context.Settings, deviceText), StringTable.GetString(236942)) && StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)))
                             {
-                                if (KeyChecker.ppa(Context.dqj, CultureTags.NormalizeCulture(code)))
+                                if (KeyChecker.ppa(Context.AlternateThresholds, CultureTags.NormalizeCulture(code)))
                                 {
-                                    string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqj, CultureTags.NormalizeCulture(code)), StringTable.GetString(255976)));
+                                    string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.AlternateThresholds, CultureTags.NormalizeCulture(code)), StringTable.GetString(255976)));
                                     if (NumberParser2.ParseFloat(limitText) > ConstantProvider.ohf(0)) limit = NumberParser2.ParseFloat(limitText);
                                 }
                             }
-                            else if (KeyChecker.ppa(Context.dqi, CultureTags.NormalizeCulture(code)))
+                            else if (KeyChecker.ppa(Context.Thresholds, CultureTags.NormalizeCulture(code)))
                             {
-                                string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqi, CultureTags.NormalizeCulture(code)), StringTable.GetString(255976)));
+                                string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(code)), StringTable.GetString(255976)));
                                 if (NumberParser2.ParseFloat(limitText) > ConstantProvider.ohf(0)) limit = NumberParser2.ParseFloat(limitText);
                             }
-                            measurements.kwm(code, Context.dmn, size, NumberParser2.ParseDouble(amountText), limit, ref scanFactor, deviceText);
+                            measurements.kwm(code, Context.Culture, size, NumberParser2.ParseDouble(amountText), limit, ref scanFactor, deviceText);
                             factor = CultureTags.efu(code, memberKey, kind, Context);
                             // scale falls with the square of size: with baseValue, multiplier and
                             // factor fixed, doubling size quarters the scale. multiplier is ohf(1)
@@ -453,8 +453,8 @@ internal sealed partial class ConfigEntryProcessor
                             bool included = true;
                             // The item is valued only when it passes the same test used for countA
                             // above. Items that fail may add an alternative rate instead.
-                            if (!StringComparer2.pho(kind, StringTable.GetString(236837)) && !ListContains.qdl(Context.drl, rowKey)) included = false;
-                            if (included && !StringComparer2.pho(kind, StringTable.GetString(236833)) && (!StringEquality.pmg(kind, StringTable.GetString(236833)) || !ListContains.qdl(Context.drm, rowKey))) included = false;
+                            if (!StringComparer2.pho(kind, StringTable.GetString(236837)) && !ListContains.qdl(Context.PrimaryKeys, rowKey)) included = false;
+                            if (included && !StringComparer2.pho(kind, StringTable.GetString(236833)) && (!StringEquality.pmg(kind, StringTable.GetString(236833)) || !ListContains.qdl(Context.SecondaryKeys, rowKey))) included = false;
                             if (included)
                             {
                                 // pctA, pctB and pctC are shares on the ohf(6) scale. Every use
@@ -469,16 +469,16 @@ internal sealed partial class ConfigEntryProcessor
                                 // breakdown below therefore sees this item's row, or an empty one
                                 // when the lookup fails.
                                 if (QueryRunner.eja(ref rows, query, "", ConstantProvider.ohc(1) != 0)) detailRow = (Hashtable)ListAccess.qdb(rows, ConstantProvider.ohc(1));
-                                // The per-column breakdown runs only when Context.dng equals
+                                // The per-column breakdown runs only when Context.ReportMode equals
                                 // 255437 and the entry belongs to groupKey, either directly or
                                 // through the owner rewrite above.
-                                if (StringEquality.pmg(Context.dng, StringTable.GetString(255437)) && StringEquality.pmg(ownerKey, groupKey))
+                                if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(255437)) && StringEquality.pmg(ownerKey, groupKey))
                                 {
                                     double subtotal = ConstantProvider.ohf(0);
                                     // Columns start at ohc(19) and stop before the last element,
                                     // which holds the item total read after the breakdown.
                                     // columnIndex counts from the first column slot, so columnKey
-                                    // matches the keys of Context.dpd and Context.dpf.
+                                    // matches the keys of Context.ColumnValues and Context.ColumnSources.
                                     for (int column = ConstantProvider.ohc(19); column < checked(ListCounter.qdr(item) - ConstantProvider.ohc(3)); column = checked(column + ConstantProvider.ohc(3)))
                                     {
                                         string[] keyParts = new string[ConstantProvider.ohc(17)];
@@ -490,11 +490,11 @@ internal sealed partial class ConfigEntryProcessor
                                         keyParts[ConstantProvider.ohc(13)] = IntToString.pvz(ref columnIndex);
                                         string columnKey = StringJoiner2.pke(keyParts);
                                         double columnValue = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(item, column)));
-                                        // When Context.dno equals ohc(3) or ohc(2), the raw column
+                                        // When Context.LayoutType equals ohc(3) or ohc(2), the raw column
                                         // value is replaced by the scenario's 255097 result before
                                         // the pct parts are taken off. isFirst differs only on the
                                         // ConfigMode 0 pass.
-                                        if (Context.dno == ConstantProvider.ohc(3) || Context.dno == ConstantProvider.ohc(2))
+                                        if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
                                         {
                                             bool isFirst = ConstantProvider.ohc(1) != 0;
                                             if (ConfigMode == 0) isFirst = ConstantProvider.ohc(3) != 0;
@@ -503,7 +503,7 @@ internal sealed partial class ConfigEntryProcessor
                                             columnValue = SelfInstanceHolder022.qoj(scenario, StringTable.GetString(255097));
                                         }
                                         // portion is the column value less its three pct parts. It
-                                        // is then scaled, divided by the member's Context.dqk
+                                        // is then scaled, divided by the member's Context.SectionCounts
                                         // count and weighted by share. A column value of 200 with
                                         // parts summing to 50, a scale of 2, a count of 4 and a
                                         // share of 0.5 gives (200 - 50) * 2 / 4 * 0.5 = 37.5.
@@ -512,18 +512,18 @@ internal sealed partial class ConfigEntryProcessor
                                         double partC = columnValue * (pctC / ConstantProvider.ohf(6));
                                         double portion = columnValue - partB - partA - partC;
                                         portion = scale * portion;
-                                        // The Context.dqk value is unboxed to int, so it must be
+                                        // The Context.SectionCounts value is unboxed to int, so it must be
                                         // stored as a boxed int. Any other boxed type throws
                                         // InvalidCastException.
-                                        int divisor = (int)HashtableReader.ppc(Context.dqk, memberKey);
+                                        int divisor = (int)HashtableReader.ppc(Context.SectionCounts, memberKey);
                                         portion = portion / (float)divisor * share;
                                         table = DictionaryGetter2.qgt(splitBase, status);
                                         // splitBase receives every column's portion. splitLowBase
                                         // and splitHighBase receive only columns that have a
-                                        // Context.dpd threshold, so the low and high ratios use
+                                        // Context.ColumnValues threshold, so the low and high ratios use
                                         // only charged columns as their base.
                                         AccumulateTotals(ref table, code, portion);
-                                        if (KeyChecker.ppa(Context.dpd, columnKey))
+                                        if (KeyChecker.ppa(Context.ColumnValues, columnKey))
                                         {
                                             string partText = "";
                                             string prefix = "";
@@ -531,10 +531,10 @@ internal sealed partial class ConfigEntryProcessor
                                             string memberText = "";
                                             string noteText = "";
                                             string typeText = "";
-                                            if (KeyChecker.ppa(Context.dpf, columnKey))
+                                            if (KeyChecker.ppa(Context.ColumnSources, columnKey))
                                             {
-                                                partText = ObjectToString.ovo(HashtableReader.ppc(Context.dpf, columnKey));
-                                                // partText from Context.dpf is split on the
+                                                partText = ObjectToString.ovo(HashtableReader.ppc(Context.ColumnSources, columnKey));
+                                                // partText from Context.ColumnSources is split on the
                                                 // character built from ohc(115). When it has more
                                                 // than ohc(3) pieces, the first becomes prefix and
                                                 // the second replaces partText; otherwise the whole
@@ -552,7 +552,7 @@ internal sealed partial class ConfigEntryProcessor
                                             if (KeyChecker.ppa(detailRow, StringTable.GetString(237199))) memberText = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(237199)));
                                             if (KeyChecker.ppa(detailRow, StringTable.GetString(252795))) noteText = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(252795)));
                                             if (KeyChecker.ppa(detailRow, StringTable.GetString(237028))) typeText = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(237028)));
-                                            double threshold = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.dpd, columnKey)));
+                                            double threshold = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.ColumnValues, columnKey)));
                                             // The charge is computed from the portion and the
                                             // column's threshold. The last two arguments are
                                             // derived from the column index and from the item's
@@ -607,7 +607,7 @@ internal sealed partial class ConfigEntryProcessor
                                             keyParts[ConstantProvider.ohc(13)] = IntToString.pvz(ref columnIndex);
                                             string columnKey = StringJoiner2.pke(keyParts);
                                             double columnValue = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(item, column)));
-                                            if (Context.dno == ConstantProvider.ohc(3) || Context.dno == ConstantProvider.ohc(2))
+                                            if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
                                             {
                                                 bool isFirst = ConstantProvider.ohc(1) != 0;
                                                 if (ConfigMode == 0) isFirst = ConstantProvider.ohc(3) != 0;
@@ -620,12 +620,12 @@ internal sealed partial class ConfigEntryProcessor
                                             double partC = columnValue * (pctC / ConstantProvider.ohf(6));
                                             double portion = columnValue - partB - partA - partC;
                                             portion = scale * portion;
-                                            int divisor = (int)HashtableReader.ppc(Context.dqk, memberKey);
+                                            int divisor = (int)HashtableReader.ppc(Context.SectionCounts, memberKey);
                                             portion = portion / (float)divisor * share;
                                             AccumulateTotals(ref subGross, subKey, portion);
-                                            if (KeyChecker.ppa(Context.dpd, columnKey))
+                                            if (KeyChecker.ppa(Context.ColumnValues, columnKey))
                                             {
-                                                double threshold = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.dpd, columnKey)));
+                                                double threshold = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.ColumnValues, columnKey)));
                                                 // Here subtotal holds only this column's value, not
                                                 // a running sum. The charge is turned into an amount
                                                 // per unit of portion, reduced by efb for the kind
@@ -658,7 +658,7 @@ internal sealed partial class ConfigEntryProcessor
                                 value = ConstantProvider.ohf(0);
                                 multiplier = ConstantProvider.ohf(1);
                                 rate = ConstantProvider.ohf(0);
-                                if (Context.dno == ConstantProvider.ohc(3) || Context.dno == ConstantProvider.ohc(2))
+                                if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
                                 {
                                     bool isFirst = ConstantProvider.ohc(1) != 0;
                                     if (ConfigMode == 0) isFirst = ConstantProvider.ohc(3) != 0;
@@ -681,14 +681,14 @@ internal sealed partial class ConfigEntryProcessor
                                     rate = baseValue * ConstantProvider.ohf(127) / (size * size) * multiplier * factor;
                                     if (lengthOverride > ConstantProvider.ohe(0)) rate = ConstantProvider.ohe(108) / lengthOverride;
                                 }
-                                // In the 236940 mode with Context.doo, repeatCount comes from
-                                // Context.dsr for rowKey, defaulting to ohc(1). Otherwise it is
+                                // In the 236940 mode with Context.UseAlternate, repeatCount comes from
+                                // Context.LineCounts for rowKey, defaulting to ohc(1). Otherwise it is
                                 // the item's length less ohc(15), the same count passed as the
                                 // last argument to the charge.
                                 int repeatCount = ConstantProvider.ohc(1);
-                                if (StringEquality.pmg(Context.dng, StringTable.GetString(236940)) && Context.doo)
+                                if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)) && Context.UseAlternate)
                                 {
-                                    if (DictionaryContains.qir(Context.dsr, rowKey)) repeatCount = DictionaryReader.qiv(Context.dsr, rowKey);
+                                    if (DictionaryContains.qir(Context.LineCounts, rowKey)) repeatCount = DictionaryReader.qiv(Context.LineCounts, rowKey);
                                     else repeatCount = ConstantProvider.ohc(1);
                                 }
                                 else repeatCount = checked(ListCounter.qdr(item) - ConstantProvider.ohc(15));
@@ -727,9 +727,9 @@ internal sealed partial class ConfigEntryProcessor
                                 // after the qnn step, the net is set to exactly zero.
                                 if (SelfInstanceHolder011.qnn(pctA + pctC + pctB) == ConstantProvider.ohf(6)) value = ConstantProvider.ohf(0);
                                 AccumulateValue(ref netRaw, code, value);
-                                // Charge allocations are collected only when Context.dng equals
+                                // Charge allocations are collected only when Context.ReportMode equals
                                 // 236940. In other modes, allocations stays empty.
-                                if (StringEquality.pmg(Context.dng, StringTable.GetString(236940)))
+                                if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)))
                                     RuleEvaluator.AllocateCharges(entryId, itemId, code, "", unitCode, multiplier, rate, pctA, pctB, pctC, Context, item, ref allocations, ConstantProvider.ohc(1) != 0);
                                 // From here on, value is the item's net. The status, type, kind,
                                 // special and group sums below all take that same net.
@@ -748,20 +748,20 @@ internal sealed partial class ConfigEntryProcessor
                                 // groupB. The group sums use an else-if, so an item that passes
                                 // both kind tests goes only to groupA.
                                 bool firstKinds = StringEquality.pmg(kind, StringTable.GetString(237235)) || StringEquality.pmg(kind, StringTable.GetString(237261)) || StringEquality.pmg(kind, StringTable.GetString(199669)) || StringEquality.pmg(kind, StringTable.GetString(199537))
-                                    || (StringEquality.pmg(Context.dng, StringTable.GetString(236940)) && StringEquality.pmg(kind, StringTable.GetString(236833)) && Context.doo);
+                                    || (StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)) && StringEquality.pmg(kind, StringTable.GetString(236833)) && Context.UseAlternate);
                                 bool secondKinds = StringEquality.pmg(kind, StringTable.GetString(237239)) || StringEquality.pmg(kind, StringTable.GetString(236880)) || StringEquality.pmg(kind, StringTable.GetString(236839))
-                                    || (StringEquality.pmg(kind, StringTable.GetString(236837)) && StringEquality.pmg(Context.dng, StringTable.GetString(236940)) && Context.doo);
+                                    || (StringEquality.pmg(kind, StringTable.GetString(236837)) && StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)) && Context.UseAlternate);
                                 if (firstKinds) AccumulateValue(ref kindARaw, code, value);
                                 if (secondKinds) AccumulateValue(ref kindBRaw, code, value);
-                                // In the 236940 mode with Context.doo, special comes from the
-                                // Context.dsl setting for this item's 199305 key. Otherwise, items
+                                // In the 236940 mode with Context.UseAlternate, special comes from the
+                                // Context.Overrides setting for this item's 199305 key. Otherwise, items
                                 // below level ohc(52) are special when the kind passes pho against
                                 // both 199669 and 236880. Items at or above that level are special
                                 // only for kinds 199537 and 236839. Known aliases never add to
                                 // specialRaw.
                                 bool special;
-                                if (StringEquality.pmg(Context.dng, StringTable.GetString(236940)) && Context.doo)
-                                    special = StringEquality.pmg(ConfigReader.qhb(Context.dsl, FormatJoiner.phc(entryId, StringTable.GetString(236971), itemId, StringTable.GetString(199305))), StringTable.GetString(199280));
+                                if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)) && Context.UseAlternate)
+                                    special = StringEquality.pmg(ConfigReader.qhb(Context.Overrides, FormatJoiner.phc(entryId, StringTable.GetString(236971), itemId, StringTable.GetString(199305))), StringTable.GetString(199280));
                                 else if (level < ConstantProvider.ohc(52) && StringComparer2.pho(kind, StringTable.GetString(199669)) && StringComparer2.pho(kind, StringTable.GetString(236880)))
                                     special = true;
                                 else if (level < ConstantProvider.ohc(52))
@@ -793,27 +793,27 @@ internal sealed partial class ConfigEntryProcessor
                             else
                             {
                                 // Excluded items add only an alternative rate. They always do so
-                                // when Context.dng equals 255437. In the 236940 mode, they do so
-                                // when Context.doo is off or the kind is 236833.
-                                bool useAltRate = StringEquality.pmg(Context.dng, StringTable.GetString(255437));
+                                // when Context.ReportMode equals 255437. In the 236940 mode, they do so
+                                // when Context.UseAlternate is off or the kind is 236833.
+                                bool useAltRate = StringEquality.pmg(Context.ReportMode, StringTable.GetString(255437));
                                 if (!useAltRate)
                                 {
-                                    if (StringEquality.pmg(Context.dng, StringTable.GetString(236940)) && StringEquality.pmg(kind, StringTable.GetString(236833)) && Context.doo)
+                                    if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)) && StringEquality.pmg(kind, StringTable.GetString(236833)) && Context.UseAlternate)
                                         useAltRate = true;
                                     else
-                                        useAltRate = StringEquality.pmg(Context.dng, StringTable.GetString(236940)) && !Context.doo;
+                                        useAltRate = StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)) && !Context.UseAlternate;
                                 }
                                 if (useAltRate)
                                 {
                                     value = ConstantProvider.ohf(0);
                                     multiplier = ConstantProvider.ohf(1);
                                     altRate = ConstantProvider.ohf(0);
-                                    // Here the scenario is used only when Context.dno equals
+                                    // Here the scenario is used only when Context.LayoutType equals
                                     // ohc(142), a different test from the included branch, and the
                                     // unit weight is applied to value before the scenario call.
                                     // The non-scenario alternative rate leaves out multiplier and
                                     // factor.
-                                    if (Context.dno == ConstantProvider.ohc(142))
+                                    if (Context.LayoutType == ConstantProvider.ohc(142))
                                     {
                                         bool isFirst = ConstantProvider.ohc(1) != 0;
                                         if (ConfigMode == 0) isFirst = ConstantProvider.ohc(3) != 0;
@@ -836,8 +836,8 @@ internal sealed partial class ConfigEntryProcessor
                     }
                     else if (StringEquality.pmg(entryType, StringTable.GetString(259337)))
                     {
-                        // For 259337 entries, countB counts the detail rows that pass the drl and
-                        // drm tests. A detail row is dropped by the minimum-size filter only when
+                        // For 259337 entries, countB counts the detail rows that pass the PrimaryKeys and
+                        // SecondaryKeys tests. A detail row is dropped by the minimum-size filter only when
                         // its size is above ohe(0). Rows whose size parses to ohe(0) or less are
                         // therefore never dropped by that filter.
                         query = StringJoiner.ConcatThree(StringTable.GetString(236792), entryId, StringTable.GetString(237124));
@@ -846,34 +846,34 @@ internal sealed partial class ConfigEntryProcessor
                             for (int detailIndex = ConstantProvider.ohc(1); detailIndex < ListCounter.qdr(rows); detailIndex = checked(detailIndex + ConstantProvider.ohc(3)))
                             {
                                 detailRow = (Hashtable)ListAccess.qdb(rows, detailIndex);
-                                if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(237075))), StringTable.GetString(236837)) && !ListContains.qdl(Context.drl, StringJoiner.ConcatThree(entryId, StringTable.GetString(236971), itemId))) continue;
-                                if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(237075))), StringTable.GetString(236833)) && !ListContains.qdl(Context.drm, StringJoiner.ConcatThree(entryId, StringTable.GetString(236971), itemId))) continue;
+                                if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(237075))), StringTable.GetString(236837)) && !ListContains.qdl(Context.PrimaryKeys, StringJoiner.ConcatThree(entryId, StringTable.GetString(236971), itemId))) continue;
+                                if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(237075))), StringTable.GetString(236833)) && !ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(entryId, StringTable.GetString(236971), itemId))) continue;
                                 sizeText = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(236991)));
                                 string detailCode = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(237001)));
-                                if (StringEquality.pmg(ConfigReader.qhb(Context.dsj, deviceText), StringTable.GetString(236942)) && StringEquality.pmg(Context.dng, StringTable.GetString(236940)))
+                                if (StringEquality.pmg(ConfigReader.qhb(Context.Settings, deviceText), StringTable.GetString(236942)) && StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)))
                                 {
-                                    if (KeyChecker.ppa(Context.dqj, CultureTags.NormalizeCulture(detailCode)))
+                                    if (KeyChecker.ppa(Context.AlternateThresholds, CultureTags.NormalizeCulture(detailCode)))
                                     {
-                                        string minimumText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqj, CultureTags.NormalizeCulture(detailCode)), StringTable.GetString(236937)));
+                                        string minimumText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.AlternateThresholds, CultureTags.NormalizeCulture(detailCode)), StringTable.GetString(236937)));
                                         if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimumText) && NumberParser2.ParseFloat(sizeText) > ConstantProvider.ohe(0)) continue;
                                     }
                                 }
-                                else if (KeyChecker.ppa(Context.dqi, CultureTags.NormalizeCulture(detailCode)))
+                                else if (KeyChecker.ppa(Context.Thresholds, CultureTags.NormalizeCulture(detailCode)))
                                 {
-                                    string minimumText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqi, CultureTags.NormalizeCulture(detailCode)), StringTable.GetString(236937)));
+                                    string minimumText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(detailCode)), StringTable.GetString(236937)));
                                     if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimumText) && NumberParser2.ParseFloat(sizeText) > ConstantProvider.ohe(0)) continue;
                                 }
                                 countB = checked(countB + ConstantProvider.ohc(3));
                             }
                         }
                     }
-                    // When Context.dng equals 255437, records are processed for every joined
+                    // When Context.ReportMode equals 255437, records are processed for every joined
                     // entry, typed or not.
-                    if (StringEquality.pmg(Context.dng, StringTable.GetString(255437)))
+                    if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(255437)))
                     {
-                        ProcessRecords(Context.doz, ref recordsARaw, entryId, entryType, memberKey, groupLabel, deviceText, ownerKey, classText, unitCode, baseValue, lengthOverride);
-                        ProcessRecords(Context.dpa, ref recordsBRaw, entryId, entryType, memberKey, groupLabel, deviceText, ownerKey, classText, unitCode, baseValue, lengthOverride);
-                        ProcessRecords(Context.dpb, ref recordsCRaw, entryId, entryType, memberKey, groupLabel, deviceText, ownerKey, classText, unitCode, baseValue, lengthOverride);
+                        ProcessRecords(Context.FirstGroupFilter, ref recordsARaw, entryId, entryType, memberKey, groupLabel, deviceText, ownerKey, classText, unitCode, baseValue, lengthOverride);
+                        ProcessRecords(Context.SecondGroupFilter, ref recordsBRaw, entryId, entryType, memberKey, groupLabel, deviceText, ownerKey, classText, unitCode, baseValue, lengthOverride);
+                        ProcessRecords(Context.ThirdGroupFilter, ref recordsCRaw, entryId, entryType, memberKey, groupLabel, deviceText, ownerKey, classText, unitCode, baseValue, lengthOverride);
                     }
                 }
             }
@@ -1046,7 +1046,7 @@ internal sealed partial class ConfigEntryProcessor
             // In the 236940 mode, the special sums are folded by typedCount and share into
             // specialScaled and then emptied. The specialTotals loop below therefore finds
             // nothing, and specialTotals stays empty. The other mode reads specialTotals instead.
-            if (StringEquality.pmg(Context.dng, StringTable.GetString(236940)))
+            if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)))
             {
                 keys = EnumeratorFactory.qbz(EnumerableSource.qbx(specialRaw));
                 try
@@ -1206,7 +1206,7 @@ internal sealed partial class ConfigEntryProcessor
             }
             finally { disposable = keys as IDisposable; if (disposable != null) DisposeHelper.ont(disposable); }
             HashtableClearer.qev(altRateRaw);
-            if (StringEquality.pmg(Context.dng, StringTable.GetString(236940)))
+            if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)))
             {
                 // Allocations are folded column by column for each entry of Columns, using the
                 // same formula as the Raw tables. Every key of allocations gets an entry in
@@ -1271,9 +1271,9 @@ internal sealed partial class ConfigEntryProcessor
         // groupTotal is the sum of the shares of all processed members. Every division by
         // groupTotal below is relative to it.
         groupTotal = CurrentValue;
-        // Context.dtl.gqa receives CurrentGroup by ref before any of the tables below are written
+        // Context.TitlePrinter.gqa receives CurrentGroup by ref before any of the tables below are written
         // into it.
-        Context.dtl.gqa(ref CurrentGroup);
+        Context.TitlePrinter.gqa(ref CurrentGroup);
 
         table = HashtableFactory.qer();
         keys = EnumeratorFactory.qbz(EnumerableSource.qbx(grossTotals));
@@ -1389,7 +1389,7 @@ internal sealed partial class ConfigEntryProcessor
         // Allocation output exists only in the 236940 mode. allocationSnapshot is taken from
         // scaledAllocations through bos.sxh before the amounts below are overwritten with
         // percentages.
-        if (StringEquality.pmg(Context.dng, StringTable.GetString(236940)))
+        if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)))
         {
             SortedDictionary<string, Dictionary<string, float>> allocationSnapshot = NestedMapFactory.swr();
             SortedDictionary<string, Dictionary<string, float>>.KeyCollection.Enumerator allocationEnum = scaledAllocations.Keys.GetEnumerator();
@@ -1656,7 +1656,7 @@ internal sealed partial class ConfigEntryProcessor
         HashtableWriter.qbp(CurrentGroup, StringTable.GetString(213425), table);
         HashtableWriter.qbp(CurrentGroup, StringTable.GetString(213407), subTable);
 
-        if (StringEquality.pmg(Context.dng, StringTable.GetString(236940)))
+        if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)))
         {
             table = HashtableFactory.qer();
             keys = EnumeratorFactory.qbz(EnumerableSource.qbx(netTotals));
@@ -1744,28 +1744,28 @@ internal sealed partial class ConfigEntryProcessor
         finally { disposable = keys as IDisposable; if (disposable != null) DisposeHelper.ont(disposable); }
         HashtableWriter.qbp(CurrentGroup, StringTable.GetString(214779), table);
         table = HashtableFactory.qer();
-        // In the 236940 mode with Context.doo, the values stored in Context.drp under scopeLabel
+        // In the 236940 mode with Context.UseAlternate, the values stored in Context.GroupValues under scopeLabel
         // are summed over members in matchedKeys only. Each code's net total is then divided by
         // that sum, and a code without a net total gets ohf(0) over the sum. scopeLabel is set the
         // same way for every member of one call.
-        if (StringEquality.pmg(Context.dng, StringTable.GetString(236940)) && Context.doo)
+        if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(236940)) && Context.UseAlternate)
         {
             subTable = HashtableFactory.qer();
-            var scopeEnum = Context.drp.Keys.GetEnumerator();
+            var scopeEnum = Context.GroupValues.Keys.GetEnumerator();
             try
             {
                 while (DoubleKeyMover.sxv(ref scopeEnum))
                 {
                     string scopeKey = DoubleKeyReader.sxr(ref scopeEnum);
-                    if (KeyExists2.qgx(matchedKeys, scopeKey) && DictionaryValueMatches.sxt(Context.drp[scopeKey], scopeLabel))
+                    if (KeyExists2.qgx(matchedKeys, scopeKey) && DictionaryValueMatches.sxt(Context.GroupValues[scopeKey], scopeLabel))
                     {
-                        Dictionary<string, double>.KeyCollection.Enumerator valueEnum = SelfInstanceHolder154.qyn(SelfInstanceHolder153.qyl(Context.drp[scopeKey][scopeLabel]));
+                        Dictionary<string, double>.KeyCollection.Enumerator valueEnum = SelfInstanceHolder154.qyn(SelfInstanceHolder153.qyl(Context.GroupValues[scopeKey][scopeLabel]));
                         try
                         {
                             while (SelfInstanceHolder156.qyr(ref valueEnum))
                             {
                                 string valueKey = SelfInstanceHolder155.qyp(ref valueEnum);
-                                double scopeValue = SelfInstanceHolder022.qoj(Context.drp[scopeKey][scopeLabel], valueKey);
+                                double scopeValue = SelfInstanceHolder022.qoj(Context.GroupValues[scopeKey][scopeLabel], valueKey);
                                 AccumulateValue(ref subTable, valueKey, scopeValue);
                             }
                         }
@@ -1791,7 +1791,7 @@ internal sealed partial class ConfigEntryProcessor
         }
         else
         {
-            // Outside the 236940 mode with Context.doo, the per-count figure is the adjusted value
+            // Outside the 236940 mode with Context.UseAlternate, the per-count figure is the adjusted value
             // less its pctA and pctC parts, divided by the folded repeat-count total.
             keys = EnumeratorFactory.qbz(EnumerableSource.qbx(adjustedTotals));
             try

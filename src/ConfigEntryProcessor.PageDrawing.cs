@@ -33,24 +33,24 @@ internal sealed partial class ConfigEntryProcessor
 		string[] rowUnits = null;
 		string[] rowKeys = null;
 		string[] rowFormats = null;
-		string modelText = SelfInstanceHolder082.qsz(ref this.Context.dnn);
+		string modelText = SelfInstanceHolder082.qsz(ref this.Context.SegmentLength);
 		string suffixText = StringTable.GetString(131725);
-		// When both flags are set, the later assignment wins, so Context.dop takes priority over
-		// Context.doo.
-		if (this.Context.doo)
+		// When both flags are set, the later assignment wins, so Context.AlternateRate takes priority over
+		// Context.UseAlternate.
+		if (this.Context.UseAlternate)
 		{
 			suffixText = StringTable.GetString(131681);
 		}
-		if (this.Context.dop)
+		if (this.Context.AlternateRate)
 		{
 			suffixText = StringTable.GetString(131676);
 		}
 		// The branch chooses which set of rows is printed. Each set uses its own array length and
 		// assigns labels, keys and formats to the same indices, but the content at a given index
 		// differs between sets.
-		if (StringEquality.pmg(this.Context.dng, StringTable.GetString(131671)))
+		if (StringEquality.pmg(this.Context.ReportMode, StringTable.GetString(131671)))
 		{
-			if (this.Context.doo)
+			if (this.Context.UseAlternate)
 			{
 				string[] labels = new string[ConstantProvider.ohc(97)];
 				labels[ConstantProvider.ohc(1)] = StringTable.GetString(131668);
@@ -404,27 +404,27 @@ internal sealed partial class ConfigEntryProcessor
 		// wherever the unit column is drawn, and all these places must agree.
 		xPos = xPos + labelWidth + columnWidth / ConstantProvider.ohe(157);
 		string headerMode = StringTable.GetString(163370);
-		// headerMode has three states. It takes one value when dsj holds the first text but not
+		// headerMode has three states. It takes one value when Settings holds the first text but not
 		// the second, another when it holds both, and stays at the default otherwise.
-		if (SelfInstanceHolder176.rag(this.Context.dsj, StringTable.GetString(163354)) && !SelfInstanceHolder176.rag(this.Context.dsj, StringTable.GetString(163322)))
+		if (SelfInstanceHolder176.rag(this.Context.Settings, StringTable.GetString(163354)) && !SelfInstanceHolder176.rag(this.Context.Settings, StringTable.GetString(163322)))
 		{
 			headerMode = StringTable.GetString(163315);
 		}
 		else
 		{
-			if (SelfInstanceHolder176.rag(this.Context.dsj, StringTable.GetString(163354)) && SelfInstanceHolder176.rag(this.Context.dsj, StringTable.GetString(163322)))
+			if (SelfInstanceHolder176.rag(this.Context.Settings, StringTable.GetString(163354)) && SelfInstanceHolder176.rag(this.Context.Settings, StringTable.GetString(163322)))
 			{
 				headerMode = StringTable.GetString(163269);
 			}
 		}
-		// The header row is drawn by dtl.gqb, which returns the Y position below the header. Body
+		// The header row is drawn by TitlePrinter.gqb, which returns the Y position below the header. Body
 		// rows start from that returned value, not from the Y position held before the call.
-		this.YPosition = this.Context.dtl.gqb(e, this.HeaderFont, this.BodyFont, this.TextBrush, this.BorderPen, this.CurrentGroup, this.Columns, this.YPosition, this.LastHeaderIndex, columnWidth, labelWidth, xPos, headerMode);
+		this.YPosition = this.Context.TitlePrinter.gqb(e, this.HeaderFont, this.BodyFont, this.TextBrush, this.BorderPen, this.CurrentGroup, this.Columns, this.YPosition, this.LastHeaderIndex, columnWidth, labelWidth, xPos, headerMode);
 		xPos = xPos + labelWidth + columnWidth / ConstantProvider.ohe(157);
 		int columnCount = ConstantProvider.ohc(1);
 		int colIndex;
 		// This loop only counts how many value columns fit on this page. It draws nothing. It
-		// stops once columnCount passes Context.dnp, which is the per-page column limit. That
+		// stops once columnCount passes Context.ColumnsPerPage, which is the per-page column limit. That
 		// count later fixes fullWidth.
 		for (colIndex = ConstantProvider.ohc(1); colIndex < ListCounter.qdr(this.Columns); colIndex += ConstantProvider.ohc(3))
 		{
@@ -432,8 +432,8 @@ internal sealed partial class ConfigEntryProcessor
 			this.HeaderIndex += ConstantProvider.ohc(3);
 			columnCount += ConstantProvider.ohc(3);
 			// The same constant is added on both sides, so this test is the same as columnCount >
-			// Context.dnp. It matches the check in the nested loop below.
-			if (columnCount + ConstantProvider.ohc(12) > this.Context.dnp + ConstantProvider.ohc(12))
+			// Context.ColumnsPerPage. It matches the check in the nested loop below.
+			if (columnCount + ConstantProvider.ohc(12) > this.Context.ColumnsPerPage + ConstantProvider.ohc(12))
 			{
 				break;
 			}
@@ -461,7 +461,7 @@ internal sealed partial class ConfigEntryProcessor
 			this.CurrentText = rowLabels[row];
 			// In one report mode, a row whose label equals the key at 155566 is skipped entirely.
 			// No Y advance happens for it, so no blank line is left.
-			if (StringEquality.pmg(this.CurrentText, StringTable.GetString(155566)) && StringEquality.pmg(this.Context.dng, StringTable.GetString(163262)))
+			if (StringEquality.pmg(this.CurrentText, StringTable.GetString(155566)) && StringEquality.pmg(this.Context.ReportMode, StringTable.GetString(163262)))
 			{
 				continue;
 			}
@@ -537,7 +537,7 @@ internal sealed partial class ConfigEntryProcessor
 								columnCount += ConstantProvider.ohc(3);
 								// This is the same page limit as the header loop, so the sub-lines
 								// never run wider than the header.
-								if (columnCount > this.Context.dnp)
+								if (columnCount > this.Context.ColumnsPerPage)
 								{
 									break;
 								}
@@ -635,7 +635,7 @@ internal sealed partial class ConfigEntryProcessor
 						columnCount += ConstantProvider.ohc(3);
 						// This is the same per-page column limit as the header loop, so value
 						// cells stop at the same column as the header.
-						if (columnCount + ConstantProvider.ohc(12) > this.Context.dnp + ConstantProvider.ohc(12))
+						if (columnCount + ConstantProvider.ohc(12) > this.Context.ColumnsPerPage + ConstantProvider.ohc(12))
 						{
 							break;
 						}
@@ -652,15 +652,15 @@ internal sealed partial class ConfigEntryProcessor
 			this.YPosition += this.TopMargin;
 		}
 		// The next entries are prepared only after the whole page is drawn, so this page is
-		// rendered from the current group and columns. The preparation runs only when Context.doc
-		// is set and Context.doa is not.
-		if (!this.Context.doa && this.Context.doc)
+		// rendered from the current group and columns. The preparation runs only when Context.CollectExportRows
+		// is set and Context.UseStoredPages is not.
+		if (!this.Context.UseStoredPages && this.Context.CollectExportRows)
 		{
 			this.ProcessEntries(ConstantProvider.ohc(1) != 0);
 			// When the sorted entries stored under CurrentName number exactly ohc(3), PreviousName
 			// is set from the first group name and the entries are processed a second time with
 			// the other flag value.
-			if (KeyChecker.ppa(this.Context.dqf, this.CurrentName) && SortedCountHelper.syd((SortedDictionary<string, Hashtable>)HashtableReader.ppc(this.Context.dqf, this.CurrentName)) == ConstantProvider.ohc(3))
+			if (KeyChecker.ppa(this.Context.ScenarioResults, this.CurrentName) && SortedCountHelper.syd((SortedDictionary<string, Hashtable>)HashtableReader.ppc(this.Context.ScenarioResults, this.CurrentName)) == ConstantProvider.ohc(3))
 			{
 				this.PreviousName = ObjectToString.ovo(ListAccess.qdb(this.GroupNames, ConstantProvider.ohc(1)));
 				this.ProcessEntries(ConstantProvider.ohc(3) != 0);

@@ -112,7 +112,7 @@ internal sealed partial class ConfigEntryProcessor
         // list.
         if (ColumnNames.Count == 0)
         {
-            foreach (string _skName in Context.dqf)
+            foreach (string _skName in Context.ScenarioResults)
             {
                 if (!ColumnNames.Contains(_skName))
                     ColumnNames.Add(_skName);
@@ -146,7 +146,7 @@ internal sealed partial class ConfigEntryProcessor
             foreach (string _skKey in GroupTotals.Keys)
             {
                 // An overflowing offset throws instead of wrapping.
-                CultureTags.efj(ref _arEntries, checked(SelfInstanceHolder405.rrz(Context.dnm, _skKey) + 12), _skKey, Context);
+                CultureTags.efj(ref _arEntries, checked(SelfInstanceHolder405.rrz(Context.ColumnOrder, _skKey) + 12), _skKey, Context);
             }
             for (int i = 0; i < _arEntries.Count; i++)
             {
@@ -158,9 +158,9 @@ internal sealed partial class ConfigEntryProcessor
         checked
         {
             PageNumber++;
-            Context.dnq++;
+            Context.PageCounter++;
         }
-        if (!Context.doa)
+        if (!Context.UseStoredPages)
         {
             while (NameIndex < ColumnNames.Count)
             {
@@ -270,13 +270,13 @@ internal sealed partial class ConfigEntryProcessor
         float _sgRowHeight = _szSize.Height;
         // The returned value replaces YPosition, so the cells below start where this call left
         // off.
-        YPosition = Context.dtl.gqc(StringTable.GetString(174577), e, HeaderFont, BodyFont, TextBrush, AlternateBrush, BorderPen, YPosition, PageNumber, false);
+        YPosition = Context.TitlePrinter.gqc(StringTable.GetString(174577), e, HeaderFont, BodyFont, TextBrush, AlternateBrush, BorderPen, YPosition, PageNumber, false);
         _stFormat.Alignment = StringAlignment.Near;
         _sgX = _sgLeft;
 
         // On the first pass the name is stored once per group. On replay, or when already stored,
         // it is read back so the page repeats what was printed.
-        if (!Context.doa && !CurrentGroup.ContainsKey(StringTable.GetString(188722)))
+        if (!Context.UseStoredPages && !CurrentGroup.ContainsKey(StringTable.GetString(188722)))
         {
             CurrentGroup.Add(StringTable.GetString(188722), CurrentName);
         }
@@ -320,7 +320,7 @@ internal sealed partial class ConfigEntryProcessor
         _sgX += _szSize.Width;
 
         CurrentText = "";
-        if (!Context.doa && !CurrentGroup.ContainsKey(StringTable.GetString(132058)))
+        if (!Context.UseStoredPages && !CurrentGroup.ContainsKey(StringTable.GetString(132058)))
         {
             if (ConfigMode == 1)
             {

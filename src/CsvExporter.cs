@@ -24,13 +24,13 @@ internal sealed class CsvExporter
         // OrderedDictionary keeps keys in insertion order and rejects duplicates, so each distinct
         // value from the loaded records is passed on once, in the order the records came back.
         OrderedDictionary arybarcode = new OrderedDictionary();
-        string prefix = Settings.dnn.ToString();
+        string prefix = Settings.SegmentLength.ToString();
         prefix = prefix + StringTable.GetString(2252);
-        if (Settings.dng == StringTable.GetString(3184))
+        if (Settings.ReportMode == StringTable.GetString(3184))
         {
             // The prefix is cleared only in this branch; in the other branch it is built but never
             // used in the headers.
-            if (Settings.doo)
+            if (Settings.UseAlternate)
             {
                 prefix = "";
             }
@@ -110,7 +110,7 @@ internal sealed class CsvExporter
                 {
                     // Each distinct key adds its entries to extraFields; the offset of 3 is added
                     // to the value returned for that key before the call.
-                    CultureTags.efj(ref extraFields, SelfInstanceHolder405.rrz(Settings.dnm, key) + 3, key, Settings);
+                    CultureTags.efj(ref extraFields, SelfInstanceHolder405.rrz(Settings.ColumnOrder, key) + 3, key, Settings);
                 }
                 for (int i = 0; i < extraFields.Count; i++)
                 {

@@ -237,19 +237,19 @@ internal sealed partial class CultureTags {
                     case 4: {
                         // The column for this letter depends on the current variant; if none of
                         // the four variants match, kind stays 0.
-                        if (Context.Variant == StringTable.GetString(159343)) {
+                        if (Context.ReportMode == StringTable.GetString(159343)) {
                             kind = 1;
                         }
                         else {
-                            if (Context.Variant == StringTable.GetString(159341)) {
+                            if (Context.ReportMode == StringTable.GetString(159341)) {
                                 kind = ConstantProvider.GetValue(2);
                             }
                             else {
-                                if (Context.Variant == StringTable.GetString(159273)) {
+                                if (Context.ReportMode == StringTable.GetString(159273)) {
                                     kind = 3;
                                 }
                                 else {
-                                    if (Context.Variant == StringTable.GetString(159269)) {
+                                    if (Context.ReportMode == StringTable.GetString(159269)) {
                                         kind = ConstantProvider.GetValue(13);
                                     }
                                 }

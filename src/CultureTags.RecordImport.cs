@@ -104,18 +104,18 @@ internal sealed partial class CultureTags
 								// their width from the laminate stock table; otherwise the
 								// ordinary stock table is used. A missing stock leaves the width
 								// at 0.
-								if (ConfigReader.GetValue(Context.Settings, text2) == "bu_lam_only" && Context.LaminateMode == "Yes")
+								if (ConfigReader.GetValue(Context.Settings, text2) == "bu_lam_only" && Context.ReportMode == "Yes")
 								{
-									if (Context.LaminateStocks.Contains(NormalizeCulture(text3)))
+									if (Context.AlternateThresholds.Contains(NormalizeCulture(text3)))
 									{
-										Hashtable hashtable4 = (Hashtable)Context.LaminateStocks[NormalizeCulture(text3)];
+										Hashtable hashtable4 = (Hashtable)Context.AlternateThresholds[NormalizeCulture(text3)];
 										num = NumberParser2.ParseDouble(Convert.ToString(hashtable4["stmwidth"]));
 										_ = NumberParser2.ParseDouble(Convert.ToString(hashtable4["stmlength"]));
 									}
 								}
-								else if (Context.Stocks.Contains(NormalizeCulture(text3)))
+								else if (Context.Thresholds.Contains(NormalizeCulture(text3)))
 								{
-									Hashtable hashtable5 = (Hashtable)Context.Stocks[NormalizeCulture(text3)];
+									Hashtable hashtable5 = (Hashtable)Context.Thresholds[NormalizeCulture(text3)];
 									num = NumberParser2.ParseDouble(Convert.ToString(hashtable5["stmwidth"]));
 									_ = NumberParser2.ParseDouble(Convert.ToString(hashtable5["stmlength"]));
 								}
@@ -148,7 +148,7 @@ internal sealed partial class CultureTags
 								}
 								double num6 = 0.0;
 								// num6 receives the usable length.
-								measurements.Calculate(text3, Context.Units, NumberParser2.ParseFloat(text4), NumberParser2.ParseFloat(text5), num, ref num6, text2);
+								measurements.Calculate(text3, Context.Culture, NumberParser2.ParseFloat(text4), NumberParser2.ParseFloat(text5), num, ref num6, text2);
 								// Entered amounts longer than the usable length reset the row;
 								// equal or shorter leaves it as is. A row with no usable amounts
 								// sums to 0 and is never reset.

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 internal sealed partial class CultureTags {
     /// <summary>
     /// Averages each item's history quantity over its record count, then weights that average by
-    /// the item's summed total from Context.dqb divided by Context.dnv. Example: two records of 4
+    /// the item's summed total from Context.GroupPresets divided by Context.dnv. Example: two records of 4
     /// and 6 give an average of 5; with a total of 20 and dnv of 10 the item adds 10.
     /// </summary>
     internal float ComputeCorrelation() {
@@ -20,11 +20,11 @@ internal sealed partial class CultureTags {
 
             float tot_amt;
 
-            // Each Context.dqb entry is a Hashtable whose values are all summed, so every column
+            // Each Context.GroupPresets entry is a Hashtable whose values are all summed, so every column
             // counts toward the item's total whatever its key.
-            foreach( string k in Context.dqb.Keys ) {
+            foreach( string k in Context.GroupPresets.Keys ) {
                 tot_amt = 0f;
-                Hashtable row = (Hashtable)Context.dqb[k];
+                Hashtable row = (Hashtable)Context.GroupPresets[k];
 
                 foreach( string _si in row.Keys )
                     tot_amt += NumberParser2.ParseFloat(Convert.ToString(row[_si]));
@@ -74,7 +74,7 @@ internal sealed partial class CultureTags {
             }
 
             // An averaged key missing from tk_monSales throws KeyNotFoundException here, so every
-            // item loaded must also appear in Context.dqb.
+            // item loaded must also appear in Context.GroupPresets.
             foreach( var k in tk_avgMSales.Keys )
                 avg_mS += tk_avgMSales[k] * tk_monSales[k] / Context.dnv;
 
@@ -83,7 +83,7 @@ internal sealed partial class CultureTags {
 
         /// <summary>
         /// Same averaging as ComputeCorrelation, but weighted by each item's share of the grand
-        /// total from Context.dqf, limited to keys accepted by efv.
+        /// total from Context.ScenarioResults, limited to keys accepted by efv.
         /// </summary>
         internal float ComputeNormalizedScore() {
             float msales_1 = 0f;
@@ -98,12 +98,12 @@ internal sealed partial class CultureTags {
             float m_Qty, m_Prc;
             m_Prc = 0f;
 
-            foreach( string tk in Context.dqf.Keys ) {
+            foreach( string tk in Context.ScenarioResults.Keys ) {
                 // Keys rejected by efv add neither to item quantities nor to the m_Prc
                 // denominator, so the shares stay consistent with the filter.
                 if( !efv(tk)) continue;
 
-                SortedDictionary<string, Hashtable> pTableC = (SortedDictionary<string, Hashtable>)Context.dqf[tk];
+                SortedDictionary<string, Hashtable> pTableC = (SortedDictionary<string, Hashtable>)Context.ScenarioResults[tk];
                 foreach( string tbl in pTableC.Keys ) {
                     foreach( string si in pTableC[tbl].Keys ) {
                         m_Qty = NumberParser2.ParseFloat(Convert.ToString(pTableC[tbl][si]));

@@ -108,7 +108,7 @@ internal sealed partial class CultureTags
 					}
 					rate = NumberParser2.ParseDouble(rateText);
 					scale = ConstantProvider.ohe(0);
-					if (KeyChecker.ppa(row, StringTable.GetString(22089)) && Context.doj)
+					if (KeyChecker.ppa(row, StringTable.GetString(22089)) && Context.UseFixedRates)
 					{
 						scale = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(22089)))) * ConstantProvider.ohe(108);
 					}
@@ -170,9 +170,9 @@ internal sealed partial class CultureTags
 						itemKey = ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(129121)));
 						amount = NumberParser2.ParseDouble(amountText);
 						string lookupKey = StringJoiner.ConcatThree(recordCode, StringTable.GetString(129174), itemKey);
-						// When the record code and item key are listed in Context.dqm, the
+						// When the record code and item key are listed in Context.MappedKeys, the
 						// category is mapped onto one of two labels before the branch tests below.
-						if (KeyChecker.ppa(Context.dqm, lookupKey))
+						if (KeyChecker.ppa(Context.MappedKeys, lookupKey))
 						{
 							if (StringEquality.pmg(category, StringTable.GetString(129095))
 								|| StringEquality.pmg(category, StringTable.GetString(129081))
@@ -193,7 +193,7 @@ internal sealed partial class CultureTags
 						{
 							bool eligible = StringComparer2.pho(category, StringTable.GetString(128980))
 								|| (StringEquality.pmg(category, StringTable.GetString(128980))
-									&& ListContains.qdl(Context.drm, StringJoiner.ConcatThree(recordCode, StringTable.GetString(129174), itemKey)));
+									&& ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(recordCode, StringTable.GetString(129174), itemKey)));
 							if (eligible)
 							{
 								factor = efu(culture, group, category, Context);

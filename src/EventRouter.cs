@@ -81,7 +81,7 @@ internal sealed partial class EventRouter
 	}
 
 	/// <summary>
-	/// Prints one page per group key on the first run; when Model.doa is set it replays the
+	/// Prints one page per group key on the first run; when Model.UseStoredPages is set it replays the
 	/// sections stored in Sections instead of reloading data. PageIndex, GroupIndex and IsLastPage
 	/// carry state between calls, so the method must be called once per page in order.
 	/// </summary>
@@ -157,7 +157,7 @@ internal sealed partial class EventRouter
 			{
 				// The position passed is the model's index for the category plus 3. Categories
 				// whose slot stays empty are filtered out in the next loop.
-				CultureTags.efj(ref orderedColumns, checked(SelfInstanceHolder405.rrz(Model.dnm, category) + 3), category, Model);
+				CultureTags.efj(ref orderedColumns, checked(SelfInstanceHolder405.rrz(Model.ColumnOrder, category) + 3), category, Model);
 			}
 			for (int x = 0; x < ListCounter.qdr(orderedColumns); x = checked(x + 1))
 			{
@@ -174,9 +174,9 @@ internal sealed partial class EventRouter
 		// PageIndex is 1-based. After its first increment it is the key under which this page's
 		// section is stored in Sections.
 		PageIndex = checked(PageIndex + 1);
-		Model.dnq = checked(Model.dnq + 1);
+		Model.PageCounter = checked(Model.PageCounter + 1);
 
-		if (!Model.doa)
+		if (!Model.UseStoredPages)
 		{
 			if (GroupIndex < ListCounter2.qel(groupKeys))
 			{
@@ -199,7 +199,7 @@ internal sealed partial class EventRouter
 				DictionaryPut.suj(Sections, PageIndex, HashtableCopier.qhj(currentSection));
 				GroupIndex = checked(GroupIndex + 1);
 				// quantityIndex and the quantity lists restart for each group, so the next
-				// LoadSection reloads them from Model.dqb.
+				// LoadSection reloads them from Model.GroupPresets.
 				quantityIndex = 0;
 				ListClearer.qet(quantities);
 				ListClearer.qet(quantityKeys);
@@ -270,11 +270,11 @@ internal sealed partial class EventRouter
 		size = writer.ebf(cellText, BodyFont);
 		headerHeight = SizeHelper.qmh(ref size);
 		float lineHeight = SizeHelper.qmh(ref size);
-		CursorY = Model.dtl.gqc(StringTable.GetString(207291), b, BodyFont, BoldFont, headerBrush, shadeBrush, BorderPen, CursorY, PageIndex, false);
+		CursorY = Model.TitlePrinter.gqc(StringTable.GetString(207291), b, BodyFont, BoldFont, headerBrush, shadeBrush, BorderPen, CursorY, PageIndex, false);
 		AlignmentSetter.svb(format, StringAlignment.Near);
 		x = left;
 
-		if (!Model.doa)
+		if (!Model.UseStoredPages)
 		{
 			HashtableWriter.qbp(currentSection, StringTable.GetString(318662), groupKey);
 		}
@@ -336,7 +336,7 @@ internal sealed partial class EventRouter
 		writer.ebe(cellText, BodyFont, BrushProvider.qmb(), x, CursorY, format);
 		x += SizeReader.sje(ref size);
 
-		if (!Model.doa)
+		if (!Model.UseStoredPages)
 		{
 			cellText = IntToString.pvz(ref rowCount);
 			HashtableWriter.qbp(currentSection, StringTable.GetString(320347), cellText);
@@ -357,7 +357,7 @@ internal sealed partial class EventRouter
 		writer.ebe(cellText, BodyFont, BrushProvider.qmb(), x, CursorY, format);
 		x += SizeReader.sje(ref size);
 
-		if (!Model.doa)
+		if (!Model.UseStoredPages)
 		{
 			cellText = StringAppender.ovq(cellText, StringTable.GetString(326844));
 			HashtableWriter.qbp(currentSection, StringTable.GetString(326840), cellText);
@@ -444,7 +444,7 @@ internal sealed partial class EventRouter
 		{
 			title = StringTable.GetString(324128);
 		}
-		CursorY = Model.dtl.gqb(b, BodyFont, BoldFont, headerBrush, BorderPen, currentSection, columns, CursorY, 0, columnWidth, labelWidth, x, title);
+		CursorY = Model.TitlePrinter.gqb(b, BodyFont, BoldFont, headerBrush, BorderPen, currentSection, columns, CursorY, 0, columnWidth, labelWidth, x, title);
 
 		// The row loop starts at 5, so only the last label row is drawn here. Rows whose code is
 		// empty get only a shaded label cell and no value cells.
@@ -624,9 +624,9 @@ internal sealed partial class EventRouter
 		// between groups.
 		if (ListCounter.qdr(quantities) == 0)
 		{
-			if (KeyChecker.ppa(Model.dqb, b))
+			if (KeyChecker.ppa(Model.GroupPresets, b))
 			{
-				Hashtable quantityTable = (Hashtable)HashtableReader.ppc(Model.dqb, b);
+				Hashtable quantityTable = (Hashtable)HashtableReader.ppc(Model.GroupPresets, b);
 				foreach (string quantityName in EnumerableSource.qbx(quantityTable))
 				{
 					ListAppender.qex(quantities, ReadString(quantityTable, quantityName));
@@ -688,14 +688,14 @@ internal sealed partial class EventRouter
 				{
 					baseValue = NumberParser2.ParseDouble(ReadString(detailRecord, StringTable.GetString(271768)));
 				}
-				if (KeyChecker.ppa(detailRecord, StringTable.GetString(271763)) && Model.doj)
+				if (KeyChecker.ppa(detailRecord, StringTable.GetString(271763)) && Model.UseFixedRates)
 				{
 					density = NumberParser2.ParseFloat(ReadString(detailRecord, StringTable.GetString(271763))) * ConstantProvider.ohe(108);
 				}
 			}
-			// Items continue only if they are listed in Model.doy with the accepted status, or
+			// Items continue only if they are listed in Model.ItemLines with the accepted status, or
 			// have the alternate status while Model.dos is set.
-			if (!KeyChecker.ppa(Model.doy, itemCode) || !StringEquality.pmg(status, StringTable.GetString(269304)))
+			if (!KeyChecker.ppa(Model.ItemLines, itemCode) || !StringEquality.pmg(status, StringTable.GetString(269304)))
 			{
 				if (!StringEquality.pmg(status, StringTable.GetString(271740)) || !Model.dos)
 				{
@@ -771,7 +771,7 @@ internal sealed partial class EventRouter
 					{
 						flags = StringAppender.ovq(flags, StringTable.GetString(276380));
 					}
-					categoryLabel = CultureTags.GetCategoryLabel(columnKey, category, condition, Model.dmn);
+					categoryLabel = CultureTags.GetCategoryLabel(columnKey, category, condition, Model.Culture);
 					statusText = statusResolver.ResolveStatus(order, condition, Model, categoryLabel);
 				}
 				double sizeValue = NumberParser2.ParseDouble(sizeCode);
@@ -781,7 +781,7 @@ internal sealed partial class EventRouter
 				{
 					factor = ConstantProvider.ohf(1);
 				}
-				if (Model.dno == 1 || Model.dno == 2)
+				if (Model.LayoutType == 1 || Model.LayoutType == 2)
 				{
 					bool firstQuantity = false;
 					if (quantityIndex == 1)
@@ -802,13 +802,13 @@ internal sealed partial class EventRouter
 					|| StringEquality.pmg(category, StringTable.GetString(271665))
 					|| StringEquality.pmg(category, StringTable.GetString(276321))
 					|| StringEquality.pmg(category, StringTable.GetString(276319))
-					|| ListContains.qdl(Model.drm, pairKey);
+					|| ListContains.qdl(Model.SecondaryKeys, pairKey);
 				bool secondaryGroup = StringEquality.pmg(category, StringTable.GetString(274788))
 					|| StringEquality.pmg(category, StringTable.GetString(274542))
 					|| StringEquality.pmg(category, StringTable.GetString(274537))
-					|| ListContains.qdl(Model.drl, pairKey);
-				bool extraGroup = StringEquality.pmg(category, StringTable.GetString(274698)) && !ListContains.qdl(Model.drl, pairKey);
-				bool otherGroup = StringEquality.pmg(category, StringTable.GetString(274679)) && !ListContains.qdl(Model.drm, pairKey);
+					|| ListContains.qdl(Model.PrimaryKeys, pairKey);
+				bool extraGroup = StringEquality.pmg(category, StringTable.GetString(274698)) && !ListContains.qdl(Model.PrimaryKeys, pairKey);
+				bool otherGroup = StringEquality.pmg(category, StringTable.GetString(274679)) && !ListContains.qdl(Model.SecondaryKeys, pairKey);
 
 				// The row for the lot's mapped size range gets the group totals, under the column
 				// key for the primary group or a fixed group column otherwise.
@@ -928,7 +928,7 @@ internal sealed partial class EventRouter
 			}
 		}
 
-		Model.dtl.gqa(ref currentSection);
+		Model.TitlePrinter.gqa(ref currentSection);
 		Hashtable averageRow = HashtableFactory.qer();
 		ListReset.svr(averages);
 		foreach (int row in KeyCollectionFactory.svf(totals))

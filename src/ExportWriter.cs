@@ -43,9 +43,9 @@ internal sealed class ExportWriter {
     /// </summary>
     private bool WriteFile(string path) {
         this.writer = SelfInstanceHolder161.qzb(path, false, EncodingProvider.ppn());
-        // extraField goes into the third column of every data row. It stays empty unless dno is 1,
+        // extraField goes into the third column of every data row. It stays empty unless LayoutType is 1,
         // so that column is blank in the other modes.
-        if (this.reportModel.dno == 1) {
+        if (this.reportModel.LayoutType == 1) {
             this.extraField = StringTable.GetString(42308);
         }
 
@@ -92,7 +92,7 @@ internal sealed class ExportWriter {
         });
         // This marker is added only when both conditions hold. The same pair of checks guards the
         // matching marker in each data row.
-        if (this.reportModel.dng == StringTable.GetString(1800) && this.reportModel.doo) {
+        if (this.reportModel.ReportMode == StringTable.GetString(1800) && this.reportModel.UseAlternate) {
             line = StringAppender.ovq(line, StringTable.GetString(11857));
         }
 
@@ -104,7 +104,7 @@ internal sealed class ExportWriter {
         line = StringJoiner.ConcatThree(line,
             ObjectToString.ovo(HashtableReader.ppc(this.reportModel.dpk, StringTable.GetString(17379))),
             StringTable.GetString(62888));
-        line = StringJoiner.ConcatThree(line, this.reportModel.dmn, StringTable.GetString(62888));
+        line = StringJoiner.ConcatThree(line, this.reportModel.Culture, StringTable.GetString(62888));
         line = StringJoiner.ConcatThree(line,
             PathResolver.TrimTrailingSeparators(
                 ObjectToString.ovo(HashtableReader.ppc(this.reportModel.dpk, StringTable.GetString(17354))), true),
@@ -123,7 +123,7 @@ internal sealed class ExportWriter {
         // Unlike the other fields, this one is built from a label, the dnb value and the delimiter
         // in a single call.
         line = FormatJoiner.phc(line, StringTable.GetString(17359), this.reportModel.dnb, StringTable.GetString(62888));
-        line = StringJoiner.ConcatThree(line, this.reportModel.dmz, StringTable.GetString(62888));
+        line = StringJoiner.ConcatThree(line, this.reportModel.DefaultPath, StringTable.GetString(62888));
         SelfInstanceHolder114.qvl(this.writer, line);
 
         line = "";
@@ -148,7 +148,7 @@ internal sealed class ExportWriter {
         string[] formats = this.formats;
         // There are two row layouts, chosen by report mode. They share the leading rows but differ
         // in the middle and in length, so the two label/key pairs must each stay matched in count.
-        if (this.reportModel.dng == StringTable.GetString(17212)) {
+        if (this.reportModel.ReportMode == StringTable.GetString(17212)) {
             labels = new string[] {
                 StringTable.GetString(17196), StringTable.GetString(17182),
                 StringTable.GetString(17154), StringTable.GetString(17141),
@@ -293,7 +293,7 @@ internal sealed class ExportWriter {
         // formats alike, which keeps the three arrays aligned. Because each insert goes at index
         // 6, the second one lands before the first. The inserted formats go into a local copy, so
         // the field keeps its original entries for later calls on this instance.
-        if (this.reportModel.dus(StringTable.GetString(150396)) && this.reportModel.doq) {
+        if (this.reportModel.dus(StringTable.GetString(150396)) && this.reportModel.InsertExtraRows) {
             List<string> stringList = SelfInstanceHolder162.qzd(labels);
             SelfInstanceHolder163.qzf(stringList, 6, StringTable.GetString(150346));
             SelfInstanceHolder163.qzf(stringList, 6, StringTable.GetString(150293));
@@ -401,7 +401,7 @@ internal sealed class ExportWriter {
                                 this.extraField,
                                 StringTable.GetString(159120)
                             });
-                            if (this.reportModel.dng == StringTable.GetString(17212) && this.reportModel.doo)
+                            if (this.reportModel.ReportMode == StringTable.GetString(17212) && this.reportModel.UseAlternate)
                                 line = StringAppender.ovq(line, StringTable.GetString(183984));
 
                             // The combined total is dnv + dnw + the loader's total for the empty
@@ -424,7 +424,7 @@ internal sealed class ExportWriter {
                                 this.extraField,
                                 StringTable.GetString(159120)
                             });
-                            if (this.reportModel.dng == StringTable.GetString(17212) && this.reportModel.doo)
+                            if (this.reportModel.ReportMode == StringTable.GetString(17212) && this.reportModel.UseAlternate)
                                 line = StringAppender.ovq(line, StringTable.GetString(183984));
 
                             line = StringJoiner2.pke(new string[] {
@@ -445,7 +445,7 @@ internal sealed class ExportWriter {
                                 this.extraField,
                                 StringTable.GetString(159120)
                             });
-                            if (this.reportModel.dng == StringTable.GetString(17212) && this.reportModel.doo)
+                            if (this.reportModel.ReportMode == StringTable.GetString(17212) && this.reportModel.UseAlternate)
                                 line = StringAppender.ovq(line, StringTable.GetString(183984));
 
                             // Per-group total is drt[group] + drs[group] + the loader total for
@@ -470,7 +470,7 @@ internal sealed class ExportWriter {
                                 this.extraField,
                                 StringTable.GetString(159120)
                             });
-                            if (this.reportModel.dng == StringTable.GetString(17212) && this.reportModel.doo)
+                            if (this.reportModel.ReportMode == StringTable.GetString(17212) && this.reportModel.UseAlternate)
                                 line = StringAppender.ovq(line, StringTable.GetString(183984));
 
                             groupTotal = DictionaryGetter.qdn(this.reportModel.drt, totalKey);
@@ -495,7 +495,7 @@ internal sealed class ExportWriter {
                         this.extraField,
                         StringTable.GetString(159120)
                     });
-                    if (this.reportModel.dng == StringTable.GetString(17212) && this.reportModel.doo)
+                    if (this.reportModel.ReportMode == StringTable.GetString(17212) && this.reportModel.UseAlternate)
                         line = StringAppender.ovq(line, StringTable.GetString(183984));
 
                     line = StringJoiner2.pke(new string[] {
@@ -504,9 +504,9 @@ internal sealed class ExportWriter {
                     });
                     // hasStatus is updated only for this mode and record type. Otherwise it keeps
                     // the value from the previous record in this call.
-                    if (this.reportModel.dng == StringTable.GetString(17212) &&
+                    if (this.reportModel.ReportMode == StringTable.GetString(17212) &&
                         recordType == StringTable.GetString(177712))
-                        hasStatus = ConfigReader.qhb(this.reportModel.dsj, groupValue) == StringTable.GetString(177440);
+                        hasStatus = ConfigReader.qhb(this.reportModel.Settings, groupValue) == StringTable.GetString(177440);
 
                     // Any exception while building a row is passed to the handler and the loop
                     // goes on. The row is still written with the fields built so far, so a failing
@@ -574,7 +574,7 @@ internal sealed class ExportWriter {
                                 // In the marked mode, every non-subtotal row uses one fixed number
                                 // format. Otherwise the row's own format applies, and rows with an
                                 // empty format keep the raw text.
-                                if (this.reportModel.dng == StringTable.GetString(17212) && StringLength.oox(keys[row]) > 1)
+                                if (this.reportModel.ReportMode == StringTable.GetString(17212) && StringLength.oox(keys[row]) > 1)
                                     value = NumberParser2.FormatDouble(NumberParser2.ParseDouble(value), StringTable.GetString(150081));
                                 else if (StringComparer2.pho(formats[row], ""))
                                     value = NumberParser2.FormatDouble(NumberParser2.ParseDouble(value), formats[row]);
@@ -588,7 +588,7 @@ internal sealed class ExportWriter {
                                     value = StringTable.GetString(156605);
 
                                 string rowKey = ObjectToString.ovo(keys[row]);
-                                if (this.reportModel.dng == StringTable.GetString(17212)) {
+                                if (this.reportModel.ReportMode == StringTable.GetString(17212)) {
                                     if (recordType == StringTable.GetString(177705)) {
                                         bool hasFirst = false;
                                         bool hasSecond = false;
@@ -598,7 +598,7 @@ internal sealed class ExportWriter {
                                         // flag is present, the status texts change. When both or
                                         // neither are present, the defaults set just above stay.
                                         Dictionary<string, string>.ValueCollection.Enumerator settings =
-                                            SelfInstanceHolder168.qzp(SelfInstanceHolder167.qzn(this.reportModel.dsj));
+                                            SelfInstanceHolder168.qzp(SelfInstanceHolder167.qzn(this.reportModel.Settings));
                                         try {
                                             while (SelfInstanceHolder170.qzt(ref settings)) {
                                                 string setting = SelfInstanceHolder169.qzr(ref settings);
@@ -631,7 +631,7 @@ internal sealed class ExportWriter {
                                         else if (rowKey == StringTable.GetString(92054))
                                             value = secondText;
                                         else if (rowKey == StringTable.GetString(92043))
-                                            value = this.reportModel.doo
+                                            value = this.reportModel.UseAlternate
                                                 ? StringTable.GetString(232489)
                                                 : StringTable.GetString(235659);
                                     }
@@ -642,7 +642,7 @@ internal sealed class ExportWriter {
                                     else if (rowKey == StringTable.GetString(92054))
                                         value = hasStatus ? StringTable.GetString(232647) : StringTable.GetString(232709);
                                     else if (rowKey == StringTable.GetString(92043))
-                                        value = this.reportModel.doo
+                                        value = this.reportModel.UseAlternate
                                             ? StringTable.GetString(232489)
                                             : StringTable.GetString(235659);
                                 }
@@ -660,14 +660,14 @@ internal sealed class ExportWriter {
                                 // status rows get the same texts as above, and any other row gets
                                 // the placeholder.
                                 string rowKey = ObjectToString.ovo(keys[row]);
-                                if (this.reportModel.dng == StringTable.GetString(17212)) {
+                                if (this.reportModel.ReportMode == StringTable.GetString(17212)) {
                                     if (recordType == StringTable.GetString(177705)) {
                                         bool hasFirst = false;
                                         bool hasSecond = false;
                                         string firstText = StringTable.GetString(156331);
                                         string secondText = StringTable.GetString(233052);
                                         Dictionary<string, string>.ValueCollection.Enumerator settings =
-                                            SelfInstanceHolder168.qzp(SelfInstanceHolder167.qzn(this.reportModel.dsj));
+                                            SelfInstanceHolder168.qzp(SelfInstanceHolder167.qzn(this.reportModel.Settings));
                                         try {
                                             while (SelfInstanceHolder170.qzt(ref settings)) {
                                                 string setting = SelfInstanceHolder169.qzr(ref settings);
@@ -698,7 +698,7 @@ internal sealed class ExportWriter {
                                         else if (rowKey == StringTable.GetString(92054))
                                             value = secondText;
                                         else if (rowKey == StringTable.GetString(92043))
-                                            value = this.reportModel.doo
+                                            value = this.reportModel.UseAlternate
                                                 ? StringTable.GetString(232489)
                                                 : StringTable.GetString(235659);
                                         else
@@ -711,7 +711,7 @@ internal sealed class ExportWriter {
                                     else if (rowKey == StringTable.GetString(92054))
                                         value = hasStatus ? StringTable.GetString(232647) : StringTable.GetString(232709);
                                     else if (rowKey == StringTable.GetString(92043))
-                                        value = this.reportModel.doo
+                                        value = this.reportModel.UseAlternate
                                             ? StringTable.GetString(232489)
                                             : StringTable.GetString(235659);
                                     else
@@ -754,7 +754,7 @@ internal sealed class ExportWriter {
         string[] keys;
         // Two weekly layouts chosen by mode. The marked one is longer, and each label array must
         // match its key array in length.
-        if (this.reportModel.dng == StringTable.GetString(238155))
+        if (this.reportModel.ReportMode == StringTable.GetString(238155))
         {
             labels = new string[]
             {
@@ -883,13 +883,13 @@ internal sealed class ExportWriter {
                     if (row == 0) {
                         string totalKey = ObjectToString.ovo(HashtableReader.ppc(record, StringTable.GetString(303047)));
                         // The group total starts at zero and is the sum of every value in every
-                        // entry stored under this group in dqf. For example, entries {2, 3} and
-                        // {1.5} give 6.5. A group missing from dqf writes 0.
+                        // entry stored under this group in ScenarioResults. For example, entries {2, 3} and
+                        // {1.5} give 6.5. A group missing from ScenarioResults writes 0.
                         float groupTotal = ConstantProvider.ohe(0);
-                        if (KeyChecker.ppa(this.reportModel.dqf, totalKey)) {
+                        if (KeyChecker.ppa(this.reportModel.ScenarioResults, totalKey)) {
                             SortedDictionary<string, System.Collections.Hashtable> groups =
                                 (SortedDictionary<string, System.Collections.Hashtable>)HashtableReader.ppc(
-                                    this.reportModel.dqf, totalKey);
+                                    this.reportModel.ScenarioResults, totalKey);
                             SortedDictionary<string, System.Collections.Hashtable>.KeyCollection.Enumerator groupKeys =
                                 SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(groups));
                             try {
@@ -931,7 +931,7 @@ internal sealed class ExportWriter {
                             this.extraField,
                             StringTable.GetString(302955)
                         });
-                        if (this.reportModel.dng == StringTable.GetString(238155) && this.reportModel.doo)
+                        if (this.reportModel.ReportMode == StringTable.GetString(238155) && this.reportModel.UseAlternate)
                             line = StringAppender.ovq(line, StringTable.GetString(211511));
                         line = StringJoiner2.pke(new string[] {
                             line, StringTable.GetString(302955), groupName, StringTable.GetString(302955), groupValue,
@@ -950,7 +950,7 @@ internal sealed class ExportWriter {
                         this.extraField,
                         StringTable.GetString(302955)
                     });
-                    if (this.reportModel.dng == StringTable.GetString(238155) && this.reportModel.doo)
+                    if (this.reportModel.ReportMode == StringTable.GetString(238155) && this.reportModel.UseAlternate)
                         line = StringAppender.ovq(line, StringTable.GetString(211511));
                     line = StringJoiner2.pke(new string[] {
                         line, StringTable.GetString(302955), groupName, StringTable.GetString(302955), groupValue,
@@ -1014,7 +1014,7 @@ internal sealed class ExportWriter {
                                 }
                             }
 
-                            if (this.reportModel.dng == StringTable.GetString(238155) &&
+                            if (this.reportModel.ReportMode == StringTable.GetString(238155) &&
                                 StringLength.oox(keys[row]) > 1)
                                 value = NumberParser2.FormatDouble(NumberParser2.ParseDouble(value),
                                     StringTable.GetString(306843));
@@ -1032,14 +1032,14 @@ internal sealed class ExportWriter {
                             // In the marked mode, the first four weekly rows always get status
                             // text. When only one of the two flags is among the settings, the
                             // texts change; otherwise the defaults stay.
-                            if (this.reportModel.dng == StringTable.GetString(238155))
+                            if (this.reportModel.ReportMode == StringTable.GetString(238155))
                             {
                                 bool hasFirst = false;
                                 bool hasSecond = false;
                                 string firstText = StringTable.GetString(306630);
                                 string secondText = StringTable.GetString(306615);
                                 Dictionary<string, string>.ValueCollection.Enumerator settings =
-                                    SelfInstanceHolder168.qzp(SelfInstanceHolder167.qzn(this.reportModel.dsj));
+                                    SelfInstanceHolder168.qzp(SelfInstanceHolder167.qzn(this.reportModel.Settings));
                                 try
                                 {
                                     while (SelfInstanceHolder170.qzt(ref settings))
@@ -1073,7 +1073,7 @@ internal sealed class ExportWriter {
                                 else if (rowKey == StringTable.GetString(257593))
                                     value = secondText;
                                 else if (rowKey == StringTable.GetString(261777))
-                                    value = this.reportModel.doo
+                                    value = this.reportModel.UseAlternate
                                         ? StringTable.GetString(318754)
                                         : StringTable.GetString(322035);
                             }
@@ -1086,7 +1086,7 @@ internal sealed class ExportWriter {
                             else if (rowKey == StringTable.GetString(261777) && StringTrimmer.pmy(value) == "")
                                 value = StringTable.GetString(322000);
                         }
-                        else if (this.reportModel.dng == StringTable.GetString(238155))
+                        else if (this.reportModel.ReportMode == StringTable.GetString(238155))
                         {
                             string rowKey = ObjectToString.ovo(keys[row]);
                             bool hasFirst = false;
@@ -1094,7 +1094,7 @@ internal sealed class ExportWriter {
                             string firstText = StringTable.GetString(306630);
                             string secondText = StringTable.GetString(306615);
                             Dictionary<string, string>.ValueCollection.Enumerator settings =
-                                SelfInstanceHolder168.qzp(SelfInstanceHolder167.qzn(this.reportModel.dsj));
+                                SelfInstanceHolder168.qzp(SelfInstanceHolder167.qzn(this.reportModel.Settings));
                             try
                             {
                                 while (SelfInstanceHolder170.qzt(ref settings))
@@ -1130,7 +1130,7 @@ internal sealed class ExportWriter {
                             else if (rowKey == StringTable.GetString(257593))
                                 value = secondText;
                             else if (rowKey == StringTable.GetString(261777))
-                                value = this.reportModel.doo
+                                value = this.reportModel.UseAlternate
                                     ? StringTable.GetString(318754)
                                     : StringTable.GetString(322035);
                             else

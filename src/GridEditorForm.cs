@@ -127,20 +127,20 @@ internal sealed partial class GridEditorForm : Form
             {
                 SelfInstanceHolder302.rka(nameTextBox, ObjectToString.ovo(HashtableReader.ppc(settingsTable, StringTable.GetString(371012))));
             }
-            // Options.dmz is only written while it compares equal to an empty string, so an
+            // Options.DefaultPath is only written while it compares equal to an empty string, so an
             // existing value is never replaced. The trimmed name text is used only for the test;
             // the untrimmed text is what gets stored.
-            if (StringEquality.pmg(Options.dmz, ""))
+            if (StringEquality.pmg(Options.DefaultPath, ""))
             {
                 if (StringComparer2.pho(StringTrimmer.pmy(SelfInstanceHolder324.rls(nameTextBox)), ""))
                 {
-                    Options.dmz = SelfInstanceHolder324.rls(nameTextBox);
+                    Options.DefaultPath = SelfInstanceHolder324.rls(nameTextBox);
                 }
             }
-            // Options.dna is the fallback when the name box did not supply a value.
-            if (StringEquality.pmg(Options.dmz, ""))
+            // Options.FirstHint is the fallback when the name box did not supply a value.
+            if (StringEquality.pmg(Options.DefaultPath, ""))
             {
-                Options.dmz = Options.dna;
+                Options.DefaultPath = Options.FirstHint;
             }
             if (KeyChecker.ppa(settingsTable, StringTable.GetString(370992)))
             {

@@ -19,7 +19,7 @@ internal sealed partial class GridEditorForm2 : Form
             string msg = StringTable.GetString(750168);
             // The log message is sent only when Options.Mode matches. The same check guards the
             // closing message.
-            if (Options.Mode == StringTable.GetString(750150)) { Store.OpenConnection(msg); }
+            if (Options.ReportMode == StringTable.GetString(750150)) { Store.OpenConnection(msg); }
             if (currentView.SelectedCells.Count == 0)
             {
                 MessageBox.Show(StringTable.GetString(750143), StringTable.GetString(750113), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -341,7 +341,7 @@ internal sealed partial class GridEditorForm2 : Form
                 }
             }
             msg = StringTable.GetString(750107);
-            if (Options.Mode == StringTable.GetString(750150)) { Store.OpenConnection(msg); }
+            if (Options.ReportMode == StringTable.GetString(750150)) { Store.OpenConnection(msg); }
 
             // The count always comes from DetailsGrid, whichever grid was pasted into. One is
             // subtracted for its placeholder new row.
@@ -357,7 +357,7 @@ internal sealed partial class GridEditorForm2 : Form
         {
             MessageBox.Show(StringTable.GetString(750084), StringTable.GetString(750061), MessageBoxButtons.OK, MessageBoxIcon.Error);
             string msg = StringTable.GetString(750107);
-            if (Options.Mode == StringTable.GetString(750150)) { Store.OpenConnection(msg); }
+            if (Options.ReportMode == StringTable.GetString(750150)) { Store.OpenConnection(msg); }
             hasClipboardData = false;
             selectedCells = null;
         }
@@ -445,7 +445,7 @@ internal sealed partial class GridEditorForm2 : Form
             if (dgv.SelectedCells.Count == 0) { return; }
 
             string msg = StringTable.GetString(750055);
-            if (Options.Mode == StringTable.GetString(750037)) { Store.OpenConnection(msg); }
+            if (Options.ReportMode == StringTable.GetString(750037)) { Store.OpenConnection(msg); }
             // Starting highest values at 0 is enough, because cell indices are never negative.
             int lowestX = int.MaxValue, lowestY = int.MaxValue, highestX = 0, highestY = 0;
 
@@ -471,13 +471,13 @@ internal sealed partial class GridEditorForm2 : Form
                 }
             }
             msg = StringTable.GetString(750030);
-            if (Options.Mode == StringTable.GetString(750037)) { Store.OpenConnection(msg); }
+            if (Options.ReportMode == StringTable.GetString(750037)) { Store.OpenConnection(msg); }
         }
         catch (ExternalException)
         {
             MessageBox.Show(StringTable.GetString(750014), StringTable.GetString(749991), MessageBoxButtons.OK, MessageBoxIcon.Error);
             string msg = StringTable.GetString(750030);
-            if (Options.Mode == StringTable.GetString(750037)) { Store.OpenConnection(msg); }
+            if (Options.ReportMode == StringTable.GetString(750037)) { Store.OpenConnection(msg); }
         }
     }
 }

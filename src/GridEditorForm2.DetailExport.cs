@@ -8,12 +8,12 @@ internal sealed partial class GridEditorForm2 : Form
 	{
 		this.Options.WeeklySchedule = false;
 		this.ScheduleWeeklyRadio.Checked = false;
-		this.Options.Uncompressed = this.compressionNoneRadio.Checked;
-		this.Options.Differential = false;
+		this.Options.UseAlternate = this.compressionNoneRadio.Checked;
+		this.Options.DifferentialMode = false;
 		if (this.cacheMemoryRadio.Checked)
 		{
-			this.Options.Uncompressed = true;
-			this.Options.Incremental = false;
+			this.Options.UseAlternate = true;
+			this.Options.IncrementalMode = false;
 			this.IncrementalModeRadio.Checked = false;
 			this.DefaultRadio.Checked = true;
 			this.Options.WeeklySchedule = true;
@@ -25,19 +25,19 @@ internal sealed partial class GridEditorForm2 : Form
 		else if (this.compressionNoneRadio.Checked)
 		{
 			this.ValidateTarget(StringTable.GetString(836011), StringTable.GetString(836030), false);
-			if (this.Options.Incremental)
+			if (this.Options.IncrementalMode)
 			{
 				this.ScheduleWeeklyRadio.Checked = true;
 			}
 		}
 		else if (this.DifferentialRadio.Checked)
 		{
-			this.Options.Differential = true;
+			this.Options.DifferentialMode = true;
 			this.ValidateTarget(StringTable.GetString(836009), StringTable.GetString(836030), false);
-			this.Options.Incremental = false;
+			this.Options.IncrementalMode = false;
 			this.IncrementalModeRadio.Checked = false;
 			this.DefaultRadio.Checked = true;
-			this.Options.Uncompressed = true;
+			this.Options.UseAlternate = true;
 			this.ScheduleDailyRadio.Checked = true;
 		}
 		else
@@ -45,9 +45,9 @@ internal sealed partial class GridEditorForm2 : Form
 			this.ValidateTarget(StringTable.GetString(836007), StringTable.GetString(836030), false);
 			this.ScheduleDailyRadio.Checked = true;
 		}
-		if (this.Options.Incremental)
+		if (this.Options.IncrementalMode)
 		{
-			this.PathTextBox.Text = this.Options.Uncompressed ? StringTable.GetString(836045) : StringTable.GetString(836005);
+			this.PathTextBox.Text = this.Options.UseAlternate ? StringTable.GetString(836045) : StringTable.GetString(836005);
 			this.ValidateTarget(this.PathTextBox.Text, StringTable.GetString(836042), false);
 		}
 		if (this.DifferentialRadio.Checked && !this.isLoading2 && MessageBox.Show(StringTable.GetString(836002), StringTable.GetString(835958), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)

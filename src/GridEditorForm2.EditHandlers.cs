@@ -205,7 +205,7 @@ using System.Windows.Forms;
                 string text = "";
                 StreamReader streamReader = SelfInstanceHolder240.CreateReader(SelfInstanceHolder323.GetFileName(openFileDialog), EncodingProvider.Get());
                 string cmdText = StringTable.GetString(832026);
-                Options.Database.OpenConnection(cmdText);
+                Options.Loader.OpenConnection(cmdText);
                 while ((text = SelfInstanceHolder241.ReadLine(streamReader)) != null)
                 {
                     if (StringEquality.AreEqual(ShapeSerialization.SubstringFromStart(text, 4), StringTable.GetString(831988)))
@@ -267,7 +267,7 @@ using System.Windows.Forms;
                                 StringTable.GetString(833530)
                             });
                         }
-                        if (!Options.Database.OpenConnection(cmdText))
+                        if (!Options.Loader.OpenConnection(cmdText))
                         {
                             MessageDisplay.Show(StringTable.GetString(831629), StringTable.GetString(831604), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
@@ -302,7 +302,7 @@ using System.Windows.Forms;
                                     Escape(array[9]),
                                     StringTable.GetString(831915)
                                 });
-                                if (!Options.Database.OpenConnection(cmdText))
+                                if (!Options.Loader.OpenConnection(cmdText))
                                 {
                                     MessageDisplay.Show(StringTable.GetString(831629), StringTable.GetString(831604), MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     return;
@@ -319,7 +319,7 @@ using System.Windows.Forms;
                                 Escape(array[1]),
                                 StringTable.GetString(833530)
                             });
-                            if (!Options.Database.OpenConnection(cmdText))
+                            if (!Options.Loader.OpenConnection(cmdText))
                             {
                                 MessageDisplay.Show(StringTable.GetString(831629), StringTable.GetString(831604), MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;

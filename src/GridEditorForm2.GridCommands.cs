@@ -136,7 +136,7 @@ internal sealed partial class GridEditorForm2 : Form
             {
                 MessageBox.Show(StringTable.GetString(753010), StringTable.GetString(752940), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 DefaultRadio.Checked = true;
-                Options.IsModified = false;
+                Options.IncrementalMode = false;
                 return;
             }
         }
@@ -147,7 +147,7 @@ internal sealed partial class GridEditorForm2 : Form
             {
                 MessageBox.Show(StringTable.GetString(752934), StringTable.GetString(752940), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 DefaultRadio.Checked = true;
-                Options.IsModified = false;
+                Options.IncrementalMode = false;
                 return;
             }
         }
@@ -180,31 +180,31 @@ internal sealed partial class GridEditorForm2 : Form
                 sText = StringTable.GetString(752648);
                 HistoryGrid.ColumnHeadersVisible = true;
                 ApplyIncrementalDefaults();
-                Options.IsModified = true;
-                Options.Threshold = ConstantProvider.GetFloat(2);
+                Options.IncrementalMode = true;
+                Options.MinimumRemainder = ConstantProvider.GetFloat(2);
 
                 // The interval, path, enabled state and interval index all depend on whether
                 // ModeName equals the same string-table entry; the three tests must agree.
-                if (Options.ModeName == StringTable.GetString(752681))
+                if (Options.ReportMode == StringTable.GetString(752681))
                 {
                     if (Options.UseAlternate)
                     {
-                        Options.IntervalValue = ConstantProvider.GetFloat(27);
+                        Options.SegmentLength = ConstantProvider.GetFloat(27);
                     }
                     else
                     {
-                        Options.IntervalValue = ConstantProvider.GetFloat(4);
+                        Options.SegmentLength = ConstantProvider.GetFloat(4);
                     }
                 }
                 else
                 {
-                    Options.IntervalValue = ConstantProvider.GetFloat(1);
+                    Options.SegmentLength = ConstantProvider.GetFloat(1);
                 }
 
                 Options.PendingCount = 0;
                 Options.CompletedCount = 0;
 
-                if (Options.ModeName == StringTable.GetString(752681))
+                if (Options.ReportMode == StringTable.GetString(752681))
                 {
                     if (Options.UseAlternate)
                     {
@@ -229,7 +229,7 @@ internal sealed partial class GridEditorForm2 : Form
                 RetentionDaysRadio.Checked = false;
                 RetentionCountRadio.Checked = false;
                 EnableCheckBox.Checked = true;
-                if (Options.ModeName == StringTable.GetString(752681))
+                if (Options.ReportMode == StringTable.GetString(752681))
                 {
                     // For the named mode, the enable box is turned back off right after being set
                     // on, so the order of these two assignments matters.
@@ -237,10 +237,10 @@ internal sealed partial class GridEditorForm2 : Form
                 }
 
                 SelectAllCheck.Checked = false;
-                Options.IsModified = true;
+                Options.IncrementalMode = true;
                 CompressCheck.Checked = false;
                 Options.AutoRun = false;
-                if (Options.ModeName == StringTable.GetString(752681))
+                if (Options.ReportMode == StringTable.GetString(752681))
                 {
                     IntervalComboBox.SelectedIndex = 1;
                 }
@@ -255,7 +255,7 @@ internal sealed partial class GridEditorForm2 : Form
                 // ValidateEntry, so no hint is shown.
                 IncrementalModeRadio.Checked = false;
                 DefaultRadio.Checked = true;
-                Options.IsModified = false;
+                Options.IncrementalMode = false;
                 return;
             }
         }
@@ -267,7 +267,7 @@ internal sealed partial class GridEditorForm2 : Form
     {
         string sId;
         // While options are modified, grid row 0 cannot be deleted.
-        if (Options.IsModified)
+        if (Options.IncrementalMode)
         {
             if (e.Row.Index == 0)
             {

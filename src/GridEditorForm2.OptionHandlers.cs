@@ -41,16 +41,16 @@ internal sealed partial class GridEditorForm2 : Form
 		else if (num3 == 3)
 		{
 			this.ValidateTarget(IntToString.pvz(ref num), StringTable.GetString(713644), ConstantProvider.ohc(1) != 0);
-			// Item 3 also drives the scheduler group: it is enabled and Options.dou set only when
+			// Item 3 also drives the scheduler group: it is enabled and Options.SchedulerEnabled set only when
 			// the flag is not ohc(3).
 			if (num != ConstantProvider.ohc(3))
 			{
-				this.Options.dou = ConstantProvider.ohc(1) != 0;
+				this.Options.SchedulerEnabled = ConstantProvider.ohc(1) != 0;
 				SelfInstanceHolder303.rkc(this.SchedulerGroupBox, ConstantProvider.ohc(1) != 0);
 			}
 			else
 			{
-				this.Options.dou = ConstantProvider.ohc(3) != 0;
+				this.Options.SchedulerEnabled = ConstantProvider.ohc(3) != 0;
 				SelfInstanceHolder303.rkc(this.SchedulerGroupBox, ConstantProvider.ohc(3) != 0);
 			}
 		}
@@ -289,7 +289,7 @@ internal sealed partial class GridEditorForm2 : Form
 			text = StringTable.GetString(655527);
 		}
 		int num3;
-		if (StringEquality.pmg(this.Options.dng, StringTable.GetString(655525)))
+		if (StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(655525)))
 		{
 			num3 = 0;
 		}
@@ -312,7 +312,7 @@ internal sealed partial class GridEditorForm2 : Form
 			}
 			if (num4 == 0)
 			{
-				this.Options.dny = ConstantProvider.ohc(1) != 0;
+				this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 				SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 				SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 			}
@@ -328,7 +328,7 @@ internal sealed partial class GridEditorForm2 : Form
 		{
 			SelfInstanceHolder303.rkc(this.DetailsGroupBox, ConstantProvider.ohc(1) != 0);
 			int num;
-			if (StringEquality.pmg(this.Options.dng, StringTable.GetString(655431)))
+			if (StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(655431)))
 			{
 				num = 0;
 			}
@@ -338,7 +338,7 @@ internal sealed partial class GridEditorForm2 : Form
 			}
 			if (num == 0)
 			{
-				this.Options.dny = ConstantProvider.ohc(1) != 0;
+				this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 				SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 				SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 			}
@@ -347,7 +347,7 @@ internal sealed partial class GridEditorForm2 : Form
 		{
 			SelfInstanceHolder303.rkc(this.DetailsGroupBox, ConstantProvider.ohc(3) != 0);
 			int num2;
-			if (StringEquality.pmg(this.Options.dng, StringTable.GetString(655415)))
+			if (StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(655415)))
 			{
 				num2 = 0;
 			}
@@ -357,7 +357,7 @@ internal sealed partial class GridEditorForm2 : Form
 			}
 			if (num2 == 0)
 			{
-				this.Options.dny = ConstantProvider.ohc(1) != 0;
+				this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 				SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 				SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 			}
@@ -378,7 +378,7 @@ internal sealed partial class GridEditorForm2 : Form
 			SelfInstanceHolder302.rka(this.PathTextBox, StringTable.GetString(657401));
 		}
 		int num;
-		if (StringEquality.pmg(this.Options.dng, StringTable.GetString(657399)))
+		if (StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(657399)))
 		{
 			num = 0;
 		}
@@ -390,12 +390,12 @@ internal sealed partial class GridEditorForm2 : Form
 		// mode only values other than ohe(4) and ohe(27) trigger the switch.
 		if (num == 0 && NumberParser2.ParseFloat(SelfInstanceHolder324.rls(this.PathTextBox)) != ConstantProvider.ohe(4) && NumberParser2.ParseFloat(SelfInstanceHolder324.rls(this.PathTextBox)) != ConstantProvider.ohe(27))
 		{
-			this.Options.dny = ConstantProvider.ohc(1) != 0;
+			this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 			SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 			SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 		}
 		int num2;
-		if (StringEquality.pmg(this.Options.dng, StringTable.GetString(657396)))
+		if (StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(657396)))
 		{
 			num2 = 0;
 		}
@@ -406,13 +406,13 @@ internal sealed partial class GridEditorForm2 : Form
 		// In this other mode, any value other than ohe(1) triggers the switch.
 		if (num2 == 0 && NumberParser2.ParseFloat(SelfInstanceHolder324.rls(this.PathTextBox)) != ConstantProvider.ohe(1))
 		{
-			this.Options.dny = ConstantProvider.ohc(1) != 0;
+			this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 			SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 			SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 		}
-		// The text is recorded before dnn is set from it, so both see the same post-reset value.
+		// The text is recorded before SegmentLength is set from it, so both see the same post-reset value.
 		this.ValidateTarget(SelfInstanceHolder324.rls(this.PathTextBox), StringTable.GetString(657393), ConstantProvider.ohc(1) != 0);
-		this.Options.dnn = NumberParser2.ParseFloat(SelfInstanceHolder324.rls(this.PathTextBox));
+		this.Options.SegmentLength = NumberParser2.ParseFloat(SelfInstanceHolder324.rls(this.PathTextBox));
 	}
 
 	private void OnDailyChecked(object b, EventArgs d)
@@ -474,11 +474,11 @@ internal sealed partial class GridEditorForm2 : Form
 		}
 		if (num4 == 0)
 		{
-			// The switch happens in one mode only while doo is false, and in the second mode
-			// regardless of doo.
-			if ((StringEquality.pmg(this.Options.dng, StringTable.GetString(657353)) && !this.Options.doo) || StringEquality.pmg(this.Options.dng, StringTable.GetString(657350)))
+			// The switch happens in one mode only while UseAlternate is false, and in the second mode
+			// regardless of UseAlternate.
+			if ((StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(657353)) && !this.Options.UseAlternate) || StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(657350)))
 			{
-				this.Options.dny = ConstantProvider.ohc(1) != 0;
+				this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 				SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 				SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 			}
@@ -544,9 +544,9 @@ internal sealed partial class GridEditorForm2 : Form
 		}
 		if (num4 == 0)
 		{
-			if ((StringEquality.pmg(this.Options.dng, StringTable.GetString(656917)) && !this.Options.doo) || StringEquality.pmg(this.Options.dng, StringTable.GetString(656914)))
+			if ((StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(656917)) && !this.Options.UseAlternate) || StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(656914)))
 			{
-				this.Options.dny = ConstantProvider.ohc(1) != 0;
+				this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 				SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 				SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 			}
@@ -563,12 +563,12 @@ internal sealed partial class GridEditorForm2 : Form
 			SelfInstanceHolder302.rka(this.NameTextBox, StringTable.GetString(656823));
 		}
 		this.ValidateTarget(SelfInstanceHolder324.rls(this.NameTextBox), StringTable.GetString(656819), ConstantProvider.ohc(1) != 0);
-		// dnx is stored before the comparison below; any value other than ohe(2) marks the options
+		// MinimumRemainder is stored before the comparison below; any value other than ohe(2) marks the options
 		// modified and switches to incremental mode, whatever the current mode.
-		this.Options.dnx = NumberParser2.ParseFloat(SelfInstanceHolder324.rls(this.NameTextBox));
+		this.Options.MinimumRemainder = NumberParser2.ParseFloat(SelfInstanceHolder324.rls(this.NameTextBox));
 		if (NumberParser2.ParseFloat(SelfInstanceHolder324.rls(this.NameTextBox)) != ConstantProvider.ohe(2))
 		{
-			this.Options.dny = ConstantProvider.ohc(1) != 0;
+			this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 			SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 			SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 		}
@@ -651,7 +651,7 @@ internal sealed partial class GridEditorForm2 : Form
 		}
 		if (num5 == 0)
 		{
-			this.Options.dny = ConstantProvider.ohc(1) != 0;
+			this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 			SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 			SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 		}
@@ -731,7 +731,7 @@ internal sealed partial class GridEditorForm2 : Form
 		}
 		if (num5 == 0)
 		{
-			this.Options.dny = ConstantProvider.ohc(1) != 0;
+			this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 			SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 			SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 		}
@@ -812,7 +812,7 @@ internal sealed partial class GridEditorForm2 : Form
 		}
 		if (num5 == 0)
 		{
-			this.Options.dny = ConstantProvider.ohc(1) != 0;
+			this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 			SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 			SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 		}
@@ -923,7 +923,7 @@ internal sealed partial class GridEditorForm2 : Form
 			int num7;
 			// The mode check compares fixed cells in the first rule column, not just the edited
 			// one, so editing any row can trigger the switch if another row already differs.
-			if (StringEquality.pmg(this.Options.dng, StringTable.GetString(662505)))
+			if (StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(662505)))
 			{
 				num7 = 0;
 			}
@@ -939,7 +939,7 @@ internal sealed partial class GridEditorForm2 : Form
 					|| StringComparer2.pho(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, ConstantProvider.ohc(3), ConstantProvider.ohc(1)))), StringTable.GetString(662394))
 					|| StringComparer2.pho(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, ConstantProvider.ohc(2), ConstantProvider.ohc(1)))), StringTable.GetString(661800)))
 				{
-					this.Options.dny = ConstantProvider.ohc(1) != 0;
+					this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 					SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 					SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 				}
@@ -950,7 +950,7 @@ internal sealed partial class GridEditorForm2 : Form
 					|| StringComparer2.pho(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, ConstantProvider.ohc(3), ConstantProvider.ohc(1)))), StringTable.GetString(662394))
 					|| StringComparer2.pho(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, ConstantProvider.ohc(2), ConstantProvider.ohc(1)))), StringTable.GetString(661763)))
 				{
-					this.Options.dny = ConstantProvider.ohc(1) != 0;
+					this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 					SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 					SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 				}
@@ -976,7 +976,7 @@ internal sealed partial class GridEditorForm2 : Form
 				|| StringComparer2.pho(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, ConstantProvider.ohc(3), ConstantProvider.ohc(3)))), StringTable.GetString(662394))
 				|| StringComparer2.pho(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, ConstantProvider.ohc(2), ConstantProvider.ohc(3)))), StringTable.GetString(661763)))
 			{
-				this.Options.dny = ConstantProvider.ohc(1) != 0;
+				this.Options.IncrementalMode = ConstantProvider.ohc(1) != 0;
 				SelfInstanceHolder445.rvb(this.IncrementalModeRadio, ConstantProvider.ohc(1) != 0);
 				SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 			}

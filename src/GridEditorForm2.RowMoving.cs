@@ -23,7 +23,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                     return;
                 }
                 string message = StringTable.GetString(821682);
-                if (Options.dms == StringTable.GetString(821664)) {
+                if (Options.ProviderName == StringTable.GetString(821664)) {
                     Store.OpenConnection(message);
                 }
                 if (grid.SelectedRows.Count > 0) {
@@ -67,7 +67,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                     }
                 }
                 message = StringTable.GetString(821657);
-                if (Options.dms == StringTable.GetString(821664)) {
+                if (Options.ProviderName == StringTable.GetString(821664)) {
                     Store.OpenConnection(message);
                 }
                 System.Windows.Forms.TextBox countBox = RowCountBox;
@@ -78,7 +78,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
             } catch (System.Runtime.InteropServices.ExternalException) {
                 System.Windows.Forms.MessageBox.Show(StringTable.GetString(821634), StringTable.GetString(821611), System.Windows.Forms.MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)ConstantProvider.ohc(14));
                 string closeMessage = StringTable.GetString(821657);
-                if (Options.dms == StringTable.GetString(821664)) {
+                if (Options.ProviderName == StringTable.GetString(821664)) {
                     Store.OpenConnection(closeMessage);
                 }
             }
@@ -114,7 +114,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                     return;
                 }
                 string message = StringTable.GetString(821605);
-                if (Options.dms == StringTable.GetString(821587)) {
+                if (Options.ProviderName == StringTable.GetString(821587)) {
                     Store.OpenConnection(message);
                 }
                 int minColumn = ConstantProvider.ohc(364);
@@ -144,13 +144,13 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                     }
                 }
                 message = StringTable.GetString(821580);
-                if (Options.dms == StringTable.GetString(821587)) {
+                if (Options.ProviderName == StringTable.GetString(821587)) {
                     Store.OpenConnection(message);
                 }
             } catch (System.Runtime.InteropServices.ExternalException) {
                 System.Windows.Forms.MessageBox.Show(StringTable.GetString(821564), StringTable.GetString(821541), System.Windows.Forms.MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)ConstantProvider.ohc(14));
                 string closeMessage = StringTable.GetString(821580);
-                if (Options.dms == StringTable.GetString(821587)) {
+                if (Options.ProviderName == StringTable.GetString(821587)) {
                     Store.OpenConnection(closeMessage);
                 }
             }
@@ -188,7 +188,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                 System.Windows.Forms.DataGridView grid = (System.Windows.Forms.DataGridView)sender;
                 message = "";
                 message = StringTable.GetString(821508);
-                if (Options.dms == StringTable.GetString(821490)) {
+                if (Options.ProviderName == StringTable.GetString(821490)) {
                     Store.OpenConnection(message);
                 }
                 if (grid.SelectedRows.Count > 0) {
@@ -236,14 +236,14 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                     }
                 }
                 message = StringTable.GetString(821483);
-                if (Options.dms == StringTable.GetString(821490)) {
+                if (Options.ProviderName == StringTable.GetString(821490)) {
                     Store.OpenConnection(message);
                 }
                 LoadSourceGrid();
             } catch (System.Runtime.InteropServices.ExternalException) {
                 System.Windows.Forms.MessageBox.Show(StringTable.GetString(821467), StringTable.GetString(821443), System.Windows.Forms.MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)ConstantProvider.ohc(14));
                 string closeMessage = StringTable.GetString(821483);
-                if (Options.dms == StringTable.GetString(821490)) {
+                if (Options.ProviderName == StringTable.GetString(821490)) {
                     Store.OpenConnection(closeMessage);
                 }
             }
@@ -277,7 +277,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
         }
         string message = "";
         message = StringTable.GetString(823191);
-        if (Options.dms == StringTable.GetString(823173)) {
+        if (Options.ProviderName == StringTable.GetString(823173)) {
             Store.OpenConnection(message);
         }
         if (FileGrid.SelectedRows.Count > 0) {
@@ -299,7 +299,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
             }
         }
         message = StringTable.GetString(823166);
-        if (Options.dms == StringTable.GetString(823173)) {
+        if (Options.ProviderName == StringTable.GetString(823173)) {
             Store.OpenConnection(message);
         }
         LoadSourceGrid();
@@ -315,7 +315,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
         }
         string message = "";
         message = StringTable.GetString(823097);
-        if (Options.dms == StringTable.GetString(823079)) {
+        if (Options.ProviderName == StringTable.GetString(823079)) {
             Store.OpenConnection(message);
         }
         if (DetailsGrid.SelectedRows.Count > 0) {
@@ -338,7 +338,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
         }
         RecalculateColumnTotals();
         message = StringTable.GetString(823072);
-        if (Options.dms == StringTable.GetString(823079)) {
+        if (Options.ProviderName == StringTable.GetString(823079)) {
             Store.OpenConnection(message);
         }
         System.Windows.Forms.TextBox countBox = RowCountBox;

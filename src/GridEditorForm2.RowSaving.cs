@@ -304,7 +304,7 @@ internal sealed partial class GridEditorForm2 : Form
         SelfInstanceHolder175.rae(dataGrid);
         progressPanel.Visible = false;
         ActionRunnerB.ulk(progressPanel);
-        CacheClearer.qgf(Options.drr);
+        CacheClearer.qgf(Options.RowCache);
         MessageBox.Show(StringTable.GetString(834442), StringTable.GetString(834425), MessageBoxButtons.OK, MessageBoxIcon.Information);
     }
 

@@ -174,7 +174,7 @@ internal sealed partial class GridEditorForm2 : Form
 					}
 				}
 
-				Options.Mode = value;
+				Options.ReportMode = value;
 				if (Has(row, 779287))
 				{
 					value = StringTrimmer.Trim(Read(row, 779287));
@@ -292,7 +292,7 @@ internal sealed partial class GridEditorForm2 : Form
 				if (Has(row, 784981))
 				{
 					SelfInstanceHolder434.SetText(FrequencyCombo, Read(row, 784981));
-					Options.Frequency = Read(row, 784981);
+					Options.Culture = Read(row, 784981);
 				}
 
 				if (Has(row, 784970))
@@ -506,10 +506,10 @@ internal sealed partial class GridEditorForm2 : Form
 					SelfInstanceHolder302.SetText(PathTextBox, Read(row, 785465));
 					// The primary limit is rounded to 2 decimal places. For example, 3.14159 is
 					// stored as 3.14.
-					Options.PrimaryLimit = (float)Rounder.Round(NumberParser2.ParseFloat(Read(row, 785465)), ConstantProvider.GetInt(2));
+					Options.SegmentLength = (float)Rounder.Round(NumberParser2.ParseFloat(Read(row, 785465)), ConstantProvider.GetInt(2));
 				}
 
-				if (StringEquality.AreEqual(Options.Mode, Str(779413)) && NumberParser2.ParseFloat(SelfInstanceHolder324.GetText(PathTextBox)) != ConstantProvider.GetFloat(1))
+				if (StringEquality.AreEqual(Options.ReportMode, Str(779413)) && NumberParser2.ParseFloat(SelfInstanceHolder324.GetText(PathTextBox)) != ConstantProvider.GetFloat(1))
 				{
 					ResetToDefault();
 				}
@@ -524,7 +524,7 @@ internal sealed partial class GridEditorForm2 : Form
 					}
 
 					SelfInstanceHolder302.SetText(NameTextBox, Read(row, 783338));
-					Options.SecondaryLimit = NumberParser2.ParseFloat(Read(row, 783338));
+					Options.MinimumRemainder = NumberParser2.ParseFloat(Read(row, 783338));
 				}
 
 				if (NumberParser2.ParseFloat(SelfInstanceHolder324.GetText(NameTextBox)) != ConstantProvider.GetFloat(2))
@@ -632,7 +632,7 @@ internal sealed partial class GridEditorForm2 : Form
 				// The first history row must match the expected cells for the current mode, and
 				// the second row must match a fixed set. Any cell that differs turns incremental
 				// mode off.
-				if (StringEquality.AreEqual(Options.Mode, Str(779439)))
+				if (StringEquality.AreEqual(Options.ReportMode, Str(779439)))
 				{
 					if (StringComparer2.AreDifferent(CellString(HistoryGrid, 0, 0), Str(727002))
 						|| StringComparer2.AreDifferent(CellString(HistoryGrid, 1, 0), Str(726982))
@@ -749,18 +749,18 @@ internal sealed partial class GridEditorForm2 : Form
 				{
 					SelfInstanceHolder445.SetChecked(compressionNoneRadio, false);
 					SelfInstanceHolder445.SetChecked(compressionGzipRadio, true);
-					Options.UseCompression = false;
+					Options.UseAlternate = false;
 				}
 				else if (StringEquality.AreEqual(value, Str(784807)))
 				{
 					SelfInstanceHolder445.SetChecked(compressionNoneRadio, true);
 					SelfInstanceHolder445.SetChecked(compressionGzipRadio, false);
-					Options.UseCompression = true;
+					Options.UseAlternate = true;
 				}
 				else if (StringEquality.AreEqual(value, Str(784482)))
 				{
 					SelfInstanceHolder445.SetChecked(cacheMemoryRadio, true);
-					Options.UseCompression = true;
+					Options.UseAlternate = true;
 					ResetToDefault();
 					Options.WeeklySchedule = true;
 					SelfInstanceHolder445.SetChecked(ScheduleWeeklyRadio, true);
@@ -768,17 +768,17 @@ internal sealed partial class GridEditorForm2 : Form
 				else if (StringEquality.AreEqual(value, Str(779377)))
 				{
 					SelfInstanceHolder445.SetChecked(DifferentialRadio, true);
-					Options.UseCompression = true;
+					Options.UseAlternate = true;
 					Options.DifferentialMode = true;
 					ResetToDefault();
 				}
 
 				// In the "all" mode, the allowed primary limit depends on whether compression is
 				// on.
-				if (StringEquality.AreEqual(Options.Mode, Str(779439)))
+				if (StringEquality.AreEqual(Options.ReportMode, Str(779439)))
 				{
 					float limit = NumberParser2.ParseFloat(SelfInstanceHolder324.GetText(PathTextBox));
-					if (Options.UseCompression ? limit != ConstantProvider.GetFloat(27) : limit != ConstantProvider.GetFloat(4))
+					if (Options.UseAlternate ? limit != ConstantProvider.GetFloat(27) : limit != ConstantProvider.GetFloat(4))
 					{
 						ResetToDefault();
 					}
@@ -792,7 +792,7 @@ internal sealed partial class GridEditorForm2 : Form
 			{
 				if (ListCounter.Count(rows) == 0)
 				{
-					if (StringEquality.AreEqual(Options.Mode, Str(779413)))
+					if (StringEquality.AreEqual(Options.ReportMode, Str(779413)))
 					{
 						Options.IncrementalMode = false;
 						SelfInstanceHolder445.SetChecked(DefaultRadio, true);
@@ -838,7 +838,7 @@ internal sealed partial class GridEditorForm2 : Form
 						}
 					}
 
-					if (StringEquality.AreEqual(Options.Mode, Str(779439)))
+					if (StringEquality.AreEqual(Options.ReportMode, Str(779439)))
 					{
 						Options.IncrementalMode = false;
 						SelfInstanceHolder445.SetChecked(DefaultRadio, true);
@@ -1756,7 +1756,7 @@ internal sealed partial class GridEditorForm2 : Form
 			{
 				if (Options.IncrementalMode)
 				{
-					if (StringEquality.AreEqual(Options.Mode, Str(779439)))
+					if (StringEquality.AreEqual(Options.ReportMode, Str(779439)))
 					{
 						SelfInstanceHolder294.SetChecked(EnableCheckBox, false);
 					}

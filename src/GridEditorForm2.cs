@@ -221,7 +221,7 @@ internal sealed partial class GridEditorForm2 : Form
 		ValidateEntry(SelfInstanceHolder324.rls(FrequencyCombo), StringTable.GetString(575397), true);
 		// The chosen frequency is also copied into the shared Options, so other code sees the
 		// latest pick even when it is not in the list above.
-		Options.dmn = SelfInstanceHolder324.rls(FrequencyCombo);
+		Options.Culture = SelfInstanceHolder324.rls(FrequencyCombo);
 	}
 
 	/// <summary>
@@ -329,9 +329,9 @@ internal sealed partial class GridEditorForm2 : Form
 		ColumnVisibility.tfp(CellIndexGetter.qjv(GridRows.qjt(MainGrid), 10), false);
 		ColumnVisibility.tfp(CellIndexGetter.qjv(GridRows.qjt(MainGrid), 12), false);
 		// Column ohc(117) always starts hidden. It is shown again only for the right named by
-		// 643057 or for the Options.dmy value checked below.
+		// 643057 or for the Options.SourceName value checked below.
 		ColumnVisibility.tfp(CellIndexGetter.qjv(GridRows.qjt(MainGrid), ConstantProvider.ohc(117)), false);
-		if (Options.dus(StringTable.GetString(643057)) || StringEquality.pmg(Options.dmy, StringTable.GetString(655339)))
+		if (Options.dus(StringTable.GetString(643057)) || StringEquality.pmg(Options.SourceName, StringTable.GetString(655339)))
 		{
 			ColumnVisibility.tfp(CellIndexGetter.qjv(GridRows.qjt(MainGrid), ConstantProvider.ohc(117)), true);
 		}
@@ -377,7 +377,7 @@ internal sealed partial class GridEditorForm2 : Form
 		ApplyPanelVisibility();
 
 		SelfInstanceHolder303.rkc(FilterPanel, true);
-		if (Options.dus(StringTable.GetString(610067)) || StringEquality.pmg(Options.dmy, StringTable.GetString(655339)) || Options.dus(StringTable.GetString(610051)))
+		if (Options.dus(StringTable.GetString(610067)) || StringEquality.pmg(Options.SourceName, StringTable.GetString(655339)) || Options.dus(StringTable.GetString(610051)))
 		{
 			ColumnVisibility.tfp(NameColumn2, true);
 		}

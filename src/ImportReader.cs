@@ -20,7 +20,7 @@ internal sealed class ImportReader
     internal void Print(ref PrintPageEventArgs e)
     {
         jys++;
-        Model.dnq++;
-        Position = Model.dtl.gqc(StringTable.GetString(769670), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, jys, false);
+        Model.PageCounter++;
+        Position = Model.TitlePrinter.gqc(StringTable.GetString(769670), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, jys, false);
     }
 }

@@ -112,12 +112,12 @@ internal sealed partial class LedgerRowBuilder {
             bool belowLimit;
             // The primary limits apply only when the option and the mode both match. Otherwise the
             // secondary limits apply. If the item has no limit entry, the row is never skipped.
-            if (Context.Options[optionKey].ToString() == StringTable.GetString(478984) && Context.Mode == StringTable.GetString(478982)) {
-                belowLimit = Context.PrimaryLimits.ContainsKey(CultureTags.NormalizeCulture(itemKey))
-                    && NumberParser2.ParseFloat(level) < NumberParser2.ParseFloat(((Hashtable)Context.PrimaryLimits[CultureTags.NormalizeCulture(itemKey)])[StringTable.GetString(478979)].ToString());
+            if (Context.Settings[optionKey].ToString() == StringTable.GetString(478984) && Context.ReportMode == StringTable.GetString(478982)) {
+                belowLimit = Context.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(itemKey))
+                    && NumberParser2.ParseFloat(level) < NumberParser2.ParseFloat(((Hashtable)Context.AlternateThresholds[CultureTags.NormalizeCulture(itemKey)])[StringTable.GetString(478979)].ToString());
             } else {
-                belowLimit = Context.SecondaryLimits.ContainsKey(CultureTags.NormalizeCulture(itemKey))
-                    && NumberParser2.ParseFloat(level) < NumberParser2.ParseFloat(((Hashtable)Context.SecondaryLimits[CultureTags.NormalizeCulture(itemKey)])[StringTable.GetString(478979)].ToString());
+                belowLimit = Context.Thresholds.ContainsKey(CultureTags.NormalizeCulture(itemKey))
+                    && NumberParser2.ParseFloat(level) < NumberParser2.ParseFloat(((Hashtable)Context.Thresholds[CultureTags.NormalizeCulture(itemKey)])[StringTable.GetString(478979)].ToString());
             }
             if (belowLimit) {
                 continue;
@@ -161,7 +161,7 @@ internal sealed partial class LedgerRowBuilder {
                 if (order[StringTable.GetString(480413)].ToString().Trim() != "") {
                     flags = flags + StringTable.GetString(480407);
                 }
-                categoryLabel = CultureTags.GetCategoryLabel(itemKey, status, language, Context.Language);
+                categoryLabel = CultureTags.GetCategoryLabel(itemKey, status, language, Context.Culture);
                 statusText = statusResolver.ResolveStatus(order, language, Context, categoryLabel);
             }
 
@@ -173,16 +173,16 @@ internal sealed partial class LedgerRowBuilder {
             // The override-driven status from above is checked here, after the order lookup and
             // summing, so an overridden row is recorded only when its composite key is also in the
             // matching IncludedKeys or ConfirmedKeys set.
-            if (status == StringTable.GetString(478964) && !Context.IncludedKeys.Contains(groupKey + StringTable.GetString(478972) + rowKey)) {
+            if (status == StringTable.GetString(478964) && !Context.PrimaryKeys.Contains(groupKey + StringTable.GetString(478972) + rowKey)) {
                 continue;
             }
-            if (status == StringTable.GetString(478962) && !Context.ConfirmedKeys.Contains(groupKey + StringTable.GetString(478972) + rowKey)) {
+            if (status == StringTable.GetString(478962) && !Context.SecondaryKeys.Contains(groupKey + StringTable.GetString(478972) + rowKey)) {
                 continue;
             }
 
             // In calculation modes 1 and 2, the amount summed from the row is replaced by the
             // calculator's breakdown entry before line calculation runs.
-            if (Context.PricingMode == 1 || Context.PricingMode == ConstantProvider.GetInt32(2)) {
+            if (Context.LayoutType == 1 || Context.LayoutType == ConstantProvider.GetInt32(2)) {
                 bool includeTax = false;
                 // Tax is included only when columnIndex is zero.
                 if (columnIndex == 0) {

@@ -198,9 +198,9 @@ internal sealed partial class LedgerRowBuilder
 		// Position c in columnKeys is the period shown in column c + 1.
 		pageStarts.Clear();
 		columnKeys.Clear();
-		if (Context.dqf.ContainsKey(pStoreCode))
+		if (Context.ScenarioResults.ContainsKey(pStoreCode))
 		{
-			SortedDictionary<string, Hashtable> periods = (SortedDictionary<string, Hashtable>)Context.dqf[pStoreCode];
+			SortedDictionary<string, Hashtable> periods = (SortedDictionary<string, Hashtable>)Context.ScenarioResults[pStoreCode];
 			foreach (string period in periods.Keys)
 			{
 				pageStarts.Add(period);
@@ -242,9 +242,9 @@ internal sealed partial class LedgerRowBuilder
 			// period.
 			if (columnIndex == 0)
 			{
-				if (Context.dqf.ContainsKey(pStoreCode))
+				if (Context.ScenarioResults.ContainsKey(pStoreCode))
 				{
-					SortedDictionary<string, Hashtable> periods = (SortedDictionary<string, Hashtable>)Context.dqf[pStoreCode];
+					SortedDictionary<string, Hashtable> periods = (SortedDictionary<string, Hashtable>)Context.ScenarioResults[pStoreCode];
 					for (int c = 0; c < columnKeys.Count; c++)
 					{
 						hash = periods[Convert.ToString(columnKeys[c])];
@@ -257,7 +257,7 @@ internal sealed partial class LedgerRowBuilder
 			}
 			else
 			{
-				hash = ((SortedDictionary<string, Hashtable>)Context.dqf[pStoreCode])[Convert.ToString(columnKeys[columnIndex - 1])];
+				hash = ((SortedDictionary<string, Hashtable>)Context.ScenarioResults[pStoreCode])[Convert.ToString(columnKeys[columnIndex - 1])];
 				periodKey = Convert.ToString(columnKeys[columnIndex - 1]);
 				if (!hash.ContainsKey(groupKey))
 				{
@@ -269,12 +269,12 @@ internal sealed partial class LedgerRowBuilder
 			// totalWeight, the divisor for the per-weight outputs.
 			rowHeight += weight;
 			groupWeight = 0f;
-			// groupWeight is the sum of every value stored for the group in dqb, or 1 when that
+			// groupWeight is the sum of every value stored for the group in GroupPresets, or 1 when that
 			// sum is 0. It is used only inside the scaling factor groupWeight * (weight /
 			// groupWeight).
-			if (Context.dqb.ContainsKey(groupKey))
+			if (Context.GroupPresets.ContainsKey(groupKey))
 			{
-				hash = (Hashtable)Context.dqb[groupKey];
+				hash = (Hashtable)Context.GroupPresets[groupKey];
 				foreach (string k in hash.Keys)
 				{
 					groupWeight += NumberParser2.ParseFloat(Convert.ToString(hash[k]));
@@ -316,9 +316,9 @@ internal sealed partial class LedgerRowBuilder
 					// counters are not incremented.
 					if (pStoreCode != ownerCode)
 					{
-						if (Context.dqf.ContainsKey(pStoreCode))
+						if (Context.ScenarioResults.ContainsKey(pStoreCode))
 						{
-							SortedDictionary<string, Hashtable> periods = (SortedDictionary<string, Hashtable>)Context.dqf[pStoreCode];
+							SortedDictionary<string, Hashtable> periods = (SortedDictionary<string, Hashtable>)Context.ScenarioResults[pStoreCode];
 							foreach (string period in periods.Keys)
 							{
 								hash = periods[period];
@@ -389,17 +389,17 @@ internal sealed partial class LedgerRowBuilder
 					{
 						baseRate = NumberParser2.ParseDouble(Convert.ToString(lookupRow[StringTable.GetString(302217)]));
 					}
-					// overrideValue is set only when doj is on, and it is never reset inside the
+					// overrideValue is set only when UseFixedRates is on, and it is never reset inside the
 					// loops. Once it is positive, it replaces the unit rate for every later
 					// record.
-					if (lookupRow.ContainsKey(StringTable.GetString(299953)) && Context.doj)
+					if (lookupRow.ContainsKey(StringTable.GetString(299953)) && Context.UseFixedRates)
 					{
 						overrideValue = NumberParser2.ParseFloat(Convert.ToString(lookupRow[StringTable.GetString(299953)])) * ConstantProvider.ohe(108);
 					}
 
-					if (Context.doy.ContainsKey(rowId) && entryType == StringTable.GetString(301307))
+					if (Context.ItemLines.ContainsKey(rowId) && entryType == StringTable.GetString(301307))
 					{
-						recordList = (ArrayList)Context.doy[rowId];
+						recordList = (ArrayList)Context.ItemLines[rowId];
 						for (int j = 0; j < recordList.Count; j++)
 						{
 							record = (ArrayList)recordList[j];
@@ -417,23 +417,23 @@ internal sealed partial class LedgerRowBuilder
 							itemCode = Convert.ToString(record[2]);
 							statusCode = Convert.ToString(record[4]);
 							sizeText = Convert.ToString(record[3]);
-							// The minimum-size table is dqj when the mix maps to 299929 and dng is
-							// 299918. Otherwise it is dqi. Records smaller than the item's minimum
+							// The minimum-size table is AlternateThresholds when the mix maps to 299929 and ReportMode is
+							// 299918. Otherwise it is Thresholds. Records smaller than the item's minimum
 							// are skipped entirely.
-							if (ConfigReader.qhb(Context.dsj, pMixStr) == StringTable.GetString(299929) && Context.dng == StringTable.GetString(299918))
+							if (ConfigReader.qhb(Context.Settings, pMixStr) == StringTable.GetString(299929) && Context.ReportMode == StringTable.GetString(299918))
 							{
-								if (Context.dqj.ContainsKey(CultureTags.NormalizeCulture(itemCode)))
+								if (Context.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(itemCode)))
 								{
-									string minSize = Convert.ToString(((Hashtable)Context.dqj[CultureTags.NormalizeCulture(itemCode)])[StringTable.GetString(299783)]);
+									string minSize = Convert.ToString(((Hashtable)Context.AlternateThresholds[CultureTags.NormalizeCulture(itemCode)])[StringTable.GetString(299783)]);
 									if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minSize))
 									{
 										continue;
 									}
 								}
 							}
-							else if (Context.dqi.ContainsKey(CultureTags.NormalizeCulture(itemCode)))
+							else if (Context.Thresholds.ContainsKey(CultureTags.NormalizeCulture(itemCode)))
 							{
-								string minSize = Convert.ToString(((Hashtable)Context.dqi[CultureTags.NormalizeCulture(itemCode)])[StringTable.GetString(299783)]);
+								string minSize = Convert.ToString(((Hashtable)Context.Thresholds[CultureTags.NormalizeCulture(itemCode)])[StringTable.GetString(299783)]);
 								if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minSize))
 								{
 									continue;
@@ -441,10 +441,10 @@ internal sealed partial class LedgerRowBuilder
 							}
 
 							string itemKey = rowId + StringTable.GetString(301067) + lineNo;
-							// Items listed in dqm collapse to one of two statuses. The four
+							// Items listed in MappedKeys collapse to one of two statuses. The four
 							// statuses named here become 300829, and every other status becomes
 							// 300824.
-							if (Context.dqm.ContainsKey(itemKey))
+							if (Context.MappedKeys.ContainsKey(itemKey))
 							{
 								if (statusCode == StringTable.GetString(229129) || statusCode == StringTable.GetString(299683) || statusCode == StringTable.GetString(300834) || statusCode == StringTable.GetString(300829))
 								{
@@ -455,11 +455,11 @@ internal sealed partial class LedgerRowBuilder
 									statusCode = StringTable.GetString(300824);
 								}
 							}
-							// Records with status 300829 count only when listed in drl, and
-							// records with status 300824 only when listed in drm. Every other
+							// Records with status 300829 count only when listed in PrimaryKeys, and
+							// records with status 300824 only when listed in SecondaryKeys. Every other
 							// status always counts.
-							bool included = (statusCode != StringTable.GetString(300829) || Context.drl.Contains(itemKey))
-								&& (statusCode != StringTable.GetString(300824) || Context.drm.Contains(itemKey));
+							bool included = (statusCode != StringTable.GetString(300829) || Context.PrimaryKeys.Contains(itemKey))
+								&& (statusCode != StringTable.GetString(300824) || Context.SecondaryKeys.Contains(itemKey));
 							if (Context.dpr.ContainsKey(groupKey) && included)
 							{
 								countMatched++;
@@ -506,7 +506,7 @@ internal sealed partial class LedgerRowBuilder
 								{
 									flags = flags + StringTable.GetString(307188);
 								}
-								categoryLabel = CultureTags.GetCategoryLabel(itemCode, statusCode, levelText, Context.dmn);
+								categoryLabel = CultureTags.GetCategoryLabel(itemCode, statusCode, levelText, Context.Culture);
 								statusKey = resolver.ResolveStatus(detailRow, levelText, Context, categoryLabel);
 							}
 							// Each item code gets a default format value on first sight only.
@@ -520,26 +520,26 @@ internal sealed partial class LedgerRowBuilder
 							// scanLimit falls back to ohf(116). It is replaced only by a positive
 							// limit from the same table chosen for the minimum-size check.
 							double scanLimit = ConstantProvider.ohf(116);
-							if (ConfigReader.qhb(Context.dsj, pMixStr) == StringTable.GetString(299929) && Context.dng == StringTable.GetString(299918))
+							if (ConfigReader.qhb(Context.Settings, pMixStr) == StringTable.GetString(299929) && Context.ReportMode == StringTable.GetString(299918))
 							{
-								if (Context.dqj.ContainsKey(CultureTags.NormalizeCulture(itemCode)))
+								if (Context.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(itemCode)))
 								{
-									string limitText = Convert.ToString(((Hashtable)Context.dqj[CultureTags.NormalizeCulture(itemCode)])[StringTable.GetString(307180)]);
+									string limitText = Convert.ToString(((Hashtable)Context.AlternateThresholds[CultureTags.NormalizeCulture(itemCode)])[StringTable.GetString(307180)]);
 									if (NumberParser2.ParseFloat(limitText) > 0)
 									{
 										scanLimit = NumberParser2.ParseFloat(limitText);
 									}
 								}
 							}
-							else if (Context.dqi.ContainsKey(CultureTags.NormalizeCulture(itemCode)))
+							else if (Context.Thresholds.ContainsKey(CultureTags.NormalizeCulture(itemCode)))
 							{
-								string limitText = Convert.ToString(((Hashtable)Context.dqi[CultureTags.NormalizeCulture(itemCode)])[StringTable.GetString(307180)]);
+								string limitText = Convert.ToString(((Hashtable)Context.Thresholds[CultureTags.NormalizeCulture(itemCode)])[StringTable.GetString(307180)]);
 								if (NumberParser2.ParseFloat(limitText) > 0)
 								{
 									scanLimit = NumberParser2.ParseFloat(limitText);
 								}
 							}
-							measurements.kwm(itemCode, Context.dmn, size, NumberParser2.ParseDouble(qtyText), scanLimit, ref scanResult, pMixStr);
+							measurements.kwm(itemCode, Context.Culture, size, NumberParser2.ParseDouble(qtyText), scanLimit, ref scanResult, pMixStr);
 							multiplier = CultureTags.efu(itemCode, groupKey, statusCode, Context);
 							// unitFactor scales inversely with size squared. Example: with
 							// baseRate 2, ohf(127) = 1, size 4, factor 1 and multiplier 1,
@@ -566,9 +566,9 @@ internal sealed partial class LedgerRowBuilder
 								{
 									detailRow = (Hashtable)lookupList[0];
 								}
-								// The per-line allocation runs only in dng mode 309637, and only
+								// The per-line allocation runs only in ReportMode mode 309637, and only
 								// for rows owned by this store.
-								if (Context.dng == StringTable.GetString(309637) && ownerCode == pStoreCode)
+								if (Context.ReportMode == StringTable.GetString(309637) && ownerCode == pStoreCode)
 								{
 									partB = 0;
 									partA = 0;
@@ -584,7 +584,7 @@ internal sealed partial class LedgerRowBuilder
 										// In scenario modes 1 and 2, each line amount is replaced
 										// by the calculator's 309624 result before deductions are
 										// taken.
-										if (Context.dno == 1 || Context.dno == 2)
+										if (Context.LayoutType == 1 || Context.LayoutType == 2)
 										{
 											bool firstColumn = false;
 											if (columnIndex == 0)
@@ -607,8 +607,8 @@ internal sealed partial class LedgerRowBuilder
 										partC = lineAmount * (pctC / ConstantProvider.ohf(6));
 										double lineNet = lineAmount - partB - partA - partC;
 										lineNet = unitFactor * lineNet;
-										int divisor = (int)Context.dqk[groupKey];
-										// The net line amount is divided by the group's dqk count
+										int divisor = (int)Context.SectionCounts[groupKey];
+										// The net line amount is divided by the group's SectionCounts count
 										// and then multiplied by the column weight.
 										lineNet = lineNet / (float)divisor * weight;
 										// statusKey must be one of the three keys preloaded into
@@ -616,7 +616,7 @@ internal sealed partial class LedgerRowBuilder
 										// throw KeyNotFoundException.
 										hash = baseByStatus[statusKey];
 										AccumulateAmount(ref hash, itemCode, lineNet);
-										if (Context.dpd.ContainsKey(lineKey))
+										if (Context.ColumnValues.ContainsKey(lineKey))
 										{
 											string text1 = "";
 											string text2 = "";
@@ -624,10 +624,10 @@ internal sealed partial class LedgerRowBuilder
 											string text4 = "";
 											string text5 = "";
 											string text6 = "";
-											if (Context.dpf.ContainsKey(lineKey))
+											if (Context.ColumnSources.ContainsKey(lineKey))
 											{
-												text1 = Convert.ToString(Context.dpf[lineKey]);
-												// A dpf entry split by the separator char supplies
+												text1 = Convert.ToString(Context.ColumnSources[lineKey]);
+												// A ColumnSources entry split by the separator char supplies
 												// text2 from its first part and text1 from its
 												// second. With no separator, the whole value stays
 												// in text1.
@@ -654,7 +654,7 @@ internal sealed partial class LedgerRowBuilder
 											{
 												text6 = Convert.ToString(detailRow[StringTable.GetString(301427)]);
 											}
-											partC = NumberParser2.ParseDouble(Convert.ToString(Context.dpd[lineKey]));
+											partC = NumberParser2.ParseDouble(Convert.ToString(Context.ColumnValues[lineKey]));
 											partB = cultureTags.efa(lineNet, partC, pctA, itemCode, pctC, pctB, text1, text2, qtyText, text3, text4, text5, text6, statusCode, li - 6, record.Count - ConstantProvider.ohc(15));
 											allocSum += partB;
 											// Lines below the ohf(112) threshold go to the low
@@ -698,7 +698,7 @@ internal sealed partial class LedgerRowBuilder
 											int position = li - 7;
 											string lineKey = string.Concat(new string[] { rowId, StringTable.GetString(301067), lineNo, StringTable.GetString(301067), position.ToString() });
 											lineAmount = NumberParser2.ParseDouble(Convert.ToString(record[li]));
-											if (Context.dno == 1 || Context.dno == 2)
+											if (Context.LayoutType == 1 || Context.LayoutType == 2)
 											{
 												bool firstColumn = false;
 												if (columnIndex == 0)
@@ -718,12 +718,12 @@ internal sealed partial class LedgerRowBuilder
 											partC = lineAmount * (pctC / ConstantProvider.ohf(6));
 											double regionNet = lineAmount - partB - partA - partC;
 											regionNet = unitFactor * regionNet;
-											int divisor = (int)Context.dqk[groupKey];
+											int divisor = (int)Context.SectionCounts[groupKey];
 											regionNet = regionNet / (float)divisor * weight;
 											AccumulateAmount(ref baseByRegion, regionKey, regionNet);
-											if (Context.dpd.ContainsKey(lineKey))
+											if (Context.ColumnValues.ContainsKey(lineKey))
 											{
-												partC = NumberParser2.ParseDouble(Convert.ToString(Context.dpd[lineKey]));
+												partC = NumberParser2.ParseDouble(Convert.ToString(Context.ColumnValues[lineKey]));
 												allocSum = cultureTags.efa(regionNet, partC, pctA, itemCode, 0.0, 0.0, "", "", "", "", "", "", "", "", 0, 0);
 												// The efa result is turned into a ratio of
 												// regionNet, reduced by efb, and scaled back.
@@ -763,7 +763,7 @@ internal sealed partial class LedgerRowBuilder
 								factor = 1;
 								rate2 = 0;
 								unitRate = 0;
-								if (Context.dno == 1 || Context.dno == 2)
+								if (Context.LayoutType == 1 || Context.LayoutType == 2)
 								{
 									bool firstColumn = false;
 									if (columnIndex == 0)
@@ -877,14 +877,14 @@ internal sealed partial class LedgerRowBuilder
 								// - 50 - 30 - 20 = 900.
 								amount = amount - partC - partB - partA;
 								StoreAmount(ref netByItem, itemCode, amount);
-								if (Context.dng == StringTable.GetString(299918))
+								if (Context.ReportMode == StringTable.GetString(299918))
 								{
 									RuleEvaluator.AllocateCharges(rowId, lineNo, itemCode, "", unitFlag, factor, unitRate, pctA, pctB, pctC, Context, record, ref chargeBreakdown, false);
 								}
 								StoreAmount(ref netForShares, itemCode, amount);
 
 								// Known-alias items use a level limit of ohc(16) for two
-								// normalized items in two dmn modes, and 5 otherwise. Other items
+								// normalized items in two Culture modes, and 5 otherwise. Other items
 								// use a limit of ohc(21).
 								if (CultureTags.IsKnownAlias(itemCode))
 								{
@@ -895,7 +895,7 @@ internal sealed partial class LedgerRowBuilder
 									else if (statusCode == StringTable.GetString(229145) || statusCode == StringTable.GetString(229137) || statusCode == StringTable.GetString(229129))
 									{
 										bool regionMatch = (CultureTags.NormalizeCulture(itemCode) == StringTable.GetString(316204) || CultureTags.NormalizeCulture(itemCode) == StringTable.GetString(316177))
-											&& (Context.dmn == StringTable.GetString(316089) || Context.dmn == StringTable.GetString(300738));
+											&& (Context.Culture == StringTable.GetString(316089) || Context.Culture == StringTable.GetString(300738));
 										if (regionMatch && NumberParser2.ParseInt(levelText) < ConstantProvider.ohc(16))
 										{
 											StoreAmount(ref levelShare, itemCode, amount);
@@ -944,13 +944,13 @@ internal sealed partial class LedgerRowBuilder
 									StoreAmount(ref netGroupB, itemCode, amount);
 								}
 
-								// In dng mode 299918 with doo on, the config share depends on a
-								// dsl config flag. Otherwise it depends on levelValue compared
+								// In ReportMode mode 299918 with UseAlternate on, the config share depends on a
+								// Overrides config flag. Otherwise it depends on levelValue compared
 								// with ohc(52) and on the status. Known aliases are excluded in
 								// both cases.
-								if (Context.dng == StringTable.GetString(299918) && Context.doo)
+								if (Context.ReportMode == StringTable.GetString(299918) && Context.UseAlternate)
 								{
-									if (ConfigReader.qhb(Context.dsl, string.Concat(rowId, StringTable.GetString(301067), lineNo, StringTable.GetString(322495))) == StringTable.GetString(321086) && !CultureTags.IsKnownAlias(itemCode))
+									if (ConfigReader.qhb(Context.Overrides, string.Concat(rowId, StringTable.GetString(301067), lineNo, StringTable.GetString(322495))) == StringTable.GetString(321086) && !CultureTags.IsKnownAlias(itemCode))
 									{
 										StoreAmount(ref configShare, itemCode, amount);
 									}
@@ -965,12 +965,12 @@ internal sealed partial class LedgerRowBuilder
 								}
 
 								if (statusCode == StringTable.GetString(229145) || statusCode == StringTable.GetString(229137) || statusCode == StringTable.GetString(316487) || statusCode == StringTable.GetString(316270)
-									|| (Context.dng == StringTable.GetString(299918) && statusCode == StringTable.GetString(300824) && Context.doo))
+									|| (Context.ReportMode == StringTable.GetString(299918) && statusCode == StringTable.GetString(300824) && Context.UseAlternate))
 								{
 									StoreAmount(ref statusGroupA, itemCode, amount);
 								}
 								else if (statusCode == StringTable.GetString(229129) || statusCode == StringTable.GetString(299683) || statusCode == StringTable.GetString(300834)
-									|| (statusCode == StringTable.GetString(300829) && Context.dng == StringTable.GetString(299918) && Context.doo))
+									|| (statusCode == StringTable.GetString(300829) && Context.ReportMode == StringTable.GetString(299918) && Context.UseAlternate))
 								{
 									StoreAmount(ref statusGroupB, itemCode, amount);
 								}
@@ -1003,7 +1003,7 @@ internal sealed partial class LedgerRowBuilder
 								// Records that do not count feed only the alternative rate tables.
 								// In mode ohc(142) those rates come from the calculator; otherwise
 								// they come from baseRate and size.
-								if (Context.dno == ConstantProvider.ohc(142))
+								if (Context.LayoutType == ConstantProvider.ohc(142))
 								{
 									bool firstColumn = false;
 									if (columnIndex == 0)
@@ -1044,7 +1044,7 @@ internal sealed partial class LedgerRowBuilder
 					else if (entryType == StringTable.GetString(315756))
 					{
 						// Extra entries are counted per detail row. Rows are skipped under the
-						// same drl/drm rules as above, and also when their size is positive but
+						// same PrimaryKeys/SecondaryKeys rules as above, and also when their size is positive but
 						// below the item minimum.
 						query = StringTable.GetString(300796) + rowId + StringTable.GetString(301734);
 						if (Repository.eja(ref lookupList, query, "", false))
@@ -1052,30 +1052,30 @@ internal sealed partial class LedgerRowBuilder
 							for (int k = 0; k < lookupList.Count; k++)
 							{
 								detailRow = (Hashtable)lookupList[k];
-								if (Convert.ToString(detailRow[StringTable.GetString(301666)]) == StringTable.GetString(300829) && !Context.drl.Contains(rowId + StringTable.GetString(301067) + lineNo))
+								if (Convert.ToString(detailRow[StringTable.GetString(301666)]) == StringTable.GetString(300829) && !Context.PrimaryKeys.Contains(rowId + StringTable.GetString(301067) + lineNo))
 								{
 									continue;
 								}
-								if (Convert.ToString(detailRow[StringTable.GetString(301666)]) == StringTable.GetString(300824) && !Context.drm.Contains(rowId + StringTable.GetString(301067) + lineNo))
+								if (Convert.ToString(detailRow[StringTable.GetString(301666)]) == StringTable.GetString(300824) && !Context.SecondaryKeys.Contains(rowId + StringTable.GetString(301067) + lineNo))
 								{
 									continue;
 								}
 								sizeText = Convert.ToString(detailRow[StringTable.GetString(301127)]);
 								string detailCode = Convert.ToString(detailRow[StringTable.GetString(301132)]);
-								if (ConfigReader.qhb(Context.dsj, pMixStr) == StringTable.GetString(299929) && Context.dng == StringTable.GetString(299918))
+								if (ConfigReader.qhb(Context.Settings, pMixStr) == StringTable.GetString(299929) && Context.ReportMode == StringTable.GetString(299918))
 								{
-									if (Context.dqj.ContainsKey(CultureTags.NormalizeCulture(detailCode)))
+									if (Context.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(detailCode)))
 									{
-										string minSize = Convert.ToString(((Hashtable)Context.dqj[CultureTags.NormalizeCulture(detailCode)])[StringTable.GetString(299783)]);
+										string minSize = Convert.ToString(((Hashtable)Context.AlternateThresholds[CultureTags.NormalizeCulture(detailCode)])[StringTable.GetString(299783)]);
 										if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minSize) && NumberParser2.ParseFloat(sizeText) > 0f)
 										{
 											continue;
 										}
 									}
 								}
-								else if (Context.dqi.ContainsKey(CultureTags.NormalizeCulture(detailCode)))
+								else if (Context.Thresholds.ContainsKey(CultureTags.NormalizeCulture(detailCode)))
 								{
-									string minSize = Convert.ToString(((Hashtable)Context.dqi[CultureTags.NormalizeCulture(detailCode)])[StringTable.GetString(299783)]);
+									string minSize = Convert.ToString(((Hashtable)Context.Thresholds[CultureTags.NormalizeCulture(detailCode)])[StringTable.GetString(299783)]);
 									if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minSize) && NumberParser2.ParseFloat(sizeText) > 0f)
 									{
 										continue;
@@ -1085,13 +1085,13 @@ internal sealed partial class LedgerRowBuilder
 							}
 						}
 					}
-					// The three record tables are filled only in dng mode 309637. They are scaled
+					// The three record tables are filled only in ReportMode mode 309637. They are scaled
 					// per group like the other totals.
-					if (Context.dng == StringTable.GetString(309637))
+					if (Context.ReportMode == StringTable.GetString(309637))
 					{
-						BuildRecord(Context.doz, ref recordsA, rowId, entryType, groupKey, periodKey, pMixStr, ownerCode, levelText, unitFlag, baseRate, overrideValue);
-						BuildRecord(Context.dpa, ref recordsB, rowId, entryType, groupKey, periodKey, pMixStr, ownerCode, levelText, unitFlag, baseRate, overrideValue);
-						BuildRecord(Context.dpb, ref recordsC, rowId, entryType, groupKey, periodKey, pMixStr, ownerCode, levelText, unitFlag, baseRate, overrideValue);
+						BuildRecord(Context.FirstGroupFilter, ref recordsA, rowId, entryType, groupKey, periodKey, pMixStr, ownerCode, levelText, unitFlag, baseRate, overrideValue);
+						BuildRecord(Context.SecondGroupFilter, ref recordsB, rowId, entryType, groupKey, periodKey, pMixStr, ownerCode, levelText, unitFlag, baseRate, overrideValue);
+						BuildRecord(Context.ThirdGroupFilter, ref recordsC, rowId, entryType, groupKey, periodKey, pMixStr, ownerCode, levelText, unitFlag, baseRate, overrideValue);
 					}
 				}
 			}
@@ -1177,7 +1177,7 @@ internal sealed partial class LedgerRowBuilder
 				AccumulateAmount(ref scaledUnitDeductionC, k, partB);
 			}
 			unitDeductionC.Clear();
-			if (Context.dng == StringTable.GetString(299918))
+			if (Context.ReportMode == StringTable.GetString(299918))
 			{
 				foreach (string k in configShare.Keys)
 				{
@@ -1293,7 +1293,7 @@ internal sealed partial class LedgerRowBuilder
 			}
 			adjustedCharge.Clear();
 			remainingCharge.Clear();
-			if (Context.dng == StringTable.GetString(299918))
+			if (Context.ReportMode == StringTable.GetString(299918))
 			{
 				for (int c = 0; c < Columns.Count; c++)
 				{
@@ -1368,7 +1368,7 @@ internal sealed partial class LedgerRowBuilder
 		// recordCount divides the per-record outputs. It is collected with the caller's
 		// pMixStr.
 		recordCount = cultureTags.CollectRecords(pStoreCode, pMixStr);
-		Context.dtl.gqa(ref SectionData);
+		Context.TitlePrinter.gqa(ref SectionData);
 
 		hash = new Hashtable();
 		foreach (string k in scaledGross.Keys)
@@ -1431,7 +1431,7 @@ internal sealed partial class LedgerRowBuilder
 		}
 		SectionData.Add(StringTable.GetString(326562), hash);
 
-		if (Context.dng == StringTable.GetString(299918))
+		if (Context.ReportMode == StringTable.GetString(299918))
 		{
 			for (int c = 0; c < Columns.Count; c++)
 			{
@@ -1621,9 +1621,9 @@ internal sealed partial class LedgerRowBuilder
 			hash.Add(k, partC.ToString());
 		}
 		SectionData.Add(StringTable.GetString(274106), hash);
-		// In dng mode 299918, only the 274073 key gets a config share (scaledConfigAlt against
+		// In ReportMode mode 299918, only the 274073 key gets a config share (scaledConfigAlt against
 		// net). Every other key gets the fixed text 274047.
-		if (Context.dng == StringTable.GetString(299918))
+		if (Context.ReportMode == StringTable.GetString(299918))
 		{
 			hash = new Hashtable();
 			foreach (string k in scaledNet.Keys)

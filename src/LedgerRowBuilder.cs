@@ -39,7 +39,7 @@ internal sealed partial class LedgerRowBuilder
 		int hostType;
 		// The record type picks between two row tables of different lengths. The second adds rows
 		// on top of the first and changes some keys and formats for rows they have in common.
-		if (StringEquality.pmg(Context.dng, StringTable.GetString(201071)))
+		if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(201071)))
 		{
 			hostType = 0;
 		}
@@ -298,7 +298,7 @@ internal sealed partial class LedgerRowBuilder
 		posX = posX + labelWidth + columnWidth / ConstantProvider.ohe(157);
 		string str = StringTable.GetString(213594);
 		int hostType2;
-		if (StringEquality.pmg(ConfigReader.qhb(Context.dsj, ProfileName), StringTable.GetString(213482)))
+		if (StringEquality.pmg(ConfigReader.qhb(Context.Settings, ProfileName), StringTable.GetString(213482)))
 		{
 			hostType2 = 0;
 		}
@@ -311,18 +311,18 @@ internal sealed partial class LedgerRowBuilder
 			str = StringTable.GetString(214630);
 		}
 		// Prints the header block and returns the Y position where the row grid starts.
-		CurrentY = Context.dtl.gqb(args, BodyFont, BoldFont, inv, GridPen, SectionData, Columns, CurrentY, ConstantProvider.ohc(1), columnWidth, labelWidth, posX, str);
+		CurrentY = Context.TitlePrinter.gqb(args, BodyFont, BoldFont, inv, GridPen, SectionData, Columns, CurrentY, ConstantProvider.ohc(1), columnWidth, labelWidth, posX, str);
 		posX = posX + labelWidth + columnWidth / ConstantProvider.ohe(157);
 		int shownColumns = ConstantProvider.ohc(1);
 		// Counts how many columns fit on this page using the same stepping rules as the row loops:
-		// stop at the Context.dnp limit, and jump ahead to SkipToRow after the first data column.
+		// stop at the Context.ColumnsPerPage limit, and jump ahead to SkipToRow after the first data column.
 		// spanWidth depends on this matching the column count actually drawn.
 		for (int i = ConstantProvider.ohc(1); i < ListCounter.qdr(Columns); i = checked(i + ConstantProvider.ohc(3)))
 		{
 			posX += columnWidth;
 			ItemCount = checked(ItemCount + ConstantProvider.ohc(3));
 			shownColumns = checked(shownColumns + ConstantProvider.ohc(3));
-			if (checked(shownColumns + ConstantProvider.ohc(12) > Context.dnp + ConstantProvider.ohc(12)))
+			if (checked(shownColumns + ConstantProvider.ohc(12) > Context.ColumnsPerPage + ConstantProvider.ohc(12)))
 			{
 				break;
 			}
@@ -405,7 +405,7 @@ internal sealed partial class LedgerRowBuilder
 								shownColumns = checked(shownColumns + ConstantProvider.ohc(3));
 								// This check is the same as the one in the other column loops,
 								// written without the offset that both sides carry.
-								if (shownColumns > Context.dnp)
+								if (shownColumns > Context.ColumnsPerPage)
 								{
 									break;
 								}
@@ -480,16 +480,16 @@ internal sealed partial class LedgerRowBuilder
 							}
 						}
 						// Rows after the flag row blank a column whose flag is false. When
-						// Context.dno equals the compared value, only rows above the row keyed
+						// Context.LayoutType equals the compared value, only rows above the row keyed
 						// 212566 are blanked, so the flag row must stay above the rows that read
 						// it. Array.IndexOf returns -1 when that key is missing from this layout,
 						// and then no row satisfies the limit.
-						if (k > ConstantProvider.ohc(17) && ((!SelfInstanceHolder034.qph(dictionary, ObjectToString.ovo(ListAccess.qdb(Columns, j))) && Context.dno < ConstantProvider.ohc(2)) || (!SelfInstanceHolder034.qph(dictionary, ObjectToString.ovo(ListAccess.qdb(Columns, j))) && Context.dno == ConstantProvider.ohc(2) && k < Array.IndexOf(rowKeys, StringTable.GetString(212566)))))
+						if (k > ConstantProvider.ohc(17) && ((!SelfInstanceHolder034.qph(dictionary, ObjectToString.ovo(ListAccess.qdb(Columns, j))) && Context.LayoutType < ConstantProvider.ohc(2)) || (!SelfInstanceHolder034.qph(dictionary, ObjectToString.ovo(ListAccess.qdb(Columns, j))) && Context.LayoutType == ConstantProvider.ohc(2) && k < Array.IndexOf(rowKeys, StringTable.GetString(212566)))))
 						{
 							CurrentText = "";
 						}
 						// Two specific rows are always blanked in this mode, whatever their value.
-						if (Context.dno == ConstantProvider.ohc(2) && (StringEquality.pmg(ObjectToString.ovo(rowKeys[k]), StringTable.GetString(218719)) || StringEquality.pmg(ObjectToString.ovo(rowKeys[k]), StringTable.GetString(218703))))
+						if (Context.LayoutType == ConstantProvider.ohc(2) && (StringEquality.pmg(ObjectToString.ovo(rowKeys[k]), StringTable.GetString(218719)) || StringEquality.pmg(ObjectToString.ovo(rowKeys[k]), StringTable.GetString(218703))))
 						{
 							CurrentText = "";
 						}
@@ -522,14 +522,14 @@ internal sealed partial class LedgerRowBuilder
 						writer.ebd(GridPen, posX, CurrentY, columnWidth, RowHeight);
 					}
 					// The last drawn column decides the page's right edge: the loop stops when
-					// shownColumns passes Context.dnp, and after the first data column it jumps to
+					// shownColumns passes Context.ColumnsPerPage, and after the first data column it jumps to
 					// SkipToRow. ItemCount is set to SkipToRow so numbering continues from the
 					// skipped position.
 					writer.ebe(CurrentText, BodyFont, BrushProvider.qmb(), posX + columnWidth, CurrentY, rightFormat);
 					posX += columnWidth;
 					ItemCount = checked(ItemCount + ConstantProvider.ohc(3));
 					shownColumns = checked(shownColumns + ConstantProvider.ohc(3));
-					if (checked(shownColumns + ConstantProvider.ohc(12) > Context.dnp + ConstantProvider.ohc(12)))
+					if (checked(shownColumns + ConstantProvider.ohc(12) > Context.ColumnsPerPage + ConstantProvider.ohc(12)))
 					{
 						break;
 					}

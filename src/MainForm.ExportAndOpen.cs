@@ -367,7 +367,7 @@ internal sealed partial class MainForm : Form
 				// A title shorter than the compared length throws and ends up in the catch block.
 				if (StringTrimmer2.psr(title.Substring(title.Length - ConstantProvider.ohc(13), ConstantProvider.ohc(13))) == StringTable.GetString(660441))
 				{
-					mlc.ProviderName2 = mkj.dms;
+					mlc.ProviderName2 = mkj.ProviderName;
 				}
 				else
 				{
@@ -385,14 +385,14 @@ internal sealed partial class MainForm : Form
 				mkj.dom = false;
 				records = new ArrayList();
 				text = StringTable.GetString(660366);
-				if (!mkj.doj)
+				if (!mkj.UseFixedRates)
 				{
 					if (mlc.FillRecordMaps(ref records, StringTable.GetString(660351), StringTable.GetString(660343), text, false))
 					{
 						if (records.Count > 0)
 						{
 							MessageBox.Show(StringTable.GetString(660333), StringTable.GetString(660284), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(8));
-							if (mkj.doj)
+							if (mkj.UseFixedRates)
 								mkj.dom = true;
 						}
 					}
@@ -440,7 +440,7 @@ internal sealed partial class MainForm : Form
 	{
 		ceg.uci(mgm);
 		// Any failure here blocks readiness regardless of showMessage.
-		if (!mkj.dtg.eie(""))
+		if (!mkj.Loader.eie(""))
 		{
 			MessageBox.Show(StringTable.GetString(666206), StringTable.GetString(666179), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
 			return false;

@@ -302,12 +302,12 @@ internal sealed partial class MainForm : Form
 			return;
 		try
 		{
-			if (StringEquality.pmg(options.dng, StringTable.GetString(747662)))
+			if (StringEquality.pmg(options.ReportMode, StringTable.GetString(747662)))
 			{
-				if (options.doo && (int)MessageDisplay.qef(StringTable.GetString(747659), StringTable.GetString(747601), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == (int)DialogResult.No)
+				if (options.UseAlternate && (int)MessageDisplay.qef(StringTable.GetString(747659), StringTable.GetString(747601), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == (int)DialogResult.No)
 					return;
 			}
-			if (!options.dny && (int)MessageDisplay.qef(StringTable.GetString(747586), StringTable.GetString(747601), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == (int)DialogResult.No)
+			if (!options.IncrementalMode && (int)MessageDisplay.qef(StringTable.GetString(747586), StringTable.GetString(747601), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == (int)DialogResult.No)
 				return;
 
 			bool exportFlag = false;
@@ -345,7 +345,7 @@ internal sealed partial class MainForm : Form
 			tables.fii(ref options);
 			tables.fia(ref options);
 			tables.fhq();
-			if (StringEquality.pmg(options.dng, StringTable.GetString(747662)))
+			if (StringEquality.pmg(options.ReportMode, StringTable.GetString(747662)))
 			{
 				tables.fgo = destinationFile.PageRecords;
 				tables.fic(ref options);

@@ -14,11 +14,11 @@ internal sealed partial class MainForm : Form
 			mru(false);
 	}
 
-	// The two report options (1 and 2) are one choice: options.dno, which the printers and
+	// The two report options (1 and 2) are one choice: options.LayoutType, which the printers and
 	// ResetPageCounters read.
 	private void ApplyOption(int option, object sender, EventArgs e)
 	{
-		mkj.dno = option;
+		mkj.LayoutType = option;
 		sortAscItem.Checked = option == 1;
 		sortDescItem.Checked = option == 2;
 	}
@@ -49,7 +49,7 @@ internal sealed partial class MainForm : Form
 	private void mph(object sender, EventArgs e) => OpenDocument(Convert.ToString(sender));
 
 	// Saves the open database before a report or an export reads it; nothing is open, nothing runs.
-	private bool mru(bool showMessage) => mkj.dtg != null && CheckReady(showMessage);
+	private bool mru(bool showMessage) => mkj.Loader != null && CheckReady(showMessage);
 
 	/// <summary>
 	/// The export command: the chosen file gives the name, its folder and, by its ending, the
@@ -123,7 +123,7 @@ internal sealed partial class MainForm : Form
 	{
 		Rectangle area = wide ? e.PageBounds : e.MarginBounds;
 		PrintContext.muj.eaq = e.Graphics;
-		PrintContext.muj.ebe(PrintContext.Instance.Title + " " + mkj.dnq, footerFont, Brushes.Black, area.Left, Math.Min(position + footerFont.Height, area.Bottom - footerFont.Height), new StringFormat());
+		PrintContext.muj.ebe(PrintContext.Instance.Title + " " + mkj.PageCounter, footerFont, Brushes.Black, area.Left, Math.Min(position + footerFont.Height, area.Bottom - footerFont.Height), new StringFormat());
 		PrintContext.muj.EndPage(e);
 	}
 }

@@ -35,9 +35,9 @@ internal sealed partial class MainForm : Form
                 // when neither the key is present nor the text set is loaded. Every other call
                 // clears it. This section sets the caption whether or not ShowSectionTitles is on.
                 string title = StringTable.GetString(768902);
-                if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+                if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
                 {
-                    SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                    SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                     PrintContext.Instance.SetTitle(title);
                 }
                 else
@@ -71,9 +71,9 @@ internal sealed partial class MainForm : Form
                 // This branch follows the same caption rule as the branch above, again regardless
                 // of ShowSectionTitles.
                 string title = StringTable.GetString(768858);
-                if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+                if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
                 {
-                    SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                    SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                     PrintContext.Instance.SetTitle(title);
                 }
                 else
@@ -98,9 +98,9 @@ internal sealed partial class MainForm : Form
             // on. When it is off, whatever caption the print context already holds is left
             // unchanged.
             string title = StringTable.GetString(768768);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -122,9 +122,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(768726)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768726)))
         {
             string title = StringTable.GetString(768714);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -160,9 +160,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(768660)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768660)))
         {
             string title = StringTable.GetString(768624);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -182,9 +182,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(768586)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768586)))
         {
             string title = StringTable.GetString(768553);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -213,9 +213,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(768522)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768522)))
         {
             string title = StringTable.GetString(768501);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -242,9 +242,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(768461)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768461)))
         {
             string title = StringTable.GetString(768335);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -264,9 +264,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(768305)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768305)))
         {
             string title = StringTable.GetString(768293);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -293,9 +293,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(768258)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768258)))
         {
             string title = StringTable.GetString(768238);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -320,9 +320,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(768193)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768193)))
         {
             string title = StringTable.GetString(768175);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -342,9 +342,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(768140)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(768140)))
         {
             string title = StringTable.GetString(768019);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -371,9 +371,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(770008)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(770008)))
         {
             string title = StringTable.GetString(769987);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -398,9 +398,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(769936)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(769936)))
         {
             string title = StringTable.GetString(769897);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -420,9 +420,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(769853)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(769853)))
         {
             string title = StringTable.GetString(769670);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -442,9 +442,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(769612)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(769612)))
         {
             string title = StringTable.GetString(769588);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -464,9 +464,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(769529)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(769529)))
         {
             string title = StringTable.GetString(769494);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -486,9 +486,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(769208)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(769208)))
         {
             string title = StringTable.GetString(769094);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -508,9 +508,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(766973)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766973)))
         {
             string title = StringTable.GetString(766936);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -530,9 +530,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(766878)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766878)))
         {
             string title = StringTable.GetString(766829);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -552,9 +552,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(766761)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766761)))
         {
             string title = StringTable.GetString(766720);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -574,9 +574,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(766676)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766676)))
         {
             string title = StringTable.GetString(766626);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -596,9 +596,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(766586)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766586)))
         {
             string title = StringTable.GetString(766553);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -618,9 +618,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(766483)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766483)))
         {
             string title = StringTable.GetString(766434);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -640,9 +640,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(766337)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(766337)))
         {
             string title = StringTable.GetString(776444);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -662,9 +662,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(776339)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(776339)))
         {
             string title = StringTable.GetString(776278);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -684,9 +684,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(778238)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(778238)))
         {
             string title = StringTable.GetString(778188);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -706,9 +706,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(778083)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(778083)))
         {
             string title = StringTable.GetString(778051);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -728,9 +728,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(777981)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777981)))
         {
             string title = StringTable.GetString(777936);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -750,9 +750,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(777882)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777882)))
         {
             string title = StringTable.GetString(777842);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -772,9 +772,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(777745)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777745)))
         {
             string title = StringTable.GetString(777714);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -794,9 +794,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(777663)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777663)))
         {
             string title = StringTable.GetString(777603);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -816,9 +816,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(777542)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777542)))
         {
             string title = StringTable.GetString(777453);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -838,9 +838,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(777354)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777354)))
         {
             string title = StringTable.GetString(777319);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -860,9 +860,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(777227)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(777227)))
         {
             string title = StringTable.GetString(775086);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -882,9 +882,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(774937)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(774937)))
         {
             string title = StringTable.GetString(774886);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -900,9 +900,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(774815)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(774815)))
         {
             string title = StringTable.GetString(774755);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -943,9 +943,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(774585)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(774585)))
         {
             string title = StringTable.GetString(774527);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -980,9 +980,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(774442)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(774442)))
         {
             string title = StringTable.GetString(774388);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1002,9 +1002,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(774313)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(774313)))
         {
             string title = StringTable.GetString(774263);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1024,9 +1024,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(774157)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(774157)))
         {
             string title = StringTable.GetString(775671);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1046,9 +1046,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(775520)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(775520)))
         {
             string title = StringTable.GetString(775408);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1068,9 +1068,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(775185)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(775185)))
         {
             string title = StringTable.GetString(781223);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1104,9 +1104,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(780997)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(780997)))
         {
             string title = StringTable.GetString(780887);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1129,9 +1129,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(780503)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(780503)))
         {
             string title = StringTable.GetString(780323);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1153,9 +1153,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(782124)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(782124)))
         {
             string title = StringTable.GetString(781963);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1175,9 +1175,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(781760)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(781760)))
         {
             string title = StringTable.GetString(781630);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1197,9 +1197,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(781402)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(781402)))
         {
             string title = StringTable.GetString(779253);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1219,9 +1219,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(779044)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(779044)))
         {
             string title = StringTable.GetString(778916);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1241,9 +1241,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(778528)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(778528)))
         {
             string title = StringTable.GetString(778502);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1263,9 +1263,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(778473)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(778473)))
         {
             string title = StringTable.GetString(778446);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }
@@ -1285,9 +1285,9 @@ internal sealed partial class MainForm : Form
         else if (ListContains.Contains(itemNames, StringTable.GetString(778268)) && StringEquality.AreEqual(currentFilter, StringTable.GetString(778268)))
         {
             string title = StringTable.GetString(780164);
-            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.TextSet))
+            if (!TextTableQuery.HasKey(messageTexts, title) && !TextTableState.IsLoaded(messageTexts, options.PageCounter))
             {
-                SelfInstanceHolder247.Load(messageTexts, options.TextSet, title);
+                SelfInstanceHolder247.Load(messageTexts, options.PageCounter, title);
                 if (options.ShowSectionTitles)
                     PrintContext.Instance.SetTitle(title);
             }

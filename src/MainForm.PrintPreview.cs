@@ -106,8 +106,8 @@ internal sealed partial class MainForm : Form
     /// </summary>
     private void ResetPageCounters(List<string> savedItems)
     {
-        options.doa = ConstantProvider.ohc(3) != 0;
-        options.dnq = ConstantProvider.ohc(1);
+        options.UseStoredPages = ConstantProvider.ohc(3) != 0;
+        options.PageCounter = ConstantProvider.ohc(1);
         cellFormatter.IsFirstPage = ConstantProvider.ohc(1) != 0;
         columnSpacing.IsLastPage = ConstantProvider.ohc(1) != 0;
         headerSpacing.IsFirstPage = ConstantProvider.ohc(1) != 0;
@@ -182,8 +182,8 @@ internal sealed partial class MainForm : Form
         {
             SelfInstanceHolder163.qzf(itemNames, ConstantProvider.ohc(3), StringTable.GetString(754941));
         }
-        // The third section depends on options.dno, and it is added only for these two values.
-        if (options.dno == ConstantProvider.ohc(3) || options.dno == ConstantProvider.ohc(2))
+        // The third section depends on options.LayoutType, and it is added only for these two values.
+        if (options.LayoutType == ConstantProvider.ohc(3) || options.LayoutType == ConstantProvider.ohc(2))
         {
             if (!ListContains.qdl(itemNames, StringTable.GetString(754922)))
             {
@@ -234,8 +234,8 @@ internal sealed partial class MainForm : Form
             // These counters are reset here for the preview pass. The reset differs from
             // ResetPageCounters: it also copies page record counts and indexes into the import
             // queue, the retry policy and the export options, and it clears a few more flags.
-            options.doa = ConstantProvider.ohc(3) != 0;
-            options.dnq = ConstantProvider.ohc(1);
+            options.UseStoredPages = ConstantProvider.ohc(3) != 0;
+            options.PageCounter = ConstantProvider.ohc(1);
             cellFormatter.IsFirstPage = ConstantProvider.ohc(1) != 0;
             columnSpacing.IsLastPage = ConstantProvider.ohc(1) != 0;
             headerSpacing.IsFirstPage = ConstantProvider.ohc(1) != 0;

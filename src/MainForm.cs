@@ -323,9 +323,9 @@ internal sealed partial class MainForm : Form
             // editorState shares the same ReportModel instance, so the values written to options
             // below are visible through it as well.
             this.editorState.Options = this.options;
-            this.options.dmy = mode;
+            this.options.SourceName = mode;
             this.options.dnc = dataName;
-            this.options.dnf = dataPath;
+            this.options.DatabaseName = dataPath;
             this.options.dnd = firstOption;
             this.options.dne = secondOption;
             // The timer fires every 500 ms on a thread-pool thread, not the UI thread. It is

@@ -294,7 +294,7 @@ internal sealed partial class MeasurementSet
                     activeTotal = ConstantProvider.GetDouble(0);
                     weightedTotal = ConstantProvider.GetDouble(0);
                     bool complete = ConstantProvider.GetInt(1) != 0;
-                    segments = WrapParagraph(record, mapping, culture, reference, NumberParser2.ParseDouble(heightText), NumberParser2.ParseDouble(lengthText), ScanModel.Spacing, category, ref complete, ConstantProvider.GetInt(1) != 0, CultureTags.ParseFlag(flagText), groupId);
+                    segments = WrapParagraph(record, mapping, culture, reference, NumberParser2.ParseDouble(heightText), NumberParser2.ParseDouble(lengthText), ScanModel.SegmentLength, category, ref complete, ConstantProvider.GetInt(1) != 0, CultureTags.ParseFlag(flagText), groupId);
                     // The segment list is copied into the cache before the kind checks below can
                     // clear it. The cache therefore keeps the segments as produced, even for items
                     // whose list is later emptied.
@@ -469,16 +469,16 @@ internal sealed partial class MeasurementSet
                     // scale is reset per item. When the culture is in neither scale table, the
                     // initial value is used for the measure and the banding.
                     scale = ConstantProvider.GetDouble(195);
-                    if (StringEquality.AreEqual(ConfigReader.Read(ScanModel.CategoryMap, category), StringTable.GetString(711390)) && StringEquality.AreEqual(ScanModel.Variant, StringTable.GetString(711338)))
+                    if (StringEquality.AreEqual(ConfigReader.Read(ScanModel.Settings, category), StringTable.GetString(711390)) && StringEquality.AreEqual(ScanModel.ReportMode, StringTable.GetString(711338)))
                     {
-                        if (KeyChecker.Contains(ScanModel.SecondaryScales, CultureTags.NormalizeCulture(culture)))
+                        if (KeyChecker.Contains(ScanModel.AlternateThresholds, CultureTags.NormalizeCulture(culture)))
                         {
-                            scale = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.Get((Hashtable)HashtableReader.Get(ScanModel.SecondaryScales, CultureTags.NormalizeCulture(culture)), StringTable.GetString(711285)))) / ConstantProvider.GetDouble(6);
+                            scale = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.Get((Hashtable)HashtableReader.Get(ScanModel.AlternateThresholds, CultureTags.NormalizeCulture(culture)), StringTable.GetString(711285)))) / ConstantProvider.GetDouble(6);
                         }
                     }
-                    else if (KeyChecker.Contains(ScanModel.PrimaryScales, CultureTags.NormalizeCulture(culture)))
+                    else if (KeyChecker.Contains(ScanModel.Thresholds, CultureTags.NormalizeCulture(culture)))
                     {
-                        scale = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.Get((Hashtable)HashtableReader.Get(ScanModel.PrimaryScales, CultureTags.NormalizeCulture(culture)), StringTable.GetString(711285)))) / ConstantProvider.GetDouble(6);
+                        scale = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.Get((Hashtable)HashtableReader.Get(ScanModel.Thresholds, CultureTags.NormalizeCulture(culture)), StringTable.GetString(711285)))) / ConstantProvider.GetDouble(6);
                     }
 
                     measure = ConstantProvider.GetDouble(0);
@@ -753,7 +753,7 @@ internal sealed partial class MeasurementSet
                     SelfInstanceHolder152.Set(ScanModel.MarkedShares, entry, markedShare);
                     SelfInstanceHolder152.Set(ScanModel.OtherShares, entry, otherShare);
 
-                    segments = BuildSegments(culture, reference, NumberParser2.ParseDouble(heightText), NumberParser2.ParseDouble(lengthText), ConstantProvider.GetDouble(0), ScanModel.Spacing, category, "");
+                    segments = BuildSegments(culture, reference, NumberParser2.ParseDouble(heightText), NumberParser2.ParseDouble(lengthText), ConstantProvider.GetDouble(0), ScanModel.SegmentLength, category, "");
                     // This counts the entries returned by BuildSegments for each item. The first
                     // entry creates the counter and later ones increase it. An empty result leaves
                     // no key for the item.

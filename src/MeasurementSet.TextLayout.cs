@@ -30,19 +30,19 @@ internal sealed partial class MeasurementSet
         // The allowance and head length come from the alternate table only when both model
         // settings match. Otherwise they come from the default table. If the item has no entry in
         // the chosen table, the defaults set above stay in place.
-        if (StringEquality.pmg(ConfigReader.qhb(this.ScanModel.dsj, option), StringTable.GetString(527825)) && StringEquality.pmg(this.ScanModel.dng, StringTable.GetString(527795)))
+        if (StringEquality.pmg(ConfigReader.qhb(this.ScanModel.Settings, option), StringTable.GetString(527825)) && StringEquality.pmg(this.ScanModel.ReportMode, StringTable.GetString(527795)))
         {
-            if (KeyChecker.ppa(this.ScanModel.dqj, CultureTags.NormalizeCulture(itemKey)))
+            if (KeyChecker.ppa(this.ScanModel.AlternateThresholds, CultureTags.NormalizeCulture(itemKey)))
             {
-                Hashtable hashtable = (Hashtable)HashtableReader.ppc(this.ScanModel.dqj, CultureTags.NormalizeCulture(itemKey));
+                Hashtable hashtable = (Hashtable)HashtableReader.ppc(this.ScanModel.AlternateThresholds, CultureTags.NormalizeCulture(itemKey));
                 allowance = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(hashtable, StringTable.GetString(527713))));
                 // The stored head value is scaled down by a fixed divisor before use.
                 headLength = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(hashtable, StringTable.GetString(527705)))) / ConstantProvider.ohf(6);
             }
         }
-        else if (KeyChecker.ppa(this.ScanModel.dqi, CultureTags.NormalizeCulture(itemKey)))
+        else if (KeyChecker.ppa(this.ScanModel.Thresholds, CultureTags.NormalizeCulture(itemKey)))
         {
-            Hashtable hashtable2 = (Hashtable)HashtableReader.ppc(this.ScanModel.dqi, CultureTags.NormalizeCulture(itemKey));
+            Hashtable hashtable2 = (Hashtable)HashtableReader.ppc(this.ScanModel.Thresholds, CultureTags.NormalizeCulture(itemKey));
             allowance = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(hashtable2, StringTable.GetString(527713))));
             headLength = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(hashtable2, StringTable.GetString(527705)))) / ConstantProvider.ohf(6);
         }
@@ -65,7 +65,7 @@ internal sealed partial class MeasurementSet
                 // Its rows are returned as they are, with no segmenting done here.
                 if (StringEquality.pmg(lengthValue, StringTable.GetString(540280)) || StringEquality.pmg(lengthValue, StringTable.GetString(540178)))
                 {
-                    rows = this.kwo(itemKey, itemText, width, height, ConstantProvider.ohf(0), this.ScanModel.dnn, option, label);
+                    rows = this.kwo(itemKey, itemText, width, height, ConstantProvider.ohf(0), this.ScanModel.SegmentLength, option, label);
                     return rows;
                 }
                 if (StringComparer2.pho(lengthValue, ""))
@@ -115,7 +115,7 @@ internal sealed partial class MeasurementSet
                                     // The serial and label are overwritten only when the open
                                     // segment is still within the minimum length. A longer partial
                                     // segment keeps the item that mostly filled it.
-                                    if (!(current > this.ScanModel.dnx))
+                                    if (!(current > this.ScanModel.MinimumRemainder))
                                     {
                                         segment[ConstantProvider.ohc(1)] = serial;
                                         segment[ConstantProvider.ohc(2)] = label;
@@ -172,7 +172,7 @@ internal sealed partial class MeasurementSet
                             // A leftover shorter than the model's minimum segment length is not
                             // given its own segment. The count drops by one step and the short
                             // tail is folded into the last full block further down.
-                            if (remainder < this.ScanModel.dnx)
+                            if (remainder < this.ScanModel.MinimumRemainder)
                             {
                                 pieces = checked(pieces - ConstantProvider.ohc(3));
                             }
@@ -180,7 +180,7 @@ internal sealed partial class MeasurementSet
                             // one block and the tail is too short, the tail is added to the
                             // previous slot's length instead of opening a new slot. The slot
                             // counter steps back first so that it points at that existing entry.
-                            if (this.ScanModel.dod && available < blockLength && remainder < this.ScanModel.dnx)
+                            if (this.ScanModel.dod && available < blockLength && remainder < this.ScanModel.MinimumRemainder)
                             {
                                 slot = checked(slot - ConstantProvider.ohc(3));
                                 segment = segments[IntToString.pvz(ref slot)];
@@ -223,11 +223,11 @@ internal sealed partial class MeasurementSet
                                 // block, while a longer tail replaces it. Together these cover the
                                 // leftover exactly once, so the segment lengths add back up to the
                                 // available length minus the head.
-                                if (inner == pieces && remainder < this.ScanModel.dnx)
+                                if (inner == pieces && remainder < this.ScanModel.MinimumRemainder)
                                 {
                                     current += (float)remainder;
                                 }
-                                else if (inner == pieces && remainder > this.ScanModel.dnx - ConstantProvider.ohe(193))
+                                else if (inner == pieces && remainder > this.ScanModel.MinimumRemainder - ConstantProvider.ohe(193))
                                 {
                                     current = (float)remainder;
                                 }
@@ -314,7 +314,7 @@ internal sealed partial class MeasurementSet
                                 bool splitDone = ConstantProvider.ohc(1) != 0;
                                 if (current < blockLength && current > ConstantProvider.ohf(0))
                                 {
-                                    if (!(current > this.ScanModel.dnx))
+                                    if (!(current > this.ScanModel.MinimumRemainder))
                                     {
                                         segment[ConstantProvider.ohc(1)] = serial;
                                         segment[ConstantProvider.ohc(2)] = label;

@@ -38,19 +38,19 @@ internal sealed partial class MeasurementSet
 		}
 
 		string metricsKey = CultureTags.NormalizeCulture(name);
-		if (ScanModel.Settings[profile] == StringTable.GetString(546664) && ScanModel.Mode == StringTable.GetString(546651))
+		if (ScanModel.Settings[profile] == StringTable.GetString(546664) && ScanModel.ReportMode == StringTable.GetString(546651))
 		{
-			if (ScanModel.AlternateMetrics.ContainsKey(metricsKey))
+			if (ScanModel.AlternateThresholds.ContainsKey(metricsKey))
 			{
-				Hashtable metrics = (Hashtable)ScanModel.AlternateMetrics[metricsKey];
+				Hashtable metrics = (Hashtable)ScanModel.AlternateThresholds[metricsKey];
 				fontSize = NumberParser2.ParseDouble(Convert.ToString(metrics[StringTable.GetString(546648)]));
 				offset = NumberParser2.ParseDouble(Convert.ToString(metrics[StringTable.GetString(546640)])) / ConstantProvider.GetDouble(6);
 				start = offset;
 			}
 		}
-		else if (ScanModel.Metrics.ContainsKey(metricsKey))
+		else if (ScanModel.Thresholds.ContainsKey(metricsKey))
 		{
-			Hashtable metrics = (Hashtable)ScanModel.Metrics[metricsKey];
+			Hashtable metrics = (Hashtable)ScanModel.Thresholds[metricsKey];
 			fontSize = NumberParser2.ParseDouble(Convert.ToString(metrics[StringTable.GetString(546648)]));
 			offset = NumberParser2.ParseDouble(Convert.ToString(metrics[StringTable.GetString(546640)])) / ConstantProvider.GetDouble(6);
 			start = offset;
@@ -107,11 +107,11 @@ internal sealed partial class MeasurementSet
 				// Outside split mode 1, a remainder shorter than the kind's gap, or shorter than
 				// the model minimum, is folded into the previous segment. This needs at least two
 				// segments.
-				if (remainder < NumberParser2.ParseDouble(minimumGap) && ScanModel.SplitMode != 1 && count > 1)
+				if (remainder < NumberParser2.ParseDouble(minimumGap) && ScanModel.LayoutType != 1 && count > 1)
 				{
 					count--;
 				}
-				else if (remainder < ScanModel.MinimumRemainder && ScanModel.SplitMode != 1 && count > 1)
+				else if (remainder < ScanModel.MinimumRemainder && ScanModel.LayoutType != 1 && count > 1)
 				{
 					count--;
 				}
@@ -138,9 +138,9 @@ internal sealed partial class MeasurementSet
 						// Only the last segment is adjusted. Mode 0 stretches a short remainder onto
 						// a full step, mode 2 drops a remainder that was not folded, and any other
 						// mode emits the remainder as it is.
-						if (index == count - 1 && ScanModel.SplitMode != 2)
+						if (index == count - 1 && ScanModel.LayoutType != 2)
 						{
-							if ((remainder < NumberParser2.ParseDouble(minimumGap) || remainder < ScanModel.MinimumRemainder) && ScanModel.SplitMode == 0)
+							if ((remainder < NumberParser2.ParseDouble(minimumGap) || remainder < ScanModel.MinimumRemainder) && ScanModel.LayoutType == 0)
 							{
 								step += remainder;
 							}
@@ -324,7 +324,7 @@ internal sealed partial class MeasurementSet
 									minimumGap = StringTable.GetString(641455);
 								}
 							}
-							if (remainder < NumberParser2.ParseDouble(minimumGap) && pieces == 1 && ScanModel.SplitMode == 0)
+							if (remainder < NumberParser2.ParseDouble(minimumGap) && pieces == 1 && ScanModel.LayoutType == 0)
 							{
 								end = NumberParser2.ParseDouble(previousLength) + remainder;
 								// Length-weighted average of the previous row's value and this
@@ -336,7 +336,7 @@ internal sealed partial class MeasurementSet
 
 							if (pieces == 1)
 							{
-								if (ScanModel.SplitMode == 0)
+								if (ScanModel.LayoutType == 0)
 								{
 									if (remainder < NumberParser2.ParseDouble(minimumGap))
 									{
@@ -365,11 +365,11 @@ internal sealed partial class MeasurementSet
 									}
 									step = remainder;
 								}
-								else if (ScanModel.SplitMode == 1)
+								else if (ScanModel.LayoutType == 1)
 								{
 									step = remainder;
 								}
-								else if (ScanModel.SplitMode == 2)
+								else if (ScanModel.LayoutType == 2)
 								{
 									// Mode 2 drops a lone leftover piece entirely.
 									break;
@@ -389,7 +389,7 @@ internal sealed partial class MeasurementSet
 								// Same last-piece rule as in a whole fill. Mode 0 folds a short
 								// remainder into the segment just written. Mode 1 keeps the
 								// remainder, and mode 2 drops it.
-								if (j == pieces - 1 && ScanModel.SplitMode == 0)
+								if (j == pieces - 1 && ScanModel.LayoutType == 0)
 								{
 									if (remainder < NumberParser2.ParseDouble(minimumGap))
 									{
@@ -401,11 +401,11 @@ internal sealed partial class MeasurementSet
 									}
 									step = remainder;
 								}
-								else if (j == pieces - 1 && ScanModel.SplitMode == 1)
+								else if (j == pieces - 1 && ScanModel.LayoutType == 1)
 								{
 									step = remainder;
 								}
-								else if (j == pieces - 1 && ScanModel.SplitMode == 2)
+								else if (j == pieces - 1 && ScanModel.LayoutType == 2)
 								{
 									break;
 								}

@@ -669,7 +669,7 @@ internal sealed class ReportPrinter8 : PrintDocument
 			columnCount = checked(columnCount + 1);
 			// The check follows the draw, so a page holds MaxColumns + 1 columns counting the
 			// three leading ones. With MaxColumns 5 that is six.
-			if (columnCount > ReportDefinition.MaxColumns)
+			if (columnCount > ReportDefinition.ColumnsPerPage)
 			{
 				break;
 			}
@@ -738,7 +738,7 @@ internal sealed class ReportPrinter8 : PrintDocument
 					x += columnWidth;
 					columnIndex = checked(columnIndex + 1);
 					columnCount = checked(columnCount + 1);
-					if (columnCount > ReportDefinition.MaxColumns)
+					if (columnCount > ReportDefinition.ColumnsPerPage)
 					{
 						break;
 					}
@@ -924,11 +924,11 @@ internal sealed class ReportPrinter8 : PrintDocument
 							rateOverride = NumberParser2.ParseFloat(Convert.ToString(detailRow[StringTable.GetString(461983)])) * ConstantProvider.GetSingle(108);
 						}
 					}
-					if (!ReportDefinition.ItemRows.ContainsKey(itemKey) || typeCode != StringTable.GetString(461726))
+					if (!ReportDefinition.ItemLines.ContainsKey(itemKey) || typeCode != StringTable.GetString(461726))
 					{
 						continue;
 					}
-					itemRows = (ArrayList)ReportDefinition.ItemRows[itemKey];
+					itemRows = (ArrayList)ReportDefinition.ItemLines[itemKey];
 					for (int rowIndex = 0; rowIndex < itemRows.Count; rowIndex = checked(rowIndex + 1))
 					{
 						row = (ArrayList)itemRows[rowIndex];
@@ -949,20 +949,20 @@ internal sealed class ReportPrinter8 : PrintDocument
 						// amount is below its culture's threshold is dropped. Cultures missing
 						// from the table are never dropped. The limit below repeats the same table
 						// choice.
-						if (ConfigReader.Read(ReportDefinition.ModeConfig, itemName) == StringTable.GetString(461963) && ReportDefinition.Mode == StringTable.GetString(461945))
+						if (ConfigReader.Read(ReportDefinition.Settings, itemName) == StringTable.GetString(461963) && ReportDefinition.ReportMode == StringTable.GetString(461945))
 						{
-							if (ReportDefinition.PrimaryThresholds.ContainsKey(CultureTags.NormalizeCulture(culture)))
+							if (ReportDefinition.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(culture)))
 							{
-								string threshold = Convert.ToString(((Hashtable)ReportDefinition.PrimaryThresholds[CultureTags.NormalizeCulture(culture)])[StringTable.GetString(461928)]);
+								string threshold = Convert.ToString(((Hashtable)ReportDefinition.AlternateThresholds[CultureTags.NormalizeCulture(culture)])[StringTable.GetString(461928)]);
 								if (NumberParser2.ParseFloat(amountText) < NumberParser2.ParseFloat(threshold))
 								{
 									continue;
 								}
 							}
 						}
-						else if (ReportDefinition.SecondaryThresholds.ContainsKey(CultureTags.NormalizeCulture(culture)))
+						else if (ReportDefinition.Thresholds.ContainsKey(CultureTags.NormalizeCulture(culture)))
 						{
-							string threshold = Convert.ToString(((Hashtable)ReportDefinition.SecondaryThresholds[CultureTags.NormalizeCulture(culture)])[StringTable.GetString(461928)]);
+							string threshold = Convert.ToString(((Hashtable)ReportDefinition.Thresholds[CultureTags.NormalizeCulture(culture)])[StringTable.GetString(461928)]);
 							if (NumberParser2.ParseFloat(amountText) < NumberParser2.ParseFloat(threshold))
 							{
 								continue;
@@ -1019,17 +1019,17 @@ internal sealed class ReportPrinter8 : PrintDocument
 							{
 								flags += StringTable.GetString(460010);
 							}
-							categoryLabel = CultureTags.GetCategoryLabel(culture, category, zone, ReportDefinition.Region);
+							categoryLabel = CultureTags.GetCategoryLabel(culture, category, zone, ReportDefinition.Culture);
 							status = statusResolver.ResolveStatus(orderRow, zone, ReportDefinition, categoryLabel);
 						}
 						scale = ConstantProvider.GetDouble(1);
 						amount = NumberParser2.ParseDouble(amountText);
 						limit = ConstantProvider.GetDouble(116);
-						if (ConfigReader.Read(ReportDefinition.ModeConfig, itemName) == StringTable.GetString(461963) && ReportDefinition.Mode == StringTable.GetString(461945))
+						if (ConfigReader.Read(ReportDefinition.Settings, itemName) == StringTable.GetString(461963) && ReportDefinition.ReportMode == StringTable.GetString(461945))
 						{
-							if (ReportDefinition.PrimaryThresholds.ContainsKey(CultureTags.NormalizeCulture(culture)))
+							if (ReportDefinition.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(culture)))
 							{
-								string limitText = Convert.ToString(((Hashtable)ReportDefinition.PrimaryThresholds[CultureTags.NormalizeCulture(culture)])[StringTable.GetString(459997)]);
+								string limitText = Convert.ToString(((Hashtable)ReportDefinition.AlternateThresholds[CultureTags.NormalizeCulture(culture)])[StringTable.GetString(459997)]);
 								// The table's limit replaces the default only when it is above
 								// zero.
 								if (NumberParser2.ParseFloat(limitText) > ConstantProvider.GetDouble(0))
@@ -1038,15 +1038,15 @@ internal sealed class ReportPrinter8 : PrintDocument
 								}
 							}
 						}
-						else if (ReportDefinition.SecondaryThresholds.ContainsKey(CultureTags.NormalizeCulture(culture)))
+						else if (ReportDefinition.Thresholds.ContainsKey(CultureTags.NormalizeCulture(culture)))
 						{
-							string limitText = Convert.ToString(((Hashtable)ReportDefinition.SecondaryThresholds[CultureTags.NormalizeCulture(culture)])[StringTable.GetString(459997)]);
+							string limitText = Convert.ToString(((Hashtable)ReportDefinition.Thresholds[CultureTags.NormalizeCulture(culture)])[StringTable.GetString(459997)]);
 							if (NumberParser2.ParseFloat(limitText) > ConstantProvider.GetDouble(0))
 							{
 								limit = NumberParser2.ParseFloat(limitText);
 							}
 						}
-						measurements.Measure(culture, ReportDefinition.Region, amount, NumberParser2.ParseDouble(quantityText), limit, ref measured, itemName);
+						measurements.Measure(culture, ReportDefinition.Culture, amount, NumberParser2.ParseDouble(quantityText), limit, ref measured, itemName);
 						factor = CultureTags.GetAdjustment(culture, memberKey, category, ReportDefinition);
 						// The multiplier is baseValue times a constant, over the amount squared,
 						// times scale and factor. An amount of 0 gives Infinity or NaN in double
@@ -1074,7 +1074,7 @@ internal sealed class ReportPrinter8 : PrintDocument
 						// Modes 1 and 2 pass the raw share through the secondary breakdown and
 						// keep one entry of the result. isFirstPage is true only on the all-groups
 						// page.
-						if (ReportDefinition.PricingMode == 1 || ReportDefinition.PricingMode == 2)
+						if (ReportDefinition.LayoutType == 1 || ReportDefinition.LayoutType == 2)
 						{
 							bool isFirstPage = false;
 							if (PageIndex == 0)

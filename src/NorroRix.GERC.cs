@@ -40,7 +40,7 @@ internal sealed partial class RuleEvaluator
 
 		// The limit is read from a shared table keyed by a composite string. An unset slot in
 		// keyParts is joined as nothing, so the key depends only on the slots assigned here.
-		Hashtable table = Context.dpd;
+		Hashtable table = Context.ColumnValues;
 		string[] keyParts = new string[ConstantProvider.ohc(17)];
 		object firstKey = HashtableReader.ppc(b, StringTable.GetString(95154));
 		// A missing attribute is kept as null instead of being converted, so the join sees a null

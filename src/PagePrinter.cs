@@ -60,7 +60,7 @@ internal sealed class PagePrinter
     // PageNumber is never reset here, so it keeps counting across every page this instance prints
     // and is passed to the page header.
     ++this.PageNumber;
-    this.Report.dnq += 1;
+    this.Report.PageCounter += 1;
     // -1 means the record count has not been taken yet for this page. PrintRows replaces it with
     // the number of fetched records, and the check after PrintRows relies on that.
     this.rowCount = -1;
@@ -93,7 +93,7 @@ internal sealed class PagePrinter
     float spacing = SizeHelper.qmh(ref size);
     // The header routine returns the Y position below what it drew. One extra row height of
     // spacing is then added before the table starts.
-    this.YPosition = this.Report.dtl.gqc(StringTable.GetString(211207), e, this.BodyFont, this.HeaderFont, this.textBrush, this.fillBrush, this.BorderPen, this.YPosition, this.PageNumber, false);
+    this.YPosition = this.Report.TitlePrinter.gqc(StringTable.GetString(211207), e, this.BodyFont, this.HeaderFont, this.textBrush, this.fillBrush, this.BorderPen, this.YPosition, this.PageNumber, false);
     this.YPosition += spacing;
     this.headerBottom = this.YPosition;
   }
@@ -130,7 +130,7 @@ internal sealed class PagePrinter
     ArrayList rows = ListFactory2.qcv();
     int[] columnIds = new int[] { 212336, 213976, 216131, 214010, 212370, 216096 };
     bool pageFull = false;
-    if (this.Report.dtg.FillRecordMaps(ref rows, StringTable.GetString(212515), StringTable.GetString(212496), "", false))
+    if (this.Report.Loader.FillRecordMaps(ref rows, StringTable.GetString(212515), StringTable.GetString(212496), "", false))
     {
       if (this.rowCount == -1)
         this.rowCount = ListCounter.qdr(rows);
@@ -167,7 +167,7 @@ internal sealed class PagePrinter
     if (!pageFull)
     {
       x = MarginMath.sur(margins);
-      if (this.Report.dtg.FillRecordMaps(ref rows, StringTable.GetString(213948), StringTable.GetString(213924), "", false) && ListCounter.qdr(rows) > 0)
+      if (this.Report.Loader.FillRecordMaps(ref rows, StringTable.GetString(213948), StringTable.GetString(213924), "", false) && ListCounter.qdr(rows) > 0)
       {
         string note = ObjectToString.ovo(HashtableReader.ppc((Hashtable) ListAccess.qdb(rows, 0), StringTable.GetString(213914)));
         note = StringTrimmer.pmy(StringReplacer.plo(note, StringTable.GetString(213829), ""));

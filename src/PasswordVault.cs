@@ -20,7 +20,7 @@ internal sealed class PasswordVault
     internal void Print(ref PrintPageEventArgs e)
     {
         PageNumber++;
-        Model.dnq++;
-        Position = Model.dtl.gqc(StringTable.GetString(766720), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, PageNumber, false);
+        Model.PageCounter++;
+        Position = Model.TitlePrinter.gqc(StringTable.GetString(766720), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, PageNumber, false);
     }
 }

@@ -84,7 +84,7 @@ internal sealed partial class PrintedReportRenderer
     /// <summary>
     /// PrintPage runs once per page event and keeps its own state between calls: PageIndex picks
     /// the next key in pageKeys and CurrentPage counts pages in the current pass. When
-    /// ReportState.doa is false, each call lays out one page and saves a copy of pageData in
+    /// ReportState.UseStoredPages is false, each call lays out one page and saves a copy of pageData in
     /// PageSections under the page number. When it is true, the saved pages are drawn again in
     /// order with no data loaded.
     /// </summary>
@@ -187,10 +187,10 @@ internal sealed partial class PrintedReportRenderer
         }
 
         // Both counters go up before the branch, so the first page of a pass is numbered 1.
-        // ReportState.dnq keeps counting across passes, because this method never resets it.
+        // ReportState.PageCounter keeps counting across passes, because this method never resets it.
         CurrentPage = checked(CurrentPage + 1);
-        ReportState.dnq = checked(ReportState.dnq + 1);
-        if (!ReportState.doa)
+        ReportState.PageCounter = checked(ReportState.PageCounter + 1);
+        if (!ReportState.UseStoredPages)
         {
             // The while loop runs at most once, since it always hits the break. It works as a
             // guarded if: nothing is drawn once PageIndex has passed the last key.
@@ -235,7 +235,7 @@ internal sealed partial class PrintedReportRenderer
                 // The export is placed after the loop because ExportPrimaryGroups,
                 // ExportSecondaryGroups and ExportSummary need every page's totals. ExportSummary
                 // also changes summaryTotals in place, so calling it twice would divide again.
-                if (!ReportState.doa && ReportState.doc)
+                if (!ReportState.UseStoredPages && ReportState.CollectExportRows)
                 {
                     ExportPrimaryGroups();
                     ExportSecondaryGroups();
@@ -257,7 +257,7 @@ internal sealed partial class PrintedReportRenderer
         if (checked(CurrentPage - 1) < SelfInstanceHolder110.qvd(PageSections))
         {
             // The saved page replaces pageData. DrawPageHeader and DrawSummaryTable read their
-            // values back from it because doa is true.
+            // values back from it because UseStoredPages is true.
             pageData = SelfInstanceHolder111.qvf(PageSections, CurrentPage);
             DrawPageHeader(args);
             pendingRedraw = true;
@@ -308,14 +308,14 @@ internal sealed partial class PrintedReportRenderer
         spacing = SizeHelper.qmh(ref size);
         // The shared header routine draws the top block and returns the next free Y position,
         // which replaces CurrentY.
-        CurrentY = ReportState.dtl.gqc(StringTable.GetString(134005), args, BodyFont, BoldFont, headerBrush, shadeBrush, GridPen, CurrentY, CurrentPage, false);
+        CurrentY = ReportState.TitlePrinter.gqc(StringTable.GetString(134005), args, BodyFont, BoldFont, headerBrush, shadeBrush, GridPen, CurrentY, CurrentPage, false);
         AlignmentSetter.svb(format, StringAlignment.Near);
         left = labelLeft;
         CurrentY += spacing;
 
         // This branch keeps layout and redraw in step. Without the read-back on redraw, currentKey
         // would still hold the last key from the layout pass.
-        if (!ReportState.doa)
+        if (!ReportState.UseStoredPages)
         {
             HashtableWriter.qbp(pageData, StringTable.GetString(133959), currentKey);
         }
@@ -510,7 +510,7 @@ internal sealed partial class PrintedReportRenderer
         CurrentY += rowHeight;
         // On layout, a copy of currentTotals goes into pageData. On redraw, it comes back from
         // there, so the totals column shows the saved page and not live state.
-        if (!ReportState.doa)
+        if (!ReportState.UseStoredPages)
         {
             HashtableWriter.qbp(pageData, StringTable.GetString(134345), HashtableCopier.qhj(currentTotals));
         }
@@ -834,7 +834,7 @@ internal sealed partial class PrintedReportRenderer
         // The export happens only during layout and only when enabled, so a redraw never writes
         // duplicate records. totalsByKey keeps the first totals stored for each key, and the group
         // exports read them back later.
-        if (!ReportState.doa && ReportState.doc)
+        if (!ReportState.UseStoredPages && ReportState.CollectExportRows)
         {
             if (!KeyChecker.ppa(totalsByKey, currentKey))
             {
@@ -1339,21 +1339,21 @@ internal sealed partial class PrintedReportRenderer
                         // The minimum is taken from one of two threshold tables, chosen by the
                         // setting and the state. A row is skipped when its value falls below the
                         // limit for its category.
-                        bool useMinimum = StringEquality.pmg(ConfigReader.qhb(ReportState.dsj, setting), StringTable.GetString(321122));
-                        if (useMinimum && StringEquality.pmg(ReportState.dng, StringTable.GetString(321120)))
+                        bool useMinimum = StringEquality.pmg(ConfigReader.qhb(ReportState.Settings, setting), StringTable.GetString(321122));
+                        if (useMinimum && StringEquality.pmg(ReportState.ReportMode, StringTable.GetString(321120)))
                         {
-                            if (KeyChecker.ppa(ReportState.dqj, CultureTags.NormalizeCulture(category)))
+                            if (KeyChecker.ppa(ReportState.AlternateThresholds, CultureTags.NormalizeCulture(category)))
                             {
-                                string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportState.dqj, CultureTags.NormalizeCulture(category)), StringTable.GetString(321117)));
+                                string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportState.AlternateThresholds, CultureTags.NormalizeCulture(category)), StringTable.GetString(321117)));
                                 if (NumberParser2.ParseFloat(rowValue) < NumberParser2.ParseFloat(limit))
                                 {
                                     continue;
                                 }
                             }
                         }
-                        else if (KeyChecker.ppa(ReportState.dqi, CultureTags.NormalizeCulture(category)))
+                        else if (KeyChecker.ppa(ReportState.Thresholds, CultureTags.NormalizeCulture(category)))
                         {
-                            string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportState.dqi, CultureTags.NormalizeCulture(category)), StringTable.GetString(321117)));
+                            string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportState.Thresholds, CultureTags.NormalizeCulture(category)), StringTable.GetString(321117)));
                             if (NumberParser2.ParseFloat(rowValue) < NumberParser2.ParseFloat(limit))
                             {
                                 continue;
@@ -1364,7 +1364,7 @@ internal sealed partial class PrintedReportRenderer
                         // Marked group and item pairs fold the row type into one of two fixed
                         // types. The type check that follows then sorts the row into a price
                         // class.
-                        if (KeyChecker.ppa(ReportState.dqm, groupItemKey))
+                        if (KeyChecker.ppa(ReportState.MappedKeys, groupItemKey))
                         {
                             if (StringEquality.pmg(rowType, StringTable.GetString(324341)) || StringEquality.pmg(rowType, StringTable.GetString(324329)) || StringEquality.pmg(rowType, StringTable.GetString(324327)) || StringEquality.pmg(rowType, StringTable.GetString(324325)))
                             {
@@ -1412,7 +1412,7 @@ internal sealed partial class PrintedReportRenderer
                                 flags = StringAppender.ovq(flags, StringTable.GetString(265425));
                             }
 
-                            categoryLabel = CultureTags.GetCategoryLabel(category, rowType, region, ReportState.dmn);
+                            categoryLabel = CultureTags.GetCategoryLabel(category, rowType, region, ReportState.Culture);
                             status = resolver.ResolveStatus(order, region, ReportState, categoryLabel);
                         }
 
@@ -1484,7 +1484,7 @@ internal sealed partial class PrintedReportRenderer
                             // again by the tags before it is added.
                             if (StringComparer2.pho(rowType, StringTable.GetString(324325)) && StringComparer2.pho(rowType, StringTable.GetString(324297)))
                             {
-                                if (ReportState.dno == 1 || ReportState.dno == 2)
+                                if (ReportState.LayoutType == 1 || ReportState.LayoutType == 2)
                                 {
                                     bool firstRow = false;
                                     if (rowFlag == 1)

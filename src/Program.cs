@@ -37,7 +37,7 @@ internal sealed partial class BackupJob2
         RecordLoader source = new RecordLoader();
         new PathResolver();
         target.ConnectionString = targetConnection;
-        target.ProviderName2 = settings.dms;
+        target.ProviderName2 = settings.ProviderName;
         source.ConnectionString = sourceConnection;
         source.ProviderName2 = StringTable.GetString(735184);
         source.eib();
@@ -54,20 +54,20 @@ internal sealed partial class BackupJob2
             ProgressHelper.qdv(progressBar, CollectionCounter.qhv(tables));
             if (!isAutomated)
             {
-                if (session.erv(targetConnection, settings.dms))
+                if (session.erv(targetConnection, settings.ProviderName))
                 {
                     target.Options = settings;
                     target.eib();
                     session.erq = target;
-                    if (!session.erw(settings.dnf))
+                    if (!session.erw(settings.DatabaseName))
                     {
                         MessageDisplay.qef(StringTable.GetString(735177), StringTable.GetString(735128), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
                         return false;
                     }
                     settings.dur(StringTable.GetString(735122), ref target);
-                    sql = StringJoiner.ConcatThree(StringTable.GetString(735115), settings.dmy, StringTable.GetString(735057));
+                    sql = StringJoiner.ConcatThree(StringTable.GetString(735115), settings.SourceName, StringTable.GetString(735057));
                     target.OpenConnection(sql);
-                    sql = StringJoiner.ConcatThree(StringTable.GetString(735055), settings.dnf, StringTable.GetString(735057));
+                    sql = StringJoiner.ConcatThree(StringTable.GetString(735055), settings.DatabaseName, StringTable.GetString(735057));
                     target.OpenConnection(sql);
                 }
                 else
@@ -78,12 +78,12 @@ internal sealed partial class BackupJob2
             }
             else
             {
-                target = settings.dtg;
+                target = settings.Loader;
             }
             ProgressReset.qdz(progressBar);
             UiPump.qeb();
             sql = StringTable.GetString(734978);
-            if (StringEquality.pmg(settings.dms, StringTable.GetString(734960)))
+            if (StringEquality.pmg(settings.ProviderName, StringTable.GetString(734960)))
             {
                 target.OpenConnection(sql);
             }
@@ -331,7 +331,7 @@ internal sealed partial class BackupJob2
             UiPump.qeb();
             source.eic();
             sql = StringTable.GetString(738000);
-            if (StringEquality.pmg(settings.dms, StringTable.GetString(734960)))
+            if (StringEquality.pmg(settings.ProviderName, StringTable.GetString(734960)))
             {
                 target.OpenConnection(sql);
             }
@@ -346,7 +346,7 @@ internal sealed partial class BackupJob2
         UiPump.qeb();
         source.eic();
         sql = StringTable.GetString(738000);
-        if (StringEquality.pmg(settings.dms, StringTable.GetString(734960)))
+        if (StringEquality.pmg(settings.ProviderName, StringTable.GetString(734960)))
         {
             target.OpenConnection(sql);
         }
@@ -370,23 +370,23 @@ internal sealed partial class BackupJob2
         SessionContext session = new SessionContext();
         RecordLoader target = new RecordLoader();
         target.ConnectionString = targetConnection;
-        target.ProviderName2 = settings.dms;
+        target.ProviderName2 = settings.ProviderName;
         if (!isAutomated)
         {
-            if (session.erv(targetConnection, settings.dms))
+            if (session.erv(targetConnection, settings.ProviderName))
             {
                 target.Options = settings;
                 target.eib();
                 session.erq = target;
-                if (!session.erw(settings.dnf))
+                if (!session.erw(settings.DatabaseName))
                 {
                     MessageDisplay.qef(StringTable.GetString(738996), StringTable.GetString(738956), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
                     return false;
                 }
                 settings.dur(StringTable.GetString(738950), ref target);
-                sql = StringJoiner.ConcatThree(StringTable.GetString(738943), settings.dmy, StringTable.GetString(738885));
+                sql = StringJoiner.ConcatThree(StringTable.GetString(738943), settings.SourceName, StringTable.GetString(738885));
                 target.OpenConnection(sql);
-                sql = StringJoiner.ConcatThree(StringTable.GetString(738813), settings.dnf, StringTable.GetString(738885));
+                sql = StringJoiner.ConcatThree(StringTable.GetString(738813), settings.DatabaseName, StringTable.GetString(738885));
                 target.OpenConnection(sql);
             }
             else
@@ -397,10 +397,10 @@ internal sealed partial class BackupJob2
         }
         else
         {
-            target = settings.dtg;
+            target = settings.Loader;
         }
         sql = StringTable.GetString(738736);
-        if (StringEquality.pmg(settings.dms, StringTable.GetString(738718)))
+        if (StringEquality.pmg(settings.ProviderName, StringTable.GetString(738718)))
         {
             target.OpenConnection(sql);
         }
@@ -529,7 +529,7 @@ internal sealed partial class BackupJob2
             }
         }
         sql = StringTable.GetString(744196);
-        if (StringEquality.pmg(settings.dms, StringTable.GetString(738718)))
+        if (StringEquality.pmg(settings.ProviderName, StringTable.GetString(738718)))
         {
             target.OpenConnection(sql);
         }

@@ -158,7 +158,7 @@ internal sealed class ReceiptPrinter
     /// <summary>No drawing code survives: the one page this section takes (MainForm.OnPrintPage) shows its title block.</summary>
     internal void Print(ref PrintPageEventArgs e)
     {
-        this.Data.dnq++;
-        this.YPosition = this.Data.dtl.gqc(StringTable.GetString(774886), e, this.BodyFont, this.TitleFont, this.textBrush, this.shadeBrush, this.BorderPen, e.MarginBounds.Top, this.Data.dnq, false);
+        this.Data.PageCounter++;
+        this.YPosition = this.Data.TitlePrinter.gqc(StringTable.GetString(774886), e, this.BodyFont, this.TitleFont, this.textBrush, this.shadeBrush, this.BorderPen, e.MarginBounds.Top, this.Data.PageCounter, false);
     }
 }

@@ -27,7 +27,7 @@ internal sealed partial class RecordAccumulator
     internal RecordLoader Loader;
 
     /// <summary>
-    /// One page per call. Columns past the page limit gen.dnp continue on the next page from
+    /// One page per call. Columns past the page limit gen.ColumnsPerPage continue on the next page from
     /// BreakIndex (ItemCount is the first column not drawn); geh counts the pages of the run.
     /// </summary>
     internal void Print(ref PrintPageEventArgs e)

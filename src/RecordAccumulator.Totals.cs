@@ -135,26 +135,26 @@ internal sealed partial class RecordAccumulator {
             string code = ObjectToString.ovo ( ListAccess.qdb ( row , ConstantProvider.ohc ( 2 ) ) );
             string kind = ObjectToString.ovo ( ListAccess.qdb ( row , ConstantProvider.ohc ( 13 ) ) );
             string level = ObjectToString.ovo ( ListAccess.qdb ( row , ConstantProvider.ohc ( 12 ) ) );
-            bool configured = StringEquality.pmg ( ConfigReader.qhb ( gen.dsj , configKey ) , StringTable.GetString ( 540703 ) );
+            bool configured = StringEquality.pmg ( ConfigReader.qhb ( gen.Settings , configKey ) , StringTable.GetString ( 540703 ) );
             bool belowLimit = false;
-            // Which limit table applies depends on the configuration flag and gen.dng; when only
-            // the flag fails, gen.dqi is used, and a code found in neither table is never treated
+            // Which limit table applies depends on the configuration flag and gen.ReportMode; when only
+            // the flag fails, gen.Thresholds is used, and a code found in neither table is never treated
             // as below the limit.
-            if ( configured && StringEquality.pmg ( gen.dng , StringTable.GetString ( 540701 ) ) ) {
-                if ( KeyChecker.ppa ( gen.dqj , CultureTags.NormalizeCulture ( code ) ) ) {
-                    string limit = ObjectToString.ovo ( HashtableReader.ppc ( (Hashtable) HashtableReader.ppc ( gen.dqj , CultureTags.NormalizeCulture ( code ) ) , StringTable.GetString ( 540698 ) ) );
+            if ( configured && StringEquality.pmg ( gen.ReportMode , StringTable.GetString ( 540701 ) ) ) {
+                if ( KeyChecker.ppa ( gen.AlternateThresholds , CultureTags.NormalizeCulture ( code ) ) ) {
+                    string limit = ObjectToString.ovo ( HashtableReader.ppc ( (Hashtable) HashtableReader.ppc ( gen.AlternateThresholds , CultureTags.NormalizeCulture ( code ) ) , StringTable.GetString ( 540698 ) ) );
                     belowLimit = NumberParser2.ParseFloat ( level ) < NumberParser2.ParseFloat ( limit );
                 }
-            } else if ( KeyChecker.ppa ( gen.dqi , CultureTags.NormalizeCulture ( code ) ) ) {
-                string limit = ObjectToString.ovo ( HashtableReader.ppc ( (Hashtable) HashtableReader.ppc ( gen.dqi , CultureTags.NormalizeCulture ( code ) ) , StringTable.GetString ( 540698 ) ) );
+            } else if ( KeyChecker.ppa ( gen.Thresholds , CultureTags.NormalizeCulture ( code ) ) ) {
+                string limit = ObjectToString.ovo ( HashtableReader.ppc ( (Hashtable) HashtableReader.ppc ( gen.Thresholds , CultureTags.NormalizeCulture ( code ) ) , StringTable.GetString ( 540698 ) ) );
                 belowLimit = NumberParser2.ParseFloat ( level ) < NumberParser2.ParseFloat ( limit );
             }
             if ( belowLimit )
                 continue;
             string entryKey = StringJoiner.ConcatThree ( groupKey , StringTable.GetString ( 540675 ) , number );
-            // Entries already present in gen.dqm have their kind collapsed to one of two values,
+            // Entries already present in gen.MappedKeys have their kind collapsed to one of two values,
             // so the later grouping and selection checks see only those.
-            if ( KeyChecker.ppa ( gen.dqm , entryKey ) ) {
+            if ( KeyChecker.ppa ( gen.MappedKeys , entryKey ) ) {
                 if ( StringEquality.pmg ( kind , StringTable.GetString ( 540673 ) ) || StringEquality.pmg ( kind , StringTable.GetString ( 542695 ) ) || StringEquality.pmg ( kind , StringTable.GetString ( 542629 ) ) || StringEquality.pmg ( kind , StringTable.GetString ( 542627 ) ) )
                     kind = StringTable.GetString ( 542627 );
                 else
@@ -179,7 +179,7 @@ internal sealed partial class RecordAccumulator {
                     notes = StringAppender.ovq ( notes , StringTable.GetString ( 542531 ) );
                 if ( StringComparer2.pho ( StringTrimmer.pmy ( ObjectToString.ovo ( HashtableReader.ppc ( record , StringTable.GetString ( 542524 ) ) ) ) , "" ) )
                     notes = StringAppender.ovq ( notes , StringTable.GetString ( 553311 ) );
-                categoryLabel = CultureTags.GetCategoryLabel ( code , kind , region , gen.dmn );
+                categoryLabel = CultureTags.GetCategoryLabel ( code , kind , region , gen.Culture );
                 status = resolver.ResolveStatus ( record , region , gen , categoryLabel );
             }
             double amount = ConstantProvider.ohf ( 0 );
@@ -190,20 +190,20 @@ internal sealed partial class RecordAccumulator {
                 amount += NumberParser2.ParseDouble ( ObjectToString.ovo ( ListAccess.qdb ( row , column ) ) );
             }
             // Unless the kind matches entry 542627, the row counts only when its group-and-number
-            // key is listed in gen.drl.
-            if ( ! StringComparer2.pho ( kind , StringTable.GetString ( 542627 ) ) && ! ListContains.qdl ( gen.drl , StringJoiner.ConcatThree ( groupKey , StringTable.GetString ( 540675 ) , number ) ) )
+            // key is listed in gen.PrimaryKeys.
+            if ( ! StringComparer2.pho ( kind , StringTable.GetString ( 542627 ) ) && ! ListContains.qdl ( gen.PrimaryKeys , StringJoiner.ConcatThree ( groupKey , StringTable.GetString ( 540675 ) , number ) ) )
                 continue;
-            // A kind not matching 542625 must still equal it under pmg and be listed in gen.drm,
+            // A kind not matching 542625 must still equal it under pmg and be listed in gen.SecondaryKeys,
             // so the two comparers decide together which rows pass.
             if ( ! StringComparer2.pho ( kind , StringTable.GetString ( 542625 ) ) ) {
                 if ( ! StringEquality.pmg ( kind , StringTable.GetString ( 542625 ) ) )
                     continue;
-                if ( ! ListContains.qdl ( gen.drm , StringJoiner.ConcatThree ( groupKey , StringTable.GetString ( 540675 ) , number ) ) )
+                if ( ! ListContains.qdl ( gen.SecondaryKeys , StringJoiner.ConcatThree ( groupKey , StringTable.GetString ( 540675 ) , number ) ) )
                     continue;
             }
-            // Only the gen.dno modes from ohc(3) and ohc(2) route the amount through the cost
+            // Only the gen.LayoutType modes from ohc(3) and ohc(2) route the amount through the cost
             // scenario; the breakdown is cleared first so no entries from the previous row remain.
-            if ( gen.dno == ConstantProvider.ohc ( 3 ) || gen.dno == ConstantProvider.ohc ( 2 ) ) {
+            if ( gen.LayoutType == ConstantProvider.ohc ( 3 ) || gen.LayoutType == ConstantProvider.ohc ( 2 ) ) {
                 bool primary = ConstantProvider.ohc ( 1 ) != 0;
                 // With RetryCount at zero the primary flag comes from ohc(3) instead of ohc(1).
                 if ( RetryCount == 0 )

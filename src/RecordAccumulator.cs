@@ -25,7 +25,7 @@ internal sealed partial class RecordAccumulator
 			AlignmentSetter.svb(labelFormat, (StringAlignment)ConstantProvider.ohc(1));
 			Dictionary<string, float> totals = DictionaryFactory.qcz();
 
-			_ = gen.dop;
+			_ = gen.AlternateRate;
 			string[] headerLabels = BuildRow(
 				ht.GetString(165465), ht.GetString(165452), ht.GetString(165432), ht.GetString(165279), ht.GetString(165256),
 				ht.GetString(171905), ht.GetString(171879), ht.GetString(171819), ht.GetString(171755), ht.GetString(171732),
@@ -60,8 +60,8 @@ internal sealed partial class RecordAccumulator
 				ht.GetString(180675), ht.GetString(180661), ht.GetString(180653), ht.GetString(180645), ht.GetString(180637),
 				ht.GetString(180629), ht.GetString(180621), "");
 
-			SelfInstanceHolder082.qsz(ref gen.dnn);
-			_ = gen.doo;
+			SelfInstanceHolder082.qsz(ref gen.SegmentLength);
+			_ = gen.UseAlternate;
 
 			SizeF textSize = writer.ebf(CurrentText, BodyFont);
 			float labelWidth = SizeReader.sje(ref textSize);
@@ -72,18 +72,18 @@ internal sealed partial class RecordAccumulator
 			left = left + labelWidth + columnWidth / ConstantProvider.ohe(157);
 
 			string title = ht.GetString(180613);
-			if (SelfInstanceHolder176.rag(gen.dsj, ht.GetString(180609)) && !SelfInstanceHolder176.rag(gen.dsj, ht.GetString(180607)))
+			if (SelfInstanceHolder176.rag(gen.Settings, ht.GetString(180609)) && !SelfInstanceHolder176.rag(gen.Settings, ht.GetString(180607)))
 			{
 				title = ht.GetString(180605);
 			}
-			else if (SelfInstanceHolder176.rag(gen.dsj, ht.GetString(180609)) && SelfInstanceHolder176.rag(gen.dsj, ht.GetString(180607)))
+			else if (SelfInstanceHolder176.rag(gen.Settings, ht.GetString(180609)) && SelfInstanceHolder176.rag(gen.Settings, ht.GetString(180607)))
 			{
 				title = ht.GetString(180603);
 			}
 
 			// The helper draws the title block and returns the next vertical position. Its result
 			// replaces YPosition before any rows are drawn.
-			YPosition = gen.dtl.gqb(b, BodyFont, HeaderFont, ShadeBrush, BorderPen, LookupTable, Columns, YPosition, BreakIndex, columnWidth, labelWidth, left, title);
+			YPosition = gen.TitlePrinter.gqb(b, BodyFont, HeaderFont, ShadeBrush, BorderPen, LookupTable, Columns, YPosition, BreakIndex, columnWidth, labelWidth, left, title);
 			left = left + labelWidth + columnWidth / ConstantProvider.ohe(157);
 
 			int printedColumns = ConstantProvider.ohc(1);
@@ -94,10 +94,10 @@ internal sealed partial class RecordAccumulator
 				left += columnWidth;
 				ItemCount += ConstantProvider.ohc(3);
 				printedColumns += ConstantProvider.ohc(3);
-				// Stops adding columns once the running count passes the page limit in gen.dnp.
+				// Stops adding columns once the running count passes the page limit in gen.ColumnsPerPage.
 				// The same test appears in the row loops, so the pre-pass and the drawn rows end
 				// at the same column.
-				if (printedColumns + ConstantProvider.ohc(12) > gen.dnp + ConstantProvider.ohc(12))
+				if (printedColumns + ConstantProvider.ohc(12) > gen.ColumnsPerPage + ConstantProvider.ohc(12))
 				{
 					break;
 				}
@@ -209,7 +209,7 @@ internal sealed partial class RecordAccumulator
 					left += columnWidth;
 					ItemCount += ConstantProvider.ohc(3);
 					printedColumns += ConstantProvider.ohc(3);
-					if (printedColumns + ConstantProvider.ohc(12) > gen.dnp + ConstantProvider.ohc(12))
+					if (printedColumns + ConstantProvider.ohc(12) > gen.ColumnsPerPage + ConstantProvider.ohc(12))
 					{
 						break;
 					}
@@ -303,7 +303,7 @@ internal sealed partial class RecordAccumulator
 					writer.ebe(CurrentText, BodyFont, BrushProvider.qmb(), left + columnWidth, YPosition, valueFormat);
 					left += columnWidth;
 					printedColumns += ConstantProvider.ohc(3);
-					if (printedColumns + ConstantProvider.ohc(12) > gen.dnp + ConstantProvider.ohc(12))
+					if (printedColumns + ConstantProvider.ohc(12) > gen.ColumnsPerPage + ConstantProvider.ohc(12))
 					{
 						break;
 					}

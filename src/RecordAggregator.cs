@@ -187,13 +187,13 @@ sealed internal class RecordAggregator
 					string lineId = row[StringTable.GetString(48717)].ToString();
 					string price = row[StringTable.GetString(42873)].ToString();
 
-					// The price limit comes from dqj or dqi depending on the source and mode. An
+					// The price limit comes from AlternateThresholds or Thresholds depending on the source and mode. An
 					// item with no entry in the chosen map is never filtered by price.
-					if (ConfigReader.qhb(State.dsj, source) == StringTable.GetString(52175) && State.dng == StringTable.GetString(52803))
+					if (ConfigReader.qhb(State.Settings, source) == StringTable.GetString(52175) && State.ReportMode == StringTable.GetString(52803))
 					{
-						if (State.dqj.ContainsKey(CultureTags.NormalizeCulture(itemKey)))
+						if (State.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(itemKey)))
 						{
-							string limit = ((Hashtable)State.dqj[CultureTags.NormalizeCulture(itemKey)])[StringTable.GetString(52769)].ToString();
+							string limit = ((Hashtable)State.AlternateThresholds[CultureTags.NormalizeCulture(itemKey)])[StringTable.GetString(52769)].ToString();
 							// Only prices that are strictly positive and below the limit are
 							// skipped. A zero or unparsed-to-zero price is still counted.
 							if (NumberParser2.ParseFloat(price) < NumberParser2.ParseFloat(limit) && NumberParser2.ParseFloat(price) > 0f)
@@ -202,21 +202,21 @@ sealed internal class RecordAggregator
 							}
 						}
 					}
-					else if (State.dqi.ContainsKey(CultureTags.NormalizeCulture(itemKey)))
+					else if (State.Thresholds.ContainsKey(CultureTags.NormalizeCulture(itemKey)))
 					{
-						string limit = ((Hashtable)State.dqi[CultureTags.NormalizeCulture(itemKey)])[StringTable.GetString(52769)].ToString();
+						string limit = ((Hashtable)State.Thresholds[CultureTags.NormalizeCulture(itemKey)])[StringTable.GetString(52769)].ToString();
 						if (NumberParser2.ParseFloat(price) < NumberParser2.ParseFloat(limit) && NumberParser2.ParseFloat(price) > 0f)
 						{
 							continue;
 						}
 					}
 
-					// The line key (order id plus line id) identifies a line across the dqm, drl,
-					// drm and drn sets.
+					// The line key (order id plus line id) identifies a line across the MappedKeys, PrimaryKeys,
+					// SecondaryKeys and drn sets.
 					string lineKey = recordId + StringTable.GetString(52697) + lineId;
-					// For lines listed in dqm, the status is collapsed to one of two values, and
-					// the two checks below then require membership in drl or drm.
-					if (State.dqm.ContainsKey(lineKey))
+					// For lines listed in MappedKeys, the status is collapsed to one of two values, and
+					// the two checks below then require membership in PrimaryKeys or SecondaryKeys.
+					if (State.MappedKeys.ContainsKey(lineKey))
 					{
 						if (status == StringTable.GetString(52650) || status == StringTable.GetString(52638) || status == StringTable.GetString(52603) || status == StringTable.GetString(52599))
 						{
@@ -234,18 +234,18 @@ sealed internal class RecordAggregator
 					{
 						continue;
 					}
-					if (status == StringTable.GetString(52599) && !State.drl.Contains(lineKey))
+					if (status == StringTable.GetString(52599) && !State.PrimaryKeys.Contains(lineKey))
 					{
 						continue;
 					}
-					if (status == StringTable.GetString(52595) && !State.drm.Contains(lineKey))
+					if (status == StringTable.GetString(52595) && !State.SecondaryKeys.Contains(lineKey))
 					{
 						continue;
 					}
 
 					bool skip = false;
-					// Channel and mode exclusions apply only in this mode and when doo is set.
-					if (State.dng == StringTable.GetString(52803) && State.doo)
+					// Channel and mode exclusions apply only in this mode and when UseAlternate is set.
+					if (State.ReportMode == StringTable.GetString(52803) && State.UseAlternate)
 					{
 						if (State.drn.Contains(lineKey))
 						{

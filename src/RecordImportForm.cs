@@ -125,7 +125,7 @@ internal sealed partial class RecordImportForm : Form
 
 		// The construct button is only shown and enabled in these two modes. Its click handler
 		// checks the mode again.
-		if (importSettings.Mode == StringTable.GetString(341329) || importSettings.Mode == StringTable.GetString(341318))
+		if (importSettings.ReportMode == StringTable.GetString(341329) || importSettings.ReportMode == StringTable.GetString(341318))
 		{
 			btnConstruct.Enabled = true;
 			btnConstruct.Visible = true;
@@ -385,7 +385,7 @@ internal sealed partial class RecordImportForm : Form
 
 	private void btnConstruct_Click(object sender, EventArgs e)
 	{
-		if (importSettings.Mode != StringTable.GetString(405903) && importSettings.Mode != StringTable.GetString(405891))
+		if (importSettings.ReportMode != StringTable.GetString(405903) && importSettings.ReportMode != StringTable.GetString(405891))
 		{
 			return;
 		}

@@ -219,13 +219,13 @@ internal sealed partial class ReportBuilder2
 		SortedDictionary<string, ArrayList> slots = SelfInstanceHolder183.Create();
 		// The alternate settings table is used only when both the profile's report type and the
 		// global variant match. Otherwise the standard table is consulted.
-		bool useAlternate = StringEquality.AreEqual(ConfigReader.Read(Options.ReportType, profile), StringTable.GetString(214144));
-		if (useAlternate && StringEquality.AreEqual(Options.Variant, StringTable.GetString(214134)))
+		bool useAlternate = StringEquality.AreEqual(ConfigReader.Read(Options.Settings, profile), StringTable.GetString(214144));
+		if (useAlternate && StringEquality.AreEqual(Options.ReportMode, StringTable.GetString(214134)))
 		{
 			// If the normalized culture has no entry, baseValue and offset keep their defaults.
-			if (KeyChecker.Contains(Options.AlternateSettings, CultureTags.NormalizeCulture(culture)))
+			if (KeyChecker.Contains(Options.AlternateThresholds, CultureTags.NormalizeCulture(culture)))
 			{
-				Hashtable entry = (Hashtable)HashtableReader.Read(Options.AlternateSettings, CultureTags.NormalizeCulture(culture));
+				Hashtable entry = (Hashtable)HashtableReader.Read(Options.AlternateThresholds, CultureTags.NormalizeCulture(culture));
 				baseValue = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.Read(entry, StringTable.GetString(214096))));
 				// The stored offset is scaled by a divisor before use, so the table holds it in a
 				// different unit than the slot arithmetic does.

@@ -275,7 +275,7 @@ internal sealed partial class ReportBuilder2
                         // The weight is taken only when weights are enabled. Otherwise
                         // drawingWeight keeps its earlier value, which starts at the provider's
                         // value for 0.
-                        if (KeyChecker.Contains(entry, StringTable.GetString(19014)) && Options.UseWeights)
+                        if (KeyChecker.Contains(entry, StringTable.GetString(19014)) && Options.UseFixedRates)
                         {
                             // The parsed weight is scaled by a fixed factor before it is passed to
                             // BuildRows.
@@ -584,7 +584,7 @@ internal sealed partial class ReportBuilder2
                                                 // Unboxes straight to int. A missing group returns
                                                 // null, and the cast throws, which aborts the whole
                                                 // report.
-                                                baseCount = (int)HashtableReader.Read(Options.BaseCounts, recordGroup);
+                                                baseCount = (int)HashtableReader.Read(Options.SectionCounts, recordGroup);
                                                 // totalCount is the base count plus the extra count.
                                                 // The checked addition turns overflow into an
                                                 // exception. Example: a base of 100 and an extra of

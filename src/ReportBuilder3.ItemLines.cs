@@ -26,14 +26,14 @@ internal sealed partial class ReportBuilder3
 		string mode = StringTable.GetString(258691);
 		string str = "";
 		string str2 = "";
-		bool flag = KeyChecker.ppa(this.Record.doy, b);
+		bool flag = KeyChecker.ppa(this.Record.ItemLines, b);
 		if (!flag)
 		{
 			return arrayList;
 		}
 		// Each stored entry is itself an ArrayList of fields; records with 13 or fewer fields are
 		// skipped below because the position values start further along.
-		arrayList4 = (ArrayList)HashtableReader.ppc(this.Record.doy, b);
+		arrayList4 = (ArrayList)HashtableReader.ppc(this.Record.ItemLines, b);
 		for (int i = ConstantProvider.ohc(1); i < arrayList4.Count; i = checked(i + ConstantProvider.ohc(3)))
 		{
 			arrayList2 = (ArrayList)arrayList4[i];
@@ -49,13 +49,13 @@ internal sealed partial class ReportBuilder3
 					// Which threshold table applies depends on a configuration value for e and the
 					// record's mode; in both branches an item whose value is below its threshold
 					// is dropped before any row is built.
-					bool flag2 = StringEquality.pmg(ConfigReader.qhb(this.Record.dsj, e), StringTable.GetString(258630)) && StringEquality.pmg(this.Record.dng, StringTable.GetString(258628));
+					bool flag2 = StringEquality.pmg(ConfigReader.qhb(this.Record.Settings, e), StringTable.GetString(258630)) && StringEquality.pmg(this.Record.ReportMode, StringTable.GetString(258628));
 					if (flag2)
 					{
-						bool flag4 = KeyChecker.ppa(this.Record.dqj, CultureTags.NormalizeCulture(text2));
+						bool flag4 = KeyChecker.ppa(this.Record.AlternateThresholds, CultureTags.NormalizeCulture(text2));
 						if (flag4)
 						{
-							string a = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Record.dqj, CultureTags.NormalizeCulture(text2)), StringTable.GetString(258625)));
+							string a = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Record.AlternateThresholds, CultureTags.NormalizeCulture(text2)), StringTable.GetString(258625)));
 							bool flag5 = NumberParser2.ParseFloat(text4) < NumberParser2.ParseFloat(a);
 							if (flag5)
 							{
@@ -65,10 +65,10 @@ internal sealed partial class ReportBuilder3
 					}
 					else
 					{
-						bool flag6 = KeyChecker.ppa(this.Record.dqi, CultureTags.NormalizeCulture(text2));
+						bool flag6 = KeyChecker.ppa(this.Record.Thresholds, CultureTags.NormalizeCulture(text2));
 						if (flag6)
 						{
-							string a2 = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Record.dqi, CultureTags.NormalizeCulture(text2)), StringTable.GetString(258625)));
+							string a2 = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Record.Thresholds, CultureTags.NormalizeCulture(text2)), StringTable.GetString(258625)));
 							bool flag7 = NumberParser2.ParseFloat(text4) < NumberParser2.ParseFloat(a2);
 							if (flag7)
 							{
@@ -79,7 +79,7 @@ internal sealed partial class ReportBuilder3
 					// When an entry exists for this b/d pair, the item's status is collapsed to
 					// one of two values, so later checks only see those two.
 					string key = StringJoiner.ConcatThree(b, StringTable.GetString(258618), d);
-					bool flag8 = KeyChecker.ppa(this.Record.dqm, key);
+					bool flag8 = KeyChecker.ppa(this.Record.MappedKeys, key);
 					if (flag8)
 					{
 						bool flag9 = StringEquality.pmg(text3, StringTable.GetString(258616)) || StringEquality.pmg(text3, StringTable.GetString(258614)) || StringEquality.pmg(text3, StringTable.GetString(258609)) || StringEquality.pmg(text3, StringTable.GetString(258595));
@@ -132,7 +132,7 @@ internal sealed partial class ReportBuilder3
 							{
 								value3 = StringAppender.ovq(value3, StringTable.GetString(197404));
 							}
-							value4 = CultureTags.GetCategoryLabel(text2, text3, n, this.Record.dmn);
+							value4 = CultureTags.GetCategoryLabel(text2, text3, n, this.Record.Culture);
 							value2 = statusResolver.ResolveStatus(hashtable, n, this.Record, value4);
 						}
 						double num3 = ConstantProvider.ohf(1);
@@ -172,7 +172,7 @@ internal sealed partial class ReportBuilder3
 							double num14 = NumberParser2.ParseDouble(ObjectToString.ovo(arrayList2[j]));
 							// The scenario calculation only runs for two values of the record's
 							// mode; otherwise the raw value is used directly.
-							bool flag20 = this.Record.dno == ConstantProvider.ohc(3) || this.Record.dno == ConstantProvider.ohc(2);
+							bool flag20 = this.Record.LayoutType == ConstantProvider.ohc(3) || this.Record.LayoutType == ConstantProvider.ohc(2);
 							if (flag20)
 							{
 								bool row = ConstantProvider.ohc(3) != 0;
@@ -196,7 +196,7 @@ internal sealed partial class ReportBuilder3
 							double num18 = (num13 - num16 - num15 - num17) * num6;
 							double num19 = (num14 - num16 - num15 - num17) * num6;
 							str = ObjectToString.ovo(HashtableReader.ppc(this.Record.dpe, text));
-							str2 = ObjectToString.ovo(HashtableReader.ppc(this.Record.dpd, text));
+							str2 = ObjectToString.ovo(HashtableReader.ppc(this.Record.ColumnValues, text));
 							string[] array2 = new string[ConstantProvider.ohc(16)];
 							array2[ConstantProvider.ohc(1)] = str;
 							array2[ConstantProvider.ohc(3)] = StringTable.GetString(202965);

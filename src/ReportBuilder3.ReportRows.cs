@@ -255,20 +255,20 @@ internal sealed partial class ReportBuilder3
 
         // Read the minimum height and the offset for the culture
         if (StringEquality.AreEqual(ConfigReader.Read(Record.Settings, configKey), StringTable.GetString(252556))
-            && StringEquality.AreEqual(Record.ModeCode, StringTable.GetString(252541)))
+            && StringEquality.AreEqual(Record.ReportMode, StringTable.GetString(252541)))
         {
-            if (KeyChecker.Contains(Record.PrimaryTable, CultureTags.NormalizeCulture(culture)))
+            if (KeyChecker.Contains(Record.AlternateThresholds, CultureTags.NormalizeCulture(culture)))
             {
-                Hashtable rates = (Hashtable)HashtableReader.Get(Record.PrimaryTable, CultureTags.NormalizeCulture(culture));
+                Hashtable rates = (Hashtable)HashtableReader.Get(Record.AlternateThresholds, CultureTags.NormalizeCulture(culture));
                 minimum = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.Get(rates, StringTable.GetString(252524))));
                 // The offset read from the table is scaled by the divisor GetDouble(6) before it
                 // is used in the slot arithmetic.
                 offset = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.Get(rates, StringTable.GetString(252516)))) / ConstantProvider.GetDouble(6);
             }
         }
-        else if (KeyChecker.Contains(Record.SecondaryTable, CultureTags.NormalizeCulture(culture)))
+        else if (KeyChecker.Contains(Record.Thresholds, CultureTags.NormalizeCulture(culture)))
         {
-            Hashtable rates = (Hashtable)HashtableReader.Get(Record.SecondaryTable, CultureTags.NormalizeCulture(culture));
+            Hashtable rates = (Hashtable)HashtableReader.Get(Record.Thresholds, CultureTags.NormalizeCulture(culture));
             minimum = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.Get(rates, StringTable.GetString(252524))));
             offset = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.Get(rates, StringTable.GetString(252516)))) / ConstantProvider.GetDouble(6);
         }

@@ -282,9 +282,9 @@ internal sealed partial class ReportBuilder3
 					}
 					if (KeyChecker.ppa(table, StringTable.GetString(49204)))
 					{
-						// The panel factor is scaled only when Record.doj is set. Otherwise the
+						// The panel factor is scaled only when Record.UseFixedRates is set. Otherwise the
 						// value from an earlier quotation, or the initial value, stays in use.
-						if (Record.doj)
+						if (Record.UseFixedRates)
 						{
 							panelFactor = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(49204)))) * ConstantProvider.ohe(108);
 						}
@@ -390,12 +390,12 @@ internal sealed partial class ReportBuilder3
 									}
 									sum = ConstantProvider.ohf(0);
 									// sum is rebuilt for every detail. Across all groups in
-									// Record.dqc for this record, only entries whose key equals
+									// Record.GroupTotals for this record, only entries whose key equals
 									// the revision are added. For example, 1.5 and 2.5 under that
 									// key give 4.
-									if (KeyChecker.ppa(Record.dqc, recordId))
+									if (KeyChecker.ppa(Record.GroupTotals, recordId))
 									{
-										SortedDictionary<string, Hashtable> sorted = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Record.dqc, recordId);
+										SortedDictionary<string, Hashtable> sorted = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Record.GroupTotals, recordId);
 										SortedDictionary<string, Hashtable>.KeyCollection.Enumerator sortedKeys = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(sorted));
 										try
 										{
@@ -477,11 +477,11 @@ internal sealed partial class ReportBuilder3
 											// Unboxing with (int) needs an int stored under the
 											// revision. A missing entry or any other boxed type
 											// throws, which aborts the report.
-											baseCount = (int)HashtableReader.ppc(Record.dqk, revision);
+											baseCount = (int)HashtableReader.ppc(Record.SectionCounts, revision);
 											// totalCount is the base count plus the count from
-											// Record.dql, for example 100 + 10 = 110. checked
+											// Record.ExtraCounts, for example 100 + 10 = 110. checked
 											// makes an overflow abort the report.
-											totalCount = checked((int)baseCount + (int)HashtableReader.ppc(Record.dql, revision));
+											totalCount = checked((int)baseCount + (int)HashtableReader.ppc(Record.ExtraCounts, revision));
 										}
 									}
 								}

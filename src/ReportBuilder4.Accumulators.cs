@@ -115,13 +115,13 @@ internal sealed partial class ReportBuilder4
             displayMode = ObjectToString.ovo(ListAccess.qdb(entry, ConstantProvider.ohc(13)));
 
             /// Skip the entry below its limit
-            if (StringEquality.pmg(ConfigReader.qhb(Layout.dsj, settingKey), StringTable.GetString(814742))
-                && StringEquality.pmg(Layout.dng, StringTable.GetString(814740)))
+            if (StringEquality.pmg(ConfigReader.qhb(Layout.Settings, settingKey), StringTable.GetString(814742))
+                && StringEquality.pmg(Layout.ReportMode, StringTable.GetString(814740)))
             {
-                if (KeyChecker.ppa(Layout.dqj, CultureTags.NormalizeCulture(itemKey)))
+                if (KeyChecker.ppa(Layout.AlternateThresholds, CultureTags.NormalizeCulture(itemKey)))
                 {
                     var limit = ObjectToString.ovo(HashtableReader.ppc(
-                        (Hashtable)HashtableReader.ppc(Layout.dqj, CultureTags.NormalizeCulture(itemKey)), StringTable.GetString(814737)));
+                        (Hashtable)HashtableReader.ppc(Layout.AlternateThresholds, CultureTags.NormalizeCulture(itemKey)), StringTable.GetString(814737)));
                     // Both sides are parsed as floats, and an item is dropped only when its
                     // threshold is strictly below the limit, so an item equal to the limit is
                     // kept.
@@ -131,10 +131,10 @@ internal sealed partial class ReportBuilder4
                     }
                 }
             }
-            else if (KeyChecker.ppa(Layout.dqi, CultureTags.NormalizeCulture(itemKey)))
+            else if (KeyChecker.ppa(Layout.Thresholds, CultureTags.NormalizeCulture(itemKey)))
             {
                 var limit = ObjectToString.ovo(HashtableReader.ppc(
-                    (Hashtable)HashtableReader.ppc(Layout.dqi, CultureTags.NormalizeCulture(itemKey)), StringTable.GetString(814737)));
+                    (Hashtable)HashtableReader.ppc(Layout.Thresholds, CultureTags.NormalizeCulture(itemKey)), StringTable.GetString(814737)));
                 if (NumberParser2.ParseFloat(threshold) < NumberParser2.ParseFloat(limit))
                 {
                     continue;
@@ -142,10 +142,10 @@ internal sealed partial class ReportBuilder4
             }
 
             var entryKey = StringJoiner.ConcatThree(groupKey, StringTable.GetString(814730), itemName);
-            // For items listed in Layout.dqm, the four display modes on the first list are folded
+            // For items listed in Layout.MappedKeys, the four display modes on the first list are folded
             // into one value and any other mode becomes the second value, so the later filters see
             // only those two.
-            if (KeyChecker.ppa(Layout.dqm, entryKey))
+            if (KeyChecker.ppa(Layout.MappedKeys, entryKey))
             {
                 if (StringEquality.pmg(displayMode, StringTable.GetString(814728))
                     || StringEquality.pmg(displayMode, StringTable.GetString(814726))
@@ -200,7 +200,7 @@ internal sealed partial class ReportBuilder4
                     detailText = StringAppender.ovq(detailText, StringTable.GetString(814646));
                 }
 
-                categoryLabel = CultureTags.GetCategoryLabel(itemKey, displayMode, culture, Layout.dmn);
+                categoryLabel = CultureTags.GetCategoryLabel(itemKey, displayMode, culture, Layout.Culture);
                 statusText = statusResolver.ResolveStatus(firstRow, culture, Layout, categoryLabel);
             }
 
@@ -307,14 +307,14 @@ internal sealed partial class ReportBuilder4
             // its folded display mode; items whose mode is neither of the two values never reach
             // the totals.
             if (!StringComparer2.pho(displayMode, StringTable.GetString(814722))
-                && !ListContains.qdl(Layout.drl, StringJoiner.ConcatThree(groupKey, StringTable.GetString(814730), itemName)))
+                && !ListContains.qdl(Layout.PrimaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(814730), itemName)))
             {
                 continue;
             }
 
             if (!StringComparer2.pho(displayMode, StringTable.GetString(814720))
                 && (!StringEquality.pmg(displayMode, StringTable.GetString(814720))
-                    || !ListContains.qdl(Layout.drm, StringJoiner.ConcatThree(groupKey, StringTable.GetString(814730), itemName))))
+                    || !ListContains.qdl(Layout.SecondaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(814730), itemName))))
             {
                 continue;
             }
@@ -322,7 +322,7 @@ internal sealed partial class ReportBuilder4
             // For layout modes 2 and 3 the summed amount is replaced by the value that the
             // secondary breakdown returns. When ItemCount is zero, useSecondary takes a different
             // value.
-            if (Layout.dno == ConstantProvider.ohc(3) || Layout.dno == ConstantProvider.ohc(2))
+            if (Layout.LayoutType == ConstantProvider.ohc(3) || Layout.LayoutType == ConstantProvider.ohc(2))
             {
                 var useSecondary = ConstantProvider.ohc(1) != 0;
                 if (ItemCount == 0)
@@ -384,13 +384,13 @@ internal sealed partial class ReportBuilder4
                 // it is assigned only in the later loop. Rows of either of the two types are kept
                 // only when that key is in the matching Layout list.
                 if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814546))), StringTable.GetString(814541))
-                    && !ListContains.qdl(Layout.drl, StringJoiner.ConcatThree(groupName, StringTable.GetString(814539), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814537))))))
+                    && !ListContains.qdl(Layout.PrimaryKeys, StringJoiner.ConcatThree(groupName, StringTable.GetString(814539), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814537))))))
                 {
                     continue;
                 }
 
                 if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814546))), StringTable.GetString(814525))
-                    && !ListContains.qdl(Layout.drm, StringJoiner.ConcatThree(groupName, StringTable.GetString(814539), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814537))))))
+                    && !ListContains.qdl(Layout.SecondaryKeys, StringJoiner.ConcatThree(groupName, StringTable.GetString(814539), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814537))))))
                 {
                     continue;
                 }
@@ -425,13 +425,13 @@ internal sealed partial class ReportBuilder4
                     itemKey = ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814523)));
 
                     if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814546))), StringTable.GetString(814541))
-                        && !ListContains.qdl(Layout.drl, StringJoiner.ConcatThree(groupName, StringTable.GetString(814539), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814537))))))
+                        && !ListContains.qdl(Layout.PrimaryKeys, StringJoiner.ConcatThree(groupName, StringTable.GetString(814539), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814537))))))
                     {
                         continue;
                     }
 
                     if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814546))), StringTable.GetString(814525))
-                        && !ListContains.qdl(Layout.drm, StringJoiner.ConcatThree(groupName, StringTable.GetString(814539), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814537))))))
+                        && !ListContains.qdl(Layout.SecondaryKeys, StringJoiner.ConcatThree(groupName, StringTable.GetString(814539), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(814537))))))
                     {
                         continue;
                     }

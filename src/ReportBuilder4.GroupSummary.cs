@@ -239,7 +239,7 @@ internal sealed partial class ReportBuilder4
         measurements.ScanModel = Layout;
         cultureTags.Context = Layout;
         cultureTags.Helper = Finder;
-        // ReportValues is cleared before the early return, so a group missing from Layout.dqe
+        // ReportValues is cleared before the early return, so a group missing from Layout.GroupMembers
         // leaves no figures from an earlier call.
         HashtableClearer.qev(ReportValues);
         // ExtraColumns is emptied before the return only when ItemCount is zero. Otherwise a
@@ -248,21 +248,21 @@ internal sealed partial class ReportBuilder4
         {
             ListClearer.qet(ExtraColumns);
         }
-        // A group must be listed in Layout.dqe to get any figures. Without it ReportValues stays
+        // A group must be listed in Layout.GroupMembers to get any figures. Without it ReportValues stays
         // empty, and the counters and needsBreak keep their earlier values.
-        if (!KeyChecker.ppa(Layout.dqe, groupKey))
+        if (!KeyChecker.ppa(Layout.GroupMembers, groupKey))
         {
             return;
         }
         ListClearer.qet(rowStack);
         ListClearer.qet(ExtraColumns);
-        // When Layout.dqc has quantities for the group, rowStack and ExtraColumns list its extra
+        // When Layout.GroupTotals has quantities for the group, rowStack and ExtraColumns list its extra
         // columns in the order the dictionary yields them. The quantity code below picks extra
         // columns by position, so this order decides which extra column a given ItemCount refers
         // to.
-        if (KeyChecker.ppa(Layout.dqc, groupKey))
+        if (KeyChecker.ppa(Layout.GroupTotals, groupKey))
         {
-            SortedDictionary<string, Hashtable> quantitiesByColumn = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Layout.dqc, groupKey);
+            SortedDictionary<string, Hashtable> quantitiesByColumn = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Layout.GroupTotals, groupKey);
             foreach (string column in SelfInstanceHolder028.qov(quantitiesByColumn))
             {
                 ListAppender.qex(rowStack, column);
@@ -274,9 +274,9 @@ internal sealed partial class ReportBuilder4
                 }
             }
         }
-        // columnList is kept until the end, where a Layout.drq key only counts if it appears in
+        // columnList is kept until the end, where a Layout.SectionAllocations key only counts if it appears in
         // this list.
-        columnList = (ArrayList)HashtableReader.ppc(Layout.dqe, groupKey);
+        columnList = (ArrayList)HashtableReader.ppc(Layout.GroupMembers, groupKey);
         for (int columnIndex = ConstantProvider.ohc(1); columnIndex < ListCounter.qdr(columnList); columnIndex += ConstantProvider.ohc(3))
         {
             columnKey = ObjectToString.ovo(ListAccess.qdb(columnList, columnIndex));
@@ -286,9 +286,9 @@ internal sealed partial class ReportBuilder4
             if (ItemCount == 0)
             {
                 quantity = ConstantProvider.ohe(0);
-                if (KeyChecker.ppa(Layout.dqc, groupKey))
+                if (KeyChecker.ppa(Layout.GroupTotals, groupKey))
                 {
-                    SortedDictionary<string, Hashtable> quantities = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Layout.dqc, groupKey);
+                    SortedDictionary<string, Hashtable> quantities = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Layout.GroupTotals, groupKey);
                     for (int extraIndex = ConstantProvider.ohc(1); extraIndex < ListCounter.qdr(ExtraColumns); extraIndex += ConstantProvider.ohc(3))
                     {
                         table = DictionaryGetter2.qgt(quantities, ObjectToString.ovo(ListAccess.qdb(ExtraColumns, extraIndex)));
@@ -302,7 +302,7 @@ internal sealed partial class ReportBuilder4
             }
             else
             {
-                table = DictionaryGetter2.qgt((SortedDictionary<string, Hashtable>)HashtableReader.ppc(Layout.dqc, groupKey), ObjectToString.ovo(ListAccess.qdb(ExtraColumns, ItemCount - ConstantProvider.ohc(3))));
+                table = DictionaryGetter2.qgt((SortedDictionary<string, Hashtable>)HashtableReader.ppc(Layout.GroupTotals, groupKey), ObjectToString.ovo(ListAccess.qdb(ExtraColumns, ItemCount - ConstantProvider.ohc(3))));
                 extraColumn = ObjectToString.ovo(ListAccess.qdb(ExtraColumns, ItemCount - ConstantProvider.ohc(3)));
                 selectedColumn = extraColumn;
                 // A column the chosen extra column does not list is skipped here. This happens
@@ -312,10 +312,10 @@ internal sealed partial class ReportBuilder4
                 quantity = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(table, columnKey)));
             }
             totalQuantity = quantity;
-            if (KeyChecker.ppa(Layout.dqc, groupKey))
+            if (KeyChecker.ppa(Layout.GroupTotals, groupKey))
             {
                 totalQuantity = ConstantProvider.ohe(0);
-                SortedDictionary<string, Hashtable> columnQuantities = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Layout.dqc, groupKey);
+                SortedDictionary<string, Hashtable> columnQuantities = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Layout.GroupTotals, groupKey);
                 for (int extraIndex = ConstantProvider.ohc(1); extraIndex < ListCounter.qdr(ExtraColumns); extraIndex += ConstantProvider.ohc(3))
                 {
                     table = DictionaryGetter2.qgt(columnQuantities, ObjectToString.ovo(ListAccess.qdb(ExtraColumns, extraIndex)));
@@ -386,7 +386,7 @@ internal sealed partial class ReportBuilder4
                         }
                         if (KeyChecker.ppa(pageSnapshot, StringTable.GetString(800835)))
                         {
-                            if (Layout.doj)
+                            if (Layout.UseFixedRates)
                             {
                                 // The override is stored multiplied by ohe(108), and every use
                                 // divides by it again, so the constant cancels. A stored value of
@@ -399,12 +399,12 @@ internal sealed partial class ReportBuilder4
                     netAmount = ConstantProvider.ohf(0);
                     int factorWeight = ConstantProvider.ohc(1);
                     // Item rows are processed only for primary-kind rate records that have rows in
-                    // Layout.doy. Every other record falls through to the detail-row count below.
-                    if (KeyChecker.ppa(Layout.doy, itemCode))
+                    // Layout.ItemLines. Every other record falls through to the detail-row count below.
+                    if (KeyChecker.ppa(Layout.ItemLines, itemCode))
                     {
                         if (StringEquality.pmg(itemKind, StringTable.GetString(800996)))
                         {
-                            itemList = (ArrayList)HashtableReader.ppc(Layout.doy, itemCode);
+                            itemList = (ArrayList)HashtableReader.ppc(Layout.ItemLines, itemCode);
                             for (int itemIndex = ConstantProvider.ohc(1); itemIndex < ListCounter.qdr(itemList); itemIndex += ConstantProvider.ohc(3))
                             {
                                 // netAmount is reset for each item, so a row too short to compute
@@ -430,15 +430,15 @@ internal sealed partial class ReportBuilder4
                                     {
                                         sizeMark = StringTable.GetString(802812);
                                     }
-                                    // The choice between Layout.dqj and Layout.dqi depends on the
-                                    // group's dsj setting and on Layout.dng. The limit lookup
+                                    // The choice between Layout.AlternateThresholds and Layout.Thresholds depends on the
+                                    // group's Settings setting and on Layout.ReportMode. The limit lookup
                                     // below and the detail-row filter make the same choice, so the
                                     // three copies must change together.
-                                    if (StringEquality.pmg(ConfigReader.qhb(Layout.dsj, groupKey), StringTable.GetString(802810)) && StringEquality.pmg(Layout.dng, StringTable.GetString(802804)))
+                                    if (StringEquality.pmg(ConfigReader.qhb(Layout.Settings, groupKey), StringTable.GetString(802810)) && StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)))
                                     {
-                                        if (KeyChecker.ppa(Layout.dqj, CultureTags.NormalizeCulture(itemTag)))
+                                        if (KeyChecker.ppa(Layout.AlternateThresholds, CultureTags.NormalizeCulture(itemTag)))
                                         {
-                                            string minimumLevel = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.dqj, CultureTags.NormalizeCulture(itemTag)), StringTable.GetString(802801)));
+                                            string minimumLevel = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.AlternateThresholds, CultureTags.NormalizeCulture(itemTag)), StringTable.GetString(802801)));
                                             // An item whose level is below the configured minimum
                                             // for its normalized tag is dropped before it is
                                             // counted anywhere, including matchCount. Tags with no
@@ -449,24 +449,24 @@ internal sealed partial class ReportBuilder4
                                             }
                                         }
                                     }
-                                    else if (KeyChecker.ppa(Layout.dqi, CultureTags.NormalizeCulture(itemTag)))
+                                    else if (KeyChecker.ppa(Layout.Thresholds, CultureTags.NormalizeCulture(itemTag)))
                                     {
-                                        string minimumLevel = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.dqi, CultureTags.NormalizeCulture(itemTag)), StringTable.GetString(802801)));
+                                        string minimumLevel = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.Thresholds, CultureTags.NormalizeCulture(itemTag)), StringTable.GetString(802801)));
                                         if (NumberParser2.ParseFloat(itemLevel) < NumberParser2.ParseFloat(minimumLevel))
                                         {
                                             continue;
                                         }
                                     }
                                     // This key joins item code and item number with the 800923
-                                    // separator. The same composite is built for the Layout.drl,
-                                    // drm and dsr lookups, and with a suffix for dsl, so all of
+                                    // separator. The same composite is built for the Layout.PrimaryKeys,
+                                    // SecondaryKeys and LineCounts lookups, and with a suffix for Overrides, so all of
                                     // them depend on this format.
                                     string itemKey = StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber);
-                                    // Items listed in Layout.dqm are folded into one of two
+                                    // Items listed in Layout.MappedKeys are folded into one of two
                                     // categories. The three categories that switch sizeMark, plus
                                     // 802738 itself, become 802738; any other category becomes
                                     // 802736.
-                                    if (KeyChecker.ppa(Layout.dqm, itemKey))
+                                    if (KeyChecker.ppa(Layout.MappedKeys, itemKey))
                                     {
                                         if (StringEquality.pmg(category, StringTable.GetString(801191)) || StringEquality.pmg(category, StringTable.GetString(800824)) || StringEquality.pmg(category, StringTable.GetString(802814)) || StringEquality.pmg(category, StringTable.GetString(802738)))
                                         {
@@ -479,11 +479,11 @@ internal sealed partial class ReportBuilder4
                                     }
                                     if (KeyChecker.ppa(Layout.dpr, columnKey))
                                     {
-                                        // This admission test on category, Layout.drl and
-                                        // Layout.drm is repeated for the share split, for the net
+                                        // This admission test on category, Layout.PrimaryKeys and
+                                        // Layout.SecondaryKeys is repeated for the share split, for the net
                                         // amounts after the item block and, inverted, in the
                                         // detail-row branch. The copies must stay the same.
-                                        if ((StringComparer2.pho(category, StringTable.GetString(802738)) || ListContains.qdl(Layout.drl, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber))) && (StringComparer2.pho(category, StringTable.GetString(802736)) || (StringEquality.pmg(category, StringTable.GetString(802736)) && ListContains.qdl(Layout.drm, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber)))))
+                                        if ((StringComparer2.pho(category, StringTable.GetString(802738)) || ListContains.qdl(Layout.PrimaryKeys, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber))) && (StringComparer2.pho(category, StringTable.GetString(802736)) || (StringEquality.pmg(category, StringTable.GetString(802736)) && ListContains.qdl(Layout.SecondaryKeys, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber)))))
                                         {
                                             matchCount += ConstantProvider.ohc(3);
                                             // Items of the 802730 unit type count twice toward
@@ -637,7 +637,7 @@ internal sealed partial class ReportBuilder4
                                         }
                                         // categoryLabel must be worked out before statusKey,
                                         // because the resolver takes it as input.
-                                        categoryLabel = CultureTags.GetCategoryLabel(itemTag, category, itemAge, Layout.dmn);
+                                        categoryLabel = CultureTags.GetCategoryLabel(itemTag, category, itemAge, Layout.Culture);
                                         statusKey = statusResolver.ResolveStatus(detailRecord, itemAge, Layout, categoryLabel);
                                     }
                                     // New labels are appended in first-seen order after the two
@@ -656,20 +656,20 @@ internal sealed partial class ReportBuilder4
                                     // when that parses to more than ohf(0); any other value keeps
                                     // the default.
                                     double limit = ConstantProvider.ohf(116);
-                                    if (StringEquality.pmg(ConfigReader.qhb(Layout.dsj, groupKey), StringTable.GetString(802810)) && StringEquality.pmg(Layout.dng, StringTable.GetString(802804)))
+                                    if (StringEquality.pmg(ConfigReader.qhb(Layout.Settings, groupKey), StringTable.GetString(802810)) && StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)))
                                     {
-                                        if (KeyChecker.ppa(Layout.dqj, CultureTags.NormalizeCulture(itemTag)))
+                                        if (KeyChecker.ppa(Layout.AlternateThresholds, CultureTags.NormalizeCulture(itemTag)))
                                         {
-                                            string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.dqj, CultureTags.NormalizeCulture(itemTag)), StringTable.GetString(802319)));
+                                            string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.AlternateThresholds, CultureTags.NormalizeCulture(itemTag)), StringTable.GetString(802319)));
                                             if (NumberParser2.ParseFloat(limitText) > ConstantProvider.ohf(0))
                                             {
                                                 limit = NumberParser2.ParseFloat(limitText);
                                             }
                                         }
                                     }
-                                    else if (KeyChecker.ppa(Layout.dqi, CultureTags.NormalizeCulture(itemTag)))
+                                    else if (KeyChecker.ppa(Layout.Thresholds, CultureTags.NormalizeCulture(itemTag)))
                                     {
-                                        string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.dqi, CultureTags.NormalizeCulture(itemTag)), StringTable.GetString(802319)));
+                                        string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.Thresholds, CultureTags.NormalizeCulture(itemTag)), StringTable.GetString(802319)));
                                         if (NumberParser2.ParseFloat(limitText) > ConstantProvider.ohf(0))
                                         {
                                             limit = NumberParser2.ParseFloat(limitText);
@@ -678,7 +678,7 @@ internal sealed partial class ReportBuilder4
                                     // kwm sets offset through ref. offset is only read in the
                                     // offset-weighted product below, so the value used there is
                                     // this item's.
-                                    measurements.kwm(itemTag, Layout.dmn, level, NumberParser2.ParseDouble(itemFactor), limit, ref offset, groupKey);
+                                    measurements.kwm(itemTag, Layout.Culture, level, NumberParser2.ParseDouble(itemFactor), limit, ref offset, groupKey);
                                     cultureFactor = CultureTags.efu(itemTag, columnKey, category, Layout);
                                     // scale is baseRate · ohf(127) / level² · multiplier ·
                                     // cultureFactor, and plainScale is the same without
@@ -694,7 +694,7 @@ internal sealed partial class ReportBuilder4
                                         scale = ConstantProvider.ohe(108) / overrideRate;
                                         plainScale = scale;
                                     }
-                                    if ((StringComparer2.pho(category, StringTable.GetString(802738)) || ListContains.qdl(Layout.drl, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber))) && (StringComparer2.pho(category, StringTable.GetString(802736)) || (StringEquality.pmg(category, StringTable.GetString(802736)) && ListContains.qdl(Layout.drm, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber)))))
+                                    if ((StringComparer2.pho(category, StringTable.GetString(802738)) || ListContains.qdl(Layout.PrimaryKeys, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber))) && (StringComparer2.pho(category, StringTable.GetString(802736)) || (StringEquality.pmg(category, StringTable.GetString(802736)) && ListContains.qdl(Layout.SecondaryKeys, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber)))))
                                     {
                                         // efh returns the three shares for this item. Each is
                                         // divided by ohf(6) wherever it is applied.
@@ -709,8 +709,8 @@ internal sealed partial class ReportBuilder4
                                             detailRecord = (Hashtable)ListAccess.qdb(detailRows, ConstantProvider.ohc(1));
                                         }
                                         // The per-step breakdown, the status tables and the
-                                        // special-tag pass run only when Layout.dng is 802149.
-                                        if (StringEquality.pmg(Layout.dng, StringTable.GetString(802149)))
+                                        // special-tag pass run only when Layout.ReportMode is 802149.
+                                        if (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802149)))
                                         {
                                             partB = ConstantProvider.ohf(0);
                                             partA = ConstantProvider.ohf(0);
@@ -722,7 +722,7 @@ internal sealed partial class ReportBuilder4
                                             // before position count - ohc(3). That position holds
                                             // the amount read after the loop. The step key carries
                                             // the offset from the first step position, so
-                                            // Layout.dpd and dpf entries must use the same
+                                            // Layout.ColumnValues and ColumnSources entries must use the same
                                             // numbering.
                                             for (int stepIndex = ConstantProvider.ohc(19); stepIndex < ListCounter.qdr(itemRow) - ConstantProvider.ohc(3); stepIndex += ConstantProvider.ohc(3))
                                             {
@@ -735,10 +735,10 @@ internal sealed partial class ReportBuilder4
                                                 stepParts[ConstantProvider.ohc(13)] = IntToString.pvz(ref stepOffset);
                                                 string stepKey = StringJoiner2.pke(stepParts);
                                                 stepAmount = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(itemRow, stepIndex)));
-                                                // When dno is ohc(3) or ohc(2), the step amount is
+                                                // When LayoutType is ohc(3) or ohc(2), the step amount is
                                                 // replaced by the calculator's 802142 value before
                                                 // the split.
-                                                if (Layout.dno == ConstantProvider.ohc(3) || Layout.dno == ConstantProvider.ohc(2))
+                                                if (Layout.LayoutType == ConstantProvider.ohc(3) || Layout.LayoutType == ConstantProvider.ohc(2))
                                                 {
                                                     bool useFollowUp = ConstantProvider.ohc(1) != 0;
                                                     if (ItemCount == 0)
@@ -761,22 +761,22 @@ internal sealed partial class ReportBuilder4
                                                 partC = stepAmount * (shareC / ConstantProvider.ohf(6));
                                                 double stepBase = stepAmount - partB - partA - partC;
                                                 stepBase = scale * stepBase;
-                                                // Layout.dqk must hold a boxed int for the column
+                                                // Layout.SectionCounts must hold a boxed int for the column
                                                 // key, because the cast unboxes and fails for any
                                                 // other stored type. The base is divided by this
                                                 // divisor and multiplied by the column's quantity.
                                                 // For example, 140 · scale with divisor 7 and
                                                 // quantity 2 gives 40 · scale. A zero divisor gives
                                                 // infinity.
-                                                int divisor = (int)HashtableReader.ppc(Layout.dqk, columnKey);
+                                                int divisor = (int)HashtableReader.ppc(Layout.SectionCounts, columnKey);
                                                 stepBase = stepBase / (float)divisor * quantity;
                                                 table = DictionaryGetter2.qgt(baseByStatus, statusKey);
                                                 // Every step adds to the status's base table. Only
-                                                // steps with a Layout.dpd entry add to the adjusted,
+                                                // steps with a Layout.ColumnValues entry add to the adjusted,
                                                 // low and high figures, so the base total can
                                                 // include steps that have no adjusted part.
                                                 AccumulateValue(ref table, columnLabel, stepBase);
-                                                if (KeyChecker.ppa(Layout.dpd, stepKey))
+                                                if (KeyChecker.ppa(Layout.ColumnValues, stepKey))
                                                 {
                                                     string detailA = "";
                                                     string detailB = "";
@@ -784,9 +784,9 @@ internal sealed partial class ReportBuilder4
                                                     string detailD = "";
                                                     string detailE = "";
                                                     string detailF = "";
-                                                    if (KeyChecker.ppa(Layout.dpf, stepKey))
+                                                    if (KeyChecker.ppa(Layout.ColumnSources, stepKey))
                                                     {
-                                                        detailA = ObjectToString.ovo(HashtableReader.ppc(Layout.dpf, stepKey));
+                                                        detailA = ObjectToString.ovo(HashtableReader.ppc(Layout.ColumnSources, stepKey));
                                                         char[] separators = new char[ConstantProvider.ohc(3)];
                                                         separators[ConstantProvider.ohc(1)] = (char)ConstantProvider.ohc(115);
                                                         string[] parts = StringSplitter.qgj(detailA, separators);
@@ -812,12 +812,12 @@ internal sealed partial class ReportBuilder4
                                                     {
                                                         detailF = ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(801006)));
                                                     }
-                                                    // partC holds the step's dpd value here, not a
+                                                    // partC holds the step's ColumnValues value here, not a
                                                     // share, and it decides the band. The two tests are
                                                     // complementary, so each such step goes to exactly
                                                     // one of low or high, and a NaN value goes to
                                                     // neither.
-                                                    partC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Layout.dpd, stepKey)));
+                                                    partC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Layout.ColumnValues, stepKey)));
                                                     partB = cultureTags.efa(stepBase, partC, shareA, itemTag, shareC, shareB, detailA, detailB, itemFactor, detailC, detailD, detailE, detailF, category, stepIndex - ConstantProvider.ohc(18), ListCounter.qdr(itemRow) - ConstantProvider.ohc(15));
                                                     adjustedTotal = adjustedTotal + partB;
                                                     if (partC < ConstantProvider.ohf(112))
@@ -871,7 +871,7 @@ internal sealed partial class ReportBuilder4
                                                     specialParts[ConstantProvider.ohc(13)] = IntToString.pvz(ref specialOffset);
                                                     string specialKey = StringJoiner2.pke(specialParts);
                                                     stepAmount = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(itemRow, specialIndex)));
-                                                    if (Layout.dno == ConstantProvider.ohc(3) || Layout.dno == ConstantProvider.ohc(2))
+                                                    if (Layout.LayoutType == ConstantProvider.ohc(3) || Layout.LayoutType == ConstantProvider.ohc(2))
                                                     {
                                                         bool useFollowUp = ConstantProvider.ohc(1) != 0;
                                                         if (ItemCount == 0)
@@ -891,12 +891,12 @@ internal sealed partial class ReportBuilder4
                                                     partC = stepAmount * (shareC / ConstantProvider.ohf(6));
                                                     double specialBase = stepAmount - partB - partA - partC;
                                                     specialBase = scale * specialBase;
-                                                    int specialDivisor = (int)HashtableReader.ppc(Layout.dqk, columnKey);
+                                                    int specialDivisor = (int)HashtableReader.ppc(Layout.SectionCounts, columnKey);
                                                     specialBase = specialBase / (float)specialDivisor * quantity;
                                                     AccumulateValue(ref specialBaseSums, specialLabel, specialBase);
-                                                    if (KeyChecker.ppa(Layout.dpd, specialKey))
+                                                    if (KeyChecker.ppa(Layout.ColumnValues, specialKey))
                                                     {
-                                                        partC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Layout.dpd, specialKey)));
+                                                        partC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Layout.ColumnValues, specialKey)));
                                                         adjustedTotal = cultureTags.efa(specialBase, partC, shareA, itemTag, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", ConstantProvider.ohc(1), ConstantProvider.ohc(1));
                                                         // The adjusted value is turned into a ratio, reduced
                                                         // by efb for the category and mark, and then scaled
@@ -932,12 +932,12 @@ internal sealed partial class ReportBuilder4
                                         multiplier = ConstantProvider.ohf(1);
                                         value = ConstantProvider.ohf(0);
                                         double rate = ConstantProvider.ohf(0);
-                                        // When dno is ohc(3) or ohc(2), amount, value, rate and
+                                        // When LayoutType is ohc(3) or ohc(2), amount, value, rate and
                                         // multiplier come from the calculator, and value and rate
                                         // are scaled by cultureFactor. An override still replaces
                                         // rate with multiplier divided by the stored override
                                         // factor. A factor of 4 with multiplier 2 gives 0.5.
-                                        if (Layout.dno == ConstantProvider.ohc(3) || Layout.dno == ConstantProvider.ohc(2))
+                                        if (Layout.LayoutType == ConstantProvider.ohc(3) || Layout.LayoutType == ConstantProvider.ohc(2))
                                         {
                                             bool useFollowUp = ConstantProvider.ohc(1) != 0;
                                             if (ItemCount == 0)
@@ -1019,16 +1019,16 @@ internal sealed partial class ReportBuilder4
                                         partC = work * (shareC / ConstantProvider.ohf(6));
                                         work = work - partC - partB - partA;
                                         netAmount = work;
-                                        // units come from Layout.dsr for the composite item key
-                                        // when dng is 802804 and doo is set, with ohc(1) for
+                                        // units come from Layout.LineCounts for the composite item key
+                                        // when ReportMode is 802804 and UseAlternate is set, with ohc(1) for
                                         // unlisted items. Otherwise units is the row length minus
                                         // ohc(15).
                                         int units = ConstantProvider.ohc(1);
-                                        if (StringEquality.pmg(Layout.dng, StringTable.GetString(802804)) && Layout.doo)
+                                        if (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)) && Layout.UseAlternate)
                                         {
-                                            if (DictionaryContains.qir(Layout.dsr, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber)))
+                                            if (DictionaryContains.qir(Layout.LineCounts, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber)))
                                             {
-                                                units = DictionaryReader.qiv(Layout.dsr, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber));
+                                                units = DictionaryReader.qiv(Layout.LineCounts, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber));
                                             }
                                             else
                                             {
@@ -1088,9 +1088,9 @@ internal sealed partial class ReportBuilder4
                                         AccumulateDelta(ref netSums, columnLabel, amount);
                                         AccumulateValue(ref netTotals, columnLabel, amount);
                                         // Charge allocation into shareBreakdown happens only when
-                                        // dng is 802804. The percentage shares at the end are
+                                        // ReportMode is 802804. The percentage shares at the end are
                                         // built from it.
-                                        if (StringEquality.pmg(Layout.dng, StringTable.GetString(802804)))
+                                        if (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)))
                                         {
                                             RuleEvaluator.AllocateCharges(itemCode, itemNumber, itemTag, columnLabel, unitType, multiplier, rate, shareA, shareB, shareC, Layout, itemRow, ref shareBreakdown, ConstantProvider.ohc(1) != 0);
                                         }
@@ -1102,18 +1102,18 @@ internal sealed partial class ReportBuilder4
                                         // groupBaseSums gets every admitted item's net amount, so
                                         // each group's sum for a label is a part of this one.
                                         AccumulateDelta(ref groupBaseSums, columnLabel, amount);
-                                        // With dng 802804 and doo, eligibility comes from the
-                                        // item's Layout.dsl entry, and eligible items whose tag is
+                                        // With ReportMode 802804 and UseAlternate, eligibility comes from the
+                                        // item's Layout.Overrides entry, and eligible items whose tag is
                                         // not a known alias also count toward aliasSums. Otherwise
                                         // eligibility depends on category and itemAge, with
                                         // separate age limits for known alias tags.
-                                        if (StringEquality.pmg(Layout.dng, StringTable.GetString(802804)) && Layout.doo)
+                                        if (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)) && Layout.UseAlternate)
                                         {
-                                            if (StringEquality.pmg(ConfigReader.qhb(Layout.dsl, FormatJoiner.phc(itemCode, StringTable.GetString(800923), itemNumber, StringTable.GetString(801945))), StringTable.GetString(801941)))
+                                            if (StringEquality.pmg(ConfigReader.qhb(Layout.Overrides, FormatJoiner.phc(itemCode, StringTable.GetString(800923), itemNumber, StringTable.GetString(801945))), StringTable.GetString(801941)))
                                             {
                                                 AccumulateDelta(ref eligibleSums, columnLabel, amount);
                                             }
-                                            if (StringEquality.pmg(ConfigReader.qhb(Layout.dsl, FormatJoiner.phc(itemCode, StringTable.GetString(800923), itemNumber, StringTable.GetString(801945))), StringTable.GetString(801941)) && !CultureTags.IsKnownAlias(itemTag))
+                                            if (StringEquality.pmg(ConfigReader.qhb(Layout.Overrides, FormatJoiner.phc(itemCode, StringTable.GetString(800923), itemNumber, StringTable.GetString(801945))), StringTable.GetString(801941)) && !CultureTags.IsKnownAlias(itemTag))
                                             {
                                                 AccumulateDelta(ref aliasSums, columnLabel, amount);
                                             }
@@ -1129,7 +1129,7 @@ internal sealed partial class ReportBuilder4
                                                 // The else branch also catches the listed tags whose
                                                 // age fails the ohc(16) limit, so those items still
                                                 // count when their age is below ohc(17).
-                                                if ((StringEquality.pmg(CultureTags.NormalizeCulture(itemTag), StringTable.GetString(801892)) || StringEquality.pmg(CultureTags.NormalizeCulture(itemTag), StringTable.GetString(801889))) && (StringEquality.pmg(Layout.dmn, StringTable.GetString(801886)) || StringEquality.pmg(Layout.dmn, StringTable.GetString(800826))) && (NumberParser2.ParseInt(itemAge) < ConstantProvider.ohc(16)))
+                                                if ((StringEquality.pmg(CultureTags.NormalizeCulture(itemTag), StringTable.GetString(801892)) || StringEquality.pmg(CultureTags.NormalizeCulture(itemTag), StringTable.GetString(801889))) && (StringEquality.pmg(Layout.Culture, StringTable.GetString(801886)) || StringEquality.pmg(Layout.Culture, StringTable.GetString(800826))) && (NumberParser2.ParseInt(itemAge) < ConstantProvider.ohc(16)))
                                                 {
                                                     AccumulateDelta(ref eligibleSums, columnLabel, amount);
                                                 }
@@ -1155,11 +1155,11 @@ internal sealed partial class ReportBuilder4
                                         }
                                         // A row goes into at most one of the primary and secondary
                                         // group sums; the first list wins.
-                                        if (StringEquality.pmg(category, StringTable.GetString(801189)) || StringEquality.pmg(category, StringTable.GetString(801187)) || StringEquality.pmg(category, StringTable.GetString(801855)) || StringEquality.pmg(category, StringTable.GetString(801934)) || (StringEquality.pmg(Layout.dng, StringTable.GetString(802804)) && StringEquality.pmg(category, StringTable.GetString(802736)) && Layout.doo))
+                                        if (StringEquality.pmg(category, StringTable.GetString(801189)) || StringEquality.pmg(category, StringTable.GetString(801187)) || StringEquality.pmg(category, StringTable.GetString(801855)) || StringEquality.pmg(category, StringTable.GetString(801934)) || (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)) && StringEquality.pmg(category, StringTable.GetString(802736)) && Layout.UseAlternate))
                                         {
                                             AccumulateDelta(ref primaryGroupSums, columnLabel, amount);
                                         }
-                                        else if (StringEquality.pmg(category, StringTable.GetString(801191)) || StringEquality.pmg(category, StringTable.GetString(800824)) || StringEquality.pmg(category, StringTable.GetString(802814)) || (StringEquality.pmg(category, StringTable.GetString(802738)) && StringEquality.pmg(Layout.dng, StringTable.GetString(802804)) && Layout.doo))
+                                        else if (StringEquality.pmg(category, StringTable.GetString(801191)) || StringEquality.pmg(category, StringTable.GetString(800824)) || StringEquality.pmg(category, StringTable.GetString(802814)) || (StringEquality.pmg(category, StringTable.GetString(802738)) && StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)) && Layout.UseAlternate))
                                         {
                                             AccumulateDelta(ref secondaryGroupSums, columnLabel, amount);
                                         }
@@ -1198,7 +1198,7 @@ internal sealed partial class ReportBuilder4
                                         multiplier = ConstantProvider.ohf(1);
                                         value = ConstantProvider.ohf(0);
                                         double altRate = ConstantProvider.ohf(0);
-                                        if (Layout.dno == ConstantProvider.ohc(142))
+                                        if (Layout.LayoutType == ConstantProvider.ohc(142))
                                         {
                                             bool useFollowUp = ConstantProvider.ohc(1) != 0;
                                             if (ItemCount == 0)
@@ -1233,7 +1233,7 @@ internal sealed partial class ReportBuilder4
                                 }
                                 // Admitted rows add netAmount here, including rows too short to
                                 // compute, which add the value netAmount was reset to.
-                                if ((StringComparer2.pho(category, StringTable.GetString(802738)) || ListContains.qdl(Layout.drl, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber))) && (StringComparer2.pho(category, StringTable.GetString(802736)) || (StringEquality.pmg(category, StringTable.GetString(802736)) && ListContains.qdl(Layout.drm, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber)))))
+                                if ((StringComparer2.pho(category, StringTable.GetString(802738)) || ListContains.qdl(Layout.PrimaryKeys, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber))) && (StringComparer2.pho(category, StringTable.GetString(802736)) || (StringEquality.pmg(category, StringTable.GetString(802736)) && ListContains.qdl(Layout.SecondaryKeys, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber)))))
                                 {
                                     AccumulateValue(ref itemAmounts, columnLabel, netAmount);
                                     AccumulateValue(ref pendingAmounts, columnLabel, netAmount);
@@ -1273,9 +1273,9 @@ internal sealed partial class ReportBuilder4
                             HashtableClearer.qev(pendingFactors);
                             // CollectEntries runs once per rate record, with the columnLabel left
                             // by the last item in the loop.
-                            CollectEntries(Layout.doz, ref collectedA, itemCode, itemKind, columnKey, groupKey, extraColumn, itemAge, unitType, baseRate, columnLabel, overrideRate);
-                            CollectEntries(Layout.dpa, ref collectedB, itemCode, itemKind, columnKey, groupKey, extraColumn, itemAge, unitType, baseRate, columnLabel, overrideRate);
-                            CollectEntries(Layout.dpb, ref collectedC, itemCode, itemKind, columnKey, groupKey, extraColumn, itemAge, unitType, baseRate, columnLabel, overrideRate);
+                            CollectEntries(Layout.FirstGroupFilter, ref collectedA, itemCode, itemKind, columnKey, groupKey, extraColumn, itemAge, unitType, baseRate, columnLabel, overrideRate);
+                            CollectEntries(Layout.SecondGroupFilter, ref collectedB, itemCode, itemKind, columnKey, groupKey, extraColumn, itemAge, unitType, baseRate, columnLabel, overrideRate);
+                            CollectEntries(Layout.ThirdGroupFilter, ref collectedC, itemCode, itemKind, columnKey, groupKey, extraColumn, itemAge, unitType, baseRate, columnLabel, overrideRate);
                             // This ends the rate record, so the detail-row count below is reached
                             // only by records not handled above.
                             continue;
@@ -1291,21 +1291,21 @@ internal sealed partial class ReportBuilder4
                                 detailRecord = (Hashtable)ListAccess.qdb(detailRows, detailIndex);
                                 // This is the admission test inverted. Its first part reads the
                                 // detail row's 800938 field instead of category.
-                                if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(800938))), StringTable.GetString(802738)) && !ListContains.qdl(Layout.drl, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber)))
+                                if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(800938))), StringTable.GetString(802738)) && !ListContains.qdl(Layout.PrimaryKeys, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber)))
                                 {
                                     continue;
                                 }
-                                if (!StringComparer2.pho(category, StringTable.GetString(802736)) && (!StringEquality.pmg(category, StringTable.GetString(802736)) || !ListContains.qdl(Layout.drm, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber))))
+                                if (!StringComparer2.pho(category, StringTable.GetString(802736)) && (!StringEquality.pmg(category, StringTable.GetString(802736)) || !ListContains.qdl(Layout.SecondaryKeys, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber))))
                                 {
                                     continue;
                                 }
                                 itemLevel = ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(800933)));
                                 string detailTag = ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(800901)));
-                                if (StringEquality.pmg(ConfigReader.qhb(Layout.dsj, groupKey), StringTable.GetString(802810)) && StringEquality.pmg(Layout.dng, StringTable.GetString(802804)))
+                                if (StringEquality.pmg(ConfigReader.qhb(Layout.Settings, groupKey), StringTable.GetString(802810)) && StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)))
                                 {
-                                    if (KeyChecker.ppa(Layout.dqj, CultureTags.NormalizeCulture(detailTag)))
+                                    if (KeyChecker.ppa(Layout.AlternateThresholds, CultureTags.NormalizeCulture(detailTag)))
                                     {
-                                        string minimumLevel = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.dqj, CultureTags.NormalizeCulture(detailTag)), StringTable.GetString(802801)));
+                                        string minimumLevel = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.AlternateThresholds, CultureTags.NormalizeCulture(detailTag)), StringTable.GetString(802801)));
                                         // Unlike the item filter, a level at or below ohe(0) is
                                         // never dropped here, so such rows are counted even when
                                         // under the minimum.
@@ -1315,9 +1315,9 @@ internal sealed partial class ReportBuilder4
                                         }
                                     }
                                 }
-                                else if (KeyChecker.ppa(Layout.dqi, CultureTags.NormalizeCulture(detailTag)))
+                                else if (KeyChecker.ppa(Layout.Thresholds, CultureTags.NormalizeCulture(detailTag)))
                                 {
-                                    string minimumLevel = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.dqi, CultureTags.NormalizeCulture(detailTag)), StringTable.GetString(802801)));
+                                    string minimumLevel = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.Thresholds, CultureTags.NormalizeCulture(detailTag)), StringTable.GetString(802801)));
                                     if (NumberParser2.ParseFloat(itemLevel) < NumberParser2.ParseFloat(minimumLevel) && NumberParser2.ParseFloat(itemLevel) > ConstantProvider.ohe(0))
                                     {
                                         continue;
@@ -1363,9 +1363,9 @@ internal sealed partial class ReportBuilder4
                 AccumulateValue(ref secondaryGroupAverage, label, partB);
             }
             HashtableClearer.qev(secondaryGroupSums);
-            // eligibleSums is averaged and cleared only when dng is 802149 or 802804. aliasSums is
+            // eligibleSums is averaged and cleared only when ReportMode is 802149 or 802804. aliasSums is
             // handled only for 802804.
-            if (StringEquality.pmg(Layout.dng, StringTable.GetString(802149)))
+            if (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802149)))
             {
                 foreach (string label in EnumerableSource.qbx(eligibleSums))
                 {
@@ -1374,7 +1374,7 @@ internal sealed partial class ReportBuilder4
                 }
                 HashtableClearer.qev(eligibleSums);
             }
-            if (StringEquality.pmg(Layout.dng, StringTable.GetString(802804)))
+            if (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)))
             {
                 foreach (string label in EnumerableSource.qbx(eligibleSums))
                 {
@@ -1661,7 +1661,7 @@ internal sealed partial class ReportBuilder4
             HashtableClearer.qev(netProductSums);
             // Share breakdowns are scaled like the averages and added into shareTotals, with a
             // table created for each breakdown key on first use.
-            if (StringEquality.pmg(Layout.dng, StringTable.GetString(802804)))
+            if (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)))
             {
                 for (int labelIndex = ConstantProvider.ohc(1); labelIndex < ListCounter.qdr(Columns); labelIndex += ConstantProvider.ohc(3))
                 {
@@ -1781,7 +1781,7 @@ internal sealed partial class ReportBuilder4
             HashtableWriter.qbp(table, label, SelfInstanceHolder020.qof(ref partB));
         }
         HashtableWriter.qbp(ReportValues, StringTable.GetString(799184), table);
-        if (StringEquality.pmg(Layout.dng, StringTable.GetString(802804)))
+        if (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)))
         {
             for (int labelIndex = ConstantProvider.ohc(1); labelIndex < ListCounter.qdr(Columns); labelIndex += ConstantProvider.ohc(3))
             {
@@ -2014,30 +2014,30 @@ internal sealed partial class ReportBuilder4
         }
         HashtableWriter.qbp(ReportValues, StringTable.GetString(798844), table);
         table = HashtableFactory.qer();
-        // With dng 802804 and doo, the per-count figure uses Layout.drq. Only drq keys found in
+        // With ReportMode 802804 and UseAlternate, the per-count figure uses Layout.SectionAllocations. Only SectionAllocations keys found in
         // the group's column list count, and each inner key is split on a separator whose first
         // two parts must match FilterValue and CurrentKey. The counts stored under selectedColumn,
         // as left by the last column processed, are summed per label.
-        if (StringEquality.pmg(Layout.dng, StringTable.GetString(802804)) && Layout.doo)
+        if (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)) && Layout.UseAlternate)
         {
             partA = ConstantProvider.ohf(0);
             targetTable = HashtableFactory.qer();
-            foreach (string outerKey in Layout.drq.Keys)
+            foreach (string outerKey in Layout.SectionAllocations.Keys)
             {
                 if (KeyExists2.qgx(columnList, outerKey))
                 {
-                    foreach (string innerKey in Layout.drq[outerKey].Keys)
+                    foreach (string innerKey in Layout.SectionAllocations[outerKey].Keys)
                     {
                         char[] separators = new char[ConstantProvider.ohc(3)];
                         separators[ConstantProvider.ohc(1)] = (char)ConstantProvider.ohc(109);
                         string[] keyParts = StringSplitter.qgj(innerKey, separators);
                         if (StringEquality.pmg(keyParts[ConstantProvider.ohc(1)], FilterValue) && StringEquality.pmg(keyParts[ConstantProvider.ohc(3)], CurrentKey))
                         {
-                            if (DictionaryValueMatches.sxt(Layout.drq[outerKey][innerKey], selectedColumn))
+                            if (DictionaryValueMatches.sxt(Layout.SectionAllocations[outerKey][innerKey], selectedColumn))
                             {
-                                foreach (string entry in SelfInstanceHolder153.qyl(Layout.drq[outerKey][innerKey][selectedColumn]))
+                                foreach (string entry in SelfInstanceHolder153.qyl(Layout.SectionAllocations[outerKey][innerKey][selectedColumn]))
                                 {
-                                    double entryValue = SelfInstanceHolder022.qoj(Layout.drq[outerKey][innerKey][selectedColumn], entry);
+                                    double entryValue = SelfInstanceHolder022.qoj(Layout.SectionAllocations[outerKey][innerKey][selectedColumn], entry);
                                     AccumulateDelta(ref targetTable, entry, entryValue);
                                 }
                             }
@@ -2076,26 +2076,26 @@ internal sealed partial class ReportBuilder4
         }
         HashtableWriter.qbp(ReportValues, StringTable.GetString(798822), table);
         table = HashtableFactory.qer();
-        if (StringEquality.pmg(Layout.dng, StringTable.GetString(802804)) && Layout.doo)
+        if (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)) && Layout.UseAlternate)
         {
             partA = ConstantProvider.ohf(0);
             targetTable = HashtableFactory.qer();
-            foreach (string outerKey in Layout.drq.Keys)
+            foreach (string outerKey in Layout.SectionAllocations.Keys)
             {
                 if (KeyExists2.qgx(columnList, outerKey))
                 {
-                    foreach (string innerKey in Layout.drq[outerKey].Keys)
+                    foreach (string innerKey in Layout.SectionAllocations[outerKey].Keys)
                     {
                         char[] separators = new char[ConstantProvider.ohc(3)];
                         separators[ConstantProvider.ohc(1)] = (char)ConstantProvider.ohc(109);
                         string[] keyParts = StringSplitter.qgj(innerKey, separators);
                         if (StringEquality.pmg(keyParts[ConstantProvider.ohc(1)], FilterValue) && StringEquality.pmg(keyParts[ConstantProvider.ohc(3)], CurrentKey))
                         {
-                            if (DictionaryValueMatches.sxt(Layout.drq[outerKey][innerKey], selectedColumn))
+                            if (DictionaryValueMatches.sxt(Layout.SectionAllocations[outerKey][innerKey], selectedColumn))
                             {
-                                foreach (string entry in SelfInstanceHolder153.qyl(Layout.drq[outerKey][innerKey][selectedColumn]))
+                                foreach (string entry in SelfInstanceHolder153.qyl(Layout.SectionAllocations[outerKey][innerKey][selectedColumn]))
                                 {
-                                    double entryValue = SelfInstanceHolder022.qoj(Layout.drq[outerKey][innerKey][selectedColumn], entry);
+                                    double entryValue = SelfInstanceHolder022.qoj(Layout.SectionAllocations[outerKey][innerKey][selectedColumn], entry);
                                     AccumulateDelta(ref targetTable, entry, entryValue);
                                 }
                             }
@@ -2151,7 +2151,7 @@ internal sealed partial class ReportBuilder4
             HashtableWriter.qbp(table, label, SelfInstanceHolder020.qof(ref partC));
         }
         HashtableWriter.qbp(ReportValues, StringTable.GetString(798767), table);
-        if (StringEquality.pmg(Layout.dng, StringTable.GetString(802804)))
+        if (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802804)))
         {
             table = HashtableFactory.qer();
             foreach (string label in EnumerableSource.qbx(netAverage))
@@ -2259,8 +2259,8 @@ internal sealed partial class ReportBuilder4
         }
         HashtableWriter.qbp(ReportValues, StringTable.GetString(800639), table);
         table = HashtableFactory.qer();
-        // Outside dng 802149, this report value is stored as an empty table.
-        if (StringEquality.pmg(Layout.dng, StringTable.GetString(802149)))
+        // Outside ReportMode 802149, this report value is stored as an empty table.
+        if (StringEquality.pmg(Layout.ReportMode, StringTable.GetString(802149)))
         {
             table = HashtableFactory.qer();
             foreach (string label in EnumerableSource.qbx(netAverage))

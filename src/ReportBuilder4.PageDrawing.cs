@@ -29,10 +29,10 @@ internal sealed partial class ReportBuilder4
         float total;
         SortedDictionary<string, Hashtable> groups;
 
-        // Unless Layout.doa is set, FilterValue is stored only on the first print. A later print
+        // Unless Layout.UseStoredPages is set, FilterValue is stored only on the first print. A later print
         // with the key already present reads the stored value back, so a reprint keeps the
         // original filter.
-        if (!Layout.doa && !KeyChecker.ppa(ReportValues, StringTable.GetString(798067)))
+        if (!Layout.UseStoredPages && !KeyChecker.ppa(ReportValues, StringTable.GetString(798067)))
         {
             HashtableWriter.qbp(ReportValues, StringTable.GetString(798067), FilterValue);
         }
@@ -51,7 +51,7 @@ internal sealed partial class ReportBuilder4
         rowHeight = SizeHelper.qmh(ref size);
         // The heading call returns the new vertical position, and the rest of the page is drawn
         // from there.
-        BottomMargin = Layout.dtl.gqc(StringJoiner.ConcatThree(StringTable.GetString(798029), FilterValue, StringTable.GetString(798005)), args, TitleFont, this.ContentFont, this.FillBrush, this.TextBrush, this.BorderPen, BottomMargin, this.ColumnCount, ConstantProvider.ohc(1) != 0);
+        BottomMargin = Layout.TitlePrinter.gqc(StringJoiner.ConcatThree(StringTable.GetString(798029), FilterValue, StringTable.GetString(798005)), args, TitleFont, this.ContentFont, this.FillBrush, this.TextBrush, this.BorderPen, BottomMargin, this.ColumnCount, ConstantProvider.ohc(1) != 0);
         AlignmentSetter.svb(format, StringAlignment.Near);
         posX = leftMargin;
         if (!UseCachedValues)
@@ -140,13 +140,13 @@ internal sealed partial class ReportBuilder4
         // changed since.
         if (!UseCachedValues)
         {
-            // This branch runs only when Layout.dqc has an entry for CategoryName and ItemCount is
+            // This branch runs only when Layout.GroupTotals has an entry for CategoryName and ItemCount is
             // 0. It adds the parsed value of every field of every group record, so any non-numeric
             // field goes through ParseFloat too.
-            if (KeyChecker.ppa(Layout.dqc, CategoryName) && ItemCount == 0)
+            if (KeyChecker.ppa(Layout.GroupTotals, CategoryName) && ItemCount == 0)
             {
                 total = ConstantProvider.ohe(0);
-                groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Layout.dqc, CategoryName);
+                groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Layout.GroupTotals, CategoryName);
                 SortedDictionary<string, Hashtable>.KeyCollection.Enumerator groupKeys = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(groups));
                 try
                 {

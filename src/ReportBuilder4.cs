@@ -180,7 +180,7 @@ internal sealed partial class ReportBuilder4
 			}
 		}
 
-		UseCachedValues = Layout.UseCachedValues;
+		UseCachedValues = Layout.UseStoredPages;
 		if (!UseCachedValues)
 		{
 			while (ItemIndex < pageKeys.Count)
@@ -276,9 +276,9 @@ internal sealed partial class ReportBuilder4
 											{
 												break;
 											}
-											if (!Layout.UseCachedValues)
+											if (!Layout.UseStoredPages)
 											{
-												if (Layout.ShowTotals && NumberParser2.ParseFloat(ObjectToString.Convert(totals[StringTable.GetString(798505)])) > ConstantProvider.FloatValue(0))
+												if (Layout.CollectExportRows && NumberParser2.ParseFloat(ObjectToString.Convert(totals[StringTable.GetString(798505)])) > ConstantProvider.FloatValue(0))
 												{
 													ActiveName = "";
 													DrawTotals(false);

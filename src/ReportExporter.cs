@@ -72,9 +72,9 @@ sealed internal class ReportExporter
         // call fails on the closed buffer.
         writer = new StreamWriter(buffer, EncodingProvider.ppn());
 
-        // The prefix is set only when dno is 1 and is otherwise left as the empty string from the
+        // The prefix is set only when LayoutType is 1 and is otherwise left as the empty string from the
         // constructor. Nothing else in this class reads it.
-        if (exportOptions.dno == 1)
+        if (exportOptions.LayoutType == 1)
             prefix = StringTable.GetString(42892);
 
         try
@@ -276,7 +276,7 @@ sealed internal class ReportExporter
                             {
                                 if (mode == StringTable.GetString(87614) && columnKeys[column] == StringTable.GetString(94170))
                                 {
-                                    value = Convert.ToString(exportOptions.dqn[StringTable.GetString(94114)]).Replace(StringTable.GetString(94104), "");
+                                    value = Convert.ToString(exportOptions.SavedValues[StringTable.GetString(94114)]).Replace(StringTable.GetString(94104), "");
                                 }
                                 else if (mode == StringTable.GetString(19793) && columnKeys[column] == StringTable.GetString(94170))
                                 {
@@ -448,7 +448,7 @@ sealed internal class ReportExporter
                         // rateText is not reset for each header, so a header whose record lacks
                         // the rate column reuses the previous header's rate.
                         baseAmount = NumberParser2.ParseDouble(rateText);
-                        if (record.ContainsKey(StringTable.GetString(181344)) && exportOptions.doj)
+                        if (record.ContainsKey(StringTable.GetString(181344)) && exportOptions.UseFixedRates)
                             rateFactor = NumberParser2.ParseFloat(Convert.ToString(record[StringTable.GetString(181344)])) * ConstantProvider.ohe(108);
                     }
                     else
@@ -508,9 +508,9 @@ sealed internal class ReportExporter
                                 // matching row's sum remains. unitCount keeps the last value that
                                 // was assigned to it.
                                 unitSum = ConstantProvider.ohf(0);
-                                if (exportOptions.dqc.ContainsKey(projectKey))
+                                if (exportOptions.GroupTotals.ContainsKey(projectKey))
                                 {
-                                    var groups = (SortedDictionary<string, Hashtable>)exportOptions.dqc[projectKey];
+                                    var groups = (SortedDictionary<string, Hashtable>)exportOptions.GroupTotals[projectKey];
                                     foreach (string groupName in groups.Keys)
                                     {
                                         var entry = groups[groupName];
@@ -526,7 +526,7 @@ sealed internal class ReportExporter
                                 {
                                     // The unboxing cast (int) throws if the stored value is not a
                                     // boxed int.
-                                    unitCount = (int)exportOptions.dqk[unitKey];
+                                    unitCount = (int)exportOptions.SectionCounts[unitKey];
                                 }
                             }
                         }
@@ -589,10 +589,10 @@ sealed internal class ReportExporter
         tags.Context = exportOptions;
         tags.Helper = dataAccess;
 
-        if (!exportOptions.doy.ContainsKey(groupKey))
+        if (!exportOptions.ItemLines.ContainsKey(groupKey))
             return result;
 
-        groupRows = (ArrayList)exportOptions.doy[groupKey];
+        groupRows = (ArrayList)exportOptions.ItemLines[groupKey];
         for (int rowIndex = 0; rowIndex < groupRows.Count; rowIndex += 1)
         {
             rowData = (ArrayList)groupRows[rowIndex];
@@ -606,28 +606,28 @@ sealed internal class ReportExporter
             string kind = Convert.ToString(rowData[4]);
             string quantityText = Convert.ToString(rowData[3]);
 
-            // The minimum quantity comes from table dqj only for that setting pair, and from dqi
+            // The minimum quantity comes from table AlternateThresholds only for that setting pair, and from Thresholds
             // otherwise. A quantity under the minimum drops the row.
-            if (ConfigReader.qhb(exportOptions.dsj, projectKey) == StringTable.GetString(131769) && exportOptions.dng == StringTable.GetString(131747))
+            if (ConfigReader.qhb(exportOptions.Settings, projectKey) == StringTable.GetString(131769) && exportOptions.ReportMode == StringTable.GetString(131747))
             {
-                if (exportOptions.dqj.ContainsKey(CultureTags.NormalizeCulture(cultureKey)))
+                if (exportOptions.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(cultureKey)))
                 {
-                    string minimum = Convert.ToString(((Hashtable)exportOptions.dqj[CultureTags.NormalizeCulture(cultureKey)])[StringTable.GetString(132839)]);
+                    string minimum = Convert.ToString(((Hashtable)exportOptions.AlternateThresholds[CultureTags.NormalizeCulture(cultureKey)])[StringTable.GetString(132839)]);
                     if (NumberParser2.ParseFloat(quantityText) < NumberParser2.ParseFloat(minimum))
                         continue;
                 }
             }
-            else if (exportOptions.dqi.ContainsKey(CultureTags.NormalizeCulture(cultureKey)))
+            else if (exportOptions.Thresholds.ContainsKey(CultureTags.NormalizeCulture(cultureKey)))
             {
-                string minimum = Convert.ToString(((Hashtable)exportOptions.dqi[CultureTags.NormalizeCulture(cultureKey)])[StringTable.GetString(132839)]);
+                string minimum = Convert.ToString(((Hashtable)exportOptions.Thresholds[CultureTags.NormalizeCulture(cultureKey)])[StringTable.GetString(132839)]);
                 if (NumberParser2.ParseFloat(quantityText) < NumberParser2.ParseFloat(minimum))
                     continue;
             }
 
             string lookupKey = groupKey + StringTable.GetString(132829) + itemKey;
-            // For rows listed in dqm, kind is collapsed to one of two values, and both values are
+            // For rows listed in MappedKeys, kind is collapsed to one of two values, and both values are
             // skipped at line 543. Listed rows therefore never produce output.
-            if (exportOptions.dqm.ContainsKey(lookupKey))
+            if (exportOptions.MappedKeys.ContainsKey(lookupKey))
             {
                 if (kind == StringTable.GetString(132824) || kind == StringTable.GetString(132819) || kind == StringTable.GetString(132817) || kind == StringTable.GetString(132791))
                     kind = StringTable.GetString(132791);
@@ -658,7 +658,7 @@ sealed internal class ReportExporter
                     flags = flags + StringTable.GetString(146885);
                 if (Convert.ToString(orderRecord[StringTable.GetString(143345)]).Trim() != "")
                     flags = flags + StringTable.GetString(146882);
-                categoryLabel = CultureTags.GetCategoryLabel(cultureKey, kind, category, exportOptions.dmn);
+                categoryLabel = CultureTags.GetCategoryLabel(cultureKey, kind, category, exportOptions.Culture);
                 status = statusResolver.ResolveStatus(orderRecord, category, exportOptions, categoryLabel);
             }
 
@@ -682,15 +682,15 @@ sealed internal class ReportExporter
 
                 amount = NumberParser2.ParseDouble(Convert.ToString(rowData[column]));
                 rawAmount = NumberParser2.ParseDouble(Convert.ToString(rowData[column]));
-                // dpf must hold an entry for every line key. The span is upper bound minus lower
+                // ColumnSources must hold an entry for every line key. The span is upper bound minus lower
                 // bound, for example "2,5" gives 3.
-                range = Convert.ToString(exportOptions.dpf[line]).Split(',');
+                range = Convert.ToString(exportOptions.ColumnSources[line]).Split(',');
                 span = ConstantProvider.ohe(0);
                 if (range.Length > 1)
                     span = NumberParser2.ParseFloat(range[1]) - NumberParser2.ParseFloat(range[0]);
 
                 double adjusted = unitPrice;
-                if (exportOptions.dno == 1 || exportOptions.dno == 2)
+                if (exportOptions.LayoutType == 1 || exportOptions.LayoutType == 2)
                 {
                     bool primary = true;
                     // unitMode is fixed at the start of the method, so this condition never
@@ -712,7 +712,7 @@ sealed internal class ReportExporter
                 // line.
                 net = (amount - deductionB - deductionA - deductionC) * unitPrice;
                 gross = rawAmount * unitPrice;
-                labelB = Convert.ToString(exportOptions.dpd[line]);
+                labelB = Convert.ToString(exportOptions.ColumnValues[line]);
                 labelA = Convert.ToString(exportOptions.dpe[line]);
                 line = string.Concat(new[]
                 {
@@ -729,7 +729,7 @@ sealed internal class ReportExporter
                 });
 
                 // The line is built before the onlyIndex filter, so skipped columns still pay for
-                // the dpf, dpd and dpe lookups.
+                // the ColumnSources, ColumnValues and dpe lookups.
                 if (column - 7 != onlyIndex && onlyIndex != -1)
                     continue;
 

@@ -5,66 +5,65 @@ using System.Windows.Forms;
 
 /// <summary>
 /// The shared options object: MainForm creates it (options) and hands it to RecordLoader, the
-/// jobs, every printer and the editors. Each value is one field under its short name; the readable
-/// spellings other pieces use are ref properties over the same field, so they can also be passed
-/// by ref.
+/// jobs, every printer and the editors. Each value is one field; the fields whose meaning their
+/// use does not show keep their short names.
 /// </summary>
 internal sealed class ReportModel
 {
-    internal string dmn = "";
+    internal string Culture = "";
     internal string dmo = "";
     internal string dmp = "";
     internal string dmq = "";
     internal string dmr = "";
-    internal string dms = "";
+    internal string ProviderName = "";
     internal string dmt = "";
     internal string dmu = "";
     internal string dmv = "";
     internal string dmw = "";
-    internal string dmy = "";
-    internal string dmz = "";
-    internal string dna = "";
+    internal string SourceName = "";
+    internal string DefaultPath = "";
+    internal string FirstHint = "";
     internal string dnb = "";
     internal string dnc = "";
     internal string dnd = "";
     internal string dne = "";
-    internal string dnf = "";
-    internal string dng = "";
+    internal string DatabaseName = "";
+    internal string ReportMode = "";
     internal string[] dnl = new string[0];
-    internal List<string> dnm = new List<string>();
-    internal float dnn;
-    internal int dno;
-    internal int dnp;
-    internal int dnq;
+    internal List<string> ColumnOrder = new List<string>();
+    internal float SegmentLength;
+    internal int LayoutType;
+    internal int ColumnsPerPage;
+    internal int PageCounter;
     internal int dnr;
     internal float dnv;
     internal float dnw;
-    internal float dnx;
-    internal bool dny;
+    internal float MinimumRemainder;
+    internal bool IncrementalMode;
     internal bool dnz;
-    internal bool doa;
+    internal bool UseStoredPages;
     internal bool dob;
-    internal bool doc;
+    internal bool CollectExportRows;
     internal bool dod;
-    internal bool doj;
+    internal bool UseFixedRates;
     internal bool dok;
     internal bool dol;
     internal bool dom;
     internal bool don;
-    internal bool doo;
-    internal bool dop;
-    internal bool doq;
+    internal bool UseAlternate;
+    internal bool AlternateRate;
+    internal bool InsertExtraRows;
     internal bool dor;
     internal bool dos;
     internal bool dot;
-    internal bool dou;
-    internal Hashtable doy = new Hashtable();
-    internal Hashtable doz = new Hashtable();
-    internal Hashtable dpa = new Hashtable();
-    internal Hashtable dpb = new Hashtable();
-    internal Hashtable dpd = new Hashtable();
+    internal bool SchedulerEnabled;
+    internal Hashtable ItemLines = new Hashtable();
+    internal Hashtable FirstGroupFilter = new Hashtable();
+    internal Hashtable SecondGroupFilter = new Hashtable();
+    internal Hashtable ThirdGroupFilter = new Hashtable();
+    internal Hashtable ColumnValues = new Hashtable();
     internal Hashtable dpe = new Hashtable();
-    internal Hashtable dpf = new Hashtable();
+    internal Hashtable ColumnSources = new Hashtable();
     internal Hashtable dpj = new Hashtable();
     internal Hashtable dpk = new Hashtable();
     internal Hashtable dpr = new Hashtable();
@@ -77,24 +76,24 @@ internal sealed class ReportModel
     internal Hashtable dpy = new Hashtable();
     internal Hashtable dpz = new Hashtable();
     internal Hashtable dqa = new Hashtable();
-    internal Hashtable dqb = new Hashtable();
-    internal Hashtable dqc = new Hashtable();
-    internal Hashtable dqe = new Hashtable();
-    internal Hashtable dqf = new Hashtable();
+    internal Hashtable GroupPresets = new Hashtable();
+    internal Hashtable GroupTotals = new Hashtable();
+    internal Hashtable GroupMembers = new Hashtable();
+    internal Hashtable ScenarioResults = new Hashtable();
     internal Hashtable dqh = new Hashtable();
-    internal Hashtable dqi = new Hashtable();
-    internal Hashtable dqj = new Hashtable();
-    internal Hashtable dqk = new Hashtable();
-    internal Hashtable dql = new Hashtable();
-    internal Hashtable dqm = new Hashtable();
-    internal Hashtable dqn = new Hashtable();
+    internal Hashtable Thresholds = new Hashtable();
+    internal Hashtable AlternateThresholds = new Hashtable();
+    internal Hashtable SectionCounts = new Hashtable();
+    internal Hashtable ExtraCounts = new Hashtable();
+    internal Hashtable MappedKeys = new Hashtable();
+    internal Hashtable SavedValues = new Hashtable();
     internal List<string> dqo = new List<string>();
-    internal List<string> drl = new List<string>();
-    internal List<string> drm = new List<string>();
+    internal List<string> PrimaryKeys = new List<string>();
+    internal List<string> SecondaryKeys = new List<string>();
     internal List<string> drn = new List<string>();
-    internal Dictionary<string, Dictionary<string, Dictionary<string, double>>> drp = new Dictionary<string, Dictionary<string, Dictionary<string, double>>>();
-    internal Dictionary<string, Dictionary<string, Dictionary<string, Dictionary<string, double>>>> drq = new Dictionary<string, Dictionary<string, Dictionary<string, Dictionary<string, double>>>>();
-    internal Dictionary<string, double> drr = new Dictionary<string, double>();
+    internal Dictionary<string, Dictionary<string, Dictionary<string, double>>> GroupValues = new Dictionary<string, Dictionary<string, Dictionary<string, double>>>();
+    internal Dictionary<string, Dictionary<string, Dictionary<string, Dictionary<string, double>>>> SectionAllocations = new Dictionary<string, Dictionary<string, Dictionary<string, Dictionary<string, double>>>>();
+    internal Dictionary<string, double> RowCache = new Dictionary<string, double>();
     internal Dictionary<string, float> drs = new Dictionary<string, float>();
     internal Dictionary<string, float> drt = new Dictionary<string, float>();
     internal Dictionary<string, float> drv = new Dictionary<string, float>();
@@ -105,11 +104,11 @@ internal sealed class ReportModel
     internal Dictionary<string, string> dsf = new Dictionary<string, string>();
     internal Dictionary<string, object> dsh = new Dictionary<string, object>();
     internal Dictionary<string, Dictionary<string, string>> dsi = new Dictionary<string, Dictionary<string, string>>();
-    internal Dictionary<string, string> dsj = new Dictionary<string, string>();
+    internal Dictionary<string, string> Settings = new Dictionary<string, string>();
     internal Dictionary<string, string> dsk = new Dictionary<string, string>();
-    internal Dictionary<string, string> dsl = new Dictionary<string, string>();
-    internal Dictionary<string, int> dsq = new Dictionary<string, int>();
-    internal Dictionary<string, int> dsr = new Dictionary<string, int>();
+    internal Dictionary<string, string> Overrides = new Dictionary<string, string>();
+    internal Dictionary<string, int> LineOverrides = new Dictionary<string, int>();
+    internal Dictionary<string, int> LineCounts = new Dictionary<string, int>();
     internal Dictionary<string, SortedDictionary<string, float>> dst = new Dictionary<string, SortedDictionary<string, float>>();
     internal Dictionary<string, string> dta = new Dictionary<string, string>();
     internal Dictionary<string, SortedDictionary<string, Hashtable>> dtb = new Dictionary<string, SortedDictionary<string, Hashtable>>();
@@ -117,10 +116,10 @@ internal sealed class ReportModel
     internal Dictionary<string, Hashtable> dtd = new Dictionary<string, Hashtable>();
     internal Dictionary<string, Hashtable> dte = new Dictionary<string, Hashtable>();
     internal ScenarioCalculator dtf = new ScenarioCalculator();
-    internal RecordLoader dtg;
+    internal RecordLoader Loader;
     internal ColumnIndexes dth = new ColumnIndexes();
     internal ExportRowCollector dtj = new ExportRowCollector();
-    internal TitleDrawer dtl = new TitleDrawer();
+    internal TitleDrawer TitlePrinter = new TitleDrawer();
     internal RegistrySettings dtx = new RegistrySettings();
 
     // Members only the readable pieces use; no short spelling of them is known.
@@ -195,145 +194,8 @@ internal sealed class ReportModel
     internal bool WeeklySchedule;
     internal bool ApplyEnabled;
 
-    // Readable spellings of the fields above.
-    internal ref string Culture => ref dmn;
-    internal ref string Language => ref dmn;
-    internal ref string Region => ref dmn;
-    internal ref string RegionCode => ref dmn;
-    internal ref string CategoryMode => ref dmn;
-    internal ref string Units => ref dmn;
-    internal ref string ProviderName => ref dms;
-    internal ref string DatabaseType => ref dms;
-    internal ref string ServerName => ref dmy;
-    internal ref string SourceName => ref dmy;
-    internal ref string DatabaseName => ref dnf;
-    internal ref string AccessKey => ref dnf;
-    internal ref string Mode => ref dng;
-    internal ref string ReportMode => ref dng;
-    internal ref string CalculationMode => ref dng;
-    internal ref string LaminateMode => ref dng;
-    internal ref string ModeCode => ref dng;
-    internal ref string Variant => ref dng;
-    internal ref List<string> ColumnWidths => ref dnm;
-    internal ref List<string> ColumnOrder => ref dnm;
-    internal ref float UnitName => ref dnn;
-    internal ref float Spacing => ref dnn;
-    internal ref float SegmentLength => ref dnn;
-    internal ref int LayoutType => ref dno;
-    internal ref int Level => ref dno;
-    internal ref int PricingMode => ref dno;
-    internal ref int PrintMode => ref dno;
-    internal ref int SplitMode => ref dno;
-    internal ref int ColumnsPerPage => ref dnp;
-    internal ref int MaxColumns => ref dnp;
-    internal ref int PageCount => ref dnq;
-    internal ref int PageCounter => ref dnq;
-    internal ref int PrintCount => ref dnq;
-    internal ref int PrintedPages => ref dnq;
-    internal ref int TextSet => ref dnq;
-    internal ref float MinimumRemainder => ref dnx;
-    internal ref bool IsReprint => ref doa;
-    internal ref bool IsPreview => ref doa;
-    internal ref bool UseCache => ref doa;
-    internal ref bool UseCachedValues => ref doa;
-    internal ref bool UseStoredPages => ref doa;
-    internal ref bool BackupAfterPrint => ref doc;
-    internal ref bool ShowTotals => ref doc;
-    internal ref bool UseRate => ref doj;
-    internal ref bool UseFixedRates => ref doj;
-    internal ref bool UseWeights => ref doj;
-    internal ref bool DetailedMode => ref doo;
-    internal ref bool HideUnits => ref doo;
-    internal ref bool UseGroupTotals => ref doo;
-    internal ref bool AlternateRate => ref dop;
-    internal ref bool InsertExtraRows => ref doq;
-    internal ref Hashtable CachedOrders => ref doy;
-    internal ref Hashtable ExcludedItems => ref doy;
-    internal ref Hashtable ItemLines => ref doy;
-    internal ref Hashtable ItemRows => ref doy;
-    internal ref Hashtable FirstGroupFilter => ref doz;
-    internal ref Hashtable SecondGroupFilter => ref dpa;
-    internal ref Hashtable ThirdGroupFilter => ref dpb;
-    internal ref Hashtable Lookup => ref dpd;
-    internal ref Hashtable ColumnValues => ref dpd;
-    internal ref Hashtable ColumnSources => ref dpf;
-    internal ref Hashtable GroupPresets => ref dqb;
-    internal ref Hashtable SectionBreaks => ref dqb;
-    internal ref Hashtable GroupTotals => ref dqc;
-    internal ref Hashtable GroupData => ref dqc;
-    internal ref Hashtable GroupItems => ref dqe;
-    internal ref Hashtable GroupMembers => ref dqe;
-    internal ref Hashtable ScenarioResults => ref dqf;
-    internal ref Hashtable Thresholds => ref dqi;
-    internal ref Hashtable SecondaryThresholds => ref dqi;
-    internal ref Hashtable SecondaryLimits => ref dqi;
-    internal ref Hashtable CategorySettings => ref dqi;
-    internal ref Hashtable Metrics => ref dqi;
-    internal ref Hashtable Stocks => ref dqi;
-    internal ref Hashtable PrimaryScales => ref dqi;
-    internal ref Hashtable SecondaryTable => ref dqi;
-    internal ref Hashtable ModeThresholds => ref dqj;
-    internal ref Hashtable AltThresholds => ref dqj;
-    internal ref Hashtable PrimaryThresholds => ref dqj;
-    internal ref Hashtable PrimaryLimits => ref dqj;
-    internal ref Hashtable AlternateCategorySettings => ref dqj;
-    internal ref Hashtable AlternateMetrics => ref dqj;
-    internal ref Hashtable AlternateSettings => ref dqj;
-    internal ref Hashtable LaminateStocks => ref dqj;
-    internal ref Hashtable SecondaryScales => ref dqj;
-    internal ref Hashtable PrimaryTable => ref dqj;
-    internal ref Hashtable SectionCounts => ref dqk;
-    internal ref Hashtable BaseCounts => ref dqk;
-    internal ref Hashtable ExtraCounts => ref dql;
-    internal ref Hashtable MappedKeys => ref dqm;
-    internal ref Hashtable OverrideKeys => ref dqm;
-    internal ref Hashtable SavedValues => ref dqn;
-    internal ref List<string> PrimaryKeys => ref drl;
-    internal ref List<string> IncludedKeys => ref drl;
-    internal ref List<string> PrimarySelections => ref drl;
-    internal ref List<string> PrimaryLineSelection => ref drl;
-    internal ref List<string> SecondaryKeys => ref drm;
-    internal ref List<string> ConfirmedKeys => ref drm;
-    internal ref List<string> SecondarySelections => ref drm;
-    internal ref List<string> SecondaryLineSelection => ref drm;
-    internal ref Dictionary<string, Dictionary<string, Dictionary<string, double>>> GroupValues => ref drp;
-    internal ref Dictionary<string, Dictionary<string, Dictionary<string, Dictionary<string, double>>>> SectionAllocations => ref drq;
-    internal ref Dictionary<string, string> Settings => ref dsj;
-    internal ref Dictionary<string, string> Options => ref dsj;
-    internal ref Dictionary<string, string> ModeConfig => ref dsj;
-    internal ref Dictionary<string, string> GroupSettings => ref dsj;
-    internal ref Dictionary<string, string> CategoryMap => ref dsj;
-    internal ref Dictionary<string, string> ItemModes => ref dsj;
-    internal ref Dictionary<string, string> ReportType => ref dsj;
-    internal ref Dictionary<string, string> Overrides => ref dsl;
-    internal ref Dictionary<string, string> LineModes => ref dsl;
-    internal ref Dictionary<string, int> LineOverrides => ref dsq;
-    internal ref Dictionary<string, int> LineCounts => ref dsr;
-    internal ref RecordLoader Connection => ref dtg;
-    internal ref RecordLoader Loader => ref dtg;
-    internal ref TitleDrawer TitlePrinter => ref dtl;
-    internal ref TitleDrawer Renderer => ref dtl;
-    internal ref TitleDrawer Header => ref dtl;
-    internal ref TitleDrawer Layout => ref dtl;
-    internal ref string Frequency => ref dmn;
-    internal ref string DefaultPath => ref dmz;
-    internal ref string FirstHint => ref dna;
-    internal ref string ModeName => ref dng;
-    internal ref float IntervalValue => ref dnn;
-    internal ref float PrimaryLimit => ref dnn;
-    internal ref float Threshold => ref dnx;
-    internal ref float SecondaryLimit => ref dnx;
-    internal ref bool IncrementalMode => ref dny;
-    internal ref bool Incremental => ref dny;
-    internal ref bool IsModified => ref dny;
+    // The licence flag's readable spelling.
     internal ref bool IsRestricted => ref don;
-    internal ref bool UseAlternate => ref doo;
-    internal ref bool UseCompression => ref doo;
-    internal ref bool Uncompressed => ref doo;
-    internal ref bool SchedulerEnabled => ref dou;
-    internal ref Dictionary<string, double> RowCache => ref drr;
-    internal ref RecordLoader Database => ref dtg;
-    internal ref bool Differential => ref DifferentialMode;
     // The editor reads the licence flag and ApplyEnabled through these two spellings.
     internal ReportModel State => this;
     internal ReportModel Config => this;
@@ -351,7 +213,7 @@ internal sealed class ReportModel
     /// <summary>Makes loader the model's working loader and runs command on it.</summary>
     internal void dur(string command, ref RecordLoader loader)
     {
-        dtg = loader;
+        Loader = loader;
         loader.OpenConnection(command);
     }
 
@@ -359,8 +221,8 @@ internal sealed class ReportModel
     internal void PrepareLoader(string command, ref RecordLoader loader) => dur(command, ref loader);
     internal void RegisterLoader(string command, ref RecordLoader loader) => dur(command, ref loader);
 
-    /// <summary>True when the stored options (dsj) hold a non-blank value for key.</summary>
-    internal bool dus(string key) => dsj.TryGetValue(key, out string value) && value.Trim() != "";
+    /// <summary>True when the stored options (Settings) hold a non-blank value for key.</summary>
+    internal bool dus(string key) => Settings.TryGetValue(key, out string value) && value.Trim() != "";
 
     internal bool HasOption(string key) => dus(key);
     internal bool HasFeature(string key) => dus(key);
@@ -375,7 +237,7 @@ internal sealed class ReportModel
     /// <summary>Copies the stored options into mapping.</summary>
     internal void LoadMapping(ref Dictionary<string, string> mapping)
     {
-        foreach (KeyValuePair<string, string> pair in dsj)
+        foreach (KeyValuePair<string, string> pair in Settings)
             mapping[pair.Key] = pair.Value;
     }
 

@@ -24,7 +24,7 @@ internal sealed class ReportPageRenderer
     internal void Print(ref PrintPageEventArgs e)
     {
         pageNumber++;
-        Model.dnq++;
-        Position = Model.dtl.gqc(StringTable.GetString(777936), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, pageNumber, false);
+        Model.PageCounter++;
+        Position = Model.TitlePrinter.gqc(StringTable.GetString(777936), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, pageNumber, false);
     }
 }

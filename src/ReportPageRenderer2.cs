@@ -20,7 +20,7 @@ internal sealed class ReportPageRenderer2
     internal void Print(ref PrintPageEventArgs e)
     {
         recordCounter++;
-        Model.dnq++;
-        Position = Model.dtl.gqc(StringTable.GetString(769094), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, recordCounter, false);
+        Model.PageCounter++;
+        Position = Model.TitlePrinter.gqc(StringTable.GetString(769094), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, recordCounter, false);
     }
 }

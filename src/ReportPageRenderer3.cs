@@ -245,7 +245,7 @@ internal sealed class ReportPageRenderer3
             }
         }
         this.rowsPrinted++;
-        this.renderContext.dnq++;
+        this.renderContext.PageCounter++;
         string currentKey = StringTable.GetString(249872);
         // The break means this body runs at most once. Each call therefore prints only the program
         // at pageIndex, and the next print-page event moves on to the following program.
@@ -307,17 +307,17 @@ internal sealed class ReportPageRenderer3
         num = sizeF.Height;
         // The title routine returns the y position just below what it drew, and the info line
         // starts there.
-        this.yPosition = this.renderContext.dtl.gqc(StringTable.GetString(251565), b, this.BodyFont, this.HeaderFont, this.whiteBrush, this.shadeBrush, this.gridPen, this.yPosition, this.rowsPrinted, false);
+        this.yPosition = this.renderContext.TitlePrinter.gqc(StringTable.GetString(251565), b, this.BodyFont, this.HeaderFont, this.whiteBrush, this.shadeBrush, this.gridPen, this.yPosition, this.rowsPrinted, false);
         stringFormat.Alignment = StringAlignment.Near;
         x = left;
         string programKey = StringTable.GetString(251517);
-        if (!this.renderContext.doa && !this.sharedValues.ContainsKey(programKey))
+        if (!this.renderContext.UseStoredPages && !this.sharedValues.ContainsKey(programKey))
         {
             this.sharedValues.Add(programKey, this.currentProgram);
         }
         else
         {
-            // When doa is set or the program key is already in sharedValues, the stored name
+            // When UseStoredPages is set or the program key is already in sharedValues, the stored name
             // replaces currentProgram. The info line and the table lookup then both use that
             // stored name.
             this.currentProgram = Convert.ToString(this.sharedValues[programKey]);
@@ -374,15 +374,15 @@ internal sealed class ReportPageRenderer3
         string memoKey = StringTable.GetString(258670);
         // The memo text is built once and cached under memoKey. Every later header reads the
         // cached string back unchanged, even if currentProgram or sectionIndex have changed.
-        if (!this.renderContext.doa && !this.sharedValues.ContainsKey(memoKey))
+        if (!this.renderContext.UseStoredPages && !this.sharedValues.ContainsKey(memoKey))
         {
             string numberFormat = StringTable.GetString(258612);
-            // Section 0 shows the program's grand total. Every value in every group of dqc for
+            // Section 0 shows the program's grand total. Every value in every group of GroupTotals for
             // this program is parsed and summed, so groups holding "1.5", "2" and "3" give 6.5.
-            if (this.renderContext.dqc.ContainsKey(this.currentProgram) && this.sectionIndex == 0)
+            if (this.renderContext.GroupTotals.ContainsKey(this.currentProgram) && this.sectionIndex == 0)
             {
                 float num2 = 0f;
-                SortedDictionary<string, Hashtable> sortedDictionary = (SortedDictionary<string, Hashtable>)this.renderContext.dqc[this.currentProgram];
+                SortedDictionary<string, Hashtable> sortedDictionary = (SortedDictionary<string, Hashtable>)this.renderContext.GroupTotals[this.currentProgram];
                 foreach (string text in sortedDictionary.Keys)
                 {
                     Hashtable hashtable3 = sortedDictionary[text];

@@ -28,18 +28,18 @@ internal sealed partial class ReportPageRenderer4
 		string[] captions = null;
 		string[] sources = null;
 		string[] formats = null;
-		string unit = SelfInstanceHolder082.qsz(ref Options.dnn);
+		string unit = SelfInstanceHolder082.qsz(ref Options.SegmentLength);
 		string suffix = StringTable.GetString(262742);
-		if (Options.doo) {
+		if (Options.UseAlternate) {
 			suffix = StringTable.GetString(263243);
 		}
-		if (Options.dop) {
+		if (Options.AlternateRate) {
 			suffix = StringTable.GetString(263200);
 		}
-		// Options.dng picks one of two table sets. Within a set, the label, caption, format and
+		// Options.ReportMode picks one of two table sets. Within a set, the label, caption, format and
 		// source arrays are parallel and share the same index for one printed row. A row added to
 		// one array must be added to all of them. The labels array length drives the row loop.
-		if (StringEquality.pmg(Options.dng, StringTable.GetString(268654))) {
+		if (StringEquality.pmg(Options.ReportMode, StringTable.GetString(268654))) {
 			string[] shortLabels = new string[ConstantProvider.ohc(30)];
 			shortLabels[ConstantProvider.ohc(1)] = StringTable.GetString(268651);
 			shortLabels[ConstantProvider.ohc(3)] = StringTable.GetString(268630);
@@ -57,15 +57,15 @@ internal sealed partial class ReportPageRenderer4
 			shortLabels[ConstantProvider.ohc(21)] = StringTable.GetString(271892);
 			shortLabels[ConstantProvider.ohc(41)] = StringTable.GetString(271862);
 			shortLabels[ConstantProvider.ohc(52)] = StringTable.GetString(271826);
-			// These labels embed the unit text read from Options.dnn, so the unit is fixed for the
+			// These labels embed the unit text read from Options.SegmentLength, so the unit is fixed for the
 			// whole page.
 			shortLabels[ConstantProvider.ohc(14)] = StringJoiner.ConcatThree(StringTable.GetString(271806), unit, StringTable.GetString(271801));
 			shortLabels[ConstantProvider.ohc(117)] = StringJoiner.ConcatThree(StringTable.GetString(271806), unit, StringTable.GetString(274901));
 			shortLabels[ConstantProvider.ohc(40)] = StringJoiner.ConcatThree(StringTable.GetString(274886), unit, StringTable.GetString(282842));
 			shortLabels[ConstantProvider.ohc(94)] = StringTable.GetString(282822);
 			shortLabels[ConstantProvider.ohc(51)] = StringTable.GetString(282797);
-			// The suffix is chosen before the tables are built. Options.dop is checked last, so it
-			// overrides Options.doo when both are set.
+			// The suffix is chosen before the tables are built. Options.AlternateRate is checked last, so it
+			// overrides Options.UseAlternate when both are set.
 			shortLabels[ConstantProvider.ohc(20)] = StringAppender.ovq(suffix, StringTable.GetString(282773));
 			labels = shortLabels;
 
@@ -143,7 +143,7 @@ internal sealed partial class ReportPageRenderer4
 			shortSources[ConstantProvider.ohc(94)] = StringTable.GetString(290798);
 			shortSources[ConstantProvider.ohc(51)] = StringTable.GetString(290786);
 			// This source string is the one tested at the group-row check. Only this set uses it,
-			// so grouped sub-rows appear only when Options.dng matches; the other set gives the
+			// so grouped sub-rows appear only when Options.ReportMode matches; the other set gives the
 			// same index an ordinary source.
 			shortSources[ConstantProvider.ohc(20)] = StringTable.GetString(290773);
 			sources = shortSources;
@@ -269,10 +269,10 @@ internal sealed partial class ReportPageRenderer4
 		LineHeight = SizeHelper.qmh(ref textSize);
 		cellWidth = labelWidth / ConstantProvider.ohe(163);
 		x = x + labelWidth + cellWidth / ConstantProvider.ohe(157);
-		// When Options.doa is off, the column list is stored in GroupTable under this key. When it
+		// When Options.UseStoredPages is off, the column list is stored in GroupTable under this key. When it
 		// is on, the list is read back from there instead, so later pages lay out the same columns
 		// as the page that stored them.
-		if (!Options.doa) {
+		if (!Options.UseStoredPages) {
 			HashtableWriter.qbp(GroupTable, StringTable.GetString(290381), SelfInstanceHolder043.qpz(Columns));
 		}
 		else {
@@ -412,13 +412,13 @@ internal sealed partial class ReportPageRenderer4
 		}
 
 		// Footer rows are emitted only when the column list was stored on this page and
-		// Options.doc is set. A second pass runs with the flag set only when the category's entry
-		// in Options.dqb holds exactly this many items. Before that pass, ParentKey is set from
+		// Options.CollectExportRows is set. A second pass runs with the flag set only when the category's entry
+		// in Options.GroupPresets holds exactly this many items. Before that pass, ParentKey is set from
 		// RowKeys.
-		if (!Options.doa && Options.doc) {
+		if (!Options.UseStoredPages && Options.CollectExportRows) {
 			RenderFooter(ConstantProvider.ohc(1) != 0);
-			if (KeyChecker.ppa(Options.dqb, Category)) {
-				rowValues = (Hashtable)HashtableReader.ppc(Options.dqb, Category);
+			if (KeyChecker.ppa(Options.GroupPresets, Category)) {
+				rowValues = (Hashtable)HashtableReader.ppc(Options.GroupPresets, Category);
 				if (CollectionCounter.qhv(rowValues) == ConstantProvider.ohc(3)) {
 					ParentKey = ObjectToString.ovo(ListAccess.qdb(RowKeys, ConstantProvider.ohc(1)));
 					RenderFooter(ConstantProvider.ohc(3) != 0);

@@ -141,9 +141,9 @@ internal sealed partial class ReportPageRenderer4
 		// RowKeys are filled together and stay index-aligned.
 		if (pageBreaks.Count == 0)
 		{
-			if (Options.SectionBreaks.ContainsKey(sectionKey))
+			if (Options.GroupPresets.ContainsKey(sectionKey))
 			{
-				work = (Hashtable)Options.SectionBreaks[sectionKey];
+				work = (Hashtable)Options.GroupPresets[sectionKey];
 				foreach (string breakKey in work.Keys)
 				{
 					pageBreaks.Add(Convert.ToString(work[breakKey]));
@@ -258,20 +258,20 @@ internal sealed partial class ReportPageRenderer4
 							// when both the item's mode and the calculation mode match. Otherwise
 							// it uses the standard settings. Lines below the minimum are dropped
 							// before any override or key check.
-							if (Convert.ToString(Options.ItemModes[itemCode]) == StringTable.GetString(332007) && Options.CalculationMode == StringTable.GetString(331947))
+							if (Convert.ToString(Options.Settings[itemCode]) == StringTable.GetString(332007) && Options.ReportMode == StringTable.GetString(331947))
 							{
-								if (Options.AlternateCategorySettings.ContainsKey(CultureTags.NormalizeCulture(lineCategory)))
+								if (Options.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(lineCategory)))
 								{
-									string minimumSize = Convert.ToString(((Hashtable)Options.AlternateCategorySettings[CultureTags.NormalizeCulture(lineCategory)])[StringTable.GetString(331944)]);
+									string minimumSize = Convert.ToString(((Hashtable)Options.AlternateThresholds[CultureTags.NormalizeCulture(lineCategory)])[StringTable.GetString(331944)]);
 									if (NumberParser2.ParseFloat(lineSize) < NumberParser2.ParseFloat(minimumSize))
 									{
 										continue;
 									}
 								}
 							}
-							else if (Options.CategorySettings.ContainsKey(CultureTags.NormalizeCulture(lineCategory)))
+							else if (Options.Thresholds.ContainsKey(CultureTags.NormalizeCulture(lineCategory)))
 							{
-								string minimumSize = Convert.ToString(((Hashtable)Options.CategorySettings[CultureTags.NormalizeCulture(lineCategory)])[StringTable.GetString(331944)]);
+								string minimumSize = Convert.ToString(((Hashtable)Options.Thresholds[CultureTags.NormalizeCulture(lineCategory)])[StringTable.GetString(331944)]);
 								if (NumberParser2.ParseFloat(lineSize) < NumberParser2.ParseFloat(minimumSize))
 								{
 									continue;
@@ -409,7 +409,7 @@ internal sealed partial class ReportPageRenderer4
 								{
 									flags = flags + StringTable.GetString(393747);
 								}
-								categoryLabel = CultureTags.GetCategoryLabel(lineCategory, lineType, itemStatus, Options.RegionCode);
+								categoryLabel = CultureTags.GetCategoryLabel(lineCategory, lineType, itemStatus, Options.Culture);
 								// Status is resolved only after a successful detail lookup. It
 								// must be one of the three seeded keys for the by-status tables.
 								status = statusResolver.ResolveStatus(detailRow, itemStatus, Options, categoryLabel);
@@ -432,20 +432,20 @@ internal sealed partial class ReportPageRenderer4
 							// parses to a positive number. Zero, negative or unparsable text keeps
 							// the default.
 							double limit = ConstantProvider.GetDouble(116);
-							if (Convert.ToString(Options.ItemModes[itemCode]) == StringTable.GetString(332007) && Options.CalculationMode == StringTable.GetString(331947))
+							if (Convert.ToString(Options.Settings[itemCode]) == StringTable.GetString(332007) && Options.ReportMode == StringTable.GetString(331947))
 							{
-								if (Options.AlternateCategorySettings.ContainsKey(CultureTags.NormalizeCulture(lineCategory)))
+								if (Options.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(lineCategory)))
 								{
-									string limitText = Convert.ToString(((Hashtable)Options.AlternateCategorySettings[CultureTags.NormalizeCulture(lineCategory)])[StringTable.GetString(393492)]);
+									string limitText = Convert.ToString(((Hashtable)Options.AlternateThresholds[CultureTags.NormalizeCulture(lineCategory)])[StringTable.GetString(393492)]);
 									if (NumberParser2.ParseFloat(limitText) > 0.0)
 									{
 										limit = NumberParser2.ParseFloat(limitText);
 									}
 								}
 							}
-							else if (Options.CategorySettings.ContainsKey(CultureTags.NormalizeCulture(lineCategory)))
+							else if (Options.Thresholds.ContainsKey(CultureTags.NormalizeCulture(lineCategory)))
 							{
-								string limitText = Convert.ToString(((Hashtable)Options.CategorySettings[CultureTags.NormalizeCulture(lineCategory)])[StringTable.GetString(393492)]);
+								string limitText = Convert.ToString(((Hashtable)Options.Thresholds[CultureTags.NormalizeCulture(lineCategory)])[StringTable.GetString(393492)]);
 								if (NumberParser2.ParseFloat(limitText) > 0.0)
 								{
 									limit = NumberParser2.ParseFloat(limitText);
@@ -453,7 +453,7 @@ internal sealed partial class ReportPageRenderer4
 							}
 							// Measure returns scanValue by reference. That value is used only in
 							// the adjusted net total at line 621.
-							measurements.Measure(lineCategory, Options.RegionCode, sizeValue, NumberParser2.ParseDouble(lineQuantity), limit, ref scanValue, itemCode);
+							measurements.Measure(lineCategory, Options.Culture, sizeValue, NumberParser2.ParseDouble(lineQuantity), limit, ref scanValue, itemCode);
 							factor = CultureTags.GetLineFactor(lineCategory, sectionKey, lineType, Options);
 							// unitFactor scales inversely with the square of the size. For
 							// example, doubling sizeValue quarters it, and a size of 0 divides by
@@ -470,8 +470,8 @@ internal sealed partial class ReportPageRenderer4
 							// A line is excluded only when its type was remapped by an override
 							// and its composite key is missing from that type's selection list.
 							bool excluded =
-								(lineType == StringTable.GetString(331916) && !Options.PrimaryLineSelection.Contains(itemId + StringTable.GetString(332752) + lineId))
-								|| (lineType == StringTable.GetString(338942) && !Options.SecondaryLineSelection.Contains(itemId + StringTable.GetString(332752) + lineId));
+								(lineType == StringTable.GetString(331916) && !Options.PrimaryKeys.Contains(itemId + StringTable.GetString(332752) + lineId))
+								|| (lineType == StringTable.GetString(338942) && !Options.SecondaryKeys.Contains(itemId + StringTable.GetString(332752) + lineId));
 							if (!excluded)
 							{
 								// The three rates are read from the calculator's result by name.
@@ -481,7 +481,7 @@ internal sealed partial class ReportPageRenderer4
 								firstRate = NumberParser2.ParseDouble(Convert.ToString(work[StringTable.GetString(393408)]));
 								secondRate = NumberParser2.ParseDouble(Convert.ToString(work[StringTable.GetString(393395)]));
 								thirdRate = NumberParser2.ParseDouble(Convert.ToString(work[StringTable.GetString(393376)]));
-								if (Options.CalculationMode == StringTable.GetString(393323) && amountsByStatus.ContainsKey(status))
+								if (Options.ReportMode == StringTable.GetString(393323) && amountsByStatus.ContainsKey(status))
 								{
 									chargeSum = 0.0;
 									double lowSum = 0.0;
@@ -497,7 +497,7 @@ internal sealed partial class ReportPageRenderer4
 										// In pricing modes 1 and 2, the raw column value is
 										// replaced by the breakdown's value before the rate parts
 										// are taken.
-										if (Options.PricingMode == 1 || Options.PricingMode == 2)
+										if (Options.LayoutType == 1 || Options.LayoutType == 2)
 										{
 											bool firstRow = false;
 											if (rowIndex == 0)
@@ -616,7 +616,7 @@ internal sealed partial class ReportPageRenderer4
 											int columnNo = col - 7;
 											string columnId = string.Concat(new string[] { itemId, StringTable.GetString(332752), lineId, StringTable.GetString(332752), columnNo.ToString() });
 											columnValue = NumberParser2.ParseDouble(Convert.ToString(line[col]));
-											if (Options.PricingMode == 1 || Options.PricingMode == 2)
+											if (Options.LayoutType == 1 || Options.LayoutType == 2)
 											{
 												bool firstRow = false;
 												if (rowIndex == 0)
@@ -668,14 +668,14 @@ internal sealed partial class ReportPageRenderer4
 										}
 									}
 								}
-								if (Options.CalculationMode == StringTable.GetString(331947))
+								if (Options.ReportMode == StringTable.GetString(331947))
 								{
-									if (Options.DetailedMode)
+									if (Options.UseAlternate)
 									{
 										for (int col = 7; col < line.Count - 1; col++)
 										{
 											columnValue = NumberParser2.ParseDouble(Convert.ToString(line[col]));
-											if (Options.PricingMode == 1 || Options.PricingMode == 2)
+											if (Options.LayoutType == 1 || Options.LayoutType == 2)
 											{
 												bool firstRow = false;
 												if (rowIndex == 1)
@@ -703,7 +703,7 @@ internal sealed partial class ReportPageRenderer4
 								// all come from the breakdown, and weight and rate are scaled by
 								// factor here. A fixed rate replaces only the rate and keeps the
 								// breakdown's multiplier.
-								if (Options.PricingMode == 1 || Options.PricingMode == 2)
+								if (Options.LayoutType == 1 || Options.LayoutType == 2)
 								{
 									bool firstRow = false;
 									if (rowIndex == 0)
@@ -773,7 +773,7 @@ internal sealed partial class ReportPageRenderer4
 								// In detailed mode, the line count comes from LineCounts and is
 								// zero when the key is absent. Otherwise it is the number of
 								// entries minus a fixed count of non-column entries.
-								if (Options.CalculationMode == StringTable.GetString(331947) && Options.DetailedMode)
+								if (Options.ReportMode == StringTable.GetString(331947) && Options.UseAlternate)
 								{
 									if (Options.LineCounts.ContainsKey(itemId + StringTable.GetString(332752) + lineId))
 									{
@@ -831,7 +831,7 @@ internal sealed partial class ReportPageRenderer4
 								// use this net value.
 								amount = amount - thirdPart - secondPart - firstPart;
 								AddToTotal(ref netTotals, columnKey, amount);
-								if (Options.CalculationMode == StringTable.GetString(331947))
+								if (Options.ReportMode == StringTable.GetString(331947))
 								{
 									// allocations is filled only in this calculation mode. Its
 									// shares are turned into percentages and balanced from line
@@ -847,14 +847,14 @@ internal sealed partial class ReportPageRenderer4
 								// being below a cut-off, and the cut-off depends on whether the
 								// category is a known alias and, for two categories, on the
 								// region.
-								if (Options.CalculationMode == StringTable.GetString(331947) && Options.DetailedMode)
+								if (Options.ReportMode == StringTable.GetString(331947) && Options.UseAlternate)
 								{
 									string modeKey = string.Concat(itemId, StringTable.GetString(332752), lineId, StringTable.GetString(505775));
-									if (Convert.ToString(Options.LineModes[modeKey]) == StringTable.GetString(505636))
+									if (Convert.ToString(Options.Overrides[modeKey]) == StringTable.GetString(505636))
 									{
 										AddToTotal(ref thresholdTotals, columnKey, amount);
 									}
-									if (Convert.ToString(Options.LineModes[modeKey]) == StringTable.GetString(505636) && !CultureTags.IsKnownAlias(lineCategory))
+									if (Convert.ToString(Options.Overrides[modeKey]) == StringTable.GetString(505636) && !CultureTags.IsKnownAlias(lineCategory))
 									{
 										AddToTotal(ref optionalThresholdTotals, columnKey, amount);
 									}
@@ -869,7 +869,7 @@ internal sealed partial class ReportPageRenderer4
 									{
 										bool specialRegion =
 											(CultureTags.NormalizeCulture(lineCategory) == StringTable.GetString(504893) || CultureTags.NormalizeCulture(lineCategory) == StringTable.GetString(510918))
-											&& (Options.RegionCode == StringTable.GetString(510810) || Options.RegionCode == StringTable.GetString(332647));
+											&& (Options.Culture == StringTable.GetString(510810) || Options.Culture == StringTable.GetString(332647));
 										if (specialRegion && NumberParser2.ParseInt(itemStatus) < ConstantProvider.GetInt(16))
 										{
 											AddToTotal(ref thresholdTotals, columnKey, amount);
@@ -898,12 +898,12 @@ internal sealed partial class ReportPageRenderer4
 								// to the secondary totals, or to neither. The remapped types join
 								// only in detailed mode.
 								if (lineType == StringTable.GetString(335278) || lineType == StringTable.GetString(335276) || lineType == StringTable.GetString(511768) || lineType == StringTable.GetString(505327)
-									|| (Options.CalculationMode == StringTable.GetString(331947) && lineType == StringTable.GetString(338942) && Options.DetailedMode))
+									|| (Options.ReportMode == StringTable.GetString(331947) && lineType == StringTable.GetString(338942) && Options.UseAlternate))
 								{
 									AddToTotal(ref primaryTypeTotals, columnKey, amount);
 								}
 								else if (lineType == StringTable.GetString(335274) || lineType == StringTable.GetString(332595) || lineType == StringTable.GetString(332576)
-									|| (lineType == StringTable.GetString(331916) && Options.CalculationMode == StringTable.GetString(331947) && Options.DetailedMode))
+									|| (lineType == StringTable.GetString(331916) && Options.ReportMode == StringTable.GetString(331947) && Options.UseAlternate))
 								{
 									AddToTotal(ref secondaryTypeTotals, columnKey, amount);
 								}
@@ -954,7 +954,7 @@ internal sealed partial class ReportPageRenderer4
 								// Unlike the included branch, this uses the breakdown only for one
 								// specific pricing mode, and it converts the unit before the
 								// breakdown.
-								if (Options.PricingMode == ConstantProvider.GetInt(142))
+								if (Options.LayoutType == ConstantProvider.GetInt(142))
 								{
 									bool firstRow = false;
 									if (rowIndex == 0)
@@ -1028,7 +1028,7 @@ internal sealed partial class ReportPageRenderer4
 				work.Add(totalKey, total.ToString());
 			}
 			GroupTable.Add(StringTable.GetString(523717), work);
-			if (Options.CalculationMode == StringTable.GetString(331947))
+			if (Options.ReportMode == StringTable.GetString(331947))
 			{
 				// Percentages are balanced one column at a time. Each share becomes its share of
 				// the column's net total, rounded through the format string.
@@ -1255,7 +1255,7 @@ internal sealed partial class ReportPageRenderer4
 			// In detailed mode, the ratio uses the column-weighted unitFactor totals. Each value
 			// is also accumulated into SectionAllocations, which is not cleared here, so repeated
 			// calls add to earlier values.
-			if (Options.CalculationMode == StringTable.GetString(331947) && Options.DetailedMode)
+			if (Options.ReportMode == StringTable.GetString(331947) && Options.UseAlternate)
 			{
 				foreach (string totalKey in unitFactors.Keys)
 				{
@@ -1331,7 +1331,7 @@ internal sealed partial class ReportPageRenderer4
 			}
 			GroupTable.Add(StringTable.GetString(462387), work);
 			work = new Hashtable();
-			if (Options.CalculationMode == StringTable.GetString(331947) && Options.DetailedMode)
+			if (Options.ReportMode == StringTable.GetString(331947) && Options.UseAlternate)
 			{
 				foreach (string totalKey in unitFactors.Keys)
 				{
@@ -1377,7 +1377,7 @@ internal sealed partial class ReportPageRenderer4
 				work.Add(totalKey, percent.ToString());
 			}
 			GroupTable.Add(StringTable.GetString(462163), work);
-			if (Options.CalculationMode == StringTable.GetString(331947))
+			if (Options.ReportMode == StringTable.GetString(331947))
 			{
 				work = new Hashtable();
 				foreach (string totalKey in optionalThresholdTotals.Keys)
@@ -1482,7 +1482,7 @@ internal sealed partial class ReportPageRenderer4
 			work = new Hashtable();
 			// Charge ratios exist only in this calculation mode. The table is still added, empty,
 			// in the other mode, so its key is always present.
-			if (Options.CalculationMode == StringTable.GetString(393323))
+			if (Options.ReportMode == StringTable.GetString(393323))
 			{
 				foreach (string totalKey in netTotals.Keys)
 				{
@@ -1613,6 +1613,6 @@ internal sealed partial class ReportPageRenderer4
 	/// <summary>Adds amount to the number held under key, which starts from 0 (as ReportBuilder4.AccumulateValue).</summary>
 	private void AddToTotal(ref Hashtable totals, string key, double amount) => totals[key] = (totals.ContainsKey(key) ? Convert.ToDouble(totals[key]) : 0.0) + amount;
 
-	/// <summary>The twin ReportBuilder4.CollectEntries, called with the same model filters (doz, dpa, dpb); lineId has no slot there.</summary>
+	/// <summary>The twin ReportBuilder4.CollectEntries, called with the same model filters (FirstGroupFilter, SecondGroupFilter, ThirdGroupFilter); lineId has no slot there.</summary>
 	private void AddGroupTotal(Hashtable filter, ref Hashtable totals, string itemId, string itemKind, string sectionKey, string itemCode, string selectedKey, string itemStatus, string unitCode, double baseRate, string columnKey, string lineId, float fixedRate) => new ReportBuilder4 { Layout = Options, Finder = templateReader }.AddGroupTotal(filter, ref totals, itemId, itemKind, sectionKey, itemCode, selectedKey, itemStatus, unitCode, baseRate, columnKey, fixedRate);
 }

@@ -117,7 +117,7 @@ internal sealed partial class ReportPageRenderer4
             }
         }
 
-        isDrawOnly = Options.doa;
+        isDrawOnly = Options.UseStoredPages;
         if (!isDrawOnly)
         {
             // itemIndex moves forward only after a category's sections are used up, so the same
@@ -220,7 +220,7 @@ internal sealed partial class ReportPageRenderer4
                         if (SortField != StringTable.GetString(317826) && SortField != StringTable.GetString(317817) && SortField != StringTable.GetString(317797))
                         {
                             pageIndex++;
-                            Options.dnq++;
+                            Options.PageCounter++;
                         }
                         // An index that is already in pageMap is never overwritten. The first
                         // saved copy of that page is kept.
@@ -300,7 +300,7 @@ internal sealed partial class ReportPageRenderer4
         // 3 saved pages the third call draws key 3, and HasMorePages stays false because pageIndex
         // is no longer below the count.
         pageIndex++;
-        Options.dnq++;
+        Options.PageCounter++;
         if (pageIndex == 1)
         {
             isFinished = false;
@@ -353,7 +353,7 @@ internal sealed partial class ReportPageRenderer4
 
         // The sort field is saved only if it is missing, so a page that is redrawn keeps its first
         // section name.
-        if (!Options.doa && !KeyChecker.ppa(GroupTable, StringTable.GetString(322877)))
+        if (!Options.UseStoredPages && !KeyChecker.ppa(GroupTable, StringTable.GetString(322877)))
         {
             HashtableWriter.qbp(GroupTable, StringTable.GetString(322877), SortField);
         }
@@ -366,7 +366,7 @@ internal sealed partial class ReportPageRenderer4
         SizeF size = writer.ebf(CurrentText, BodyFont);
         textHeight = size.Height;
         float rowHeight = size.Height;
-        CursorY = Options.dtl.gqc(StringJoiner.ConcatThree(StringTable.GetString(322841), SortField, StringTable.GetString(322817)), e, BodyFont, BoldFont, TextBrush, headerBrush, GridPen, CursorY, pageIndex, false);
+        CursorY = Options.TitlePrinter.gqc(StringJoiner.ConcatThree(StringTable.GetString(322841), SortField, StringTable.GetString(322817)), e, BodyFont, BoldFont, TextBrush, headerBrush, GridPen, CursorY, pageIndex, false);
         stringFormat.Alignment = StringAlignment.Near;
         x = left;
 
@@ -426,10 +426,10 @@ internal sealed partial class ReportPageRenderer4
             // rows show the matching break entry, using rowIndex - 1 as the index into RowKeys and
             // pageBreaks.
             CurrentText = "";
-            if (Options.dqb.ContainsKey(Category) && rowIndex == 0)
+            if (Options.GroupPresets.ContainsKey(Category) && rowIndex == 0)
             {
                 float total = 0f;
-                Hashtable amounts = (Hashtable)Options.dqb[Category];
+                Hashtable amounts = (Hashtable)Options.GroupPresets[Category];
                 foreach (string amountKey in amounts.Keys)
                 {
                     // Each amount is parsed as a float and added up. For example, the values 1.5

@@ -103,7 +103,7 @@ internal sealed partial class ReportPrinter {
 
     /// <summary>
     /// Print handler for one page. The first page of a run lazily loads item names, group names and
-    /// column keys, and later pages reuse them. While DataSource.doa is false, each call computes
+    /// column keys, and later pages reuse them. While DataSource.UseStoredPages is false, each call computes
     /// one item's page and stores it in pageStore under the page number. While it is true, pages
     /// are replayed from pageStore.
     /// </summary>
@@ -181,7 +181,7 @@ internal sealed partial class ReportPrinter {
                     string key = ( string )EnumeratorCurrent2.pei( keys );
                     // The checked addition throws OverflowException instead of wrapping if the
                     // index lookup is near int.MaxValue.
-                    CultureTags.efj( ref categories, checked( SelfInstanceHolder405.rrz( this.DataSource.dnm, key ) + ConstantProvider.ohc( 12 ) ), key, this.DataSource );
+                    CultureTags.efj( ref categories, checked( SelfInstanceHolder405.rrz( this.DataSource.ColumnOrder, key ) + ConstantProvider.ohc( 12 ) ), key, this.DataSource );
                 }
             } finally {
                 IDisposable disposable = keys as IDisposable;
@@ -202,15 +202,15 @@ internal sealed partial class ReportPrinter {
             ListAppender.qex( this.columnKeys, StringTable.GetString( 91036 ) );
         }
 
-        // PageNumber counts the pages printed in the current pass, and DataSource.dnq counts them
+        // PageNumber counts the pages printed in the current pass, and DataSource.PageCounter counts them
         // across passes. Both increments are checked against overflow.
         this.PageNumber = checked( this.PageNumber + 1 );
-        this.DataSource.dnq = checked( this.DataSource.dnq + 1 );
+        this.DataSource.PageCounter = checked( this.DataSource.PageCounter + 1 );
 
         // Compute mode. Each call renders the item at CurrentIndex and snapshots currentPage into
         // pageStore. The copy is needed because CalculateGroup clears and refills the same table
         // for the next item.
-        if ( !this.DataSource.doa ) {
+        if ( !this.DataSource.UseStoredPages ) {
             if ( this.CurrentIndex < ListCounter2.qel( this.itemNames ) ) {
                 this.currentItem = ListIndexer.qep( this.itemNames, this.CurrentIndex );
                 DictClearer.suf( this.categoryMap );
@@ -289,9 +289,9 @@ internal sealed partial class ReportPrinter {
         SizeF m = d.ebf( this.currentText, this.TitleFont );
         this.headerHeight = SizeHelper.qmh( ref m );
         float n = SizeHelper.qmh( ref m );
-        // The outer title block is drawn by DataSource.dtl, which returns the new cursor position.
+        // The outer title block is drawn by DataSource.TitlePrinter, which returns the new cursor position.
         // The row cells below start at that value.
-        this.CursorY = this.DataSource.dtl.gqc( StringTable.GetString( 97358 ), b, this.TitleFont, this.SubtitleFont, this.headerBrush, this.shadeBrush, this.borderPen, this.CursorY, this.PageNumber, false );
+        this.CursorY = this.DataSource.TitlePrinter.gqc( StringTable.GetString( 97358 ), b, this.TitleFont, this.SubtitleFont, this.headerBrush, this.shadeBrush, this.borderPen, this.CursorY, this.PageNumber, false );
         AlignmentSetter.svb( p, StringAlignment.Near );
         g = l;
         this.currentText = StringTable.GetString( 92024 );
@@ -309,7 +309,7 @@ internal sealed partial class ReportPrinter {
 
         // In compute mode the caption is built and saved in currentPage. In replay mode it is read
         // back from the stored page, so replayed pages print the same text without recomputing it.
-        if ( !this.DataSource.doa ) {
+        if ( !this.DataSource.UseStoredPages ) {
             // passCount is already incremented by CalculateGroup before the header draws. So
             // passCount 1 is the grand-total page, and passCount n>1 shows item n-2. Example:
             // passCount 3 labels the page with itemNames[1] and its running total.
@@ -342,7 +342,7 @@ internal sealed partial class ReportPrinter {
     }
 
     /// <summary>
-    /// Draws the column header block through DataSource.dtl, then fixed summary rows from
+    /// Draws the column header block through DataSource.TitlePrinter, then fixed summary rows from
     /// currentPage, then one row per size bucket. The bucket rows come in ascending key order
     /// because they are stored in a SortedDictionary. Each cell is outlined and its text is
     /// right-aligned at the cell's right edge.
@@ -396,16 +396,16 @@ internal sealed partial class ReportPrinter {
         g = g + l + m / ConstantProvider.ohe( 157 );
 
         string caption = StringTable.GetString( 166802 );
-        // The caption depends on two settings in DataSource.dsj. The default caption is kept only
+        // The caption depends on two settings in DataSource.Settings. The default caption is kept only
         // when the first setting is absent.
-        if ( SelfInstanceHolder176.rag( this.DataSource.dsj, StringTable.GetString( 166839 ) ) ) {
-            if ( !SelfInstanceHolder176.rag( this.DataSource.dsj, StringTable.GetString( 166481 ) ) ) {
+        if ( SelfInstanceHolder176.rag( this.DataSource.Settings, StringTable.GetString( 166839 ) ) ) {
+            if ( !SelfInstanceHolder176.rag( this.DataSource.Settings, StringTable.GetString( 166481 ) ) ) {
                 caption = StringTable.GetString( 166479 );
             } else {
                 caption = StringTable.GetString( 166473 );
             }
         }
-        this.CursorY = this.DataSource.dtl.gqb( b, this.TitleFont, this.SubtitleFont, this.headerBrush, this.borderPen, this.currentPage, this.columnKeys, this.CursorY, 0, m, l, g, caption );
+        this.CursorY = this.DataSource.TitlePrinter.gqb( b, this.TitleFont, this.SubtitleFont, this.headerBrush, this.borderPen, this.currentPage, this.columnKeys, this.CursorY, 0, m, l, g, caption );
 
         // The summary loop starts at a constant-indexed row and runs to the end of x. Rows whose z
         // entry is empty get only a shaded label. The other rows print values from the currentPage
@@ -577,11 +577,11 @@ internal sealed partial class ReportPrinter {
             // grandTotal is the divisor in every percentage below. If no group has the key it
             // stays 0, and the divisions produce infinity or NaN rather than throwing, because
             // they are floating-point.
-            IEnumerator groupKeys = EnumeratorFactory.qbz( EnumerableSource.qbx( this.DataSource.dqb ) );
+            IEnumerator groupKeys = EnumeratorFactory.qbz( EnumerableSource.qbx( this.DataSource.GroupPresets ) );
             try {
                 while ( EnumeratorMover.opj( groupKeys ) ) {
                     string key = ( string )EnumeratorCurrent2.pei( groupKeys );
-                    groupValues = ( Hashtable )HashtableReader.ppc( this.DataSource.dqb, key );
+                    groupValues = ( Hashtable )HashtableReader.ppc( this.DataSource.GroupPresets, key );
                     if ( KeyChecker.ppa( groupValues, valueKey ) ) {
                         grandTotal += NumberParser2.ParseFloat( ObjectToString.ovo( HashtableReader.ppc( groupValues, valueKey ) ) );
                     }
@@ -597,8 +597,8 @@ internal sealed partial class ReportPrinter {
         for ( int row = 0; row < ListCounter2.qel( this.groupNames ); row++ ) {
             groupName = ObjectToString.ovo( ListIndexer.qep( this.groupNames, row ) );
             groupSum = ConstantProvider.ohe( 0 );
-            if ( KeyChecker.ppa( this.DataSource.dqb, groupName ) ) {
-                groupValues = ( Hashtable )HashtableReader.ppc( this.DataSource.dqb, groupName );
+            if ( KeyChecker.ppa( this.DataSource.GroupPresets, groupName ) ) {
+                groupValues = ( Hashtable )HashtableReader.ppc( this.DataSource.GroupPresets, groupName );
                 if ( this.passCount == 0 ) {
                     IEnumerator valueKeys = EnumeratorFactory.qbz( EnumerableSource.qbx( groupValues ) );
                     try {
@@ -662,21 +662,21 @@ internal sealed partial class ReportPrinter {
                             baseValue = NumberParser2.ParseDouble( ObjectToString.ovo( HashtableReader.ppc( this.historyRecord, StringTable.GetString( 180558 ) ) ) );
                         }
                         if ( KeyChecker.ppa( this.historyRecord, StringTable.GetString( 180549 ) ) ) {
-                            if ( this.DataSource.doj ) {
+                            if ( this.DataSource.UseFixedRates ) {
                                 density = NumberParser2.ParseFloat( ObjectToString.ovo( HashtableReader.ppc( this.historyRecord, StringTable.GetString( 180549 ) ) ) ) * ConstantProvider.ohe( 108 );
                             }
                         }
                     }
 
-                    // Parts with no measurement list in DataSource.doy, and items not of the
+                    // Parts with no measurement list in DataSource.ItemLines, and items not of the
                     // primary kind, stop here after being counted.
-                    if ( !KeyChecker.ppa( this.DataSource.doy, partCode ) ) {
+                    if ( !KeyChecker.ppa( this.DataSource.ItemLines, partCode ) ) {
                         continue;
                     }
                     if ( !StringEquality.pmg( itemKind, StringTable.GetString( 177773 ) ) ) {
                         continue;
                     }
-                    measureList = ( ArrayList )HashtableReader.ppc( this.DataSource.doy, partCode );
+                    measureList = ( ArrayList )HashtableReader.ppc( this.DataSource.ItemLines, partCode );
                     for ( int line = 0; line < ListCounter.qdr( measureList ); line++ ) {
                         measureRow = ( ArrayList )ListAccess.qdb( measureList, line );
                         // Rows too short to hold the grade column are skipped, because the reads
@@ -692,26 +692,26 @@ internal sealed partial class ReportPrinter {
 
                         // A line is dropped when its measured value is below the limit for its
                         // normalised key. The limit table is chosen from the item's setting and
-                        // DataSource.dng; otherwise the default limit table is used.
-                        if ( StringEquality.pmg( ConfigReader.qhb( this.DataSource.dsj, itemId ), StringTable.GetString( 187854 ) )
-                            && StringEquality.pmg( this.DataSource.dng, StringTable.GetString( 187847 ) ) ) {
-                            if ( KeyChecker.ppa( this.DataSource.dqj, CultureTags.NormalizeCulture( measureKey ) ) ) {
-                                string limit = ObjectToString.ovo( HashtableReader.ppc( ( Hashtable )HashtableReader.ppc( this.DataSource.dqj, CultureTags.NormalizeCulture( measureKey ) ), StringTable.GetString( 187840 ) ) );
+                        // DataSource.ReportMode; otherwise the default limit table is used.
+                        if ( StringEquality.pmg( ConfigReader.qhb( this.DataSource.Settings, itemId ), StringTable.GetString( 187854 ) )
+                            && StringEquality.pmg( this.DataSource.ReportMode, StringTable.GetString( 187847 ) ) ) {
+                            if ( KeyChecker.ppa( this.DataSource.AlternateThresholds, CultureTags.NormalizeCulture( measureKey ) ) ) {
+                                string limit = ObjectToString.ovo( HashtableReader.ppc( ( Hashtable )HashtableReader.ppc( this.DataSource.AlternateThresholds, CultureTags.NormalizeCulture( measureKey ) ), StringTable.GetString( 187840 ) ) );
                                 if ( NumberParser2.ParseFloat( measureValue ) < NumberParser2.ParseFloat( limit ) ) {
                                     continue;
                                 }
                             }
-                        } else if ( KeyChecker.ppa( this.DataSource.dqi, CultureTags.NormalizeCulture( measureKey ) ) ) {
-                            string limit = ObjectToString.ovo( HashtableReader.ppc( ( Hashtable )HashtableReader.ppc( this.DataSource.dqi, CultureTags.NormalizeCulture( measureKey ) ), StringTable.GetString( 187840 ) ) );
+                        } else if ( KeyChecker.ppa( this.DataSource.Thresholds, CultureTags.NormalizeCulture( measureKey ) ) ) {
+                            string limit = ObjectToString.ovo( HashtableReader.ppc( ( Hashtable )HashtableReader.ppc( this.DataSource.Thresholds, CultureTags.NormalizeCulture( measureKey ) ), StringTable.GetString( 187840 ) ) );
                             if ( NumberParser2.ParseFloat( measureValue ) < NumberParser2.ParseFloat( limit ) ) {
                                 continue;
                             }
                         }
 
                         string lineKey = StringJoiner.ConcatThree( partCode, StringTable.GetString( 177680 ), lineId );
-                        // Lines listed in DataSource.dqm are regraded into one of two codes, which
+                        // Lines listed in DataSource.MappedKeys are regraded into one of two codes, which
                         // decides which columns they count under below.
-                        if ( KeyChecker.ppa( this.DataSource.dqm, lineKey ) ) {
+                        if ( KeyChecker.ppa( this.DataSource.MappedKeys, lineKey ) ) {
                             if ( StringEquality.pmg( gradeCode, StringTable.GetString( 187825 ) )
                                 || StringEquality.pmg( gradeCode, StringTable.GetString( 187814 ) )
                                 || StringEquality.pmg( gradeCode, StringTable.GetString( 187768 ) )
@@ -726,11 +726,11 @@ internal sealed partial class ReportPrinter {
                         // one history type twice. It is not used later in this method.
                         if ( KeyChecker.ppa( this.DataSource.dpr, groupName ) ) {
                             bool counted = true;
-                            if ( !StringComparer2.pho( gradeCode, StringTable.GetString( 187758 ) ) && !ListContains.qdl( this.DataSource.drl, lineKey ) ) {
+                            if ( !StringComparer2.pho( gradeCode, StringTable.GetString( 187758 ) ) && !ListContains.qdl( this.DataSource.PrimaryKeys, lineKey ) ) {
                                 counted = false;
                             }
                             if ( counted && !StringComparer2.pho( gradeCode, StringTable.GetString( 187756 ) ) ) {
-                                if ( !StringEquality.pmg( gradeCode, StringTable.GetString( 187756 ) ) || !ListContains.qdl( this.DataSource.drm, lineKey ) ) {
+                                if ( !StringEquality.pmg( gradeCode, StringTable.GetString( 187756 ) ) || !ListContains.qdl( this.DataSource.SecondaryKeys, lineKey ) ) {
                                     counted = false;
                                 }
                             }
@@ -773,7 +773,7 @@ internal sealed partial class ReportPrinter {
                             if ( StringComparer2.pho( StringTrimmer.pmy( ObjectToString.ovo( HashtableReader.ppc( orderRow, StringTable.GetString( 132133 ) ) ) ), "" ) ) {
                                 flagsText = StringAppender.ovq( flagsText, StringTable.GetString( 132108 ) );
                             }
-                            categoryLabel = CultureTags.GetCategoryLabel( measureKey, gradeCode, itemCategory, this.DataSource.dmn );
+                            categoryLabel = CultureTags.GetCategoryLabel( measureKey, gradeCode, itemCategory, this.DataSource.Culture );
                             statusText = statusResolver.ResolveStatus( orderRow, itemCategory, this.DataSource, categoryLabel );
                         }
 
@@ -788,7 +788,7 @@ internal sealed partial class ReportPrinter {
                         // them from baseValue and the measured number. A positive density
                         // overrides the unit value in both modes, and in the second mode it also
                         // overrides amount.
-                        if ( this.DataSource.dno == 1 || this.DataSource.dno == 2 ) {
+                        if ( this.DataSource.LayoutType == 1 || this.DataSource.LayoutType == 2 ) {
                             bool firstPass = false;
                             if ( this.passCount == 0 ) {
                                 firstPass = true;
@@ -821,13 +821,13 @@ internal sealed partial class ReportPrinter {
                             || StringEquality.pmg( gradeCode, StringTable.GetString( 236846 ) )
                             || StringEquality.pmg( gradeCode, StringTable.GetString( 236844 ) )
                             || StringEquality.pmg( gradeCode, StringTable.GetString( 236835 ) )
-                            || ListContains.qdl( this.DataSource.drm, lineKey );
+                            || ListContains.qdl( this.DataSource.SecondaryKeys, lineKey );
                         bool isSecondary = StringEquality.pmg( gradeCode, StringTable.GetString( 187825 ) )
                             || StringEquality.pmg( gradeCode, StringTable.GetString( 187814 ) )
                             || StringEquality.pmg( gradeCode, StringTable.GetString( 187768 ) )
-                            || ListContains.qdl( this.DataSource.drl, lineKey );
-                        bool isExtraA = StringEquality.pmg( gradeCode, StringTable.GetString( 187758 ) ) && !ListContains.qdl( this.DataSource.drl, lineKey );
-                        bool isExtraB = StringEquality.pmg( gradeCode, StringTable.GetString( 187756 ) ) && !ListContains.qdl( this.DataSource.drm, lineKey );
+                            || ListContains.qdl( this.DataSource.PrimaryKeys, lineKey );
+                        bool isExtraA = StringEquality.pmg( gradeCode, StringTable.GetString( 187758 ) ) && !ListContains.qdl( this.DataSource.PrimaryKeys, lineKey );
+                        bool isExtraB = StringEquality.pmg( gradeCode, StringTable.GetString( 187756 ) ) && !ListContains.qdl( this.DataSource.SecondaryKeys, lineKey );
 
                         // The line's amount goes to the bucket picked from its measured value, and
                         // to fixed-key summary buckets by flag. Summary buckets also drop one key
@@ -946,9 +946,9 @@ internal sealed partial class ReportPrinter {
             largeBuckets = this.ftl();
         }
 
-        // currentPage is prepared by DataSource.dtl before the formatted buckets are added, so the
+        // currentPage is prepared by DataSource.TitlePrinter before the formatted buckets are added, so the
         // bucket entry is not overwritten by that step.
-        this.DataSource.dtl.gqa( ref this.currentPage );
+        this.DataSource.TitlePrinter.gqa( ref this.currentPage );
         Hashtable formatted = HashtableFactory.qer();
         ListReset.svr( resultBuckets );
         SortedDictionary<int, Hashtable>.KeyCollection.Enumerator totalKeys = SortedEnumeratorFactory.svh( KeyCollectionFactory.svf( totalsByBucket ) );

@@ -276,7 +276,7 @@ internal sealed class ReportPrinter10
 
         // checked makes an overflowing page count throw instead of wrapping.
         PageNumber = checked(PageNumber + 1);
-        Layout.PageCount = checked(Layout.PageCount + 1);
+        Layout.PageCounter = checked(Layout.PageCounter + 1);
 
         // The break at the end means this loop body runs at most once per page. When every column
         // has already been printed, nothing is drawn.
@@ -321,7 +321,7 @@ internal sealed class ReportPrinter10
         lineHeight = size.Height;
         float rowHeight = size.Height;
         // DrawTitle returns the Y position below the title, and drawing continues from there.
-        CursorY = Layout.Header.DrawTitle(StringTable.GetString(157770), b, BodyFont, HeadingFont, sb_clrFill, sb_clrFill_2, LinePen, CursorY, PageNumber, true);
+        CursorY = Layout.TitlePrinter.DrawTitle(StringTable.GetString(157770), b, BodyFont, HeadingFont, sb_clrFill, sb_clrFill_2, LinePen, CursorY, PageNumber, true);
         // An extra text line of height separates the title from the table.
         CursorY += rowHeight;
         sectionTop = CursorY;

@@ -95,7 +95,7 @@ internal sealed partial class ReportPrinter11
     /// <summary>
     /// Prints one page per call and carries its progress across calls in fields (RowCursor,
     /// ItemIndex, the visited, completed and printed lists, subGroupIndex), so the order of those
-    /// updates decides what the next page shows. When ReportState.doa is set, no data is rebuilt;
+    /// updates decides what the next page shows. When ReportState.UseStoredPages is set, no data is rebuilt;
     /// cached pages in RowIndex are replayed in ItemIndex order.
     /// </summary>
     internal void RenderPage(ref PrintPageEventArgs e)
@@ -143,9 +143,9 @@ internal sealed partial class ReportPrinter11
             ListSorter2.szl(sectionKeys);
         }
 
-        // isReprint is taken from ReportState.doa once per page. DrawHeader reads this field, so
+        // isReprint is taken from ReportState.UseStoredPages once per page. DrawHeader reads this field, so
         // it has to be set before any drawing starts.
-        isReprint = ReportState.doa;
+        isReprint = ReportState.UseStoredPages;
         if (!isReprint)
         {
             // Each pass of this loop handles one section. It either prints one page and breaks out
@@ -281,7 +281,7 @@ internal sealed partial class ReportPrinter11
                                     && StringComparer2.pho(currentGroup, StringTable.GetString(252990)))
                                 {
                                     ItemIndex = checked(ItemIndex + 1);
-                                    ReportState.dnq = checked(ReportState.dnq + 1);
+                                    ReportState.PageCounter = checked(ReportState.PageCounter + 1);
                                 }
                                 // Only the first page built for a given ItemIndex is cached. The
                                 // copy keeps later changes to pageData out of the cache.
@@ -378,7 +378,7 @@ internal sealed partial class ReportPrinter11
 
         // Reprint path: ItemIndex starts at 1 for the first page and indexes the RowIndex cache.
         ItemIndex = checked(ItemIndex + 1);
-        ReportState.dnq = checked(ReportState.dnq + 1);
+        ReportState.PageCounter = checked(ReportState.PageCounter + 1);
         if (ItemIndex == 1)
         {
             ReportFinished = false;
@@ -438,7 +438,7 @@ internal sealed partial class ReportPrinter11
 
         // The group name is stored only once per page on the first print. After that, and on every
         // reprint, currentGroup is taken back from pageData.
-        if (!ReportState.doa && !KeyChecker.ppa(pageData, StringTable.GetString(250957)))
+        if (!ReportState.UseStoredPages && !KeyChecker.ppa(pageData, StringTable.GetString(250957)))
         {
             HashtableWriter.qbp(pageData, StringTable.GetString(250957), currentGroup);
         }
@@ -453,7 +453,7 @@ internal sealed partial class ReportPrinter11
         lineHeight = SizeHelper.qmh(ref size);
         // The title renderer returns the new vertical position, and the rest of the header is
         // drawn below it.
-        YPosition = ReportState.dtl.gqc(StringJoiner.ConcatThree(StringTable.GetString(255709), currentGroup, StringTable.GetString(260311)), e, PrimaryFont, SecondaryFont, headerBrush, shadeBrush, BorderPen, YPosition, ItemIndex, false);
+        YPosition = ReportState.TitlePrinter.gqc(StringJoiner.ConcatThree(StringTable.GetString(255709), currentGroup, StringTable.GetString(260311)), e, PrimaryFont, SecondaryFont, headerBrush, shadeBrush, BorderPen, YPosition, ItemIndex, false);
         AlignmentSetter.svb(format, StringAlignment.Near);
         x = left;
 
@@ -545,10 +545,10 @@ internal sealed partial class ReportPrinter11
         {
             // The whole-section total appears only on the first pass (subGroupIndex 0). It is the
             // sum of every parsed value across all subgroups of the section.
-            if (KeyChecker.ppa(ReportState.dqc, currentSection) && subGroupIndex == 0)
+            if (KeyChecker.ppa(ReportState.GroupTotals, currentSection) && subGroupIndex == 0)
             {
                 float total = ConstantProvider.ohe(0);
-                SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportState.dqc, currentSection);
+                SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportState.GroupTotals, currentSection);
                 SortedDictionary<string, Hashtable>.KeyCollection.Enumerator keys = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(groups));
                 try
                 {
@@ -689,7 +689,7 @@ internal sealed partial class ReportPrinter11
         columnWidth = labelWidth / ConstantProvider.ohe(156);
         x = x + labelWidth + columnWidth / ConstantProvider.ohe(157);
 
-        if (!ReportState.doa)
+        if (!ReportState.UseStoredPages)
         {
             HashtableWriter.qbp(pageData, StringTable.GetString(223311), SelfInstanceHolder043.qpz(columnKeys));
         }
@@ -894,15 +894,15 @@ internal sealed partial class ReportPrinter11
         }
         // A section with no item list returns early and leaves pageData empty. The caller then
         // treats the page as having no bucket rows.
-        if (!KeyChecker.ppa(ReportState.dqe, section))
+        if (!KeyChecker.ppa(ReportState.GroupMembers, section))
         {
             return;
         }
         ListClearer.qet(subGroupKeys);
         ListClearer.qet(subGroupNames);
-        if (KeyChecker.ppa(ReportState.dqc, section))
+        if (KeyChecker.ppa(ReportState.GroupTotals, section))
         {
-            SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportState.dqc, section);
+            SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportState.GroupTotals, section);
             SortedDictionary<string, Hashtable>.KeyCollection.Enumerator groupKeys = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(groups));
             try
             {
@@ -919,7 +919,7 @@ internal sealed partial class ReportPrinter11
             }
         }
 
-        itemCodes = (ArrayList)HashtableReader.ppc(ReportState.dqe, section);
+        itemCodes = (ArrayList)HashtableReader.ppc(ReportState.GroupMembers, section);
         for (int i = 0; i < ListCounter.qdr(itemCodes); i++)
         {
             itemKey = ObjectToString.ovo(ListAccess.qdb(itemCodes, i));
@@ -928,9 +928,9 @@ internal sealed partial class ReportPrinter11
             if (subGroupIndex == 0)
             {
                 itemTotal = ConstantProvider.ohe(0);
-                if (KeyChecker.ppa(ReportState.dqc, section))
+                if (KeyChecker.ppa(ReportState.GroupTotals, section))
                 {
-                    SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportState.dqc, section);
+                    SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportState.GroupTotals, section);
                     for (int j = 0; j < ListCounter.qdr(subGroupNames); j++)
                     {
                         values = DictionaryGetter2.qgt(groups, ObjectToString.ovo(ListAccess.qdb(subGroupNames, j)));
@@ -943,7 +943,7 @@ internal sealed partial class ReportPrinter11
             }
             else
             {
-                values = DictionaryGetter2.qgt((SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportState.dqc, section), ObjectToString.ovo(ListAccess.qdb(subGroupNames, checked(subGroupIndex - 1))));
+                values = DictionaryGetter2.qgt((SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportState.GroupTotals, section), ObjectToString.ovo(ListAccess.qdb(subGroupNames, checked(subGroupIndex - 1))));
                 subGroupName = ObjectToString.ovo(ListAccess.qdb(subGroupNames, checked(subGroupIndex - 1)));
                 if (!KeyChecker.ppa(values, itemKey))
                 {
@@ -1001,19 +1001,19 @@ internal sealed partial class ReportPrinter11
                         {
                             weight = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(301000))));
                         }
-                        if (KeyChecker.ppa(detailRecord, StringTable.GetString(300989)) && ReportState.doj)
+                        if (KeyChecker.ppa(detailRecord, StringTable.GetString(300989)) && ReportState.UseFixedRates)
                         {
                             density = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(300989)))) * ConstantProvider.ohe(108);
                         }
                     }
                     // Only primary-kind records that have measurements are taken further. The
                     // others are counted and then skipped.
-                    if (!KeyChecker.ppa(ReportState.doy, orderId) || !StringEquality.pmg(kind, StringTable.GetString(299129)))
+                    if (!KeyChecker.ppa(ReportState.ItemLines, orderId) || !StringEquality.pmg(kind, StringTable.GetString(299129)))
                     {
                         continue;
                     }
 
-                    measurements = (ArrayList)HashtableReader.ppc(ReportState.doy, orderId);
+                    measurements = (ArrayList)HashtableReader.ppc(ReportState.ItemLines, orderId);
                     for (int m = 0; m < ListCounter.qdr(measurements); m++)
                     {
                         record = (ArrayList)ListAccess.qdb(measurements, m);
@@ -1053,20 +1053,20 @@ internal sealed partial class ReportPrinter11
                         // The minimum-size threshold comes from one of two tables, depending on
                         // the section setting and a report mode. A line below the threshold is
                         // left out.
-                        if (StringEquality.pmg(ConfigReader.qhb(ReportState.dsj, section), StringTable.GetString(305431)) && StringEquality.pmg(ReportState.dng, StringTable.GetString(310155)))
+                        if (StringEquality.pmg(ConfigReader.qhb(ReportState.Settings, section), StringTable.GetString(305431)) && StringEquality.pmg(ReportState.ReportMode, StringTable.GetString(310155)))
                         {
-                            if (KeyChecker.ppa(ReportState.dqj, CultureTags.NormalizeCulture(itemCode)))
+                            if (KeyChecker.ppa(ReportState.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)))
                             {
-                                string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportState.dqj, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(310152)));
+                                string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportState.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(310152)));
                                 if (NumberParser2.ParseFloat(size) < NumberParser2.ParseFloat(threshold))
                                 {
                                     continue;
                                 }
                             }
                         }
-                        else if (KeyChecker.ppa(ReportState.dqi, CultureTags.NormalizeCulture(itemCode)))
+                        else if (KeyChecker.ppa(ReportState.Thresholds, CultureTags.NormalizeCulture(itemCode)))
                         {
-                            string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportState.dqi, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(310152)));
+                            string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportState.Thresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(310152)));
                             if (NumberParser2.ParseFloat(size) < NumberParser2.ParseFloat(threshold))
                             {
                                 continue;
@@ -1074,9 +1074,9 @@ internal sealed partial class ReportPrinter11
                         }
 
                         string lineKey = StringJoiner.ConcatThree(orderId, StringTable.GetString(299014), lineId);
-                        // Lines listed in dqm have their category folded into one of two fixed
+                        // Lines listed in MappedKeys have their category folded into one of two fixed
                         // values before it is used.
-                        if (KeyChecker.ppa(ReportState.dqm, lineKey))
+                        if (KeyChecker.ppa(ReportState.MappedKeys, lineKey))
                         {
                             if (StringEquality.pmg(category, StringTable.GetString(310108))
                                 || StringEquality.pmg(category, StringTable.GetString(310066))
@@ -1164,7 +1164,7 @@ internal sealed partial class ReportPrinter11
                             {
                                 flags = StringAppender.ovq(flags, StringTable.GetString(322844));
                             }
-                            label = CultureTags.GetCategoryLabel(itemCode, category, grade, ReportState.dmn);
+                            label = CultureTags.GetCategoryLabel(itemCode, category, grade, ReportState.Culture);
                             status = statusResolver.ResolveStatus(order, grade, ReportState, label);
                         }
                         // Columns are added the first time they appear. The fixed pair and the
@@ -1197,7 +1197,7 @@ internal sealed partial class ReportPrinter11
                         double amount;
                         // For modes 1 and 2 the amount comes from the scenario breakdown instead
                         // of the raw last field of the row.
-                        if (ReportState.dno == 1 || ReportState.dno == 2)
+                        if (ReportState.LayoutType == 1 || ReportState.LayoutType == 2)
                         {
                             bool primaryOnly = false;
                             if (subGroupIndex == 0)
@@ -1232,12 +1232,12 @@ internal sealed partial class ReportPrinter11
                         // Every line is assigned to exactly one side, primary or secondary.
                         // Primary amounts go to the counted and listed buckets; secondary amounts
                         // go only to the two category buckets.
-                        if (!StringComparer2.pho(category, StringTable.GetString(314576)) && !ListContains.qdl(ReportState.drl, lineKey))
+                        if (!StringComparer2.pho(category, StringTable.GetString(314576)) && !ListContains.qdl(ReportState.PrimaryKeys, lineKey))
                         {
                             secondary = true;
                         }
                         else if (!StringComparer2.pho(category, StringTable.GetString(314559))
-                            && (!StringEquality.pmg(category, StringTable.GetString(314559)) || !ListContains.qdl(ReportState.drm, lineKey)))
+                            && (!StringEquality.pmg(category, StringTable.GetString(314559)) || !ListContains.qdl(ReportState.SecondaryKeys, lineKey)))
                         {
                             secondary = true;
                         }
@@ -1254,11 +1254,11 @@ internal sealed partial class ReportPrinter11
                             || StringEquality.pmg(category, StringTable.GetString(325951))
                             || StringEquality.pmg(category, StringTable.GetString(325861))
                             || StringEquality.pmg(category, StringTable.GetString(325840))
-                            || ListContains.qdl(ReportState.drm, lineKey);
+                            || ListContains.qdl(ReportState.SecondaryKeys, lineKey);
                         bool listed = StringEquality.pmg(category, StringTable.GetString(310108))
                             || StringEquality.pmg(category, StringTable.GetString(310066))
                             || StringEquality.pmg(category, StringTable.GetString(314589))
-                            || ListContains.qdl(ReportState.drl, lineKey);
+                            || ListContains.qdl(ReportState.PrimaryKeys, lineKey);
 
                         values = SelfInstanceHolder113.qvj(buckets, CultureTags.GetBucketIndex(size));
                         if (counted)
@@ -1276,12 +1276,12 @@ internal sealed partial class ReportPrinter11
                             AddToBucket(ref values, column, primaryAmount);
                         }
                         values = SelfInstanceHolder113.qvj(buckets, ConstantProvider.ohc(333));
-                        if (StringEquality.pmg(category, StringTable.GetString(314576)) && !ListContains.qdl(ReportState.drl, lineKey))
+                        if (StringEquality.pmg(category, StringTable.GetString(314576)) && !ListContains.qdl(ReportState.PrimaryKeys, lineKey))
                         {
                             AddToBucket(ref values, column, secondaryAmount);
                         }
                         values = SelfInstanceHolder113.qvj(buckets, ConstantProvider.ohc(334));
-                        if (StringEquality.pmg(category, StringTable.GetString(314559)) && !ListContains.qdl(ReportState.drm, lineKey))
+                        if (StringEquality.pmg(category, StringTable.GetString(314559)) && !ListContains.qdl(ReportState.SecondaryKeys, lineKey))
                         {
                             AddToBucket(ref values, column, secondaryAmount);
                         }
@@ -1524,12 +1524,12 @@ internal sealed partial class ReportPrinter11
                 // orderId is still empty during this first loop, so the key being tested starts
                 // with an empty order part.
                 if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(279587))), StringTable.GetString(279582))
-                    && !ListContains.qdl(ReportState.drl, StringJoiner.ConcatThree(orderId, StringTable.GetString(289249), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(289222))))))
+                    && !ListContains.qdl(ReportState.PrimaryKeys, StringJoiner.ConcatThree(orderId, StringTable.GetString(289249), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(289222))))))
                 {
                     continue;
                 }
                 if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(279587))), StringTable.GetString(289157))
-                    && !ListContains.qdl(ReportState.drm, StringJoiner.ConcatThree(orderId, StringTable.GetString(289249), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(289222))))))
+                    && !ListContains.qdl(ReportState.SecondaryKeys, StringJoiner.ConcatThree(orderId, StringTable.GetString(289249), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(289222))))))
                 {
                     continue;
                 }
@@ -1561,12 +1561,12 @@ internal sealed partial class ReportPrinter11
                     row = (Hashtable)ListAccess.qdb(lines, j);
                     itemCode = ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(289145)));
                     if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(279587))), StringTable.GetString(279582))
-                        && !ListContains.qdl(ReportState.drl, StringJoiner.ConcatThree(orderId, StringTable.GetString(289249), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(289222))))))
+                        && !ListContains.qdl(ReportState.PrimaryKeys, StringJoiner.ConcatThree(orderId, StringTable.GetString(289249), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(289222))))))
                     {
                         continue;
                     }
                     if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(279587))), StringTable.GetString(289157))
-                        && !ListContains.qdl(ReportState.drm, StringJoiner.ConcatThree(orderId, StringTable.GetString(289249), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(289222))))))
+                        && !ListContains.qdl(ReportState.SecondaryKeys, StringJoiner.ConcatThree(orderId, StringTable.GetString(289249), ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(289222))))))
                     {
                         continue;
                     }

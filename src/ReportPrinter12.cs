@@ -175,9 +175,9 @@ internal sealed partial class ReportPrinter12
             Lookup.ReadIntSetting(ref _settingValue, StringTable.GetString(230191), "");
         }
 
-        // When Model.doa is set, pages are drawn from PageMap instead of being recalculated.
+        // When Model.UseStoredPages is set, pages are drawn from PageMap instead of being recalculated.
         // DrawHeader and DrawTable read their values from _pageData in that mode.
-        _useStoredData = Model.doa;
+        _useStoredData = Model.UseStoredPages;
 
         if (_groups.Count == 0)
         {
@@ -270,14 +270,14 @@ internal sealed partial class ReportPrinter12
                         DrawTable(b);
 
                         // Only groups that differ from all three named groups advance RowIndex and
-                        // Model.dnq and are saved for reprinting.
+                        // Model.PageCounter and are saved for reprinting.
                         bool countedGroup = StringComparer2.pho(_currentGroup, StringTable.GetString(230024))
                             && StringComparer2.pho(_currentGroup, StringTable.GetString(230015))
                             && StringComparer2.pho(_currentGroup, StringTable.GetString(230003));
                         if (countedGroup)
                         {
                             RowIndex++;
-                            Model.dnq++;
+                            Model.PageCounter++;
                         }
 
                         // Each counted page's data is saved once under its row index. Reprinting
@@ -353,7 +353,7 @@ internal sealed partial class ReportPrinter12
 
         // 保存済みページの再印刷
         RowIndex++;
-        Model.dnq++;
+        Model.PageCounter++;
         if (RowIndex == 1)
         {
             IsLastPage = false;
@@ -405,7 +405,7 @@ internal sealed partial class ReportPrinter12
 
         // On the first print the group name is written into the page data. On a reprint it is read
         // back from there, so the header matches the stored page.
-        if (!Model.doa && !_pageData.ContainsKey(StringTable.GetString(230440)))
+        if (!Model.UseStoredPages && !_pageData.ContainsKey(StringTable.GetString(230440)))
         {
             _pageData.Add(StringTable.GetString(230440), _currentGroup);
         }
@@ -418,7 +418,7 @@ internal sealed partial class ReportPrinter12
         SizeF size = writer.ebf(_text, NormalFont);
         _headerHeight = size.Height;
         float lineHeight = size.Height;
-        CursorY = Model.dtl.gqc(StringTable.GetString(230407) + _currentGroup + StringTable.GetString(236512), b, NormalFont, BoldFont, _headerBrush, _shadeBrush, BorderPen, CursorY, RowIndex, false);
+        CursorY = Model.TitlePrinter.gqc(StringTable.GetString(230407) + _currentGroup + StringTable.GetString(236512), b, NormalFont, BoldFont, _headerBrush, _shadeBrush, BorderPen, CursorY, RowIndex, false);
         format.Alignment = StringAlignment.Near;
         float x = left;
 
@@ -426,7 +426,7 @@ internal sealed partial class ReportPrinter12
         {
             float total = 0f;
             // On pass 0 the header shows the overall total from Model.dnv and no item. Later
-            // passes sum the current item's value over all categories in Model.dqb.
+            // passes sum the current item's value over all categories in Model.GroupPresets.
             if (_passIndex == 0)
             {
                 total = Model.dnv;
@@ -436,9 +436,9 @@ internal sealed partial class ReportPrinter12
             }
             else
             {
-                foreach (string key in Model.dqb.Keys)
+                foreach (string key in Model.GroupPresets.Keys)
                 {
-                    Hashtable values = (Hashtable)Model.dqb[key];
+                    Hashtable values = (Hashtable)Model.GroupPresets[key];
                     if (values.ContainsKey(_currentItem))
                     {
                         total += NumberParser2.ParseFloat(ObjectToString.ovo(values[_currentItem]));
@@ -479,7 +479,7 @@ internal sealed partial class ReportPrinter12
         x += size.Width;
 
         // The entry code is stored or read back on the same rule as the group name above.
-        if (!Model.doa && !_pageData.ContainsKey(StringTable.GetString(236034)))
+        if (!Model.UseStoredPages && !_pageData.ContainsKey(StringTable.GetString(236034)))
         {
             _pageData.Add(StringTable.GetString(236034), _currentEntry);
         }
@@ -541,7 +541,7 @@ internal sealed partial class ReportPrinter12
 
         // The column list is saved on the first print and restored in stored mode. Stored pages
         // keep the columns they were printed with.
-        if (!Model.doa)
+        if (!Model.UseStoredPages)
         {
             _pageData.Add(StringTable.GetString(252094), _columns.Clone());
         }
@@ -710,9 +710,9 @@ internal sealed partial class ReportPrinter12
         }
         else
         {
-            foreach (string key in Model.dqb.Keys)
+            foreach (string key in Model.GroupPresets.Keys)
             {
-                table = (Hashtable)Model.dqb[key];
+                table = (Hashtable)Model.GroupPresets[key];
                 if (table.ContainsKey(item))
                 {
                     grandTotal += NumberParser2.ParseFloat(ObjectToString.ovo(table[item]));
@@ -725,9 +725,9 @@ internal sealed partial class ReportPrinter12
             string category = _categories[c];
             float categoryTotal = 0f;
 
-            if (Model.dqb.ContainsKey(category))
+            if (Model.GroupPresets.ContainsKey(category))
             {
-                table = (Hashtable)Model.dqb[category];
+                table = (Hashtable)Model.GroupPresets[category];
                 // On pass 0 the category total covers every item. On later passes it covers only
                 // the item being printed.
                 if (_passIndex == 0)
@@ -777,7 +777,7 @@ internal sealed partial class ReportPrinter12
                     unitCode = ObjectToString.ovo(_record[StringTable.GetString(253211)]);
 
                     filter = StringTable.GetString(253139) + code + StringTable.GetString(253252);
-                    // The first history row gives baseValue and, when Model.doj is set, the rate.
+                    // The first history row gives baseValue and, when Model.UseFixedRates is set, the rate.
                     // Without a history row, the values from the previous record are kept.
                     if (Lookup.LoadHistory(ref history, filter) && history.Count > 0)
                     {
@@ -786,16 +786,16 @@ internal sealed partial class ReportPrinter12
                         {
                             baseValue = NumberParser2.ParseDouble(ObjectToString.ovo(_detailRecord[StringTable.GetString(253090)]));
                         }
-                        if (_detailRecord.ContainsKey(StringTable.GetString(253069)) && Model.doj)
+                        if (_detailRecord.ContainsKey(StringTable.GetString(253069)) && Model.UseFixedRates)
                         {
                             rate = NumberParser2.ParseFloat(ObjectToString.ovo(_detailRecord[StringTable.GetString(253069)])) * ConstantProvider.ohe(108);
                         }
                     }
 
                     // Records of kind 253046 take their lines from LoadOrders when Model.dos is
-                    // set. Otherwise only primary records with entries in Model.doy are processed.
+                    // set. Otherwise only primary records with entries in Model.ItemLines are processed.
                     bool generated = StringEquality.pmg(kind, StringTable.GetString(253046)) && Model.dos;
-                    if ((!Model.doy.ContainsKey(code) || !StringEquality.pmg(kind, StringTable.GetString(253224))) && !generated)
+                    if ((!Model.ItemLines.ContainsKey(code) || !StringEquality.pmg(kind, StringTable.GetString(253224))) && !generated)
                     {
                         continue;
                     }
@@ -808,8 +808,8 @@ internal sealed partial class ReportPrinter12
                     else
                     {
                         // The list is cloned so the loop does not work on the list held in
-                        // Model.doy.
-                        lines = (ArrayList)((ArrayList)Model.doy[code]).Clone();
+                        // Model.ItemLines.
+                        lines = (ArrayList)((ArrayList)Model.ItemLines[code]).Clone();
                     }
 
                     for (int j = 0; j < lines.Count; j++)
@@ -878,14 +878,14 @@ internal sealed partial class ReportPrinter12
                         }
 
                         // Lines below the size limit for their entry are left out. Limits come
-                        // from Model.dqj when the unit setting and Model.dng match, and from
-                        // Model.dqi otherwise. Entries with no limit are always kept.
-                        if (StringEquality.pmg(ConfigReader.qhb(Model.dsj, unitCode), StringTable.GetString(257898))
-                            && StringEquality.pmg(Model.dng, StringTable.GetString(257896)))
+                        // from Model.AlternateThresholds when the unit setting and Model.ReportMode match, and from
+                        // Model.Thresholds otherwise. Entries with no limit are always kept.
+                        if (StringEquality.pmg(ConfigReader.qhb(Model.Settings, unitCode), StringTable.GetString(257898))
+                            && StringEquality.pmg(Model.ReportMode, StringTable.GetString(257896)))
                         {
-                            if (Model.dqj.ContainsKey(CultureTags.NormalizeCulture(entryCode)))
+                            if (Model.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(entryCode)))
                             {
-                                Hashtable limits = (Hashtable)Model.dqj[CultureTags.NormalizeCulture(entryCode)];
+                                Hashtable limits = (Hashtable)Model.AlternateThresholds[CultureTags.NormalizeCulture(entryCode)];
                                 string limit = ObjectToString.ovo(limits[StringTable.GetString(257893)]);
                                 if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(limit))
                                 {
@@ -893,9 +893,9 @@ internal sealed partial class ReportPrinter12
                                 }
                             }
                         }
-                        else if (Model.dqi.ContainsKey(CultureTags.NormalizeCulture(entryCode)))
+                        else if (Model.Thresholds.ContainsKey(CultureTags.NormalizeCulture(entryCode)))
                         {
-                            Hashtable limits = (Hashtable)Model.dqi[CultureTags.NormalizeCulture(entryCode)];
+                            Hashtable limits = (Hashtable)Model.Thresholds[CultureTags.NormalizeCulture(entryCode)];
                             string limit = ObjectToString.ovo(limits[StringTable.GetString(257893)]);
                             if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(limit))
                             {
@@ -904,10 +904,10 @@ internal sealed partial class ReportPrinter12
                         }
 
                         string lineKey = code + StringTable.GetString(253163) + lineCode;
-                        // For lines listed in Model.dqm, the state is reduced to one of two
+                        // For lines listed in Model.MappedKeys, the state is reduced to one of two
                         // values. The three confirmed states and 262042 become 262042, and
                         // anything else becomes 198820.
-                        if (Model.dqm.ContainsKey(lineKey))
+                        if (Model.MappedKeys.ContainsKey(lineKey))
                         {
                             if (StringEquality.pmg(state, StringTable.GetString(257878))
                                 || StringEquality.pmg(state, StringTable.GetString(257864))
@@ -1011,7 +1011,7 @@ internal sealed partial class ReportPrinter12
                                 flags = flags + StringTable.GetString(200386);
                             }
 
-                            label = CultureTags.GetCategoryLabel(entryCode, state, statusCode, Model.dmn);
+                            label = CultureTags.GetCategoryLabel(entryCode, state, statusCode, Model.Culture);
                             status = resolver.ResolveStatus(order, statusCode, Model, label);
                         }
 
@@ -1036,7 +1036,7 @@ internal sealed partial class ReportPrinter12
                         // Modes 1 and 2 take their values from BuildPrimaryBreakdown, using the
                         // row's last field as the minimum. A positive rate then replaces the
                         // result.
-                        if (Model.dno == 1 || Model.dno == 2)
+                        if (Model.LayoutType == 1 || Model.LayoutType == 2)
                         {
                             bool firstPass = false;
                             if (_passIndex == 0)
@@ -1067,18 +1067,18 @@ internal sealed partial class ReportPrinter12
                             }
                         }
 
-                        // A line listed in Model.drm counts as active whatever its state. A line
-                        // listed in Model.drl counts as confirmed in the same way. These sets are
+                        // A line listed in Model.SecondaryKeys counts as active whatever its state. A line
+                        // listed in Model.PrimaryKeys counts as confirmed in the same way. These sets are
                         // also used when the groups are built.
                         bool active = StringEquality.pmg(state, StringTable.GetString(253004))
                             || StringEquality.pmg(state, StringTable.GetString(200086))
                             || StringEquality.pmg(state, StringTable.GetString(200081))
                             || StringEquality.pmg(state, StringTable.GetString(200077))
-                            || Model.drm.Contains(lineKey);
+                            || Model.SecondaryKeys.Contains(lineKey);
                         bool confirmed = StringEquality.pmg(state, StringTable.GetString(257878))
                             || StringEquality.pmg(state, StringTable.GetString(257864))
                             || StringEquality.pmg(state, StringTable.GetString(257818))
-                            || Model.drl.Contains(lineKey);
+                            || Model.PrimaryKeys.Contains(lineKey);
 
                         // Each counted line is added to its own size bucket and also to the
                         // summary buckets that follow. One line can therefore appear in several
@@ -1101,10 +1101,10 @@ internal sealed partial class ReportPrinter12
                             AddValue(ref table, columnKey, result);
                         }
 
-                        // This row takes lines in state 262042 that are not listed in Model.drl.
+                        // This row takes lines in state 262042 that are not listed in Model.PrimaryKeys.
                         // Lines listed there are counted in the confirmed row above instead.
                         table = buckets[ConstantProvider.ohc(333)];
-                        if (StringEquality.pmg(state, StringTable.GetString(262042)) && !Model.drl.Contains(lineKey))
+                        if (StringEquality.pmg(state, StringTable.GetString(262042)) && !Model.PrimaryKeys.Contains(lineKey))
                         {
                             AddValue(ref table, columnKey, result);
                         }
@@ -1377,15 +1377,15 @@ internal sealed partial class ReportPrinter12
                     name = ObjectToString.ovo(order[StringTable.GetString(222879)]);
                     string orderKey = code + StringTable.GetString(222917) + ObjectToString.ovo(order[StringTable.GetString(222906)]);
 
-                    // Orders with status 222919 are kept only if listed in Model.drl. Orders with
-                    // status 222888 are kept only if listed in Model.drm.
+                    // Orders with status 222919 are kept only if listed in Model.PrimaryKeys. Orders with
+                    // status 222888 are kept only if listed in Model.SecondaryKeys.
                     if (StringEquality.pmg(ObjectToString.ovo(order[StringTable.GetString(222924)]), StringTable.GetString(222919))
-                        && !Model.drl.Contains(orderKey))
+                        && !Model.PrimaryKeys.Contains(orderKey))
                     {
                         continue;
                     }
                     if (StringEquality.pmg(ObjectToString.ovo(order[StringTable.GetString(222924)]), StringTable.GetString(222888))
-                        && !Model.drm.Contains(orderKey))
+                        && !Model.SecondaryKeys.Contains(orderKey))
                     {
                         continue;
                     }

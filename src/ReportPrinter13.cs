@@ -171,7 +171,7 @@ internal sealed class ReportPrinter13
 	}
 
 	/// <summary>
-	/// Prints one page per call and works in two modes. While ReportState.doa is false it walks the
+	/// Prints one page per call and works in two modes. While ReportState.UseStoredPages is false it walks the
 	/// groups live and stores a copy of RowValues per page in PageMap; otherwise it replays those
 	/// stored copies by page number, so both runs lay out the same pages.
 	/// </summary>
@@ -248,7 +248,7 @@ internal sealed class ReportPrinter13
 			ArrayList columns = new ArrayList();
 			foreach (string key in SelfInstanceHolder404.rrx(columnSet))
 			{
-				CultureTags.efj(ref columns, checked(SelfInstanceHolder405.rrz(ReportState.dnm, key) + ConstantProvider.ohc(12)), key, ReportState);
+				CultureTags.efj(ref columns, checked(SelfInstanceHolder405.rrz(ReportState.ColumnOrder, key) + ConstantProvider.ohc(12)), key, ReportState);
 			}
 			for (int index = ConstantProvider.ohc(1); index < ListCounter.qdr(columns); index = checked(index + ConstantProvider.ohc(3)))
 			{
@@ -261,12 +261,12 @@ internal sealed class ReportPrinter13
 			}
 		}
 
-		// The local page number and ReportState.dnq advance together, and the page number is the
+		// The local page number and ReportState.PageCounter advance together, and the page number is the
 		// key for the PageMap snapshot below.
 		PageNumber = checked(PageNumber + ConstantProvider.ohc(3));
-		ReportState.dnq = checked(ReportState.dnq + ConstantProvider.ohc(3));
+		ReportState.PageCounter = checked(ReportState.PageCounter + ConstantProvider.ohc(3));
 
-		if (!ReportState.doa)
+		if (!ReportState.UseStoredPages)
 		{
 			if (PageRowIndex < ListCounter2.qel(groupKeys))
 			{
@@ -396,14 +396,14 @@ internal sealed class ReportPrinter13
 		float lineHeight = SizeHelper.qmh(ref size);
 		// The banner drawer returns the Y position below what it drew, and the header row starts
 		// there.
-		YPosition = ReportState.dtl.gqc(StringTable.GetString(572221), e, RegularFont, BoldFont, headerBrush, shadeBrush, BorderPen, YPosition, PageNumber, ConstantProvider.ohc(1) != 0);
+		YPosition = ReportState.TitlePrinter.gqc(StringTable.GetString(572221), e, RegularFont, BoldFont, headerBrush, shadeBrush, BorderPen, YPosition, PageNumber, ConstantProvider.ohc(1) != 0);
 		AlignmentSetter.svb(format, StringAlignment.Near);
 		float x = left;
 
 		// On a live pass the group is written into RowValues. On a replay, or when the key already
 		// exists, the group is read back from it, so a replayed page shows the group it was
 		// recorded with.
-		if (!ReportState.doa && !KeyChecker.ppa(RowValues, StringTable.GetString(577507)))
+		if (!ReportState.UseStoredPages && !KeyChecker.ppa(RowValues, StringTable.GetString(577507)))
 		{
 			HashtableWriter.qbp(RowValues, StringTable.GetString(577507), currentGroup);
 		}
@@ -469,14 +469,14 @@ internal sealed class ReportPrinter13
 		// The title cell is computed only on a live pass and only once per group, then stored in
 		// RowValues. Replays and carry-over pages reuse the stored text, so the total is never
 		// summed twice.
-		if (!ReportState.doa && !KeyChecker.ppa(RowValues, StringTable.GetString(577273)))
+		if (!ReportState.UseStoredPages && !KeyChecker.ppa(RowValues, StringTable.GetString(577273)))
 		{
 			// At group level zero, the total is the sum of every parsed amount across all
-			// subgroups of this group in ReportState.dqc.
-			if (KeyChecker.ppa(ReportState.dqc, currentGroup) && GroupLevel == 0)
+			// subgroups of this group in ReportState.GroupTotals.
+			if (KeyChecker.ppa(ReportState.GroupTotals, currentGroup) && GroupLevel == 0)
 			{
 				float total = ConstantProvider.ohe(0);
-				SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportState.dqc, currentGroup);
+				SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportState.GroupTotals, currentGroup);
 				foreach (string key in SelfInstanceHolder028.qov(groups))
 				{
 					Hashtable amounts = DictionaryGetter2.qgt(groups, key);
@@ -519,7 +519,7 @@ internal sealed class ReportPrinter13
 
 	/// <summary>
 	/// Draws the column headings and then the label rows for the current group. The columns drawn
-	/// start at columnStart and stop at the per-page limit in ReportState.dnp. Next come the
+	/// start at columnStart and stop at the per-page limit in ReportState.ColumnsPerPage. Next come the
 	/// CellWidths rows that exist for this group.
 	/// </summary>
 	private void PrintBody(PrintPageEventArgs e)
@@ -602,13 +602,13 @@ internal sealed class ReportPrinter13
 		float cellWidth = SizeReader.sje(ref size);
 		x += labelWidth;
 		string heading = StringTable.GetString(531535);
-		if (StringEquality.pmg(ConfigReader.qhb(ReportState.dsj, currentGroup), StringTable.GetString(531533)))
+		if (StringEquality.pmg(ConfigReader.qhb(ReportState.Settings, currentGroup), StringTable.GetString(531533)))
 		{
 			heading = StringTable.GetString(531531);
 		}
 		// The heading variant depends on the group's config value. The heading drawer returns the
 		// Y position below the heading row.
-		YPosition = ReportState.dtl.gqb(e, RegularFont, BoldFont, headerBrush, BorderPen, RowValues, columnKeys, YPosition, columnStart, cellWidth, labelWidth - cellWidth / ConstantProvider.ohe(157), x, heading);
+		YPosition = ReportState.TitlePrinter.gqb(e, RegularFont, BoldFont, headerBrush, BorderPen, RowValues, columnKeys, YPosition, columnStart, cellWidth, labelWidth - cellWidth / ConstantProvider.ohe(157), x, heading);
 		x += labelWidth;
 		int shown = ConstantProvider.ohc(1);
 		// This pass draws nothing and only advances columnIndex by the number of columns that fit
@@ -619,7 +619,7 @@ internal sealed class ReportPrinter13
 			x += cellWidth;
 			columnIndex = checked(columnIndex + ConstantProvider.ohc(3));
 			shown = checked(shown + ConstantProvider.ohc(3));
-			if (checked(shown + ConstantProvider.ohc(12)) > checked(ReportState.dnp + ConstantProvider.ohc(12)))
+			if (checked(shown + ConstantProvider.ohc(12)) > checked(ReportState.ColumnsPerPage + ConstantProvider.ohc(12)))
 			{
 				break;
 			}
@@ -680,7 +680,7 @@ internal sealed class ReportPrinter13
 					x += cellWidth;
 					columnIndex = checked(columnIndex + ConstantProvider.ohc(3));
 					shown = checked(shown + ConstantProvider.ohc(3));
-					if (checked(shown + ConstantProvider.ohc(12)) > checked(ReportState.dnp + ConstantProvider.ohc(12)))
+					if (checked(shown + ConstantProvider.ohc(12)) > checked(ReportState.ColumnsPerPage + ConstantProvider.ohc(12)))
 					{
 						break;
 					}
@@ -761,7 +761,7 @@ internal sealed class ReportPrinter13
 				}
 			}
 		}
-		ReportState.dtl.gqa(ref RowValues);
+		ReportState.TitlePrinter.gqa(ref RowValues);
 	}
 
 	internal void Print(ref PrintPageEventArgs e) => PrintPage(ref e);

@@ -180,7 +180,7 @@ internal sealed class ReportPrinter14
 				while (EnumeratorMover.opj(keys))
 				{
 					string key = (string)EnumeratorCurrent2.pei(keys);
-					CultureTags.efj(ref orderedBands, checked(SelfInstanceHolder405.rrz(ReportData.dnm, key) + ConstantProvider.ohc(12)), key, ReportData);
+					CultureTags.efj(ref orderedBands, checked(SelfInstanceHolder405.rrz(ReportData.ColumnOrder, key) + ConstantProvider.ohc(12)), key, ReportData);
 				}
 			}
 			finally
@@ -335,7 +335,7 @@ internal sealed class ReportPrinter14
 		// These counters advance on every call, including a repeat of the same group after a page
 		// break.
 		SectionCounter = checked(SectionCounter + ConstantProvider.ohc(3));
-		ReportData.dnq = checked(ReportData.dnq + ConstantProvider.ohc(3));
+		ReportData.PageCounter = checked(ReportData.PageCounter + ConstantProvider.ohc(3));
 		if (PageCursor < ListCounter2.qel(groupKeys))
 		{
 			currentKey = ObjectToString.ovo(ListIndexer.qep(groupKeys, PageCursor));
@@ -344,8 +344,8 @@ internal sealed class ReportPrinter14
 			BuildBands();
 			PrintHeader(args);
 			// On a first pass the group key is recorded and the page values are saved under
-			// PageCursor. When ReportData.doa is set, the earlier values are reused instead.
-			if (!ReportData.doa)
+			// PageCursor. When ReportData.UseStoredPages is set, the earlier values are reused instead.
+			if (!ReportData.UseStoredPages)
 			{
 				HashtableWriter.qbp(pageValues, StringTable.GetString(222981), currentKey);
 				DictionaryPut.suj(PageRows, PageCursor, HashtableCopier.qhj(pageValues));
@@ -393,12 +393,12 @@ internal sealed class ReportPrinter14
 		textSize = writer.ebf(cellText, BodyFont);
 		lineHeight = SizeHelper.qmh(ref textSize);
 		rowHeight = SizeHelper.qmh(ref textSize);
-		CursorY = ReportData.dtl.gqc(StringTable.GetString(298085), args, BodyFont, BoldFont, headerBrush, cellBrush, BorderPen, CursorY, SectionCounter, ConstantProvider.ohc(3) != 0);
+		CursorY = ReportData.TitlePrinter.gqc(StringTable.GetString(298085), args, BodyFont, BoldFont, headerBrush, cellBrush, BorderPen, CursorY, SectionCounter, ConstantProvider.ohc(3) != 0);
 		AlignmentSetter.svb(format, StringAlignment.Near);
 		x = left;
 		// A first pass stores the key. A repeat pass reads the stored key back, so the reprinted
 		// header matches.
-		if (!ReportData.doa && !KeyChecker.ppa(pageValues, StringTable.GetString(298044)))
+		if (!ReportData.UseStoredPages && !KeyChecker.ppa(pageValues, StringTable.GetString(298044)))
 		{
 			HashtableWriter.qbp(pageValues, StringTable.GetString(298044), currentKey);
 		}
@@ -467,14 +467,14 @@ internal sealed class ReportPrinter14
 		writer.ebd(BorderPen, x, CursorY, SizeReader.sje(ref textSize), SizeHelper.qmh(ref textSize));
 		writer.ebe(cellText, BodyFont, BrushProvider.qmb(), x, CursorY, format);
 		x += SizeReader.sje(ref textSize);
-		if (!ReportData.doa && !KeyChecker.ppa(pageValues, StringTable.GetString(301837)))
+		if (!ReportData.UseStoredPages && !KeyChecker.ppa(pageValues, StringTable.GetString(301837)))
 		{
-			// The total is summed only when subtotalIndex has this value and dqc has groups for
+			// The total is summed only when subtotalIndex has this value and GroupTotals has groups for
 			// the key. It is the sum of every amount under every group.
-			if (KeyChecker.ppa(ReportData.dqc, currentKey) && subtotalIndex == ConstantProvider.ohc(3))
+			if (KeyChecker.ppa(ReportData.GroupTotals, currentKey) && subtotalIndex == ConstantProvider.ohc(3))
 			{
 				float total = ConstantProvider.ohe(0);
-				SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportData.dqc, currentKey);
+				SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportData.GroupTotals, currentKey);
 				SortedDictionary<string, Hashtable>.KeyCollection.Enumerator groupNames = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(groups));
 				try
 				{
@@ -1077,7 +1077,7 @@ internal sealed class ReportPrinter14
 						baseText = ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(304089)));
 					}
 					baseValue = NumberParser2.ParseDouble(baseText);
-					if (KeyChecker.ppa(detail, StringTable.GetString(304071)) && ReportData.doj)
+					if (KeyChecker.ppa(detail, StringTable.GetString(304071)) && ReportData.UseFixedRates)
 					{
 						rate = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(304071)))) * ConstantProvider.ohe(108);
 					}
@@ -1170,9 +1170,9 @@ internal sealed class ReportPrinter14
 										continue;
 									}
 									factor = ConstantProvider.ohf(0);
-									if (KeyChecker.ppa(ReportData.dqc, reportKey))
+									if (KeyChecker.ppa(ReportData.GroupTotals, reportKey))
 									{
-										SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportData.dqc, reportKey);
+										SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportData.GroupTotals, reportKey);
 										SortedDictionary<string, Hashtable>.KeyCollection.Enumerator groupNames = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(groups));
 										try
 										{
@@ -1217,10 +1217,10 @@ internal sealed class ReportPrinter14
 										}
 										if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(column, StringTable.GetString(306825))), reportKey))
 										{
-											// dqk must hold a boxed int for groupKey. A missing
+											// SectionCounts must hold a boxed int for groupKey. A missing
 											// key or another type makes the cast throw, and the
 											// catch at the end turns that into the error message.
-											divisor = (int)HashtableReader.ppc(ReportData.dqk, groupKey);
+											divisor = (int)HashtableReader.ppc(ReportData.SectionCounts, groupKey);
 											if (KeyChecker.ppa(column, StringTable.GetString(325425)))
 											{
 												storedCount = NumberParser2.ParseInt(ObjectToString.ovo(HashtableReader.ppc(column, StringTable.GetString(325425))));
@@ -1542,7 +1542,7 @@ internal sealed class ReportPrinter14
 
 	/// <summary>
 	/// Builds one output line per amount column for the given group and line, or only the line for
-	/// onlyIndex. Returns an empty list when ReportData.doy has no rows for groupId.
+	/// onlyIndex. Returns an empty list when ReportData.ItemLines has no rows for groupId.
 	/// </summary>
 	private ArrayList BuildRowLines(string groupId, string lineId, string reportKey, string extra1, string extra2, string category, string variant, string label, double baseValue, int onlyIndex = -1, float rate = 0f)
 	{
@@ -1569,9 +1569,9 @@ internal sealed class ReportPrinter14
 		CultureTags tags = new CultureTags();
 		tags.Context = ReportData;
 		tags.Helper = ReportSource;
-		if (KeyChecker.ppa(ReportData.doy, groupId))
+		if (KeyChecker.ppa(ReportData.ItemLines, groupId))
 		{
-			groupRows = (ArrayList)HashtableReader.ppc(ReportData.doy, groupId);
+			groupRows = (ArrayList)HashtableReader.ppc(ReportData.ItemLines, groupId);
 			for (int i = ConstantProvider.ohc(1); i < ListCounter.qdr(groupRows); i = checked(i + ConstantProvider.ohc(3)))
 			{
 				cells = (ArrayList)ListAccess.qdb(groupRows, i);
@@ -1587,29 +1587,29 @@ internal sealed class ReportPrinter14
 				// Two settings choose which minimum-size table applies. Either way, an item with
 				// an entry is dropped when its size is below the stored minimum, and an item
 				// without an entry is kept.
-				if (StringEquality.pmg(ConfigReader.qhb(ReportData.dsj, reportKey), StringTable.GetString(286766)) && StringEquality.pmg(ReportData.dng, StringTable.GetString(286761)))
+				if (StringEquality.pmg(ConfigReader.qhb(ReportData.Settings, reportKey), StringTable.GetString(286766)) && StringEquality.pmg(ReportData.ReportMode, StringTable.GetString(286761)))
 				{
-					if (KeyChecker.ppa(ReportData.dqj, CultureTags.NormalizeCulture(itemCode)))
+					if (KeyChecker.ppa(ReportData.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)))
 					{
-						string minimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportData.dqj, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(286751)));
+						string minimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportData.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(286751)));
 						if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimum))
 						{
 							continue;
 						}
 					}
 				}
-				else if (KeyChecker.ppa(ReportData.dqi, CultureTags.NormalizeCulture(itemCode)))
+				else if (KeyChecker.ppa(ReportData.Thresholds, CultureTags.NormalizeCulture(itemCode)))
 				{
-					string minimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportData.dqi, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(286751)));
+					string minimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportData.Thresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(286751)));
 					if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimum))
 					{
 						continue;
 					}
 				}
 				string lineKey = StringJoiner.ConcatThree(groupId, StringTable.GetString(286744), lineId);
-				// Lines listed in dqm have their status collapsed to one of two values before the
+				// Lines listed in MappedKeys have their status collapsed to one of two values before the
 				// filter below.
-				if (KeyChecker.ppa(ReportData.dqm, lineKey))
+				if (KeyChecker.ppa(ReportData.MappedKeys, lineKey))
 				{
 					if (StringEquality.pmg(status, StringTable.GetString(286742)) || StringEquality.pmg(status, StringTable.GetString(286740)) || StringEquality.pmg(status, StringTable.GetString(286738)) || StringEquality.pmg(status, StringTable.GetString(287930)))
 					{
@@ -1653,7 +1653,7 @@ internal sealed class ReportPrinter14
 					{
 						flags = StringAppender.ovq(flags, StringTable.GetString(293579));
 					}
-					categoryLabel = CultureTags.GetCategoryLabel(itemCode, status, variant, ReportData.dmn);
+					categoryLabel = CultureTags.GetCategoryLabel(itemCode, status, variant, ReportData.Culture);
 					statusText = statusResolver.ResolveStatus(orderRecord, variant, ReportData, categoryLabel);
 				}
 				double multiplier = ConstantProvider.ohf(1);
@@ -1689,7 +1689,7 @@ internal sealed class ReportPrinter14
 						IntToString.pvz(ref slot)
 					});
 					amount = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(cells, column)));
-					rangeParts = StringSplitter.qgj(ObjectToString.ovo(HashtableReader.ppc(ReportData.dpf, rowKey)), new char[] { (char)ConstantProvider.ohc(115) });
+					rangeParts = StringSplitter.qgj(ObjectToString.ovo(HashtableReader.ppc(ReportData.ColumnSources, rowKey)), new char[] { (char)ConstantProvider.ohc(115) });
 					spread = ConstantProvider.ohe(0);
 					if (rangeParts.Length > ConstantProvider.ohc(3))
 					{
@@ -1698,7 +1698,7 @@ internal sealed class ReportPrinter14
 					double adjustedPrice = price;
 					// In these two modes the breakdown replaces both the amount and the adjusted
 					// price.
-					if (ReportData.dno == ConstantProvider.ohc(3) || ReportData.dno == ConstantProvider.ohc(2))
+					if (ReportData.LayoutType == ConstantProvider.ohc(3) || ReportData.LayoutType == ConstantProvider.ohc(2))
 					{
 						bool useTotals = ConstantProvider.ohc(3) != 0;
 						if (StringEquality.pmg(mode, StringTable.GetString(292268)))
@@ -1721,7 +1721,7 @@ internal sealed class ReportPrinter14
 					grossValue = amount * price;
 					// rowKey still holds the lookup key here. It is overwritten with the output
 					// line next, so these lookups must come first.
-					rowLabel = ObjectToString.ovo(HashtableReader.ppc(ReportData.dpd, rowKey));
+					rowLabel = ObjectToString.ovo(HashtableReader.ppc(ReportData.ColumnValues, rowKey));
 					rowTitle = ObjectToString.ovo(HashtableReader.ppc(ReportData.dpe, rowKey));
 					// BuildBands reads the fields of this output line back by position, so their
 					// order here must match what it expects.

@@ -163,7 +163,7 @@ internal sealed class ReportPrinter16
 			ArrayList sorted = ListFactory2.qcv();
 			foreach (string serial in SelfInstanceHolder404.rrx(SerialMap))
 			{
-				CultureTags.efj(ref sorted, SelfInstanceHolder405.rrz(Model.dnm, serial) + 3, serial, Model);
+				CultureTags.efj(ref sorted, SelfInstanceHolder405.rrz(Model.ColumnOrder, serial) + 3, serial, Model);
 			}
 			for (int i = 0; i < ListCounter.qdr(sorted); i++)
 			{
@@ -312,7 +312,7 @@ internal sealed class ReportPrinter16
 
 		// PageNumber and the model counter advance once per printed page.
 		PageNumber++;
-		Model.dnq++;
+		Model.PageCounter++;
 		LoadData();
 		DrawSummary(args);
 		PageStarted = true;
@@ -355,7 +355,7 @@ internal sealed class ReportPrinter16
 		size = writer.ebf(CellText, TextFont);
 		LineHeight = SizeHelper.qmh(ref size);
 		rowHeight = SizeHelper.qmh(ref size);
-		YPosition = Model.dtl.gqc(StringTable.GetString(367582), args, TextFont, BoldFont, HeaderBrush, ShadeBrush, LinePen, YPosition, PageNumber, true);
+		YPosition = Model.TitlePrinter.gqc(StringTable.GetString(367582), args, TextFont, BoldFont, HeaderBrush, ShadeBrush, LinePen, YPosition, PageNumber, true);
 		AlignmentSetter.svb(format, StringAlignment.Near);
 		x = left;
 		CellText = StringTable.GetString(367957);
@@ -366,7 +366,7 @@ internal sealed class ReportPrinter16
 		x += SizeReader.sje(ref size);
 		// The key value is shown when the model flag is set or when Summary holds the key.
 		// Otherwise CellText keeps the label text set above.
-		if (Model.doa || KeyChecker.ppa(Summary, StringTable.GetString(367900)))
+		if (Model.UseStoredPages || KeyChecker.ppa(Summary, StringTable.GetString(367900)))
 		{
 			CellText = ObjectToString.ovo(HashtableReader.ppc(Summary, StringTable.GetString(367900)));
 		}
@@ -935,14 +935,14 @@ internal sealed class ReportPrinter16
 						{
 							// diopterText and materialThickness are declared outside the record
 							// loop. A record without these fields keeps the values from the
-							// previous group record, and thickness is set only when Model.doj is
+							// previous group record, and thickness is set only when Model.UseFixedRates is
 							// true.
 							diopterText = ObjectToString.ovo(HashtableReader.ppc(record, StringTable.GetString(455160)));
 						}
 						diopter = NumberParser2.ParseDouble(diopterText);
 						if (KeyChecker.ppa(record, StringTable.GetString(455155)))
 						{
-							if (Model.doj)
+							if (Model.UseFixedRates)
 							{
 								materialThickness = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(record, StringTable.GetString(455155)))) * ConstantProvider.ohe(108);
 							}
@@ -1035,9 +1035,9 @@ internal sealed class ReportPrinter16
 							{
 								Hashtable lookupRow = SelfInstanceHolder111.qvf(ColumnLookup, lookupKey);
 								weight = ConstantProvider.ohf(0);
-								if (KeyChecker.ppa(Model.dqc, directory))
+								if (KeyChecker.ppa(Model.GroupTotals, directory))
 								{
-									SortedDictionary<string, Hashtable> shares = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Model.dqc, directory);
+									SortedDictionary<string, Hashtable> shares = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Model.GroupTotals, directory);
 									foreach (string shareKey in SelfInstanceHolder028.qov(shares))
 									{
 										Hashtable share = DictionaryGetter2.qgt(shares, shareKey);
@@ -1059,7 +1059,7 @@ internal sealed class ReportPrinter16
 									// Unboxing with an int cast requires the stored value to be a
 									// boxed int. Any other stored type throws, and the outer catch
 									// reports the throw.
-									divisor = (int)HashtableReader.ppc(Model.dqk, groupKey);
+									divisor = (int)HashtableReader.ppc(Model.SectionCounts, groupKey);
 									if (KeyChecker.ppa(lookupRow, StringTable.GetString(423885)))
 									{
 										countValue = NumberParser2.ParseInt(ObjectToString.ovo(HashtableReader.ppc(lookupRow, StringTable.GetString(423885))));
@@ -1413,9 +1413,9 @@ internal sealed class ReportPrinter16
 		CultureTags tags = new CultureTags();
 		tags.Context = Model;
 		tags.Helper = Source;
-		if (KeyChecker.ppa(Model.doy, ProjectID))
+		if (KeyChecker.ppa(Model.ItemLines, ProjectID))
 		{
-			entries = (ArrayList)HashtableReader.ppc(Model.doy, ProjectID);
+			entries = (ArrayList)HashtableReader.ppc(Model.ItemLines, ProjectID);
 			for (int i = 0; i < ListCounter.qdr(entries); i++)
 			{
 				entry = (ArrayList)ListAccess.qdb(entries, i);
@@ -1430,20 +1430,20 @@ internal sealed class ReportPrinter16
 						// Items below the configured minimum for their type are dropped. The
 						// minimum comes from one of two tables, chosen by the directory setting
 						// and the model mode.
-						if (StringEquality.pmg(ConfigReader.qhb(Model.dsj, Directory), StringTable.GetString(572088)) && StringEquality.pmg(Model.dng, StringTable.GetString(572086)))
+						if (StringEquality.pmg(ConfigReader.qhb(Model.Settings, Directory), StringTable.GetString(572088)) && StringEquality.pmg(Model.ReportMode, StringTable.GetString(572086)))
 						{
-							if (KeyChecker.ppa(Model.dqj, CultureTags.KeyPrefix(itemType)))
+							if (KeyChecker.ppa(Model.AlternateThresholds, CultureTags.KeyPrefix(itemType)))
 							{
-								string minimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.dqj, CultureTags.KeyPrefix(itemType)), StringTable.GetString(572026)));
+								string minimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.AlternateThresholds, CultureTags.KeyPrefix(itemType)), StringTable.GetString(572026)));
 								if (NumberParser2.ParseFloat(itemValue) < NumberParser2.ParseFloat(minimum))
 								{
 									continue;
 								}
 							}
 						}
-						else if (KeyChecker.ppa(Model.dqi, CultureTags.KeyPrefix(itemType)))
+						else if (KeyChecker.ppa(Model.Thresholds, CultureTags.KeyPrefix(itemType)))
 						{
-							string minimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.dqi, CultureTags.KeyPrefix(itemType)), StringTable.GetString(572026)));
+							string minimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.Thresholds, CultureTags.KeyPrefix(itemType)), StringTable.GetString(572026)));
 							if (NumberParser2.ParseFloat(itemValue) < NumberParser2.ParseFloat(minimum))
 							{
 								continue;
@@ -1452,7 +1452,7 @@ internal sealed class ReportPrinter16
 						string chartKey = StringJoiner.ConcatThree(ProjectID, StringTable.GetString(572015), Chart_No);
 						// When the chart has an entry in this table, the kind is reduced to one of
 						// two fixed kinds.
-						if (KeyChecker.ppa(Model.dqm, chartKey))
+						if (KeyChecker.ppa(Model.MappedKeys, chartKey))
 						{
 							if (StringEquality.pmg(itemKind, StringTable.GetString(571983)) || StringEquality.pmg(itemKind, StringTable.GetString(571981)) || StringEquality.pmg(itemKind, StringTable.GetString(571979)) || StringEquality.pmg(itemKind, StringTable.GetString(571977)))
 							{
@@ -1495,7 +1495,7 @@ internal sealed class ReportPrinter16
 								{
 									flags = StringAppender.ovq(flags, StringTable.GetString(571871));
 								}
-								category = CultureTags.GetCategoryLabel(itemType, itemKind, GroupBy, Model.dmn);
+								category = CultureTags.GetCategoryLabel(itemType, itemKind, GroupBy, Model.Culture);
 								status = resolver.ResolveStatus(order, GroupBy, Model, category);
 							}
 							double scale = ConstantProvider.ohf(1);
@@ -1523,7 +1523,7 @@ internal sealed class ReportPrinter16
 								keyParts[4] = IntToString.pvz(ref position);
 								lineKey = StringJoiner2.pke(keyParts);
 								value = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(entry, column)));
-								string rangeText = ObjectToString.ovo(HashtableReader.ppc(Model.dpf, lineKey));
+								string rangeText = ObjectToString.ovo(HashtableReader.ppc(Model.ColumnSources, lineKey));
 								char[] separators = new char[1];
 								separators[0] = (char)ConstantProvider.ohc(115);
 								range = StringSplitter.qgj(rangeText, separators);
@@ -1536,7 +1536,7 @@ internal sealed class ReportPrinter16
 								}
 								// In model modes 1 and 2, the raw value is replaced by the entry
 								// the scenario breakdown returns for it.
-								if (Model.dno == 1 || Model.dno == 2)
+								if (Model.LayoutType == 1 || Model.LayoutType == 2)
 								{
 									bool primary = true;
 									if (StringEquality.pmg(mode, StringTable.GetString(571811)))
@@ -1558,7 +1558,7 @@ internal sealed class ReportPrinter16
 								// load 2 and shares totalling 3, net is 14 and gross is 20.
 								net = (value - shareB - shareA - shareC) * load;
 								gross = value * load;
-								labelB = ObjectToString.ovo(HashtableReader.ppc(Model.dpd, lineKey));
+								labelB = ObjectToString.ovo(HashtableReader.ppc(Model.ColumnValues, lineKey));
 								labelA = ObjectToString.ovo(HashtableReader.ppc(Model.dpe, lineKey));
 								string[] lineParts = new string[17];
 								lineParts[0] = labelA;

@@ -274,9 +274,9 @@ internal sealed class ReportPrinter17
                 }
             }
             // PageNumber counts the pages in this run and is passed to the title drawer.
-            // ReportModel.dnq is incremented separately and is never reset here.
+            // ReportModel.PageCounter is incremented separately and is never reset here.
             PageNumber++;
-            ReportModel.dnq++;
+            ReportModel.PageCounter++;
             DrawTitle(b);
             // HasMorePages is cleared at the start of a run and set again only once the last group
             // has been printed.
@@ -306,8 +306,8 @@ internal sealed class ReportPrinter17
                 {
                     newGroup = true;
                     // The space check happens only before a new group header, and only when
-                    // ReportModel.doa is set. With doa false, printing never breaks the page here.
-                    if (CursorY >= b.MarginBounds.Bottom - size.Height * ConstantProvider.ohe(19) && ReportModel.doa)
+                    // ReportModel.UseStoredPages is set. With UseStoredPages false, printing never breaks the page here.
+                    if (CursorY >= b.MarginBounds.Bottom - size.Height * ConstantProvider.ohe(19) && ReportModel.UseStoredPages)
                     {
                         b.HasMorePages = true;
                         break;
@@ -373,7 +373,7 @@ internal sealed class ReportPrinter17
         cellText = StringTable.GetString(215018);
         // The title block is drawn by the model's helper, which returns the new vertical position.
         // headerTop and headerBottom record the span of the title block.
-        CursorY = ReportModel.dtl.gqc(cellText, b, RegularFont, BoldFont, headerBrush, cellBrush, LinePen, CursorY, PageNumber, true);
+        CursorY = ReportModel.TitlePrinter.gqc(cellText, b, RegularFont, BoldFont, headerBrush, cellBrush, LinePen, CursorY, PageNumber, true);
         headerBottom = CursorY;
     }
 
@@ -712,7 +712,7 @@ internal sealed class ReportPrinter17
                 x += size.Width;
                 size = writer.ebf(columnHeaders[1], BoldFont);
                 x += size.Width;
-                if (CursorY >= b.MarginBounds.Bottom - size.Height * ConstantProvider.ohe(20) && ReportModel.doa)
+                if (CursorY >= b.MarginBounds.Bottom - size.Height * ConstantProvider.ohe(20) && ReportModel.UseStoredPages)
                 {
                     // Resume on the next page at the row after the last one printed, within this
                     // same group key.
@@ -721,7 +721,7 @@ internal sealed class ReportPrinter17
                     return;
                 }
             }
-            if (CursorY >= b.MarginBounds.Bottom - size.Height * ConstantProvider.ohe(20) && ReportModel.doa)
+            if (CursorY >= b.MarginBounds.Bottom - size.Height * ConstantProvider.ohe(20) && ReportModel.UseStoredPages)
             {
                 // The group's detail rows all fit, but there is no room for its summary row. The
                 // next page resumes this group key after its detail rows, so only the summary row
@@ -949,21 +949,21 @@ internal sealed class ReportPrinter17
                 }
                 if (historyRow.ContainsKey(StringTable.GetString(319046)))
                 {
-                    // A history ratio is used only when ReportModel.doj is set. When non-zero, it
+                    // A history ratio is used only when ReportModel.UseFixedRates is set. When non-zero, it
                     // replaces the computed group factor.
-                    if (ReportModel.doj)
+                    if (ReportModel.UseFixedRates)
                     {
                         ratio = NumberParser2.ParseFloat(ObjectToString.ovo(historyRow[StringTable.GetString(319046)])) * ConstantProvider.ohe(108);
                     }
                 }
             }
-            // Only items of the required type that also have rows in ReportModel.doy contribute.
+            // Only items of the required type that also have rows in ReportModel.ItemLines contribute.
             // The others are skipped after their history has been read.
-            if (!ReportModel.doy.ContainsKey(itemKey) || !StringEquality.pmg(itemType, StringTable.GetString(308704)))
+            if (!ReportModel.ItemLines.ContainsKey(itemKey) || !StringEquality.pmg(itemType, StringTable.GetString(308704)))
             {
                 continue;
             }
-            rows = (ArrayList)ReportModel.doy[itemKey];
+            rows = (ArrayList)ReportModel.ItemLines[itemKey];
             for (int r = 0; r < rows.Count; r++)
             {
                 row = (ArrayList)rows[r];
@@ -995,13 +995,13 @@ internal sealed class ReportPrinter17
                 rangeDifferences.Add(NumberParser2.ParseInt(rowId), new SortedDictionary<int, double>());
 
                 // Minimum size and limit come from one of two per-model tables. Which one is
-                // chosen depends on the category's configured value and ReportModel.dng, and both
+                // chosen depends on the category's configured value and ReportModel.ReportMode, and both
                 // paths use the same key and field names.
-                if (StringEquality.pmg(ConfigReader.qhb(ReportModel.dsj, categoryCode), StringTable.GetString(319041)) && StringEquality.pmg(ReportModel.dng, StringTable.GetString(319018)))
+                if (StringEquality.pmg(ConfigReader.qhb(ReportModel.Settings, categoryCode), StringTable.GetString(319041)) && StringEquality.pmg(ReportModel.ReportMode, StringTable.GetString(319018)))
                 {
-                    if (ReportModel.dqj.ContainsKey(CultureTags.NormalizeCulture(model)))
+                    if (ReportModel.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(model)))
                     {
-                        string minimum = ObjectToString.ovo(((Hashtable)ReportModel.dqj[CultureTags.NormalizeCulture(model)])[StringTable.GetString(318932)]);
+                        string minimum = ObjectToString.ovo(((Hashtable)ReportModel.AlternateThresholds[CultureTags.NormalizeCulture(model)])[StringTable.GetString(318932)]);
                         // Rows smaller than the model's minimum are skipped before any values are
                         // computed.
                         if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimum))
@@ -1010,18 +1010,18 @@ internal sealed class ReportPrinter17
                         }
                     }
                 }
-                else if (ReportModel.dqi.ContainsKey(CultureTags.NormalizeCulture(model)))
+                else if (ReportModel.Thresholds.ContainsKey(CultureTags.NormalizeCulture(model)))
                 {
-                    string minimum = ObjectToString.ovo(((Hashtable)ReportModel.dqi[CultureTags.NormalizeCulture(model)])[StringTable.GetString(318932)]);
+                    string minimum = ObjectToString.ovo(((Hashtable)ReportModel.Thresholds[CultureTags.NormalizeCulture(model)])[StringTable.GetString(318932)]);
                     if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimum))
                     {
                         continue;
                     }
                 }
 
-                // Rows listed in ReportModel.dqm are forced into one of two types, which decides
+                // Rows listed in ReportModel.MappedKeys are forced into one of two types, which decides
                 // which exclusion list applies below.
-                if (ReportModel.dqm.ContainsKey(StringJoiner.ConcatThree(itemKey, StringTable.GetString(319108), rowId)))
+                if (ReportModel.MappedKeys.ContainsKey(StringJoiner.ConcatThree(itemKey, StringTable.GetString(319108), rowId)))
                 {
                     if (StringEquality.pmg(rowType, StringTable.GetString(318925))
                         || StringEquality.pmg(rowType, StringTable.GetString(318915))
@@ -1071,33 +1071,33 @@ internal sealed class ReportPrinter17
                     {
                         optionFlags = StringAppender.ovq(optionFlags, StringTable.GetString(319942));
                     }
-                    categoryLabel = CultureTags.GetCategoryLabel(model, rowType, region, ReportModel.dmn);
+                    categoryLabel = CultureTags.GetCategoryLabel(model, rowType, region, ReportModel.Culture);
                     status = statusResolver.ResolveStatus(orderRow, region, ReportModel, categoryLabel);
                 }
                 multiplier = ConstantProvider.ohf(1);
                 sizeValue = NumberParser2.ParseDouble(sizeText);
                 // Falls back to a default limit unless the model table gives a positive one.
                 limit = ConstantProvider.ohf(116);
-                if (StringEquality.pmg(ConfigReader.qhb(ReportModel.dsj, categoryCode), StringTable.GetString(319041)) && StringEquality.pmg(ReportModel.dng, StringTable.GetString(319018)))
+                if (StringEquality.pmg(ConfigReader.qhb(ReportModel.Settings, categoryCode), StringTable.GetString(319041)) && StringEquality.pmg(ReportModel.ReportMode, StringTable.GetString(319018)))
                 {
-                    if (ReportModel.dqj.ContainsKey(CultureTags.NormalizeCulture(model)))
+                    if (ReportModel.AlternateThresholds.ContainsKey(CultureTags.NormalizeCulture(model)))
                     {
-                        string limitText = ObjectToString.ovo(((Hashtable)ReportModel.dqj[CultureTags.NormalizeCulture(model)])[StringTable.GetString(319767)]);
+                        string limitText = ObjectToString.ovo(((Hashtable)ReportModel.AlternateThresholds[CultureTags.NormalizeCulture(model)])[StringTable.GetString(319767)]);
                         if (NumberParser2.ParseFloat(limitText) > ConstantProvider.ohf(0))
                         {
                             limit = NumberParser2.ParseFloat(limitText);
                         }
                     }
                 }
-                else if (ReportModel.dqi.ContainsKey(CultureTags.NormalizeCulture(model)))
+                else if (ReportModel.Thresholds.ContainsKey(CultureTags.NormalizeCulture(model)))
                 {
-                    string limitText = ObjectToString.ovo(((Hashtable)ReportModel.dqi[CultureTags.NormalizeCulture(model)])[StringTable.GetString(319767)]);
+                    string limitText = ObjectToString.ovo(((Hashtable)ReportModel.Thresholds[CultureTags.NormalizeCulture(model)])[StringTable.GetString(319767)]);
                     if (NumberParser2.ParseFloat(limitText) > ConstantProvider.ohf(0))
                     {
                         limit = NumberParser2.ParseFloat(limitText);
                     }
                 }
-                measurements.kwm(model, ReportModel.dmn, sizeValue, NumberParser2.ParseDouble(rating), limit, ref maxValue, categoryCode);
+                measurements.kwm(model, ReportModel.Culture, sizeValue, NumberParser2.ParseDouble(rating), limit, ref maxValue, categoryCode);
                 factor = ConstantProvider.ohf(1);
                 // The group factor scales the base value by the inverse square of the size. A size
                 // of zero gives an infinite or NaN factor, since this is double division.
@@ -1109,16 +1109,16 @@ internal sealed class ReportPrinter17
                 groupFactors[NumberParser2.ParseInt(rowId)] = SelfInstanceHolder020.qof(ref groupFactor);
 
                 bool excluded = false;
-                // A row is excluded unless its type is listed in the matching ReportModel set (drl
-                // or drm) for this item and row id.
+                // A row is excluded unless its type is listed in the matching ReportModel set (PrimaryKeys
+                // or SecondaryKeys) for this item and row id.
                 if (!StringComparer2.pho(rowType, StringTable.GetString(322277))
-                    && !ReportModel.drl.Contains(StringJoiner.ConcatThree(itemKey, StringTable.GetString(319108), rowId)))
+                    && !ReportModel.PrimaryKeys.Contains(StringJoiner.ConcatThree(itemKey, StringTable.GetString(319108), rowId)))
                 {
                     excluded = true;
                 }
                 else if (!StringComparer2.pho(rowType, StringTable.GetString(322275))
                     && (!StringEquality.pmg(rowType, StringTable.GetString(322275))
-                        || !ReportModel.drm.Contains(StringJoiner.ConcatThree(itemKey, StringTable.GetString(319108), rowId))))
+                        || !ReportModel.SecondaryKeys.Contains(StringJoiner.ConcatThree(itemKey, StringTable.GetString(319108), rowId))))
                 {
                     excluded = true;
                 }
@@ -1147,7 +1147,7 @@ internal sealed class ReportPrinter17
                         int position = column - 7;
                         // For modes 1 and 2, each raw value is replaced by the primary result of
                         // the scenario breakdown before the deductions are applied.
-                        if (ReportModel.dno == 1 || ReportModel.dno == 2)
+                        if (ReportModel.LayoutType == 1 || ReportModel.LayoutType == 2)
                         {
                             bool detailed = false;
                             if (detailFlag == 1)
@@ -1173,14 +1173,14 @@ internal sealed class ReportPrinter17
                         afterSecondDeduction[NumberParser2.ParseInt(rowId)][position] = value - firstDeduction - thirdDeduction;
                         afterThirdDeduction[NumberParser2.ParseInt(rowId)][position] = value - firstDeduction - thirdDeduction - secondDeduction;
                         // Extra, secondary, range and note values exist only for positions that
-                        // have an entry in ReportModel.dpd.
-                        if (ReportModel.dpd.ContainsKey(detailKey))
+                        // have an entry in ReportModel.ColumnValues.
+                        if (ReportModel.ColumnValues.ContainsKey(detailKey))
                         {
                             string upper = "";
                             string lower = "";
-                            if (ReportModel.dpf.ContainsKey(detailKey))
+                            if (ReportModel.ColumnSources.ContainsKey(detailKey))
                             {
-                                upper = ObjectToString.ovo(ReportModel.dpf[detailKey]);
+                                upper = ObjectToString.ovo(ReportModel.ColumnSources[detailKey]);
                                 // The stored range is split on a separator. When only one part is
                                 // present, it is treated as the upper bound and the lower bound
                                 // parses from an empty string.
@@ -1192,7 +1192,7 @@ internal sealed class ReportPrinter17
                                 }
                             }
                             rangeDifferences[NumberParser2.ParseInt(rowId)][position] = NumberParser2.ParseFloat(upper) - NumberParser2.ParseFloat(lower);
-                            double extra = NumberParser2.ParseDouble(ObjectToString.ovo(ReportModel.dpd[detailKey]));
+                            double extra = NumberParser2.ParseDouble(ObjectToString.ovo(ReportModel.ColumnValues[detailKey]));
                             extraValues[NumberParser2.ParseInt(rowId)][position] = extra;
                             double secondary = NumberParser2.ParseDouble(ObjectToString.ovo(ReportModel.dpe[detailKey]));
                             secondaryValues[NumberParser2.ParseInt(rowId)][position] = secondary;
@@ -1200,7 +1200,7 @@ internal sealed class ReportPrinter17
                             rowNotes[NumberParser2.ParseInt(rowId)][position] = note;
                         }
                     }
-                    if (ReportModel.dno == 1 || ReportModel.dno == 2)
+                    if (ReportModel.LayoutType == 1 || ReportModel.LayoutType == 2)
                     {
                         bool detailed = false;
                         if (detailFlag == 1)
@@ -1240,7 +1240,7 @@ internal sealed class ReportPrinter17
                     remaining = total - totalFirst - totalThird - totalSecond;
                     totalAfterThird[NumberParser2.ParseInt(rowId)] = SelfInstanceHolder020.qof(ref remaining);
                 }
-                else if (ReportModel.dno == ConstantProvider.ohc(142))
+                else if (ReportModel.LayoutType == ConstantProvider.ohc(142))
                 {
                     bool detailed = false;
                     if (detailFlag == 1)
@@ -1259,7 +1259,7 @@ internal sealed class ReportPrinter17
         }
         // The summary table is handed to the model's helper after all items are processed. It is
         // not filled anywhere in this method.
-        ReportModel.dtl.gqa(ref summaryTable);
+        ReportModel.TitlePrinter.gqa(ref summaryTable);
     }
 
     internal void Print(ref PrintPageEventArgs e) => DrawPage(ref e);

@@ -154,7 +154,7 @@ internal sealed class ReportPrinter18
         bounds = MarginCalculator.sub(b);
         CurrentY = HeightCalculator.sni(ref bounds);
         PageNumber++;
-        ReportLayout.dnq++;
+        ReportLayout.PageCounter++;
         PrintHeader(b);
         ready = true;
 
@@ -197,7 +197,7 @@ internal sealed class ReportPrinter18
             ArrayList sorted = new ArrayList();
             foreach (string key in SelfInstanceHolder404.rrx(groupKeys))
             {
-                CultureTags.efj(ref sorted, checked(SelfInstanceHolder405.rrz(ReportLayout.dnm, key) + 3), key, ReportLayout);
+                CultureTags.efj(ref sorted, checked(SelfInstanceHolder405.rrz(ReportLayout.ColumnOrder, key) + 3), key, ReportLayout);
             }
             for (int i = 0; i < sorted.Count; i++)
             {
@@ -299,7 +299,7 @@ internal sealed class ReportPrinter18
         size = writer.ebf(workText, HeaderFont);
         headerRowHeight = SizeHelper.qmh(ref size);
         rowHeight = SizeHelper.qmh(ref size);
-        CurrentY = ReportLayout.dtl.gqc(StringTable.GetString(216156), b, HeaderFont, BodyFont, headerFillBrush, altFillBrush, BorderPen, CurrentY, PageNumber, true);
+        CurrentY = ReportLayout.TitlePrinter.gqc(StringTable.GetString(216156), b, HeaderFont, BodyFont, headerFillBrush, altFillBrush, BorderPen, CurrentY, PageNumber, true);
         CurrentY += rowHeight;
         x = left;
         for (int i = 0; i < titles.Length; i++)
@@ -508,7 +508,7 @@ internal sealed class ReportPrinter18
         }
         if (KeyChecker.ppa(historyRecord, StringTable.GetString(213093)))
         {
-            if (ReportLayout.doj)
+            if (ReportLayout.UseFixedRates)
             {
                 // This value is set only when the layout flag is on. Any positive result later
                 // replaces the computed ratio for every row.
@@ -530,11 +530,11 @@ internal sealed class ReportPrinter18
         {
             // An order with no rows in the layout gets an empty detailRows. PrintDetails then
             // prints only the key cells.
-            if (!KeyChecker.ppa(ReportLayout.doy, b))
+            if (!KeyChecker.ppa(ReportLayout.ItemLines, b))
             {
                 return;
             }
-            sourceRows = (ArrayList)HashtableReader.ppc(ReportLayout.doy, b);
+            sourceRows = (ArrayList)HashtableReader.ppc(ReportLayout.ItemLines, b);
             for (int i = 0; i < sourceRows.Count; i++)
             {
                 values = (ArrayList)sourceRows[i];
@@ -565,20 +565,20 @@ internal sealed class ReportPrinter18
                     // One of two limit tables is chosen, depending on the order category setting
                     // and a layout setting. A row whose level is below its group's limit is left
                     // out of the report.
-                    if (StringEquality.pmg(ConfigReader.qhb(ReportLayout.dsj, orderCategory), StringTable.GetString(222445)) && StringEquality.pmg(ReportLayout.dng, StringTable.GetString(222443)))
+                    if (StringEquality.pmg(ConfigReader.qhb(ReportLayout.Settings, orderCategory), StringTable.GetString(222445)) && StringEquality.pmg(ReportLayout.ReportMode, StringTable.GetString(222443)))
                     {
-                        if (KeyChecker.ppa(ReportLayout.dqj, CultureTags.NormalizeCulture(group)))
+                        if (KeyChecker.ppa(ReportLayout.AlternateThresholds, CultureTags.NormalizeCulture(group)))
                         {
-                            string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportLayout.dqj, CultureTags.NormalizeCulture(group)), StringTable.GetString(222440)));
+                            string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportLayout.AlternateThresholds, CultureTags.NormalizeCulture(group)), StringTable.GetString(222440)));
                             if (NumberParser2.ParseFloat(level) < NumberParser2.ParseFloat(limit))
                             {
                                 continue;
                             }
                         }
                     }
-                    else if (KeyChecker.ppa(ReportLayout.dqi, CultureTags.NormalizeCulture(group)))
+                    else if (KeyChecker.ppa(ReportLayout.Thresholds, CultureTags.NormalizeCulture(group)))
                     {
-                        string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportLayout.dqi, CultureTags.NormalizeCulture(group)), StringTable.GetString(222440)));
+                        string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportLayout.Thresholds, CultureTags.NormalizeCulture(group)), StringTable.GetString(222440)));
                         if (NumberParser2.ParseFloat(level) < NumberParser2.ParseFloat(limit))
                         {
                             continue;
@@ -586,7 +586,7 @@ internal sealed class ReportPrinter18
                     }
 
                     string routeKey = StringJoiner.ConcatThree(b, StringTable.GetString(222433), partNo);
-                    if (KeyChecker.ppa(ReportLayout.dqm, routeKey))
+                    if (KeyChecker.ppa(ReportLayout.MappedKeys, routeKey))
                     {
                         // When a route entry exists for this part, the four matching grades
                         // collapse into one grade and every other grade becomes a second one. The
@@ -623,7 +623,7 @@ internal sealed class ReportPrinter18
                         string remarkFlag = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(228223))));
                         // The category is set from the group first, then overridden for one
                         // normalized group when its remark flag matches.
-                        category = CultureTags.GetCategoryLabel(group, grade, statusCode, ReportLayout.dmn);
+                        category = CultureTags.GetCategoryLabel(group, grade, statusCode, ReportLayout.Culture);
                         if (StringEquality.pmg(CultureTags.NormalizeCulture(group), StringTable.GetString(228066)))
                         {
                             if (StringEquality.pmg(remarkFlag, StringTable.GetString(222429)))
@@ -657,11 +657,11 @@ internal sealed class ReportPrinter18
                     // In layout modes 1 and 2, the last value is weighted by a score. When the
                     // order has per-scenario entries, the weighted values are summed over every
                     // scenario. In any other mode the raw last value is used unchanged.
-                    if (ReportLayout.dno == 1 || ReportLayout.dno == 2)
+                    if (ReportLayout.LayoutType == 1 || ReportLayout.LayoutType == 2)
                     {
-                        if (KeyChecker.ppa(ReportLayout.dqb, orderCode))
+                        if (KeyChecker.ppa(ReportLayout.GroupPresets, orderCode))
                         {
-                            Hashtable shares = (Hashtable)HashtableReader.ppc(ReportLayout.dqb, orderCode);
+                            Hashtable shares = (Hashtable)HashtableReader.ppc(ReportLayout.GroupPresets, orderCode);
                             foreach (string scenario in EnumerableSource.qbx(shares))
                             {
                                 double score = ReportLayout.dtf.ComputeScore(group, orderCode, status, scenario, orderCategory, remarks, category, extra, level, grade, ReportLayout);

@@ -250,7 +250,7 @@ internal sealed class ReportPrinter19
 					if (KeyChecker.ppa(currentRecord, StringTable.GetString(406321)) && !SelfInstanceHolder403.rrv(categoryKeys, ObjectToString.ovo(HashtableReader.ppc(currentRecord, StringTable.GetString(406321)))))
 					{
 						SelfInstanceHolder073.qsh(categoryKeys, ObjectToString.ovo(HashtableReader.ppc(currentRecord, StringTable.GetString(406321))), StringTable.GetString(406091));
-						if (!Model.doa && Model.doc)
+						if (!Model.UseStoredPages && Model.CollectExportRows)
 						{
 							RegisterCategory(ObjectToString.ovo(HashtableReader.ppc(currentRecord, StringTable.GetString(406321))));
 						}
@@ -270,7 +270,7 @@ internal sealed class ReportPrinter19
 					string categoryKey = (string)EnumeratorCurrent2.pei(enumerator);
 					// Positions are shifted by 3 so that categories land after the three fixed
 					// rows. The sum is checked, so an overflow throws instead of wrapping.
-					CultureTags.efj(ref orderedKeys, checked(SelfInstanceHolder405.rrz(Model.dnm, categoryKey) + 3), categoryKey, Model);
+					CultureTags.efj(ref orderedKeys, checked(SelfInstanceHolder405.rrz(Model.ColumnOrder, categoryKey) + 3), categoryKey, Model);
 				}
 			}
 			finally
@@ -295,7 +295,7 @@ internal sealed class ReportPrinter19
 		// are checked.
 		pageNumber = checked(pageNumber + 1);
 		ReportModel model = Model;
-		model.dnq = checked(model.dnq + 1);
+		model.PageCounter = checked(model.PageCounter + 1);
 		PrintPageHeader(e);
 		while (rowIndex < ListCounter2.qel(groupKeys))
 		{
@@ -323,7 +323,7 @@ internal sealed class ReportPrinter19
 				// Leaves room for about 19 body lines before the bottom margin when a header is
 				// needed. If there is not enough room, the page ends and this group is retried on
 				// the next page without advancing rowIndex.
-				if (top >= SelfInstanceHolder516.san(ref bounds) - SizeHelper.qmh(ref size) * ConstantProvider.ohe(19) && Model.doa)
+				if (top >= SelfInstanceHolder516.san(ref bounds) - SizeHelper.qmh(ref size) * ConstantProvider.ohe(19) && Model.UseStoredPages)
 				{
 					PageAdvancer.sul(e, true);
 					break;
@@ -386,7 +386,7 @@ internal sealed class ReportPrinter19
 		{
 			cellText = StringAppender.ovq(StringTable.GetString(412175), cellText);
 		}
-		yPosition = Model.dtl.gqc(cellText, e, BodyFont, TitleFont, backgroundBrush, highlightBrush, linePen, yPosition, pageNumber, true);
+		yPosition = Model.TitlePrinter.gqc(cellText, e, BodyFont, TitleFont, backgroundBrush, highlightBrush, linePen, yPosition, pageNumber, true);
 		AlignmentSetter.svb(format, StringAlignment.Near);
 		x = left;
 		cellText = StringTable.GetString(412165);
@@ -726,8 +726,8 @@ internal sealed class ReportPrinter19
 			float top = yPosition;
 			Rectangle bounds = MarginCalculator.sub(e);
 			// The page is full when fewer than about 20 body lines remain above the bottom margin.
-			// This check only applies when Model.doa is set.
-			if (top >= SelfInstanceHolder516.san(ref bounds) - SizeHelper.qmh(ref size) * ConstantProvider.ohe(20) && Model.doa)
+			// This check only applies when Model.UseStoredPages is set.
+			if (top >= SelfInstanceHolder516.san(ref bounds) - SizeHelper.qmh(ref size) * ConstantProvider.ohe(20) && Model.UseStoredPages)
 			{
 				nextTableRow = row + 1;
 				return;
@@ -998,9 +998,9 @@ internal sealed class ReportPrinter19
 		IDisposable disposable;
 		// factorTotal is the sum of every factor for the category. It is used later as the divisor
 		// for the per-factor sample rate.
-		if (KeyChecker.ppa(Model.dqb, categoryCode))
+		if (KeyChecker.ppa(Model.GroupPresets, categoryCode))
 		{
-			table = (Hashtable)HashtableReader.ppc(Model.dqb, categoryCode);
+			table = (Hashtable)HashtableReader.ppc(Model.GroupPresets, categoryCode);
 			enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(table));
 			try
 			{
@@ -1017,9 +1017,9 @@ internal sealed class ReportPrinter19
 			}
 		}
 		// The factor list is filled only once per group. RenderPage clears it before each group.
-		if (ListCounter.qdr(factorValues) == 0 && KeyChecker.ppa(Model.dqb, categoryCode))
+		if (ListCounter.qdr(factorValues) == 0 && KeyChecker.ppa(Model.GroupPresets, categoryCode))
 		{
-			table = (Hashtable)HashtableReader.ppc(Model.dqb, categoryCode);
+			table = (Hashtable)HashtableReader.ppc(Model.GroupPresets, categoryCode);
 			enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(table));
 			try
 			{
@@ -1107,9 +1107,9 @@ internal sealed class ReportPrinter19
 					detailUnit = ObjectToString.ovo(HashtableReader.ppc(historyRecord, StringTable.GetString(459162)));
 				}
 				overrideRate = 0f;
-				if (KeyChecker.ppa(historyRecord, StringTable.GetString(459151)) && Model.doj)
+				if (KeyChecker.ppa(historyRecord, StringTable.GetString(459151)) && Model.UseFixedRates)
 				{
-					// The override rate applies only when Model.doj is set. Once it is positive,
+					// The override rate applies only when Model.UseFixedRates is set. Once it is positive,
 					// it replaces the base-rate formulas below.
 					overrideRate = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(historyRecord, StringTable.GetString(459151)))) * ConstantProvider.ohe(108);
 				}
@@ -1120,9 +1120,9 @@ internal sealed class ReportPrinter19
 				}
 			}
 			netAmount = 0.0;
-			if (KeyChecker.ppa(Model.doy, groupKey) && StringEquality.pmg(typeCode, StringTable.GetString(511602)))
+			if (KeyChecker.ppa(Model.ItemLines, groupKey) && StringEquality.pmg(typeCode, StringTable.GetString(511602)))
 			{
-				periods = (ArrayList)HashtableReader.ppc(Model.doy, groupKey);
+				periods = (ArrayList)HashtableReader.ppc(Model.ItemLines, groupKey);
 				for (int periodIndex = 0; periodIndex < ListCounter.qdr(periods); periodIndex++)
 				{
 					netAmount = 0.0;
@@ -1140,29 +1140,29 @@ internal sealed class ReportPrinter19
 						// A row whose limit is below the configured minimum for its item is
 						// skipped. Which threshold table is used depends on the category
 						// configuration and the model mode.
-						if (StringEquality.pmg(ConfigReader.qhb(Model.dsj, categoryName), StringTable.GetString(459143)) && StringEquality.pmg(Model.dng, StringTable.GetString(459123)))
+						if (StringEquality.pmg(ConfigReader.qhb(Model.Settings, categoryName), StringTable.GetString(459143)) && StringEquality.pmg(Model.ReportMode, StringTable.GetString(459123)))
 						{
-							if (KeyChecker.ppa(Model.dqj, CultureTags.NormalizeCulture(itemCode)))
+							if (KeyChecker.ppa(Model.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)))
 							{
-								string limitValue = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.dqj, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(459100)));
+								string limitValue = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(459100)));
 								if (NumberParser2.ParseFloat(limitText) < NumberParser2.ParseFloat(limitValue))
 								{
 									continue;
 								}
 							}
 						}
-						else if (KeyChecker.ppa(Model.dqi, CultureTags.NormalizeCulture(itemCode)))
+						else if (KeyChecker.ppa(Model.Thresholds, CultureTags.NormalizeCulture(itemCode)))
 						{
-							string limitValue = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.dqi, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(459100)));
+							string limitValue = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.Thresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(459100)));
 							if (NumberParser2.ParseFloat(limitText) < NumberParser2.ParseFloat(limitValue))
 							{
 								continue;
 							}
 						}
 						string statusKey = StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey);
-						// Keys listed in Model.dqm fold the status into one of two codes, and each
+						// Keys listed in Model.MappedKeys fold the status into one of two codes, and each
 						// fold is counted in statusChanges.
-						if (KeyChecker.ppa(Model.dqm, statusKey))
+						if (KeyChecker.ppa(Model.MappedKeys, statusKey))
 						{
 							if (StringEquality.pmg(statusCode, StringTable.GetString(504712)) || StringEquality.pmg(statusCode, StringTable.GetString(459039)) || StringEquality.pmg(statusCode, StringTable.GetString(460778)) || StringEquality.pmg(statusCode, StringTable.GetString(460264)))
 							{
@@ -1177,7 +1177,7 @@ internal sealed class ReportPrinter19
 						// A row is counted as included only when the category is known in
 						// Model.dpr and the row passes the same two list checks as the selection
 						// below. Every other row counts as excluded.
-						bool countIncluded = KeyChecker.ppa(Model.dpr, categoryCode) && (StringComparer2.pho(statusCode, StringTable.GetString(460264)) || ListContains.qdl(Model.drl, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey))) && (StringComparer2.pho(statusCode, StringTable.GetString(460262)) || (StringEquality.pmg(statusCode, StringTable.GetString(460262)) && ListContains.qdl(Model.drm, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey))));
+						bool countIncluded = KeyChecker.ppa(Model.dpr, categoryCode) && (StringComparer2.pho(statusCode, StringTable.GetString(460264)) || ListContains.qdl(Model.PrimaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey))) && (StringComparer2.pho(statusCode, StringTable.GetString(460262)) || (StringEquality.pmg(statusCode, StringTable.GetString(460262)) && ListContains.qdl(Model.SecondaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey))));
 						if (countIncluded)
 						{
 							includedCount = checked(includedCount + 1);
@@ -1233,32 +1233,32 @@ internal sealed class ReportPrinter19
 							{
 								flagText = StringAppender.ovq(flagText, StringTable.GetString(469897));
 							}
-							categoryLabel = CultureTags.GetCategoryLabel(itemCode, statusCode, ageText, Model.dmn);
+							categoryLabel = CultureTags.GetCategoryLabel(itemCode, statusCode, ageText, Model.Culture);
 							statusLabel = statusResolver.ResolveStatus(orderRecord, ageText, Model, categoryLabel);
 						}
 						multiplier = 1.0;
 						limit = NumberParser2.ParseDouble(limitText);
 						double scanLimit = ConstantProvider.ohf(116);
-						if (StringEquality.pmg(ConfigReader.qhb(Model.dsj, categoryName), StringTable.GetString(459143)) && StringEquality.pmg(Model.dng, StringTable.GetString(459123)))
+						if (StringEquality.pmg(ConfigReader.qhb(Model.Settings, categoryName), StringTable.GetString(459143)) && StringEquality.pmg(Model.ReportMode, StringTable.GetString(459123)))
 						{
-							if (KeyChecker.ppa(Model.dqj, CultureTags.NormalizeCulture(itemCode)))
+							if (KeyChecker.ppa(Model.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)))
 							{
-								string scanText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.dqj, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(469894)));
+								string scanText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(469894)));
 								if (NumberParser2.ParseFloat(scanText) > 0.0)
 								{
 									scanLimit = NumberParser2.ParseFloat(scanText);
 								}
 							}
 						}
-						else if (KeyChecker.ppa(Model.dqi, CultureTags.NormalizeCulture(itemCode)))
+						else if (KeyChecker.ppa(Model.Thresholds, CultureTags.NormalizeCulture(itemCode)))
 						{
-							string scanText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.dqi, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(469894)));
+							string scanText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.Thresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(469894)));
 							if (NumberParser2.ParseFloat(scanText) > 0.0)
 							{
 								scanLimit = NumberParser2.ParseFloat(scanText);
 							}
 						}
-						measurements.kwm(itemCode, Model.dmn, limit, NumberParser2.ParseDouble(factorText), scanLimit, ref scanValue, categoryName);
+						measurements.kwm(itemCode, Model.Culture, limit, NumberParser2.ParseDouble(factorText), scanLimit, ref scanValue, categoryName);
 						factor = 1.0;
 						// The rate factor scales with the base rate divided by the square of the
 						// limit. Example: base rate 2 and limit 4 give 2·k/16. A limit of 0 gives
@@ -1276,7 +1276,7 @@ internal sealed class ReportPrinter19
 						// The same membership rules as countIncluded, without the category check.
 						// Only selected rows add to the amount, rate and share totals. Other rows
 						// add only to the excluded rate tables.
-						bool selected = (StringComparer2.pho(statusCode, StringTable.GetString(460264)) || ListContains.qdl(Model.drl, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey))) && (StringComparer2.pho(statusCode, StringTable.GetString(460262)) || (StringEquality.pmg(statusCode, StringTable.GetString(460262)) && ListContains.qdl(Model.drm, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey))));
+						bool selected = (StringComparer2.pho(statusCode, StringTable.GetString(460264)) || ListContains.qdl(Model.PrimaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey))) && (StringComparer2.pho(statusCode, StringTable.GetString(460262)) || (StringEquality.pmg(statusCode, StringTable.GetString(460262)) && ListContains.qdl(Model.SecondaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey))));
 						if (selected)
 						{
 							table = tags.efh(groupKey, subKey, itemCode, limitText, statusCode, ageText);
@@ -1304,7 +1304,7 @@ internal sealed class ReportPrinter19
 								keyParts[4] = IntToString.pvz(ref number);
 								string periodKey = StringJoiner2.pke(keyParts);
 								periodValue = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(periodValues, column)));
-								if (Model.dno == 1 || Model.dno == 2)
+								if (Model.LayoutType == 1 || Model.LayoutType == 2)
 								{
 									bool firstFactor = false;
 									if (factorIndex == 1)
@@ -1327,14 +1327,14 @@ internal sealed class ReportPrinter19
 								double periodThird = periodValue * (shareThird / ConstantProvider.ohf(6));
 								double periodNet = periodValue - periodSecond - periodFirst - periodThird;
 								periodNet = rateFactor * periodNet;
-								// Net values are divided by the category's divisor from Model.dqk
+								// Net values are divided by the category's divisor from Model.SectionCounts
 								// and scaled by the current factor weight. The cast assumes the
 								// entry is an int.
-								int divisor = (int)HashtableReader.ppc(Model.dqk, categoryCode);
+								int divisor = (int)HashtableReader.ppc(Model.SectionCounts, categoryCode);
 								periodNet = periodNet / (float)divisor * factorWeight;
 								table = DictionaryGetter2.qgt(netsByStatus, statusLabel);
 								AddWithTotals(ref table, itemCode, periodNet);
-								if (KeyChecker.ppa(Model.dpd, periodKey))
+								if (KeyChecker.ppa(Model.ColumnValues, periodKey))
 								{
 									string partA = "";
 									string partB = "";
@@ -1342,9 +1342,9 @@ internal sealed class ReportPrinter19
 									string detailCode = "";
 									string flagCode = "";
 									string detailType = "";
-									if (KeyChecker.ppa(Model.dpf, periodKey))
+									if (KeyChecker.ppa(Model.ColumnSources, periodKey))
 									{
-										partA = ObjectToString.ovo(HashtableReader.ppc(Model.dpf, periodKey));
+										partA = ObjectToString.ovo(HashtableReader.ppc(Model.ColumnSources, periodKey));
 										char[] separators = new char[1];
 										separators[0] = (char)ConstantProvider.ohc(115);
 										string[] parts = StringSplitter.qgj(partA, separators);
@@ -1370,10 +1370,10 @@ internal sealed class ReportPrinter19
 									{
 										detailType = ObjectToString.ovo(HashtableReader.ppc(orderRecord, StringTable.GetString(505634)));
 									}
-									valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Model.dpd, periodKey)));
+									valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Model.ColumnValues, periodKey)));
 									valueB = tags.efa(periodNet, valueC, shareFirst, itemCode, shareThird, shareSecond, partA, partB, factorText, detailUnitText, detailCode, flagCode, detailType, statusCode, checked(column - 6), checked(ListCounter.qdr(periodValues) - 8));
 									resultSum += valueB;
-									if (Model.doc && !Model.doa)
+									if (Model.CollectExportRows && !Model.UseStoredPages)
 									{
 										CheckPeriodDifference(categoryCode, categoryName, detailText, detailStatus, subKey, partA, partB, valueC, NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Model.dpe, periodKey))), periodValue, periodThird, periodFirst, periodSecond, checked(column - 6), checked(ListCounter.qdr(periodValues) - 8), tags.RowLimit);
 									}
@@ -1426,7 +1426,7 @@ internal sealed class ReportPrinter19
 									keyParts[4] = IntToString.pvz(ref number);
 									string periodKey = StringJoiner2.pke(keyParts);
 									periodValue = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(periodValues, column)));
-									if (Model.dno == 1 || Model.dno == 2)
+									if (Model.LayoutType == 1 || Model.LayoutType == 2)
 									{
 										bool firstFactor = false;
 										if (factorIndex == 1)
@@ -1446,12 +1446,12 @@ internal sealed class ReportPrinter19
 									valueC = periodValue * (shareThird / ConstantProvider.ohf(6));
 									double specialNet = periodValue - valueB - valueA - valueC;
 									specialNet = rateFactor * specialNet;
-									int divisor = (int)HashtableReader.ppc(Model.dqk, categoryCode);
+									int divisor = (int)HashtableReader.ppc(Model.SectionCounts, categoryCode);
 									specialNet = specialNet / (float)divisor * factorWeight;
 									AddWithTotals(ref specialNets, specialKey, specialNet);
-									if (KeyChecker.ppa(Model.dpd, periodKey))
+									if (KeyChecker.ppa(Model.ColumnValues, periodKey))
 									{
-										valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Model.dpd, periodKey)));
+										valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Model.ColumnValues, periodKey)));
 										resultSum = tags.efa(specialNet, valueC, shareFirst, itemCode, 0.0, 0.0, "", "", "", "", "", "", "", "", 0, 0);
 										// The result is turned into a ratio per unit of net,
 										// reduced by the mark-dependent offset, and scaled back.
@@ -1483,7 +1483,7 @@ internal sealed class ReportPrinter19
 							multiplier = 1.0;
 							adjustedRate = 0.0;
 							double rate = 0.0;
-							if (Model.dno == 1 || Model.dno == 2)
+							if (Model.LayoutType == 1 || Model.LayoutType == 2)
 							{
 								bool firstFactor = false;
 								if (factorIndex == 1)
@@ -1602,7 +1602,7 @@ internal sealed class ReportPrinter19
 								}
 								else if (StringEquality.pmg(statusCode, StringTable.GetString(504721)) || StringEquality.pmg(statusCode, StringTable.GetString(504714)) || StringEquality.pmg(statusCode, StringTable.GetString(504712)))
 								{
-									if ((StringEquality.pmg(CultureTags.NormalizeCulture(itemCode), StringTable.GetString(474504)) || StringEquality.pmg(CultureTags.NormalizeCulture(itemCode), StringTable.GetString(474397))) && (StringEquality.pmg(Model.dmn, StringTable.GetString(474377)) || StringEquality.pmg(Model.dmn, StringTable.GetString(460118))) && NumberParser2.ParseInt(ageText) < 9)
+									if ((StringEquality.pmg(CultureTags.NormalizeCulture(itemCode), StringTable.GetString(474504)) || StringEquality.pmg(CultureTags.NormalizeCulture(itemCode), StringTable.GetString(474397))) && (StringEquality.pmg(Model.Culture, StringTable.GetString(474377)) || StringEquality.pmg(Model.Culture, StringTable.GetString(460118))) && NumberParser2.ParseInt(ageText) < 9)
 									{
 										AddWithTotals(ref ageLimitedTotals, itemCode, amount);
 									}
@@ -1648,11 +1648,11 @@ internal sealed class ReportPrinter19
 							{
 								AddWithTotals(ref classDTotals, itemCode, amount);
 							}
-							if (StringEquality.pmg(statusCode, StringTable.GetString(504721)) || StringEquality.pmg(statusCode, StringTable.GetString(504714)) || StringEquality.pmg(statusCode, StringTable.GetString(471637)) || StringEquality.pmg(statusCode, StringTable.GetString(474526)) || (StringEquality.pmg(Model.dng, StringTable.GetString(459123)) && StringEquality.pmg(statusCode, StringTable.GetString(460262)) && Model.doo))
+							if (StringEquality.pmg(statusCode, StringTable.GetString(504721)) || StringEquality.pmg(statusCode, StringTable.GetString(504714)) || StringEquality.pmg(statusCode, StringTable.GetString(471637)) || StringEquality.pmg(statusCode, StringTable.GetString(474526)) || (StringEquality.pmg(Model.ReportMode, StringTable.GetString(459123)) && StringEquality.pmg(statusCode, StringTable.GetString(460262)) && Model.UseAlternate))
 							{
 								AddWithTotals(ref primaryStatusTotals, itemCode, amount);
 							}
-							else if (StringEquality.pmg(statusCode, StringTable.GetString(504712)) || StringEquality.pmg(statusCode, StringTable.GetString(459039)) || StringEquality.pmg(statusCode, StringTable.GetString(460778)) || (StringEquality.pmg(statusCode, StringTable.GetString(460264)) && StringEquality.pmg(Model.dng, StringTable.GetString(459123)) && Model.doo))
+							else if (StringEquality.pmg(statusCode, StringTable.GetString(504712)) || StringEquality.pmg(statusCode, StringTable.GetString(459039)) || StringEquality.pmg(statusCode, StringTable.GetString(460778)) || (StringEquality.pmg(statusCode, StringTable.GetString(460264)) && StringEquality.pmg(Model.ReportMode, StringTable.GetString(459123)) && Model.UseAlternate))
 							{
 								AddWithTotals(ref secondaryStatusTotals, itemCode, amount);
 							}
@@ -1676,7 +1676,7 @@ internal sealed class ReportPrinter19
 							multiplier = 1.0;
 							adjustedRate = 0.0;
 							double excludedRate = 0.0;
-							if (Model.dno == ConstantProvider.ohc(142))
+							if (Model.LayoutType == ConstantProvider.ohc(142))
 							{
 								bool firstFactor = false;
 								if (factorIndex == 1)
@@ -1713,11 +1713,11 @@ internal sealed class ReportPrinter19
 					}
 					// Rows that fail the selection checks are left out of the variance sums.
 					// netAmount is set only for selected rows.
-					if (!StringComparer2.pho(statusCode, StringTable.GetString(460264)) && !ListContains.qdl(Model.drl, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey)))
+					if (!StringComparer2.pho(statusCode, StringTable.GetString(460264)) && !ListContains.qdl(Model.PrimaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey)))
 					{
 						continue;
 					}
-					if (!StringComparer2.pho(statusCode, StringTable.GetString(460262)) && (!StringEquality.pmg(statusCode, StringTable.GetString(460262)) || !ListContains.qdl(Model.drm, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey))))
+					if (!StringComparer2.pho(statusCode, StringTable.GetString(460262)) && (!StringEquality.pmg(statusCode, StringTable.GetString(460262)) || !ListContains.qdl(Model.SecondaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey))))
 					{
 						continue;
 					}
@@ -1797,30 +1797,30 @@ internal sealed class ReportPrinter19
 						orderRecord = (Hashtable)ListAccess.qdb(records, orderIndex);
 						// These checks use subKey, which still holds its value from the last
 						// period row processed.
-						if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(orderRecord, StringTable.GetString(508903))), StringTable.GetString(460264)) && !ListContains.qdl(Model.drl, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey)))
+						if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(orderRecord, StringTable.GetString(508903))), StringTable.GetString(460264)) && !ListContains.qdl(Model.PrimaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey)))
 						{
 							continue;
 						}
-						if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(orderRecord, StringTable.GetString(508903))), StringTable.GetString(460262)) && !ListContains.qdl(Model.drm, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey)))
+						if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(orderRecord, StringTable.GetString(508903))), StringTable.GetString(460262)) && !ListContains.qdl(Model.SecondaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey)))
 						{
 							continue;
 						}
 						limitText = ObjectToString.ovo(HashtableReader.ppc(orderRecord, StringTable.GetString(462430)));
 						string orderItemCode = ObjectToString.ovo(HashtableReader.ppc(orderRecord, StringTable.GetString(511583)));
-						if (StringEquality.pmg(ConfigReader.qhb(Model.dsj, categoryName), StringTable.GetString(459143)) && StringEquality.pmg(Model.dng, StringTable.GetString(459123)))
+						if (StringEquality.pmg(ConfigReader.qhb(Model.Settings, categoryName), StringTable.GetString(459143)) && StringEquality.pmg(Model.ReportMode, StringTable.GetString(459123)))
 						{
-							if (KeyChecker.ppa(Model.dqj, CultureTags.NormalizeCulture(orderItemCode)))
+							if (KeyChecker.ppa(Model.AlternateThresholds, CultureTags.NormalizeCulture(orderItemCode)))
 							{
-								string limitValue = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.dqj, CultureTags.NormalizeCulture(orderItemCode)), StringTable.GetString(459100)));
+								string limitValue = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.AlternateThresholds, CultureTags.NormalizeCulture(orderItemCode)), StringTable.GetString(459100)));
 								if (NumberParser2.ParseFloat(limitText) < NumberParser2.ParseFloat(limitValue) && NumberParser2.ParseFloat(limitText) > 0f)
 								{
 									continue;
 								}
 							}
 						}
-						else if (KeyChecker.ppa(Model.dqi, CultureTags.NormalizeCulture(orderItemCode)))
+						else if (KeyChecker.ppa(Model.Thresholds, CultureTags.NormalizeCulture(orderItemCode)))
 						{
-							string limitValue = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.dqi, CultureTags.NormalizeCulture(orderItemCode)), StringTable.GetString(459100)));
+							string limitValue = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.Thresholds, CultureTags.NormalizeCulture(orderItemCode)), StringTable.GetString(459100)));
 							if (NumberParser2.ParseFloat(limitText) < NumberParser2.ParseFloat(limitValue) && NumberParser2.ParseFloat(limitText) > 0f)
 							{
 								continue;
@@ -1833,11 +1833,11 @@ internal sealed class ReportPrinter19
 			}
 			// The three extra totals are accumulated for every item, whatever branch it took
 			// above.
-			ComputeExtraTotals(Model.doz, ref extraTotalsA, groupKey, typeCode, categoryCode, categoryName, factorKey, ageText, unitCode, baseRate, overrideRate);
-			ComputeExtraTotals(Model.dpa, ref extraTotalsB, groupKey, typeCode, categoryCode, categoryName, factorKey, ageText, unitCode, baseRate, overrideRate);
-			ComputeExtraTotals(Model.dpb, ref extraTotalsC, groupKey, typeCode, categoryCode, categoryName, factorKey, ageText, unitCode, baseRate, overrideRate);
+			ComputeExtraTotals(Model.FirstGroupFilter, ref extraTotalsA, groupKey, typeCode, categoryCode, categoryName, factorKey, ageText, unitCode, baseRate, overrideRate);
+			ComputeExtraTotals(Model.SecondGroupFilter, ref extraTotalsB, groupKey, typeCode, categoryCode, categoryName, factorKey, ageText, unitCode, baseRate, overrideRate);
+			ComputeExtraTotals(Model.ThirdGroupFilter, ref extraTotalsC, groupKey, typeCode, categoryCode, categoryName, factorKey, ageText, unitCode, baseRate, overrideRate);
 		}
-		Model.dtl.gqa(ref results);
+		Model.TitlePrinter.gqa(ref results);
 		table = HashtableFactory.qer();
 		enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(amountTotals));
 		try
@@ -3207,27 +3207,27 @@ internal sealed class ReportPrinter19
 			itemCode = ObjectToString.ovo(ListAccess.qdb(periodValues, 2));
 			statusCode = ObjectToString.ovo(ListAccess.qdb(periodValues, 4));
 			limitText = ObjectToString.ovo(ListAccess.qdb(periodValues, 3));
-			if (StringEquality.pmg(ConfigReader.qhb(Model.dsj, categoryName), StringTable.GetString(730447)) && StringEquality.pmg(Model.dng, StringTable.GetString(730438)))
+			if (StringEquality.pmg(ConfigReader.qhb(Model.Settings, categoryName), StringTable.GetString(730447)) && StringEquality.pmg(Model.ReportMode, StringTable.GetString(730438)))
 			{
-				if (KeyChecker.ppa(Model.dqj, CultureTags.NormalizeCulture(itemCode)))
+				if (KeyChecker.ppa(Model.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)))
 				{
-					string limitValue = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.dqj, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(730435)));
+					string limitValue = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(730435)));
 					if (NumberParser2.ParseFloat(limitText) < NumberParser2.ParseFloat(limitValue))
 					{
 						continue;
 					}
 				}
 			}
-			else if (KeyChecker.ppa(Model.dqi, CultureTags.NormalizeCulture(itemCode)))
+			else if (KeyChecker.ppa(Model.Thresholds, CultureTags.NormalizeCulture(itemCode)))
 			{
-				string limitValue = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.dqi, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(730435)));
+				string limitValue = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Model.Thresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(730435)));
 				if (NumberParser2.ParseFloat(limitText) < NumberParser2.ParseFloat(limitValue))
 				{
 					continue;
 				}
 			}
 			string statusKey = StringJoiner.ConcatThree(groupKey, StringTable.GetString(730428), subKey);
-			if (KeyChecker.ppa(Model.dqm, statusKey))
+			if (KeyChecker.ppa(Model.MappedKeys, statusKey))
 			{
 				if (StringEquality.pmg(statusCode, StringTable.GetString(730408)) || StringEquality.pmg(statusCode, StringTable.GetString(730406)) || StringEquality.pmg(statusCode, StringTable.GetString(730404)) || StringEquality.pmg(statusCode, StringTable.GetString(730402)))
 				{
@@ -3266,7 +3266,7 @@ internal sealed class ReportPrinter19
 				{
 					flagText = StringAppender.ovq(flagText, StringTable.GetString(730289));
 				}
-				categoryLabel = CultureTags.GetCategoryLabel(itemCode, statusCode, ageText, Model.dmn);
+				categoryLabel = CultureTags.GetCategoryLabel(itemCode, statusCode, ageText, Model.Culture);
 				statusLabel = statusResolver.ResolveStatus(orderRecord, ageText, Model, categoryLabel);
 			}
 			value = 0.0;
@@ -3275,15 +3275,15 @@ internal sealed class ReportPrinter19
 			{
 				value += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(periodValues, column)));
 			}
-			if (!StringComparer2.pho(statusCode, StringTable.GetString(730402)) && !ListContains.qdl(Model.drl, StringJoiner.ConcatThree(groupKey, StringTable.GetString(730428), subKey)))
+			if (!StringComparer2.pho(statusCode, StringTable.GetString(730402)) && !ListContains.qdl(Model.PrimaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(730428), subKey)))
 			{
 				continue;
 			}
-			if (!StringComparer2.pho(statusCode, StringTable.GetString(730387)) && (!StringEquality.pmg(statusCode, StringTable.GetString(730387)) || !ListContains.qdl(Model.drm, StringJoiner.ConcatThree(groupKey, StringTable.GetString(730428), subKey))))
+			if (!StringComparer2.pho(statusCode, StringTable.GetString(730387)) && (!StringEquality.pmg(statusCode, StringTable.GetString(730387)) || !ListContains.qdl(Model.SecondaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(730428), subKey))))
 			{
 				continue;
 			}
-			if (Model.dno == 1 || Model.dno == 2)
+			if (Model.LayoutType == 1 || Model.LayoutType == 2)
 			{
 				bool firstFactor = false;
 				if (factorIndex == 1)

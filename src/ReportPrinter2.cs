@@ -162,7 +162,7 @@ internal sealed class ReportPrinter2
         // The page counters are bumped before anything is drawn. DrawHeader prints PageNumber, so
         // this increment must stay ahead of the header call.
         this.PageNumber += ConstantProvider.ohc(3);
-        this.Context.dnq += ConstantProvider.ohc(3);
+        this.Context.PageCounter += ConstantProvider.ohc(3);
         // The first item on each page is computed and drawn here. The do/while loop that follows
         // adds further items while there is room.
         if (this.PageIndex < ListCounter2.qel(this.itemKeys))
@@ -172,10 +172,10 @@ internal sealed class ReportPrinter2
             // this item's entries.
             SortedClearer.svz(this.categories);
             this.CalculateItem(this.currentKey);
-            // While Context.doa is false, each item's computed values are snapshotted per
+            // While Context.UseStoredPages is false, each item's computed values are snapshotted per
             // PageIndex into PageTables. The copy is needed because pageValues is cleared and
             // refilled for the next item.
-            if (!this.Context.doa)
+            if (!this.Context.UseStoredPages)
             {
                 HashtableWriter.qbp(this.pageValues, StringTable.GetString(168497), this.currentKey);
                 DictionaryPut.suj(this.PageTables, this.PageIndex, HashtableCopier.qhj(this.pageValues));
@@ -212,7 +212,7 @@ internal sealed class ReportPrinter2
                             this.currentKey = ObjectToString.ovo(ListIndexer.qep(this.itemKeys, this.PageIndex));
                             SortedClearer.svz(this.categories);
                             this.CalculateItem(this.currentKey);
-                            if (!this.Context.doa)
+                            if (!this.Context.UseStoredPages)
                             {
                                 HashtableWriter.qbp(this.pageValues, StringTable.GetString(168497), this.currentKey);
                                 DictionaryPut.suj(this.PageTables, this.PageIndex, HashtableCopier.qhj(this.pageValues));
@@ -239,11 +239,11 @@ internal sealed class ReportPrinter2
             return;
         }
         // The summary needs about a fixed number of lines. If it would overflow the page while
-        // Context.doa is set, another page is requested and the summary is drawn on the next
+        // Context.UseStoredPages is set, another page is requested and the summary is drawn on the next
         // callback.
         float bottom = this.YPosition + this.lineHeight * ConstantProvider.ohe(4);
         rectangle = MarginCalculator.sub(args);
-        if (bottom > RectRightEdgeReader.soa(ref rectangle) && this.Context.doa)
+        if (bottom > RectRightEdgeReader.soa(ref rectangle) && this.Context.UseStoredPages)
         {
             PageAdvancer.sul(args, ConstantProvider.ohc(3) != 0);
             return;
@@ -252,7 +252,7 @@ internal sealed class ReportPrinter2
         rectangle = MarginCalculator.sub(args);
         // When nothing has been drawn on this page yet (YPosition is still at the top margin), a
         // page header is drawn first so that the summary page also has a header.
-        if (top == HeightCalculator.sni(ref rectangle) && this.Context.doa)
+        if (top == HeightCalculator.sni(ref rectangle) && this.Context.UseStoredPages)
         {
             this.DrawHeader(args);
         }
@@ -334,7 +334,7 @@ internal sealed class ReportPrinter2
         float height = SizeHelper.qmh(ref sizeF);
         // The context's header routine returns the new Y position, which replaces ours. The extra
         // line added below leaves a gap before the first block.
-        this.YPosition = this.Context.dtl.gqc(StringTable.GetString(177079), args, this.BodyFont, this.TitleFont, this.headerBrush, this.shadeBrush, this.GridPen, this.YPosition, this.PageNumber, ConstantProvider.ohc(3) != 0);
+        this.YPosition = this.Context.TitlePrinter.gqc(StringTable.GetString(177079), args, this.BodyFont, this.TitleFont, this.headerBrush, this.shadeBrush, this.GridPen, this.YPosition, this.PageNumber, ConstantProvider.ohc(3) != 0);
         this.YPosition += height;
         this.headerBottom = this.YPosition;
     }
@@ -859,11 +859,11 @@ internal sealed class ReportPrinter2
         DictionaryWriter.qgr(groupDenominators, StringTable.GetString(195153), HashtableFactory.qer());
         ListClearer.qet(this.weightValues);
 
-        // Weights for the item come from Context.dqb. The list was cleared just before this, so
+        // Weights for the item come from Context.GroupPresets. The list was cleared just before this, so
         // the count check is always true here, and weights are re-read on every call.
-        if (ListCounter.qdr(this.weightValues) == 0 && KeyChecker.ppa(this.Context.dqb, itemKey))
+        if (ListCounter.qdr(this.weightValues) == 0 && KeyChecker.ppa(this.Context.GroupPresets, itemKey))
         {
-            values = (Hashtable)HashtableReader.ppc(this.Context.dqb, itemKey);
+            values = (Hashtable)HashtableReader.ppc(this.Context.GroupPresets, itemKey);
             foreach (string weightKey in EnumerableSource.qbx(values))
             {
                 ListAppender.qex(this.weightValues, ObjectToString.ovo(HashtableReader.ppc(values, weightKey)));
@@ -913,7 +913,7 @@ internal sealed class ReportPrinter2
             groupName = ObjectToString.ovo(HashtableReader.ppc(this.currentRow, StringTable.GetString(133809)));
             filter = StringJoiner.ConcatThree(StringTable.GetString(133746), itemId, StringTable.GetString(195116));
             // Only the first history row is read. It supplies the unit type, the unit price and,
-            // when Context.doj is set, an override value scaled by a fixed factor.
+            // when Context.UseFixedRates is set, an override value scaled by a fixed factor.
             if (this.Source.LoadHistory(ref detailRows, filter) && ListCounter.qdr(detailRows) > ConstantProvider.ohc(1))
             {
                 this.detailRow = (Hashtable)ListAccess.qdb(detailRows, ConstantProvider.ohc(1));
@@ -925,19 +925,19 @@ internal sealed class ReportPrinter2
                 {
                     unitPrice = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.detailRow, StringTable.GetString(133730))));
                 }
-                if (KeyChecker.ppa(this.detailRow, StringTable.GetString(133715)) && this.Context.doj)
+                if (KeyChecker.ppa(this.detailRow, StringTable.GetString(133715)) && this.Context.UseFixedRates)
                 {
                     overrideValue = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(this.detailRow, StringTable.GetString(133715)))) * ConstantProvider.ohe(108);
                 }
             }
             netAmount = ConstantProvider.ohf(0);
             // Entries are processed only for primary-type records that have an entry list in
-            // Context.doy.
-            if (KeyChecker.ppa(this.Context.doy, itemId) && StringEquality.pmg(recordType, StringTable.GetString(133828)))
+            // Context.ItemLines.
+            if (KeyChecker.ppa(this.Context.ItemLines, itemId) && StringEquality.pmg(recordType, StringTable.GetString(133828)))
             {
                 entryCount = ConstantProvider.ohc(1);
                 this.primaryRecordCount += ConstantProvider.ohc(3);
-                entryList = (ArrayList)HashtableReader.ppc(this.Context.doy, itemId);
+                entryList = (ArrayList)HashtableReader.ppc(this.Context.ItemLines, itemId);
                 for (int j = ConstantProvider.ohc(1); j < ListCounter.qdr(entryList); j += ConstantProvider.ohc(3))
                 {
                     netAmount = ConstantProvider.ohf(0);
@@ -956,23 +956,23 @@ internal sealed class ReportPrinter2
                         // The threshold table depends on the group's configured setting and the
                         // context mode. An entry whose measured value is below its category's
                         // threshold is skipped completely, including the sample step.
-                        if (StringEquality.pmg(ConfigReader.qhb(this.Context.dsj, groupName), StringTable.GetString(133679)) && StringEquality.pmg(this.Context.dng, StringTable.GetString(133490)))
+                        if (StringEquality.pmg(ConfigReader.qhb(this.Context.Settings, groupName), StringTable.GetString(133679)) && StringEquality.pmg(this.Context.ReportMode, StringTable.GetString(133490)))
                         {
-                            skipEntry = KeyChecker.ppa(this.Context.dqj, CultureTags.NormalizeCulture(category))
-                                && NumberParser2.ParseFloat(rowValue) < NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Context.dqj, CultureTags.NormalizeCulture(category)), StringTable.GetString(133471))));
+                            skipEntry = KeyChecker.ppa(this.Context.AlternateThresholds, CultureTags.NormalizeCulture(category))
+                                && NumberParser2.ParseFloat(rowValue) < NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Context.AlternateThresholds, CultureTags.NormalizeCulture(category)), StringTable.GetString(133471))));
                         }
                         else
                         {
-                            skipEntry = KeyChecker.ppa(this.Context.dqi, CultureTags.NormalizeCulture(category))
-                                && NumberParser2.ParseFloat(rowValue) < NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Context.dqi, CultureTags.NormalizeCulture(category)), StringTable.GetString(133471))));
+                            skipEntry = KeyChecker.ppa(this.Context.Thresholds, CultureTags.NormalizeCulture(category))
+                                && NumberParser2.ParseFloat(rowValue) < NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Context.Thresholds, CultureTags.NormalizeCulture(category)), StringTable.GetString(133471))));
                         }
                         if (skipEntry)
                         {
                             continue;
                         }
-                        // For entries listed in Context.dqm, the outcome is normalised to one of
+                        // For entries listed in Context.MappedKeys, the outcome is normalised to one of
                         // two fixed outcome strings before the exclusion test.
-                        if (KeyChecker.ppa(this.Context.dqm, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode)))
+                        if (KeyChecker.ppa(this.Context.MappedKeys, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode)))
                         {
                             if (StringEquality.pmg(outcome, StringTable.GetString(195153)) || StringEquality.pmg(outcome, StringTable.GetString(133438)) || StringEquality.pmg(outcome, StringTable.GetString(133414)) || StringEquality.pmg(outcome, StringTable.GetString(133412)))
                             {
@@ -986,8 +986,8 @@ internal sealed class ReportPrinter2
                         // The exclusion rule combines the outcome with the context's inclusion
                         // lists, keyed by item id plus entry code. Excluded entries go only into
                         // the excluded factor and weight tables.
-                        excluded = (!StringComparer2.pho(outcome, StringTable.GetString(133412)) && !ListContains.qdl(this.Context.drl, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode)))
-                            || (!StringComparer2.pho(outcome, StringTable.GetString(133410)) && (!StringEquality.pmg(outcome, StringTable.GetString(133410)) || !ListContains.qdl(this.Context.drm, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode))));
+                        excluded = (!StringComparer2.pho(outcome, StringTable.GetString(133412)) && !ListContains.qdl(this.Context.PrimaryKeys, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode)))
+                            || (!StringComparer2.pho(outcome, StringTable.GetString(133410)) && (!StringEquality.pmg(outcome, StringTable.GetString(133410)) || !ListContains.qdl(this.Context.SecondaryKeys, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode))));
                         if (KeyChecker.ppa(this.Context.dpr, itemKey) && !excluded)
                         {
                             // Entries of the matching unit type are counted twice, both in the
@@ -1037,7 +1037,7 @@ internal sealed class ReportPrinter2
                             {
                                 flagsText = StringAppender.ovq(flagsText, StringTable.GetString(135054));
                             }
-                            categoryLabel = CultureTags.GetCategoryLabel(category, outcome, statusCode, this.Context.dmn);
+                            categoryLabel = CultureTags.GetCategoryLabel(category, outcome, statusCode, this.Context.Culture);
                             statusText = statusResolver.ResolveStatus(values, statusCode, this.Context, categoryLabel);
                         }
                         factor = ConstantProvider.ohf(1);
@@ -1079,7 +1079,7 @@ internal sealed class ReportPrinter2
                             // In two context modes, and only when not compact, the amount, weight
                             // and factor come from the scenario breakdown. Otherwise they come
                             // directly from the entry's last-but-one field and the unit price.
-                            if ((this.Context.dno == ConstantProvider.ohc(3) || this.Context.dno == ConstantProvider.ohc(2)) && !this.IsCompact)
+                            if ((this.Context.LayoutType == ConstantProvider.ohc(3) || this.Context.LayoutType == ConstantProvider.ohc(2)) && !this.IsCompact)
                             {
                                 bool includeAll = ConstantProvider.ohc(3) != 0;
                                 amount = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(entry, ListCounter.qdr(entry) - ConstantProvider.ohc(3))));
@@ -1170,8 +1170,8 @@ internal sealed class ReportPrinter2
                     }
                     // The exclusion test is repeated outside the length check. Entries that were
                     // too short to process still get it before the sample step.
-                    excluded = (!StringComparer2.pho(outcome, StringTable.GetString(133412)) && !ListContains.qdl(this.Context.drl, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode)))
-                        || (!StringComparer2.pho(outcome, StringTable.GetString(133410)) && (!StringEquality.pmg(outcome, StringTable.GetString(133410)) || !ListContains.qdl(this.Context.drm, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode))));
+                    excluded = (!StringComparer2.pho(outcome, StringTable.GetString(133412)) && !ListContains.qdl(this.Context.PrimaryKeys, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode)))
+                        || (!StringComparer2.pho(outcome, StringTable.GetString(133410)) && (!StringEquality.pmg(outcome, StringTable.GetString(133410)) || !ListContains.qdl(this.Context.SecondaryKeys, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode))));
                     if (excluded)
                     {
                         continue;
@@ -1225,27 +1225,27 @@ internal sealed class ReportPrinter2
                     for (int j = ConstantProvider.ohc(1); j < ListCounter.qdr(detailRows); j += ConstantProvider.ohc(3))
                     {
                         Hashtable detail = (Hashtable)ListAccess.qdb(detailRows, j);
-                        if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(133786))), StringTable.GetString(133412)) && !ListContains.qdl(this.Context.drl, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode)))
+                        if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(133786))), StringTable.GetString(133412)) && !ListContains.qdl(this.Context.PrimaryKeys, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode)))
                         {
                             continue;
                         }
-                        if (!StringComparer2.pho(outcome, StringTable.GetString(133410)) && (!StringEquality.pmg(outcome, StringTable.GetString(133410)) || !ListContains.qdl(this.Context.drm, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode))))
+                        if (!StringComparer2.pho(outcome, StringTable.GetString(133410)) && (!StringEquality.pmg(outcome, StringTable.GetString(133410)) || !ListContains.qdl(this.Context.SecondaryKeys, StringJoiner.ConcatThree(itemId, StringTable.GetString(133748), entryCode))))
                         {
                             continue;
                         }
                         rowValue = ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(133781)));
                         string detailCategory = ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(133809)));
                         bool skipDetail;
-                        if (StringEquality.pmg(ConfigReader.qhb(this.Context.dsj, groupName), StringTable.GetString(133679)) && StringEquality.pmg(this.Context.dng, StringTable.GetString(133490)))
+                        if (StringEquality.pmg(ConfigReader.qhb(this.Context.Settings, groupName), StringTable.GetString(133679)) && StringEquality.pmg(this.Context.ReportMode, StringTable.GetString(133490)))
                         {
-                            skipDetail = KeyChecker.ppa(this.Context.dqj, CultureTags.NormalizeCulture(detailCategory))
-                                && NumberParser2.ParseFloat(rowValue) < NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Context.dqj, CultureTags.NormalizeCulture(detailCategory)), StringTable.GetString(133471))))
+                            skipDetail = KeyChecker.ppa(this.Context.AlternateThresholds, CultureTags.NormalizeCulture(detailCategory))
+                                && NumberParser2.ParseFloat(rowValue) < NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Context.AlternateThresholds, CultureTags.NormalizeCulture(detailCategory)), StringTable.GetString(133471))))
                                 && NumberParser2.ParseFloat(rowValue) > ConstantProvider.ohe(0);
                         }
                         else
                         {
-                            skipDetail = KeyChecker.ppa(this.Context.dqi, CultureTags.NormalizeCulture(detailCategory))
-                                && NumberParser2.ParseFloat(rowValue) < NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Context.dqi, CultureTags.NormalizeCulture(detailCategory)), StringTable.GetString(133471))))
+                            skipDetail = KeyChecker.ppa(this.Context.Thresholds, CultureTags.NormalizeCulture(detailCategory))
+                                && NumberParser2.ParseFloat(rowValue) < NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Context.Thresholds, CultureTags.NormalizeCulture(detailCategory)), StringTable.GetString(133471))))
                                 && NumberParser2.ParseFloat(rowValue) > ConstantProvider.ohe(0);
                         }
                         if (skipDetail)
@@ -1253,7 +1253,7 @@ internal sealed class ReportPrinter2
                             continue;
                         }
                         weightAmount = unitPrice * factor;
-                        if (this.Context.dno == ConstantProvider.ohc(2) && !this.IsCompact)
+                        if (this.Context.LayoutType == ConstantProvider.ohc(2) && !this.IsCompact)
                         {
                             factor = this.Context.dtf.ComputeScore(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(133809))), itemKey, "", extraText, groupName, "", "", "", "", "", this.Context);
                             if (this.Context.dtf.NeedsRecalc)
@@ -1279,13 +1279,13 @@ internal sealed class ReportPrinter2
                 // In one context mode the weight is averaged over the item's weights: each key's
                 // score is weighted by weight / weightSum. An empty weight table leaves the weight
                 // at zero.
-                if (this.Context.dno == ConstantProvider.ohc(142))
+                if (this.Context.LayoutType == ConstantProvider.ohc(142))
                 {
                     double weightSum = ConstantProvider.ohf(0);
                     double weight = ConstantProvider.ohf(0);
-                    if (KeyChecker.ppa(this.Context.dqb, itemKey))
+                    if (KeyChecker.ppa(this.Context.GroupPresets, itemKey))
                     {
-                        values = (Hashtable)HashtableReader.ppc(this.Context.dqb, itemKey);
+                        values = (Hashtable)HashtableReader.ppc(this.Context.GroupPresets, itemKey);
                         foreach (string key in EnumerableSource.qbx(values))
                         {
                             weight = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(values, key)));
@@ -1333,7 +1333,7 @@ internal sealed class ReportPrinter2
             HashtableClearer.qev(primaryBuffer);
         }
         // The context adds its own values to pageValues before the item figures are written.
-        this.Context.dtl.gqa(ref this.pageValues);
+        this.Context.TitlePrinter.gqa(ref this.pageValues);
 
         string totalKey = StringTable.GetString(134495);
         values = HashtableFactory.qer();

@@ -21,7 +21,7 @@ internal sealed class ReportPrinter20
     private System.Collections.Specialized.OrderedDictionary columnKeys;
     private System.Collections.Generic.SortedDictionary<string, System.Collections.Generic.SortedDictionary<string, System.Collections.Hashtable>> groupedTotals;
     /// <summary>
-    /// Holds a copy of CurrentRow for each page number. It is filled when PrintState.doa is false
+    /// Holds a copy of CurrentRow for each page number. It is filled when PrintState.UseStoredPages is false
     /// and read back when it is true, so the second pass can redraw the same pages without querying
     /// the record source again.
     /// </summary>
@@ -204,7 +204,7 @@ internal sealed class ReportPrinter20
                 while (EnumeratorMover.opj(collEnum))
                 {
                     string field = (string)EnumeratorCurrent2.pei(collEnum);
-                    CultureTags.efj(ref tempReports, checked(SelfInstanceHolder405.rrz(this.PrintState.dnm, field) + ConstantProvider.ohc(12)), field, this.PrintState);
+                    CultureTags.efj(ref tempReports, checked(SelfInstanceHolder405.rrz(this.PrintState.ColumnOrder, field) + ConstantProvider.ohc(12)), field, this.PrintState);
                 }
             }
             finally
@@ -230,10 +230,10 @@ internal sealed class ReportPrinter20
         // These additions are checked, so an overflow throws OverflowException instead of wrapping
         // to a negative page number.
         this.PageNumber = checked(this.PageNumber + ConstantProvider.ohc(3));
-        this.PrintState.dnq = checked(this.PrintState.dnq + ConstantProvider.ohc(3));
+        this.PrintState.PageCounter = checked(this.PrintState.PageCounter + ConstantProvider.ohc(3));
         // First pass. Each group is drawn while a snapshot of CurrentRow is stored for every page.
         // The else branch replays those snapshots.
-        if (!this.PrintState.doa)
+        if (!this.PrintState.UseStoredPages)
         {
             while (this.RecordIndex < ListCounter2.qel(this.groupKeys))
             {
@@ -372,16 +372,16 @@ internal sealed class ReportPrinter20
         size = x.ebf(this.text, this.CaptionFont);
         this.headerLineHeight = SizeHelper.qmh(ref size);
         lineHeight = SizeHelper.qmh(ref size);
-        // The page banner is drawn by PrintState.dtl, which returns the new cursor position. The
+        // The page banner is drawn by PrintState.TitlePrinter, which returns the new cursor position. The
         // header cells start below it.
-        this.CursorY = this.PrintState.dtl.gqc(StringTable.GetString(226592), e, this.CaptionFont, this.HeaderFont, this.headerBrush, this.shadeBrush, this.BorderPen, this.CursorY, this.PageNumber, ConstantProvider.ohc(1) != 0);
+        this.CursorY = this.PrintState.TitlePrinter.gqc(StringTable.GetString(226592), e, this.CaptionFont, this.HeaderFont, this.headerBrush, this.shadeBrush, this.BorderPen, this.CursorY, this.PageNumber, ConstantProvider.ohc(1) != 0);
         AlignmentSetter.svb(format, (System.Drawing.StringAlignment)ConstantProvider.ohc(1));
         left = startLeft;
 
         // In the first pass the group key is stored in the row. In the replay pass, or when it is
         // already present, the key is read back from the row, so replayed pages show the group
         // they were saved with.
-        if (!this.PrintState.doa && !KeyChecker.ppa(this.CurrentRow, StringTable.GetString(297508)))
+        if (!this.PrintState.UseStoredPages && !KeyChecker.ppa(this.CurrentRow, StringTable.GetString(297508)))
         {
             HashtableWriter.qbp(this.CurrentRow, StringTable.GetString(297508), this.groupKey);
         }
@@ -450,15 +450,15 @@ internal sealed class ReportPrinter20
         // The total text is worked out only once per group, in the first pass, and then cached in
         // CurrentRow under its key. Every later page and the replay read the cached text, so the
         // total does not change between pages.
-        if (!this.PrintState.doa && !KeyChecker.ppa(this.CurrentRow, StringTable.GetString(297253)))
+        if (!this.PrintState.UseStoredPages && !KeyChecker.ppa(this.CurrentRow, StringTable.GetString(297253)))
         {
             // This is the start of a group (wrapIndex is zero): the total is the sum of every
             // stored value for the group across all labels. For example, labels whose sums hold
             // 2.5, 3 and 4 give a total of 9.5.
-            if (KeyChecker.ppa(this.PrintState.dqc, this.groupKey) && this.wrapIndex == 0)
+            if (KeyChecker.ppa(this.PrintState.GroupTotals, this.groupKey) && this.wrapIndex == 0)
             {
                 float total = ConstantProvider.ohe(0);
-                SortedDictionary<string, System.Collections.Hashtable> sortedDictionary = (SortedDictionary<string, System.Collections.Hashtable>)HashtableReader.ppc(this.PrintState.dqc, this.groupKey);
+                SortedDictionary<string, System.Collections.Hashtable> sortedDictionary = (SortedDictionary<string, System.Collections.Hashtable>)HashtableReader.ppc(this.PrintState.GroupTotals, this.groupKey);
                 SortedDictionary<string, System.Collections.Hashtable>.KeyCollection.Enumerator keyCollectionEnum = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(sortedDictionary));
                 try
                 {
@@ -630,10 +630,10 @@ internal sealed class ReportPrinter20
 
             this.rowIndex = checked(this.rowIndex + ConstantProvider.ohc(3));
             currentPageRows = checked(currentPageRows + ConstantProvider.ohc(3));
-            // The heading stops once the page's row budget in PrintState.dnp is exceeded. rowIndex
+            // The heading stops once the page's row budget in PrintState.ColumnsPerPage is exceeded. rowIndex
             // shows how far the heading got, and RenderPage uses it to decide whether the group
             // continues on the next page.
-            if (checked(currentPageRows + ConstantProvider.ohc(12) > this.PrintState.dnp + ConstantProvider.ohc(12)))
+            if (checked(currentPageRows + ConstantProvider.ohc(12) > this.PrintState.ColumnsPerPage + ConstantProvider.ohc(12)))
             {
                 break;
             }
@@ -693,7 +693,7 @@ internal sealed class ReportPrinter20
                     left += width;
                     this.rowIndex = checked(this.rowIndex + ConstantProvider.ohc(3));
                     currentPageRows = checked(currentPageRows + ConstantProvider.ohc(3));
-                    if (checked(currentPageRows + ConstantProvider.ohc(12) > this.PrintState.dnp + ConstantProvider.ohc(12)))
+                    if (checked(currentPageRows + ConstantProvider.ohc(12) > this.PrintState.ColumnsPerPage + ConstantProvider.ohc(12)))
                     {
                         break;
                     }
@@ -812,7 +812,7 @@ internal sealed class ReportPrinter20
         }
 
         // The row is passed by ref, so the callee can replace CurrentRow with a different table.
-        this.PrintState.dtl.gqa(ref this.CurrentRow);
+        this.PrintState.TitlePrinter.gqa(ref this.CurrentRow);
     }
     # endregion
 

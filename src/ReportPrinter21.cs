@@ -100,7 +100,7 @@ internal sealed class ReportPrinter21
 		// Counts pages since the last reset and is passed to the header routine. The checked
 		// increment throws on overflow instead of wrapping.
 		this.linesOnPage++;
-		this.layout.dnq = checked(this.layout.dnq + 1);
+		this.layout.PageCounter = checked(this.layout.PageCounter + 1);
 		if (this.recordIndex < this.groupKeys.Count)
 		{
 			this.summaryPending = false;
@@ -150,9 +150,9 @@ internal sealed class ReportPrinter21
 			this.recordIndex++;
 			b.HasMorePages = true;
 		}
-		// When layout.doa is not set, no summary page is queued; once every group is printed the
+		// When layout.UseStoredPages is not set, no summary page is queued; once every group is printed the
 		// job ends and the position resets.
-		if (!this.layout.doa)
+		if (!this.layout.UseStoredPages)
 		{
 			if (this.recordIndex < this.groupKeys.Count)
 			{
@@ -199,7 +199,7 @@ internal sealed class ReportPrinter21
 		SizeF size = writer.ebf(this.text, this.TitleFont);
 		this.rowHeight = size.Height;
 		float spacing = size.Height;
-		this.yPosition = this.layout.dtl.gqc(StringTable.GetString(298391), b, this.TitleFont, this.BodyFont, this.headerBrush, this.totalBrush, this.linePen, this.yPosition, this.linesOnPage, true);
+		this.yPosition = this.layout.TitlePrinter.gqc(StringTable.GetString(298391), b, this.TitleFont, this.BodyFont, this.headerBrush, this.totalBrush, this.linePen, this.yPosition, this.linesOnPage, true);
 		this.yPosition += spacing;
 		this.bodyTop = this.yPosition;
 	}

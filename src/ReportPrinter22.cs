@@ -89,7 +89,7 @@ internal sealed class ReportPrinter22
         // pageNumber and the shared page counter advance before the empty-bounds check, so a page
         // that returns early is still counted.
         pageNumber++;
-        reportData.dnq++;
+        reportData.PageCounter++;
         bounds = BoundsReader.sut(b);
         if (RectRightEdgeReader.soa(ref bounds) == 0)
         {
@@ -145,7 +145,7 @@ internal sealed class ReportPrinter22
         cellText = StringTable.GetString(297499);
         SizeF titleSize = writer.ebf(cellText, TitleFont);
         float titleHeight = titleSize.Height;
-        cursorY = reportData.dtl.gqc(StringTable.GetString(297464), b, TitleFont, HeaderFont, titleBrush, headerBrush, borderPen, cursorY, pageNumber, false);
+        cursorY = reportData.TitlePrinter.gqc(StringTable.GetString(297464), b, TitleFont, HeaderFont, titleBrush, headerBrush, borderPen, cursorY, pageNumber, false);
         cursorY += titleHeight;
     }
 
@@ -262,7 +262,7 @@ internal sealed class ReportPrinter22
 
                 DrawCell(writer, StringTable.GetString(297086), ref x, width, size.Height, rightAligned);
                 DrawCell(writer, "", ref x, width, size.Height, rightAligned);
-                DrawCell(writer, PathResolver.ReadConfigValue(key, reportData.dtg), ref x, width, size.Height, rightAligned);
+                DrawCell(writer, PathResolver.ReadConfigValue(key, reportData.Loader), ref x, width, size.Height, rightAligned);
                 DrawCell(writer, PathResolver.BuildDownloadPath("", key, formatter), ref x, width, size.Height, rightAligned);
                 DrawCell(writer, NumberParser2.FormatDouble(baseValue, StringTable.GetString(297066)), ref x, width, size.Height, rightAligned);
                 DrawCell(writer, NumberParser2.FormatDouble(value, StringTable.GetString(297066)), ref x, width, size.Height, rightAligned);
@@ -333,9 +333,9 @@ internal sealed class ReportPrinter22
                 if (lotKey == StringTable.GetString(297074))
                 {
                     label = StringTable.GetString(298417);
-                    if (reportData.dqb.ContainsKey(groupKeys[groupIndex]))
+                    if (reportData.GroupPresets.ContainsKey(groupKeys[groupIndex]))
                     {
-                        Hashtable names = (Hashtable)reportData.dqb[groupKeys[groupIndex]];
+                        Hashtable names = (Hashtable)reportData.GroupPresets[groupKeys[groupIndex]];
                         if (names.Count == 1)
                         {
                             foreach (string name in EnumerableSource.qbx(names))
@@ -344,7 +344,7 @@ internal sealed class ReportPrinter22
                         }
                     }
                 }
-                DrawCell(writer, PathResolver.ReadConfigValue(label, reportData.dtg), ref x, width, size.Height, rightAligned);
+                DrawCell(writer, PathResolver.ReadConfigValue(label, reportData.Loader), ref x, width, size.Height, rightAligned);
 
                 // A totals key left unchanged is swapped for the same fixed text, so the path
                 // lookup never receives the raw totals key.

@@ -62,7 +62,7 @@ internal sealed partial class ReportPrinter23
     private SortedDictionary<string, SortedDictionary<string, Hashtable>> nestedTotals;
 
     /// <summary>
-    /// Saved page data keyed from 1 by RecordIndex, replayed when Options.doa is set.
+    /// Saved page data keyed from 1 by RecordIndex, replayed when Options.UseStoredPages is set.
     /// </summary>
     internal Dictionary<int, Hashtable> PageRecords;
 
@@ -86,7 +86,7 @@ internal sealed partial class ReportPrinter23
     internal bool IsFirstPage;
 
     /// <summary>
-    /// Copy of Options.doa taken at the start of each page.
+    /// Copy of Options.UseStoredPages taken at the start of each page.
     /// </summary>
     private bool reprint;
 
@@ -229,9 +229,9 @@ internal sealed partial class ReportPrinter23
             }
         }
 
-        // Read from Options.doa on every page, so the mode follows the option at the moment each
+        // Read from Options.UseStoredPages on every page, so the mode follows the option at the moment each
         // page is drawn.
-        this.reprint = this.Options.doa;
+        this.reprint = this.Options.UseStoredPages;
         if (!this.reprint)
         {
             while (this.GroupIndex < ListCounter2.qel(this.groupKeys))
@@ -346,11 +346,11 @@ internal sealed partial class ReportPrinter23
                                     }
                                     this.DrawTable(args);
                                     // Pages of these three sections neither get a RecordIndex nor
-                                    // count in Options.dnq.
+                                    // count in Options.PageCounter.
                                     if (StringComparer2.pho(this.currentSection, StringTable.GetString(305617)) && StringComparer2.pho(this.currentSection, StringTable.GetString(305608)) && StringComparer2.pho(this.currentSection, StringTable.GetString(305596)))
                                     {
                                         this.RecordIndex++;
-                                        this.Options.dnq++;
+                                        this.Options.PageCounter++;
                                     }
                                     // An index already held in PageRecords is never overwritten,
                                     // so a reprint shows the page as first built.
@@ -462,7 +462,7 @@ internal sealed partial class ReportPrinter23
         // RecordIndex is raised before reading, so the first reprinted page reads key 1, matching
         // the keys written while building.
         this.RecordIndex++;
-        this.Options.dnq++;
+        this.Options.PageCounter++;
         if (this.RecordIndex == 1)
         {
             this.IsFirstPage = false;
@@ -535,8 +535,8 @@ internal sealed partial class ReportPrinter23
         // The height of this label serves as both labelHeight and the line step of the header.
         this.labelHeight = SizeHelper.qmh(ref size);
         float lineHeight = SizeHelper.qmh(ref size);
-        // Options.dtl.gqc draws the title block and returns the Y position to continue from.
-        this.YPosition = this.Options.dtl.gqc(StringJoiner.ConcatThree(StringTable.GetString(310748), this.currentSection, StringTable.GetString(310715)), args, this.TitleFont, this.DetailFont, this.headerBrush, this.cellBrush, this.BorderPen, this.YPosition, this.RecordIndex, false);
+        // Options.TitlePrinter.gqc draws the title block and returns the Y position to continue from.
+        this.YPosition = this.Options.TitlePrinter.gqc(StringJoiner.ConcatThree(StringTable.GetString(310748), this.currentSection, StringTable.GetString(310715)), args, this.TitleFont, this.DetailFont, this.headerBrush, this.cellBrush, this.BorderPen, this.YPosition, this.RecordIndex, false);
         AlignmentSetter.svb(format, StringAlignment.Near);
         float x = left;
 
@@ -624,10 +624,10 @@ internal sealed partial class ReportPrinter23
         if (!this.reprint)
         {
             // Part 0 shows the sum of all of the group's values; 10, 5.5 and 4.5 give 20.
-            if (KeyChecker.ppa(this.Options.dqb, this.groupKey) && this.partIndex == 0)
+            if (KeyChecker.ppa(this.Options.GroupPresets, this.groupKey) && this.partIndex == 0)
             {
                 float total = ConstantProvider.ohe(0);
-                Hashtable amountsByCode = (Hashtable)HashtableReader.ppc(this.Options.dqb, this.groupKey);
+                Hashtable amountsByCode = (Hashtable)HashtableReader.ppc(this.Options.GroupPresets, this.groupKey);
                 IEnumerator codeKeys = EnumeratorFactory.qbz(EnumerableSource.qbx(amountsByCode));
                 try
                 {
@@ -743,7 +743,7 @@ internal sealed partial class ReportPrinter23
         // label cells below use the same extra width so the grid lines up.
         x = x + labelWidth + columnWidth / ConstantProvider.ohe(157);
 
-        if (!this.Options.doa)
+        if (!this.Options.UseStoredPages)
         {
             // The column list is saved with the page while building and replaces this.columns when
             // reprinting, so a saved page keeps its own columns.
@@ -924,9 +924,9 @@ internal sealed partial class ReportPrinter23
         // Amounts and codes are filled only while empty, that is, once per group, because both are
         // cleared when the group advances. Their order follows the enumeration of the Hashtable,
         // which is not sorted, and it fixes which code each part gets.
-        if (ListCounter.qdr(this.amounts) == 0 && KeyChecker.ppa(this.Options.dqb, group))
+        if (ListCounter.qdr(this.amounts) == 0 && KeyChecker.ppa(this.Options.GroupPresets, group))
         {
-            map = (Hashtable)HashtableReader.ppc(this.Options.dqb, group);
+            map = (Hashtable)HashtableReader.ppc(this.Options.GroupPresets, group);
             IEnumerator codeKeys = EnumeratorFactory.qbz(EnumerableSource.qbx(map));
             try
             {
@@ -999,20 +999,20 @@ internal sealed partial class ReportPrinter23
                     {
                         weight = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.detailRow, StringTable.GetString(265637))));
                     }
-                    // factor is set only when Options.doj is on. Once positive, it replaces the
+                    // factor is set only when Options.UseFixedRates is on. Once positive, it replaces the
                     // computed unit factor for this item.
-                    if (KeyChecker.ppa(this.detailRow, StringTable.GetString(265632)) && this.Options.doj)
+                    if (KeyChecker.ppa(this.detailRow, StringTable.GetString(265632)) && this.Options.UseFixedRates)
                     {
                         factor = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(this.detailRow, StringTable.GetString(265632)))) * ConstantProvider.ohe(108);
                     }
                 }
 
-                // Only items listed in Options.doy with the matching status contribute weights.
-                if (!KeyChecker.ppa(this.Options.doy, itemCode) || !StringEquality.pmg(statusCode, StringTable.GetString(265836)))
+                // Only items listed in Options.ItemLines with the matching status contribute weights.
+                if (!KeyChecker.ppa(this.Options.ItemLines, itemCode) || !StringEquality.pmg(statusCode, StringTable.GetString(265836)))
                 {
                     continue;
                 }
-                entries = (ArrayList)HashtableReader.ppc(this.Options.doy, itemCode);
+                entries = (ArrayList)HashtableReader.ppc(this.Options.ItemLines, itemCode);
                 for (int j = 0; j < ListCounter.qdr(entries); j++)
                 {
                     entry = (ArrayList)ListAccess.qdb(entries, j);
@@ -1052,34 +1052,34 @@ internal sealed partial class ReportPrinter23
                     }
 
                     // Entries below a minimum dimension are dropped. The minimum comes from
-                    // Options.dqj when the category is configured for it and Options.dng matches,
-                    // and from Options.dqi otherwise. Items in neither table are kept.
-                    if (StringEquality.pmg(ConfigReader.qhb(this.Options.dsj, category), StringTable.GetString(262441)) && StringEquality.pmg(this.Options.dng, StringTable.GetString(262421)))
+                    // Options.AlternateThresholds when the category is configured for it and Options.ReportMode matches,
+                    // and from Options.Thresholds otherwise. Items in neither table are kept.
+                    if (StringEquality.pmg(ConfigReader.qhb(this.Options.Settings, category), StringTable.GetString(262441)) && StringEquality.pmg(this.Options.ReportMode, StringTable.GetString(262421)))
                     {
-                        if (KeyChecker.ppa(this.Options.dqj, CultureTags.NormalizeCulture(itemName)))
+                        if (KeyChecker.ppa(this.Options.AlternateThresholds, CultureTags.NormalizeCulture(itemName)))
                         {
-                            string minimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Options.dqj, CultureTags.NormalizeCulture(itemName)), StringTable.GetString(271081)));
+                            string minimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Options.AlternateThresholds, CultureTags.NormalizeCulture(itemName)), StringTable.GetString(271081)));
                             if (NumberParser2.ParseFloat(dimension) < NumberParser2.ParseFloat(minimum))
                             {
                                 continue;
                             }
                         }
                     }
-                    else if (KeyChecker.ppa(this.Options.dqi, CultureTags.NormalizeCulture(itemName)))
+                    else if (KeyChecker.ppa(this.Options.Thresholds, CultureTags.NormalizeCulture(itemName)))
                     {
-                        string minimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Options.dqi, CultureTags.NormalizeCulture(itemName)), StringTable.GetString(271081)));
+                        string minimum = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(this.Options.Thresholds, CultureTags.NormalizeCulture(itemName)), StringTable.GetString(271081)));
                         if (NumberParser2.ParseFloat(dimension) < NumberParser2.ParseFloat(minimum))
                         {
                             continue;
                         }
                     }
 
-                    // lotKey names one lot of one item and is the key into Options.dqm, drl and
-                    // drm.
+                    // lotKey names one lot of one item and is the key into Options.MappedKeys, PrimaryKeys and
+                    // SecondaryKeys.
                     string lotKey = StringJoiner.ConcatThree(itemCode, StringTable.GetString(265655), lotNo);
-                    if (KeyChecker.ppa(this.Options.dqm, lotKey))
+                    if (KeyChecker.ppa(this.Options.MappedKeys, lotKey))
                     {
-                        // A lot listed in Options.dqm is collapsed to one of two types. isSpecial
+                        // A lot listed in Options.MappedKeys is collapsed to one of two types. isSpecial
                         // below is computed after this and sees the collapsed type.
                         if (StringEquality.pmg(itemType, StringTable.GetString(271070)) || StringEquality.pmg(itemType, StringTable.GetString(271066)) || StringEquality.pmg(itemType, StringTable.GetString(271050)) || StringEquality.pmg(itemType, StringTable.GetString(271048)))
                         {
@@ -1163,7 +1163,7 @@ internal sealed partial class ReportPrinter23
                         {
                             flags = StringAppender.ovq(flags, StringTable.GetString(274501));
                         }
-                        label = CultureTags.GetCategoryLabel(itemName, itemType, location, this.Options.dmn);
+                        label = CultureTags.GetCategoryLabel(itemName, itemType, location, this.Options.Culture);
                         statusText = resolver.ResolveStatus(record, location, this.Options, label);
                     }
                     // New column names are appended here and sorted at the end; an empty name may
@@ -1193,9 +1193,9 @@ internal sealed partial class ReportPrinter23
                     double secondShare = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(map, StringTable.GetString(274438))));
                     double thirdShare = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(map, StringTable.GetString(276467))));
                     double total;
-                    // For Options.dno 1 or 2 the raw total goes through ScenarioCalculator and is
+                    // For Options.LayoutType 1 or 2 the raw total goes through ScenarioCalculator and is
                     // replaced by one value of the breakdown; firstPart is true only for part 0.
-                    if (this.Options.dno == 1 || this.Options.dno == 2)
+                    if (this.Options.LayoutType == 1 || this.Options.LayoutType == 2)
                     {
                         bool firstPart = false;
                         if (this.partIndex == 0)
@@ -1228,8 +1228,8 @@ internal sealed partial class ReportPrinter23
                     // stays 0, so each bucket below adds either the value or zero.
                     double firstValue = ConstantProvider.ohf(0);
                     double secondValue = ConstantProvider.ohf(0);
-                    if ((!StringComparer2.pho(itemType, StringTable.GetString(271048)) && !ListContains.qdl(this.Options.drl, lotKey))
-                        || (!StringComparer2.pho(itemType, StringTable.GetString(271039)) && (!StringEquality.pmg(itemType, StringTable.GetString(271039)) || !ListContains.qdl(this.Options.drm, lotKey))))
+                    if ((!StringComparer2.pho(itemType, StringTable.GetString(271048)) && !ListContains.qdl(this.Options.PrimaryKeys, lotKey))
+                        || (!StringComparer2.pho(itemType, StringTable.GetString(271039)) && (!StringEquality.pmg(itemType, StringTable.GetString(271039)) || !ListContains.qdl(this.Options.SecondaryKeys, lotKey))))
                     {
                         secondValue = total;
                     }
@@ -1238,7 +1238,7 @@ internal sealed partial class ReportPrinter23
                         firstValue = total;
                     }
 
-                    bool isStandard = StringEquality.pmg(itemType, StringTable.GetString(274459)) || StringEquality.pmg(itemType, StringTable.GetString(276347)) || StringEquality.pmg(itemType, StringTable.GetString(276342)) || StringEquality.pmg(itemType, StringTable.GetString(276338)) || ListContains.qdl(this.Options.drm, lotKey);
+                    bool isStandard = StringEquality.pmg(itemType, StringTable.GetString(274459)) || StringEquality.pmg(itemType, StringTable.GetString(276347)) || StringEquality.pmg(itemType, StringTable.GetString(276342)) || StringEquality.pmg(itemType, StringTable.GetString(276338)) || ListContains.qdl(this.Options.SecondaryKeys, lotKey);
 
                     // One entry can add to several buckets: its size bucket, the fixed buckets and
                     // every diameter threshold it exceeds. This makes the threshold buckets
@@ -1260,12 +1260,12 @@ internal sealed partial class ReportPrinter23
                         this.AddToBucket(ref map, column, firstValue);
                     }
                     map = SelfInstanceHolder113.qvj(primary, ConstantProvider.ohc(333));
-                    if (StringEquality.pmg(itemType, StringTable.GetString(271048)) && !ListContains.qdl(this.Options.drl, lotKey))
+                    if (StringEquality.pmg(itemType, StringTable.GetString(271048)) && !ListContains.qdl(this.Options.PrimaryKeys, lotKey))
                     {
                         this.AddToBucket(ref map, column, secondValue);
                     }
                     map = SelfInstanceHolder113.qvj(primary, ConstantProvider.ohc(334));
-                    if (StringEquality.pmg(itemType, StringTable.GetString(271039)) && !ListContains.qdl(this.Options.drm, lotKey))
+                    if (StringEquality.pmg(itemType, StringTable.GetString(271039)) && !ListContains.qdl(this.Options.SecondaryKeys, lotKey))
                     {
                         this.AddToBucket(ref map, column, secondValue);
                     }
@@ -1321,8 +1321,8 @@ internal sealed partial class ReportPrinter23
                 }
             }
 
-            // Options.dtl.gqa receives pageData before the averages are added.
-            this.Options.dtl.gqa(ref this.pageData);
+            // Options.TitlePrinter.gqa receives pageData before the averages are added.
+            this.Options.TitlePrinter.gqa(ref this.pageData);
             map = HashtableFactory.qer();
             ListReset.svr(averages);
             SortedDictionary<int, Hashtable>.KeyCollection.Enumerator bucketKeys = SortedEnumeratorFactory.svh(KeyCollectionFactory.svf(primary));
@@ -1452,14 +1452,14 @@ internal sealed partial class ReportPrinter23
                     order = (Hashtable)ListAccess.qdb(orders, j);
                     itemName = ObjectToString.ovo(HashtableReader.ppc(order, StringTable.GetString(294497)));
                     // Orders with these two statuses are skipped unless their lot (item code,
-                    // separator, lot number) is listed in Options.drl or drm respectively.
+                    // separator, lot number) is listed in Options.PrimaryKeys or SecondaryKeys respectively.
                     if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(order, StringTable.GetString(294492))), StringTable.GetString(294487))
-                        && !ListContains.qdl(this.Options.drl, StringJoiner.ConcatThree(itemCode, StringTable.GetString(294485), ObjectToString.ovo(HashtableReader.ppc(order, StringTable.GetString(294479))))))
+                        && !ListContains.qdl(this.Options.PrimaryKeys, StringJoiner.ConcatThree(itemCode, StringTable.GetString(294485), ObjectToString.ovo(HashtableReader.ppc(order, StringTable.GetString(294479))))))
                     {
                         continue;
                     }
                     if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(order, StringTable.GetString(294492))), StringTable.GetString(294463))
-                        && !ListContains.qdl(this.Options.drm, StringJoiner.ConcatThree(itemCode, StringTable.GetString(294485), ObjectToString.ovo(HashtableReader.ppc(order, StringTable.GetString(294479))))))
+                        && !ListContains.qdl(this.Options.SecondaryKeys, StringJoiner.ConcatThree(itemCode, StringTable.GetString(294485), ObjectToString.ovo(HashtableReader.ppc(order, StringTable.GetString(294479))))))
                     {
                         continue;
                     }

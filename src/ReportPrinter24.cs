@@ -201,7 +201,7 @@ internal sealed class ReportPrinter24
             nextRowIndex = ConstantProvider.GetInt(1);
         }
         RowCount = checked(RowCount + ConstantProvider.GetInt(3));
-        Page.PageCount = checked(Page.PageCount + ConstantProvider.GetInt(3));
+        Page.PageCounter = checked(Page.PageCounter + ConstantProvider.GetInt(3));
         morePages = ConstantProvider.GetInt(1) != 0;
         // Records are loaded only once per run. Later pages read the rows already stored in
         // reportData instead of querying the data store again.
@@ -248,7 +248,7 @@ internal sealed class ReportPrinter24
         spacing = SizeHelper.GetHeight(ref size);
         // The header helper returns the new vertical position, and the table starts one measured
         // text height below it.
-        CursorY = Page.Header.Draw(StringTable.GetString(569654), args, HeaderFont, TitleFont, headerBrush, shadeBrush, GridPen, CursorY, RowCount, ConstantProvider.GetInt(1) != 0);
+        CursorY = Page.TitlePrinter.Draw(StringTable.GetString(569654), args, HeaderFont, TitleFont, headerBrush, shadeBrush, GridPen, CursorY, RowCount, ConstantProvider.GetInt(1) != 0);
         CursorY += spacing;
         tableTop = CursorY;
     }

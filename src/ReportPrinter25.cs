@@ -29,7 +29,7 @@ internal sealed partial class ReportPrinter25
 
 	/// <summary>
 	/// Prints one page. In compute mode it walks itemIds, computing and caching each page's values
-	/// in pageItems; in reprint mode (currentReport.doa) it replays the cached pages by
+	/// in pageItems; in reprint mode (currentReport.UseStoredPages) it replays the cached pages by
 	/// pageCounter.
 	/// </summary>
 	internal void RenderPage(ref PrintPageEventArgs e)
@@ -100,7 +100,7 @@ internal sealed partial class ReportPrinter25
 			ArrayList orderedColumns = ListFactory2.qcv();
 			foreach (string column in SelfInstanceHolder404.rrx(fieldMap))
 			{
-				CultureTags.efj(ref orderedColumns, checked(SelfInstanceHolder405.rrz(currentReport.dnm, column) + ConstantProvider.ohc(12)), column, currentReport);
+				CultureTags.efj(ref orderedColumns, checked(SelfInstanceHolder405.rrz(currentReport.ColumnOrder, column) + ConstantProvider.ohc(12)), column, currentReport);
 			}
 			for (int x = ConstantProvider.ohc(1); x < ListCounter.qdr(orderedColumns); x = checked(x + ConstantProvider.ohc(3)))
 			{
@@ -118,9 +118,9 @@ internal sealed partial class ReportPrinter25
 
 		// pageCounter is advanced before it is used as the cache key for this page.
 		pageCounter = checked(pageCounter + ConstantProvider.ohc(3));
-		currentReport.dnq = checked(currentReport.dnq + ConstantProvider.ohc(3));
+		currentReport.PageCounter = checked(currentReport.PageCounter + ConstantProvider.ohc(3));
 
-		if (!currentReport.doa)
+		if (!currentReport.UseStoredPages)
 		{
 			if (itemIndex < ListCounter2.qel(itemIds))
 			{
@@ -212,11 +212,11 @@ internal sealed partial class ReportPrinter25
 		size = writer.ebf(cellText, FontRegular);
 		cellHeight = SizeHelper.qmh(ref size);
 		float lineHeight = SizeHelper.qmh(ref size);
-		CurrentY = currentReport.dtl.gqc(StringTable.GetString(317624), e, FontRegular, FontBold, headerBrush, shadeBrush, linePen, CurrentY, pageCounter, ConstantProvider.ohc(1) != 0);
+		CurrentY = currentReport.TitlePrinter.gqc(StringTable.GetString(317624), e, FontRegular, FontBold, headerBrush, shadeBrush, linePen, CurrentY, pageCounter, ConstantProvider.ohc(1) != 0);
 		AlignmentSetter.svb(format, StringAlignment.Near);
 		posX = left;
 
-		if (!currentReport.doa)
+		if (!currentReport.UseStoredPages)
 		{
 			HashtableWriter.qbp(pageValues, StringTable.GetString(317576), currentId);
 		}
@@ -278,7 +278,7 @@ internal sealed partial class ReportPrinter25
 		writer.ebe(cellText, FontRegular, BrushProvider.qmb(), posX, CurrentY, format);
 		posX += SizeReader.sje(ref size);
 
-		if (!currentReport.doa)
+		if (!currentReport.UseStoredPages)
 		{
 			cellText = IntToString.pvz(ref recordCount);
 			HashtableWriter.qbp(pageValues, StringTable.GetString(319205), cellText);
@@ -299,14 +299,14 @@ internal sealed partial class ReportPrinter25
 		writer.ebe(cellText, FontRegular, BrushProvider.qmb(), posX, CurrentY, format);
 		posX += SizeReader.sje(ref size);
 
-		if (!currentReport.doa)
+		if (!currentReport.UseStoredPages)
 		{
 			// The all-groups page shows the sum over every group; a single-group page shows that
 			// group's label and groupTotal.
-			if (KeyChecker.ppa(currentReport.dqc, currentId) && groupIndex == ConstantProvider.ohc(3))
+			if (KeyChecker.ppa(currentReport.GroupTotals, currentId) && groupIndex == ConstantProvider.ohc(3))
 			{
 				float total = ConstantProvider.ohe(0);
-				SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(currentReport.dqc, currentId);
+				SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(currentReport.GroupTotals, currentId);
 				foreach (string groupKey in SelfInstanceHolder028.qov(groups))
 				{
 					Hashtable groupValues = DictionaryGetter2.qgt(groups, groupKey);
@@ -408,11 +408,11 @@ internal sealed partial class ReportPrinter25
 		posX = posX + labelWidth + cellWidth / ConstantProvider.ohe(157);
 
 		string tableTitle = StringTable.GetString(319020);
-		if (StringEquality.pmg(ConfigReader.qhb(currentReport.dsj, currentId), StringTable.GetString(319006)))
+		if (StringEquality.pmg(ConfigReader.qhb(currentReport.Settings, currentId), StringTable.GetString(319006)))
 		{
 			tableTitle = StringTable.GetString(322155);
 		}
-		CurrentY = currentReport.dtl.gqb(e, FontRegular, FontBold, headerBrush, linePen, pageValues, columnKeys, CurrentY, ConstantProvider.ohc(1), cellWidth, labelWidth, posX, tableTitle);
+		CurrentY = currentReport.TitlePrinter.gqb(e, FontRegular, FontBold, headerBrush, linePen, pageValues, columnKeys, CurrentY, ConstantProvider.ohc(1), cellWidth, labelWidth, posX, tableTitle);
 
 		for (int row = ConstantProvider.ohc(1); row < rowLabels.Length; row = checked(row + ConstantProvider.ohc(3)))
 		{
@@ -527,7 +527,7 @@ internal sealed partial class ReportPrinter25
 	/// <summary>
 	/// Builds one page's values for an item: per sub-item it weights each qualifying sample amount
 	/// into size buckets, then turns bucket totals into shares of groupTotal stored in pageValues.
-	/// Returns early, leaving pageValues cleared, when currentReport.dqe has no entry for the item.
+	/// Returns early, leaving pageValues cleared, when currentReport.GroupMembers has no entry for the item.
 	/// </summary>
 	private void ComputeItem(string itemId)
 	{
@@ -589,18 +589,18 @@ internal sealed partial class ReportPrinter25
 		{
 			ListClearer.qet(groupNames);
 		}
-		if (!KeyChecker.ppa(currentReport.dqe, itemId))
+		if (!KeyChecker.ppa(currentReport.GroupMembers, itemId))
 		{
 			groupIndex = checked(groupIndex + ConstantProvider.ohc(3));
 			return;
 		}
-		// Both lists are rebuilt from currentReport.dqc in its sorted key order, so groupIndex
+		// Both lists are rebuilt from currentReport.GroupTotals in its sorted key order, so groupIndex
 		// refers to a stable position between calls.
 		ListClearer.qet(groupKeys);
 		ListClearer.qet(groupNames);
-		if (KeyChecker.ppa(currentReport.dqc, itemId))
+		if (KeyChecker.ppa(currentReport.GroupTotals, itemId))
 		{
-			SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(currentReport.dqc, itemId);
+			SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(currentReport.GroupTotals, itemId);
 			foreach (string groupKey in SelfInstanceHolder028.qov(groups))
 			{
 				ListAppender.qex(groupKeys, groupKey);
@@ -608,7 +608,7 @@ internal sealed partial class ReportPrinter25
 			}
 		}
 
-		ArrayList subItems = (ArrayList)HashtableReader.ppc(currentReport.dqe, itemId);
+		ArrayList subItems = (ArrayList)HashtableReader.ppc(currentReport.GroupMembers, itemId);
 		for (int i = ConstantProvider.ohc(1); i < ListCounter.qdr(subItems); i = checked(i + ConstantProvider.ohc(3)))
 		{
 			string subItem = ObjectToString.ovo(ListAccess.qdb(subItems, i));
@@ -619,9 +619,9 @@ internal sealed partial class ReportPrinter25
 			if (groupIndex == 0)
 			{
 				subTotal = ConstantProvider.ohe(0);
-				if (KeyChecker.ppa(currentReport.dqc, itemId))
+				if (KeyChecker.ppa(currentReport.GroupTotals, itemId))
 				{
-					SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(currentReport.dqc, itemId);
+					SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(currentReport.GroupTotals, itemId);
 					for (int j = ConstantProvider.ohc(1); j < ListCounter.qdr(groupNames); j = checked(j + ConstantProvider.ohc(3)))
 					{
 						groupValues = DictionaryGetter2.qgt(groups, ObjectToString.ovo(ListAccess.qdb(groupNames, j)));
@@ -634,7 +634,7 @@ internal sealed partial class ReportPrinter25
 			}
 			else
 			{
-				groupValues = DictionaryGetter2.qgt((SortedDictionary<string, Hashtable>)HashtableReader.ppc(currentReport.dqc, itemId), ObjectToString.ovo(ListAccess.qdb(groupNames, checked(groupIndex - ConstantProvider.ohc(3)))));
+				groupValues = DictionaryGetter2.qgt((SortedDictionary<string, Hashtable>)HashtableReader.ppc(currentReport.GroupTotals, itemId), ObjectToString.ovo(ListAccess.qdb(groupNames, checked(groupIndex - ConstantProvider.ohc(3)))));
 				groupName = ObjectToString.ovo(ListAccess.qdb(groupNames, checked(groupIndex - ConstantProvider.ohc(3))));
 				if (!KeyChecker.ppa(groupValues, subItem))
 				{
@@ -698,19 +698,19 @@ internal sealed partial class ReportPrinter25
 						{
 							baseValue = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(321430))));
 						}
-						if (KeyChecker.ppa(detailRecord, StringTable.GetString(321409)) && currentReport.doj)
+						if (KeyChecker.ppa(detailRecord, StringTable.GetString(321409)) && currentReport.UseFixedRates)
 						{
 							weightLimit = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(321409)))) * ConstantProvider.ohe(108);
 						}
 					}
 
-					// Samples are only weighted for records with sample data in currentReport.doy
+					// Samples are only weighted for records with sample data in currentReport.ItemLines
 					// and the matching kind; other records still count toward otherTotal.
-					if (!KeyChecker.ppa(currentReport.doy, recordKey) || !StringEquality.pmg(recordKind, StringTable.GetString(323550)))
+					if (!KeyChecker.ppa(currentReport.ItemLines, recordKey) || !StringEquality.pmg(recordKind, StringTable.GetString(323550)))
 					{
 						continue;
 					}
-					ArrayList sampleList = (ArrayList)HashtableReader.ppc(currentReport.doy, recordKey);
+					ArrayList sampleList = (ArrayList)HashtableReader.ppc(currentReport.ItemLines, recordKey);
 					for (int s = ConstantProvider.ohc(1); s < ListCounter.qdr(sampleList); s = checked(s + ConstantProvider.ohc(3)))
 					{
 						ArrayList sample = (ArrayList)ListAccess.qdb(sampleList, s);
@@ -725,23 +725,23 @@ internal sealed partial class ReportPrinter25
 						string sampleType = ObjectToString.ovo(ListAccess.qdb(sample, ConstantProvider.ohc(13)));
 						string sampleSize = ObjectToString.ovo(ListAccess.qdb(sample, ConstantProvider.ohc(12)));
 
-						// The size cut-off comes from currentReport.dqj for one configured
-						// combination and from dqi otherwise; samples smaller than the limit are
+						// The size cut-off comes from currentReport.AlternateThresholds for one configured
+						// combination and from Thresholds otherwise; samples smaller than the limit are
 						// dropped.
-						if (StringEquality.pmg(ConfigReader.qhb(currentReport.dsj, itemId), StringTable.GetString(321381)) && StringEquality.pmg(currentReport.dng, StringTable.GetString(321358)))
+						if (StringEquality.pmg(ConfigReader.qhb(currentReport.Settings, itemId), StringTable.GetString(321381)) && StringEquality.pmg(currentReport.ReportMode, StringTable.GetString(321358)))
 						{
-							if (KeyChecker.ppa(currentReport.dqj, CultureTags.NormalizeCulture(sampleName)))
+							if (KeyChecker.ppa(currentReport.AlternateThresholds, CultureTags.NormalizeCulture(sampleName)))
 							{
-								string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(currentReport.dqj, CultureTags.NormalizeCulture(sampleName)), StringTable.GetString(321353)));
+								string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(currentReport.AlternateThresholds, CultureTags.NormalizeCulture(sampleName)), StringTable.GetString(321353)));
 								if (NumberParser2.ParseFloat(sampleSize) < NumberParser2.ParseFloat(limit))
 								{
 									continue;
 								}
 							}
 						}
-						else if (KeyChecker.ppa(currentReport.dqi, CultureTags.NormalizeCulture(sampleName)))
+						else if (KeyChecker.ppa(currentReport.Thresholds, CultureTags.NormalizeCulture(sampleName)))
 						{
-							string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(currentReport.dqi, CultureTags.NormalizeCulture(sampleName)), StringTable.GetString(321353)));
+							string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(currentReport.Thresholds, CultureTags.NormalizeCulture(sampleName)), StringTable.GetString(321353)));
 							if (NumberParser2.ParseFloat(sampleSize) < NumberParser2.ParseFloat(limit))
 							{
 								continue;
@@ -749,9 +749,9 @@ internal sealed partial class ReportPrinter25
 						}
 
 						string orderKey = StringJoiner.ConcatThree(recordKey, StringTable.GetString(320490), sampleId);
-						// For sample ids present in currentReport.dqm, the type is collapsed to
+						// For sample ids present in currentReport.MappedKeys, the type is collapsed to
 						// one of two values before the primary/secondary split below.
-						if (KeyChecker.ppa(currentReport.dqm, orderKey))
+						if (KeyChecker.ppa(currentReport.MappedKeys, orderKey))
 						{
 							if (StringEquality.pmg(sampleType, StringTable.GetString(321329)) || StringEquality.pmg(sampleType, StringTable.GetString(321291)) || StringEquality.pmg(sampleType, StringTable.GetString(321289)) || StringEquality.pmg(sampleType, StringTable.GetString(321269)))
 							{
@@ -795,7 +795,7 @@ internal sealed partial class ReportPrinter25
 							{
 								flags = StringAppender.ovq(flags, StringTable.GetString(326489));
 							}
-							categoryLabel = CultureTags.GetCategoryLabel(sampleName, sampleType, recordCategory, currentReport.dmn);
+							categoryLabel = CultureTags.GetCategoryLabel(sampleName, sampleType, recordCategory, currentReport.Culture);
 							statusText = statusResolver.ResolveStatus(orderRecord, recordCategory, currentReport, categoryLabel);
 						}
 
@@ -818,7 +818,7 @@ internal sealed partial class ReportPrinter25
 						// Only for these report modes is the raw amount passed through the
 						// scenario breakdown, and the breakdown's result replaces it; the last
 						// element of the sample is the raw amount either way.
-						if (currentReport.dno == ConstantProvider.ohc(3) || currentReport.dno == ConstantProvider.ohc(2))
+						if (currentReport.LayoutType == ConstantProvider.ohc(3) || currentReport.LayoutType == ConstantProvider.ohc(2))
 						{
 							bool isFirstGroup = ConstantProvider.ohc(1) != 0;
 							if (groupIndex == 0)
@@ -849,8 +849,8 @@ internal sealed partial class ReportPrinter25
 							amount *= ConstantProvider.ohf(8);
 						}
 
-						bool inPrimaryOrders = ListContains.qdl(currentReport.drl, orderKey);
-						bool inSecondaryOrders = ListContains.qdl(currentReport.drm, orderKey);
+						bool inPrimaryOrders = ListContains.qdl(currentReport.PrimaryKeys, orderKey);
+						bool inSecondaryOrders = ListContains.qdl(currentReport.SecondaryKeys, orderKey);
 						// isPrimary is recomputed when set by type alone, so a sample only stays
 						// primary here if it also meets the second condition.
 						bool isPrimary = StringComparer2.pho(sampleType, StringTable.GetString(321269)) || inPrimaryOrders;
@@ -993,7 +993,7 @@ internal sealed partial class ReportPrinter25
 		// item.
 		groupIndex = checked(groupIndex + ConstantProvider.ohc(3));
 		grandTotal = groupTotal;
-		currentReport.dtl.gqa(ref pageValues);
+		currentReport.TitlePrinter.gqa(ref pageValues);
 		Hashtable ratios = HashtableFactory.qer();
 		ListReset.svr(bucketRatios);
 		// Each ratio is the share divided by the grand total, so shares summing to groupTotal give

@@ -110,8 +110,8 @@ sealed partial class ReportPrinter26
                 {
                     string columnName = (string)EnumeratorCurrent2.pei(columnEnumerator);
                     // CultureTags.efj places each column name into the columns list at a position
-                    // derived from reportData.dnm. This is why the list can contain gaps.
-                    CultureTags.efj(ref columns, checked(SelfInstanceHolder405.rrz(reportData.dnm, columnName) + ConstantProvider.ohc(12)), columnName, reportData);
+                    // derived from reportData.ColumnOrder. This is why the list can contain gaps.
+                    CultureTags.efj(ref columns, checked(SelfInstanceHolder405.rrz(reportData.ColumnOrder, columnName) + ConstantProvider.ohc(12)), columnName, reportData);
                 }
             }
             finally
@@ -144,12 +144,12 @@ sealed partial class ReportPrinter26
         // rowIndex counts page calls and is the key under which each page's data is stored in
         // pageSections. The replay pass reads the same keys back in the same order.
         rowIndex = checked(rowIndex + ConstantProvider.ohc(3));
-        reportData.dnq = checked(reportData.dnq + ConstantProvider.ohc(3));
+        reportData.PageCounter = checked(reportData.PageCounter + ConstantProvider.ohc(3));
 
-        // reportData.doa switches between two modes. When it is false, sections are prepared,
+        // reportData.UseStoredPages switches between two modes. When it is false, sections are prepared,
         // drawn and recorded. When it is true, the recorded page data is only redrawn, with no
         // reloading.
-        if (!reportData.doa)
+        if (!reportData.UseStoredPages)
         {
             // Once sectionIndex has passed the last product, nothing more is drawn on this pass,
             // and the check further down resets the counters.
@@ -281,7 +281,7 @@ sealed partial class ReportPrinter26
         lineHeight = SizeHelper.qmh(ref size);
         // The header routine draws the shaded title block and returns the new vertical position.
         // Everything below is drawn from that returned y.
-        yPosition = reportData.dtl.gqc(StringTable.GetString(293707), args, TitleFont, HeaderFont, headerBrush, shadeBrush,
+        yPosition = reportData.TitlePrinter.gqc(StringTable.GetString(293707), args, TitleFont, HeaderFont, headerBrush, shadeBrush,
             borderPen, yPosition, rowIndex, ConstantProvider.ohc(1) != 0);
         AlignmentSetter.svb(format, (StringAlignment)ConstantProvider.ohc(1));
         float x = left;
@@ -289,7 +289,7 @@ sealed partial class ReportPrinter26
         // On the first pass the product key is written into pageData. On replay it is read back,
         // so the header shows the product that was stored with the page, not the current
         // sectionIndex.
-        if (!reportData.doa)
+        if (!reportData.UseStoredPages)
         {
             HashtableWriter.qbp(pageData, StringTable.GetString(367272), currentKey);
         }
@@ -357,7 +357,7 @@ sealed partial class ReportPrinter26
 
         // The item count shown is the count left by the previous PrepareSection call. It is stored
         // in pageData so that replay prints the same number.
-        if (!reportData.doa)
+        if (!reportData.UseStoredPages)
         {
             currentText = IntToString.pvz(ref itemCount);
             HashtableWriter.qbp(pageData, StringTable.GetString(372493), currentText);
@@ -379,15 +379,15 @@ sealed partial class ReportPrinter26
         writer.ebe(currentText, TitleFont, BrushProvider.qmb(), x, yPosition, format);
         x += SizeReader.sje(ref size);
 
-        if (!reportData.doa)
+        if (!reportData.UseStoredPages)
         {
             // The total over all splits is shown only for the first split page of a product, and
             // only when the product has split entries. Each split value is parsed as a float and
             // summed.
-            if (KeyChecker.ppa(reportData.dqb, currentKey) && splitIndex == ConstantProvider.ohc(3))
+            if (KeyChecker.ppa(reportData.GroupPresets, currentKey) && splitIndex == ConstantProvider.ohc(3))
             {
                 float total = ConstantProvider.ohe(0);
-                Hashtable splits = (Hashtable)HashtableReader.ppc(reportData.dqb, currentKey);
+                Hashtable splits = (Hashtable)HashtableReader.ppc(reportData.GroupPresets, currentKey);
                 // The split enumerator is disposed in finally, in the same pattern as the column
                 // enumerator.
                 IEnumerator splitEnumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(splits));
@@ -528,7 +528,7 @@ sealed partial class ReportPrinter26
 
         // The column header row is drawn by an external routine, which returns the new y position.
         // It receives the same widths so that its columns line up with the value cells below.
-        yPosition = reportData.dtl.gqb(args, TitleFont, HeaderFont, headerBrush, borderPen, pageData, columnKeys, yPosition,
+        yPosition = reportData.TitlePrinter.gqb(args, TitleFont, HeaderFont, headerBrush, borderPen, pageData, columnKeys, yPosition,
             ConstantProvider.ohc(1), valueWidth, labelWidth, x, title);
 
         // Row iteration starts at the first array slot, so the heading rows and the keyed value
@@ -755,14 +755,14 @@ sealed partial class ReportPrinter26
         // and DrawHeader have filled it.
         HashtableClearer.qev(pageData);
 
-        // Splits are read from reportData.dqb only while the split lists are empty, that is, on
+        // Splits are read from reportData.GroupPresets only while the split lists are empty, that is, on
         // the first page of a product. Values and labels are appended in the same order, so the
         // same index pairs them.
         if (ListCounter.qdr(splitValues) == 0)
         {
-            if (KeyChecker.ppa(reportData.dqb, productKey))
+            if (KeyChecker.ppa(reportData.GroupPresets, productKey))
             {
-                Hashtable splits = (Hashtable)HashtableReader.ppc(reportData.dqb, productKey);
+                Hashtable splits = (Hashtable)HashtableReader.ppc(reportData.GroupPresets, productKey);
                 IEnumerator splitEnumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(splits));
                 try
                 {
@@ -808,7 +808,7 @@ sealed partial class ReportPrinter26
         primaryCount = ConstantProvider.ohc(1);
         secondaryCount = ConstantProvider.ohc(1);
         // Every item row is counted as primary or secondary by its type. Only primary items that
-        // have entries in reportData.doy go on to the bucket calculation.
+        // have entries in reportData.ItemLines go on to the bucket calculation.
         for (int row = ConstantProvider.ohc(1); row < ListCounter.qdr(items); row = checked(row + ConstantProvider.ohc(3)))
         {
             currentRow = (Hashtable)ListAccess.qdb(items, row);
@@ -837,7 +837,7 @@ sealed partial class ReportPrinter26
             itemName = ObjectToString.ovo(HashtableReader.ppc(currentRow, StringTable.GetString(388687)));
 
             query = StringJoiner.ConcatThree(StringTable.GetString(329779), itemCode, StringTable.GetString(375596));
-            // The first history row supplies the detail type, the rate and, when reportData.doj is
+            // The first history row supplies the detail type, the rate and, when reportData.UseFixedRates is
             // set, a density that is scaled by a constant. rate, density and detail type are reset
             // per item, so an item without history does not reuse the previous item's values.
             rate = ConstantProvider.ohf(0);
@@ -856,18 +856,18 @@ sealed partial class ReportPrinter26
                     rate = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(331533))));
                 }
 
-                if (KeyChecker.ppa(detailRow, StringTable.GetString(338853)) && reportData.doj)
+                if (KeyChecker.ppa(detailRow, StringTable.GetString(338853)) && reportData.UseFixedRates)
                 {
                     density = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(338853)))) * ConstantProvider.ohe(108);
                 }
             }
 
-            if (!KeyChecker.ppa(reportData.doy, itemCode) || !StringEquality.pmg(itemType, StringTable.GetString(388694)))
+            if (!KeyChecker.ppa(reportData.ItemLines, itemCode) || !StringEquality.pmg(itemType, StringTable.GetString(388694)))
             {
                 continue;
             }
 
-            entries = (ArrayList)HashtableReader.ppc(reportData.doy, itemCode);
+            entries = (ArrayList)HashtableReader.ppc(reportData.ItemLines, itemCode);
             for (int entryIndex = ConstantProvider.ohc(1); entryIndex < ListCounter.qdr(entries); entryIndex = checked(entryIndex + ConstantProvider.ohc(3)))
             {
                 entry = (ArrayList)ListAccess.qdb(entries, entryIndex);
@@ -884,21 +884,21 @@ sealed partial class ReportPrinter26
                 grade = ObjectToString.ovo(ListAccess.qdb(entry, ConstantProvider.ohc(12)));
 
                 // Entries below the configured minimum grade are skipped
-                if (StringEquality.pmg(ConfigReader.qhb(reportData.dsj, itemName), StringTable.GetString(338839)) &&
-                    StringEquality.pmg(reportData.dng, StringTable.GetString(338832)))
+                if (StringEquality.pmg(ConfigReader.qhb(reportData.Settings, itemName), StringTable.GetString(338839)) &&
+                    StringEquality.pmg(reportData.ReportMode, StringTable.GetString(338832)))
                 {
-                    if (KeyChecker.ppa(reportData.dqj, CultureTags.NormalizeCulture(culture)))
+                    if (KeyChecker.ppa(reportData.AlternateThresholds, CultureTags.NormalizeCulture(culture)))
                     {
-                        string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(reportData.dqj, CultureTags.NormalizeCulture(culture)), StringTable.GetString(338798)));
+                        string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(reportData.AlternateThresholds, CultureTags.NormalizeCulture(culture)), StringTable.GetString(338798)));
                         if (NumberParser2.ParseFloat(grade) < NumberParser2.ParseFloat(limit))
                         {
                             continue;
                         }
                     }
                 }
-                else if (KeyChecker.ppa(reportData.dqi, CultureTags.NormalizeCulture(culture)))
+                else if (KeyChecker.ppa(reportData.Thresholds, CultureTags.NormalizeCulture(culture)))
                 {
-                    string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(reportData.dqi, CultureTags.NormalizeCulture(culture)), StringTable.GetString(338798)));
+                    string limit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(reportData.Thresholds, CultureTags.NormalizeCulture(culture)), StringTable.GetString(338798)));
                     if (NumberParser2.ParseFloat(grade) < NumberParser2.ParseFloat(limit))
                     {
                         continue;
@@ -906,11 +906,11 @@ sealed partial class ReportPrinter26
                 }
 
                 // lineKey joins the item code and lot code with a separator. It is the key used in
-                // reportData.dqm, drl and drm.
+                // reportData.MappedKeys, PrimaryKeys and SecondaryKeys.
                 string lineKey = StringJoiner.ConcatThree(itemCode, StringTable.GetString(329821), lotCode);
-                // For lines listed in reportData.dqm, the category collapses to one of two values:
+                // For lines listed in reportData.MappedKeys, the category collapses to one of two values:
                 // one if it was in the listed group, the other otherwise.
-                if (KeyChecker.ppa(reportData.dqm, lineKey))
+                if (KeyChecker.ppa(reportData.MappedKeys, lineKey))
                 {
                     if (StringEquality.pmg(category, StringTable.GetString(338791)) ||
                         StringEquality.pmg(category, StringTable.GetString(338774)) ||
@@ -970,7 +970,7 @@ sealed partial class ReportPrinter26
                         flags = StringAppender.ovq(flags, StringTable.GetString(437706));
                     }
 
-                    categoryLabel = CultureTags.GetCategoryLabel(culture, category, itemStatus, reportData.dmn);
+                    categoryLabel = CultureTags.GetCategoryLabel(culture, category, itemStatus, reportData.Culture);
                     statusText = statusResolver.ResolveStatus(orderRow, itemStatus, reportData, categoryLabel);
                 }
 
@@ -992,10 +992,10 @@ sealed partial class ReportPrinter26
                 shareB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(bucket, StringTable.GetString(437663))));
                 shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(bucket, StringTable.GetString(437642))));
 
-                // For two reportData.dno modes, the raw amount in the last entry field is passed
+                // For two reportData.LayoutType modes, the raw amount in the last entry field is passed
                 // through the scenario breakdown, and one of its values replaces the amount.
                 // Otherwise the raw amount is used as it is.
-                if (reportData.dno == ConstantProvider.ohc(3) || reportData.dno == ConstantProvider.ohc(2))
+                if (reportData.LayoutType == ConstantProvider.ohc(3) || reportData.LayoutType == ConstantProvider.ohc(2))
                 {
                     bool isFirstSplit = ConstantProvider.ohc(1) != 0;
                     if (splitIndex == ConstantProvider.ohc(3))
@@ -1027,14 +1027,14 @@ sealed partial class ReportPrinter26
                     amount *= ConstantProvider.ohf(8);
                 }
 
-                bool inPrimaryList = ListContains.qdl(reportData.drl, lineKey);
-                bool inSecondaryList = ListContains.qdl(reportData.drm, lineKey);
+                bool inPrimaryList = ListContains.qdl(reportData.PrimaryKeys, lineKey);
+                bool inSecondaryList = ListContains.qdl(reportData.SecondaryKeys, lineKey);
 
                 double matchedAmount = ConstantProvider.ohf(0);
                 double unmatchedAmount = ConstantProvider.ohf(0);
                 bool isUnmatched = false;
                 // A line counts as unmatched depending on its category and on whether its lineKey
-                // is in the primary list (drl) or secondary list (drm). Exactly one of
+                // is in the primary list (PrimaryKeys) or secondary list (SecondaryKeys). Exactly one of
                 // matchedAmount and unmatchedAmount carries the amount; the other stays zero.
                 if (!StringComparer2.pho(category, StringTable.GetString(338721)) && !inPrimaryList)
                 {
@@ -1175,7 +1175,7 @@ sealed partial class ReportPrinter26
 
         // The external routine fills pageData with the table rows before the averages are added
         // under their own key.
-        reportData.dtl.gqa(ref pageData);
+        reportData.TitlePrinter.gqa(ref pageData);
         Hashtable averageRow = HashtableFactory.qer();
         ListReset.svr(averages);
         SortedDictionary<int, Hashtable>.KeyCollection.Enumerator bucketKeys = SortedEnumeratorFactory.svh(KeyCollectionFactory.svf(amounts));

@@ -296,7 +296,7 @@ internal sealed partial class ReportPrinter27
 		SizeF size = writer.MeasureText(CellText, RegularFont);
 		LineHeight = SizeHelper.GetHeight(ref size);
 		float rowHeight = SizeHelper.GetHeight(ref size);
-		CurrentY = Model.Layout.DrawHeader(StringTable.GetString(317535), printPageEventArgs, RegularFont, TitleFont, HeaderBrush, ShadeBrush, BorderPen, CurrentY, RecordIndex, false);
+		CurrentY = Model.TitlePrinter.DrawHeader(StringTable.GetString(317535), printPageEventArgs, RegularFont, TitleFont, HeaderBrush, ShadeBrush, BorderPen, CurrentY, RecordIndex, false);
 		AlignmentSetter.SetAlignment(format, StringAlignment.Near);
 		float x = left;
 
@@ -518,11 +518,11 @@ internal sealed partial class ReportPrinter27
 		float cellWidth = labelWidth / ConstantProvider.GetFloat(162);
 		x = x + labelWidth + cellWidth / ConstantProvider.GetFloat(157);
 		string title = StringTable.GetString(319145);
-		if (StringEquality.AreEqual(ConfigReader.Get(Model.GroupSettings, GroupName), StringTable.GetString(318848)))
+		if (StringEquality.AreEqual(ConfigReader.Get(Model.Settings, GroupName), StringTable.GetString(318848)))
 		{
 			title = StringTable.GetString(323564);
 		}
-		CurrentY = Model.Layout.DrawColumnHeader(printPageEventArgs, RegularFont, TitleFont, HeaderBrush, BorderPen, CurrentRecord, Columns, CurrentY, 0, cellWidth, labelWidth, x, title);
+		CurrentY = Model.TitlePrinter.DrawColumnHeader(printPageEventArgs, RegularFont, TitleFont, HeaderBrush, BorderPen, CurrentRecord, Columns, CurrentY, 0, cellWidth, labelWidth, x, title);
 
 		for (int row = 5; row < rowTitles.Length; row = checked(row + 1))
 		{
@@ -704,7 +704,7 @@ internal sealed partial class ReportPrinter27
 		}
 		// A group with no item list stores an empty band table and steps SubGroupIndex, so the
 		// group finishes after one page.
-		if (!KeyChecker.Contains(Model.GroupItems, groupName))
+		if (!KeyChecker.Contains(Model.GroupMembers, groupName))
 		{
 			ListClearer.Clear(PendingKeys);
 			SubGroupIndex = checked(SubGroupIndex + 1);
@@ -751,7 +751,7 @@ internal sealed partial class ReportPrinter27
 			ConstantProvider.GetDouble(209)
 		};
 
-		columns = (ArrayList)HashtableReader.Get(Model.GroupItems, groupName);
+		columns = (ArrayList)HashtableReader.Get(Model.GroupMembers, groupName);
 		for (int i = 0; i < ListCounter.Count(columns); i = checked(i + 1))
 		{
 			columnName = ObjectToString.Convert(ListAccess.Get(columns, i));
@@ -838,7 +838,7 @@ internal sealed partial class ReportPrinter27
 						{
 							baseValue = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.Get(HistoryRecord, StringTable.GetString(326784))));
 						}
-						if (KeyChecker.Contains(HistoryRecord, StringTable.GetString(326769)) && Model.UseRate)
+						if (KeyChecker.Contains(HistoryRecord, StringTable.GetString(326769)) && Model.UseFixedRates)
 						{
 							rate = NumberParser2.ParseFloat(ObjectToString.Convert(HashtableReader.Get(HistoryRecord, StringTable.GetString(326769)))) * ConstantProvider.GetFloat(108);
 						}
@@ -847,7 +847,7 @@ internal sealed partial class ReportPrinter27
 					// Every other item needs cached orders and must be of the primary kind, or it
 					// is skipped.
 					bool loadsOwnOrders = StringEquality.AreEqual(itemKind, StringTable.GetString(326746)) && Model.IncludeExtra;
-					if ((!KeyChecker.Contains(Model.CachedOrders, itemCode) || !StringEquality.AreEqual(itemKind, StringTable.GetString(320379))) && !loadsOwnOrders)
+					if ((!KeyChecker.Contains(Model.ItemLines, itemCode) || !StringEquality.AreEqual(itemKind, StringTable.GetString(320379))) && !loadsOwnOrders)
 					{
 						continue;
 					}
@@ -860,7 +860,7 @@ internal sealed partial class ReportPrinter27
 					}
 					else
 					{
-						entries = SelfInstanceHolder043.Copy((ArrayList)HashtableReader.Get(Model.CachedOrders, itemCode));
+						entries = SelfInstanceHolder043.Copy((ArrayList)HashtableReader.Get(Model.ItemLines, itemCode));
 					}
 					for (int k = 0; k < ListCounter.Count(entries); k = checked(k + 1))
 					{
@@ -898,11 +898,11 @@ internal sealed partial class ReportPrinter27
 						// The size threshold comes from AltThresholds only when both the group
 						// setting and the mode match. Otherwise Thresholds is used. A culture with
 						// no threshold entry is never filtered.
-						if (StringEquality.AreEqual(ConfigReader.Get(Model.GroupSettings, groupName), StringTable.GetString(265808)) && StringEquality.AreEqual(Model.Mode, StringTable.GetString(265804)))
+						if (StringEquality.AreEqual(ConfigReader.Get(Model.Settings, groupName), StringTable.GetString(265808)) && StringEquality.AreEqual(Model.ReportMode, StringTable.GetString(265804)))
 						{
-							if (KeyChecker.Contains(Model.AltThresholds, CultureTags.NormalizeCulture(cultureKey)))
+							if (KeyChecker.Contains(Model.AlternateThresholds, CultureTags.NormalizeCulture(cultureKey)))
 							{
-								limits = (Hashtable)HashtableReader.Get(Model.AltThresholds, CultureTags.NormalizeCulture(cultureKey));
+								limits = (Hashtable)HashtableReader.Get(Model.AlternateThresholds, CultureTags.NormalizeCulture(cultureKey));
 								if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(ObjectToString.Convert(HashtableReader.Get(limits, StringTable.GetString(265801)))))
 								{
 									continue;
@@ -966,7 +966,7 @@ internal sealed partial class ReportPrinter27
 							{
 								flags = StringAppender.Append(flags, StringTable.GetString(270941));
 							}
-							categoryLabel = CultureTags.GetCategoryLabel(cultureKey, status, itemGroup, Model.CategoryMode);
+							categoryLabel = CultureTags.GetCategoryLabel(cultureKey, status, itemGroup, Model.Culture);
 							statusText = statusResolver.ResolveStatus(order, itemGroup, Model, categoryLabel);
 						}
 						factor = 1.0;
@@ -980,7 +980,7 @@ internal sealed partial class ReportPrinter27
 						// then replaces computed with a value scaled by the calculator factor.
 						// Other modes derive the values from baseValue and the square of the size,
 						// and a positive rate replaces both.
-						if (Model.PricingMode == 1 || Model.PricingMode == 2)
+						if (Model.LayoutType == 1 || Model.LayoutType == 2)
 						{
 							bool isFirst = false;
 							if (SubGroupIndex == 0)
@@ -1022,10 +1022,10 @@ internal sealed partial class ReportPrinter27
 						}
 						// The four flags are not mutually exclusive. A selection-list hit can add
 						// the same entry to both the item column and the fixed column.
-						bool addToItem = StringEquality.AreEqual(status, StringTable.GetString(265817)) || StringEquality.AreEqual(status, StringTable.GetString(270895)) || StringEquality.AreEqual(status, StringTable.GetString(270893)) || StringEquality.AreEqual(status, StringTable.GetString(270891)) || ListContains.Contains(Model.SecondarySelections, pairKey);
-						bool addToFixed = StringEquality.AreEqual(status, StringTable.GetString(265792)) || StringEquality.AreEqual(status, StringTable.GetString(265775)) || StringEquality.AreEqual(status, StringTable.GetString(265753)) || ListContains.Contains(Model.PrimarySelections, pairKey);
-						bool addToThird = StringEquality.AreEqual(status, StringTable.GetString(265737)) && !ListContains.Contains(Model.PrimarySelections, pairKey);
-						bool addToFourth = StringEquality.AreEqual(status, StringTable.GetString(265723)) && !ListContains.Contains(Model.SecondarySelections, pairKey);
+						bool addToItem = StringEquality.AreEqual(status, StringTable.GetString(265817)) || StringEquality.AreEqual(status, StringTable.GetString(270895)) || StringEquality.AreEqual(status, StringTable.GetString(270893)) || StringEquality.AreEqual(status, StringTable.GetString(270891)) || ListContains.Contains(Model.SecondaryKeys, pairKey);
+						bool addToFixed = StringEquality.AreEqual(status, StringTable.GetString(265792)) || StringEquality.AreEqual(status, StringTable.GetString(265775)) || StringEquality.AreEqual(status, StringTable.GetString(265753)) || ListContains.Contains(Model.PrimaryKeys, pairKey);
+						bool addToThird = StringEquality.AreEqual(status, StringTable.GetString(265737)) && !ListContains.Contains(Model.PrimaryKeys, pairKey);
+						bool addToFourth = StringEquality.AreEqual(status, StringTable.GetString(265723)) && !ListContains.Contains(Model.SecondaryKeys, pairKey);
 
 						if (addToItem)
 						{
@@ -1174,7 +1174,7 @@ internal sealed partial class ReportPrinter27
 
 		SubGroupIndex = checked(SubGroupIndex + 1);
 		grandTotal = RunningTotal;
-		Model.Layout.StoreRecord(ref CurrentRecord);
+		Model.TitlePrinter.StoreRecord(ref CurrentRecord);
 		Hashtable formatted = HashtableFactory.Create();
 		ListReset.Clear(results);
 		SortedDictionary<int, Hashtable>.KeyCollection.Enumerator totalKeys = SortedEnumeratorFactory.Create(KeyCollectionFactory.GetKeys(bucketTotals));

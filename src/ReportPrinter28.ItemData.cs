@@ -39,9 +39,9 @@ internal sealed partial class ReportPrinter28
 
         // The batch lists are filled only at the start of an item, while batchAmounts is empty.
         // PrintPage clears them when the item is finished.
-        if (ListCounter.qdr(batchAmounts) == 0 && KeyChecker.ppa(Report.dqb, item))
+        if (ListCounter.qdr(batchAmounts) == 0 && KeyChecker.ppa(Report.GroupPresets, item))
         {
-            Hashtable batches = (Hashtable)HashtableReader.ppc(Report.dqb, item);
+            Hashtable batches = (Hashtable)HashtableReader.ppc(Report.GroupPresets, item);
             foreach (string code in EnumerableSource.qbx(batches))
             {
                 ListAppender.qex(batchAmounts, ObjectToString.ovo(HashtableReader.ppc(batches, code)));
@@ -117,7 +117,7 @@ internal sealed partial class ReportPrinter28
                 {
                     factor = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(379442))));
                 }
-                if (KeyChecker.ppa(detailRecord, StringTable.GetString(332677)) && Report.doj)
+                if (KeyChecker.ppa(detailRecord, StringTable.GetString(332677)) && Report.UseFixedRates)
                 {
                     scale = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(332677)))) * ConstantProvider.ohe(108);
                 }
@@ -126,7 +126,7 @@ internal sealed partial class ReportPrinter28
             // Records go on only if they are special, or if they match the compared type and have
             // stored readings. Special records load their readings by query instead.
             bool isSpecial = StringEquality.pmg(sampleType, StringTable.GetString(332672)) && Report.dos;
-            if (!KeyChecker.ppa(Report.doy, sampleId) || !StringEquality.pmg(sampleType, StringTable.GetString(374657)))
+            if (!KeyChecker.ppa(Report.ItemLines, sampleId) || !StringEquality.pmg(sampleType, StringTable.GetString(374657)))
             {
                 if (!isSpecial)
                 {
@@ -142,7 +142,7 @@ internal sealed partial class ReportPrinter28
             }
             else
             {
-                readings = SelfInstanceHolder043.qpz((ArrayList)HashtableReader.ppc(Report.doy, sampleId));
+                readings = SelfInstanceHolder043.qpz((ArrayList)HashtableReader.ppc(Report.ItemLines, sampleId));
             }
 
             for (int j = 0; j < ListCounter.qdr(readings); j++)
@@ -182,11 +182,11 @@ internal sealed partial class ReportPrinter28
                 // A reading below the minimum for its element is dropped. Which limit table
                 // applies depends on the sample configuration and the report setting. Elements
                 // that have no limit entry are always kept.
-                if (StringEquality.pmg(ConfigReader.qhb(Report.dsj, sampleName), StringTable.GetString(332038)) && StringEquality.pmg(Report.dng, StringTable.GetString(333079)))
+                if (StringEquality.pmg(ConfigReader.qhb(Report.Settings, sampleName), StringTable.GetString(332038)) && StringEquality.pmg(Report.ReportMode, StringTable.GetString(333079)))
                 {
-                    if (KeyChecker.ppa(Report.dqj, CultureTags.NormalizeCulture(element)))
+                    if (KeyChecker.ppa(Report.AlternateThresholds, CultureTags.NormalizeCulture(element)))
                     {
-                        Hashtable limit = (Hashtable)HashtableReader.ppc(Report.dqj, CultureTags.NormalizeCulture(element));
+                        Hashtable limit = (Hashtable)HashtableReader.ppc(Report.AlternateThresholds, CultureTags.NormalizeCulture(element));
                         string minimum = ObjectToString.ovo(HashtableReader.ppc(limit, StringTable.GetString(333076)));
                         if (NumberParser2.ParseFloat(level) < NumberParser2.ParseFloat(minimum))
                         {
@@ -194,9 +194,9 @@ internal sealed partial class ReportPrinter28
                         }
                     }
                 }
-                else if (KeyChecker.ppa(Report.dqi, CultureTags.NormalizeCulture(element)))
+                else if (KeyChecker.ppa(Report.Thresholds, CultureTags.NormalizeCulture(element)))
                 {
-                    Hashtable limit = (Hashtable)HashtableReader.ppc(Report.dqi, CultureTags.NormalizeCulture(element));
+                    Hashtable limit = (Hashtable)HashtableReader.ppc(Report.Thresholds, CultureTags.NormalizeCulture(element));
                     string minimum = ObjectToString.ovo(HashtableReader.ppc(limit, StringTable.GetString(333076)));
                     if (NumberParser2.ParseFloat(level) < NumberParser2.ParseFloat(minimum))
                     {
@@ -207,7 +207,7 @@ internal sealed partial class ReportPrinter28
                 string sampleKey = StringJoiner.ConcatThree(sampleId, StringTable.GetString(379497), elementCode);
                 // A listed sample/element pair has its flag forced into one of two values, and
                 // this decides which total it goes to below.
-                if (KeyChecker.ppa(Report.dqm, sampleKey))
+                if (KeyChecker.ppa(Report.MappedKeys, sampleKey))
                 {
                     if (StringEquality.pmg(flag, StringTable.GetString(333069)) ||
                         StringEquality.pmg(flag, StringTable.GetString(333067)) ||
@@ -260,7 +260,7 @@ internal sealed partial class ReportPrinter28
                     {
                         remarks = StringAppender.ovq(remarks, StringTable.GetString(427191));
                     }
-                    label = CultureTags.GetCategoryLabel(element, flag, sampleGroup, Report.dmn);
+                    label = CultureTags.GetCategoryLabel(element, flag, sampleGroup, Report.Culture);
                     status = resolver.ResolveStatus(order, sampleGroup, Report, label);
                 }
 
@@ -276,7 +276,7 @@ internal sealed partial class ReportPrinter28
                 // Modes 1 and 2 take amount, rate and weight from the scenario breakdown. Other
                 // modes use the fixed formulas. In both, a positive scale overrides rate, and in
                 // the formula branch it also overrides amount.
-                if (Report.dno == 1 || Report.dno == 2)
+                if (Report.LayoutType == 1 || Report.LayoutType == 2)
                 {
                     bool firstBatch = false;
                     if (batchIndex == 1)
@@ -314,13 +314,13 @@ internal sealed partial class ReportPrinter28
                                   StringEquality.pmg(flag, StringTable.GetString(427118)) ||
                                   StringEquality.pmg(flag, StringTable.GetString(427116)) ||
                                   StringEquality.pmg(flag, StringTable.GetString(427114)) ||
-                                  ListContains.qdl(Report.drm, sampleKey);
+                                  ListContains.qdl(Report.SecondaryKeys, sampleKey);
                 bool addTotalA = StringEquality.pmg(flag, StringTable.GetString(333069)) ||
                                  StringEquality.pmg(flag, StringTable.GetString(333067)) ||
                                  StringEquality.pmg(flag, StringTable.GetString(333065)) ||
-                                 ListContains.qdl(Report.drl, sampleKey);
-                bool addTotalB = StringEquality.pmg(flag, StringTable.GetString(332163)) && !ListContains.qdl(Report.drl, sampleKey);
-                bool addTotalC = StringEquality.pmg(flag, StringTable.GetString(332131)) && !ListContains.qdl(Report.drm, sampleKey);
+                                 ListContains.qdl(Report.PrimaryKeys, sampleKey);
+                bool addTotalB = StringEquality.pmg(flag, StringTable.GetString(332163)) && !ListContains.qdl(Report.PrimaryKeys, sampleKey);
+                bool addTotalC = StringEquality.pmg(flag, StringTable.GetString(332131)) && !ListContains.qdl(Report.SecondaryKeys, sampleKey);
 
                 Hashtable bucket;
                 // One report option switches which mapping from the level to a range bucket is
@@ -411,7 +411,7 @@ internal sealed partial class ReportPrinter28
         }
 
         // Shared page fields are filled first, and the summary is written over them afterwards.
-        Report.dtl.gqa(ref pageData);
+        Report.TitlePrinter.gqa(ref pageData);
         Hashtable averages = HashtableFactory.qer();
         ListReset.svr(summary);
         foreach (int rangeKey in KeyCollectionFactory.svf(rateTable))

@@ -150,7 +150,7 @@ internal sealed partial class ReportPrinter28
             ArrayList names = ListFactory2.qcv();
             foreach (string category in SelfInstanceHolder404.rrx(categories))
             {
-                CultureTags.efj(ref names, SelfInstanceHolder405.rrz(Report.dnm, category) + 3, category, Report);
+                CultureTags.efj(ref names, SelfInstanceHolder405.rrz(Report.ColumnOrder, category) + 3, category, Report);
             }
             for (i = 0; i < ListCounter.qdr(names); i++)
             {
@@ -169,12 +169,12 @@ internal sealed partial class ReportPrinter28
         // PageNumber counts from 1 within one print run and is reset to 0 when the run ends; it is
         // also the key into Pages.
         PageNumber = PageNumber + 1;
-        Report.dnq = Report.dnq + 1;
+        Report.PageCounter = Report.PageCounter + 1;
 
         // Live mode: build and print exactly one page for the current item, then stop. The while
         // with a break acts as an if that also guards against ItemIndex running past the end of
         // the list.
-        if (!Report.doa)
+        if (!Report.UseStoredPages)
         {
             while (ItemIndex < ListCounter2.qel(itemNames))
             {
@@ -278,13 +278,13 @@ internal sealed partial class ReportPrinter28
         lineHeight = SizeHelper.qmh(ref size);
         // The banner call returns the new vertical position, and the cells below are drawn from
         // that position.
-        CursorY = Report.dtl.gqc(StringTable.GetString(371203), e, PrintFont, HeaderFont, lightBrush, shadeBrush, BorderPen, CursorY, PageNumber, false);
+        CursorY = Report.TitlePrinter.gqc(StringTable.GetString(371203), e, PrintFont, HeaderFont, lightBrush, shadeBrush, BorderPen, CursorY, PageNumber, false);
         AlignmentSetter.svb(format, StringAlignment.Near);
         x = left;
 
         // In cached mode currentItem must be restored from the page data, because the description
         // lookup below uses it.
-        if (!Report.doa)
+        if (!Report.UseStoredPages)
         {
             HashtableWriter.qbp(pageData, StringTable.GetString(371159), currentItem);
         }
@@ -346,7 +346,7 @@ internal sealed partial class ReportPrinter28
         writer.ebe(cellText, PrintFont, BrushProvider.qmb(), x, CursorY, format);
         x += SizeReader.sje(ref size);
 
-        if (!Report.doa)
+        if (!Report.UseStoredPages)
         {
             // recordCount is set by LoadItemData, which runs before this in live mode, so the
             // count belongs to the current item.
@@ -369,15 +369,15 @@ internal sealed partial class ReportPrinter28
         writer.ebe(cellText, PrintFont, BrushProvider.qmb(), x, CursorY, format);
         x += SizeReader.sje(ref size);
 
-        if (!Report.doa)
+        if (!Report.UseStoredPages)
         {
             // batchIndex has already been moved on by LoadItemData. A value of 1 means the first
             // page for this item, which shows the sum of all batch amounts. Each later page n
             // shows batch n-2 of the lists: its code, a derived tag and its amount.
-            if (KeyChecker.ppa(Report.dqb, currentItem) && batchIndex == 1)
+            if (KeyChecker.ppa(Report.GroupPresets, currentItem) && batchIndex == 1)
             {
                 float total = ConstantProvider.ohe(0);
-                Hashtable batches = (Hashtable)HashtableReader.ppc(Report.dqb, currentItem);
+                Hashtable batches = (Hashtable)HashtableReader.ppc(Report.GroupPresets, currentItem);
                 foreach (string code in EnumerableSource.qbx(batches))
                 {
                     total += NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(batches, code)));
@@ -488,7 +488,7 @@ internal sealed partial class ReportPrinter28
             notes = StringTable.GetString(375989);
         }
 
-        CursorY = Report.dtl.gqb(e, PrintFont, HeaderFont, lightBrush, BorderPen, pageData, columnNames, CursorY, 0, columnWidth, labelWidth, x, notes);
+        CursorY = Report.TitlePrinter.gqb(e, PrintFont, HeaderFont, lightBrush, BorderPen, pageData, columnNames, CursorY, 0, columnWidth, labelWidth, x, notes);
         // The loop starts at index 5, so only the last row label is drawn. The conditions on the
         // row keys and on row indexes 1-4 apply only to rows that this start value skips.
         for (int row = 5; row < rowLabels.Length; row++)

@@ -21,8 +21,8 @@ internal sealed class ReportPrinter29
     internal void Print(ref PrintPageEventArgs e)
     {
         PageNumber++;
-        Model.dnq++;
-        Position = Model.dtl.gqc(StringTable.GetString(777319), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, PageNumber, false);
+        Model.PageCounter++;
+        Position = Model.TitlePrinter.gqc(StringTable.GetString(777319), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, PageNumber, false);
         IsLastPage = true;
     }
 }

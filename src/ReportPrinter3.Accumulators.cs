@@ -205,20 +205,20 @@ internal sealed partial class ReportPrinter3
 			// Level threshold: one limit table applies when both settings match and the other
 			// applies otherwise. Categories without an entry are never filtered out, and rows
 			// whose level is below the limit are skipped.
-			if (StringEquality.pmg(ConfigReader.qhb(Layout.dsj, settingName), StringTable.GetString(796751)) && StringEquality.pmg(Layout.dng, StringTable.GetString(796749)))
+			if (StringEquality.pmg(ConfigReader.qhb(Layout.Settings, settingName), StringTable.GetString(796751)) && StringEquality.pmg(Layout.ReportMode, StringTable.GetString(796749)))
 			{
-				if (KeyChecker.ppa(Layout.dqj, CultureTags.NormalizeCulture(categoryCode)))
+				if (KeyChecker.ppa(Layout.AlternateThresholds, CultureTags.NormalizeCulture(categoryCode)))
 				{
-					string upperLimit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.dqj, CultureTags.NormalizeCulture(categoryCode)), StringTable.GetString(796746)));
+					string upperLimit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.AlternateThresholds, CultureTags.NormalizeCulture(categoryCode)), StringTable.GetString(796746)));
 					if (NumberParser2.ParseFloat(levelCode) < NumberParser2.ParseFloat(upperLimit))
 					{
 						continue;
 					}
 				}
 			}
-			else if (KeyChecker.ppa(Layout.dqi, CultureTags.NormalizeCulture(categoryCode)))
+			else if (KeyChecker.ppa(Layout.Thresholds, CultureTags.NormalizeCulture(categoryCode)))
 			{
-				string lowerLimit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.dqi, CultureTags.NormalizeCulture(categoryCode)), StringTable.GetString(796746)));
+				string lowerLimit = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Layout.Thresholds, CultureTags.NormalizeCulture(categoryCode)), StringTable.GetString(796746)));
 				if (NumberParser2.ParseFloat(levelCode) < NumberParser2.ParseFloat(lowerLimit))
 				{
 					continue;
@@ -228,7 +228,7 @@ internal sealed partial class ReportPrinter3
 			string entryKey = StringJoiner.ConcatThree(groupKey, StringTable.GetString(796739), itemCode);
 			// For listed entries the status collapses to one of two codes. This runs before
 			// divisionCode is chosen, so a collapsed status always keeps the default division.
-			if (KeyChecker.ppa(Layout.dqm, entryKey))
+			if (KeyChecker.ppa(Layout.MappedKeys, entryKey))
 			{
 				if (StringEquality.pmg(statusCode, StringTable.GetString(796715)) || StringEquality.pmg(statusCode, StringTable.GetString(796713)) || StringEquality.pmg(statusCode, StringTable.GetString(796711)) || StringEquality.pmg(statusCode, StringTable.GetString(796709)))
 				{
@@ -274,7 +274,7 @@ internal sealed partial class ReportPrinter3
 				{
 					flags = StringAppender.ovq(flags, StringTable.GetString(798637));
 				}
-				categoryLabel = CultureTags.GetCategoryLabel(categoryCode, statusCode, statusKey, Layout.dmn);
+				categoryLabel = CultureTags.GetCategoryLabel(categoryCode, statusCode, statusKey, Layout.Culture);
 				statusText = statusResolver.ResolveStatus(order, statusKey, Layout, categoryLabel);
 			}
 
@@ -286,11 +286,11 @@ internal sealed partial class ReportPrinter3
 				amount += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(line, column)));
 			}
 
-			// Status-dependent membership checks against Layout.drl and Layout.drm. A row not
+			// Status-dependent membership checks against Layout.PrimaryKeys and Layout.SecondaryKeys. A row not
 			// listed under its group/separator/code key is skipped before any amount is added.
 			if (!StringComparer2.pho(statusCode, StringTable.GetString(796709)))
 			{
-				if (!ListContains.qdl(Layout.drl, StringJoiner.ConcatThree(groupKey, StringTable.GetString(796739), itemCode)))
+				if (!ListContains.qdl(Layout.PrimaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(796739), itemCode)))
 				{
 					continue;
 				}
@@ -301,7 +301,7 @@ internal sealed partial class ReportPrinter3
 				{
 					continue;
 				}
-				if (!ListContains.qdl(Layout.drm, StringJoiner.ConcatThree(groupKey, StringTable.GetString(796739), itemCode)))
+				if (!ListContains.qdl(Layout.SecondaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(796739), itemCode)))
 				{
 					continue;
 				}
@@ -309,7 +309,7 @@ internal sealed partial class ReportPrinter3
 
 			// In these two layout modes the amount is replaced by one entry of the computed
 			// breakdown. extraAmount stays zero throughout this method.
-			if (Layout.dno == ConstantProvider.ohc(3) || Layout.dno == ConstantProvider.ohc(2))
+			if (Layout.LayoutType == ConstantProvider.ohc(3) || Layout.LayoutType == ConstantProvider.ohc(2))
 			{
 				bool useGroup = false;
 				if (GroupLevel == 0)

@@ -283,21 +283,21 @@ internal sealed partial class ReportPrinter3
             foreach (string statusKey in statusKeys)
                 byStatus[statusKey] = new Hashtable();
 
-        // Group headers are rebuilt from Layout.dqc on every call. Only the first level clears
+        // Group headers are rebuilt from Layout.GroupTotals on every call. Only the first level clears
         // them before the early return, so deeper levels return with the previous header list
         // intact.
         if (GroupLevel == 0)
             GroupHeaders.Clear();
         // A group with no item list produces no cells beyond the restored one.
-        if (!Layout.dqe.ContainsKey(group))
+        if (!Layout.GroupMembers.ContainsKey(group))
             return;
         RowBuffer.Clear();
         GroupHeaders.Clear();
         // The sum of every header's weights for every item becomes the group's starting total
         // weight.
-        if (Layout.dqc.ContainsKey(group))
+        if (Layout.GroupTotals.ContainsKey(group))
         {
-            SortedDictionary<string, Hashtable> headers = (SortedDictionary<string, Hashtable>)Layout.dqc[group];
+            SortedDictionary<string, Hashtable> headers = (SortedDictionary<string, Hashtable>)Layout.GroupTotals[group];
             foreach (string header in headers.Keys)
             {
                 RowBuffer.Add(header);
@@ -311,7 +311,7 @@ internal sealed partial class ReportPrinter3
         // totalWeight itself is replaced by RunningTotal after the item loop.
         initialWeight = totalWeight;
 
-        items = (ArrayList)Layout.dqe[group];
+        items = (ArrayList)Layout.GroupMembers[group];
         // Each item contributes its own averages scaled by itemWeight. Per-item accumulators are
         // cleared at the end of each pass; the *Avg and *Totals tables keep growing across items.
         for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
@@ -324,9 +324,9 @@ internal sealed partial class ReportPrinter3
             if (GroupLevel == 0)
             {
                 itemWeight = 0f;
-                if (Layout.dqc.ContainsKey(group))
+                if (Layout.GroupTotals.ContainsKey(group))
                 {
-                    SortedDictionary<string, Hashtable> headers = (SortedDictionary<string, Hashtable>)Layout.dqc[group];
+                    SortedDictionary<string, Hashtable> headers = (SortedDictionary<string, Hashtable>)Layout.GroupTotals[group];
                     for (int headerIndex = 0; headerIndex < GroupHeaders.Count; headerIndex++)
                     {
                         table = headers[ObjectToString.ovo(GroupHeaders[headerIndex])];
@@ -339,7 +339,7 @@ internal sealed partial class ReportPrinter3
             else
             {
                 // GroupLevel is 1-based for header lookup: level 1 reads GroupHeaders[0].
-                table = ((SortedDictionary<string, Hashtable>)Layout.dqc[group])[ObjectToString.ovo(GroupHeaders[GroupLevel - 1])];
+                table = ((SortedDictionary<string, Hashtable>)Layout.GroupTotals[group])[ObjectToString.ovo(GroupHeaders[GroupLevel - 1])];
                 groupHeader = ObjectToString.ovo(GroupHeaders[GroupLevel - 1]);
                 groupKey = groupHeader;
                 if (!table.ContainsKey(itemName))
@@ -384,7 +384,7 @@ internal sealed partial class ReportPrinter3
 
                     query = StringTable.GetString(228948) + recordId + StringTable.GetString(222022);
                     // The first lookup row supplies the alias kind, base weight and, when
-                    // Layout.doj is set, a density. Density is scaled by the same ohe(108)
+                    // Layout.UseFixedRates is set, a density. Density is scaled by the same ohe(108)
                     // constant that later divides it back out.
                     if (Source.eiz(ref lookupRows, query) && lookupRows.Count > 0)
                     {
@@ -393,7 +393,7 @@ internal sealed partial class ReportPrinter3
                             lookupKind = InputValidator.opf(ObjectToString.ovo(Aliases[StringTable.GetString(221855)]));
                         if (Aliases.ContainsKey(StringTable.GetString(301654)))
                             baseWeight = Number(Aliases[StringTable.GetString(301654)]);
-                        if (Aliases.ContainsKey(StringTable.GetString(301568)) && Layout.doj)
+                        if (Aliases.ContainsKey(StringTable.GetString(301568)) && Layout.UseFixedRates)
                             density = NumberParser2.ParseFloat(ObjectToString.ovo(Aliases[StringTable.GetString(301568)])) * ConstantProvider.ohe(108);
                     }
                     else
@@ -411,7 +411,7 @@ internal sealed partial class ReportPrinter3
                     offsetCount++;
                     // Only in scan mode do offsets feed the group-wide sum, sum of squares,
                     // minimum and maximum used for the deviation cells.
-                    if (Layout.dng == scanKind)
+                    if (Layout.ReportMode == scanKind)
                     {
                         offsetTotal += offset;
                         offsetSquares += (int)NumberParser2.Square(offset);
@@ -424,10 +424,10 @@ internal sealed partial class ReportPrinter3
                     // are filtered out or that have four or fewer elements.
                     netValue = 0.0;
 
-                    // Only sample-kind records with measured series in Layout.doy produce values.
-                    if (Layout.doy.ContainsKey(recordId) && recordKind == StringTable.GetString(221895))
+                    // Only sample-kind records with measured series in Layout.ItemLines produce values.
+                    if (Layout.ItemLines.ContainsKey(recordId) && recordKind == StringTable.GetString(221895))
                     {
-                        seriesList = (ArrayList)Layout.doy[recordId];
+                        seriesList = (ArrayList)Layout.ItemLines[recordId];
                         for (int seriesIndex = 0; seriesIndex < seriesList.Count; seriesIndex++)
                         {
                             netValue = 0.0;
@@ -449,29 +449,29 @@ internal sealed partial class ReportPrinter3
 
                                 // Entries smaller than their configured minimum size are skipped.
                                 // In scan mode with the qhb setting matching, the limits come from
-                                // dqj; otherwise they come from dqi.
-                                if (ConfigReader.qhb(Layout.dsj, group) == StringTable.GetString(301122) && Layout.dng == scanKind)
+                                // AlternateThresholds; otherwise they come from Thresholds.
+                                if (ConfigReader.qhb(Layout.Settings, group) == StringTable.GetString(301122) && Layout.ReportMode == scanKind)
                                 {
-                                    if (Layout.dqj.ContainsKey(normalizedName))
+                                    if (Layout.AlternateThresholds.ContainsKey(normalizedName))
                                     {
-                                        string limit = ObjectToString.ovo(((Hashtable)Layout.dqj[normalizedName])[StringTable.GetString(301085)]);
+                                        string limit = ObjectToString.ovo(((Hashtable)Layout.AlternateThresholds[normalizedName])[StringTable.GetString(301085)]);
                                         if (NumberParser2.ParseFloat(entrySize) < NumberParser2.ParseFloat(limit))
                                             continue;
                                     }
                                 }
-                                else if (Layout.dqi.ContainsKey(normalizedName))
+                                else if (Layout.Thresholds.ContainsKey(normalizedName))
                                 {
-                                    string limit = ObjectToString.ovo(((Hashtable)Layout.dqi[normalizedName])[StringTable.GetString(301085)]);
+                                    string limit = ObjectToString.ovo(((Hashtable)Layout.Thresholds[normalizedName])[StringTable.GetString(301085)]);
                                     if (NumberParser2.ParseFloat(entrySize) < NumberParser2.ParseFloat(limit))
                                         continue;
                                 }
 
-                                if (Layout.dsq.ContainsKey(itemKey))
+                                if (Layout.LineOverrides.ContainsKey(itemKey))
                                     markedCount++;
                                 // Marked entries have their mode collapsed to one of two values.
                                 // Three listed modes, and modeA itself, map to modeA; everything
                                 // else maps to modeB.
-                                if (Layout.dqm.ContainsKey(itemKey))
+                                if (Layout.MappedKeys.ContainsKey(itemKey))
                                 {
                                     if (mode == StringTable.GetString(214607) || mode == StringTable.GetString(303009)
                                         || mode == StringTable.GetString(302988) || mode == modeA)
@@ -481,10 +481,10 @@ internal sealed partial class ReportPrinter3
                                 }
 
                                 // An entry in modeA or modeB must also appear in its inclusion set
-                                // (drl or drm). Otherwise it is excluded from the value totals
+                                // (PrimaryKeys or SecondaryKeys). Otherwise it is excluded from the value totals
                                 // below and only reaches the area branch.
-                                bool excluded = (mode == modeA && !Layout.drl.Contains(itemKey))
-                                    || (mode == modeB && !Layout.drm.Contains(itemKey));
+                                bool excluded = (mode == modeA && !Layout.PrimaryKeys.Contains(itemKey))
+                                    || (mode == modeB && !Layout.SecondaryKeys.Contains(itemKey));
                                 // Each counted line adds 2 instead of 1 for the doubled lookup
                                 // kind, matching the doubling applied to amounts.
                                 if ((density > 0f || Layout.dpr.ContainsKey(itemName)) && !excluded)
@@ -524,7 +524,7 @@ internal sealed partial class ReportPrinter3
                                         flags = flags + StringTable.GetString(305184);
                                     if (StringTrimmer.pmy(ObjectToString.ovo(detailRow[StringTable.GetString(305288)])) != "")
                                         flags = flags + StringTable.GetString(306300);
-                                    categoryLabel = CultureTags.GetCategoryLabel(entryName, mode, recordLevel, Layout.dmn);
+                                    categoryLabel = CultureTags.GetCategoryLabel(entryName, mode, recordLevel, Layout.Culture);
                                     status = resolver.ResolveStatus(detailRow, recordLevel, Layout, categoryLabel);
                                 }
 
@@ -532,26 +532,26 @@ internal sealed partial class ReportPrinter3
                                 // it.
                                 factor = 1.0;
                                 size = NumberParser2.ParseDouble(entrySize);
-                                // The configured default size is used only when the dqj/dqi entry
+                                // The configured default size is used only when the AlternateThresholds/Thresholds entry
                                 // gives a positive size.
                                 double defaultSize = ConstantProvider.ohf(116);
-                                if (ConfigReader.qhb(Layout.dsj, group) == StringTable.GetString(301122) && Layout.dng == scanKind)
+                                if (ConfigReader.qhb(Layout.Settings, group) == StringTable.GetString(301122) && Layout.ReportMode == scanKind)
                                 {
-                                    if (Layout.dqj.ContainsKey(normalizedName))
+                                    if (Layout.AlternateThresholds.ContainsKey(normalizedName))
                                     {
-                                        string sizeText = ObjectToString.ovo(((Hashtable)Layout.dqj[normalizedName])[StringTable.GetString(306282)]);
+                                        string sizeText = ObjectToString.ovo(((Hashtable)Layout.AlternateThresholds[normalizedName])[StringTable.GetString(306282)]);
                                         if (NumberParser2.ParseFloat(sizeText) > 0.0)
                                             defaultSize = NumberParser2.ParseFloat(sizeText);
                                     }
                                 }
-                                else if (Layout.dqi.ContainsKey(normalizedName))
+                                else if (Layout.Thresholds.ContainsKey(normalizedName))
                                 {
-                                    string sizeText = ObjectToString.ovo(((Hashtable)Layout.dqi[normalizedName])[StringTable.GetString(306282)]);
+                                    string sizeText = ObjectToString.ovo(((Hashtable)Layout.Thresholds[normalizedName])[StringTable.GetString(306282)]);
                                     if (NumberParser2.ParseFloat(sizeText) > 0.0)
                                         defaultSize = NumberParser2.ParseFloat(sizeText);
                                 }
 
-                                measurements.kwm(entryName, Layout.dmn, size, NumberParser2.ParseDouble(entryWidth), defaultSize, ref measuredValue, group);
+                                measurements.kwm(entryName, Layout.Culture, size, NumberParser2.ParseDouble(entryWidth), defaultSize, ref measuredValue, group);
                                 correction = CultureTags.efu(entryName, itemName, mode, Layout);
                                 // scale = baseWeight × ohf(127) / size² × factor × correction.
                                 // plainScale is the same figure without the correction. A positive
@@ -566,7 +566,7 @@ internal sealed partial class ReportPrinter3
                                 }
 
                                 // Low and high totals split the adjusted values by whether the
-                                // point's dpd value is below ohf(112).
+                                // point's ColumnValues value is below ohf(112).
                                 double lowTotal = 0.0;
                                 double highTotal = 0.0;
                                 if (!excluded)
@@ -584,7 +584,7 @@ internal sealed partial class ReportPrinter3
                                         detailRow = (Hashtable)lookupRows[0];
 
                                     // Per-point processing applies only in entry mode.
-                                    if (Layout.dng == entryKind)
+                                    if (Layout.ReportMode == entryKind)
                                     {
                                         partL = 0.0;
                                         partK = 0.0;
@@ -600,10 +600,10 @@ internal sealed partial class ReportPrinter3
                                         {
                                             string pointKey = recordId + separator + entryId + separator + (point - 7).ToString();
                                             double sample = Number(series[point]);
-                                            // For dno 1 or 2 each point is first passed through
+                                            // For LayoutType 1 or 2 each point is first passed through
                                             // the secondary breakdown, and only its main result is
                                             // used.
-                                            if (Layout.dno == 1 || Layout.dno == 2)
+                                            if (Layout.LayoutType == 1 || Layout.LayoutType == 2)
                                             {
                                                 bool firstPass = GroupLevel == 0;
                                                 if (lookupKind == doubledKind)
@@ -620,9 +620,9 @@ internal sealed partial class ReportPrinter3
                                             partM = sample * (shareM / 100.0);
                                             double pointValue = sample - partL - partK - partM;
                                             pointValue = scale * pointValue;
-                                            // The scaled net point is divided by the item's dqk
+                                            // The scaled net point is divided by the item's SectionCounts
                                             // count and weighted by the item weight.
-                                            int divisor = (int)Layout.dqk[itemName];
+                                            int divisor = (int)Layout.SectionCounts[itemName];
                                             pointValue = pointValue / divisor * itemWeight;
                                             table = valueByStatus[status];
                                             AddToTotals(ref table, entryName, pointValue);
@@ -632,11 +632,11 @@ internal sealed partial class ReportPrinter3
                                                 AddToTotals(ref table, StringTable.GetString(317048), pointValue);
                                                 AddToTotals(ref table, StringTable.GetString(316980), pointValue);
                                             }
-                                            // Only points listed in dpd get an adjusted value from
-                                            // efa. The pair text in dpf may hold
+                                            // Only points listed in ColumnValues get an adjusted value from
+                                            // efa. The pair text in ColumnSources may hold
                                             // "label<sep>value"; without the separator the whole
                                             // text is the value.
-                                            if (Layout.dpd.ContainsKey(pointKey))
+                                            if (Layout.ColumnValues.ContainsKey(pointKey))
                                             {
                                                 string pairValue = "";
                                                 string pairLabel = "";
@@ -644,9 +644,9 @@ internal sealed partial class ReportPrinter3
                                                 string extraText = "";
                                                 string flagText = "";
                                                 string kindText = "";
-                                                if (Layout.dpf.ContainsKey(pointKey))
+                                                if (Layout.ColumnSources.ContainsKey(pointKey))
                                                 {
-                                                    pairValue = ObjectToString.ovo(Layout.dpf[pointKey]);
+                                                    pairValue = ObjectToString.ovo(Layout.ColumnSources[pointKey]);
                                                     string[] pairParts = pairValue.Split(new char[] { (char)ConstantProvider.ohc(115) });
                                                     if (pairParts.Length > 1)
                                                     {
@@ -662,7 +662,7 @@ internal sealed partial class ReportPrinter3
                                                     flagText = ObjectToString.ovo(detailRow[StringTable.GetString(305220)]);
                                                 if (detailRow.ContainsKey(StringTable.GetString(221960)))
                                                     kindText = ObjectToString.ovo(detailRow[StringTable.GetString(221960)]);
-                                                partM = Number(Layout.dpd[pointKey]);
+                                                partM = Number(Layout.ColumnValues[pointKey]);
                                                 // The point number passed to efa is 1-based (point −
                                                 // 6), and the count passed is the series length
                                                 // minus ohc(15).
@@ -698,7 +698,7 @@ internal sealed partial class ReportPrinter3
                                                     sideB += partL;
                                                     Layout.dmr = previousSide;
                                                 }
-                                                // partM held the dpd value only for this point and
+                                                // partM held the ColumnValues value only for this point and
                                                 // is cleared so it does not carry into the next one.
                                                 partM = 0.0;
                                             }
@@ -731,7 +731,7 @@ internal sealed partial class ReportPrinter3
                                             {
                                                 string pointKey = recordId + separator + entryId + separator + (point - 7).ToString();
                                                 double sample = Number(series[point]);
-                                                if (Layout.dno == 1 || Layout.dno == 2)
+                                                if (Layout.LayoutType == 1 || Layout.LayoutType == 2)
                                                 {
                                                     bool firstPass = GroupLevel == 0;
                                                     if (lookupKind == doubledKind)
@@ -745,13 +745,13 @@ internal sealed partial class ReportPrinter3
                                                 partM = sample * (shareM / 100.0);
                                                 double pointValue = sample - partL - partK - partM;
                                                 pointValue = scale * pointValue;
-                                                int divisor = (int)Layout.dqk[itemName];
+                                                int divisor = (int)Layout.SectionCounts[itemName];
                                                 pointValue = pointValue / divisor * itemWeight;
                                                 AddToTotals(ref subValues, subKey, pointValue);
-                                                if (Layout.dpd.ContainsKey(pointKey))
+                                                if (Layout.ColumnValues.ContainsKey(pointKey))
                                                 {
-                                                    partM = Number(Layout.dpd[pointKey]);
-                                                    // efa is called with only the point and the dpd
+                                                    partM = Number(Layout.ColumnValues[pointKey]);
+                                                    // efa is called with only the point and the ColumnValues
                                                     // value. The result is divided by the point to get a
                                                     // ratio, efb's deduction for mode and sub-code is
                                                     // taken off that ratio, and the result is scaled
@@ -783,11 +783,11 @@ internal sealed partial class ReportPrinter3
                                     factor = 1.0;
                                     areaValue = 0.0;
                                     double rate = 0.0;
-                                    // With dno 1 or 2 the breakdown supplies amount, area and
+                                    // With LayoutType 1 or 2 the breakdown supplies amount, area and
                                     // rate, the last two multiplied by correction, as well as
                                     // factor. A positive density still overrides the rate, though
                                     // it is now multiplied by factor.
-                                    if (Layout.dno == 1 || Layout.dno == 2)
+                                    if (Layout.LayoutType == 1 || Layout.LayoutType == 2)
                                     {
                                         bool firstPass = GroupLevel == 0;
                                         amount = Number(series[series.Count - 1]);
@@ -817,7 +817,7 @@ internal sealed partial class ReportPrinter3
 
                                     // The combined figures add elements 5 and 6 to the amount
                                     // before scaling. The net version takes off all three shares.
-                                    if (Layout.dus(StringTable.GetString(316449)) && Layout.doq)
+                                    if (Layout.dus(StringTable.GetString(316449)) && Layout.InsertExtraRows)
                                     {
                                         double combined = Number(series[series.Count - 1]);
                                         combined += (series.Count > 5 ? Number(series[5]) : 0.0) + (series.Count > 6 ? Number(series[6]) : 0.0);
@@ -862,11 +862,11 @@ internal sealed partial class ReportPrinter3
                                     netValue = product;
 
                                     int span;
-                                    // In scan mode with doo set, the span comes from dsr,
+                                    // In scan mode with UseAlternate set, the span comes from LineCounts,
                                     // defaulting to 0 when missing. Otherwise it is the series
                                     // length minus ohc(15).
-                                    if (Layout.dng == scanKind && Layout.doo)
-                                        span = Layout.dsr.ContainsKey(itemKey) ? Layout.dsr[itemKey] : 0;
+                                    if (Layout.ReportMode == scanKind && Layout.UseAlternate)
+                                        span = Layout.LineCounts.ContainsKey(itemKey) ? Layout.LineCounts[itemKey] : 0;
                                     else
                                         span = series.Count - ConstantProvider.ohc(15);
                                     partL = span * rate;
@@ -908,16 +908,16 @@ internal sealed partial class ReportPrinter3
                                     // Charge allocation happens only in scan mode and is written
                                     // into chargeShares. That table is averaged and cleared per
                                     // item after the loop.
-                                    if (Layout.dng == scanKind)
+                                    if (Layout.ReportMode == scanKind)
                                         RuleEvaluator.AllocateCharges(recordId, entryId, entryName, "", lookupKind, factor, rate, shareK, shareL, shareM, Layout, series, ref chargeShares, false);
                                     ApplyDeltas(ref classBaseValues, entryName, amount);
 
-                                    // In scan mode with doo, qualification comes from the dsl
+                                    // In scan mode with UseAlternate, qualification comes from the Overrides
                                     // setting for this entry. Otherwise it follows mode, alias and
                                     // level thresholds.
-                                    if (Layout.dng == scanKind && Layout.doo)
+                                    if (Layout.ReportMode == scanKind && Layout.UseAlternate)
                                     {
-                                        string qualifier = ConfigReader.qhb(Layout.dsl, recordId + separator + entryId + StringTable.GetString(322472));
+                                        string qualifier = ConfigReader.qhb(Layout.Overrides, recordId + separator + entryId + StringTable.GetString(322472));
                                         if (qualifier == StringTable.GetString(322444))
                                         {
                                             ApplyDeltas(ref qualifiedValues, entryName, amount);
@@ -937,7 +937,7 @@ internal sealed partial class ReportPrinter3
                                             if (CultureTags.IsKnownAlias(entryName))
                                             {
                                                 if ((normalizedName == StringTable.GetString(320986) || normalizedName == StringTable.GetString(320957))
-                                                    && (Layout.dmn == StringTable.GetString(320948) || Layout.dmn == StringTable.GetString(305490))
+                                                    && (Layout.Culture == StringTable.GetString(320948) || Layout.Culture == StringTable.GetString(305490))
                                                     && NumberParser2.ParseInt(recordLevel) < ConstantProvider.ohc(16))
                                                     ApplyDeltas(ref qualifiedValues, entryName, amount);
                                                 else if (NumberParser2.ParseInt(recordLevel) < 5)
@@ -1022,15 +1022,15 @@ internal sealed partial class ReportPrinter3
                                         ApplyDeltas(ref groupCValues, entryName, amount);
 
                                     // Mode tables are exclusive, and modes matching neither list
-                                    // are dropped. In scan mode with doo, modeB counts in the
+                                    // are dropped. In scan mode with UseAlternate, modeB counts in the
                                     // first table and modeA in the second.
                                     if (mode == StringTable.GetString(214613) || mode == StringTable.GetString(214611)
                                         || mode == StringTable.GetString(320894) || mode == StringTable.GetString(322417)
-                                        || (Layout.dng == scanKind && mode == modeB && Layout.doo))
+                                        || (Layout.ReportMode == scanKind && mode == modeB && Layout.UseAlternate))
                                         ApplyDeltas(ref modeAValues, entryName, amount);
                                     else if (mode == StringTable.GetString(214607) || mode == StringTable.GetString(303009)
                                         || mode == StringTable.GetString(302988)
-                                        || (mode == modeA && Layout.dng == scanKind && Layout.doo))
+                                        || (mode == modeA && Layout.ReportMode == scanKind && Layout.UseAlternate))
                                         ApplyDeltas(ref modeBValues, entryName, amount);
 
                                     AddToTotals(ref rateTotals, entryName, rate);
@@ -1060,16 +1060,16 @@ internal sealed partial class ReportPrinter3
                                     amount = amount - partM - partL - partK;
                                     ApplyDeltas(ref grossNetValues, entryName, amount);
                                 }
-                                else if (Layout.dng == entryKind || (Layout.dng == scanKind && (mode == modeB || !Layout.doo)))
+                                else if (Layout.ReportMode == entryKind || (Layout.ReportMode == scanKind && (mode == modeB || !Layout.UseAlternate)))
                                 {
                                     amount = 0.0;
                                     factor = 1.0;
                                     areaValue = 0.0;
                                     double areaRate = 0.0;
                                     // Unlike the included branch, here the breakdown is used only
-                                    // when dno equals ohc(142), and the amount is doubled before
+                                    // when LayoutType equals ohc(142), and the amount is doubled before
                                     // it goes in.
-                                    if (Layout.dno == ConstantProvider.ohc(142))
+                                    if (Layout.LayoutType == ConstantProvider.ohc(142))
                                     {
                                         bool firstPass = GroupLevel == 0;
                                         amount = Number(series[series.Count - 1]);
@@ -1101,9 +1101,9 @@ internal sealed partial class ReportPrinter3
                             if (series.Count <= 4)
                                 continue;
                             string entryKey = recordId + separator + entryId;
-                            if (mode == modeA && !Layout.drl.Contains(entryKey))
+                            if (mode == modeA && !Layout.PrimaryKeys.Contains(entryKey))
                                 continue;
-                            if (mode == modeB && !Layout.drm.Contains(entryKey))
+                            if (mode == modeB && !Layout.SecondaryKeys.Contains(entryKey))
                                 continue;
                             AddToTotals(ref valueTotals, entryName, netValue);
                             AddToTotals(ref recordValues, entryName, netValue);
@@ -1149,25 +1149,25 @@ internal sealed partial class ReportPrinter3
                                 detailRow = (Hashtable)lookupRows[lookupIndex];
                                 string detailMode = ObjectToString.ovo(detailRow[StringTable.GetString(221810)]);
                                 string entryKey = recordId + separator + entryId;
-                                if (detailMode == modeA && !Layout.drl.Contains(entryKey))
+                                if (detailMode == modeA && !Layout.PrimaryKeys.Contains(entryKey))
                                     continue;
-                                if (detailMode == modeB && !Layout.drm.Contains(entryKey))
+                                if (detailMode == modeB && !Layout.SecondaryKeys.Contains(entryKey))
                                     continue;
                                 entrySize = ObjectToString.ovo(detailRow[StringTable.GetString(221773)]);
                                 string aliasName = ObjectToString.ovo(detailRow[StringTable.GetString(221855)]);
                                 string normalizedAlias = CultureTags.NormalizeCulture(aliasName);
-                                if (ConfigReader.qhb(Layout.dsj, group) == StringTable.GetString(301122) && Layout.dng == scanKind)
+                                if (ConfigReader.qhb(Layout.Settings, group) == StringTable.GetString(301122) && Layout.ReportMode == scanKind)
                                 {
-                                    if (Layout.dqj.ContainsKey(normalizedAlias))
+                                    if (Layout.AlternateThresholds.ContainsKey(normalizedAlias))
                                     {
-                                        string limit = ObjectToString.ovo(((Hashtable)Layout.dqj[normalizedAlias])[StringTable.GetString(301085)]);
+                                        string limit = ObjectToString.ovo(((Hashtable)Layout.AlternateThresholds[normalizedAlias])[StringTable.GetString(301085)]);
                                         if (NumberParser2.ParseFloat(entrySize) < NumberParser2.ParseFloat(limit) && NumberParser2.ParseFloat(entrySize) > 0f)
                                             continue;
                                     }
                                 }
-                                else if (Layout.dqi.ContainsKey(normalizedAlias))
+                                else if (Layout.Thresholds.ContainsKey(normalizedAlias))
                                 {
-                                    string limit = ObjectToString.ovo(((Hashtable)Layout.dqi[normalizedAlias])[StringTable.GetString(301085)]);
+                                    string limit = ObjectToString.ovo(((Hashtable)Layout.Thresholds[normalizedAlias])[StringTable.GetString(301085)]);
                                     if (NumberParser2.ParseFloat(entrySize) < NumberParser2.ParseFloat(limit) && NumberParser2.ParseFloat(entrySize) > 0f)
                                         continue;
                                 }
@@ -1176,13 +1176,13 @@ internal sealed partial class ReportPrinter3
                         }
                     }
 
-                    // Entry mode additionally collects three entry tables from doz, dpa and dpb
+                    // Entry mode additionally collects three entry tables from FirstGroupFilter, SecondGroupFilter and ThirdGroupFilter
                     // for every record, whatever its kind.
-                    if (Layout.dng == entryKind)
+                    if (Layout.ReportMode == entryKind)
                     {
-                        BuildEntries(Layout.doz, ref entriesA, recordId, recordKind, itemName, group, groupHeader, recordLevel, lookupKind, baseWeight, density);
-                        BuildEntries(Layout.dpa, ref entriesB, recordId, recordKind, itemName, group, groupHeader, recordLevel, lookupKind, baseWeight, density);
-                        BuildEntries(Layout.dpb, ref entriesC, recordId, recordKind, itemName, group, groupHeader, recordLevel, lookupKind, baseWeight, density);
+                        BuildEntries(Layout.FirstGroupFilter, ref entriesA, recordId, recordKind, itemName, group, groupHeader, recordLevel, lookupKind, baseWeight, density);
+                        BuildEntries(Layout.SecondGroupFilter, ref entriesB, recordId, recordKind, itemName, group, groupHeader, recordLevel, lookupKind, baseWeight, density);
+                        BuildEntries(Layout.ThirdGroupFilter, ref entriesC, recordId, recordKind, itemName, group, groupHeader, recordLevel, lookupKind, baseWeight, density);
                     }
                 }
             }
@@ -1195,19 +1195,19 @@ internal sealed partial class ReportPrinter3
             foreach (string name in finalValues.Keys)
                 AddToTotals(ref finalValueMean, name, Number(finalValues[name]) / sampleCount);
 
-            if (Layout.dus(StringTable.GetString(316449)) && Layout.doq)
+            if (Layout.dus(StringTable.GetString(316449)) && Layout.InsertExtraRows)
             {
                 AddAverages(combinedNet, ref combinedNetAvg);
                 AddAverages(combinedGross, ref combinedGrossAvg);
                 combinedNet.Clear();
                 combinedGross.Clear();
             }
-            if (Layout.dng == entryKind)
+            if (Layout.ReportMode == entryKind)
             {
                 AddAverages(qualifiedValues, ref qualifiedAvg);
                 qualifiedValues.Clear();
             }
-            if (Layout.dng == scanKind)
+            if (Layout.ReportMode == scanKind)
             {
                 AddAverages(qualifiedValues, ref qualifiedAvg);
                 qualifiedValues.Clear();
@@ -1336,7 +1336,7 @@ internal sealed partial class ReportPrinter3
             adjustedNetRates.Clear();
             netRates.Clear();
 
-            if (Layout.dng == scanKind)
+            if (Layout.ReportMode == scanKind)
             {
                 for (int lineIndex = 0; lineIndex < PendingLines.Count; lineIndex++)
                 {
@@ -1479,9 +1479,9 @@ internal sealed partial class ReportPrinter3
         GroupLevel++;
         // From here on, per-weight divisors use the sum of item weights actually visited.
         totalWeight = RunningTotal;
-        Layout.dtl.gqa(ref CellValues);
+        Layout.TitlePrinter.gqa(ref CellValues);
 
-        if (Layout.dus(StringTable.GetString(316449)) && Layout.doq)
+        if (Layout.dus(StringTable.GetString(316449)) && Layout.InsertExtraRows)
         {
             CellValues[StringTable.GetString(324396)] = ToTexts(combinedGrossAvg, 1.0);
             CellValues[StringTable.GetString(324339)] = ToTexts(combinedNetAvg, 1.0);
@@ -1522,7 +1522,7 @@ internal sealed partial class ReportPrinter3
         CellValues[StringTable.GetString(325612)] = ToTexts(finalValueAvg, totalWeight);
         CellValues[StringTable.GetString(325569)] = ToTexts(finalValueMean, 1.0);
 
-        if (Layout.dng == scanKind)
+        if (Layout.ReportMode == scanKind)
         {
             // Snapshot the charge averages before the loop below overwrites them with percentages.
             // The second pass needs the pre-percentage values as its starting point, so this copy
@@ -1744,9 +1744,9 @@ internal sealed partial class ReportPrinter3
         CellValues[StringTable.GetString(276278)] = table;
 
         table = new Hashtable();
-        // In scan mode with doo, the per-weight ratio uses group weights from Layout.drp.
+        // In scan mode with UseAlternate, the per-weight ratio uses group weights from Layout.GroupValues.
         // Otherwise it is gross less K and M deductions per span rate.
-        if (Layout.dng == scanKind && Layout.doo)
+        if (Layout.ReportMode == scanKind && Layout.UseAlternate)
         {
             work = CollectGroupWeights();
             foreach (string name in work.Keys)
@@ -1774,7 +1774,7 @@ internal sealed partial class ReportPrinter3
         CellValues[StringTable.GetString(276164)] = table;
 
         table = new Hashtable();
-        if (Layout.dng == scanKind && Layout.doo)
+        if (Layout.ReportMode == scanKind && Layout.UseAlternate)
         {
             work = CollectGroupWeights();
             foreach (string name in work.Keys)
@@ -1825,7 +1825,7 @@ internal sealed partial class ReportPrinter3
         }
         CellValues[StringTable.GetString(279642)] = table;
 
-        if (Layout.dng == scanKind)
+        if (Layout.ReportMode == scanKind)
         {
             table = new Hashtable();
             foreach (string name in finalValueAvg.Keys)
@@ -2089,7 +2089,7 @@ internal sealed partial class ReportPrinter3
             CellValues[StringTable.GetString(378810)] = work;
         }
 
-        if (Layout.dng == scanKind)
+        if (Layout.ReportMode == scanKind)
         {
             // Group-wide offset statistics treat every record, sample or other, as one
             // observation.
@@ -2323,16 +2323,16 @@ internal sealed partial class ReportPrinter3
             CellValues[StringTable.GetString(amountKeyId)] = amounts;
         }
 
-        // Sums the per-name weights in Layout.drp under the current groupKey, only for lines that
+        // Sums the per-name weights in Layout.GroupValues under the current groupKey, only for lines that
         // are items of this group.
         Hashtable CollectGroupWeights()
         {
             Hashtable weights = new Hashtable();
-            foreach (string lineKey in Layout.drp.Keys)
+            foreach (string lineKey in Layout.GroupValues.Keys)
             {
-                if (items.Contains(lineKey) && Layout.drp[lineKey].ContainsKey(groupKey))
+                if (items.Contains(lineKey) && Layout.GroupValues[lineKey].ContainsKey(groupKey))
                 {
-                    Dictionary<string, double> groupWeights = Layout.drp[lineKey][groupKey];
+                    Dictionary<string, double> groupWeights = Layout.GroupValues[lineKey][groupKey];
                     foreach (string name in groupWeights.Keys)
                         ApplyDeltas(ref weights, name, groupWeights[name]);
                 }

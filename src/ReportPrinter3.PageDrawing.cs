@@ -34,11 +34,11 @@ internal sealed partial class ReportPrinter3
 		string[] formats = null;
 		// The unit name gets a fixed suffix here. In standard mode it is embedded in three
 		// composite labels, and when HideUnits is set it is cleared before those labels are built.
-		string unitText = SelfInstanceHolder082.Read(ref Layout.UnitName);
+		string unitText = SelfInstanceHolder082.Read(ref Layout.SegmentLength);
 		unitText = StringAppender.Append(unitText, StringTable.GetString(165066));
 		string rateLabel = StringTable.GetString(165046);
 		// AlternateRate is checked second, so it overrides the HideUnits choice when both are set.
-		if (Layout.HideUnits)
+		if (Layout.UseAlternate)
 		{
 			rateLabel = StringTable.GetString(165033);
 		}
@@ -55,7 +55,7 @@ internal sealed partial class ReportPrinter3
 		{
 			if (standardMode)
 			{
-				if (Layout.HideUnits)
+				if (Layout.UseAlternate)
 				{
 					unitText = "";
 				}
@@ -448,7 +448,7 @@ internal sealed partial class ReportPrinter3
 		{
 			// Only standard mode clears the unit text. The other modes do not build the composite
 			// labels that use it.
-			if (Layout.HideUnits)
+			if (Layout.UseAlternate)
 			{
 				unitText = "";
 			}
@@ -831,7 +831,7 @@ internal sealed partial class ReportPrinter3
 		{
 			title = StringTable.GetString(237416);
 		}
-		YPosition = Layout.Header.DrawHeader(b, NormalFont, BoldFont, TextBrush, LinePen, CellValues, PendingLines, YPosition, LastIndex, columnWidth, labelWidth, xPos, title);
+		YPosition = Layout.TitlePrinter.DrawHeader(b, NormalFont, BoldFont, TextBrush, LinePen, CellValues, PendingLines, YPosition, LastIndex, columnWidth, labelWidth, xPos, title);
 		xPos = xPos + labelWidth + columnWidth / ConstantProvider.GetFloat(157);
 		int shown = 0;
 		// Counts the columns that fit on this page, using the same walk as every data row below.
@@ -1010,13 +1010,13 @@ internal sealed partial class ReportPrinter3
 							// mode.
 							if (row > 5)
 							{
-								if (!SelfInstanceHolder034.Get(filledColumns, ObjectToString.Convert(ListAccess.Get(PendingLines, column))) && Layout.PrintMode < 2 || !SelfInstanceHolder034.Get(filledColumns, ObjectToString.Convert(ListAccess.Get(PendingLines, column))) && Layout.PrintMode == 2 && row < Array.IndexOf<string>(keys, StringTable.GetString(148708)))
+								if (!SelfInstanceHolder034.Get(filledColumns, ObjectToString.Convert(ListAccess.Get(PendingLines, column))) && Layout.LayoutType < 2 || !SelfInstanceHolder034.Get(filledColumns, ObjectToString.Convert(ListAccess.Get(PendingLines, column))) && Layout.LayoutType == 2 && row < Array.IndexOf<string>(keys, StringTable.GetString(148708)))
 								{
 									CurrentText = "";
 								}
 							}
 							// In PrintMode 2, two rows are always printed empty.
-							if (Layout.PrintMode == 2)
+							if (Layout.LayoutType == 2)
 							{
 								if (StringEquality.AreEqual(ObjectToString.Convert(keys[row]), StringTable.GetString(143578)) || StringEquality.AreEqual(ObjectToString.Convert(keys[row]), StringTable.GetString(143570)))
 								{
@@ -1088,9 +1088,9 @@ internal sealed partial class ReportPrinter3
 		}
 		// The backup runs only after a real print, never after a preview, and only when
 		// BackupAfterPrint is set.
-		if (!Layout.IsPreview)
+		if (!Layout.UseStoredPages)
 		{
-			if (Layout.BackupAfterPrint)
+			if (Layout.CollectExportRows)
 			{
 				RunBackup(false);
 			}

@@ -112,7 +112,7 @@ internal sealed partial class ReportPrinter3
     }
 
     /// <summary>
-    /// Called once per printed page. When Layout.doa is false it computes each page and keeps its
+    /// Called once per printed page. When Layout.UseStoredPages is false it computes each page and keeps its
     /// values in PageRecords under PageNumber; when true it replays those stored values page by
     /// page without recalculating them.
     /// </summary>
@@ -208,7 +208,7 @@ internal sealed partial class ReportPrinter3
                     string accName;
                     accName = ObjectToString.ovo(accNamesEnum.Current);
                     // The position passed in is the value looked up for the name, plus 3.
-                    CultureTags.efj(ref visit_list, SelfInstanceHolder405.rrz(Layout.dnm, accName) + 3, accName, Layout);
+                    CultureTags.efj(ref visit_list, SelfInstanceHolder405.rrz(Layout.ColumnOrder, accName) + 3, accName, Layout);
                 }
             }
             finally
@@ -234,8 +234,8 @@ internal sealed partial class ReportPrinter3
         // PageNumber is incremented before drawing. In build mode it is the key the page snapshot
         // is stored under; in replay mode it selects which stored snapshot to read.
         PageNumber = PageNumber + 1;
-        Layout.dnq = Layout.dnq + 1;
-        if (Layout.doa == false)
+        Layout.PageCounter = Layout.PageCounter + 1;
+        if (Layout.UseStoredPages == false)
         {
             // Every path through this loop ends in break, so each call renders at most one page.
             while (PageIndex < ListCounter2.qel(FieldNames))
@@ -375,13 +375,13 @@ internal sealed partial class ReportPrinter3
         {
             CurrentText = StringAppender.ovq(StringTable.GetString(94709), CurrentText);
         }
-        YPosition = Layout.dtl.gqc(CurrentText, b, NormalFont, BoldFont, TextBrush, AccentBrush, LinePen, YPosition, PageNumber, false);
+        YPosition = Layout.TitlePrinter.gqc(CurrentText, b, NormalFont, BoldFont, TextBrush, AccentBrush, LinePen, YPosition, PageNumber, false);
         AlignmentSetter.svb(centerFormat, StringAlignment.Near);
         lineH = topForLeft;
         // In build mode the key is written into CellValues the first time. After that, and in
         // replay mode, it is read back from CellValues, so a replayed page shows the key it was
         // built for.
-        if (Layout.doa == false && !KeyChecker.ppa(CellValues, StringTable.GetString(94693)))
+        if (Layout.UseStoredPages == false && !KeyChecker.ppa(CellValues, StringTable.GetString(94693)))
         {
             HashtableWriter.qbp(CellValues, StringTable.GetString(94693), CurrentKey);
         }
@@ -447,7 +447,7 @@ internal sealed partial class ReportPrinter3
         lineH += SizeReader.sje(ref textSizeMeasure);
         // The serial number is taken from ItemSequence only once per page, in build mode. Replay
         // shows the stored text, so it never changes between the two modes.
-        if (Layout.doa == false && !KeyChecker.ppa(CellValues, StringTable.GetString(164433)))
+        if (Layout.UseStoredPages == false && !KeyChecker.ppa(CellValues, StringTable.GetString(164433)))
         {
             CurrentText = IntToString.pvz(ref ItemSequence);
             HashtableWriter.qbp(CellValues, StringTable.GetString(164433), CurrentText);
@@ -467,11 +467,11 @@ internal sealed partial class ReportPrinter3
         fV.ebe(CurrentText, NormalFont, BrushProvider.qmb(), lineH, YPosition, centerFormat);
         lineH += SizeReader.sje(ref textSizeMeasure);
         // The group text is computed once, in build mode. Otherwise the stored text is used.
-        if (Layout.doa == false && !KeyChecker.ppa(CellValues, StringTable.GetString(164395)))
+        if (Layout.UseStoredPages == false && !KeyChecker.ppa(CellValues, StringTable.GetString(164395)))
         {
             int get;
-            // get is 0 when Layout.dqc has an entry for the key, and 1 when it does not.
-            if (KeyChecker.ppa(Layout.dqc, CurrentKey))
+            // get is 0 when Layout.GroupTotals has an entry for the key, and 1 when it does not.
+            if (KeyChecker.ppa(Layout.GroupTotals, CurrentKey))
             {
                 get = 0;
             }
@@ -488,7 +488,7 @@ internal sealed partial class ReportPrinter3
                 SortedDictionary<string, Hashtable> ht2;
                 SortedDictionary<string, Hashtable>.KeyCollection.Enumerator kp;
                 totalCount = 0;
-                ht2 = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Layout.dqc, CurrentKey);
+                ht2 = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(Layout.GroupTotals, CurrentKey);
                 kp = ht2.Keys.GetEnumerator();
                 try
                 {

@@ -155,8 +155,8 @@ internal sealed partial class ReportPrinter4
 	}
 
 	/// <summary>
-	/// Prints one page per call. With printContext.doa false it builds each page from data and
-	/// caches it in pageRows; with doa true it redraws the cached pages in order without querying
+	/// Prints one page per call. With printContext.UseStoredPages false it builds each page from data and
+	/// caches it in pageRows; with UseStoredPages true it redraws the cached pages in order without querying
 	/// again.
 	/// </summary>
 	internal void RenderPage(ref PrintPageEventArgs b)
@@ -228,7 +228,7 @@ internal sealed partial class ReportPrinter4
 			ArrayList labels = new ArrayList();
 			foreach (string category in categoryMap.Keys)
 			{
-				CultureTags.efj(ref labels, checked(SelfInstanceHolder405.rrz(printContext.dnm, category) + 3), category, printContext);
+				CultureTags.efj(ref labels, checked(SelfInstanceHolder405.rrz(printContext.ColumnOrder, category) + 3), category, printContext);
 			}
 			// Empty labels are left out so that no column has a blank heading.
 			for (int i = 0; i < labels.Count; i = checked(i + 1))
@@ -245,8 +245,8 @@ internal sealed partial class ReportPrinter4
 		}
 		// pageIndex is 1-based while a pass runs, and is reset to 0 when the pass ends.
 		pageIndex = checked(pageIndex + 1);
-		printContext.dnq = checked(printContext.dnq + 1);
-		if (!printContext.doa)
+		printContext.PageCounter = checked(printContext.PageCounter + 1);
+		if (!printContext.UseStoredPages)
 		{
 			// A group stays on the same rowIndex for several pages: first a page with the group
 			// total, then one page per subtotal entry. BuildGroupData advances subtotalIndex
@@ -338,12 +338,12 @@ internal sealed partial class ReportPrinter4
 		SizeF size = writer.ebf(currentText, BodyFont);
 		headerLineHeight = size.Height;
 		float lineHeight = size.Height;
-		yPosition = printContext.dtl.gqc(StringTable.GetString(171631), b, BodyFont, BoldFont, highlightBrush, shadeBrush, linePen, yPosition, pageIndex, false);
+		yPosition = printContext.TitlePrinter.gqc(StringTable.GetString(171631), b, BodyFont, BoldFont, highlightBrush, shadeBrush, linePen, yPosition, pageIndex, false);
 		format.Alignment = StringAlignment.Near;
 		float x = left;
 		// Add throws if the key is already present. This only works because BuildGroupData has
 		// just cleared pageData, so DrawHeader must run once per build, right after it.
-		if (!printContext.doa)
+		if (!printContext.UseStoredPages)
 		{
 			pageData.Add(StringTable.GetString(171509), currentGroup);
 		}
@@ -396,7 +396,7 @@ internal sealed partial class ReportPrinter4
 		writer.ebd(linePen, x, yPosition, size.Width, size.Height);
 		writer.ebe(currentText, BodyFont, BrushProvider.qmb(), x, yPosition, format);
 		x += size.Width;
-		if (!printContext.doa)
+		if (!printContext.UseStoredPages)
 		{
 			currentText = IntToString.pvz(ref itemCount);
 			pageData.Add(StringTable.GetString(171392), currentText);
@@ -415,15 +415,15 @@ internal sealed partial class ReportPrinter4
 		writer.ebd(linePen, x, yPosition, size.Width, size.Height);
 		writer.ebe(currentText, BodyFont, BrushProvider.qmb(), x, yPosition, format);
 		x += size.Width;
-		if (!printContext.doa)
+		if (!printContext.UseStoredPages)
 		{
 			// subtotalIndex has already been incremented by BuildGroupData. A value of 1 means
 			// this is the group-total page: all subtotal values are summed and rounded to one
 			// decimal, so 1.24 + 2.31 gives 3.6.
-			if (printContext.dqb.ContainsKey(currentGroup) && subtotalIndex == 1)
+			if (printContext.GroupPresets.ContainsKey(currentGroup) && subtotalIndex == 1)
 			{
 				float total = ConstantProvider.ohe(0);
-				Hashtable groupTotals = (Hashtable)printContext.dqb[currentGroup];
+				Hashtable groupTotals = (Hashtable)printContext.GroupPresets[currentGroup];
 				foreach (string key in groupTotals.Keys)
 				{
 					total += NumberParser2.ParseFloat(ObjectToString.ovo(groupTotals[key]));
@@ -527,7 +527,7 @@ internal sealed partial class ReportPrinter4
 		{
 			caption = StringTable.GetString(187856);
 		}
-		yPosition = printContext.dtl.gqb(b, BodyFont, BoldFont, highlightBrush, linePen, pageData, columnKeys, yPosition, 0, cellWidth, labelWidth, x, caption);
+		yPosition = printContext.TitlePrinter.gqb(b, BodyFont, BoldFont, highlightBrush, linePen, pageData, columnKeys, yPosition, 0, cellWidth, labelWidth, x, caption);
 		// Only the last entry of the row arrays is drawn here, because the loop starts at 5.
 		for (int rowNumber = 5; rowNumber < rowTitles.Length; rowNumber = checked(rowNumber + 1))
 		{
@@ -681,9 +681,9 @@ internal sealed partial class ReportPrinter4
 		pageData.Clear();
 		// The subtotal list is filled only once per group, while it is still empty, so later pages
 		// of the same group reuse the same list order.
-		if (subtotalValues.Count == 0 && printContext.dqb.ContainsKey(groupKey))
+		if (subtotalValues.Count == 0 && printContext.GroupPresets.ContainsKey(groupKey))
 		{
-			Hashtable groupTotals = (Hashtable)printContext.dqb[groupKey];
+			Hashtable groupTotals = (Hashtable)printContext.GroupPresets[groupKey];
 			foreach (string key in groupTotals.Keys)
 			{
 				subtotalValues.Add(ObjectToString.ovo(groupTotals[key]));
@@ -735,20 +735,20 @@ internal sealed partial class ReportPrinter4
 				{
 					baseValue = NumberParser2.ParseDouble(ObjectToString.ovo(historyRow[StringTable.GetString(185257)]));
 				}
-				// The weight is taken only when printContext.doj is set. Otherwise it stays 0, and
+				// The weight is taken only when printContext.UseFixedRates is set. Otherwise it stays 0, and
 				// the amount formula that uses weight is not taken.
-				if (historyRow.ContainsKey(StringTable.GetString(185252)) && printContext.doj)
+				if (historyRow.ContainsKey(StringTable.GetString(185252)) && printContext.UseFixedRates)
 				{
 					weight = NumberParser2.ParseFloat(ObjectToString.ovo(historyRow[StringTable.GetString(185252)])) * ConstantProvider.ohe(108);
 				}
 			}
-			// Items with no size rows in printContext.doy, or not of the first mode, are counted
+			// Items with no size rows in printContext.ItemLines, or not of the first mode, are counted
 			// only.
-			if (!printContext.doy.ContainsKey(itemId) || !StringEquality.pmg(itemMode, StringTable.GetString(185339)))
+			if (!printContext.ItemLines.ContainsKey(itemId) || !StringEquality.pmg(itemMode, StringTable.GetString(185339)))
 			{
 				continue;
 			}
-			ArrayList sizeRows = (ArrayList)printContext.doy[itemId];
+			ArrayList sizeRows = (ArrayList)printContext.ItemLines[itemId];
 			for (int j = 0; j < sizeRows.Count; j = checked(j + 1))
 			{
 				sizeRow = (ArrayList)sizeRows[j];
@@ -764,16 +764,16 @@ internal sealed partial class ReportPrinter4
 				sizeText = ObjectToString.ovo(sizeRow[3]);
 				// The minimum-size limits come from one of two tables, picked by the item class
 				// and a context setting. Sizes below the limit for their category are skipped.
-				Hashtable limits = (StringEquality.pmg(ConfigReader.qhb(printContext.dsj, itemClass), StringTable.GetString(185228)) && StringEquality.pmg(printContext.dng, StringTable.GetString(185208))) ? printContext.dqj : printContext.dqi;
+				Hashtable limits = (StringEquality.pmg(ConfigReader.qhb(printContext.Settings, itemClass), StringTable.GetString(185228)) && StringEquality.pmg(printContext.ReportMode, StringTable.GetString(185208))) ? printContext.AlternateThresholds : printContext.Thresholds;
 				string limitKey = CultureTags.NormalizeCulture(categoryCode);
 				if (limits.ContainsKey(limitKey) && NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(ObjectToString.ovo(((Hashtable)limits[limitKey])[StringTable.GetString(185205)])))
 				{
 					continue;
 				}
 				string pairKey = StringJoiner.ConcatThree(itemId, StringTable.GetString(185275), entryId);
-				// Pairs listed in printContext.dqm are moved to one of two pending entry types:
+				// Pairs listed in printContext.MappedKeys are moved to one of two pending entry types:
 				// the first if the entry type is one of the four listed, the second otherwise.
-				if (printContext.dqm.ContainsKey(pairKey))
+				if (printContext.MappedKeys.ContainsKey(pairKey))
 				{
 					if (StringEquality.pmg(entryType, StringTable.GetString(185175)) || StringEquality.pmg(entryType, StringTable.GetString(185148)) || StringEquality.pmg(entryType, StringTable.GetString(185146)) || StringEquality.pmg(entryType, StringTable.GetString(185119)))
 					{
@@ -817,7 +817,7 @@ internal sealed partial class ReportPrinter4
 					{
 						flags = StringAppender.ovq(flags, StringTable.GetString(190886));
 					}
-					categoryLabel = CultureTags.GetCategoryLabel(categoryCode, entryType, statusCode, printContext.dmn);
+					categoryLabel = CultureTags.GetCategoryLabel(categoryCode, entryType, statusCode, printContext.Culture);
 					statusLabel = resolver.ResolveStatus(orderRow, statusCode, printContext, categoryLabel);
 				}
 				sizeValue = NumberParser2.ParseDouble(sizeText);
@@ -828,7 +828,7 @@ internal sealed partial class ReportPrinter4
 				// In modes 1 and 2 the amount comes from the calculator's breakdown, scaled by the
 				// multiplier. Otherwise the base value times the multiplier is used, or, when a
 				// weight is known, a size-squared formula divided by the weight.
-				if (printContext.dno == 1 || printContext.dno == 2)
+				if (printContext.LayoutType == 1 || printContext.LayoutType == 2)
 				{
 					bool firstSubtotal = subtotalIndex == 1;
 					lastValue = NumberParser2.ParseDouble(ObjectToString.ovo(sizeRow[checked(sizeRow.Count - 1)]));
@@ -846,10 +846,10 @@ internal sealed partial class ReportPrinter4
 				}
 				// A size row can fall into more than one of these classes, so one amount may be
 				// added under several keys in the same bucket.
-				bool inMain = StringEquality.pmg(entryType, StringTable.GetString(185066)) || StringEquality.pmg(entryType, StringTable.GetString(193804)) || StringEquality.pmg(entryType, StringTable.GetString(133272)) || StringEquality.pmg(entryType, StringTable.GetString(132155)) || printContext.drm.Contains(pairKey);
-				bool inSecondary = StringEquality.pmg(entryType, StringTable.GetString(185175)) || StringEquality.pmg(entryType, StringTable.GetString(185148)) || StringEquality.pmg(entryType, StringTable.GetString(185146)) || printContext.drl.Contains(pairKey);
-				bool pendingFirst = StringEquality.pmg(entryType, StringTable.GetString(185119)) && !printContext.drl.Contains(pairKey);
-				bool pendingSecond = StringEquality.pmg(entryType, StringTable.GetString(185091)) && !printContext.drm.Contains(pairKey);
+				bool inMain = StringEquality.pmg(entryType, StringTable.GetString(185066)) || StringEquality.pmg(entryType, StringTable.GetString(193804)) || StringEquality.pmg(entryType, StringTable.GetString(133272)) || StringEquality.pmg(entryType, StringTable.GetString(132155)) || printContext.SecondaryKeys.Contains(pairKey);
+				bool inSecondary = StringEquality.pmg(entryType, StringTable.GetString(185175)) || StringEquality.pmg(entryType, StringTable.GetString(185148)) || StringEquality.pmg(entryType, StringTable.GetString(185146)) || printContext.PrimaryKeys.Contains(pairKey);
+				bool pendingFirst = StringEquality.pmg(entryType, StringTable.GetString(185119)) && !printContext.PrimaryKeys.Contains(pairKey);
+				bool pendingSecond = StringEquality.pmg(entryType, StringTable.GetString(185091)) && !printContext.SecondaryKeys.Contains(pairKey);
 				// Each amount goes into the bucket for its own size, and into the fixed summary
 				// buckets that match its class.
 				totals = primaryBuckets[CultureTags.GetBucketIndex(sizeText)];
@@ -940,7 +940,7 @@ internal sealed partial class ReportPrinter4
 		}
 		// This runs after the loop so that the collected values join pageData before the averaged
 		// buckets are added.
-		printContext.dtl.gqa(ref pageData);
+		printContext.TitlePrinter.gqa(ref pageData);
 		Hashtable averages = new Hashtable();
 		averagedBuckets.Clear();
 		// Every bucket total is divided by the number of first-mode items and rounded to one

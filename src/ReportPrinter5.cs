@@ -168,7 +168,7 @@ internal sealed partial class ReportPrinter5
         }
 
         PageIndex = checked(PageIndex + 1);
-        Definition.PrintedPages = checked(Definition.PrintedPages + 1);
+        Definition.PageCounter = checked(Definition.PageCounter + 1);
 
         if (!Definition.UseStoredPages)
         {
@@ -269,7 +269,7 @@ internal sealed partial class ReportPrinter5
         titleHeight = size.Height;
         lineHeight = size.Height;
         // The renderer returns the new Y below the title, and the header row is drawn from there.
-        CurrentY = Definition.Renderer.DrawTitle(StringTable.GetString(187226), e, HeaderFont, SubHeaderFont, headerBrush, shadeBrush, GridPen, CurrentY, PageIndex, false);
+        CurrentY = Definition.TitlePrinter.DrawTitle(StringTable.GetString(187226), e, HeaderFont, SubHeaderFont, headerBrush, shadeBrush, GridPen, CurrentY, PageIndex, false);
         format.Alignment = StringAlignment.Near;
         x = left;
 
@@ -449,11 +449,11 @@ internal sealed partial class ReportPrinter5
         x = x + labelWidth + columnWidth / ConstantProvider.GetFloat(157);
 
         string title = StringTable.GetString(146848);
-        if (ConfigReader.Read(Definition.GroupSettings, currentGroup) == StringTable.GetString(187549))
+        if (ConfigReader.Read(Definition.Settings, currentGroup) == StringTable.GetString(187549))
         {
             title = StringTable.GetString(144037);
         }
-        CurrentY = Definition.Renderer.DrawTableHeader(e, HeaderFont, SubHeaderFont, headerBrush, GridPen, pageData, columnKeys, CurrentY, 0, columnWidth, labelWidth, x, title);
+        CurrentY = Definition.TitlePrinter.DrawTableHeader(e, HeaderFont, SubHeaderFont, headerBrush, GridPen, pageData, columnKeys, CurrentY, 0, columnWidth, labelWidth, x, title);
 
         // The loop starts at 5, so only the last label row is drawn. keys[5] is empty, so that row
         // gets only a filled label box and no values.
@@ -716,7 +716,7 @@ internal sealed partial class ReportPrinter5
             // An item goes on only if it is excluded and has the accepted status, or it has the
             // alternate status and IncludeAll is set. All other items are counted but add no
             // values.
-            if (!Definition.ExcludedItems.Contains(itemCode) || itemStatus != StringTable.GetString(150801))
+            if (!Definition.ItemLines.Contains(itemCode) || itemStatus != StringTable.GetString(150801))
             {
                 if (itemStatus != StringTable.GetString(150599))
                 {
@@ -729,7 +729,7 @@ internal sealed partial class ReportPrinter5
             }
 
             entries = new ArrayList();
-            string option = Convert.ToString(Definition.Options[StringTable.GetString(150597)]);
+            string option = Convert.ToString(Definition.Settings[StringTable.GetString(150597)]);
             if (option == StringTable.GetString(150581))
             {
                 query = query + StringTable.GetString(150579);
@@ -789,7 +789,7 @@ internal sealed partial class ReportPrinter5
                 statusText = "";
                 categoryLabel = "";
                 query = string.Concat(StringTable.GetString(148269), itemCode?.Replace("'", "''"), StringTable.GetString(148227), recordKey?.Replace("'", "''"));
-                option = Convert.ToString(Definition.Options[StringTable.GetString(150597)]);
+                option = Convert.ToString(Definition.Settings[StringTable.GetString(150597)]);
                 if (option == StringTable.GetString(150581))
                 {
                     query = query + StringTable.GetString(150579);
@@ -838,7 +838,7 @@ internal sealed partial class ReportPrinter5
                 lastValue = 0.0;
                 multiplier = 1.0;
                 value = 0.0;
-                if (Definition.PricingMode == 1 || Definition.PricingMode == 2)
+                if (Definition.LayoutType == 1 || Definition.LayoutType == 2)
                 {
                     bool isFirstPreset = false;
                     if (presetIndex == 1)
@@ -1003,7 +1003,7 @@ internal sealed partial class ReportPrinter5
 
         // The renderer's totals are stored first, then the averages under their own key. Each key
         // is added once, since pageData was cleared at the start.
-        Definition.Renderer.StoreTotals(ref pageData);
+        Definition.TitlePrinter.StoreTotals(ref pageData);
         Hashtable rowAverages = new Hashtable();
         averageRows.Clear();
         foreach (int rowKey in sumRows.Keys)

@@ -118,7 +118,7 @@ internal sealed partial class ReportPrinter6
     /// <summary>
     /// Called once per printed page. The group, item and column lists are loaded only while empty,
     /// so later pages reuse what the first page loaded. In live mode each page computes and prints
-    /// one group and saves a copy of pageData under recordIndex. When reportData.doa is set, pages
+    /// one group and saves a copy of pageData under recordIndex. When reportData.UseStoredPages is set, pages
     /// are reprinted from those saved copies without querying again.
     /// </summary>
     internal void PrintPage(ref PrintPageEventArgs b)
@@ -218,7 +218,7 @@ internal sealed partial class ReportPrinter6
                 while (EnumeratorMover.opj(enumerator))
                 {
                     string key = (string)EnumeratorCurrent2.pei(enumerator);
-                    CultureTags.efj(ref columns, checked(SelfInstanceHolder405.rrz(reportData.dnm, key) + ConstantProvider.ohc(12)), key, reportData);
+                    CultureTags.efj(ref columns, checked(SelfInstanceHolder405.rrz(reportData.ColumnOrder, key) + ConstantProvider.ohc(12)), key, reportData);
                 }
             }
             finally
@@ -246,9 +246,9 @@ internal sealed partial class ReportPrinter6
         // recordIndex counts pages in this run. It is also the key under which the page state is
         // saved and later read back.
         recordIndex = checked(recordIndex + ConstantProvider.ohc(3));
-        reportData.dnq = checked(reportData.dnq + ConstantProvider.ohc(3));
+        reportData.PageCounter = checked(reportData.PageCounter + ConstantProvider.ohc(3));
 
-        if (!reportData.doa)
+        if (!reportData.UseStoredPages)
         {
             // The loop body always ends in break, so at most one group is computed and printed per
             // page. The while acts only as a guarded if.
@@ -340,13 +340,13 @@ internal sealed partial class ReportPrinter6
         float lineHeight = SizeHelper.qmh(ref size);
         // The shared title drawer returns the new vertical position, and the caption row is drawn
         // beneath it.
-        cursorY = reportData.dtl.gqc(StringTable.GetString(187660), b, BodyFont, TitleFont, textBrush, shadeBrush, borderPen, cursorY, recordIndex, ConstantProvider.ohc(1) != 0);
+        cursorY = reportData.TitlePrinter.gqc(StringTable.GetString(187660), b, BodyFont, TitleFont, textBrush, shadeBrush, borderPen, cursorY, recordIndex, ConstantProvider.ohc(1) != 0);
         AlignmentSetter.svb(format, (StringAlignment)ConstantProvider.ohc(1));
         float posX = left;
 
         // In live mode the group name is written into pageData. In replay mode it is read back, so
         // the saved page shows the same group.
-        if (!reportData.doa)
+        if (!reportData.UseStoredPages)
         {
             HashtableWriter.qbp(pageData, StringTable.GetString(184681), groupName);
         }
@@ -370,7 +370,7 @@ internal sealed partial class ReportPrinter6
 
         // The summary text is built only in live mode and stored in pageData. A replayed page
         // shows the stored text, even though statisticsPass has moved on.
-        if (!reportData.doa)
+        if (!reportData.UseStoredPages)
         {
             if (statisticsPass == ConstantProvider.ohc(3))
             {
@@ -467,9 +467,9 @@ internal sealed partial class ReportPrinter6
         posX = posX + labelColumn + valueColumn / ConstantProvider.ohe(157);
 
         string title = StringTable.GetString(139330);
-        if (SelfInstanceHolder176.rag(reportData.dsj, StringTable.GetString(195926)))
+        if (SelfInstanceHolder176.rag(reportData.Settings, StringTable.GetString(195926)))
         {
-            if (!SelfInstanceHolder176.rag(reportData.dsj, StringTable.GetString(141050)))
+            if (!SelfInstanceHolder176.rag(reportData.Settings, StringTable.GetString(141050)))
             {
                 title = StringTable.GetString(147134);
             }
@@ -480,7 +480,7 @@ internal sealed partial class ReportPrinter6
         }
         // The column header row is drawn by the shared drawer, which returns the y position where
         // the data rows start.
-        cursorY = reportData.dtl.gqb(b, BodyFont, TitleFont, textBrush, borderPen, pageData, columnKeys, cursorY, ConstantProvider.ohc(1), valueColumn, labelColumn, posX, title);
+        cursorY = reportData.TitlePrinter.gqb(b, BodyFont, TitleFont, textBrush, borderPen, pageData, columnKeys, cursorY, ConstantProvider.ohc(1), valueColumn, labelColumn, posX, title);
 
         for (int row = ConstantProvider.ohc(1); row < labels.Length; row = checked(row + ConstantProvider.ohc(3)))
         {
@@ -688,10 +688,10 @@ internal sealed partial class ReportPrinter6
                 historyRow = (Hashtable)ListAccess.qdb(history, ConstantProvider.ohc(1));
             }
 
-            // An item whose key is in reportData.doy and has the pass status is always processed.
+            // An item whose key is in reportData.ItemLines and has the pass status is always processed.
             // Any other item is processed only when it has the second status and reportData.dos is
             // set.
-            if (!KeyChecker.ppa(reportData.doy, itemKey) || !StringEquality.pmg(status, StringTable.GetString(155055)))
+            if (!KeyChecker.ppa(reportData.ItemLines, itemKey) || !StringEquality.pmg(status, StringTable.GetString(155055)))
             {
                 if (!StringEquality.pmg(status, StringTable.GetString(157415)))
                 {
@@ -755,7 +755,7 @@ internal sealed partial class ReportPrinter6
                 if (queryRunner.LoadOrders(ref history, query, "", ConstantProvider.ohc(1) != 0))
                 {
                     record = (Hashtable)ListAccess.qdb(history, ConstantProvider.ohc(1));
-                    string label = CultureTags.GetCategoryLabel(culture, grade, category, reportData.dmn);
+                    string label = CultureTags.GetCategoryLabel(culture, grade, category, reportData.Culture);
                     resolver.ResolveStatus(record, category, reportData, label);
                 }
 
@@ -791,7 +791,7 @@ internal sealed partial class ReportPrinter6
 
                 sums = SelfInstanceHolder113.qvj(rangeSums, ConstantProvider.ohc(333));
                 counts = SelfInstanceHolder113.qvj(rangeCounts, ConstantProvider.ohc(333));
-                if (StringEquality.pmg(grade, StringTable.GetString(157027)) && !ListContains.qdl(reportData.drl, pairKey))
+                if (StringEquality.pmg(grade, StringTable.GetString(157027)) && !ListContains.qdl(reportData.PrimaryKeys, pairKey))
                 {
                     AddSample(sums, counts, culture, value);
                     AddSample(sums, counts, StringTable.GetString(234242), value);
@@ -801,7 +801,7 @@ internal sealed partial class ReportPrinter6
 
                 sums = SelfInstanceHolder113.qvj(rangeSums, ConstantProvider.ohc(334));
                 counts = SelfInstanceHolder113.qvj(rangeCounts, ConstantProvider.ohc(334));
-                if (StringEquality.pmg(grade, StringTable.GetString(157025)) && !ListContains.qdl(reportData.drm, pairKey))
+                if (StringEquality.pmg(grade, StringTable.GetString(157025)) && !ListContains.qdl(reportData.SecondaryKeys, pairKey))
                 {
                     AddSample(sums, counts, culture, value);
                     AddSample(sums, counts, StringTable.GetString(234217), value);
@@ -851,7 +851,7 @@ internal sealed partial class ReportPrinter6
         // The pass counter rises only when a group's items loaded. On a failed load the method
         // returns early and pageData stays empty.
         statisticsPass = checked(statisticsPass + ConstantProvider.ohc(3));
-        reportData.dtl.gqa(ref pageData);
+        reportData.TitlePrinter.gqa(ref pageData);
         Hashtable averages = HashtableFactory.qer();
         ListReset.svr(rangeAverages);
         SortedDictionary<int, Hashtable>.KeyCollection.Enumerator rangeEnumerator = SortedEnumeratorFactory.svh(KeyCollectionFactory.svf(rangeSums));
@@ -897,7 +897,7 @@ internal sealed partial class ReportPrinter6
 
     /// <summary>
     /// True for the listed primary grades, or for any record forced in by its item-serial key in
-    /// reportData.drm.
+    /// reportData.SecondaryKeys.
     /// </summary>
     private bool IsPrimaryGrade(string grade, string pairKey)
     {
@@ -905,18 +905,18 @@ internal sealed partial class ReportPrinter6
             || StringEquality.pmg(grade, StringTable.GetString(157382))
             || StringEquality.pmg(grade, StringTable.GetString(234318))
             || StringEquality.pmg(grade, StringTable.GetString(234316))
-            || ListContains.qdl(reportData.drm, pairKey);
+            || ListContains.qdl(reportData.SecondaryKeys, pairKey);
     }
 
     /// <summary>
-    /// True for the listed secondary grades, or for records forced in by reportData.drl.
+    /// True for the listed secondary grades, or for records forced in by reportData.PrimaryKeys.
     /// </summary>
     private bool IsSecondaryGrade(string grade, string pairKey)
     {
         return StringEquality.pmg(grade, StringTable.GetString(157343))
             || StringEquality.pmg(grade, StringTable.GetString(232206))
             || StringEquality.pmg(grade, StringTable.GetString(232181))
-            || ListContains.qdl(reportData.drl, pairKey);
+            || ListContains.qdl(reportData.PrimaryKeys, pairKey);
     }
 
     /// <summary>
@@ -943,13 +943,13 @@ internal sealed partial class ReportPrinter6
         {
             AddSample(sums, counts, StringTable.GetString(234276), value);
         }
-        // A record already forced into the secondary group through drl is not also counted under
+        // A record already forced into the secondary group through PrimaryKeys is not also counted under
         // this grade key.
-        if (StringEquality.pmg(grade, StringTable.GetString(157027)) && !ListContains.qdl(reportData.drl, pairKey))
+        if (StringEquality.pmg(grade, StringTable.GetString(157027)) && !ListContains.qdl(reportData.PrimaryKeys, pairKey))
         {
             AddSample(sums, counts, StringTable.GetString(234242), value);
         }
-        if (StringEquality.pmg(grade, StringTable.GetString(157025)) && !ListContains.qdl(reportData.drm, pairKey))
+        if (StringEquality.pmg(grade, StringTable.GetString(157025)) && !ListContains.qdl(reportData.SecondaryKeys, pairKey))
         {
             AddSample(sums, counts, StringTable.GetString(234217), value);
         }

@@ -162,7 +162,7 @@ internal sealed partial class ReportPrinter7
         double cellValue = ConstantProvider.ohf(0);
         double scenarioSum = ConstantProvider.ohf(0);
         // totalWeight sums every selection value of the experiment, weight is this item's selected
-        // weight, and itemWeight is the item's own weight from ReportContext.dqb.
+        // weight, and itemWeight is the item's own weight from ReportContext.GroupPresets.
         float weight = ConstantProvider.ohe(0);
         float totalWeight = ConstantProvider.ohe(0);
         float itemWeight = ConstantProvider.ohe(0);
@@ -187,9 +187,9 @@ internal sealed partial class ReportPrinter7
         ListClearer.qet(columnTexts);
         // This first pass only collects the selection keys and the total of all weights. Each
         // selection maps item names to weight strings.
-        if (KeyChecker.ppa(ReportContext.dqf, experimentName))
+        if (KeyChecker.ppa(ReportContext.ScenarioResults, experimentName))
         {
-            SortedDictionary<string, Hashtable> selections = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportContext.dqf, experimentName);
+            SortedDictionary<string, Hashtable> selections = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportContext.ScenarioResults, experimentName);
             SortedDictionary<string, Hashtable>.KeyCollection.Enumerator selectionKeys = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(selections));
             try
             {
@@ -258,16 +258,16 @@ internal sealed partial class ReportPrinter7
             // that the selection lacks is skipped entirely.
             if (groupDepth == 0)
             {
-                if (KeyChecker.ppa(ReportContext.dqf, experimentName))
+                if (KeyChecker.ppa(ReportContext.ScenarioResults, experimentName))
                 {
-                    SortedDictionary<string, Hashtable> selection = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportContext.dqf, experimentName);
+                    SortedDictionary<string, Hashtable> selection = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportContext.ScenarioResults, experimentName);
                     for (int textIndex = ConstantProvider.ohc(1); textIndex < ListCounter.qdr(columnTexts); textIndex = checked(textIndex + ConstantProvider.ohc(3)))
                     {
                         table = DictionaryGetter2.qgt(selection, ObjectToString.ovo(ListAccess.qdb(columnTexts, textIndex)));
                         if (KeyChecker.ppa(table, itemName))
                             weight += NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(table, itemName)));
                     }
-                    // columnKey picks the entry in ReportContext.drp that is read at the end. With
+                    // columnKey picks the entry in ReportContext.GroupValues that is read at the end. With
                     // no grouping it is the fixed string 309127, and otherwise it is the header
                     // text.
                     columnKey = StringTable.GetString(309127);
@@ -275,7 +275,7 @@ internal sealed partial class ReportPrinter7
             }
             else
             {
-                SortedDictionary<string, Hashtable> selection = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportContext.dqf, experimentName);
+                SortedDictionary<string, Hashtable> selection = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportContext.ScenarioResults, experimentName);
                 if (!agl.qgp(selection, headerText))
                     continue;
                 table = DictionaryGetter2.qgt(selection, headerText);
@@ -288,11 +288,11 @@ internal sealed partial class ReportPrinter7
             cellWidth += weight;
 
             itemWeight = ConstantProvider.ohe(0);
-            // itemWeight sums every value stored for the item in ReportContext.dqb. If the item is
+            // itemWeight sums every value stored for the item in ReportContext.GroupPresets. If the item is
             // absent, it stays zero, which turns the later weight/itemWeight factors into NaN.
-            if (KeyChecker.ppa(ReportContext.dqb, itemName))
+            if (KeyChecker.ppa(ReportContext.GroupPresets, itemName))
             {
-                table = (Hashtable)HashtableReader.ppc(ReportContext.dqb, itemName);
+                table = (Hashtable)HashtableReader.ppc(ReportContext.GroupPresets, itemName);
                 enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(table));
                 try
                 {
@@ -344,9 +344,9 @@ internal sealed partial class ReportPrinter7
                     bool matched = ConstantProvider.ohc(1) != 0;
                     if (StringComparer2.pho(experimentName, owner))
                     {
-                        if (KeyChecker.ppa(ReportContext.dqf, experimentName))
+                        if (KeyChecker.ppa(ReportContext.ScenarioResults, experimentName))
                         {
-                            SortedDictionary<string, Hashtable> selection = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportContext.dqf, experimentName);
+                            SortedDictionary<string, Hashtable> selection = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(ReportContext.ScenarioResults, experimentName);
                             SortedDictionary<string, Hashtable>.KeyCollection.Enumerator selectionKeys = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(selection));
                             try
                             {
@@ -458,7 +458,7 @@ internal sealed partial class ReportPrinter7
                                     ValueAppender.qhd(ReportContext.dsf, recordKey, dateKey);
                                 // A year below the threshold is scaled so that year plus part can
                                 // be compared with lineHeight. The smallest such value decides the
-                                // footer date written to ReportContext.dqn.
+                                // footer date written to ReportContext.SavedValues.
                                 if (yearValue < ConstantProvider.ohc(343))
                                     yearValue = checked(yearValue * ConstantProvider.ohc(49));
                                 int partValue = NumberParser2.ParseInt(dateParts[ConstantProvider.ohc(1)]);
@@ -467,9 +467,9 @@ internal sealed partial class ReportPrinter7
                                     footerText = StringJoiner.pjo(dateParts[ConstantProvider.ohc(2)], StringTable.GetString(314220), dateParts[ConstantProvider.ohc(1)]);
                                     lineHeight = checked(yearValue + partValue);
                                     if (StringComparer2.pho(StringTrimmer.pmy(footerText), ""))
-                                        HashtableWriter2.pfw(ReportContext.dqn, StringTable.GetString(314218), footerText);
+                                        HashtableWriter2.pfw(ReportContext.SavedValues, StringTable.GetString(314218), footerText);
                                     if (StringComparer2.pho(StringTrimmer.pmy(dateKey), ""))
-                                        HashtableWriter2.pfw(ReportContext.dqn, StringTable.GetString(314202), dateKey);
+                                        HashtableWriter2.pfw(ReportContext.SavedValues, StringTable.GetString(314202), dateKey);
                                 }
                                 // The year is parsed again because yearValue was changed above.
                                 // The age is then measured against today's value from DateDayPart.
@@ -507,16 +507,16 @@ internal sealed partial class ReportPrinter7
                         mode = InputValidator.opf(ObjectToString.ovo(HashtableReader.ppc(headerValues, StringTable.GetString(314301))));
                     if (KeyChecker.ppa(headerValues, StringTable.GetString(314151)))
                         baseValue = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(headerValues, StringTable.GetString(314151))));
-                    // The override value applies only when ReportContext.doj is set. It then
+                    // The override value applies only when ReportContext.UseFixedRates is set. It then
                     // replaces the level-based factor, rate and volume below. It is not reset
                     // between samples, so it carries over to samples that lack it.
-                    if (KeyChecker.ppa(headerValues, StringTable.GetString(314096)) && ReportContext.doj)
+                    if (KeyChecker.ppa(headerValues, StringTable.GetString(314096)) && ReportContext.UseFixedRates)
                         overrideValue = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(headerValues, StringTable.GetString(314096)))) * ConstantProvider.ohe(108);
                     netAmount = ConstantProvider.ohf(0);
 
-                    if (KeyChecker.ppa(ReportContext.doy, sampleId) && StringEquality.pmg(sampleType, StringTable.GetString(314348)))
+                    if (KeyChecker.ppa(ReportContext.ItemLines, sampleId) && StringEquality.pmg(sampleType, StringTable.GetString(314348)))
                     {
-                        dataRows = (ArrayList)HashtableReader.ppc(ReportContext.doy, sampleId);
+                        dataRows = (ArrayList)HashtableReader.ppc(ReportContext.ItemLines, sampleId);
                         for (int positionIndex = ConstantProvider.ohc(1); positionIndex < ListCounter.qdr(dataRows); positionIndex = checked(positionIndex + ConstantProvider.ohc(3)))
                         {
                             netAmount = ConstantProvider.ohf(0);
@@ -534,32 +534,32 @@ internal sealed partial class ReportPrinter7
                                 levelText = ObjectToString.ovo(ListAccess.qdb(dataRow, ConstantProvider.ohc(12)));
                                 string sampleKey = StringJoiner.pjo(sampleId, StringTable.GetString(314220), position);
 
-                                // The analyte threshold comes from dqj when the record's rule in
-                                // dsj matches and the mode is the one in string 314074. Otherwise
-                                // it comes from dqi. A level below the threshold drops the
+                                // The analyte threshold comes from AlternateThresholds when the record's rule in
+                                // Settings matches and the mode is the one in string 314074. Otherwise
+                                // it comes from Thresholds. A level below the threshold drops the
                                 // position.
-                                if (StringEquality.pmg(ConfigReader.qhb(ReportContext.dsj, recordKey), StringTable.GetString(314076)) && StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)))
+                                if (StringEquality.pmg(ConfigReader.qhb(ReportContext.Settings, recordKey), StringTable.GetString(314076)) && StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)))
                                 {
-                                    if (KeyChecker.ppa(ReportContext.dqj, CultureTags.NormalizeCulture(analyte)))
+                                    if (KeyChecker.ppa(ReportContext.AlternateThresholds, CultureTags.NormalizeCulture(analyte)))
                                     {
-                                        string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportContext.dqj, CultureTags.NormalizeCulture(analyte)), StringTable.GetString(314062)));
+                                        string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportContext.AlternateThresholds, CultureTags.NormalizeCulture(analyte)), StringTable.GetString(314062)));
                                         if (NumberParser2.ParseFloat(levelText) < NumberParser2.ParseFloat(threshold))
                                             continue;
                                     }
                                 }
-                                else if (KeyChecker.ppa(ReportContext.dqi, CultureTags.NormalizeCulture(analyte)))
+                                else if (KeyChecker.ppa(ReportContext.Thresholds, CultureTags.NormalizeCulture(analyte)))
                                 {
-                                    string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportContext.dqi, CultureTags.NormalizeCulture(analyte)), StringTable.GetString(314062)));
+                                    string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportContext.Thresholds, CultureTags.NormalizeCulture(analyte)), StringTable.GetString(314062)));
                                     if (NumberParser2.ParseFloat(levelText) < NumberParser2.ParseFloat(threshold))
                                         continue;
                                 }
 
-                                if (DictionaryContains.qir(ReportContext.dsq, sampleKey))
+                                if (DictionaryContains.qir(ReportContext.LineOverrides, sampleKey))
                                     rowCursor = checked(rowCursor + ConstantProvider.ohc(3));
-                                // Positions listed in dqm are merged into two categories. Four
+                                // Positions listed in MappedKeys are merged into two categories. Four
                                 // source categories map to the one in string 314709, and every
                                 // other category maps to the one in string 314696.
-                                if (KeyChecker.ppa(ReportContext.dqm, sampleKey))
+                                if (KeyChecker.ppa(ReportContext.MappedKeys, sampleKey))
                                 {
                                     if (StringEquality.pmg(category, StringTable.GetString(314045)) || StringEquality.pmg(category, StringTable.GetString(314011)) || StringEquality.pmg(category, StringTable.GetString(314717)) || StringEquality.pmg(category, StringTable.GetString(314709)))
                                         category = StringTable.GetString(314709);
@@ -572,8 +572,8 @@ internal sealed partial class ReportPrinter7
                                 // and list filters used at line 543. A mode match from string
                                 // 314673 adds a second count.
                                 if ((overrideValue > ConstantProvider.ohe(0) || KeyChecker.ppa(ReportContext.dpr, itemName))
-                                    && (StringComparer2.pho(category, StringTable.GetString(314709)) || ListContains.qdl(ReportContext.drl, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
-                                    && (StringComparer2.pho(category, StringTable.GetString(314696)) || (StringEquality.pmg(category, StringTable.GetString(314696)) && ListContains.qdl(ReportContext.drm, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))))
+                                    && (StringComparer2.pho(category, StringTable.GetString(314709)) || ListContains.qdl(ReportContext.PrimaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
+                                    && (StringComparer2.pho(category, StringTable.GetString(314696)) || (StringEquality.pmg(category, StringTable.GetString(314696)) && ListContains.qdl(ReportContext.SecondaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))))
                                 {
                                     includedCount = checked(includedCount + ConstantProvider.ohc(3));
                                     if (StringEquality.pmg(mode, StringTable.GetString(314673)))
@@ -609,7 +609,7 @@ internal sealed partial class ReportPrinter7
                                         flags = StringAppender.ovq(flags, StringTable.GetString(322721));
                                     if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(318671)))), ""))
                                         flags = StringAppender.ovq(flags, StringTable.GetString(322577));
-                                    categoryLabel = CultureTags.GetCategoryLabel(analyte, category, rankText, ReportContext.dmn);
+                                    categoryLabel = CultureTags.GetCategoryLabel(analyte, category, rankText, ReportContext.Culture);
                                     status = statusResolver.ResolveStatus(detailRow, rankText, ReportContext, categoryLabel);
                                 }
                                 if (!SortedContains.swb(columnTitles, analyte))
@@ -629,8 +629,8 @@ internal sealed partial class ReportPrinter7
                                     baseFactor = factor;
                                 }
 
-                                if ((StringComparer2.pho(category, StringTable.GetString(314709)) || ListContains.qdl(ReportContext.drl, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
-                                    && (StringComparer2.pho(category, StringTable.GetString(314696)) || (StringEquality.pmg(category, StringTable.GetString(314696)) && ListContains.qdl(ReportContext.drm, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))))
+                                if ((StringComparer2.pho(category, StringTable.GetString(314709)) || ListContains.qdl(ReportContext.PrimaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
+                                    && (StringComparer2.pho(category, StringTable.GetString(314696)) || (StringEquality.pmg(category, StringTable.GetString(314696)) && ListContains.qdl(ReportContext.SecondaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))))
                                 {
                                     if (StringEquality.pmg(owner, experimentName))
                                     {
@@ -672,7 +672,7 @@ internal sealed partial class ReportPrinter7
                                             cellKeyParts[ConstantProvider.ohc(13)] = IntToString.pvz(ref offset);
                                             string cellKey = StringJoiner2.pke(cellKeyParts);
                                             cellValue = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(dataRow, cellIndex)));
-                                            if (ReportContext.dno == ConstantProvider.ohc(3) || ReportContext.dno == ConstantProvider.ohc(2))
+                                            if (ReportContext.LayoutType == ConstantProvider.ohc(3) || ReportContext.LayoutType == ConstantProvider.ohc(2))
                                             {
                                                 bool isSingle = ConstantProvider.ohc(1) != 0;
                                                 if (groupDepth == 0)
@@ -692,14 +692,14 @@ internal sealed partial class ReportPrinter7
                                             double cellAmount = cellValue - valueB - valueA - valueC;
                                             cellAmount = factor * cellAmount;
                                             // The cell amount is divided by the item's count in
-                                            // dqk and then multiplied by the item weight. The item
-                                            // must be present in dqk with an int value, or the
+                                            // SectionCounts and then multiplied by the item weight. The item
+                                            // must be present in SectionCounts with an int value, or the
                                             // cast throws.
-                                            int divisor = (int)HashtableReader.ppc(ReportContext.dqk, itemName);
+                                            int divisor = (int)HashtableReader.ppc(ReportContext.SectionCounts, itemName);
                                             cellAmount = cellAmount / (float)divisor * weight;
                                             table = DictionaryGetter2.qgt(sortedSections, status);
                                             hej(ref table, analyte, cellAmount);
-                                            if (KeyChecker.ppa(ReportContext.dpd, cellKey))
+                                            if (KeyChecker.ppa(ReportContext.ColumnValues, cellKey))
                                             {
                                                 string pairSecond = "";
                                                 string pairFirst = "";
@@ -707,9 +707,9 @@ internal sealed partial class ReportPrinter7
                                                 string itemText = "";
                                                 string flagText = "";
                                                 string typeCode = "";
-                                                if (KeyChecker.ppa(ReportContext.dpf, cellKey))
+                                                if (KeyChecker.ppa(ReportContext.ColumnSources, cellKey))
                                                 {
-                                                    pairSecond = ObjectToString.ovo(HashtableReader.ppc(ReportContext.dpf, cellKey));
+                                                    pairSecond = ObjectToString.ovo(HashtableReader.ppc(ReportContext.ColumnSources, cellKey));
                                                     char[] pairSeparators = new char[ConstantProvider.ohc(3)];
                                                     pairSeparators[ConstantProvider.ohc(1)] = (char)ConstantProvider.ohc(115);
                                                     string[] pair = StringSplitter.qgj(pairSecond, pairSeparators);
@@ -727,9 +727,9 @@ internal sealed partial class ReportPrinter7
                                                     flagText = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(321986)));
                                                 if (KeyChecker.ppa(detailRow, StringTable.GetString(308244)))
                                                     typeCode = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(308244)));
-                                                valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(ReportContext.dpd, cellKey)));
+                                                valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(ReportContext.ColumnValues, cellKey)));
                                                 // The scenario sum adds up efa over the cells that
-                                                // have a dpd entry. The cell index and the cell
+                                                // have a ColumnValues entry. The cell index and the cell
                                                 // count are both passed with the same fixed offsets
                                                 // used for the per-cell keys.
                                                 scenarioSum += cultureTags.efa(cellAmount, valueC, shareA, analyte, shareC, shareB, pairSecond, pairFirst, positionLabel, spanText, itemText, flagText, typeCode, category, checked(cellIndex - ConstantProvider.ohc(18)), checked(ListCounter.qdr(dataRow) - ConstantProvider.ohc(15)));
@@ -761,7 +761,7 @@ internal sealed partial class ReportPrinter7
                                                 cellKeyParts[ConstantProvider.ohc(13)] = IntToString.pvz(ref offset);
                                                 string cellKey = StringJoiner2.pke(cellKeyParts);
                                                 cellValue = NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(dataRow, cellIndex)));
-                                                if (ReportContext.dno == ConstantProvider.ohc(3) || ReportContext.dno == ConstantProvider.ohc(2))
+                                                if (ReportContext.LayoutType == ConstantProvider.ohc(3) || ReportContext.LayoutType == ConstantProvider.ohc(2))
                                                 {
                                                     bool isSingle = ConstantProvider.ohc(1) != 0;
                                                     if (groupDepth == 0)
@@ -777,12 +777,12 @@ internal sealed partial class ReportPrinter7
                                                 valueC = cellValue * (shareC / ConstantProvider.ohf(6));
                                                 double classAmount = cellValue - valueB - valueA - valueC;
                                                 classAmount = factor * classAmount;
-                                                int divisor = (int)HashtableReader.ppc(ReportContext.dqk, itemName);
+                                                int divisor = (int)HashtableReader.ppc(ReportContext.SectionCounts, itemName);
                                                 classAmount = classAmount / (float)divisor * weight;
                                                 hej(ref cacheTable39, classKey, classAmount);
-                                                if (KeyChecker.ppa(ReportContext.dpd, cellKey))
+                                                if (KeyChecker.ppa(ReportContext.ColumnValues, cellKey))
                                                 {
-                                                    valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(ReportContext.dpd, cellKey)));
+                                                    valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(ReportContext.ColumnValues, cellKey)));
                                                     scenarioSum = cultureTags.efa(classAmount, valueC, shareA, analyte, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", ConstantProvider.ohc(1), ConstantProvider.ohc(1));
                                                     // efa's result is turned into a rate per class
                                                     // amount, reduced by efb for the category and class,
@@ -806,11 +806,11 @@ internal sealed partial class ReportPrinter7
                                     multiplier = ConstantProvider.ohf(1);
                                     volume = ConstantProvider.ohf(0);
                                     double rate = ConstantProvider.ohf(0);
-                                    // With dno at either of the two modes, the amount, volume,
+                                    // With LayoutType at either of the two modes, the amount, volume,
                                     // rate and multiplier come from the tertiary breakdown of the
                                     // last field. Otherwise they are derived from baseValue and
                                     // the level.
-                                    if (ReportContext.dno == ConstantProvider.ohc(3) || ReportContext.dno == ConstantProvider.ohc(2))
+                                    if (ReportContext.LayoutType == ConstantProvider.ohc(3) || ReportContext.LayoutType == ConstantProvider.ohc(2))
                                     {
                                         bool isSingle = ConstantProvider.ohc(1) != 0;
                                         if (groupDepth == 0)
@@ -847,13 +847,13 @@ internal sealed partial class ReportPrinter7
                                     netAmount = weightedAmount;
 
                                     int repeatCount;
-                                    // In mode 314074 with doo set, the repeat count comes from dsr
+                                    // In mode 314074 with UseAlternate set, the repeat count comes from LineCounts
                                     // per position, and defaults to the constant. Otherwise it is
                                     // the number of fields past the fixed ones.
-                                    if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)) && ReportContext.doo)
+                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)) && ReportContext.UseAlternate)
                                     {
-                                        if (DictionaryContains.qir(ReportContext.dsr, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
-                                            repeatCount = DictionaryReader.qiv(ReportContext.dsr, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position));
+                                        if (DictionaryContains.qir(ReportContext.LineCounts, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
+                                            repeatCount = DictionaryReader.qiv(ReportContext.LineCounts, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position));
                                         else
                                             repeatCount = ConstantProvider.ohc(1);
                                     }
@@ -863,7 +863,7 @@ internal sealed partial class ReportPrinter7
                                     }
                                     valueB = repeatCount * rate;
                                     hek(ref countedAmounts, analyte, valueB);
-                                    if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)) && CultureTags.efv(experimentName))
+                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)) && CultureTags.efv(experimentName))
                                         hek(ref altCountedAmounts, analyte, valueB);
 
                                     // The same amount is split three times, with baseFactor for
@@ -883,7 +883,7 @@ internal sealed partial class ReportPrinter7
                                         weightedAmount *= ConstantProvider.ohf(8);
                                     weightedAmount = factor * weightedAmount;
                                     hek(ref weightedAmounts, analyte, weightedAmount);
-                                    if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)) && CultureTags.efv(experimentName))
+                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)) && CultureTags.efv(experimentName))
                                     {
                                         hek(ref altWeightedAmounts, analyte, weightedAmount);
                                         hek(ref altShareA, analyte, valueA);
@@ -899,7 +899,7 @@ internal sealed partial class ReportPrinter7
                                         amount *= ConstantProvider.ohf(8);
                                     hek(ref grossAmounts, analyte, amount);
                                     hej(ref cacheTable34, analyte, amount);
-                                    if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)) && CultureTags.efv(experimentName))
+                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)) && CultureTags.efv(experimentName))
                                         hek(ref altGrossAmounts, analyte, amount);
                                     valueA = amount * (shareA / ConstantProvider.ohf(6));
                                     hek(ref shareATotals, analyte, valueA);
@@ -911,7 +911,7 @@ internal sealed partial class ReportPrinter7
                                     hek(ref netTotals, analyte, amount);
                                     hej(ref netRunning, analyte, amount);
                                     hej(ref netSums, analyte, amount);
-                                    if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)))
+                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)))
                                     {
                                         if (CultureTags.efv(experimentName))
                                             hek(ref altNetTotals, analyte, amount);
@@ -925,7 +925,7 @@ internal sealed partial class ReportPrinter7
                                     // Allocations are built per position only in mode 314074.
                                     // Their total is moved into groupWeights after the item's
                                     // samples are done.
-                                    if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)))
+                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)))
                                         RuleEvaluator.AllocateCharges(sampleId, position, analyte, "", mode, multiplier, rate, shareA, shareB, shareC, ReportContext, dataRow, ref allocations, ConstantProvider.ohc(1) != 0);
                                     hek(ref allNet, analyte, amount);
 
@@ -958,20 +958,20 @@ internal sealed partial class ReportPrinter7
                                         || StringEquality.pmg(category, StringTable.GetString(325586))
                                         || StringEquality.pmg(category, StringTable.GetString(325540))
                                         || StringEquality.pmg(category, StringTable.GetString(325506))
-                                        || ListContains.qdl(ReportContext.drm, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
+                                        || ListContains.qdl(ReportContext.SecondaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
                                         hek(ref typeBNet, analyte, amount);
                                     if (StringEquality.pmg(category, StringTable.GetString(314045))
                                         || StringEquality.pmg(category, StringTable.GetString(314011))
                                         || StringEquality.pmg(category, StringTable.GetString(314717))
-                                        || ListContains.qdl(ReportContext.drl, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
+                                        || ListContains.qdl(ReportContext.PrimaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
                                         hek(ref typeANet, analyte, amount);
 
-                                    // The aged-net test comes from dsl in mode 314074 with doo
+                                    // The aged-net test comes from Overrides in mode 314074 with UseAlternate
                                     // set. Otherwise it depends on the rank and the category.
                                     // Known aliases are never counted as aged.
-                                    if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)) && ReportContext.doo)
+                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)) && ReportContext.UseAlternate)
                                     {
-                                        if (StringEquality.pmg(ConfigReader.qhb(ReportContext.dsl, FormatJoiner.phc(sampleId, StringTable.GetString(314220), position, StringTable.GetString(325306))), StringTable.GetString(325281)) && !CultureTags.IsKnownAlias(analyte))
+                                        if (StringEquality.pmg(ConfigReader.qhb(ReportContext.Overrides, FormatJoiner.phc(sampleId, StringTable.GetString(314220), position, StringTable.GetString(325306))), StringTable.GetString(325281)) && !CultureTags.IsKnownAlias(analyte))
                                             hek(ref agedNet, analyte, amount);
                                     }
                                     else
@@ -1043,7 +1043,7 @@ internal sealed partial class ReportPrinter7
                                     // Positions that fail the category filters still record a
                                     // fallback rate and volume. These feed the fallback share
                                     // table.
-                                    if (ReportContext.dno == ConstantProvider.ohc(142))
+                                    if (ReportContext.LayoutType == ConstantProvider.ohc(142))
                                     {
                                         bool isSingle = ConstantProvider.ohc(1) != 0;
                                         if (groupDepth == 0)
@@ -1080,8 +1080,8 @@ internal sealed partial class ReportPrinter7
 
                             // netAmount is added only for positions that pass both category
                             // filters. This is the same test as at line 543.
-                            if ((StringComparer2.pho(category, StringTable.GetString(314709)) || ListContains.qdl(ReportContext.drl, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
-                                && (StringComparer2.pho(category, StringTable.GetString(314696)) || (StringEquality.pmg(category, StringTable.GetString(314696)) && ListContains.qdl(ReportContext.drm, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))))
+                            if ((StringComparer2.pho(category, StringTable.GetString(314709)) || ListContains.qdl(ReportContext.PrimaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
+                                && (StringComparer2.pho(category, StringTable.GetString(314696)) || (StringEquality.pmg(category, StringTable.GetString(314696)) && ListContains.qdl(ReportContext.SecondaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))))
                             {
                                 hej(ref netAmounts, analyte, netAmount);
                                 hej(ref itemNetAmounts, analyte, netAmount);
@@ -1163,25 +1163,25 @@ internal sealed partial class ReportPrinter7
                                 // The type-324470 branch reads owner and category, but position
                                 // and category still hold values left over from an earlier sample.
                                 if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(308265))), StringTable.GetString(314709))
-                                    && !ListContains.qdl(ReportContext.drl, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
+                                    && !ListContains.qdl(ReportContext.PrimaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
                                     continue;
                                 if (!StringComparer2.pho(category, StringTable.GetString(314696))
-                                    && !(StringEquality.pmg(category, StringTable.GetString(314696)) && ListContains.qdl(ReportContext.drm, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position))))
+                                    && !(StringEquality.pmg(category, StringTable.GetString(314696)) && ListContains.qdl(ReportContext.SecondaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position))))
                                     continue;
                                 levelText = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(314278)));
                                 string otherAnalyte = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(314301)));
-                                if (StringEquality.pmg(ConfigReader.qhb(ReportContext.dsj, recordKey), StringTable.GetString(314076)) && StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)))
+                                if (StringEquality.pmg(ConfigReader.qhb(ReportContext.Settings, recordKey), StringTable.GetString(314076)) && StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)))
                                 {
-                                    if (KeyChecker.ppa(ReportContext.dqj, CultureTags.NormalizeCulture(otherAnalyte)))
+                                    if (KeyChecker.ppa(ReportContext.AlternateThresholds, CultureTags.NormalizeCulture(otherAnalyte)))
                                     {
-                                        string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportContext.dqj, CultureTags.NormalizeCulture(otherAnalyte)), StringTable.GetString(314062)));
+                                        string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportContext.AlternateThresholds, CultureTags.NormalizeCulture(otherAnalyte)), StringTable.GetString(314062)));
                                         if (NumberParser2.ParseFloat(levelText) < NumberParser2.ParseFloat(threshold) && NumberParser2.ParseFloat(levelText) > ConstantProvider.ohe(0))
                                             continue;
                                     }
                                 }
-                                else if (KeyChecker.ppa(ReportContext.dqi, CultureTags.NormalizeCulture(otherAnalyte)))
+                                else if (KeyChecker.ppa(ReportContext.Thresholds, CultureTags.NormalizeCulture(otherAnalyte)))
                                 {
-                                    string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportContext.dqi, CultureTags.NormalizeCulture(otherAnalyte)), StringTable.GetString(314062)));
+                                    string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(ReportContext.Thresholds, CultureTags.NormalizeCulture(otherAnalyte)), StringTable.GetString(314062)));
                                     if (NumberParser2.ParseFloat(levelText) < NumberParser2.ParseFloat(threshold) && NumberParser2.ParseFloat(levelText) > ConstantProvider.ohe(0))
                                         continue;
                                 }
@@ -1192,9 +1192,9 @@ internal sealed partial class ReportPrinter7
 
                     // hem adds the three extra amount tables from their sources in ReportContext
                     // for every sample, whatever its type.
-                    hem(ReportContext.doz, ref extraAmounts1, sampleId, sampleType, itemName, selectedKey, recordKey, owner, rankText, mode, baseValue, overrideValue);
-                    hem(ReportContext.dpa, ref extraAmounts2, sampleId, sampleType, itemName, selectedKey, recordKey, owner, rankText, mode, baseValue, overrideValue);
-                    hem(ReportContext.dpb, ref extraAmounts3, sampleId, sampleType, itemName, selectedKey, recordKey, owner, rankText, mode, baseValue, overrideValue);
+                    hem(ReportContext.FirstGroupFilter, ref extraAmounts1, sampleId, sampleType, itemName, selectedKey, recordKey, owner, rankText, mode, baseValue, overrideValue);
+                    hem(ReportContext.SecondGroupFilter, ref extraAmounts2, sampleId, sampleType, itemName, selectedKey, recordKey, owner, rankText, mode, baseValue, overrideValue);
+                    hem(ReportContext.ThirdGroupFilter, ref extraAmounts3, sampleId, sampleType, itemName, selectedKey, recordKey, owner, rankText, mode, baseValue, overrideValue);
                 }
             }
 
@@ -1239,7 +1239,7 @@ internal sealed partial class ReportPrinter7
             }
             // The alt tables are filled only in mode 314074, and only their scaled forms are
             // copied.
-            if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)))
+            if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)))
             {
                 enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(altGrossAmounts));
                 try
@@ -1476,7 +1476,7 @@ internal sealed partial class ReportPrinter7
                 if (disposable != null)
                     DisposeHelper.ont(disposable);
             }
-            if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)))
+            if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)))
             {
                 enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(altCountedAmounts));
                 try
@@ -1551,7 +1551,7 @@ internal sealed partial class ReportPrinter7
                     DisposeHelper.ont(disposable);
             }
             HashtableClearer.qev(weightedShareC);
-            if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)))
+            if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)))
             {
                 enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(altShareA));
                 try
@@ -1666,7 +1666,7 @@ internal sealed partial class ReportPrinter7
                             categoryShare = ConstantProvider.ohf(0);
                         hej(ref cacheTable20, key, categoryShare);
                     }
-                    // agedNet can already be empty here. When dng matches string 314074, it is
+                    // agedNet can already be empty here. When ReportMode matches string 314074, it is
                     // cleared at line 1460 before this loop runs, so the aged share is then never
                     // filled for this item.
                     if (KeyChecker.ppa(agedNet, key))
@@ -1686,7 +1686,7 @@ internal sealed partial class ReportPrinter7
                 if (disposable != null)
                     DisposeHelper.ont(disposable);
             }
-            if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)))
+            if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)))
             {
                 enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(altNetTotals));
                 try
@@ -1882,7 +1882,7 @@ internal sealed partial class ReportPrinter7
                 if (disposable != null)
                     DisposeHelper.ont(disposable);
             }
-            if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)))
+            if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)))
             {
                 enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(countedAmounts));
                 try
@@ -1956,7 +1956,7 @@ internal sealed partial class ReportPrinter7
             // Each print line's allocation per group is normalised like the other per-item totals
             // and added into groupWeights. The group entry is created even when it has no value
             // for the line.
-            if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)))
+            if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)))
             {
                 for (int printIndex = ConstantProvider.ohc(1); printIndex < ListCounter.qdr(printLines); printIndex = checked(printIndex + ConstantProvider.ohc(3)))
                 {
@@ -2318,24 +2318,24 @@ internal sealed partial class ReportPrinter7
         HashtableWriter.qbp(results, StringTable.GetString(271596), table);
 
         table = HashtableFactory.qer();
-        if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(314074)) && ReportContext.doo)
+        if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)) && ReportContext.UseAlternate)
         {
             itemCounts = HashtableFactory.qer();
-            Dictionary<string, Dictionary<string, Dictionary<string, double>>>.KeyCollection.Enumerator groupKeys = ReportContext.drp.Keys.GetEnumerator();
+            Dictionary<string, Dictionary<string, Dictionary<string, double>>>.KeyCollection.Enumerator groupKeys = ReportContext.GroupValues.Keys.GetEnumerator();
             try
             {
                 while (DoubleKeyMover.sxv(ref groupKeys))
                 {
                     string groupKey = DoubleKeyReader.sxr(ref groupKeys);
-                    if (KeyExists2.qgx(usedItems, groupKey) && DictionaryValueMatches.sxt(ReportContext.drp[groupKey], columnKey))
+                    if (KeyExists2.qgx(usedItems, groupKey) && DictionaryValueMatches.sxt(ReportContext.GroupValues[groupKey], columnKey))
                     {
-                        Dictionary<string, double>.KeyCollection.Enumerator entryKeys = SelfInstanceHolder154.qyn(SelfInstanceHolder153.qyl(ReportContext.drp[groupKey][columnKey]));
+                        Dictionary<string, double>.KeyCollection.Enumerator entryKeys = SelfInstanceHolder154.qyn(SelfInstanceHolder153.qyl(ReportContext.GroupValues[groupKey][columnKey]));
                         try
                         {
                             while (SelfInstanceHolder156.qyr(ref entryKeys))
                             {
                                 string entryKey = SelfInstanceHolder155.qyp(ref entryKeys);
-                                double entryValue = SelfInstanceHolder022.qoj(ReportContext.drp[groupKey][columnKey], entryKey);
+                                double entryValue = SelfInstanceHolder022.qoj(ReportContext.GroupValues[groupKey][columnKey], entryKey);
                                 hek(ref itemCounts, entryKey, entryValue);
                             }
                         }
@@ -2359,7 +2359,7 @@ internal sealed partial class ReportPrinter7
                     double count = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(itemCounts, key)));
                     valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(cacheTable02, key)));
                     // In this mode the per-entry value is the accumulated net from cacheTable02
-                    // divided by the summed count from ReportContext.drp. Only groups whose item
+                    // divided by the summed count from ReportContext.GroupValues. Only groups whose item
                     // was actually used (usedItems) and that match the column key are counted.
                     valueA = valueC / count;
                     HashtableWriter.qbp(table, key, SelfInstanceHolder020.qof(ref valueA));

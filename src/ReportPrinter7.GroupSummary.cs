@@ -93,11 +93,11 @@ internal sealed partial class ReportPrinter7
 		// instead of a section name.
 		if (groupDepth > ConstantProvider.ohc(1))
 		{
-			foreach (string groupName in ReportContext.dqf.Keys)
+			foreach (string groupName in ReportContext.ScenarioResults.Keys)
 			{
-				if (ReportContext.dqf.ContainsKey(groupName))
+				if (ReportContext.ScenarioResults.ContainsKey(groupName))
 				{
-					SortedDictionary<string, Hashtable> sections = (SortedDictionary<string, Hashtable>)ReportContext.dqf[groupName];
+					SortedDictionary<string, Hashtable> sections = (SortedDictionary<string, Hashtable>)ReportContext.ScenarioResults[groupName];
 					foreach (string sectionName in sections.Keys)
 					{
 						if (!pageBreaks.Contains(sectionName))
@@ -121,11 +121,11 @@ internal sealed partial class ReportPrinter7
 
 		// This adds every value of every section into rowHeight without resetting it first, so
 		// repeated calls keep adding to the earlier amount.
-		foreach (string groupName in ReportContext.dqf.Keys)
+		foreach (string groupName in ReportContext.ScenarioResults.Keys)
 		{
-			if (ReportContext.dqf.ContainsKey(groupName))
+			if (ReportContext.ScenarioResults.ContainsKey(groupName))
 			{
-				SortedDictionary<string, Hashtable> sections = (SortedDictionary<string, Hashtable>)ReportContext.dqf[groupName];
+				SortedDictionary<string, Hashtable> sections = (SortedDictionary<string, Hashtable>)ReportContext.ScenarioResults[groupName];
 				foreach (string sectionName in sections.Keys)
 				{
 					table = sections[sectionName];
@@ -139,7 +139,7 @@ internal sealed partial class ReportPrinter7
 
 		// All cache tables were cleared above, and this per-group pass runs before any of them is
 		// read below.
-		foreach (string groupName in ReportContext.dqf.Keys)
+		foreach (string groupName in ReportContext.ScenarioResults.Keys)
 		{
 			BuildReport2(groupName);
 		}
@@ -149,11 +149,11 @@ internal sealed partial class ReportPrinter7
 		// the data of an earlier call.
 		pageBreaks.Clear();
 		columnTexts.Clear();
-		foreach (string groupName in ReportContext.dqf.Keys)
+		foreach (string groupName in ReportContext.ScenarioResults.Keys)
 		{
-			if (ReportContext.dqf.ContainsKey(groupName))
+			if (ReportContext.ScenarioResults.ContainsKey(groupName))
 			{
-				SortedDictionary<string, Hashtable> sections = (SortedDictionary<string, Hashtable>)ReportContext.dqf[groupName];
+				SortedDictionary<string, Hashtable> sections = (SortedDictionary<string, Hashtable>)ReportContext.ScenarioResults[groupName];
 				foreach (string sectionName in sections.Keys)
 				{
 					if (!pageBreaks.Contains(sectionName))
@@ -183,15 +183,15 @@ internal sealed partial class ReportPrinter7
 		// The four sums use the group name, not the section. A group can add to several sums, and
 		// the second and fourth sums split all values between them, so together they equal the
 		// grand sum.
-		if (ReportContext.dng == StringTable.GetString(213352))
+		if (ReportContext.ReportMode == StringTable.GetString(213352))
 		{
 			float firstSum = ConstantProvider.ohe(0);
 			float secondSum = ConstantProvider.ohe(0);
 			float thirdSum = ConstantProvider.ohe(0);
 			float fourthSum = ConstantProvider.ohe(0);
-			foreach (string groupName in ReportContext.dqf.Keys)
+			foreach (string groupName in ReportContext.ScenarioResults.Keys)
 			{
-				SortedDictionary<string, Hashtable> sections = (SortedDictionary<string, Hashtable>)ReportContext.dqf[groupName];
+				SortedDictionary<string, Hashtable> sections = (SortedDictionary<string, Hashtable>)ReportContext.ScenarioResults[groupName];
 				foreach (string sectionName in sections.Keys)
 				{
 					table = sections[sectionName];
@@ -245,7 +245,7 @@ internal sealed partial class ReportPrinter7
 		}
 		HashtableWriter.qbp(pageValues, StringTable.GetString(224612), table);
 
-		if (ReportContext.dng == StringTable.GetString(213352))
+		if (ReportContext.ReportMode == StringTable.GetString(213352))
 		{
 			// Each printed line is balanced on its own: shares per weight group are computed,
 			// rounded and added, then the largest share is nudged so that the sum comes closer to
@@ -384,13 +384,13 @@ internal sealed partial class ReportPrinter7
 		HashtableWriter.qbp(pageValues, StringTable.GetString(227607), table);
 
 		HashtableWriter.qbp(pageValues, StringTable.GetString(227587), FormatRatios(cacheTable16, cacheTable17, StringTable.GetString(213849)));
-		if (ReportContext.dng == StringTable.GetString(213352))
+		if (ReportContext.ReportMode == StringTable.GetString(213352))
 		{
 			HashtableWriter.qbp(pageValues, StringTable.GetString(227561), FormatRatios(cacheTable25, cacheTable04, StringTable.GetString(213849)));
 		}
 		HashtableWriter.qbp(pageValues, StringTable.GetString(227535), FormatRatios(cacheTable18, cacheTable17, StringTable.GetString(213849)));
 		HashtableWriter.qbp(pageValues, StringTable.GetString(227492), FormatRatios(cacheTable19, cacheTable17, StringTable.GetString(213849)));
-		if (ReportContext.dng == StringTable.GetString(213352))
+		if (ReportContext.ReportMode == StringTable.GetString(213352))
 		{
 			HashtableWriter.qbp(pageValues, StringTable.GetString(227396), FormatRatios(cacheTable26, cacheTable04, StringTable.GetString(213849)));
 		}
@@ -401,7 +401,7 @@ internal sealed partial class ReportPrinter7
 		HashtableWriter.qbp(pageValues, StringTable.GetString(226346), FormatRatios(cacheTable20, cacheTable17, StringTable.GetString(226560)));
 
 		table = new Hashtable();
-		if (ReportContext.dng == StringTable.GetString(213352))
+		if (ReportContext.ReportMode == StringTable.GetString(213352))
 		{
 			foreach (string key in cacheTable02.Keys)
 			{
@@ -465,7 +465,7 @@ internal sealed partial class ReportPrinter7
 		HashtableWriter.qbp(pageValues, StringTable.GetString(302342), table);
 
 		table = new Hashtable();
-		if (ReportContext.dng == StringTable.GetString(213352) && ReportContext.doo)
+		if (ReportContext.ReportMode == StringTable.GetString(213352) && ReportContext.UseAlternate)
 		{
 			// Group totals come from every scenario that holds groupKey, so keys of cacheTable02
 			// that are absent from every scenario get no entry.
@@ -494,9 +494,9 @@ internal sealed partial class ReportPrinter7
 		}
 		HashtableWriter.qbp(pageValues, StringTable.GetString(302310), table);
 
-		if (ReportContext.dng == StringTable.GetString(213352))
+		if (ReportContext.ReportMode == StringTable.GetString(213352))
 		{
-			if (ReportContext.doo)
+			if (ReportContext.UseAlternate)
 			{
 				table = new Hashtable();
 				totals = CollectGroupTotals(groupKey);
@@ -719,13 +719,13 @@ internal sealed partial class ReportPrinter7
 	private Hashtable CollectGroupTotals(string groupKey)
 	{
 		Hashtable totals = new Hashtable();
-		foreach (string scenario in ReportContext.drp.Keys)
+		foreach (string scenario in ReportContext.GroupValues.Keys)
 		{
-			if (ReportContext.drp[scenario].ContainsKey(groupKey))
+			if (ReportContext.GroupValues[scenario].ContainsKey(groupKey))
 			{
-				foreach (string item in ReportContext.drp[scenario][groupKey].Keys)
+				foreach (string item in ReportContext.GroupValues[scenario][groupKey].Keys)
 				{
-					hek(ref totals, item, ReportContext.drp[scenario][groupKey][item]);
+					hek(ref totals, item, ReportContext.GroupValues[scenario][groupKey][item]);
 				}
 			}
 		}

@@ -36,14 +36,14 @@ internal sealed partial class ReportPrinter7
 
         // Mode 161577 uses a shorter column set and a productionKeys array. In the other branch
         // productionKeys stays null, so every use of it must stay inside a 161577 check.
-        if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(161577)))
+        if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(161577)))
         {
             headerColumns = new string[]
             {
                 StringTable.GetString(161552), StringTable.GetString(161548), StringTable.GetString(161543)
             };
             // The two detail header variants differ only in the fourth title.
-            if (ReportContext.doo)
+            if (ReportContext.UseAlternate)
             {
                 detailColumns = new string[]
                 {
@@ -156,7 +156,7 @@ internal sealed partial class ReportPrinter7
         writer.ebd(BorderPen, posX, YPosition, columnWidth * ConstantProvider.ohe(3), marginTop);
         writer.ebe(currentText, TitleFont, BrushProvider.qmb(), posX + columnWidth, YPosition, centerFormat);
         posX += columnWidth * ConstantProvider.ohe(3);
-        if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(161577)))
+        if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(161577)))
         {
             Dictionary<string, Dictionary<string, float>> groups = (Dictionary<string, Dictionary<string, float>>)HashtableReader.ppc(pageValues, StringTable.GetString(230160));
             // The group band is one narrow cell (columnWidth / ohe(11)) per group, so its width
@@ -189,7 +189,7 @@ internal sealed partial class ReportPrinter7
         writer.ebe(currentText, BodyFont, BrushProvider.qmb(), posX + columnWidth / ConstantProvider.ohe(3), YPosition, nearFormat);
         posX += columnWidth * ConstantProvider.ohe(3);
 
-        if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(161577)))
+        if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(161577)))
         {
             Dictionary<string, Dictionary<string, float>> groups = (Dictionary<string, Dictionary<string, float>>)HashtableReader.ppc(pageValues, StringTable.GetString(230160));
             // Group keys are enumerated again for each row. The header and the rows stay aligned
@@ -250,7 +250,7 @@ internal sealed partial class ReportPrinter7
             lineKey = ObjectToString.ovo(ListAccess.qdb(printLines, lineIndex));
             // In mode 161577 the 229766 line is dropped completely: no separator, no row and no Y
             // advance.
-            if (StringEquality.pmg(lineKey, StringTable.GetString(229766)) && StringEquality.pmg(ReportContext.dng, StringTable.GetString(161577)))
+            if (StringEquality.pmg(lineKey, StringTable.GetString(229766)) && StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(161577)))
             {
                 continue;
             }
@@ -281,7 +281,7 @@ internal sealed partial class ReportPrinter7
             writer.ebe(currentText, BodyFont, BrushProvider.qmb(), posX + columnWidth / ConstantProvider.ohe(3), YPosition, nearFormat);
             posX += columnWidth * ConstantProvider.ohe(3);
 
-            if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(161577)))
+            if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(161577)))
             {
                 Dictionary<string, Dictionary<string, float>> groups = (Dictionary<string, Dictionary<string, float>>)HashtableReader.ppc(pageValues, StringTable.GetString(230160));
                 if (SelfInstanceHolder165.qzj(groups) > 0)
@@ -434,7 +434,7 @@ internal sealed partial class ReportPrinter7
                 if (column > 1)
                 {
                     table = (Hashtable)HashtableReader.ppc(productTable, productKeys[column]);
-                    if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(161577)))
+                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(161577)))
                     {
                         // In mode 161577 the 232130 column is not read from its own table. It is
                         // computed from the 160916 table instead, and the generic branch below
@@ -476,7 +476,7 @@ internal sealed partial class ReportPrinter7
                         }
                     }
                     // Generic cell: the 229751 entry formatted with this column's format. The
-                    // 232118 column is blanked unless dno is 1, and the 229734 text is replaced by
+                    // 232118 column is blanked unless LayoutType is 1, and the 229734 text is replaced by
                     // 229730.
                     if (table != null
                         && StringComparer2.pho(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232130))
@@ -486,7 +486,7 @@ internal sealed partial class ReportPrinter7
                         currentText = FloatFormatter.qen(ref amount, formats[column]);
                         // The blanking is checked after formatting, so it wins over any value. The
                         // 229734 check that follows then sees an empty string and leaves it empty.
-                        if (StringEquality.pmg(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232118)) && ReportContext.dno != 1)
+                        if (StringEquality.pmg(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232118)) && ReportContext.LayoutType != 1)
                         {
                             currentText = "";
                         }
@@ -510,7 +510,7 @@ internal sealed partial class ReportPrinter7
             posX = MarginMath.sur(margins);
         }
 
-        if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(161577)))
+        if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(161577)))
         {
             bool hasProduction = false;
             // Extra production row, printed only in mode 161577. Its values come from pageValues,
@@ -525,7 +525,7 @@ internal sealed partial class ReportPrinter7
                 if (column > 1)
                 {
                     table = (Hashtable)HashtableReader.ppc(pageValues, productionKeys[column]);
-                    if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(161577)))
+                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(161577)))
                     {
                         if (StringEquality.pmg(ObjectToString.ovo(productionKeys[column]), StringTable.GetString(232130)))
                         {
@@ -561,7 +561,7 @@ internal sealed partial class ReportPrinter7
                     {
                         float amount = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(229751))));
                         currentText = FloatFormatter.qen(ref amount, formats[column]);
-                        if (StringEquality.pmg(ObjectToString.ovo(productionKeys[column]), StringTable.GetString(232118)) && ReportContext.dno != 1)
+                        if (StringEquality.pmg(ObjectToString.ovo(productionKeys[column]), StringTable.GetString(232118)) && ReportContext.LayoutType != 1)
                         {
                             currentText = "";
                         }
@@ -613,7 +613,7 @@ internal sealed partial class ReportPrinter7
             if (column > 1)
             {
                 table = (Hashtable)HashtableReader.ppc(pageValues, productKeys[column]);
-                if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(161577)))
+                if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(161577)))
                 {
                     if (StringEquality.pmg(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232130)))
                     {
@@ -649,7 +649,7 @@ internal sealed partial class ReportPrinter7
                 {
                     float amount = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(229751))));
                     currentText = FloatFormatter.qen(ref amount, formats[column]);
-                    if (StringEquality.pmg(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232118)) && ReportContext.dno != 1)
+                    if (StringEquality.pmg(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232118)) && ReportContext.LayoutType != 1)
                     {
                         currentText = "";
                     }
@@ -668,7 +668,7 @@ internal sealed partial class ReportPrinter7
             // column, unless the mode is 234715. posX still advances, because the step is in the
             // for header and so also runs after continue.
             if (!StringComparer2.pho(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232104))
-                && !StringEquality.pmg(ReportContext.dng, StringTable.GetString(234715)))
+                && !StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(234715)))
             {
                 continue;
             }
@@ -679,7 +679,7 @@ internal sealed partial class ReportPrinter7
 
         // The per-product section for the 229766 key, the cost grid and the counters print only in
         // mode 234715.
-        if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(234715)))
+        if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(234715)))
         {
             YPosition += ConstantProvider.ohe(15);
             // Separator bar across productKeys.Length columns, ohe(15) high, set off by ohe(15)
@@ -714,7 +714,7 @@ internal sealed partial class ReportPrinter7
                             {
                                 float amount = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(229766))));
                                 currentText = FloatFormatter.qen(ref amount, formats[column]);
-                                if (StringEquality.pmg(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232118)) && ReportContext.dno != 1)
+                                if (StringEquality.pmg(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232118)) && ReportContext.LayoutType != 1)
                                 {
                                     currentText = "";
                                 }
@@ -727,7 +727,7 @@ internal sealed partial class ReportPrinter7
                             {
                                 float amount = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(229751))));
                                 currentText = FloatFormatter.qen(ref amount, formats[column]);
-                                if (StringEquality.pmg(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232118)) && ReportContext.dno != 1)
+                                if (StringEquality.pmg(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232118)) && ReportContext.LayoutType != 1)
                                 {
                                     currentText = "";
                                 }
@@ -770,7 +770,7 @@ internal sealed partial class ReportPrinter7
                         {
                             float amount = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(229766))));
                             currentText = FloatFormatter.qen(ref amount, formats[column]);
-                            if (StringEquality.pmg(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232118)) && ReportContext.dno != 1)
+                            if (StringEquality.pmg(ObjectToString.ovo(productKeys[column]), StringTable.GetString(232118)) && ReportContext.LayoutType != 1)
                             {
                                 currentText = "";
                             }
@@ -1047,9 +1047,9 @@ internal sealed partial class ReportPrinter7
         writer.ebd(BorderPen, posX, YPosition, columnWidth * ConstantProvider.ohe(3), marginTop);
         writer.ebe(currentText, BodyFont, BrushProvider.qmb(), posX, YPosition, nearFormat);
         posX += columnWidth * ConstantProvider.ohe(3);
-        // When dno is 0 the value comes from table 249093, and that table must be present, because
-        // it is read without a null check. Any other dno prints fixed text in FooterFont.
-        if (ReportContext.dno == 0)
+        // When LayoutType is 0 the value comes from table 249093, and that table must be present, because
+        // it is read without a null check. Any other LayoutType prints fixed text in FooterFont.
+        if (ReportContext.LayoutType == 0)
         {
             table = (Hashtable)HashtableReader.ppc(pageValues, StringTable.GetString(249093));
             currentText = ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(229751)));
@@ -1087,7 +1087,7 @@ internal sealed partial class ReportPrinter7
         posX = MarginMath.sur(margins);
         YPosition += marginTop;
 
-        if (StringEquality.pmg(ReportContext.dng, StringTable.GetString(161577)))
+        if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(161577)))
         {
             currentText = StringTable.GetString(246700);
             writer.ebc(textBrush, posX, YPosition, columnWidth * ConstantProvider.ohe(3), marginTop);
@@ -1208,8 +1208,8 @@ internal sealed partial class ReportPrinter7
             YPosition += marginTop;
 
             currentText = StringTable.GetString(245807);
-            // The label changes with doo, but the value is always taken from 232360.
-            if (ReportContext.doo)
+            // The label changes with UseAlternate, but the value is always taken from 232360.
+            if (ReportContext.UseAlternate)
             {
                 currentText = StringTable.GetString(247803);
             }

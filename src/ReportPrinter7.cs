@@ -327,7 +327,7 @@ internal sealed partial class ReportPrinter7
 		// never picked up. The Contains check keeps each key once.
 		if (skippedKeys.Count == 0)
 		{
-			foreach (string item in ReportContext.GroupData.Keys)
+			foreach (string item in ReportContext.GroupTotals.Keys)
 			{
 				if (!skippedKeys.Contains(item))
 				{
@@ -367,7 +367,7 @@ internal sealed partial class ReportPrinter7
 			printLines.Add(StringTable.GetString(146535));
 		}
 		RecordIndex = checked(RecordIndex + 1);
-		ReportContext.PrintCount = checked(ReportContext.PrintCount + 1);
+		ReportContext.PageCounter = checked(ReportContext.PageCounter + 1);
 		// When GroupData had no keys, skippedKeys stays empty and there is nothing to print.
 		if (skippedKeys.Count == 0)
 		{
@@ -377,13 +377,13 @@ internal sealed partial class ReportPrinter7
 		currentKey = skippedKeys[PageNumber];
 		// Uncached pages start from cleared saved values with two blank entries, and the snapshot
 		// is written after drawing.
-		if (!ReportContext.UseCache)
+		if (!ReportContext.UseStoredPages)
 		{
 			ReportContext.SavedValues.Clear();
 			ReportContext.SavedValues[StringTable.GetString(146529)] = "";
 			ReportContext.SavedValues[StringTable.GetString(152556)] = "";
 		}
-		if (!ReportContext.UseCache)
+		if (!ReportContext.UseStoredPages)
 		{
 			columnTitles.Clear();
 			pageIndex = 0;
@@ -414,7 +414,7 @@ internal sealed partial class ReportPrinter7
 			groupDepth = 0;
 			pageBreaks.Clear();
 		}
-		if (!ReportContext.UseCache)
+		if (!ReportContext.UseStoredPages)
 		{
 			// Hashtable.Clone is shallow: the keys and values are shared with the live tables.
 			ReportContext.SavedValues[StringTable.GetString(152540)] = pageValues.Clone();
@@ -443,20 +443,20 @@ internal sealed partial class ReportPrinter7
 		// advance after the box.
 		float height = val3.Height;
 		// Header.Draw returns the Y position below the header, and the title block starts there.
-		YPosition = ReportContext.Header.Draw(StringTable.GetString(159931), b, BodyFont, TitleFont, textBrush, fillBrush, BorderPen, YPosition, RecordIndex, true);
-		if (!ReportContext.UseCache)
+		YPosition = ReportContext.TitlePrinter.Draw(StringTable.GetString(159931), b, BodyFont, TitleFont, textBrush, fillBrush, BorderPen, YPosition, RecordIndex, true);
+		if (!ReportContext.UseStoredPages)
 		{
 			float num4 = 0f;
 			currentText = StringTable.GetString(159913);
 			// The grand total is drawn only at depth 1. It sums every value in every section of
 			// every group, not just the current key, so each value must parse as a number.
-			if (ReportContext.GroupData.ContainsKey(currentKey) && groupDepth == 1)
+			if (ReportContext.GroupTotals.ContainsKey(currentKey) && groupDepth == 1)
 			{
-				foreach (string groupKey in ReportContext.GroupData.Keys)
+				foreach (string groupKey in ReportContext.GroupTotals.Keys)
 				{
-					if (ReportContext.GroupData.ContainsKey(groupKey))
+					if (ReportContext.GroupTotals.ContainsKey(groupKey))
 					{
-						SortedDictionary<string, Hashtable> sections = (SortedDictionary<string, Hashtable>)ReportContext.GroupData[groupKey];
+						SortedDictionary<string, Hashtable> sections = (SortedDictionary<string, Hashtable>)ReportContext.GroupTotals[groupKey];
 						foreach (string sectionKey in sections.Keys)
 						{
 							Hashtable values = sections[sectionKey];

@@ -196,7 +196,7 @@ internal sealed class ReportPrinter9
             ArrayList columnRows = new ArrayList();
             Hashtable columnRow = null;
             this._columns.Clear();
-            if (this.ReportData.dtg.FillRecordMaps(ref columnRows, StringTable.GetString(144506), StringTable.GetString(144485), "", false))
+            if (this.ReportData.Loader.FillRecordMaps(ref columnRows, StringTable.GetString(144506), StringTable.GetString(144485), "", false))
             {
                 this._columnCount = columnRows.Count;
                 for (int i = 0; i < columnRows.Count; i++)
@@ -221,7 +221,7 @@ internal sealed class ReportPrinter9
         {
             ArrayList categoryRows = new ArrayList();
             Hashtable categoryRow = null;
-            if (this.ReportData.dtg.FillRecordMaps(ref categoryRows, StringTable.GetString(144443), StringTable.GetString(144424), "", false))
+            if (this.ReportData.Loader.FillRecordMaps(ref categoryRows, StringTable.GetString(144443), StringTable.GetString(144424), "", false))
             {
                 for (int i = 0; i < categoryRows.Count; i++)
                 {
@@ -238,7 +238,7 @@ internal sealed class ReportPrinter9
         // checked arithmetic, so an overflow throws OverflowException.
         this.PageNumber = checked(this.PageNumber + 1);
         ReportModel data = this.ReportData;
-        data.dnq = checked(data.dnq + 1);
+        data.PageCounter = checked(data.PageCounter + 1);
         this.PrintTitle(e);
         this._newPage = true;
 
@@ -352,7 +352,7 @@ internal sealed class ReportPrinter9
     }
 
     /// <summary>
-    /// Draws the page heading through ReportData.dtl.gqc, which returns the Y below the heading.
+    /// Draws the page heading through ReportData.TitlePrinter.gqc, which returns the Y below the heading.
     /// One more line of NormalFont height is then left as a gap before the content.
     /// </summary>
     private void PrintTitle(PrintPageEventArgs e)
@@ -367,7 +367,7 @@ internal sealed class ReportPrinter9
         SizeF size = writer.ebf(this._text, this.NormalFont);
         this._titleHeight = size.Height;
         lineHeight = size.Height;
-        this.YPosition = this.ReportData.dtl.gqc(StringTable.GetString(159195), e, this.NormalFont, this.BoldFont, this._headerBrush, this._cellBrush, this.LinePen, this.YPosition, this.PageNumber, false);
+        this.YPosition = this.ReportData.TitlePrinter.gqc(StringTable.GetString(159195), e, this.NormalFont, this.BoldFont, this._headerBrush, this._cellBrush, this.LinePen, this.YPosition, this.PageNumber, false);
         this.YPosition += lineHeight;
         this._contentTop = this.YPosition;
     }
@@ -656,7 +656,7 @@ internal sealed class ReportPrinter9
         writer.ebd(this.LinePen, x, this.YPosition, labelWidth, this._rowHeight);
         writer.ebe(this._text, this.NormalFont, TextBrush, x, this.YPosition, nearFormat);
         x += labelWidth;
-        if (this.ReportData.dng == StringTable.GetString(246410))
+        if (this.ReportData.ReportMode == StringTable.GetString(246410))
         {
             this._text = StringTable.GetString(246407);
         }
@@ -793,7 +793,7 @@ internal sealed class ReportPrinter9
 
         // A first pass over the items only measures the widest name in BoldFont, so the name
         // column fits every name on every page. It never becomes narrower than the header label.
-        if (this.ReportData.dtg.FillRecordMaps(ref items, StringTable.GetString(247280), StringTable.GetString(247246), "", false))
+        if (this.ReportData.Loader.FillRecordMaps(ref items, StringTable.GetString(247280), StringTable.GetString(247246), "", false))
         {
             for (int i = 0; i < items.Count; i++)
             {
@@ -866,7 +866,7 @@ internal sealed class ReportPrinter9
 
         // The item query runs again, and rows are read from _detailIndex on, so rows printed on
         // earlier pages are skipped.
-        if (this.ReportData.dtg.FillRecordMaps(ref items, StringTable.GetString(247280), StringTable.GetString(247246), "", false))
+        if (this.ReportData.Loader.FillRecordMaps(ref items, StringTable.GetString(247280), StringTable.GetString(247246), "", false))
         {
             for (int row = this._detailIndex; row < items.Count; row++)
             {
@@ -923,7 +923,7 @@ internal sealed class ReportPrinter9
                     // is drawn at the same right-aligned spot, and all of them are added to the
                     // column, grand and row totals. NumberParser2.ParseFloat turns the drawn text
                     // into the summed number.
-                    if (this.ReportData.dtg.FillRecordMaps(ref values, StringTable.GetString(252914), StringTable.GetString(247015), filter, false))
+                    if (this.ReportData.Loader.FillRecordMaps(ref values, StringTable.GetString(252914), StringTable.GetString(247015), filter, false))
                     {
                         for (int i = 0; i < values.Count; i++)
                         {
@@ -1014,7 +1014,7 @@ internal sealed class ReportPrinter9
 
         // A first pass measures the widest group name in BoldFont. The name column is at least as
         // wide as the header label.
-        if (this.ReportData.dtg.FillRecordMaps(ref groups, StringTable.GetString(256498), StringTable.GetString(256478), "", false))
+        if (this.ReportData.Loader.FillRecordMaps(ref groups, StringTable.GetString(256498), StringTable.GetString(256478), "", false))
         {
             for (int i = 0; i < groups.Count; i++)
             {
@@ -1091,7 +1091,7 @@ internal sealed class ReportPrinter9
         this.YPosition += this._rowHeight;
         x = margins.Left;
 
-        if (this.ReportData.dtg.FillRecordMaps(ref groups, StringTable.GetString(256498), StringTable.GetString(256478), "", false))
+        if (this.ReportData.Loader.FillRecordMaps(ref groups, StringTable.GetString(256498), StringTable.GetString(256478), "", false))
         {
             for (int group = this._groupIndex; group < groups.Count; group++)
             {
@@ -1103,7 +1103,7 @@ internal sealed class ReportPrinter9
                 // Detail records are filtered by this group's key. When the query returns false
                 // the group prints nothing, but it is still counted as done.
                 filter = string.Concat(StringTable.GetString(260444), groupKey, StringTable.GetString(260419));
-                if (this.ReportData.dtg.FillRecordMaps(ref details, StringTable.GetString(260398), StringTable.GetString(256478), filter, false))
+                if (this.ReportData.Loader.FillRecordMaps(ref details, StringTable.GetString(260398), StringTable.GetString(256478), filter, false))
                 {
                     // A group is started only if it and ConstantProvider.ohe(3) more rows fit
                     // above the page edge. Otherwise it starts on the next page under redrawn
@@ -1318,7 +1318,7 @@ internal sealed class ReportPrinter9
             string categoryName = this._categories[this._categoryIndex];
             string secondText = "";
             filter = string.Concat(StringTable.GetString(261931), categoryName, StringTable.GetString(261909));
-            if (this.ReportData.dtg.FillRecordMaps(ref rows, StringTable.GetString(200642), StringTable.GetString(200588), filter, false))
+            if (this.ReportData.Loader.FillRecordMaps(ref rows, StringTable.GetString(200642), StringTable.GetString(200588), filter, false))
             {
                 if (this.YPosition + this._rowHeight + this._rowHeight > e.PageBounds.Bottom)
                 {

@@ -112,9 +112,9 @@ internal sealed class ReportRecord
 			extraKeys = new ArrayList();
 			foreach (string category in SelfInstanceHolder404.rrx(categoryMap))
 			{
-				// The category's position in settings.dnm, offset by 3, is passed because the
+				// The category's position in settings.ColumnOrder, offset by 3, is passed because the
 				// first three columns are the fixed ones.
-				CultureTags.efj(ref extraKeys, SelfInstanceHolder405.rrz(settings.dnm, category) + 3, category, settings);
+				CultureTags.efj(ref extraKeys, SelfInstanceHolder405.rrz(settings.ColumnOrder, category) + 3, category, settings);
 			}
 			for (int n = 0; n < extraKeys.Count; n++)
 			{
@@ -144,14 +144,14 @@ internal sealed class ReportRecord
 	}
 
 	/// <summary>
-	/// UpdateSelectionText writes the label only once per values table and never when settings.doa
+	/// UpdateSelectionText writes the label only once per values table and never when settings.UseStoredPages
 	/// is set. Index 1 shows only the weight. Higher indexes name the sheet at periodIndex - 2 and
 	/// clear it if the sheet is out of range.
 	/// </summary>
 	private void UpdateSelectionText()
 	{
 		workText = "";
-		if (!settings.doa)
+		if (!settings.UseStoredPages)
 		{
 			if (!KeyChecker.ppa(values, StringTable.GetString(261663)))
 			{
@@ -269,18 +269,18 @@ internal sealed class ReportRecord
 				progress += progressStep;
 			}
 		}
-		if (settings.doa)
+		if (settings.UseStoredPages)
 		{
 			return;
 		}
-		if (!settings.doc)
+		if (!settings.CollectExportRows)
 		{
 			return;
 		}
-		// Cells are written for the whole report first. If dqf has exactly one sheet under
+		// Cells are written for the whole report first. If ScenarioResults has exactly one sheet under
 		// reportKey, they are written again with that sheet selected.
 		WriteSheetCells(false);
-		if (!KeyChecker.ppa(settings.dqf, reportKey) || SortedCountHelper.syd((SortedDictionary<string, Hashtable>)HashtableReader.ppc(settings.dqf, reportKey)) != 1)
+		if (!KeyChecker.ppa(settings.ScenarioResults, reportKey) || SortedCountHelper.syd((SortedDictionary<string, Hashtable>)HashtableReader.ppc(settings.ScenarioResults, reportKey)) != 1)
 		{
 			return;
 		}
@@ -580,9 +580,9 @@ internal sealed class ReportRecord
 		// periodIndex - 2 elsewhere index into this order.
 		rowKeys.Clear();
 		sheetKeys.Clear();
-		if (KeyChecker.ppa(settings.dqf, sheetKey))
+		if (KeyChecker.ppa(settings.ScenarioResults, sheetKey))
 		{
-			var sheets = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(settings.dqf, sheetKey);
+			var sheets = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(settings.ScenarioResults, sheetKey);
 			foreach (string sheetName in sheets.Keys)
 			{
 				rowKeys.Add(sheetName);
@@ -623,9 +623,9 @@ internal sealed class ReportRecord
 			// sheet, so totals from separate passes are not comparable.
 			if (periodIndex == 0)
 			{
-				if (KeyChecker.ppa(settings.dqf, sheetKey))
+				if (KeyChecker.ppa(settings.ScenarioResults, sheetKey))
 				{
-					var periodSheets = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(settings.dqf, sheetKey);
+					var periodSheets = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(settings.ScenarioResults, sheetKey);
 					for (int i = 0; i < sheetKeys.Count; i++)
 					{
 						table = DictionaryGetter2.qgt(periodSheets, ObjectToString.ovo(sheetKeys[i]));
@@ -641,7 +641,7 @@ internal sealed class ReportRecord
 				// In a single-period pass only the sheet at periodIndex - 1 is read. Sheet items
 				// missing from that sheet are skipped, so they add nothing to totalWeight or any
 				// table.
-				table = DictionaryGetter2.qgt((SortedDictionary<string, Hashtable>)HashtableReader.ppc(settings.dqf, sheetKey), ObjectToString.ovo(sheetKeys[periodIndex - 1]));
+				table = DictionaryGetter2.qgt((SortedDictionary<string, Hashtable>)HashtableReader.ppc(settings.ScenarioResults, sheetKey), ObjectToString.ovo(sheetKeys[periodIndex - 1]));
 				periodSheet = ObjectToString.ovo(sheetKeys[periodIndex - 1]);
 				if (!KeyChecker.ppa(table, sheetItem))
 				{
@@ -653,11 +653,11 @@ internal sealed class ReportRecord
 			// totalQuantity after the loop.
 			totalWeight += sheetQuantity;
 			itemQuantity = ConstantProvider.ohe(0);
-			// itemQuantity is the item's total over all entries in dqb. It cancels in the scaling
+			// itemQuantity is the item's total over all entries in GroupPresets. It cancels in the scaling
 			// formula but still has to be non-zero for the result to be finite.
-			if (KeyChecker.ppa(settings.dqb, sheetItem))
+			if (KeyChecker.ppa(settings.GroupPresets, sheetItem))
 			{
-				table = (Hashtable)HashtableReader.ppc(settings.dqb, sheetItem);
+				table = (Hashtable)HashtableReader.ppc(settings.GroupPresets, sheetItem);
 				foreach (string entryKey in EnumerableSource.qbx(table))
 				{
 					itemQuantity += NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(table, entryKey)));
@@ -700,9 +700,9 @@ internal sealed class ReportRecord
 					// as local.
 					if (StringComparer2.pho(sheetKey, ownerSheet))
 					{
-						if (KeyChecker.ppa(settings.dqf, sheetKey))
+						if (KeyChecker.ppa(settings.ScenarioResults, sheetKey))
 						{
-							var ownerSheets = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(settings.dqf, sheetKey);
+							var ownerSheets = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(settings.ScenarioResults, sheetKey);
 							foreach (string sheetName in ownerSheets.Keys)
 							{
 								table = DictionaryGetter2.qgt(ownerSheets, sheetName);
@@ -770,20 +770,20 @@ internal sealed class ReportRecord
 					{
 						baseRate = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(297152))));
 					}
-					if (KeyChecker.ppa(detailRow, StringTable.GetString(297126)) && settings.doj)
+					if (KeyChecker.ppa(detailRow, StringTable.GetString(297126)) && settings.UseFixedRates)
 					{
-						// fixedRate is read only when settings.doj is set. It is never reset
+						// fixedRate is read only when settings.UseFixedRates is set. It is never reset
 						// inside the order loop, so a value from an earlier order stays in effect
 						// for later orders that lack the column.
 						fixedRate = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(297126)))) * ConstantProvider.ohe(108);
 					}
 					netAmount = ConstantProvider.ohf(0);
 
-					// Detail lines are processed only for own-type orders that have doy entries.
+					// Detail lines are processed only for own-type orders that have ItemLines entries.
 					// Other types use the supplement branch below or only add to counts.
-					if (KeyChecker.ppa(settings.doy, orderCode) && StringEquality.pmg(orderType, StringTable.GetString(228506)))
+					if (KeyChecker.ppa(settings.ItemLines, orderCode) && StringEquality.pmg(orderType, StringTable.GetString(228506)))
 					{
-						detailList = (ArrayList)HashtableReader.ppc(settings.doy, orderCode);
+						detailList = (ArrayList)HashtableReader.ppc(settings.ItemLines, orderCode);
 						for (int lineIndex = 0; lineIndex < detailList.Count; lineIndex++)
 						{
 							netAmount = ConstantProvider.ohf(0);
@@ -800,33 +800,33 @@ internal sealed class ReportRecord
 							itemCode = ObjectToString.ovo(detail[2]);
 							kind = ObjectToString.ovo(detail[4]);
 							sizeText = ObjectToString.ovo(detail[3]);
-							// The minimum-size table comes from dqj when the group's config and
-							// dng both match; otherwise it comes from dqi. Lines smaller than the
+							// The minimum-size table comes from AlternateThresholds when the group's config and
+							// ReportMode both match; otherwise it comes from Thresholds. Lines smaller than the
 							// item's minimum are dropped before they are counted.
-							if (StringEquality.pmg(ConfigReader.qhb(settings.dsj, currentGroup), StringTable.GetString(297099)) && StringEquality.pmg(settings.dng, StringTable.GetString(297094)))
+							if (StringEquality.pmg(ConfigReader.qhb(settings.Settings, currentGroup), StringTable.GetString(297099)) && StringEquality.pmg(settings.ReportMode, StringTable.GetString(297094)))
 							{
-								if (KeyChecker.ppa(settings.dqj, CultureTags.NormalizeCulture(itemCode)))
+								if (KeyChecker.ppa(settings.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)))
 								{
-									string minimumSize = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.dqj, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(297021)));
+									string minimumSize = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(297021)));
 									if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimumSize))
 									{
 										continue;
 									}
 								}
 							}
-							else if (KeyChecker.ppa(settings.dqi, CultureTags.NormalizeCulture(itemCode)))
+							else if (KeyChecker.ppa(settings.Thresholds, CultureTags.NormalizeCulture(itemCode)))
 							{
-								string minimumSize = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.dqi, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(297021)));
+								string minimumSize = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.Thresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(297021)));
 								if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimumSize))
 								{
 									continue;
 								}
 							}
 							string lineKey = StringJoiner.ConcatThree(orderCode, StringTable.GetString(297154), lineNo);
-							// A line key found in dqm has its kind collapsed to one of two kinds.
+							// A line key found in MappedKeys has its kind collapsed to one of two kinds.
 							// This happens before the exclusion test and before the scenario kind
 							// is chosen, so the remapped kind drives both.
-							if (KeyChecker.ppa(settings.dqm, lineKey))
+							if (KeyChecker.ppa(settings.MappedKeys, lineKey))
 							{
 								if (StringEquality.pmg(kind, StringTable.GetString(221607)) || StringEquality.pmg(kind, StringTable.GetString(298419)) || StringEquality.pmg(kind, StringTable.GetString(298393)) || StringEquality.pmg(kind, StringTable.GetString(301699)))
 								{
@@ -838,13 +838,13 @@ internal sealed class ReportRecord
 								}
 							}
 							// A line is excluded unless it passes both kind checks. Kinds other
-							// than the first listed kind must be on the drl list. Kinds other than
-							// the second listed kind must both equal that kind and be on the drm
+							// than the first listed kind must be on the PrimaryKeys list. Kinds other than
+							// the second listed kind must both equal that kind and be on the SecondaryKeys
 							// list. Because of how the two checks combine, only a line of the
-							// second kind that is listed in drm, or a line of the first kind that
-							// is listed in drl, can be kept.
-							bool excluded = (!StringComparer2.pho(kind, StringTable.GetString(301699)) && !ListContains.qdl(settings.drl, lineKey))
-								|| (!StringComparer2.pho(kind, StringTable.GetString(301697)) && (!StringEquality.pmg(kind, StringTable.GetString(301697)) || !ListContains.qdl(settings.drm, lineKey)));
+							// second kind that is listed in SecondaryKeys, or a line of the first kind that
+							// is listed in PrimaryKeys, can be kept.
+							bool excluded = (!StringComparer2.pho(kind, StringTable.GetString(301699)) && !ListContains.qdl(settings.PrimaryKeys, lineKey))
+								|| (!StringComparer2.pho(kind, StringTable.GetString(301697)) && (!StringEquality.pmg(kind, StringTable.GetString(301697)) || !ListContains.qdl(settings.SecondaryKeys, lineKey)));
 							// Selection counts apply only to items listed in dpr. One tax kind
 							// counts each line twice.
 							if (KeyChecker.ppa(settings.dpr, sheetItem))
@@ -901,7 +901,7 @@ internal sealed class ReportRecord
 								{
 									flagMarks = StringAppender.ovq(flagMarks, StringTable.GetString(305488));
 								}
-								categoryLabel = CultureTags.GetCategoryLabel(itemCode, kind, statusCode, settings.dmn);
+								categoryLabel = CultureTags.GetCategoryLabel(itemCode, kind, statusCode, settings.Culture);
 								statusKey = statusResolver.ResolveStatus(orderRow, statusCode, settings, categoryLabel);
 							}
 							if (!SelfInstanceHolder403.rrv(categoryMap, itemCode))
@@ -911,29 +911,29 @@ internal sealed class ReportRecord
 							factor = ConstantProvider.ohf(1);
 							size = NumberParser2.ParseDouble(sizeText);
 							// The limit passed to kwm defaults to a constant. It is replaced only
-							// by a positive value from the same dqj or dqi table used for the
+							// by a positive value from the same AlternateThresholds or Thresholds table used for the
 							// minimum size.
 							double limit = ConstantProvider.ohf(116);
-							if (StringEquality.pmg(ConfigReader.qhb(settings.dsj, currentGroup), StringTable.GetString(297099)) && StringEquality.pmg(settings.dng, StringTable.GetString(297094)))
+							if (StringEquality.pmg(ConfigReader.qhb(settings.Settings, currentGroup), StringTable.GetString(297099)) && StringEquality.pmg(settings.ReportMode, StringTable.GetString(297094)))
 							{
-								if (KeyChecker.ppa(settings.dqj, CultureTags.NormalizeCulture(itemCode)))
+								if (KeyChecker.ppa(settings.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)))
 								{
-									string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.dqj, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(305485)));
+									string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(305485)));
 									if (NumberParser2.ParseFloat(limitText) > ConstantProvider.ohf(0))
 									{
 										limit = NumberParser2.ParseFloat(limitText);
 									}
 								}
 							}
-							else if (KeyChecker.ppa(settings.dqi, CultureTags.NormalizeCulture(itemCode)))
+							else if (KeyChecker.ppa(settings.Thresholds, CultureTags.NormalizeCulture(itemCode)))
 							{
-								string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.dqi, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(305485)));
+								string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.Thresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(305485)));
 								if (NumberParser2.ParseFloat(limitText) > ConstantProvider.ohf(0))
 								{
 									limit = NumberParser2.ParseFloat(limitText);
 								}
 							}
-							measurements.kwm(itemCode, settings.dmn, size, NumberParser2.ParseDouble(factorText), limit, ref scanValue, currentGroup);
+							measurements.kwm(itemCode, settings.Culture, size, NumberParser2.ParseDouble(factorText), limit, ref scanValue, currentGroup);
 							multiplier = ConstantProvider.ohf(1);
 							multiplier = CultureTags.efu(itemCode, sheetItem, kind, settings);
 							// unitFactor includes the per-item multiplier from efu and plainFactor
@@ -963,7 +963,7 @@ internal sealed class ReportRecord
 								// On this branch the taxKind multiplier is applied to amount
 								// before the breakdown. The other branch takes rate and altRate
 								// straight from baseRate, size and fixedRate.
-								if (settings.dno == ConstantProvider.ohc(142))
+								if (settings.LayoutType == ConstantProvider.ohc(142))
 								{
 									bool firstAlt = false;
 									if (periodIndex == 0)
@@ -1035,7 +1035,7 @@ internal sealed class ReportRecord
 									int periodOffset = period - 7;
 									string periodKey = StringJoiner2.pke(new string[] { orderCode, StringTable.GetString(297154), lineNo, StringTable.GetString(297154), IntToString.pvz(ref periodOffset) });
 									periodAmount = NumberParser2.ParseDouble(ObjectToString.ovo(detail[period]));
-									if (settings.dno == 1 || settings.dno == 2)
+									if (settings.LayoutType == 1 || settings.LayoutType == 2)
 									{
 										bool firstPeriod = false;
 										if (periodIndex == 0)
@@ -1062,14 +1062,14 @@ internal sealed class ReportRecord
 									valueC = periodAmount * (shareC / ConstantProvider.ohf(6));
 									double periodNet = periodAmount - valueB - valueA - valueC;
 									periodNet = unitFactor * periodNet;
-									// settings.dqk must hold a boxed int for every sheet item that
+									// settings.SectionCounts must hold a boxed int for every sheet item that
 									// reaches this point. The cast throws if the key is missing or
 									// holds another type.
-									int divisor = (int)HashtableReader.ppc(settings.dqk, sheetItem);
+									int divisor = (int)HashtableReader.ppc(settings.SectionCounts, sheetItem);
 									periodNet = periodNet / (float)divisor * sheetQuantity;
 									table = DictionaryGetter2.qgt(sheetAmounts, statusKey);
 									AddWithTotals(ref table, itemCode, periodNet);
-									if (KeyChecker.ppa(settings.dpd, periodKey))
+									if (KeyChecker.ppa(settings.ColumnValues, periodKey))
 									{
 										string splitValue = "";
 										string splitPrefix = "";
@@ -1077,9 +1077,9 @@ internal sealed class ReportRecord
 										string itemText = "";
 										string markText = "";
 										string typeText = "";
-										if (KeyChecker.ppa(settings.dpf, periodKey))
+										if (KeyChecker.ppa(settings.ColumnSources, periodKey))
 										{
-											splitValue = ObjectToString.ovo(HashtableReader.ppc(settings.dpf, periodKey));
+											splitValue = ObjectToString.ovo(HashtableReader.ppc(settings.ColumnSources, periodKey));
 											// The split value is cut at one character. Only the
 											// first two parts are used, the prefix and the value.
 											// A value without the separator is kept whole.
@@ -1106,12 +1106,12 @@ internal sealed class ReportRecord
 										{
 											typeText = ObjectToString.ovo(HashtableReader.ppc(orderRow, StringTable.GetString(228528)));
 										}
-										valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(settings.dpd, periodKey)));
+										valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(settings.ColumnValues, periodKey)));
 										valueB = tags.efa(periodNet, valueC, shareA, itemCode, shareC, shareB, splitValue, splitPrefix, factorText, quantityText, itemText, markText, typeText, kind, period - 6, detail.Count - 8);
 										periodTotal += valueB;
 										// Each period goes into exactly one of the low and high
-										// tables, depending on the dpd value against the same
-										// constant. Keys with no dpd entry feed neither.
+										// tables, depending on the ColumnValues value against the same
+										// constant. Keys with no ColumnValues entry feed neither.
 										if (valueC < ConstantProvider.ohf(112))
 										{
 											table = DictionaryGetter2.qgt(sheetLowAmounts, statusKey);
@@ -1157,7 +1157,7 @@ internal sealed class ReportRecord
 										int periodOffset = period - 7;
 										string periodKey = StringJoiner2.pke(new string[] { orderCode, StringTable.GetString(297154), lineNo, StringTable.GetString(297154), IntToString.pvz(ref periodOffset) });
 										periodAmount = NumberParser2.ParseDouble(ObjectToString.ovo(detail[period]));
-										if (settings.dno == 1 || settings.dno == 2)
+										if (settings.LayoutType == 1 || settings.LayoutType == 2)
 										{
 											bool firstPeriod = false;
 											if (periodIndex == 0)
@@ -1177,12 +1177,12 @@ internal sealed class ReportRecord
 										valueC = periodAmount * (shareC / ConstantProvider.ohf(6));
 										double periodNet = periodAmount - valueB - valueA - valueC;
 										periodNet = unitFactor * periodNet;
-										int divisor = (int)HashtableReader.ppc(settings.dqk, sheetItem);
+										int divisor = (int)HashtableReader.ppc(settings.SectionCounts, sheetItem);
 										periodNet = periodNet / (float)divisor * sheetQuantity;
 										AddWithTotals(ref periodAmounts, itemGroupKey, periodNet);
-										if (KeyChecker.ppa(settings.dpd, periodKey))
+										if (KeyChecker.ppa(settings.ColumnValues, periodKey))
 										{
-											valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(settings.dpd, periodKey)));
+											valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(settings.ColumnValues, periodKey)));
 											periodTotal = tags.efa(periodNet, valueC, shareA, itemCode, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", 0, 0);
 											// efa is called here with zero shares and empty
 											// context. Its result is turned into a ratio over
@@ -1227,7 +1227,7 @@ internal sealed class ReportRecord
 							// In scenario modes rate, unit rate and factor come from the
 							// breakdown. Otherwise they come from baseRate and size, with the
 							// fixed rate overriding as before.
-							if (settings.dno == 1 || settings.dno == 2)
+							if (settings.LayoutType == 1 || settings.LayoutType == 2)
 							{
 								bool firstScenario = false;
 								if (periodIndex == 0)
@@ -1386,12 +1386,12 @@ internal sealed class ReportRecord
 							// Own and partner are exclusive. A line goes into partner only if it
 							// failed the own test, and the own test is checked first.
 							if (StringEquality.pmg(kind, StringTable.GetString(221642)) || StringEquality.pmg(kind, StringTable.GetString(221635)) || StringEquality.pmg(kind, StringTable.GetString(309434)) || StringEquality.pmg(kind, StringTable.GetString(309414))
-								|| (StringEquality.pmg(settings.dng, StringTable.GetString(297094)) && StringEquality.pmg(kind, StringTable.GetString(301697)) && settings.doo))
+								|| (StringEquality.pmg(settings.ReportMode, StringTable.GetString(297094)) && StringEquality.pmg(kind, StringTable.GetString(301697)) && settings.UseAlternate))
 							{
 								AddValue(ref ownNet, itemCode, amount);
 							}
 							else if (StringEquality.pmg(kind, StringTable.GetString(221607)) || StringEquality.pmg(kind, StringTable.GetString(298419)) || StringEquality.pmg(kind, StringTable.GetString(298393))
-								|| (StringEquality.pmg(kind, StringTable.GetString(301699)) && StringEquality.pmg(settings.dng, StringTable.GetString(297094)) && settings.doo))
+								|| (StringEquality.pmg(kind, StringTable.GetString(301699)) && StringEquality.pmg(settings.ReportMode, StringTable.GetString(297094)) && settings.UseAlternate))
 							{
 								AddValue(ref partnerNet, itemCode, amount);
 							}
@@ -1449,21 +1449,21 @@ internal sealed class ReportRecord
 								// Supplement rows use the same two-list test as the main lines,
 								// but the key is built from the lineNo left over from the last
 								// main line, not from this row.
-								if (!StringComparer2.pho(rowKind, StringTable.GetString(301699)) && !ListContains.qdl(settings.drl, StringJoiner.ConcatThree(orderCode, StringTable.GetString(297154), lineNo)))
+								if (!StringComparer2.pho(rowKind, StringTable.GetString(301699)) && !ListContains.qdl(settings.PrimaryKeys, StringJoiner.ConcatThree(orderCode, StringTable.GetString(297154), lineNo)))
 								{
 									continue;
 								}
-								if (!StringComparer2.pho(rowKind, StringTable.GetString(301697)) && !ListContains.qdl(settings.drm, StringJoiner.ConcatThree(orderCode, StringTable.GetString(297154), lineNo)))
+								if (!StringComparer2.pho(rowKind, StringTable.GetString(301697)) && !ListContains.qdl(settings.SecondaryKeys, StringJoiner.ConcatThree(orderCode, StringTable.GetString(297154), lineNo)))
 								{
 									continue;
 								}
 								sizeText = ObjectToString.ovo(HashtableReader.ppc(orderRow, StringTable.GetString(228384)));
 								string rowItem = ObjectToString.ovo(HashtableReader.ppc(orderRow, StringTable.GetString(228504)));
-								if (StringEquality.pmg(ConfigReader.qhb(settings.dsj, currentGroup), StringTable.GetString(297099)) && StringEquality.pmg(settings.dng, StringTable.GetString(297094)))
+								if (StringEquality.pmg(ConfigReader.qhb(settings.Settings, currentGroup), StringTable.GetString(297099)) && StringEquality.pmg(settings.ReportMode, StringTable.GetString(297094)))
 								{
-									if (KeyChecker.ppa(settings.dqj, CultureTags.NormalizeCulture(rowItem)))
+									if (KeyChecker.ppa(settings.AlternateThresholds, CultureTags.NormalizeCulture(rowItem)))
 									{
-										string minimumSize = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.dqj, CultureTags.NormalizeCulture(rowItem)), StringTable.GetString(297021)));
+										string minimumSize = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.AlternateThresholds, CultureTags.NormalizeCulture(rowItem)), StringTable.GetString(297021)));
 										// Here a size of zero or below is never dropped by the
 										// minimum-size rule, unlike the main line filter, which
 										// drops any size below the minimum.
@@ -1473,9 +1473,9 @@ internal sealed class ReportRecord
 										}
 									}
 								}
-								else if (KeyChecker.ppa(settings.dqi, CultureTags.NormalizeCulture(rowItem)))
+								else if (KeyChecker.ppa(settings.Thresholds, CultureTags.NormalizeCulture(rowItem)))
 								{
-									string minimumSize = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.dqi, CultureTags.NormalizeCulture(rowItem)), StringTable.GetString(297021)));
+									string minimumSize = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.Thresholds, CultureTags.NormalizeCulture(rowItem)), StringTable.GetString(297021)));
 									if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimumSize) && NumberParser2.ParseFloat(sizeText) > ConstantProvider.ohe(0))
 									{
 										continue;
@@ -1489,9 +1489,9 @@ internal sealed class ReportRecord
 					// Each supplement table gets a contribution for every loaded order.
 					// AccumulateSupplement returns early unless the order type matches its own
 					// required type.
-					AccumulateSupplement(settings.doz, ref supplementA, orderCode, orderType, sheetItem, periodSheet, currentGroup, ownerSheet, statusCode, taxKind, baseRate, fixedRate);
-					AccumulateSupplement(settings.dpa, ref supplementB, orderCode, orderType, sheetItem, periodSheet, currentGroup, ownerSheet, statusCode, taxKind, baseRate, fixedRate);
-					AccumulateSupplement(settings.dpb, ref supplementC, orderCode, orderType, sheetItem, periodSheet, currentGroup, ownerSheet, statusCode, taxKind, baseRate, fixedRate);
+					AccumulateSupplement(settings.FirstGroupFilter, ref supplementA, orderCode, orderType, sheetItem, periodSheet, currentGroup, ownerSheet, statusCode, taxKind, baseRate, fixedRate);
+					AccumulateSupplement(settings.SecondGroupFilter, ref supplementB, orderCode, orderType, sheetItem, periodSheet, currentGroup, ownerSheet, statusCode, taxKind, baseRate, fixedRate);
+					AccumulateSupplement(settings.ThirdGroupFilter, ref supplementC, orderCode, orderType, sheetItem, periodSheet, currentGroup, ownerSheet, statusCode, taxKind, baseRate, fixedRate);
 					actual = ConstantProvider.ohf(0);
 					// measureKey is group, owner group, size value and sheet item joined by the
 					// separator. An actual value is paired with rate for every order found in dpy,
@@ -1743,13 +1743,13 @@ internal sealed class ReportRecord
 		// sheetKeys, and UpdateSelectionText uses the new index to pick its label.
 		periodIndex++;
 		// totalQuantity becomes the sum of sheet quantities seen in this pass. It overwrites the
-		// total computed from dqf at the start, and all per-quantity tables below divide by it.
+		// total computed from ScenarioResults at the start, and all per-quantity tables below divide by it.
 		totalQuantity = totalWeight;
 		float recordCount = ConstantProvider.ohe(0);
 		recordCount = tags.CollectRecords(sheetKey, currentGroup);
-		// dtl.gqa may add entries to values before the computed tables are written. Tables written
+		// TitlePrinter.gqa may add entries to values before the computed tables are written. Tables written
 		// afterwards replace any with the same key.
-		settings.dtl.gqa(ref values);
+		settings.TitlePrinter.gqa(ref values);
 
 		// Each table below is a fresh Hashtable stored in values under its own key. Reusing a
 		// table object would make two keys share the same data.
@@ -2445,27 +2445,27 @@ internal sealed class ReportRecord
 			itemCode = ObjectToString.ovo(detail[2]);
 			kind = ObjectToString.ovo(detail[4]);
 			sizeText = ObjectToString.ovo(detail[3]);
-			if (StringEquality.pmg(ConfigReader.qhb(settings.dsj, group), StringTable.GetString(473922)) && StringEquality.pmg(settings.dng, StringTable.GetString(473920)))
+			if (StringEquality.pmg(ConfigReader.qhb(settings.Settings, group), StringTable.GetString(473922)) && StringEquality.pmg(settings.ReportMode, StringTable.GetString(473920)))
 			{
-				if (KeyChecker.ppa(settings.dqj, CultureTags.NormalizeCulture(itemCode)))
+				if (KeyChecker.ppa(settings.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)))
 				{
-					string minimumSize = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.dqj, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(473917)));
+					string minimumSize = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(473917)));
 					if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimumSize))
 					{
 						continue;
 					}
 				}
 			}
-			else if (KeyChecker.ppa(settings.dqi, CultureTags.NormalizeCulture(itemCode)))
+			else if (KeyChecker.ppa(settings.Thresholds, CultureTags.NormalizeCulture(itemCode)))
 			{
-				string minimumSize = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.dqi, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(473917)));
+				string minimumSize = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(settings.Thresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(473917)));
 				if (NumberParser2.ParseFloat(sizeText) < NumberParser2.ParseFloat(minimumSize))
 				{
 					continue;
 				}
 			}
 			string lineKey = StringJoiner.ConcatThree(orderCode, StringTable.GetString(473910), lineNo);
-			if (KeyChecker.ppa(settings.dqm, lineKey))
+			if (KeyChecker.ppa(settings.MappedKeys, lineKey))
 			{
 				if (StringEquality.pmg(kind, StringTable.GetString(473887)) || StringEquality.pmg(kind, StringTable.GetString(473569)) || StringEquality.pmg(kind, StringTable.GetString(474524)) || StringEquality.pmg(kind, StringTable.GetString(474522)))
 				{
@@ -2504,7 +2504,7 @@ internal sealed class ReportRecord
 				{
 					flagMarks = StringAppender.ovq(flagMarks, StringTable.GetString(479485));
 				}
-				categoryLabel = CultureTags.GetCategoryLabel(itemCode, kind, statusCode, settings.dmn);
+				categoryLabel = CultureTags.GetCategoryLabel(itemCode, kind, statusCode, settings.Culture);
 				statusKey = statusResolver.ResolveStatus(orderRow, statusCode, settings, categoryLabel);
 			}
 			amount = ConstantProvider.ohf(0);
@@ -2517,16 +2517,16 @@ internal sealed class ReportRecord
 			}
 			// The list filters run after the amount is summed and the status is resolved. A
 			// skipped line still costs a database query.
-			if (!StringComparer2.pho(kind, StringTable.GetString(474522)) && !ListContains.qdl(settings.drl, lineKey))
+			if (!StringComparer2.pho(kind, StringTable.GetString(474522)) && !ListContains.qdl(settings.PrimaryKeys, lineKey))
 			{
 				continue;
 			}
-			if (!StringComparer2.pho(kind, StringTable.GetString(474514)) && (!StringEquality.pmg(kind, StringTable.GetString(474514)) || !ListContains.qdl(settings.drm, lineKey)))
+			if (!StringComparer2.pho(kind, StringTable.GetString(474514)) && (!StringEquality.pmg(kind, StringTable.GetString(474514)) || !ListContains.qdl(settings.SecondaryKeys, lineKey)))
 			{
 				continue;
 			}
 			// multiplier stays at zero here, so any breakdown field that depends on it sees zero.
-			if (settings.dno == 1 || settings.dno == 2)
+			if (settings.LayoutType == 1 || settings.LayoutType == 2)
 			{
 				bool firstPeriod = false;
 				if (periodIndex == 0)

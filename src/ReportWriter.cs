@@ -73,9 +73,9 @@ internal sealed class ReportWriter {
       g.settings = Settings;
       g.dataSource = Host;
 
-      // Each project key in dqf gets a list of staff groups. Projects that match no group still
+      // Each project key in ScenarioResults gets a list of staff groups. Projects that match no group still
       // get an empty list and so an empty entry in groupedRows.
-      foreach (string e in Settings.dqf.Keys) {
+      foreach (string e in Settings.ScenarioResults.Keys) {
         if (!d.ContainsKey(e)) {
           d.Add(e, new List<string>());
         }
@@ -91,10 +91,10 @@ internal sealed class ReportWriter {
             if (Host.FillRecordMaps(ref y, StringTable.GetString(56013), StringTable.GetString(56002), h, true) && y.Count > 0) {
               // A successful lookup that returns no rows is skipped.
               string z = Convert.ToString(((Hashtable)y[0])[StringTable.GetString(55976)]);
-              foreach (string key in Settings.dqe.Keys) {
+              foreach (string key in Settings.GroupMembers.Keys) {
                 // A group is listed for a project when its member list contains this row's value.
                 // Duplicates are skipped, so each group appears once per project.
-                if (((ArrayList)Settings.dqe[key]).Contains(z)) {
+                if (((ArrayList)Settings.GroupMembers[key]).Contains(z)) {
                   List<string> list = d[e];
                   if (!list.Contains(key)) {
                     list.Add(key);
@@ -124,9 +124,9 @@ internal sealed class ReportWriter {
     }
 
     private bool WriteFile(string b) {
-      if (Settings.dng == StringTable.GetString(55587))
+      if (Settings.ReportMode == StringTable.GetString(55587))
       {
-          if (Settings.doo)
+          if (Settings.UseAlternate)
           {
               // The suffix is inserted four characters before the end of the path, so the path is
               // expected to end in a four-character extension such as ".csv". A path shorter than
@@ -148,8 +148,8 @@ internal sealed class ReportWriter {
       // All text is built in the in-memory buffer and passed to FileOps.fjk only after every
       // section is written. An exception before that point hands nothing on.
       writer = new StreamWriter(buffer, EncodingProvider.ppn());
-      // locale stays empty unless dno is 1. It is part of the lead text of every row.
-      if (Settings.dno == 1) {
+      // locale stays empty unless LayoutType is 1. It is part of the lead text of every row.
+      if (Settings.LayoutType == 1) {
         locale = StringTable.GetString(53778);
       }
 
@@ -213,17 +213,17 @@ internal sealed class ReportWriter {
       } else {
         b = b + sep;
       }
-      b = b + Settings.dmn + sep;
+      b = b + Settings.Culture + sep;
       b = b + PathResolver.TrimTrailingSeparators(Convert.ToString(Settings.dpk[StringTable.GetString(59753)]), true) + sep;
       b = b + PathResolver.ResolveCachedValue(Convert.ToString(Settings.dpk[StringTable.GetString(61896)])) + sep;
       b = b + PathResolver.ResolveCachedAlias(Convert.ToString(Settings.dpk[StringTable.GetString(61507)])) + sep;
       b = b + Convert.ToString(Settings.dpk[StringTable.GetString(60172)]) + sep;
       b = b + StringTable.GetString(61494) + Settings.dnb + sep;
-      b = b + Settings.dmz + sep;
-      // The final field of the project line depends on dng and doo together. Any other dng gives
+      b = b + Settings.DefaultPath + sep;
+      // The final field of the project line depends on ReportMode and UseAlternate together. Any other ReportMode gives
       // the third text.
-      if (Settings.dng == StringTable.GetString(61489)) {
-        if (Settings.doo) {
+      if (Settings.ReportMode == StringTable.GetString(61489)) {
+        if (Settings.UseAlternate) {
           b = b + StringTable.GetString(61486);
         } else {
           b = b + StringTable.GetString(61480);
@@ -401,7 +401,7 @@ internal sealed class ReportWriter {
       // The extra field is appended before z is computed, so z counts it under the title that
       // writes all of g. e, g and l grow together so that one index keeps pointing at matching
       // label, field key and format.
-      if (Settings.dng == StringTable.GetString(68180)) {
+      if (Settings.ReportMode == StringTable.GetString(68180)) {
         Array.Resize(ref e, e.Length + 1);
         Array.Resize(ref g, g.Length + 1);
         Array.Resize(ref l, l.Length + 1);
@@ -445,7 +445,7 @@ internal sealed class ReportWriter {
           t = g[ds];
           // Under this title, when this option is set, the row for this field is switched to the
           // nested per-item table and its label is changed to match.
-          if (b == StringTable.GetString(85843) && t == StringTable.GetString(84025) && Settings.dng == StringTable.GetString(68180)) {
+          if (b == StringTable.GetString(85843) && t == StringTable.GetString(84025) && Settings.ReportMode == StringTable.GetString(68180)) {
             t = StringTable.GetString(85875);
             e[ds] = StringTable.GetString(85890);
           }
@@ -548,7 +548,7 @@ internal sealed class ReportWriter {
               // value in one column only and leaves every other column empty.
               if (g[ds] == StringTable.GetString(68252)) {
                 if (b == StringTable.GetString(85843) && columnKeys[col] == StringTable.GetString(85535)) {
-                  r = Convert.ToString(Settings.dqn[StringTable.GetString(164918)]);
+                  r = Convert.ToString(Settings.SavedValues[StringTable.GetString(164918)]);
                 } else if (b == StringTable.GetString(85848) && columnKeys[col] == StringTable.GetString(85535)) {
                   // Settings.dse must hold y for every project written under this title; a missing
                   // key throws.
@@ -699,10 +699,10 @@ internal sealed class ReportWriter {
           if (dr == 0) {
             string project = Convert.ToString(m[StringTable.GetString(185499)]);
             // The total is the sum of every value in every zone of this project. A project absent
-            // from dqf prints 0.
+            // from ScenarioResults prints 0.
             float total = 0f;
-            if (Settings.dqf.ContainsKey(project)) {
-              SortedDictionary<string, Hashtable> zones = (SortedDictionary<string, Hashtable>)Settings.dqf[project];
+            if (Settings.ScenarioResults.ContainsKey(project)) {
+              SortedDictionary<string, Hashtable> zones = (SortedDictionary<string, Hashtable>)Settings.ScenarioResults[project];
               foreach (string zone in zones.Keys) {
                 // n is reused here for the zone tables. It is set again from m[t] before the
                 // columns are read.
@@ -725,7 +725,7 @@ internal sealed class ReportWriter {
             }
             // The last field shows a single setting in every column.
             if (g[dr] == StringTable.GetString(183132)) {
-              r = Convert.ToString(Settings.dqn[StringTable.GetString(190652)]);
+              r = Convert.ToString(Settings.SavedValues[StringTable.GetString(190652)]);
             } else if (n.ContainsKey(r)) {
               r = Convert.ToString(n[r]);
               // Same flag rule as the cost section: row index 4 decides which columns appear in
@@ -865,7 +865,7 @@ internal sealed class ReportWriter {
             // otherwise. dse must then contain y.
             if (g[ds] == StringTable.GetString(194091)) {
               if (b == StringTable.GetString(137247)) {
-                r = Convert.ToString(Settings.dqn[StringTable.GetString(139242)]);
+                r = Convert.ToString(Settings.SavedValues[StringTable.GetString(139242)]);
               } else {
                 r = Settings.dse[y];
               }

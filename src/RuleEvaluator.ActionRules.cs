@@ -28,7 +28,7 @@ internal sealed partial class RuleEvaluator
 		// indexing throws before any rule runs.
 		float span = NumberParser2.ParseFloat(rangeEnd) - NumberParser2.ParseFloat(rangeStart);
 
-		Hashtable limits = Context.dpd;
+		Hashtable limits = Context.ColumnValues;
 		string[] keyParts = new string[ConstantProvider.ohc(17)];
 		object group = HashtableReader.ppc(b, StringTable.GetString(86672));
 		// A missing group is passed on as a null key part rather than converted.

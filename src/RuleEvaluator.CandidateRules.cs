@@ -57,7 +57,7 @@ internal sealed partial class RuleEvaluator
         // The lookup key is built from a field prefix, a fixed separator, another field and the
         // index. A different index therefore selects a different reference row for the same
         // values.
-        Hashtable table = Context.dpd;
+        Hashtable table = Context.ColumnValues;
         string[] keyParts = new string[ConstantProvider.ohc(17)];
         object prefix = HashtableReader.ppc(values, StringTable.GetString(153837));
         // A missing prefix leaves a null slot in the key parts rather than being converted to
@@ -324,7 +324,7 @@ internal sealed partial class RuleEvaluator
         string startText = current[ConstantProvider.ohc(1)];
         float span = NumberParser2.ParseFloat(endText) - NumberParser2.ParseFloat(startText);
 
-        Hashtable table = Context.dpd;
+        Hashtable table = Context.ColumnValues;
         string[] keyParts = new string[ConstantProvider.ohc(17)];
         object prefix = HashtableReader.ppc(values, StringTable.GetString(155655));
         keyParts[ConstantProvider.ohc(1)] = prefix == null ? null : ObjectToString.ovo(prefix);

@@ -82,9 +82,9 @@ internal sealed partial class RuleEvaluator
 					amount = ConstantProvider.ohe(0);
 				}
 
-				// Deductions apply only when report.doo is false, and they come off before any
+				// Deductions apply only when report.UseAlternate is false, and they come off before any
 				// ratio split, so shares are computed from the net amount.
-				if (!report.doo)
+				if (!report.UseAlternate)
 				{
 					// Each rate is divided by the same constant before being applied. The three
 					// deductions are all taken from the pre-deduction amount, not taken one after
@@ -321,9 +321,9 @@ internal sealed partial class RuleEvaluator
 						}
 					}
 				}
-				else if (report.doo)
+				else if (report.UseAlternate)
 				{
-					// When report.doo is true, no deductions are taken. Paired keys swap ratios in
+					// When report.UseAlternate is true, no deductions are taken. Paired keys swap ratios in
 					// each branch, so each key gets the mirror of its partner's split.
 					if (StringEquality.pmg(CultureTags.NormalizeCulture(culture), StringTable.GetString(201068)))
 					{
@@ -560,7 +560,7 @@ internal sealed partial class RuleEvaluator
 				// The share goes to a counterpart key by default. With no positive share,
 				// targetKey stays as key and a zero share is added to the same key.
 				string targetKey = key;
-				if (report.doo)
+				if (report.UseAlternate)
 				{
 					// The counterpart keys swap in both directions, so shares move between the
 					// paired keys. A non-empty override wins over the mapping.
@@ -657,9 +657,9 @@ internal sealed partial class RuleEvaluator
 				{
 					value[StringTable.GetString(202624)] = checked(DictionaryGetter.qdn(value, StringTable.GetString(202624)) + share);
 				}
-				// Second and third shares occur only in the non-doo split of one culture. They
+				// Second and third shares occur only in the non-UseAlternate split of one culture. They
 				// always go to two fixed keys, whatever the source key.
-				if (!report.doo && (secondShare > ConstantProvider.ohe(0) || thirdShare > ConstantProvider.ohe(0)))
+				if (!report.UseAlternate && (secondShare > ConstantProvider.ohe(0) || thirdShare > ConstantProvider.ohe(0)))
 				{
 					if (StringEquality.pmg(CultureTags.NormalizeCulture(culture), StringTable.GetString(201068)))
 					{

@@ -19,7 +19,7 @@ internal sealed partial class RuleEvaluator
         // Looks up the reference width. The key is built from a field of the row, two fixed parts,
         // another row field and the entry's position, so each position in the list gets its own
         // width.
-        Hashtable sizes = Context.dpd;
+        Hashtable sizes = Context.ColumnValues;
         string[] keyParts = new string[ConstantProvider.ohc(17)];
         object prefix = HashtableReader.ppc(row, StringTable.GetString(194164));
         // A missing prefix field stays null in the key instead of being turned into text.

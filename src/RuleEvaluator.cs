@@ -86,7 +86,7 @@ internal sealed partial class RuleEvaluator
 
         // Context must be set before this method is called, or reading Lookup throws
         // NullReferenceException.
-        Hashtable v_lookup = Context.Lookup;
+        Hashtable v_lookup = Context.ColumnValues;
         // The key is built from fixed slots of the array. Slots that are never assigned stay null.
         // A missing group attribute also leaves its slot null rather than holding a converted
         // value.

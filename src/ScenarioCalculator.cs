@@ -113,12 +113,12 @@ internal sealed class ScenarioCalculator
                         Hashtable row = (Hashtable)ListAccess.qdb(details, 0);
                         score = (ConstantProvider.ohe(34) - NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(84670))))) / ConstantProvider.ohe(34);
                         found = true;
-                        if (model.dno == 2)
+                        if (model.LayoutType == 2)
                         {
                             NeedsRecalc = true;
                         }
                     }
-                    else if (model.dno == 2)
+                    else if (model.LayoutType == 2)
                     {
                         NeedsRecalc = true;
                     }
@@ -164,12 +164,12 @@ internal sealed class ScenarioCalculator
                         {
                             Hashtable row = (Hashtable)ListAccess.qdb(details, 0);
                             score = (ConstantProvider.ohe(34) - NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(row, StringTable.GetString(84670))))) / ConstantProvider.ohe(34);
-                            if (model.dno == 2)
+                            if (model.LayoutType == 2)
                             {
                                 NeedsRecalc = true;
                             }
                         }
-                        else if (model.dno == 2)
+                        else if (model.LayoutType == 2)
                         {
                             NeedsRecalc = true;
                         }
@@ -178,7 +178,7 @@ internal sealed class ScenarioCalculator
             }
         }
 
-        if (model.dno == 2)
+        if (model.LayoutType == 2)
         {
             score = ConstantProvider.ohe(15) - score;
         }
@@ -192,12 +192,12 @@ internal sealed class ScenarioCalculator
             account, separator, mode, separator, option, separator, level, separator, category, separator,
             items, separator, amount, separator, period, separator, group, separator, code
         });
-        if (SelfInstanceHolder021.qoh(model.drr, key))
+        if (SelfInstanceHolder021.qoh(model.RowCache, key))
         {
-            return SelfInstanceHolder022.qoj(model.drr, key);
+            return SelfInstanceHolder022.qoj(model.RowCache, key);
         }
         double score = model.dtf.ComputeScore(account, mode, option, level, category, items, amount, period, group, code, model);
-        SelfInstanceHolder152.qyj(model.drr, key, score);
+        SelfInstanceHolder152.qyj(model.RowCache, key, score);
         return score;
     }
 
@@ -240,9 +240,9 @@ internal sealed class ScenarioCalculator
         Dictionary<string, double> result = DictionaryFactory2.qff();
         size = NumberParser2.ParseDouble(group);
 
-        if (KeyChecker.ppa(model.dqb, mode))
+        if (KeyChecker.ppa(model.GroupPresets, mode))
         {
-            weights = (Hashtable)HashtableReader.ppc(model.dqb, mode);
+            weights = (Hashtable)HashtableReader.ppc(model.GroupPresets, mode);
             IEnumerator keys = EnumeratorFactory.qbz(EnumerableSource.qbx(weights));
             IDisposable disposable;
             try
@@ -334,9 +334,9 @@ internal sealed class ScenarioCalculator
         Dictionary<string, double> result = DictionaryFactory2.qff();
         size = NumberParser2.ParseDouble(group);
 
-        if (KeyChecker.ppa(model.dqc, category))
+        if (KeyChecker.ppa(model.GroupTotals, category))
         {
-            SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(model.dqc, category);
+            SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(model.GroupTotals, category);
             SortedDictionary<string, Hashtable>.KeyCollection.Enumerator groupKeys = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(groups));
             IEnumerator keys;
             IDisposable disposable;
@@ -462,9 +462,9 @@ internal sealed class ScenarioCalculator
         Dictionary<string, double> result = DictionaryFactory2.qff();
         size = NumberParser2.ParseDouble(group);
 
-        if (KeyChecker.ppa(model.dqf, section))
+        if (KeyChecker.ppa(model.ScenarioResults, section))
         {
-            SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(model.dqf, section);
+            SortedDictionary<string, Hashtable> groups = (SortedDictionary<string, Hashtable>)HashtableReader.ppc(model.ScenarioResults, section);
             SortedDictionary<string, Hashtable>.KeyCollection.Enumerator groupKeys = SelfInstanceHolder029.qox(SelfInstanceHolder028.qov(groups));
             IEnumerator keys;
             IDisposable disposable;

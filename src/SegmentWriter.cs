@@ -54,7 +54,7 @@ internal sealed class SegmentWriter
 			}
 			text = text.Substring(0, checked(text.Length - 1));
 			text = StringTable.GetString(20997) + text + StringTable.GetString(20979) + recordId.ToString() + StringTable.GetString(20957) + periodId.ToString();
-			model.dtg.eim(text);
+			model.Loader.eim(text);
 		}
 		else if (column == model.dth.edv || column == model.dth.edu || column == model.dth.edw)
 		{
@@ -107,7 +107,7 @@ internal sealed class SegmentWriter
 			}
 			text = text.Substring(0, checked(text.Length - 1));
 			text = StringTable.GetString(20997) + text + StringTable.GetString(20979) + recordId.ToString() + StringTable.GetString(20957) + periodId.ToString();
-			model.dtg.eim(text);
+			model.Loader.eim(text);
 		}
 		else if (column < checked(model.dth.edm - 1) || column > checked(model.dth.edm + 11))
 		{
@@ -122,9 +122,9 @@ internal sealed class SegmentWriter
 						num2 = 1;
 						tableName = StringTable.GetString(22450);
 						text = StringTable.GetString(20899) + tableName + StringTable.GetString(20979) + text3 + StringTable.GetString(20957) + periodId.ToString() + StringTable.GetString(22482) + EscapeSql(grid.GetRowText(column)) + StringTable.GetString(22455);
-						model.dtg.eim(text);
+						model.Loader.eim(text);
 						text = StringTable.GetString(22427) + tableName + StringTable.GetString(22275) + text3 + StringTable.GetString(22211) + periodId.ToString() + StringTable.GetString(22190) + text2 + StringTable.GetString(31321) + fldName + StringTable.GetString(31313);
-						model.dtg.eim(text);
+						model.Loader.eim(text);
 					}
 					else if (column >= model.dth.edi && column <= model.dth.edj || column == model.dth.edd)
 					{
@@ -133,9 +133,9 @@ internal sealed class SegmentWriter
 						num2 = 1;
 						fldName = EscapeSql(grid.GetCellText(row, column));
 						text = StringTable.GetString(20899) + tableName + StringTable.GetString(20979) + text3 + StringTable.GetString(20957) + periodId.ToString() + StringTable.GetString(22482) + EscapeSql(grid.GetRowText(column)) + StringTable.GetString(22455);
-						model.dtg.eim(text);
+						model.Loader.eim(text);
 						text = StringTable.GetString(22427) + tableName + StringTable.GetString(22275) + text3 + StringTable.GetString(22211) + periodId.ToString() + StringTable.GetString(22190) + text2 + StringTable.GetString(31321) + fldName + StringTable.GetString(31313);
-						model.dtg.eim(text);
+						model.Loader.eim(text);
 					}
 					else
 					{
@@ -143,7 +143,7 @@ internal sealed class SegmentWriter
 						num2 = 1;
 						fldName = EscapeSql(grid.GetCellText(row, column));
 						text = StringTable.GetString(30617) + text2 + StringTable.GetString(21077) + fldName + StringTable.GetString(30394) + text3 + StringTable.GetString(20957) + periodId.ToString();
-						model.dtg.eim(text);
+						model.Loader.eim(text);
 					}
 				}
 			}

@@ -10,7 +10,7 @@ internal sealed class StatusResolver
     /// Resolves the status for one configuration. Callers read FirstOutcome, SecondOutcome and
     /// ThirdOutcome after the call, because this method overwrites them as a side effect. An empty
     /// label means the category is derived from the type code, the sub-type, the mode and
-    /// model.dmn.
+    /// model.Culture.
     /// </summary>
     internal string ResolveStatus(Hashtable values, string mode, ReportModel model, string label = "")
     {
@@ -136,7 +136,7 @@ internal sealed class StatusResolver
         // every later comparison sees the trimmed form.
         if (StringEquality.pmg(label, ""))
         {
-            label = CultureTags.GetCategoryLabel(typeCode, subType, mode, model.dmn);
+            label = CultureTags.GetCategoryLabel(typeCode, subType, mode, model.Culture);
         }
 
         label = StringTrimmer2.psr(label);
@@ -153,12 +153,12 @@ internal sealed class StatusResolver
                 status = Lookup(290045);
             }
 
-            if (Is(label, 361081) && IsOneOf(model.dmn, 361079, 361077, 361075))
+            if (Is(label, 361081) && IsOneOf(model.Culture, 361079, 361077, 361075))
             {
                 status = Lookup(290045);
             }
 
-            if (Is(label, 361081) && IsOneOf(model.dmn, 361051, 361049, 361047, 361045, 361043, 361041))
+            if (Is(label, 361081) && IsOneOf(model.Culture, 361051, 361049, 361047, 361045, 361043, 361041))
             {
                 count = CountSlots(values, count);
                 status = RateCount(count);
@@ -168,7 +168,7 @@ internal sealed class StatusResolver
             // earlier rule from carrying over when several rules match the same label.
             extra = Constant(1);
             count = Constant(1);
-            if (Is(label, 361037) && IsOneOf(model.dmn, 361079, 361077, 361075))
+            if (Is(label, 361037) && IsOneOf(model.Culture, 361079, 361077, 361075))
             {
                 status = Lookup(290045);
                 count = CountSlots(values, count);
@@ -199,7 +199,7 @@ internal sealed class StatusResolver
 
             extra = Constant(1);
             count = Constant(1);
-            if (Is(label, 361037) && IsOneOf(model.dmn, 361051, 361043))
+            if (Is(label, 361037) && IsOneOf(model.Culture, 361051, 361043))
             {
                 status = Lookup(290045);
                 count = CountSlots(values, count);
@@ -221,7 +221,7 @@ internal sealed class StatusResolver
 
             extra = Constant(1);
             count = Constant(1);
-            if (Is(label, 361037) && IsOneOf(model.dmn, 361049, 361047, 361045))
+            if (Is(label, 361037) && IsOneOf(model.Culture, 361049, 361047, 361045))
             {
                 status = Lookup(290045);
                 count = CountSlots(values, count);
@@ -242,7 +242,7 @@ internal sealed class StatusResolver
 
             extra = Constant(1);
             count = Constant(1);
-            if (Is(label, 361037) && Is(model.dmn, 361041))
+            if (Is(label, 361037) && Is(model.Culture, 361041))
             {
                 status = Lookup(290045);
                 count = CountSlots(values, count);
@@ -477,7 +477,7 @@ internal sealed class StatusResolver
                 count = CountSlotsOtherThan(values, count, 367896, 361001);
                 status = RateOptions(values, count);
             }
-            else if (Is(label, 361037) && (Is(model.dmq, 331616) || (Is(model.dmn, 361079) && Is(model.dmq, 331589))))
+            else if (Is(label, 361037) && (Is(model.dmq, 331616) || (Is(model.Culture, 361079) && Is(model.dmq, 331589))))
             {
                 count = CountSlots(values, count);
                 if (HasEntry(values, 361013) || HasEntry(values, 361008) || count > Constant(12))
@@ -489,7 +489,7 @@ internal sealed class StatusResolver
                     status = RateCount(count);
                 }
             }
-            else if (Is(label, 361037) && Is(model.dmn, 361051) && Is(model.dmq, 332645))
+            else if (Is(label, 361037) && Is(model.Culture, 361051) && Is(model.dmq, 332645))
             {
                 count = CountSlotsOtherThan(values, count, 367896, 361001);
                 status = RateOptions(values, count);
@@ -515,7 +515,7 @@ internal sealed class StatusResolver
             }
             else
             {
-                if (Is(label, 361037) && Is(model.dmn, 361079))
+                if (Is(label, 361037) && Is(model.Culture, 361079))
                 {
                     // The named options are counted apart from the ordinary slots, in the variable
                     // special. The thresholds then combine the two counts, so a given slot count
@@ -546,14 +546,14 @@ internal sealed class StatusResolver
                 // This rule and the next are ordinary ifs, so when more than one matches, the last
                 // one to match decides the status.
                 count = Constant(1);
-                if (Is(label, 361037) && IsOneOf(model.dmn, 361077, 361075))
+                if (Is(label, 361037) && IsOneOf(model.Culture, 361077, 361075))
                 {
                     count = CountSlotsOtherThan(values, count, 367896, 361001);
                     status = RateOptions(values, count);
                 }
 
                 count = Constant(1);
-                if (Is(label, 361037) && IsOneOf(model.dmn, 361051, 361049, 361047, 361045, 361043, 361041, 333165, 333159))
+                if (Is(label, 361037) && IsOneOf(model.Culture, 361051, 361049, 361047, 361045, 361043, 361041, 333165, 333159))
                 {
                     count = CountSlots(values, count);
                     if (HasEntry(values, 361013) || HasEntry(values, 361008) || count > Constant(12))
@@ -605,12 +605,12 @@ internal sealed class StatusResolver
                 status = RateCount(CountSlots(values, Constant(1)));
             }
 
-            if (Is(label, 361037) && IsOneOf(model.dmn, 361079, 361077, 361075))
+            if (Is(label, 361037) && IsOneOf(model.Culture, 361079, 361077, 361075))
             {
                 status = RateCount(CountSlots(values, Constant(1)));
             }
 
-            if (Is(label, 361037) && IsOneOf(model.dmn, 361051, 361049, 361047, 361045, 361043, 361041, 333165, 333159, 433073))
+            if (Is(label, 361037) && IsOneOf(model.Culture, 361051, 361049, 361047, 361045, 361043, 361041, 333165, 333159, 433073))
             {
                 count = CountSlots(values, Constant(1));
                 if (HasEntry(values, 361013) || HasEntry(values, 361008))
@@ -799,7 +799,7 @@ internal sealed class StatusResolver
                 status = Lookup(290045);
             }
 
-            if (Is(label, 361081) && IsOneOf(model.dmn, 361079, 361077, 361075))
+            if (Is(label, 361081) && IsOneOf(model.Culture, 361079, 361077, 361075))
             {
                 status = Lookup(290045);
             }
@@ -808,7 +808,7 @@ internal sealed class StatusResolver
                 status = RateCount(CountSlots(values, Constant(1)));
             }
 
-            if (Is(label, 361037) && IsOneOf(model.dmn, 361079, 361077, 361075))
+            if (Is(label, 361037) && IsOneOf(model.Culture, 361079, 361077, 361075))
             {
                 count = CountSlots(values, Constant(1));
                 if (HasEntry(values, 361013) || HasEntry(values, 361008) || count > Constant(3))
@@ -866,7 +866,7 @@ internal sealed class StatusResolver
             {
                 if (!model.dor)
                 {
-                    if (IsOneOf(model.dmn, 361079, 361077, 361075))
+                    if (IsOneOf(model.Culture, 361079, 361077, 361075))
                     {
                         candidate = Lookup(361039);
                     }
@@ -942,7 +942,7 @@ internal sealed class StatusResolver
 
         if (Is(typeCode, 408090))
         {
-            if (Is(label, 361081) && IsOneOf(model.dmn, 333159, 433073))
+            if (Is(label, 361081) && IsOneOf(model.Culture, 333159, 433073))
             {
                 status = RateCount(CountSlotsSkipping(values, Constant(1), 15));
             }
@@ -951,7 +951,7 @@ internal sealed class StatusResolver
                 status = Lookup(290045);
             }
 
-            if (Is(label, 361037) && IsOneOf(model.dmn, 333159, 433073))
+            if (Is(label, 361037) && IsOneOf(model.Culture, 333159, 433073))
             {
                 status = RateCount(CountSlotsSkipping(values, Constant(1), 15));
             }
@@ -960,7 +960,7 @@ internal sealed class StatusResolver
                 status = Lookup(290045);
             }
 
-            if (Is(label, 406247) && IsOneOf(model.dmn, 333159, 433073))
+            if (Is(label, 406247) && IsOneOf(model.Culture, 333159, 433073))
             {
                 status = Lookup(290045);
             }
@@ -989,7 +989,7 @@ internal sealed class StatusResolver
 
         if (Is(typeCode, 412029))
         {
-            if (Is(label, 361081) && IsOneOf(model.dmn, 333159, 433073))
+            if (Is(label, 361081) && IsOneOf(model.Culture, 333159, 433073))
             {
                 status = Lookup(290045);
                 if (HasEntry(values, 361013) || HasEntry(values, 361008))
@@ -1002,7 +1002,7 @@ internal sealed class StatusResolver
                 status = Lookup(290045);
             }
 
-            if (Is(label, 361037) && IsOneOf(model.dmn, 333159, 433073))
+            if (Is(label, 361037) && IsOneOf(model.Culture, 333159, 433073))
             {
                 count = CountSlotsSkipping(values, Constant(1), 15);
                 if (HasEntry(values, 361013) || HasEntry(values, 361008))
@@ -1019,7 +1019,7 @@ internal sealed class StatusResolver
                 status = RateCount(CountSlots(values, Constant(1)));
             }
 
-            if (Is(label, 406247) && IsOneOf(model.dmn, 333159, 433073))
+            if (Is(label, 406247) && IsOneOf(model.Culture, 333159, 433073))
             {
                 status = Lookup(290045);
             }
@@ -1031,7 +1031,7 @@ internal sealed class StatusResolver
                 {
                     candidate = Lookup(290045);
                 }
-                else if (Is(label, 361081) && IsOneOf(model.dmn, 333159, 433073))
+                else if (Is(label, 361081) && IsOneOf(model.Culture, 333159, 433073))
                 {
                     candidate = Lookup(361039);
                 }
@@ -1039,7 +1039,7 @@ internal sealed class StatusResolver
                 {
                     candidate = Lookup(290045);
                 }
-                else if (Is(label, 361037) && IsOneOf(model.dmn, 333159, 433073))
+                else if (Is(label, 361037) && IsOneOf(model.Culture, 333159, 433073))
                 {
                     candidate = Lookup(361003);
                 }
@@ -1067,7 +1067,7 @@ internal sealed class StatusResolver
                 {
                     candidate = Lookup(290045);
                 }
-                else if (Is(label, 361037) && IsOneOf(model.dmn, 333159, 433073))
+                else if (Is(label, 361037) && IsOneOf(model.Culture, 333159, 433073))
                 {
                     candidate = Lookup(361003);
                 }
@@ -1182,9 +1182,9 @@ internal sealed class StatusResolver
 
                 count = Constant(1);
                 if (Is(label, 361037)
-                    && (IsOneOf(model.dmn, 361079, 361077, 361075, 333165)
-                        || (Is(model.dmn, 361043) && Is(model.dmq, 523735))
-                        || (Is(model.dmn, 361041) && Is(model.dmq, 523677))))
+                    && (IsOneOf(model.Culture, 361079, 361077, 361075, 333165)
+                        || (Is(model.Culture, 361043) && Is(model.dmq, 523735))
+                        || (Is(model.Culture, 361041) && Is(model.dmq, 523677))))
                 {
                     // Slots whose index equals the skipped constants are left out of this count.
                     count = CountSlotsSkipping(values, count, 15, 16);
@@ -1559,7 +1559,7 @@ internal sealed class StatusResolver
 
     private static bool MatchesFirstGroup(string label, ReportModel model)
     {
-        return Is(label, 361083) || (Is(label, 361081) && IsOneOf(model.dmn, 361079, 361077, 361075));
+        return Is(label, 361083) || (Is(label, 361081) && IsOneOf(model.Culture, 361079, 361077, 361075));
     }
 
     private static string RateByModel(string label, ReportModel model)
@@ -1574,7 +1574,7 @@ internal sealed class StatusResolver
             return Lookup(361039);
         }
 
-        if (Is(label, 361037) && IsOneOf(model.dmn, 361079, 361077, 361075))
+        if (Is(label, 361037) && IsOneOf(model.Culture, 361079, 361077, 361075))
         {
             return Lookup(361039);
         }
@@ -1599,7 +1599,7 @@ internal sealed class StatusResolver
             return Lookup(361039);
         }
 
-        if (Is(label, 361037) && IsOneOf(model.dmn, 361079, 361077, 361075, 361041))
+        if (Is(label, 361037) && IsOneOf(model.Culture, 361079, 361077, 361075, 361041))
         {
             return Lookup(361003);
         }
@@ -1619,7 +1619,7 @@ internal sealed class StatusResolver
             return Lookup(361039);
         }
 
-        if (Is(label, 361037) && IsOneOf(model.dmn, 361079, 361077, 361075))
+        if (Is(label, 361037) && IsOneOf(model.Culture, 361079, 361077, 361075))
         {
             return Lookup(361039);
         }
@@ -1634,7 +1634,7 @@ internal sealed class StatusResolver
     private static string RateByRestrictedModel(string label, ReportModel model, string current)
     {
         if (Is(label, 361083)
-            || (IsOneOf(label, 361081, 361037) && DiffersFrom(model.dmn, 333159) && DiffersFrom(model.dmn, 433073)))
+            || (IsOneOf(label, 361081, 361037) && DiffersFrom(model.Culture, 333159) && DiffersFrom(model.Culture, 433073)))
         {
             return Lookup(290045);
         }

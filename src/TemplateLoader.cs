@@ -20,7 +20,7 @@ internal sealed class TemplateLoader
     internal void Print(ref PrintPageEventArgs e)
     {
         jrd++;
-        Model.dnq++;
-        Position = Model.dtl.gqc(StringTable.GetString(766829), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, jrd, false);
+        Model.PageCounter++;
+        Position = Model.TitlePrinter.gqc(StringTable.GetString(766829), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, jrd, false);
     }
 }

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 
 /// <summary>
-/// ReportModel.dtl: draws the title block and the column header of a report page and returns the
+/// ReportModel.TitlePrinter: draws the title block and the column header of a report page and returns the
 /// y position below what it drew.
 /// </summary>
 internal sealed class TitleDrawer

@@ -81,9 +81,9 @@ internal sealed partial class TotalsCalculator
 	}
 
 	/// <summary>
-	/// Prints one page per call and sets e.HasMorePages. In the first pass (model.doa off) it walks
+	/// Prints one page per call and sets e.HasMorePages. In the first pass (model.UseStoredPages off) it walks
 	/// rowKeys, builds each entry and caches a copy of its page values by page number; in the
-	/// second pass (doa on) it redraws pages from pageCache without reloading.
+	/// second pass (UseStoredPages on) it redraws pages from pageCache without reloading.
 	/// </summary>
 	internal void PrintPage(ref PrintPageEventArgs e)
 	{
@@ -156,11 +156,11 @@ internal sealed partial class TotalsCalculator
 		}
 
 		this.pageNumber += 1;
-		// model.dnq counts pages across every print run, unlike pageNumber, which resets at the
+		// model.PageCounter counts pages across every print run, unlike pageNumber, which resets at the
 		// end of each pass.
-		this.model.dnq += 1;
+		this.model.PageCounter += 1;
 
-		if (!this.model.doa)
+		if (!this.model.UseStoredPages)
 		{
 			if (this.keyIndex < ListCounter2.qel(this.rowKeys))
 			{
@@ -246,10 +246,10 @@ internal sealed partial class TotalsCalculator
 		SizeF size = writer.ebf(this.text, this.bodyFont);
 		this.titleHeight = SizeHelper.qmh(ref size);
 		float lineHeight = SizeHelper.qmh(ref size);
-		this.currentY = this.model.dtl.gqc(StringTable.GetString(164365), e, this.bodyFont, this.headerFont, this.headerBrush, this.shadeBrush, this.gridPen, this.currentY, this.pageNumber, false);
+		this.currentY = this.model.TitlePrinter.gqc(StringTable.GetString(164365), e, this.bodyFont, this.headerFont, this.headerBrush, this.shadeBrush, this.gridPen, this.currentY, this.pageNumber, false);
 		AlignmentSetter.svb(format, StringAlignment.Near);
 
-		if (!this.model.doa)
+		if (!this.model.UseStoredPages)
 		{
 			HashtableWriter.qbp(this.pageValues, StringTable.GetString(164124), this.currentKey);
 		}
@@ -292,15 +292,15 @@ internal sealed partial class TotalsCalculator
 		this.text = StringTable.GetString(164035);
 		this.DrawLabelCell(writer, this.shadeBrush, ref x, format);
 
-		if (!this.model.doa)
+		if (!this.model.UseStoredPages)
 		{
 			// The first page of an entry shows the summed shares rounded to one decimal; later
 			// pages show the split key, its label and its value at index splitIndex - 2, which
 			// matches the page just built because CalculateTotals has already advanced splitIndex.
-			if (KeyChecker.ppa(this.model.dqb, ObjectToString.ovo(itemName)) && this.splitIndex == 1)
+			if (KeyChecker.ppa(this.model.GroupPresets, ObjectToString.ovo(itemName)) && this.splitIndex == 1)
 			{
 				float sum = 0f;
-				Hashtable shares = (Hashtable)HashtableReader.ppc(this.model.dqb, ObjectToString.ovo(itemName));
+				Hashtable shares = (Hashtable)HashtableReader.ppc(this.model.GroupPresets, ObjectToString.ovo(itemName));
 				IEnumerator enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(shares));
 				try
 				{
@@ -341,7 +341,7 @@ internal sealed partial class TotalsCalculator
 
 		this.text = StringTable.GetString(165641);
 		this.DrawLabelCell(writer, this.shadeBrush, ref x, format);
-		if (!this.model.doa)
+		if (!this.model.UseStoredPages)
 		{
 			this.text = FormatJoiner.phc(IntToString.pvz(ref this.primaryCount), StringTable.GetString(165579), IntToString.pvz(ref this.secondaryCount), StringTable.GetString(165571));
 			HashtableWriter.qbp(this.pageValues, StringTable.GetString(165566), this.text);
@@ -354,7 +354,7 @@ internal sealed partial class TotalsCalculator
 
 		this.text = StringTable.GetString(165554);
 		this.DrawLabelCell(writer, this.shadeBrush, ref x, format);
-		if (!this.model.doa)
+		if (!this.model.UseStoredPages)
 		{
 			this.text = FormatJoiner.phc(IntToString.pvz(ref this.acceptedCount), StringTable.GetString(165539), IntToString.pvz(ref this.rejectedCount), StringTable.GetString(165531));
 			HashtableWriter.qbp(this.pageValues, StringTable.GetString(165526), this.text);
@@ -668,9 +668,9 @@ internal sealed partial class TotalsCalculator
 		this.rejectedCount = 0;
 		// The split lists are filled only on the first page of an entry; later pages of the same
 		// entry reuse them and step splitIndex forward.
-		if (ListCounter.qdr(this.splitValues) == 0 && KeyChecker.ppa(this.model.dqb, entry))
+		if (ListCounter.qdr(this.splitValues) == 0 && KeyChecker.ppa(this.model.GroupPresets, entry))
 		{
-			Hashtable shares = (Hashtable)HashtableReader.ppc(this.model.dqb, entry);
+			Hashtable shares = (Hashtable)HashtableReader.ppc(this.model.GroupPresets, entry);
 			IEnumerator enumerator = EnumeratorFactory.qbz(EnumerableSource.qbx(shares));
 			try
 			{
@@ -754,23 +754,23 @@ internal sealed partial class TotalsCalculator
 					{
 						baseSize = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.detailRow, StringTable.GetString(151221))));
 					}
-					if (KeyChecker.ppa(this.detailRow, StringTable.GetString(151199)) && this.model.doj)
+					if (KeyChecker.ppa(this.detailRow, StringTable.GetString(151199)) && this.model.UseFixedRates)
 					{
-						// radius is set only when model.doj is on; once set above zero it switches
+						// radius is set only when model.UseFixedRates is on; once set above zero it switches
 						// share and size to the radius formulas for this item.
 						radius = NumberParser2.ParseFloat(ObjectToString.ovo(HashtableReader.ppc(this.detailRow, StringTable.GetString(151199)))) * ConstantProvider.ohe(108);
 					}
 				}
 
-				// Items present in model.doy are handled here and skip the secondary branch below
+				// Items present in model.ItemLines are handled here and skip the secondary branch below
 				// through the continue; measurements are only bucketed when the item state matches
 				// the pass state.
-				if (KeyChecker.ppa(this.model.doy, itemId))
+				if (KeyChecker.ppa(this.model.ItemLines, itemId))
 				{
 					if (StringEquality.pmg(itemState, StringTable.GetString(149709)))
 					{
 						this.primaryCount += 1;
-						ArrayList measurements = (ArrayList)HashtableReader.ppc(this.model.doy, itemId);
+						ArrayList measurements = (ArrayList)HashtableReader.ppc(this.model.ItemLines, itemId);
 						for (int pointIndex = 0; pointIndex < ListCounter.qdr(measurements); pointIndex++)
 						{
 							measurement = (ArrayList)ListAccess.qdb(measurements, pointIndex);
@@ -801,10 +801,10 @@ internal sealed partial class TotalsCalculator
 							}
 
 							string itemKey = StringJoiner.ConcatThree(itemId, StringTable.GetString(151370), pointId);
-							// For points listed in model.dqm, status is forced to one of two fixed
+							// For points listed in model.MappedKeys, status is forced to one of two fixed
 							// states: major statuses and the first state map to that state,
 							// everything else maps to the other.
-							if (KeyChecker.ppa(this.model.dqm, itemKey))
+							if (KeyChecker.ppa(this.model.MappedKeys, itemKey))
 							{
 								if (IsMajorStatus(status) || StringEquality.pmg(status, StringTable.GetString(154602)))
 								{
@@ -854,7 +854,7 @@ internal sealed partial class TotalsCalculator
 								{
 									flags = StringAppender.ovq(flags, StringTable.GetString(159696));
 								}
-								category = CultureTags.GetCategoryLabel(code, status, itemCategory, this.model.dmn);
+								category = CultureTags.GetCategoryLabel(code, status, itemCategory, this.model.Culture);
 								resolved = statusResolver.ResolveStatus(order, itemCategory, this.model, category);
 							}
 
@@ -874,7 +874,7 @@ internal sealed partial class TotalsCalculator
 							// Modes 1 and 2 take amount, sizes, share and factor from the scenario
 							// breakdown; other modes compute them here, with factor staying at its
 							// initial value.
-							if (this.model.dno == 1 || this.model.dno == 2)
+							if (this.model.LayoutType == 1 || this.model.LayoutType == 2)
 							{
 								bool isFirst = false;
 								if (this.splitIndex == 1)
@@ -958,11 +958,11 @@ internal sealed partial class TotalsCalculator
 							{
 								this.AddWithTotal(ref row, StringTable.GetString(159487), share);
 							}
-							if (StringEquality.pmg(status, StringTable.GetString(154602)) && !ListContains.qdl(this.model.drl, itemKey))
+							if (StringEquality.pmg(status, StringTable.GetString(154602)) && !ListContains.qdl(this.model.PrimaryKeys, itemKey))
 							{
 								this.AddValue(ref row, StringTable.GetString(156913), share);
 							}
-							if (StringEquality.pmg(status, StringTable.GetString(151557)) && !ListContains.qdl(this.model.drm, itemKey))
+							if (StringEquality.pmg(status, StringTable.GetString(151557)) && !ListContains.qdl(this.model.SecondaryKeys, itemKey))
 							{
 								this.AddValue(ref row, StringTable.GetString(156851), share);
 							}
@@ -1108,27 +1108,27 @@ internal sealed partial class TotalsCalculator
 
 	/// <summary>
 	/// True when the measured value is below the configured limit for the normalised code. The
-	/// limit table depends on the scan type and model.dng. Codes with no limit entry never count as
+	/// limit table depends on the scan type and model.ReportMode. Codes with no limit entry never count as
 	/// below. With positiveOnly, zero and negative values are not below.
 	/// </summary>
 	private bool IsBelowLimit(string scanType, string code, string value, bool positiveOnly)
 	{
 		Hashtable limits;
-		if (StringEquality.pmg(ConfigReader.qhb(this.model.dsj, scanType), StringTable.GetString(148534)) && StringEquality.pmg(this.model.dng, StringTable.GetString(148519)))
+		if (StringEquality.pmg(ConfigReader.qhb(this.model.Settings, scanType), StringTable.GetString(148534)) && StringEquality.pmg(this.model.ReportMode, StringTable.GetString(148519)))
 		{
-			if (!KeyChecker.ppa(this.model.dqj, CultureTags.NormalizeCulture(code)))
+			if (!KeyChecker.ppa(this.model.AlternateThresholds, CultureTags.NormalizeCulture(code)))
 			{
 				return false;
 			}
-			limits = (Hashtable)HashtableReader.ppc(this.model.dqj, CultureTags.NormalizeCulture(code));
+			limits = (Hashtable)HashtableReader.ppc(this.model.AlternateThresholds, CultureTags.NormalizeCulture(code));
 		}
 		else
 		{
-			if (!KeyChecker.ppa(this.model.dqi, CultureTags.NormalizeCulture(code)))
+			if (!KeyChecker.ppa(this.model.Thresholds, CultureTags.NormalizeCulture(code)))
 			{
 				return false;
 			}
-			limits = (Hashtable)HashtableReader.ppc(this.model.dqi, CultureTags.NormalizeCulture(code));
+			limits = (Hashtable)HashtableReader.ppc(this.model.Thresholds, CultureTags.NormalizeCulture(code));
 		}
 		string limit = ObjectToString.ovo(HashtableReader.ppc(limits, StringTable.GetString(148516)));
 		float measured = NumberParser2.ParseFloat(value);
@@ -1160,18 +1160,18 @@ internal sealed partial class TotalsCalculator
 	}
 
 	/// <summary>
-	/// True only when status equals the second state and the key is in model.drm; every other
+	/// True only when status equals the second state and the key is in model.SecondaryKeys; every other
 	/// status returns false, which differs from what the first check alone suggests.
 	/// </summary>
 	private bool IsCounted(string status, string itemKey)
 	{
-		if (!StringComparer2.pho(status, StringTable.GetString(154602)) && !ListContains.qdl(this.model.drl, itemKey))
+		if (!StringComparer2.pho(status, StringTable.GetString(154602)) && !ListContains.qdl(this.model.PrimaryKeys, itemKey))
 		{
 			return false;
 		}
 		if (!StringComparer2.pho(status, StringTable.GetString(151557)))
 		{
-			if (!StringEquality.pmg(status, StringTable.GetString(151557)) || !ListContains.qdl(this.model.drm, itemKey))
+			if (!StringEquality.pmg(status, StringTable.GetString(151557)) || !ListContains.qdl(this.model.SecondaryKeys, itemKey))
 			{
 				return false;
 			}
@@ -1207,7 +1207,7 @@ internal sealed partial class TotalsCalculator
 		{
 			this.AddSizePair(ref countRow, ref sizeRow, StringTable.GetString(159487), sizeShare, size);
 		}
-		if (StringEquality.pmg(status, StringTable.GetString(154602)) && !ListContains.qdl(this.model.drl, itemKey))
+		if (StringEquality.pmg(status, StringTable.GetString(154602)) && !ListContains.qdl(this.model.PrimaryKeys, itemKey))
 		{
 			this.AddSizePair(ref countRow, ref sizeRow, StringTable.GetString(156913), sizeShare, size);
 		}
@@ -1215,7 +1215,7 @@ internal sealed partial class TotalsCalculator
 		{
 			this.AddSizePair(ref countRow, ref sizeRow, StringTable.GetString(162434), sizeShare, size);
 		}
-		if (StringEquality.pmg(status, StringTable.GetString(151557)) && !ListContains.qdl(this.model.drm, itemKey))
+		if (StringEquality.pmg(status, StringTable.GetString(151557)) && !ListContains.qdl(this.model.SecondaryKeys, itemKey))
 		{
 			this.AddSizePair(ref countRow, ref sizeRow, StringTable.GetString(156851), sizeShare, size);
 		}

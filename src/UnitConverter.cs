@@ -225,7 +225,7 @@ internal sealed partial class UnitConverter
 		{
 			Reader.ReadIntSetting(ref totalCount, StringTable.GetString(234097), "");
 		}
-		usesCache = Report.doa;
+		usesCache = Report.UseStoredPages;
 		if (groups.Count == 0)
 		{
 			// The groups are rebuilt only while empty. If the build still finds nothing, the block
@@ -317,7 +317,7 @@ internal sealed partial class UnitConverter
 						if (countedGroup)
 						{
 							ItemIndex++;
-							Report.dnq++;
+							Report.PageCounter++;
 						}
 						// The cache stores only the first page built for each index. pageData is
 						// cloned because BuildEntry clears it on the next entry. Clone is shallow,
@@ -385,7 +385,7 @@ internal sealed partial class UnitConverter
 		// Replay mode. ItemIndex starts at 1 and indexes itemsByIndex directly, so the cached keys
 		// must run 1..Count without gaps.
 		ItemIndex++;
-		Report.dnq++;
+		Report.PageCounter++;
 		if (ItemIndex == 1)
 		{
 			IsLastPage = false;
@@ -439,7 +439,7 @@ internal sealed partial class UnitConverter
 		string groupKey = StringTable.GetString(247669);
 		// A key that is already present is read back, not added, because Hashtable.Add throws when
 		// the key already exists.
-		if (!Report.doa && !pageData.ContainsKey(groupKey))
+		if (!Report.UseStoredPages && !pageData.ContainsKey(groupKey))
 		{
 			pageData.Add(groupKey, currentGroup);
 		}
@@ -454,7 +454,7 @@ internal sealed partial class UnitConverter
 		float lineGap = size.Height;
 		// gqc draws the group banner and returns the next free Y. ItemIndex is passed through, so
 		// the banner reflects the page count.
-		CurrentY = Report.dtl.gqc(string.Concat(StringTable.GetString(247636), currentGroup, StringTable.GetString(247586)), b, BodyFont, HeaderFont, headerBrush, shadeBrush, BlackPen, CurrentY, ItemIndex, false);
+		CurrentY = Report.TitlePrinter.gqc(string.Concat(StringTable.GetString(247636), currentGroup, StringTable.GetString(247586)), b, BodyFont, HeaderFont, headerBrush, shadeBrush, BlackPen, CurrentY, ItemIndex, false);
 		format.Alignment = StringAlignment.Near;
 		float x = left;
 
@@ -462,7 +462,7 @@ internal sealed partial class UnitConverter
 		{
 			float total = 0f;
 			// pageMode 0 shows the report-wide total. Later passes sum this key's value across
-			// every period in dqb. For example, 2.5 in one period and 1.5 in another give 4.
+			// every period in GroupPresets. For example, 2.5 in one period and 1.5 in another give 4.
 			if (pageMode == 0)
 			{
 				total = Report.dnv;
@@ -472,9 +472,9 @@ internal sealed partial class UnitConverter
 			}
 			else
 			{
-				foreach (string key in Report.dqb.Keys)
+				foreach (string key in Report.GroupPresets.Keys)
 				{
-					Hashtable values = (Hashtable)Report.dqb[key];
+					Hashtable values = (Hashtable)Report.GroupPresets[key];
 					if (values.ContainsKey(currentKey))
 					{
 						total += NumberParser2.ParseFloat(Convert.ToString(values[currentKey]));
@@ -506,7 +506,7 @@ internal sealed partial class UnitConverter
 		x += size.Width;
 
 		string entryKey = StringTable.GetString(247553);
-		if (!Report.doa && !pageData.ContainsKey(entryKey))
+		if (!Report.UseStoredPages && !pageData.ContainsKey(entryKey))
 		{
 			pageData.Add(entryKey, currentEntry);
 		}
@@ -575,7 +575,7 @@ internal sealed partial class UnitConverter
 
 		// On the live pass the column list is copied into pageData so a replayed page draws the
 		// same columns. Replay reads that copy back.
-		if (!Report.doa)
+		if (!Report.UseStoredPages)
 		{
 			pageData.Add(StringTable.GetString(247316), SelfInstanceHolder043.qpz(columns));
 		}
@@ -755,9 +755,9 @@ internal sealed partial class UnitConverter
 		}
 		else
 		{
-			foreach (string period in Report.dqb.Keys)
+			foreach (string period in Report.GroupPresets.Keys)
 			{
-				values = (Hashtable)Report.dqb[period];
+				values = (Hashtable)Report.GroupPresets[period];
 				if (values.ContainsKey(key))
 				{
 					grandTotal += NumberParser2.ParseFloat(Convert.ToString(values[key]));
@@ -769,9 +769,9 @@ internal sealed partial class UnitConverter
 		{
 			string itemCode = itemCodes[i];
 			float itemTotal = 0f;
-			if (Report.dqb.ContainsKey(itemCode))
+			if (Report.GroupPresets.ContainsKey(itemCode))
 			{
-				values = (Hashtable)Report.dqb[itemCode];
+				values = (Hashtable)Report.GroupPresets[itemCode];
 				if (pageMode == 0)
 				{
 					foreach (string period in values.Keys)
@@ -827,7 +827,7 @@ internal sealed partial class UnitConverter
 						{
 							baseRate = NumberParser2.ParseDouble(Convert.ToString(historyRecord[StringTable.GetString(258696)]));
 						}
-						if (historyRecord.ContainsKey(StringTable.GetString(258689)) && Report.doj)
+						if (historyRecord.ContainsKey(StringTable.GetString(258689)) && Report.UseFixedRates)
 						{
 							// When an override rate is present it replaces the computed rate
 							// factor further down.
@@ -835,11 +835,11 @@ internal sealed partial class UnitConverter
 						}
 					}
 
-					if (!Report.doy.ContainsKey(itemId) || itemType != StringTable.GetString(258764))
+					if (!Report.ItemLines.ContainsKey(itemId) || itemType != StringTable.GetString(258764))
 					{
 						continue;
 					}
-					rows = (ArrayList)Report.doy[itemId];
+					rows = (ArrayList)Report.ItemLines[itemId];
 					for (int k = 0; k < rows.Count; k++)
 					{
 						row = (ArrayList)rows[k];
@@ -880,20 +880,20 @@ internal sealed partial class UnitConverter
 						string normalizedName = CultureTags.NormalizeCulture(entryName);
 						// Rows below a minimum size are dropped. The limit table used depends on
 						// the location and the report setting.
-						if (ConfigReader.qhb(Report.dsj, location) == StringTable.GetString(258114) && Report.dng == StringTable.GetString(258112))
+						if (ConfigReader.qhb(Report.Settings, location) == StringTable.GetString(258114) && Report.ReportMode == StringTable.GetString(258112))
 						{
-							if (Report.dqj.ContainsKey(normalizedName))
+							if (Report.AlternateThresholds.ContainsKey(normalizedName))
 							{
-								string limit = Convert.ToString(((Hashtable)Report.dqj[normalizedName])[StringTable.GetString(258109)]);
+								string limit = Convert.ToString(((Hashtable)Report.AlternateThresholds[normalizedName])[StringTable.GetString(258109)]);
 								if (NumberParser2.ParseFloat(size) < NumberParser2.ParseFloat(limit))
 								{
 									continue;
 								}
 							}
 						}
-						else if (Report.dqi.ContainsKey(normalizedName))
+						else if (Report.Thresholds.ContainsKey(normalizedName))
 						{
-							string limit = Convert.ToString(((Hashtable)Report.dqi[normalizedName])[StringTable.GetString(258109)]);
+							string limit = Convert.ToString(((Hashtable)Report.Thresholds[normalizedName])[StringTable.GetString(258109)]);
 							if (NumberParser2.ParseFloat(size) < NumberParser2.ParseFloat(limit))
 							{
 								continue;
@@ -903,7 +903,7 @@ internal sealed partial class UnitConverter
 						string pairKey = string.Concat(itemId, StringTable.GetString(258714), subId);
 						// For listed pairs, the three special kinds collapse to one kind and every
 						// other kind to a second kind, which decides the bucket they land in.
-						if (Report.dqm.ContainsKey(pairKey))
+						if (Report.MappedKeys.ContainsKey(pairKey))
 						{
 							if (kind == StringTable.GetString(258102) || kind == StringTable.GetString(258075) || kind == StringTable.GetString(258058) || kind == StringTable.GetString(259545))
 							{
@@ -984,7 +984,7 @@ internal sealed partial class UnitConverter
 							{
 								flags = flags + StringTable.GetString(200084);
 							}
-							label = CultureTags.GetCategoryLabel(entryName, kind, category, Report.dmn);
+							label = CultureTags.GetCategoryLabel(entryName, kind, category, Report.Culture);
 							status = statusResolver.ResolveStatus(order, category, Report, label);
 						}
 
@@ -1013,7 +1013,7 @@ internal sealed partial class UnitConverter
 						double secondShare = NumberParser2.ParseDouble(Convert.ToString(values[StringTable.GetString(199965)]));
 						double thirdShare = NumberParser2.ParseDouble(Convert.ToString(values[StringTable.GetString(199941)]));
 						amount = 0.0;
-						if (Report.dno == 1 || Report.dno == 2)
+						if (Report.LayoutType == 1 || Report.LayoutType == 2)
 						{
 							bool firstPeriod = pageMode == 0;
 							amount = NumberParser2.ParseDouble(Convert.ToString(row[row.Count - 1]));
@@ -1039,7 +1039,7 @@ internal sealed partial class UnitConverter
 
 						double primaryAmount = 0.0;
 						double secondaryAmount = 0.0;
-						if ((kind == StringTable.GetString(259545) && !Report.drl.Contains(pairKey)) || (kind == StringTable.GetString(200557) && !Report.drm.Contains(pairKey)))
+						if ((kind == StringTable.GetString(259545) && !Report.PrimaryKeys.Contains(pairKey)) || (kind == StringTable.GetString(200557) && !Report.SecondaryKeys.Contains(pairKey)))
 						{
 							secondaryAmount = amount;
 						}
@@ -1048,7 +1048,7 @@ internal sealed partial class UnitConverter
 							primaryAmount = amount;
 						}
 
-						bool primary = kind == StringTable.GetString(200079) || kind == StringTable.GetString(197519) || kind == StringTable.GetString(202967) || kind == StringTable.GetString(202963) || Report.drm.Contains(pairKey);
+						bool primary = kind == StringTable.GetString(200079) || kind == StringTable.GetString(197519) || kind == StringTable.GetString(202967) || kind == StringTable.GetString(202963) || Report.SecondaryKeys.Contains(pairKey);
 
 						values = buckets[CultureTags.GetBucketIndex(size)];
 						if (primary)
@@ -1061,12 +1061,12 @@ internal sealed partial class UnitConverter
 							AccumulateWithTotal(ref values, column, primaryAmount);
 						}
 						values = buckets[ConstantProvider.ohc(332)];
-						if (kind == StringTable.GetString(258102) || kind == StringTable.GetString(258075) || kind == StringTable.GetString(258058) || Report.drl.Contains(pairKey))
+						if (kind == StringTable.GetString(258102) || kind == StringTable.GetString(258075) || kind == StringTable.GetString(258058) || Report.PrimaryKeys.Contains(pairKey))
 						{
 							AccumulateWithTotal(ref values, column, primaryAmount);
 						}
 						values = buckets[ConstantProvider.ohc(333)];
-						if (kind == StringTable.GetString(259545) && !Report.drl.Contains(pairKey))
+						if (kind == StringTable.GetString(259545) && !Report.PrimaryKeys.Contains(pairKey))
 						{
 							AccumulateWithTotal(ref values, column, secondaryAmount);
 						}
@@ -1239,11 +1239,11 @@ internal sealed partial class UnitConverter
 				// In this first loop itemCode is still empty, so each pair key holds only the
 				// separator and the sub id.
 				string pairKey = string.Concat(itemCode, StringTable.GetString(224406), Convert.ToString(record[StringTable.GetString(224386)]));
-				if (kind == StringTable.GetString(224412) && !Report.drl.Contains(pairKey))
+				if (kind == StringTable.GetString(224412) && !Report.PrimaryKeys.Contains(pairKey))
 				{
 					continue;
 				}
-				if (kind == StringTable.GetString(227578) && !Report.drm.Contains(pairKey))
+				if (kind == StringTable.GetString(227578) && !Report.SecondaryKeys.Contains(pairKey))
 				{
 					continue;
 				}
@@ -1273,11 +1273,11 @@ internal sealed partial class UnitConverter
 					entryName = Convert.ToString(record[StringTable.GetString(227566)]);
 					string kind = Convert.ToString(record[StringTable.GetString(224424)]);
 					string pairKey = string.Concat(itemCode, StringTable.GetString(224406), Convert.ToString(record[StringTable.GetString(224386)]));
-					if (kind == StringTable.GetString(224412) && !Report.drl.Contains(pairKey))
+					if (kind == StringTable.GetString(224412) && !Report.PrimaryKeys.Contains(pairKey))
 					{
 						continue;
 					}
-					if (kind == StringTable.GetString(227578) && !Report.drm.Contains(pairKey))
+					if (kind == StringTable.GetString(227578) && !Report.SecondaryKeys.Contains(pairKey))
 					{
 						continue;
 					}

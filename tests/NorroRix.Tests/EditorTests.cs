@@ -51,7 +51,7 @@ public class EditorTests
     public void EachCategoryTheUserSeesShowsItsOwnOptionPageAlone()
     {
         using (Dialogs dialogs = new Dialogs())
-        using (GridEditorForm2 editor = new GridEditorForm2 { Options = new ReportModel { dmy = StringTable.GetString(655339) }, Store = new RecordLoader() })
+        using (GridEditorForm2 editor = new GridEditorForm2 { Options = new ReportModel { SourceName = StringTable.GetString(655339) }, Store = new RecordLoader() })
         using (Form window = Host(editor))
         {
             DataGridView categories = Running.Get<DataGridView>(editor, "MainGrid");
@@ -140,7 +140,7 @@ public class EditorTests
         using (Form window = Host(editor))
         {
             // The import writes through the open database, which the options hold.
-            editor.Options.dtg = editor.Store;
+            editor.Options.Loader = editor.Store;
             Running.Get<OpenFileDialog>(editor, "openFileDialog").FileName = file;
             DataGridView categories = Running.Get<DataGridView>(editor, "MainGrid");
             categories.CurrentCell = categories[0, 16];
@@ -392,7 +392,7 @@ public class EditorTests
         using (GridEditorForm2 editor = SettingsEditor())
         using (Form window = Host(editor))
         {
-            editor.Options.dtg = editor.Store;
+            editor.Options.Loader = editor.Store;
             Running.Get<OpenFileDialog>(editor, "openFileDialog").FileName = file;
             DataGridView categories = Running.Get<DataGridView>(editor, "MainGrid");
             categories.CurrentCell = categories[0, 16];

@@ -73,18 +73,18 @@ public class ExportTests
     /// <summary>
     /// The main window with its database counted as open (OpenFile's dur hands the options the
     /// loader) and the item rows FillTables would leave; report settings in the options (the
-    /// editors set dmz and dmn).
+    /// editors set DefaultPath and Culture).
     /// </summary>
     private static MainForm OpenedWindow(out ReportModel options)
     {
         MainForm form = Running.Start();
         options = Running.Get<ReportModel>(form, "options");
-        options.dtg = WithItems(Running.Get<RecordLoader>(form, "editorState"));
+        options.Loader = WithItems(Running.Get<RecordLoader>(form, "editorState"));
         options.dmw = "3-7-2024";
         options.dmv = "Spring";
-        options.dmn = "en-GB";
+        options.Culture = "en-GB";
         options.dnb = "12";
-        options.dmz = "Hall B";
+        options.DefaultPath = "Hall B";
         return form;
     }
 
@@ -107,7 +107,7 @@ public class ExportTests
             string[] lines = File.ReadAllLines(file);
             Assert.Equal(StringTable.GetString(53666), lines[0]);
             // dmw and dmv follow the lead fields; the field read from the database (no row here)
-            // stays empty before dmn; dnb after its label, dmz, then the text for the plain mode.
+            // stays empty before Culture; dnb after its label, DefaultPath, then the text for the plain mode.
             Assert.Contains(StringTable.GetString(59853) + "3-7-2024" + sep + "Spring" + sep, lines[2]);
             Assert.Contains(sep + sep + "en-GB" + sep, lines[2]);
             Assert.EndsWith(StringTable.GetString(61494) + "12" + sep + "Hall B" + sep + StringTable.GetString(61476), lines[2]);
@@ -157,7 +157,7 @@ public class ExportTests
             Export(form, "ExportAllFormats", file);
 
             Assert.Equal(new[] { "Code\tName", "A1\tOak, red", "B2\tPine \"white\"" }, File.ReadAllLines(text));
-            // The save's notice, the question asked while options.dny is unset (answered, not No),
+            // The save's notice, the question asked while options.IncrementalMode is unset (answered, not No),
             // then the export's stop: no Access engine here (de.fhp).
             Assert.Equal(new[] { "666145", "747601", "749323" }.Select(id => StringTable.GetString(int.Parse(id))), dialogs.Captions);
             Assert.False(File.Exists(file));

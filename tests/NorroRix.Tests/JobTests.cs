@@ -149,7 +149,7 @@ public class JobTests
 
             RecordLoader loader = Running.Get<RecordLoader>(form, "editorState");
             loader.ConnectionString = database;
-            Running.Get<ReportModel>(form, "options").dtg = loader;
+            Running.Get<ReportModel>(form, "options").Loader = loader;
             Running.Call(form, "OnSplitBackupClick", null, EventArgs.Empty);
 
             // The save's notice, the group read's message, then the job's result without a caption.
@@ -194,7 +194,7 @@ public class JobTests
             BackupJob2 job = Job(form);
             // As ProcessSelectedFiles runs it in batch: the options' loader is the target.
             job.isAutomated = true;
-            job.settings.dtg = Running.Get<RecordLoader>(form, "editorState");
+            job.settings.Loader = Running.Get<RecordLoader>(form, "editorState");
 
             // The statements go to the loader, which is not open, so the import reports failure.
             Assert.False(job.ImportBackup(backup, "", ref progress));

@@ -44,16 +44,16 @@ public class RuleTests
         Dictionary<string, double> Run(string firstWeight, string secondWeight)
         {
             // Only the entries under the mode count; the other key of each group is left out.
-            model.dqc["cat"] = new SortedDictionary<string, Hashtable>
+            model.GroupTotals["cat"] = new SortedDictionary<string, Hashtable>
             {
                 ["g1"] = new Hashtable { ["m"] = firstWeight, ["other"] = "100" },
                 ["g2"] = new Hashtable { ["m"] = secondWeight },
             };
             return calculator.BuildSecondaryBreakdown(model, true, 10.0, 2.0, 0.0, "acct", "m", "opt", "lvl", "cat", "items", "amt", "per", "", "code", 0f);
         }
-        // Scores already worked out for a group are read from model.drr, not from the database.
-        model.drr[Key("g1")] = 0.5;
-        model.drr[Key("g2")] = 0.9;
+        // Scores already worked out for a group are read from model.RowCache, not from the database.
+        model.RowCache[Key("g1")] = 0.5;
+        model.RowCache[Key("g2")] = 0.9;
 
         Dictionary<string, double> result = Run("1", "3");
 
@@ -74,7 +74,7 @@ public class RuleTests
     [Fact]
     public void ChargesAreTakenFromTheRowsAfterTheSeventhAndAddedToColumnGrandAndGroupTotals()
     {
-        var report = new ReportModel { doo = true };
+        var report = new ReportModel { UseAlternate = true };
         string sep = StringTable.GetString(197622);
         foreach (var (offset, entries) in new[]
         {
@@ -164,7 +164,7 @@ public class RuleTests
             items.Columns.Add(StringTable.GetString(480754));
             items.Rows.Add("g2");
             items.Rows.Add("g1");
-            options.dsj["g1"] = options.dsj["g2"] = "";
+            options.Settings["g1"] = options.Settings["g2"] = "";
 
             Running.PrintPages(form, 20, out int pages, section);
 
@@ -174,15 +174,15 @@ public class RuleTests
             Assert.Equal(new[] { "g1", "g2" }, groups.Distinct());
             Assert.Equal(groups.OrderBy(g => g, System.StringComparer.Ordinal), groups);
             Assert.True(printer.IsComplete);
-            Assert.Equal(pages, options.dnq);
+            Assert.Equal(pages, options.PageCounter);
             // No database is open: the header's look-up runs to the loader's own message.
             Assert.All(dialogs.Captions, caption => Assert.Equal(StringTable.GetString(308930), caption));
 
-            options.dno = 2;
+            options.LayoutType = 2;
             Running.Call(form, "ResetPageCounters", new List<string> { section });
 
-            Assert.True(options.doa);
-            Assert.Equal(0, options.dnq);
+            Assert.True(options.UseStoredPages);
+            Assert.Equal(0, options.PageCounter);
             Assert.Equal(new[] { StringTable.GetString(754974), StringTable.GetString(754941), StringTable.GetString(754922), section },
                 Running.Get<List<string>>(form, "itemNames"));
 
@@ -191,7 +191,7 @@ public class RuleTests
 
             // The same pages again, drawn from the stored copies: none is added or replaced.
             Assert.Equal(pages, replayed);
-            Assert.Equal(pages, options.dnq);
+            Assert.Equal(pages, options.PageCounter);
             Assert.Equal(stored.Keys, printer.PageMap.Keys);
             Assert.All(stored, page => Assert.Same(page.Value, printer.PageMap[page.Key]));
             Assert.Contains(stored.Values, page => ReferenceEquals(page, printer.RowValues));
@@ -226,7 +226,7 @@ public class RuleTests
         {
             string section = StringTable.GetString(766483);
             List<string> saved = new List<string> { section };
-            Running.Get<ReportModel>(form, "options").dno = 0;
+            Running.Get<ReportModel>(form, "options").LayoutType = 0;
 
             // PrintPages resets from its one saved copy before printing and again before exporting.
             Running.Call(form, "ResetPageCounters", saved);
@@ -250,8 +250,8 @@ public class RuleTests
             items.Columns.Add(StringTable.GetString(480754));
             items.Rows.Add("g1");
             items.Rows.Add("g2");
-            options.dsj["g1"] = options.dsj["g2"] = "";
-            options.dnp = 10;
+            options.Settings["g1"] = options.Settings["g2"] = "";
+            options.ColumnsPerPage = 10;
 
             Running.PrintPages(form, 20, out _, StringTable.GetString(774815));
 
@@ -264,7 +264,7 @@ public class RuleTests
     [Fact]
     public void ARegionWithAFixedOverrideKeySendsTheMainShareToThatKey()
     {
-        // Deductions apply (doo is false); the region value is the one that names the fixed key.
+        // Deductions apply (UseAlternate is false); the region value is the one that names the fixed key.
         var report = new ReportModel();
         report.dpk[StringTable.GetString(197593)] = StringTable.GetString(197500);
         string sep = StringTable.GetString(197622);
@@ -282,9 +282,9 @@ public class RuleTests
     public void TheSecondaryBreakdownOfALevelMissingFromItsCategoryIsZero()
     {
         var model = new ReportModel();
-        model.dqc["cat"] = new SortedDictionary<string, Hashtable> { ["g1"] = new Hashtable { ["m"] = "1" } };
+        model.GroupTotals["cat"] = new SortedDictionary<string, Hashtable> { ["g1"] = new Hashtable { ["m"] = "1" } };
         string sep = StringTable.GetString(91867);
-        model.drr[string.Concat("acct", sep, "m", sep, "opt", sep, "lvl", sep, "cat", sep, "items", sep, "amt", sep, "per", sep, "", sep, "code")] = 0.5;
+        model.RowCache[string.Concat("acct", sep, "m", sep, "opt", sep, "lvl", sep, "cat", sep, "items", sep, "amt", sep, "per", sep, "", sep, "code")] = 0.5;
 
         // Not expanded, and the level has no group of its own in the category.
         Dictionary<string, double> result = new ScenarioCalculator().BuildSecondaryBreakdown(model, false, 10.0, 2.0, 0.0, "acct", "m", "opt", "lvl", "cat", "items", "amt", "per", "", "code", 0f);

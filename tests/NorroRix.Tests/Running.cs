@@ -33,7 +33,7 @@ internal static class Running
     internal static PrintPageEventArgs PrintPages(MainForm form, int limit, out int pages, params string[] sections)
     {
         // A database counts as open once the options hold its loader (OpenFile's dur).
-        Get<ReportModel>(form, "options").dtg = Get<RecordLoader>(form, "editorState");
+        Get<ReportModel>(form, "options").Loader = Get<RecordLoader>(form, "editorState");
         Set(form, "itemNames", new List<string>(sections));
         pages = 0;
         PrintPageEventArgs page;
