@@ -64,7 +64,7 @@ internal sealed partial class BackupJob2
                     return false;
                 }
 
-                settings.dur(StringTable.GetString(443872), ref output);
+                settings.RegisterLoader(StringTable.GetString(443872), ref output);
 
                 text = StringJoiner.ConcatThree(StringTable.GetString(443865), settings.SourceName, StringTable.GetString(443807));
                 output.OpenConnection(text);

@@ -74,7 +74,7 @@ internal sealed partial class BackupJob2
                 MessageDisplay.Show(StringTable.GetString(773007), StringTable.GetString(772969), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            settings.PrepareLoader(StringTable.GetString(772963), ref target);
+            settings.RegisterLoader(StringTable.GetString(772963), ref target);
             text = StringJoiner.ConcatThree(StringTable.GetString(772956), settings.SourceName, StringTable.GetString(772898));
             target.OpenConnection(text);
             text = StringJoiner.ConcatThree(StringTable.GetString(772871), settings.DatabaseName, StringTable.GetString(772898));

@@ -69,7 +69,7 @@ internal sealed partial class BackupJob2
 					MessageDisplay.Show(StringTable.GetString(656528), StringTable.GetString(656470), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
 				}
-				settings.RunCommand(StringTable.GetString(656464), ref target);
+				settings.RegisterLoader(StringTable.GetString(656464), ref target);
 
 				// These two statements are built from the server and database names in settings,
 				// so those names go into the SQL text unescaped.

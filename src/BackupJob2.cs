@@ -113,7 +113,7 @@ internal sealed partial class BackupJob2
 						MessageDisplay.qef(StringTable.GetString(72548), StringTable.GetString(72504), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return false;
 					}
-					settings.dur(StringTable.GetString(72908), ref loader);
+					settings.RegisterLoader(StringTable.GetString(72908), ref loader);
 					sql = StringJoiner.ConcatThree(StringTable.GetString(70299), settings.SourceName, StringTable.GetString(69798));
 					loader.OpenConnection(sql);
 					sql = StringJoiner.ConcatThree(StringTable.GetString(69695), settings.DatabaseName, StringTable.GetString(69798));

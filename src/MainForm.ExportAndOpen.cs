@@ -405,7 +405,7 @@ internal sealed partial class MainForm : Form
 
 				mkj.dtz();
 				ItemVisibilitySetter.trj(mgq, true);
-				mkj.dur(StringTable.GetString(660069), ref mlc);
+				mkj.RegisterLoader(StringTable.GetString(660069), ref mlc);
 				mlc.FillTables();
 				mlc.eie("");
 				text = StringTable.GetString(660231);

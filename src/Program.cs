@@ -64,7 +64,7 @@ internal sealed partial class BackupJob2
                         MessageDisplay.qef(StringTable.GetString(735177), StringTable.GetString(735128), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
                         return false;
                     }
-                    settings.dur(StringTable.GetString(735122), ref target);
+                    settings.RegisterLoader(StringTable.GetString(735122), ref target);
                     sql = StringJoiner.ConcatThree(StringTable.GetString(735115), settings.SourceName, StringTable.GetString(735057));
                     target.OpenConnection(sql);
                     sql = StringJoiner.ConcatThree(StringTable.GetString(735055), settings.DatabaseName, StringTable.GetString(735057));
@@ -383,7 +383,7 @@ internal sealed partial class BackupJob2
                     MessageDisplay.qef(StringTable.GetString(738996), StringTable.GetString(738956), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
                     return false;
                 }
-                settings.dur(StringTable.GetString(738950), ref target);
+                settings.RegisterLoader(StringTable.GetString(738950), ref target);
                 sql = StringJoiner.ConcatThree(StringTable.GetString(738943), settings.SourceName, StringTable.GetString(738885));
                 target.OpenConnection(sql);
                 sql = StringJoiner.ConcatThree(StringTable.GetString(738813), settings.DatabaseName, StringTable.GetString(738885));

@@ -211,15 +211,11 @@ internal sealed class ReportModel
     }
 
     /// <summary>Makes loader the model's working loader and runs command on it.</summary>
-    internal void dur(string command, ref RecordLoader loader)
+    internal void RegisterLoader(string command, ref RecordLoader loader)
     {
         Loader = loader;
         loader.OpenConnection(command);
     }
-
-    internal void RunCommand(string command, ref RecordLoader loader) => dur(command, ref loader);
-    internal void PrepareLoader(string command, ref RecordLoader loader) => dur(command, ref loader);
-    internal void RegisterLoader(string command, ref RecordLoader loader) => dur(command, ref loader);
 
     /// <summary>True when the stored options (Settings) hold a non-blank value for key.</summary>
     internal bool dus(string key) => Settings.TryGetValue(key, out string value) && value.Trim() != "";

@@ -71,7 +71,7 @@ public class ExportTests
     }
 
     /// <summary>
-    /// The main window with its database counted as open (OpenFile's dur hands the options the
+    /// The main window with its database counted as open (OpenFile's RegisterLoader hands the options the
     /// loader) and the item rows FillTables would leave; report settings in the options (the
     /// editors set DefaultPath and Culture).
     /// </summary>

@@ -31,7 +31,7 @@ public class MainFormTests
             MenuStrip menu = Running.Get<MenuStrip>(form, "mainMenu");
             // The section items are captioned with the stand-in text of the key they queue.
             List<ToolStripMenuItem> sections = Items(menu.Items).Where(i => i.Text != "" && i.Text.All(char.IsDigit)).ToList();
-            // A database counts as open once the options hold its loader (OpenFile's dur).
+            // A database counts as open once the options hold its loader (OpenFile's RegisterLoader).
             Running.Get<ReportModel>(form, "options").Loader = Running.Get<RecordLoader>(form, "editorState");
 
             sections[0].PerformClick();

@@ -32,7 +32,7 @@ internal static class Running
     /// </summary>
     internal static PrintPageEventArgs PrintPages(MainForm form, int limit, out int pages, params string[] sections)
     {
-        // A database counts as open once the options hold its loader (OpenFile's dur).
+        // A database counts as open once the options hold its loader (OpenFile's RegisterLoader).
         Get<ReportModel>(form, "options").Loader = Get<RecordLoader>(form, "editorState");
         Set(form, "itemNames", new List<string>(sections));
         pages = 0;
