@@ -52,13 +52,13 @@ internal sealed partial class BackupJob2
 
         if (!this.isAutomated)
         {
-            if (session.erv(targetConnection, settings.ProviderName))
+            if (session.CanConnect(targetConnection, settings.ProviderName))
             {
                 output.Options = settings;
                 output.eib();
-                session.erq = output;
+                session.Loader = output;
 
-                if (!session.erw(settings.DatabaseName))
+                if (!session.EnsureDatabase(settings.DatabaseName))
                 {
                     MessageDisplay.qef(StringTable.GetString(443916), StringTable.GetString(443878), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;

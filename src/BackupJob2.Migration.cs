@@ -57,7 +57,7 @@ internal sealed partial class BackupJob2
         // and prepare steps, and the closing steps at the end, are skipped.
         if (!isAutomated)
         {
-            if (!session.TryConnect(targetConnection, settings.ProviderName))
+            if (!session.CanConnect(targetConnection, settings.ProviderName))
             {
                 MessageDisplay.Show(StringTable.GetString(773007), StringTable.GetString(772969), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // Returns before anything is written, so a failed connection leaves the target

@@ -57,14 +57,14 @@ internal sealed partial class BackupJob2
 		// or closed at the end.
 		if (!isAutomated)
 		{
-			if (session.Connect(targetConnection, settings.ProviderName))
+			if (session.CanConnect(targetConnection, settings.ProviderName))
 			{
 				target.Options = settings;
 				target.Prepare();
-				session.Connection = target;
+				session.Loader = target;
 				// If the database cannot be selected the export stops before anything is written,
 				// after telling the user.
-				if (!session.UseDatabase(settings.DatabaseName))
+				if (!session.EnsureDatabase(settings.DatabaseName))
 				{
 					MessageDisplay.Show(StringTable.GetString(656528), StringTable.GetString(656470), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;

@@ -103,12 +103,12 @@ internal sealed partial class BackupJob2
 			new PathResolver();
 			if (!isAutomated)
 			{
-				if (session.erv(connectionString, settings.ProviderName))
+				if (session.CanConnect(connectionString, settings.ProviderName))
 				{
 					loader.Options = settings;
 					loader.eib();
-					session.erq = loader;
-					if (!session.erw(settings.DatabaseName))
+					session.Loader = loader;
+					if (!session.EnsureDatabase(settings.DatabaseName))
 					{
 						MessageDisplay.qef(StringTable.GetString(72548), StringTable.GetString(72504), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return false;

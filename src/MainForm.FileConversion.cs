@@ -179,7 +179,7 @@ internal sealed partial class MainForm : Form
                                 targetLoader.Open();
                                 session.Loader = targetLoader;
 
-                                if (!session.Authenticate(options.DatabaseName))
+                                if (!session.EnsureDatabase(options.DatabaseName))
                                 {
                                     // The target is closed before throwing so that no connection
                                     // is left open when the catch below reports the message.

@@ -54,12 +54,12 @@ internal sealed partial class BackupJob2
             ProgressHelper.qdv(progressBar, CollectionCounter.qhv(tables));
             if (!isAutomated)
             {
-                if (session.erv(targetConnection, settings.ProviderName))
+                if (session.CanConnect(targetConnection, settings.ProviderName))
                 {
                     target.Options = settings;
                     target.eib();
-                    session.erq = target;
-                    if (!session.erw(settings.DatabaseName))
+                    session.Loader = target;
+                    if (!session.EnsureDatabase(settings.DatabaseName))
                     {
                         MessageDisplay.qef(StringTable.GetString(735177), StringTable.GetString(735128), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
                         return false;
@@ -373,12 +373,12 @@ internal sealed partial class BackupJob2
         target.ProviderName2 = settings.ProviderName;
         if (!isAutomated)
         {
-            if (session.erv(targetConnection, settings.ProviderName))
+            if (session.CanConnect(targetConnection, settings.ProviderName))
             {
                 target.Options = settings;
                 target.eib();
-                session.erq = target;
-                if (!session.erw(settings.DatabaseName))
+                session.Loader = target;
+                if (!session.EnsureDatabase(settings.DatabaseName))
                 {
                     MessageDisplay.qef(StringTable.GetString(738996), StringTable.GetString(738956), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
                     return false;
