@@ -188,26 +188,26 @@ internal sealed partial class BackupScanner
 				status = statusResolver.ResolveStatus(header, locale, Context, categoryLabel);
 			}
 			// Rows are dropped here by code only after the detail query has already run for them.
-			if (StringComparer2.pho(itemCode, hia))
+			if (StringComparer2.pho(itemCode, SubtotalKey))
 			{
 				continue;
 			}
-			// hib picks which detail column supplies the bucket. If hib matches none of these
+			// LabelKey picks which detail column supplies the bucket. If LabelKey matches none of these
 			// values, flagColumn keeps whatever the previous row set, because it is not cleared
 			// per row.
-			if (StringEquality.pmg(hib, StringTable.GetString(744537)) || StringEquality.pmg(hib, StringTable.GetString(744528)))
+			if (StringEquality.pmg(LabelKey, StringTable.GetString(744537)) || StringEquality.pmg(LabelKey, StringTable.GetString(744528)))
 			{
 				flagColumn = StringTable.GetString(744546);
 			}
-			else if (StringEquality.pmg(hib, StringTable.GetString(744516)))
+			else if (StringEquality.pmg(LabelKey, StringTable.GetString(744516)))
 			{
 				flagColumn = StringTable.GetString(744592);
 			}
-			else if (StringEquality.pmg(hib, StringTable.GetString(744511)) || StringEquality.pmg(hib, StringTable.GetString(744504)))
+			else if (StringEquality.pmg(LabelKey, StringTable.GetString(744511)) || StringEquality.pmg(LabelKey, StringTable.GetString(744504)))
 			{
 				flagColumn = StringTable.GetString(744618);
 			}
-			else if (StringEquality.pmg(hib, StringTable.GetString(744474)))
+			else if (StringEquality.pmg(LabelKey, StringTable.GetString(744474)))
 			{
 				flagColumn = StringTable.GetString(744627);
 			}
@@ -220,13 +220,13 @@ internal sealed partial class BackupScanner
 				{
 					bucket = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detail, flagColumn)));
 				}
-				// For these two hib values, a non-blank flag column maps to a fixed bucket instead
+				// For these two LabelKey values, a non-blank flag column maps to a fixed bucket instead
 				// of the column's own text.
-				if (StringEquality.pmg(flagColumn, StringTable.GetString(744546)) && StringEquality.pmg(hib, StringTable.GetString(744528)) && StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(744546)))), ""))
+				if (StringEquality.pmg(flagColumn, StringTable.GetString(744546)) && StringEquality.pmg(LabelKey, StringTable.GetString(744528)) && StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(744546)))), ""))
 				{
 					bucket = StringTable.GetString(744678);
 				}
-				if (StringEquality.pmg(flagColumn, StringTable.GetString(744618)) && StringEquality.pmg(hib, StringTable.GetString(744504)) && StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(744618)))), ""))
+				if (StringEquality.pmg(flagColumn, StringTable.GetString(744618)) && StringEquality.pmg(LabelKey, StringTable.GetString(744504)) && StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(744618)))), ""))
 				{
 					bucket = StringTable.GetString(744678);
 				}
@@ -279,7 +279,7 @@ internal sealed partial class BackupScanner
 			if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
 			{
 				bool primary = ConstantProvider.ohc(1) != 0;
-				if (hhz == 0)
+				if (recordsOnPage == 0)
 				{
 					primary = ConstantProvider.ohc(3) != 0;
 				}
@@ -295,7 +295,7 @@ internal sealed partial class BackupScanner
 	}
 
 	/// <summary>
-	/// Clears hhh and recreates its group maps: three always, a fourth only when dnz is set. Each
+	/// Clears cacheTables and recreates its group maps: three always, a fourth only when dnz is set. Each
 	/// group name goes into every map whose column is non-blank for an entry. Maps left empty are
 	/// then removed. groups ends up holding only names that no map received.
 	/// </summary>
@@ -309,13 +309,13 @@ internal sealed partial class BackupScanner
 		string query = "";
 		string sectionId = "";
 		string groupName = "";
-		DictClearer.suf(hhh);
-		SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741636), SelfInstanceHolder193.rbo());
-		SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741679), SelfInstanceHolder193.rbo());
-		SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741643), SelfInstanceHolder193.rbo());
+		DictClearer.suf(cacheTables);
+		SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741636), SelfInstanceHolder193.rbo());
+		SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741679), SelfInstanceHolder193.rbo());
+		SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741643), SelfInstanceHolder193.rbo());
 		if (Context.dnz)
 		{
-			SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741627), SelfInstanceHolder193.rbo());
+			SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741627), SelfInstanceHolder193.rbo());
 		}
 		GroupHelper.qgh(groups);
 		if (Prompter.LoadOrders(ref records, "", "", ConstantProvider.ohc(1) != 0))
@@ -367,11 +367,11 @@ internal sealed partial class BackupScanner
 					{
 						// A map missing at this point is recreated before use, so the cast below
 						// always finds one.
-						if (!SelfInstanceHolder403.rrv(hhh, StringTable.GetString(741636)))
+						if (!SelfInstanceHolder403.rrv(cacheTables, StringTable.GetString(741636)))
 						{
-							SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741636), SelfInstanceHolder193.rbo());
+							SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741636), SelfInstanceHolder193.rbo());
 						}
-						OrderedDictionary firstGroup = (OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741636));
+						OrderedDictionary firstGroup = (OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741636));
 						if (!SelfInstanceHolder403.rrv(firstGroup, groupName))
 						{
 							SelfInstanceHolder073.qsh(firstGroup, groupName, StringTable.GetString(741522));
@@ -383,11 +383,11 @@ internal sealed partial class BackupScanner
 					}
 					if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741520)))), ""))
 					{
-						if (!SelfInstanceHolder403.rrv(hhh, StringTable.GetString(741679)))
+						if (!SelfInstanceHolder403.rrv(cacheTables, StringTable.GetString(741679)))
 						{
-							SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741679), SelfInstanceHolder193.rbo());
+							SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741679), SelfInstanceHolder193.rbo());
 						}
-						OrderedDictionary secondGroup = (OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741679));
+						OrderedDictionary secondGroup = (OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741679));
 						if (!SelfInstanceHolder403.rrv(secondGroup, groupName))
 						{
 							SelfInstanceHolder073.qsh(secondGroup, groupName, StringTable.GetString(741522));
@@ -399,11 +399,11 @@ internal sealed partial class BackupScanner
 					}
 					if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741514)))), ""))
 					{
-						if (!SelfInstanceHolder403.rrv(hhh, StringTable.GetString(741643)))
+						if (!SelfInstanceHolder403.rrv(cacheTables, StringTable.GetString(741643)))
 						{
-							SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741643), SelfInstanceHolder193.rbo());
+							SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741643), SelfInstanceHolder193.rbo());
 						}
-						OrderedDictionary thirdGroup = (OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741643));
+						OrderedDictionary thirdGroup = (OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741643));
 						if (!SelfInstanceHolder403.rrv(thirdGroup, groupName))
 						{
 							SelfInstanceHolder073.qsh(thirdGroup, groupName, StringTable.GetString(741522));
@@ -415,11 +415,11 @@ internal sealed partial class BackupScanner
 					}
 					if (Context.dnz && StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741508)))), ""))
 					{
-						if (!SelfInstanceHolder403.rrv(hhh, StringTable.GetString(741627)))
+						if (!SelfInstanceHolder403.rrv(cacheTables, StringTable.GetString(741627)))
 						{
-							SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741627), SelfInstanceHolder193.rbo());
+							SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741627), SelfInstanceHolder193.rbo());
 						}
-						OrderedDictionary fourthGroup = (OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741627));
+						OrderedDictionary fourthGroup = (OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741627));
 						if (!SelfInstanceHolder403.rrv(fourthGroup, groupName))
 						{
 							SelfInstanceHolder073.qsh(fourthGroup, groupName, StringTable.GetString(741522));
@@ -434,21 +434,21 @@ internal sealed partial class BackupScanner
 		}
 		// Empty maps are removed only after all entries are processed. The fourth map is checked
 		// only when dnz is set, matching the condition it was created under.
-		if (SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741636))) == 0)
+		if (SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741636))) == 0)
 		{
-			DictionaryKeyRemover.syr(hhh, StringTable.GetString(741636));
+			DictionaryKeyRemover.syr(cacheTables, StringTable.GetString(741636));
 		}
-		if (SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741679))) == 0)
+		if (SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741679))) == 0)
 		{
-			DictionaryKeyRemover.syr(hhh, StringTable.GetString(741679));
+			DictionaryKeyRemover.syr(cacheTables, StringTable.GetString(741679));
 		}
-		if (SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741643))) == 0)
+		if (SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741643))) == 0)
 		{
-			DictionaryKeyRemover.syr(hhh, StringTable.GetString(741643));
+			DictionaryKeyRemover.syr(cacheTables, StringTable.GetString(741643));
 		}
-		if (Context.dnz && SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741627))) == 0)
+		if (Context.dnz && SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741627))) == 0)
 		{
-			DictionaryKeyRemover.syr(hhh, StringTable.GetString(741627));
+			DictionaryKeyRemover.syr(cacheTables, StringTable.GetString(741627));
 		}
 	}
 }

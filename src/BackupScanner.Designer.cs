@@ -612,7 +612,7 @@ internal sealed partial class BackupScanner
                         divisor = (int)HashtableReader.ppc(Context.SectionCounts, filterKey);
                         periodNet = periodNet / (float)divisor * filterWeight;
                         table = DictionaryGetter2.qgt(netByStatus, statusKey);
-                        UpdateTotal(ref table, columnKey, periodNet);
+                        AddToBucketAndTotal(ref table, columnKey, periodNet);
                         if (KeyChecker.ppa(Context.ColumnValues, periodKey))
                         {
                           code = "";
@@ -661,14 +661,14 @@ internal sealed partial class BackupScanner
                           if (valueC < ConstantProvider.ohf(112))
                           {
                             table = DictionaryGetter2.qgt(lowNetByStatus, statusKey);
-                            UpdateTotal(ref table, columnKey, periodNet);
+                            AddToBucketAndTotal(ref table, columnKey, periodNet);
                             lowSum = lowSum + valueB;
                           }
 
                           if (valueC >= ConstantProvider.ohf(112))
                           {
                             table = DictionaryGetter2.qgt(highNetByStatus, statusKey);
-                            UpdateTotal(ref table, columnKey, periodNet);
+                            AddToBucketAndTotal(ref table, columnKey, periodNet);
                             highSum = highSum + valueB;
                           }
 
@@ -677,12 +677,12 @@ internal sealed partial class BackupScanner
                       }
 
                       table = DictionaryGetter2.qgt(periodByStatus, statusKey);
-                      UpdateTotal(ref table, columnKey, periodSum);
-                      UpdateTotal(ref periodTotals, columnKey, periodSum);
+                      AddToBucketAndTotal(ref table, columnKey, periodSum);
+                      AddToBucketAndTotal(ref periodTotals, columnKey, periodSum);
                       table = DictionaryGetter2.qgt(lowPeriodByStatus, statusKey);
-                      UpdateTotal(ref table, columnKey, lowSum);
+                      AddToBucketAndTotal(ref table, columnKey, lowSum);
                       table = DictionaryGetter2.qgt(highPeriodByStatus, statusKey);
-                      UpdateTotal(ref table, columnKey, highSum);
+                      AddToBucketAndTotal(ref table, columnKey, highSum);
                       if (StringEquality.pmg(CultureTags.NormalizeCulture(entryCode), StringTable.GetString(388622)))
                       {
                         categoryCode = "";
@@ -727,7 +727,7 @@ internal sealed partial class BackupScanner
                           categoryNet = scale * categoryNet;
                           categoryDivisor = (int)HashtableReader.ppc(Context.SectionCounts, filterKey);
                           categoryNet = categoryNet / (float)categoryDivisor * filterWeight;
-                          UpdateTotal(ref categoryBase, categoryColumn, categoryNet);
+                          AddToBucketAndTotal(ref categoryBase, categoryColumn, categoryNet);
                           if (KeyChecker.ppa(Context.ColumnValues, categoryKey))
                           {
                             valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.ColumnValues, categoryKey)));
@@ -735,17 +735,17 @@ internal sealed partial class BackupScanner
                             periodSum = periodSum / categoryNet;
                             periodSum = periodSum - cultureTags.efb(entryType, categoryCode);
                             periodSum = periodSum * categoryNet;
-                            UpdateTotal(ref categoryAdjusted, categoryColumn, periodSum);
+                            AddToBucketAndTotal(ref categoryAdjusted, categoryColumn, periodSum);
                             if (valueC < ConstantProvider.ohf(112))
                             {
-                              UpdateTotal(ref lowBase, categoryColumn, categoryNet);
-                              UpdateTotal(ref lowAdjusted, categoryColumn, periodSum);
+                              AddToBucketAndTotal(ref lowBase, categoryColumn, categoryNet);
+                              AddToBucketAndTotal(ref lowAdjusted, categoryColumn, periodSum);
                             }
 
                             if (valueC >= ConstantProvider.ohf(112))
                             {
-                              UpdateTotal(ref highBase, categoryColumn, categoryNet);
-                              UpdateTotal(ref highAdjusted, categoryColumn, periodSum);
+                              AddToBucketAndTotal(ref highBase, categoryColumn, categoryNet);
+                              AddToBucketAndTotal(ref highAdjusted, categoryColumn, periodSum);
                             }
                           }
                         }
@@ -805,9 +805,9 @@ internal sealed partial class BackupScanner
                     valueA = ConstantProvider.ohf(0);
                     valueC = ConstantProvider.ohf(0);
                     scaledAmount = rate * netAmount;
-                    UpdateTotal(ref weightedBase, columnKey, scaledAmount);
+                    AddToBucketAndTotal(ref weightedBase, columnKey, scaledAmount);
                     scaledAmount = rate * netAmount * (measured - ConstantProvider.ohf(195));
-                    UpdateTotal(ref weightedOffset, columnKey, scaledAmount);
+                    AddToBucketAndTotal(ref weightedOffset, columnKey, scaledAmount);
                     combined = lastAmount;
                     if (ListCounter.qdr(entry) > ConstantProvider.ohc(17))
                     {
@@ -820,9 +820,9 @@ internal sealed partial class BackupScanner
                     }
 
                     scaledAmount = rate * combined;
-                    UpdateTotal(ref weightedTotal, columnKey, scaledAmount);
+                    AddToBucketAndTotal(ref weightedTotal, columnKey, scaledAmount);
                     scaledAmount = rate * NumberParser2.ParseDouble(entryFactor) * combined;
-                    UpdateTotal(ref weightedProduct, columnKey, scaledAmount);
+                    AddToBucketAndTotal(ref weightedProduct, columnKey, scaledAmount);
                     scaledAmount = amount * baseScale;
                     if (StringEquality.pmg(unitKind, StringTable.GetString(282882)))
                     {
@@ -859,7 +859,7 @@ internal sealed partial class BackupScanner
                     }
 
                     valueB = units * rate;
-                    ReduceTotal(ref unitRaw, columnKey, valueB);
+                    AddToBucket(ref unitRaw, columnKey, valueB);
                     scaledAmount = amount * scale;
                     if (StringEquality.pmg(unitKind, StringTable.GetString(282882)))
                     {
@@ -868,8 +868,8 @@ internal sealed partial class BackupScanner
 
                     valueA = scaledAmount * (percentA / ConstantProvider.ohf(6));
                     valueC = scaledAmount * (percentC / ConstantProvider.ohf(6));
-                    ReduceTotal(ref shareARaw, columnKey, valueA);
-                    ReduceTotal(ref shareCRaw, columnKey, valueC);
+                    AddToBucket(ref shareARaw, columnKey, valueA);
+                    AddToBucket(ref shareCRaw, columnKey, valueC);
                     scaledAmount = amount;
                     if (StringEquality.pmg(unitKind, StringTable.GetString(282882)))
                     {
@@ -877,47 +877,47 @@ internal sealed partial class BackupScanner
                     }
 
                     scaledAmount *= scale;
-                    ReduceTotal(ref adjustedRaw, columnKey, scaledAmount);
+                    AddToBucket(ref adjustedRaw, columnKey, scaledAmount);
                     amount *= scale;
                     if (StringEquality.pmg(unitKind, StringTable.GetString(282882)))
                     {
                       amount = amount * ConstantProvider.ohf(8);
                     }
 
-                    ReduceTotal(ref netRaw, columnKey, amount);
-                    UpdateTotal(ref netTotals, columnKey, amount);
+                    AddToBucket(ref netRaw, columnKey, amount);
+                    AddToBucketAndTotal(ref netTotals, columnKey, amount);
                     valueA = amount * (percentA / ConstantProvider.ohf(6));
-                    ReduceTotal(ref shareA, columnKey, valueA);
+                    AddToBucket(ref shareA, columnKey, valueA);
                     valueB = amount * (percentB / ConstantProvider.ohf(6));
-                    ReduceTotal(ref shareB, columnKey, valueB);
+                    AddToBucket(ref shareB, columnKey, valueB);
                     valueC = amount * (percentC / ConstantProvider.ohf(6));
-                    ReduceTotal(ref shareC, columnKey, valueC);
-                    ReduceTotal(ref shareSum, columnKey, valueA + valueB + valueC);
+                    AddToBucket(ref shareC, columnKey, valueC);
+                    AddToBucket(ref shareSum, columnKey, valueA + valueB + valueC);
                     amount = amount - valueC - valueB - valueA;
-                    ReduceTotal(ref remainderRaw, columnKey, amount);
-                    UpdateTotal(ref remainderTotals, columnKey, amount);
+                    AddToBucket(ref remainderRaw, columnKey, amount);
+                    AddToBucketAndTotal(ref remainderTotals, columnKey, amount);
                     if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)))
                     {
                       RuleEvaluator.AllocateCharges(itemId, entryId, entryCode, columnKey, unitKind, ratio, rate, percentA, percentB, percentC, Context, entry, ref allocations, ConstantProvider.ohc(1) != 0);
                     }
 
-                    UpdateTotal(ref rateTotals, columnKey, rate);
-                    UpdateTotal(ref rateCurrent, columnKey, rate);
-                    ReduceTotal(ref rateRaw, columnKey, rate);
-                    UpdateTotal(ref weightTotals, columnKey, weight);
-                    UpdateTotal(ref weightCurrent, columnKey, weight);
-                    ReduceTotal(ref baseRaw, columnKey, amount);
+                    AddToBucketAndTotal(ref rateTotals, columnKey, rate);
+                    AddToBucketAndTotal(ref rateCurrent, columnKey, rate);
+                    AddToBucket(ref rateRaw, columnKey, rate);
+                    AddToBucketAndTotal(ref weightTotals, columnKey, weight);
+                    AddToBucketAndTotal(ref weightCurrent, columnKey, weight);
+                    AddToBucket(ref baseRaw, columnKey, amount);
                     if (StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)) && Context.UseAlternate)
                     {
                       if (StringEquality.pmg(ConfigReader.qhb(Context.Overrides, FormatJoiner.phc(itemId, StringTable.GetString(324215), entryId, StringTable.GetString(385864))), StringTable.GetString(385787)))
                       {
-                        ReduceTotal(ref eligibleRaw, columnKey, amount);
+                        AddToBucket(ref eligibleRaw, columnKey, amount);
                       }
 
                       if (StringEquality.pmg(ConfigReader.qhb(Context.Overrides, FormatJoiner.phc(itemId, StringTable.GetString(324215), entryId, StringTable.GetString(385864))), StringTable.GetString(385787)) &&
                           !CultureTags.IsKnownAlias(entryCode))
                       {
-                        ReduceTotal(ref specialRaw, columnKey, amount);
+                        AddToBucket(ref specialRaw, columnKey, amount);
                       }
                     }
                     else
@@ -926,7 +926,7 @@ internal sealed partial class BackupScanner
                       {
                         if (StringEquality.pmg(entryType, StringTable.GetString(385743)) || StringEquality.pmg(entryType, StringTable.GetString(265406)))
                         {
-                          ReduceTotal(ref eligibleRaw, columnKey, amount);
+                          AddToBucket(ref eligibleRaw, columnKey, amount);
                         }
                         else
                         {
@@ -938,13 +938,13 @@ internal sealed partial class BackupScanner
                                 (StringEquality.pmg(Context.Culture, StringTable.GetString(385509)) || StringEquality.pmg(Context.Culture, StringTable.GetString(324126))) &&
                                 NumberParser2.ParseInt(itemAge) < ConstantProvider.ohc(16))
                             {
-                              ReduceTotal(ref eligibleRaw, columnKey, amount);
+                              AddToBucket(ref eligibleRaw, columnKey, amount);
                             }
                             else
                             {
                               if (NumberParser2.ParseInt(itemAge) < ConstantProvider.ohc(17))
                               {
-                                ReduceTotal(ref eligibleRaw, columnKey, amount);
+                                AddToBucket(ref eligibleRaw, columnKey, amount);
                               }
                             }
                           }
@@ -954,7 +954,7 @@ internal sealed partial class BackupScanner
                       {
                         if (StringEquality.pmg(entryType, StringTable.GetString(385743)) || StringEquality.pmg(entryType, StringTable.GetString(265406)))
                         {
-                          ReduceTotal(ref eligibleRaw, columnKey, amount);
+                          AddToBucket(ref eligibleRaw, columnKey, amount);
                         }
                         else
                         {
@@ -963,7 +963,7 @@ internal sealed partial class BackupScanner
                           {
                             if (NumberParser2.ParseInt(itemAge) < ConstantProvider.ohc(21))
                             {
-                              ReduceTotal(ref eligibleRaw, columnKey, amount);
+                              AddToBucket(ref eligibleRaw, columnKey, amount);
                             }
                           }
                         }
@@ -974,7 +974,7 @@ internal sealed partial class BackupScanner
                         StringEquality.pmg(entryType, StringTable.GetString(385402)) || StringEquality.pmg(entryType, StringTable.GetString(385743)) ||
                         StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)) && StringEquality.pmg(entryType, StringTable.GetString(282905)) && Context.UseAlternate)
                     {
-                      ReduceTotal(ref typedRaw, columnKey, amount);
+                      AddToBucket(ref typedRaw, columnKey, amount);
                     }
                     else
                     {
@@ -982,24 +982,24 @@ internal sealed partial class BackupScanner
                           StringEquality.pmg(entryType, StringTable.GetString(265406)) ||
                           StringEquality.pmg(entryType, StringTable.GetString(277962)) && StringEquality.pmg(Context.ReportMode, StringTable.GetString(271349)) && Context.UseAlternate)
                       {
-                        ReduceTotal(ref otherRaw, columnKey, amount);
+                        AddToBucket(ref otherRaw, columnKey, amount);
                       }
                     }
 
                     if (StringEquality.pmg(InputValidator.opf(modeFilter), StringTable.GetString(385301)) || StringEquality.pmg(InputValidator.opf(modeFilter), StringTable.GetString(385191)))
                     {
-                      ReduceTotal(ref modeARaw, columnKey, amount);
+                      AddToBucket(ref modeARaw, columnKey, amount);
                     }
 
                     if (StringEquality.pmg(InputValidator.opf(kindFilter), StringTable.GetString(385182)) || StringEquality.pmg(InputValidator.opf(kindFilter), StringTable.GetString(282882)) ||
                         StringEquality.pmg(InputValidator.opf(kindFilter), StringTable.GetString(385173)))
                     {
-                      ReduceTotal(ref modeBRaw, columnKey, amount);
+                      AddToBucket(ref modeBRaw, columnKey, amount);
                     }
 
                     if (StringEquality.pmg(InputValidator.opf(kindFilter), StringTable.GetString(385173)))
                     {
-                      ReduceTotal(ref modeCRaw, columnKey, amount);
+                      AddToBucket(ref modeCRaw, columnKey, amount);
                     }
 
                     if (StringEquality.pmg(InputValidator.opf(typeFilter), StringTable.GetString(325830)) &&
@@ -1008,18 +1008,18 @@ internal sealed partial class BackupScanner
                          StringEquality.pmg(CultureTags.NormalizeCulture(entryCode), StringTable.GetString(385092)) ||
                          StringEquality.pmg(CultureTags.NormalizeCulture(entryCode), StringTable.GetString(282882))))
                     {
-                      ReduceTotal(ref modeDRaw, columnKey, amount);
+                      AddToBucket(ref modeDRaw, columnKey, amount);
                     }
                     else if (StringEquality.pmg(InputValidator.opf(typeFilter), StringTable.GetString(324047)) &&
                              (StringEquality.pmg(CultureTags.NormalizeCulture(entryCode), StringTable.GetString(385787)) ||
                               StringEquality.pmg(CultureTags.NormalizeCulture(entryCode), StringTable.GetString(385041))))
                     {
-                      ReduceTotal(ref modeDRaw, columnKey, amount);
+                      AddToBucket(ref modeDRaw, columnKey, amount);
                     }
                     else if (StringEquality.pmg(InputValidator.opf(typeFilter), StringTable.GetString(385743)) &&
                              StringEquality.pmg(CultureTags.NormalizeCulture(entryCode), StringTable.GetString(385041)))
                     {
-                      ReduceTotal(ref modeDRaw, columnKey, amount);
+                      AddToBucket(ref modeDRaw, columnKey, amount);
                     }
                   }
                   else
@@ -1058,10 +1058,10 @@ internal sealed partial class BackupScanner
                       }
                     }
 
-                    UpdateTotal(ref altRateTotals, columnKey, altRate);
-                    UpdateTotal(ref altRateCurrent, columnKey, altRate);
-                    UpdateTotal(ref altWeightTotals, columnKey, weight);
-                    UpdateTotal(ref altWeightCurrent, columnKey, weight);
+                    AddToBucketAndTotal(ref altRateTotals, columnKey, altRate);
+                    AddToBucketAndTotal(ref altRateCurrent, columnKey, altRate);
+                    AddToBucketAndTotal(ref altWeightTotals, columnKey, weight);
+                    AddToBucketAndTotal(ref altWeightCurrent, columnKey, weight);
                   }
 
                   if ((StringComparer2.pho(entryType, StringTable.GetString(277962)) ||
@@ -1070,8 +1070,8 @@ internal sealed partial class BackupScanner
                        StringEquality.pmg(entryType, StringTable.GetString(282905)) &&
                        ListContains.qdl(Context.SecondaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))))
                   {
-                    UpdateTotal(ref residualTotals, columnKey, residual);
-                    UpdateTotal(ref residualCurrent, columnKey, residual);
+                    AddToBucketAndTotal(ref residualTotals, columnKey, residual);
+                    AddToBucketAndTotal(ref residualCurrent, columnKey, residual);
                   }
                 }
               }
@@ -1084,8 +1084,8 @@ internal sealed partial class BackupScanner
                   string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
                   residualValue = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(residualCurrent, entryKey)));
                   residualValue = NumberParser2.Square(residualValue);
-                  ReduceTotal(ref residualSquares, entryKey, residualValue);
-                  ReduceTotal(ref residualSquareTotals, entryKey, residualValue);
+                  AddToBucket(ref residualSquares, entryKey, residualValue);
+                  AddToBucket(ref residualSquareTotals, entryKey, residualValue);
                   factor = baseValue * multiplier;
                   if (overrideRate > ConstantProvider.ohe(0))
                   {
@@ -1093,11 +1093,11 @@ internal sealed partial class BackupScanner
                   }
 
                   residualProduct = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(residualCurrent, entryKey))) * factor;
-                  UpdateTotal(ref residualWeighted, entryKey, residualProduct);
-                  UpdateTotal(ref factorTotals, entryKey, factor);
-                  UpdateTotal(ref factorCurrent, entryKey, factor);
+                  AddToBucketAndTotal(ref residualWeighted, entryKey, residualProduct);
+                  AddToBucketAndTotal(ref factorTotals, entryKey, factor);
+                  AddToBucketAndTotal(ref factorCurrent, entryKey, factor);
                   factor = factor * filterWeight;
-                  UpdateTotal(ref factorScaled, entryKey, factor);
+                  AddToBucketAndTotal(ref factorScaled, entryKey, factor);
                 }
               }
               finally
@@ -1118,7 +1118,7 @@ internal sealed partial class BackupScanner
                   string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
                   factorValue = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(factorCurrent, entryKey)));
                   factorValue = NumberParser2.Square(factorValue);
-                  ReduceTotal(ref factorSquares, entryKey, factorValue);
+                  AddToBucket(ref factorSquares, entryKey, factorValue);
                 }
               }
               finally
@@ -1131,9 +1131,9 @@ internal sealed partial class BackupScanner
               }
 
               HashtableClearer.qev(factorCurrent);
-              ProcessRecord(Context.FirstGroupFilter, ref recordTotalsA, itemId, itemState, filterKey, itemGroup, groupKey, itemAge, unitKind, baseValue, columnKey, overrideRate);
-              ProcessRecord(Context.SecondGroupFilter, ref recordTotalsB, itemId, itemState, filterKey, itemGroup, groupKey, itemAge, unitKind, baseValue, columnKey, overrideRate);
-              ProcessRecord(Context.ThirdGroupFilter, ref recordTotalsC, itemId, itemState, filterKey, itemGroup, groupKey, itemAge, unitKind, baseValue, columnKey, overrideRate);
+              ProcessSection(Context.FirstGroupFilter, ref recordTotalsA, itemId, itemState, filterKey, itemGroup, groupKey, itemAge, unitKind, baseValue, columnKey, overrideRate);
+              ProcessSection(Context.SecondGroupFilter, ref recordTotalsB, itemId, itemState, filterKey, itemGroup, groupKey, itemAge, unitKind, baseValue, columnKey, overrideRate);
+              ProcessSection(Context.ThirdGroupFilter, ref recordTotalsC, itemId, itemState, filterKey, itemGroup, groupKey, itemAge, unitKind, baseValue, columnKey, overrideRate);
               continue;
             }
           }
@@ -1198,7 +1198,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(netRaw, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref netScaled, entryKey, valueB);
+          AddToBucketAndTotal(ref netScaled, entryKey, valueB);
         }
       }
       finally
@@ -1217,7 +1217,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(remainderRaw, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref remainderScaled, entryKey, valueB);
+          AddToBucketAndTotal(ref remainderScaled, entryKey, valueB);
         }
       }
       finally
@@ -1237,7 +1237,7 @@ internal sealed partial class BackupScanner
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(remainderRaw, entryKey))) / activeCount * filterWeight / filterWeight;
           valueB = Rounder.qih(valueB, ConstantProvider.ohc(1));
-          UpdateTotal(ref remainderRatio, entryKey, valueB);
+          AddToBucketAndTotal(ref remainderRatio, entryKey, valueB);
         }
       }
       finally
@@ -1256,7 +1256,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(typedRaw, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref typedScaled, entryKey, valueB);
+          AddToBucketAndTotal(ref typedScaled, entryKey, valueB);
         }
       }
       finally
@@ -1276,7 +1276,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(otherRaw, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref otherScaled, entryKey, valueB);
+          AddToBucketAndTotal(ref otherScaled, entryKey, valueB);
         }
       }
       finally
@@ -1298,7 +1298,7 @@ internal sealed partial class BackupScanner
           {
             string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
             valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(eligibleRaw, entryKey))) / activeCount * filterWeight;
-            UpdateTotal(ref eligibleScaled, entryKey, valueB);
+            AddToBucketAndTotal(ref eligibleScaled, entryKey, valueB);
           }
         }
         finally
@@ -1322,7 +1322,7 @@ internal sealed partial class BackupScanner
           {
             string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
             valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(eligibleRaw, entryKey))) / activeCount * filterWeight;
-            UpdateTotal(ref eligibleScaled, entryKey, valueB);
+            AddToBucketAndTotal(ref eligibleScaled, entryKey, valueB);
           }
         }
         finally
@@ -1342,7 +1342,7 @@ internal sealed partial class BackupScanner
           {
             string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
             valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(specialRaw, entryKey))) / activeCount * filterWeight;
-            UpdateTotal(ref specialScaled, entryKey, valueB);
+            AddToBucketAndTotal(ref specialScaled, entryKey, valueB);
           }
         }
         finally
@@ -1369,28 +1369,28 @@ internal sealed partial class BackupScanner
           if (KeyChecker.ppa(modeARaw, entryKey))
           {
             double portion = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(modeARaw, entryKey))) / valueB * scaledBase;
-            UpdateTotal(ref modeAScaled, entryKey, portion);
+            AddToBucketAndTotal(ref modeAScaled, entryKey, portion);
           }
 
           if (KeyChecker.ppa(modeBRaw, entryKey))
           {
             double portion = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(modeBRaw, entryKey))) / valueB * scaledBase;
-            UpdateTotal(ref modeBScaled, entryKey, portion);
+            AddToBucketAndTotal(ref modeBScaled, entryKey, portion);
           }
 
           if (KeyChecker.ppa(modeCRaw, entryKey))
           {
             double portion = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(modeCRaw, entryKey))) / valueB * scaledBase;
-            UpdateTotal(ref modeCScaled, entryKey, portion);
+            AddToBucketAndTotal(ref modeCScaled, entryKey, portion);
           }
 
           if (KeyChecker.ppa(modeDRaw, entryKey))
           {
             double portion = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(modeDRaw, entryKey))) / valueB * scaledBase;
-            UpdateTotal(ref modeDScaled, entryKey, portion);
+            AddToBucketAndTotal(ref modeDScaled, entryKey, portion);
           }
 
-          UpdateTotal(ref baseScaled, entryKey, scaledBase);
+          AddToBucketAndTotal(ref baseScaled, entryKey, scaledBase);
         }
       }
       finally
@@ -1414,7 +1414,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(shareA, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref shareAScaled, entryKey, valueB);
+          AddToBucketAndTotal(ref shareAScaled, entryKey, valueB);
         }
       }
       finally
@@ -1433,7 +1433,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(shareC, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref shareCScaled, entryKey, valueB);
+          AddToBucketAndTotal(ref shareCScaled, entryKey, valueB);
         }
       }
       finally
@@ -1452,7 +1452,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(shareB, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref shareBScaled, entryKey, valueB);
+          AddToBucketAndTotal(ref shareBScaled, entryKey, valueB);
         }
       }
       finally
@@ -1471,7 +1471,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(shareSum, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref shareSumScaled, entryKey, valueB);
+          AddToBucketAndTotal(ref shareSumScaled, entryKey, valueB);
         }
       }
       finally
@@ -1490,7 +1490,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(extraRaw, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref extraScaled, entryKey, valueB);
+          AddToBucketAndTotal(ref extraScaled, entryKey, valueB);
         }
       }
       finally
@@ -1510,7 +1510,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(recordTotalsA, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref recordScaledA, entryKey, valueB);
+          AddToBucketAndTotal(ref recordScaledA, entryKey, valueB);
         }
       }
       finally
@@ -1529,7 +1529,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(recordTotalsB, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref recordScaledB, entryKey, valueB);
+          AddToBucketAndTotal(ref recordScaledB, entryKey, valueB);
         }
       }
       finally
@@ -1548,7 +1548,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(recordTotalsC, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref recordScaledC, entryKey, valueB);
+          AddToBucketAndTotal(ref recordScaledC, entryKey, valueB);
         }
       }
       finally
@@ -1580,7 +1580,7 @@ internal sealed partial class BackupScanner
             {
               string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
               valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, entryKey)));
-              UpdateTotal(ref target, entryKey, valueB);
+              AddToBucketAndTotal(ref target, entryKey, valueB);
             }
           }
           finally
@@ -1618,7 +1618,7 @@ internal sealed partial class BackupScanner
             {
               string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
               valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, entryKey)));
-              UpdateTotal(ref target, entryKey, valueB);
+              AddToBucketAndTotal(ref target, entryKey, valueB);
             }
           }
           finally
@@ -1656,7 +1656,7 @@ internal sealed partial class BackupScanner
             {
               string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
               valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, entryKey)));
-              UpdateTotal(ref target, entryKey, valueB);
+              AddToBucketAndTotal(ref target, entryKey, valueB);
             }
           }
           finally
@@ -1694,7 +1694,7 @@ internal sealed partial class BackupScanner
             {
               string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
               valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, entryKey)));
-              UpdateTotal(ref target, entryKey, valueB);
+              AddToBucketAndTotal(ref target, entryKey, valueB);
             }
           }
           finally
@@ -1732,7 +1732,7 @@ internal sealed partial class BackupScanner
             {
               string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
               valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, entryKey)));
-              UpdateTotal(ref target, entryKey, valueB);
+              AddToBucketAndTotal(ref target, entryKey, valueB);
             }
           }
           finally
@@ -1770,7 +1770,7 @@ internal sealed partial class BackupScanner
             {
               string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
               valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, entryKey)));
-              UpdateTotal(ref target, entryKey, valueB);
+              AddToBucketAndTotal(ref target, entryKey, valueB);
             }
           }
           finally
@@ -1795,7 +1795,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(categoryBase, entryKey)));
-          UpdateTotal(ref categoryBaseTotal, entryKey, valueB);
+          AddToBucketAndTotal(ref categoryBaseTotal, entryKey, valueB);
         }
       }
       finally
@@ -1814,7 +1814,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(lowBase, entryKey)));
-          UpdateTotal(ref lowBaseTotal, entryKey, valueB);
+          AddToBucketAndTotal(ref lowBaseTotal, entryKey, valueB);
         }
       }
       finally
@@ -1833,7 +1833,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(highBase, entryKey)));
-          UpdateTotal(ref highBaseTotal, entryKey, valueB);
+          AddToBucketAndTotal(ref highBaseTotal, entryKey, valueB);
         }
       }
       finally
@@ -1852,7 +1852,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(categoryAdjusted, entryKey)));
-          UpdateTotal(ref categoryAdjustedTotal, entryKey, valueB);
+          AddToBucketAndTotal(ref categoryAdjustedTotal, entryKey, valueB);
         }
       }
       finally
@@ -1871,7 +1871,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(lowAdjusted, entryKey)));
-          UpdateTotal(ref lowAdjustedTotal, entryKey, valueB);
+          AddToBucketAndTotal(ref lowAdjustedTotal, entryKey, valueB);
         }
       }
       finally
@@ -1890,7 +1890,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(highAdjusted, entryKey)));
-          UpdateTotal(ref highAdjustedTotal, entryKey, valueB);
+          AddToBucketAndTotal(ref highAdjustedTotal, entryKey, valueB);
         }
       }
       finally
@@ -1909,7 +1909,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(shareARaw, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref shareAAdjusted, entryKey, valueB);
+          AddToBucketAndTotal(ref shareAAdjusted, entryKey, valueB);
         }
       }
       finally
@@ -1929,7 +1929,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(shareCRaw, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref shareCAdjusted, entryKey, valueB);
+          AddToBucketAndTotal(ref shareCAdjusted, entryKey, valueB);
         }
       }
       finally
@@ -1949,7 +1949,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(adjustedRaw, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref adjustedScaled, entryKey, valueB);
+          AddToBucketAndTotal(ref adjustedScaled, entryKey, valueB);
         }
       }
       finally
@@ -1969,7 +1969,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(unitRaw, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref unitScaled, entryKey, valueB);
+          AddToBucketAndTotal(ref unitScaled, entryKey, valueB);
         }
       }
       finally
@@ -1989,7 +1989,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(rateRaw, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref rateScaled, entryKey, valueB);
+          AddToBucketAndTotal(ref rateScaled, entryKey, valueB);
         }
       }
       finally
@@ -2009,7 +2009,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(weightCurrent, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref weightAverage, entryKey, valueB);
+          AddToBucketAndTotal(ref weightAverage, entryKey, valueB);
         }
       }
       finally
@@ -2029,7 +2029,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(rateCurrent, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref rateAverage, entryKey, valueB);
+          AddToBucketAndTotal(ref rateAverage, entryKey, valueB);
         }
       }
       finally
@@ -2049,7 +2049,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(altRateCurrent, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref altRateAverage, entryKey, valueB);
+          AddToBucketAndTotal(ref altRateAverage, entryKey, valueB);
         }
       }
       finally
@@ -2069,7 +2069,7 @@ internal sealed partial class BackupScanner
         {
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(altWeightCurrent, entryKey))) / activeCount * filterWeight;
-          UpdateTotal(ref altWeightAverage, entryKey, valueB);
+          AddToBucketAndTotal(ref altWeightAverage, entryKey, valueB);
         }
       }
       finally
@@ -2090,8 +2090,8 @@ internal sealed partial class BackupScanner
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(weightedProduct, entryKey))) / activeCount * filterWeight;
           valueA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(weightedTotal, entryKey))) / activeCount * filterWeight;
-          ReduceTotal(ref weightedProductScaled, entryKey, valueB);
-          ReduceTotal(ref weightedTotalScaled, entryKey, valueA);
+          AddToBucket(ref weightedProductScaled, entryKey, valueB);
+          AddToBucket(ref weightedTotalScaled, entryKey, valueA);
         }
       }
       finally
@@ -2113,8 +2113,8 @@ internal sealed partial class BackupScanner
           string entryKey = (string)EnumeratorCurrent2.pei(enumerator);
           valueB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(weightedOffset, entryKey))) / activeCount * filterWeight;
           valueA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(weightedBase, entryKey))) / activeCount * filterWeight;
-          ReduceTotal(ref weightedOffsetScaled, entryKey, valueB);
-          ReduceTotal(ref weightedBaseScaled, entryKey, valueA);
+          AddToBucket(ref weightedOffsetScaled, entryKey, valueB);
+          AddToBucket(ref weightedBaseScaled, entryKey, valueA);
         }
       }
       finally
@@ -2749,7 +2749,7 @@ internal sealed partial class BackupScanner
                   {
                     string valueKey = SelfInstanceHolder155.qyp(ref valueEnumerator);
                     double count = SelfInstanceHolder022.qoj(Context.SectionAllocations[sectionKey][pairKey][breakdownKey], valueKey);
-                    ReduceTotal(ref target, valueKey, count);
+                    AddToBucket(ref target, valueKey, count);
                   }
                 }
                 finally
@@ -2853,7 +2853,7 @@ internal sealed partial class BackupScanner
                   {
                     string valueKey = SelfInstanceHolder155.qyp(ref valueEnumerator);
                     double count = SelfInstanceHolder022.qoj(Context.SectionAllocations[sectionKey][pairKey][breakdownKey], valueKey);
-                    ReduceTotal(ref target, valueKey, count);
+                    AddToBucket(ref target, valueKey, count);
                   }
                 }
                 finally

@@ -197,9 +197,9 @@ internal sealed partial class BackupScanner
         continuesFromPrevious = Context.UseStoredPages;
         if (cacheTables.Count == 0)
         {
-            RefreshCache();
+            RebuildGroupMaps();
         }
-        // RefreshCache may leave the tables empty. In that case all page state is reset and
+        // RebuildGroupMaps may leave the tables empty. In that case all page state is reset and
         // nothing is drawn.
         if (cacheTables.Count == 0)
         {
