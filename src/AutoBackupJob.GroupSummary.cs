@@ -455,7 +455,7 @@ internal sealed partial class AutoBackupJob {
                                     int divisor = (int)Options.SectionCounts[groupKey];
                                     netAmount = netAmount / (float)divisor * periodFactor;
                                     table = DictionaryGetter2.qgt(netByStatus, status);
-                                    kmn(ref table, itemCode, netAmount);
+                                    UpdateAmount(ref table, itemCode, netAmount);
                                     // Only columns with an entry in ColumnValues contribute to the adjusted
                                     // sums and the low and high splits.
                                     if (Options.ColumnValues.ContainsKey(columnKey)) {
@@ -499,12 +499,12 @@ internal sealed partial class AutoBackupJob {
                                         // exactly one side.
                                         if (tempC < ConstantProvider.ohf(112)) {
                                             table = DictionaryGetter2.qgt(netLowByStatus, status);
-                                            kmn(ref table, itemCode, netAmount);
+                                            UpdateAmount(ref table, itemCode, netAmount);
                                             adjustedLow += tempB;
                                         }
                                         if (tempC >= ConstantProvider.ohf(112)) {
                                             table = DictionaryGetter2.qgt(netHighByStatus, status);
-                                            kmn(ref table, itemCode, netAmount);
+                                            UpdateAmount(ref table, itemCode, netAmount);
                                             adjustedHigh += tempB;
                                         }
                                         tempC = ConstantProvider.ohf(0);
@@ -513,11 +513,11 @@ internal sealed partial class AutoBackupJob {
                                 // Each entry's adjusted sums are added per status even when no
                                 // column matched, in which case zero is added.
                                 table = DictionaryGetter2.qgt(adjustedByStatus, status);
-                                kmn(ref table, itemCode, adjustedSum);
+                                UpdateAmount(ref table, itemCode, adjustedSum);
                                 table = DictionaryGetter2.qgt(adjustedLowByStatus, status);
-                                kmn(ref table, itemCode, adjustedLow);
+                                UpdateAmount(ref table, itemCode, adjustedLow);
                                 table = DictionaryGetter2.qgt(adjustedHighByStatus, status);
-                                kmn(ref table, itemCode, adjustedHigh);
+                                UpdateAmount(ref table, itemCode, adjustedHigh);
                                 // Items with the category prefix are also tracked per sub-code,
                                 // using the key item, separator, sub-code, for the sub-ratio
                                 // tables below.
@@ -555,7 +555,7 @@ internal sealed partial class AutoBackupJob {
                                         subNet = scaledFactor * subNet;
                                         int subDivisor = (int)Options.SectionCounts[groupKey];
                                         subNet = subNet / (float)subDivisor * periodFactor;
-                                        kmn(ref subGross, subKey, subNet);
+                                        UpdateAmount(ref subGross, subKey, subNet);
                                         if (Options.ColumnValues.ContainsKey(subColumnKey)) {
                                             tempC = NumberParser2.ParseDouble(ObjectToString.ovo(Options.ColumnValues[subColumnKey]));
                                             // The sub adjusted value is converted to a ratio of
@@ -566,20 +566,20 @@ internal sealed partial class AutoBackupJob {
                                             adjustedSum /= subNet;
                                             adjustedSum -= tags.efb(kind, subCode);
                                             adjustedSum *= subNet;
-                                            kmn(ref subAdjusted, subKey, adjustedSum);
+                                            UpdateAmount(ref subAdjusted, subKey, adjustedSum);
                                             if (tempC < ConstantProvider.ohf(112)) {
-                                                kmn(ref subGrossLow, subKey, subNet);
-                                                kmn(ref subAdjustedLow, subKey, adjustedSum);
+                                                UpdateAmount(ref subGrossLow, subKey, subNet);
+                                                UpdateAmount(ref subAdjustedLow, subKey, adjustedSum);
                                             }
                                             if (tempC >= ConstantProvider.ohf(112)) {
-                                                kmn(ref subGrossHigh, subKey, subNet);
-                                                kmn(ref subAdjustedHigh, subKey, adjustedSum);
+                                                UpdateAmount(ref subGrossHigh, subKey, subNet);
+                                                UpdateAmount(ref subAdjustedHigh, subKey, adjustedSum);
                                             }
                                         }
                                     }
                                 }
                             }
-                            // Detailed mode emits one output row per data column through kmr and
+                            // Detailed mode emits one output row per data column through CheckPeriodDifference and
                             // adds scaledFactor to rateTotals once per column.
                             if (StringEquality.pmg(Options.ReportMode, detailedMode)) {
                                 for (int rowColumn = 7; rowColumn < entry.Count - 1; rowColumn++) {
@@ -604,7 +604,7 @@ internal sealed partial class AutoBackupJob {
                                     tempA = columnAmount * (percentA / ConstantProvider.ohf(6));
                                     tempB = columnAmount * (percentB / ConstantProvider.ohf(6));
                                     tempC = columnAmount * (percentC / ConstantProvider.ohf(6));
-                                    kmn(ref rateTotals, itemCode, scaledFactor);
+                                    UpdateAmount(ref rateTotals, itemCode, scaledFactor);
                                     string rowNote = "";
                                     string rowTag = "";
                                     if (Options.ColumnSources.ContainsKey(rowColumnKey)) {
@@ -618,9 +618,9 @@ internal sealed partial class AutoBackupJob {
                                         }
                                     }
                                     string rowExtra = ObjectToString.ovo(ConfigReader.qhb(Options.dta, rowColumnKey));
-                                    // kmr reads ColumnValues and dpe for every column without a ContainsKey
+                                    // CheckPeriodDifference reads ColumnValues and dpe for every column without a ContainsKey
                                     // check.
-                                    kmr(groupKey, groupCode, field3, field2, entryId, rowNote, rowTag, NumberParser2.ParseDouble(ObjectToString.ovo(Options.ColumnValues[rowColumnKey])), NumberParser2.ParseDouble(ObjectToString.ovo(Options.dpe[rowColumnKey])), columnAmount, tempC, tempA, tempB, checked(rowColumn - 6), checked(entry.Count - ConstantProvider.ohc(15)), tags.RowLimit, rowExtra);
+                                    CheckPeriodDifference(groupKey, groupCode, field3, field2, entryId, rowNote, rowTag, NumberParser2.ParseDouble(ObjectToString.ovo(Options.ColumnValues[rowColumnKey])), NumberParser2.ParseDouble(ObjectToString.ovo(Options.dpe[rowColumnKey])), columnAmount, tempC, tempA, tempB, checked(rowColumn - 6), checked(entry.Count - ConstantProvider.ohc(15)), tags.RowLimit, rowExtra);
                                 }
                             }
                             tempB = ConstantProvider.ohf(0);
@@ -667,13 +667,13 @@ internal sealed partial class AutoBackupJob {
                             // netBefore equals lastAmount × scaledFactor × (1 − (pA + pB + pC) /
                             // c6). It is written out term by term, which gives the same total.
                             double netBefore = lastAmount * scaledFactor - lastAmount * scaledFactor * (percentA / ConstantProvider.ohf(6)) - lastAmount * scaledFactor * (percentB / ConstantProvider.ohf(6)) - lastAmount * scaledFactor * (percentC / ConstantProvider.ohf(6));
-                            kmn(ref netBeforeTotals, itemCode, netBefore);
+                            UpdateAmount(ref netBeforeTotals, itemCode, netBefore);
                             double value = entryRate * afterPartA;
-                            kmn(ref baseTotals, itemCode, value);
+                            UpdateAmount(ref baseTotals, itemCode, value);
                             // offsetTotals weights each entry by measuredValue less the constant
                             // 195; divided by baseTotals it becomes a weighted mean offset.
                             value = entryRate * afterPartA * (measuredValue - ConstantProvider.ohf(195));
-                            kmn(ref offsetTotals, itemCode, value);
+                            UpdateAmount(ref offsetTotals, itemCode, value);
                             // totalQuantity adds fields 5 and 6, where present, to the last amount;
                             // factorBaseTotals and weightedFactorTotals then yield a rate-weighted
                             // mean of the entry factor.
@@ -685,9 +685,9 @@ internal sealed partial class AutoBackupJob {
                                 totalQuantity += NumberParser2.ParseDouble(ObjectToString.ovo(entry[6]));
                             }
                             value = entryRate * totalQuantity;
-                            kmn(ref factorBaseTotals, itemCode, value);
+                            UpdateAmount(ref factorBaseTotals, itemCode, value);
                             value = entryRate * NumberParser2.ParseDouble(factorText) * totalQuantity;
-                            kmn(ref weightedFactorTotals, itemCode, value);
+                            UpdateAmount(ref weightedFactorTotals, itemCode, value);
                             value = amount * unscaledFactor;
                             if (StringEquality.pmg(unitCode, doubledUnit)) {
                                 value *= ConstantProvider.ohf(8);
@@ -712,21 +712,21 @@ internal sealed partial class AutoBackupJob {
                             }
                             unitCount = checked(unitCount + units);
                             tempB = units * entryRate;
-                            kmn(ref countTotals, itemCode, tempB);
+                            UpdateAmount(ref countTotals, itemCode, tempB);
                             value = amount * scaledFactor;
                             if (StringEquality.pmg(unitCode, doubledUnit)) {
                                 value *= ConstantProvider.ohf(8);
                             }
                             tempA = value * (percentA / ConstantProvider.ohf(6));
                             tempC = value * (percentC / ConstantProvider.ohf(6));
-                            kmn(ref partAByItem, itemCode, tempA);
-                            kmn(ref partCByItem, itemCode, tempC);
+                            UpdateAmount(ref partAByItem, itemCode, tempA);
+                            UpdateAmount(ref partCByItem, itemCode, tempC);
                             value = amount;
                             if (StringEquality.pmg(unitCode, doubledUnit)) {
                                 value *= ConstantProvider.ohf(8);
                             }
                             value *= scaledFactor;
-                            kmn(ref grossByItem, itemCode, value);
+                            UpdateAmount(ref grossByItem, itemCode, value);
                             // From here amount holds scaled gross, and after the three part
                             // deductions it holds net. Every later category total adds this net
                             // value.
@@ -734,50 +734,50 @@ internal sealed partial class AutoBackupJob {
                             if (StringEquality.pmg(unitCode, doubledUnit)) {
                                 amount *= ConstantProvider.ohf(8);
                             }
-                            kmn(ref grossTotals, itemCode, amount);
+                            UpdateAmount(ref grossTotals, itemCode, amount);
                             tempA = amount * (percentA / ConstantProvider.ohf(6));
-                            kmn(ref partATotals, itemCode, tempA);
+                            UpdateAmount(ref partATotals, itemCode, tempA);
                             tempB = amount * (percentB / ConstantProvider.ohf(6));
-                            kmn(ref partBTotals, itemCode, tempB);
+                            UpdateAmount(ref partBTotals, itemCode, tempB);
                             tempC = amount * (percentC / ConstantProvider.ohf(6));
-                            kmn(ref partCTotals, itemCode, tempC);
-                            kmn(ref partSumTotals, itemCode, tempA + tempB + tempC);
+                            UpdateAmount(ref partCTotals, itemCode, tempC);
+                            UpdateAmount(ref partSumTotals, itemCode, tempA + tempB + tempC);
                             amount = amount - tempC - tempB - tempA;
-                            kmn(ref netTotals, itemCode, amount);
+                            UpdateAmount(ref netTotals, itemCode, amount);
                             if (StringEquality.pmg(Options.ReportMode, detailedMode)) {
                                 RuleEvaluator.AllocateCharges(recordId, entryId, itemCode, "", unitCode, multiplier, entryRate, percentA, percentB, percentC, Options, entry, ref allocations, false);
                             }
-                            kmn(ref netShareBase, itemCode, amount);
+                            UpdateAmount(ref netShareBase, itemCode, amount);
                             // Qualification comes from Overrides in detailed mode with UseAlternate set;
                             // otherwise it depends on kind, item prefix, market and age
                             // thresholds.
                             if (StringEquality.pmg(Options.ReportMode, detailedMode) && Options.UseAlternate) {
                                 if (StringEquality.pmg(ConfigReader.qhb(Options.Overrides, FormatJoiner.phc(recordId, separator, entryId, StringTable.GetString(480827))), StringTable.GetString(569768))) {
-                                    kmn(ref qualifiedTotals, itemCode, amount);
+                                    UpdateAmount(ref qualifiedTotals, itemCode, amount);
                                 }
                                 if (StringEquality.pmg(ConfigReader.qhb(Options.Overrides, FormatJoiner.phc(recordId, separator, entryId, StringTable.GetString(480827))), StringTable.GetString(569768)) && !CultureTags.IsSpecialKey(itemCode)) {
-                                    kmn(ref specialTotals, itemCode, amount);
+                                    UpdateAmount(ref specialTotals, itemCode, amount);
                                 }
                             } else {
                                 bool lowKind = StringEquality.pmg(kind, StringTable.GetString(569729)) || StringEquality.pmg(kind, StringTable.GetString(461670));
                                 bool levelKind = StringEquality.pmg(kind, levelA) || StringEquality.pmg(kind, levelB) || StringEquality.pmg(kind, levelC);
                                 if (CultureTags.IsSpecialKey(itemCode)) {
                                     if (lowKind) {
-                                        kmn(ref qualifiedTotals, itemCode, amount);
+                                        UpdateAmount(ref qualifiedTotals, itemCode, amount);
                                     } else if (levelKind) {
                                         bool prefixMatch = StringEquality.pmg(CultureTags.KeyPrefix(itemCode), StringTable.GetString(569657)) || StringEquality.pmg(CultureTags.KeyPrefix(itemCode), StringTable.GetString(569630));
                                         bool marketMatch = StringEquality.pmg(Options.Culture, StringTable.GetString(569617)) || StringEquality.pmg(Options.Culture, StringTable.GetString(461630));
                                         if (prefixMatch && marketMatch && NumberParser2.ParseInt(ageText) < ConstantProvider.ohc(16)) {
-                                            kmn(ref qualifiedTotals, itemCode, amount);
+                                            UpdateAmount(ref qualifiedTotals, itemCode, amount);
                                         } else if (NumberParser2.ParseInt(ageText) < 5) {
-                                            kmn(ref qualifiedTotals, itemCode, amount);
+                                            UpdateAmount(ref qualifiedTotals, itemCode, amount);
                                         }
                                     }
                                 } else {
                                     if (lowKind) {
-                                        kmn(ref qualifiedTotals, itemCode, amount);
+                                        UpdateAmount(ref qualifiedTotals, itemCode, amount);
                                     } else if (levelKind && NumberParser2.ParseInt(ageText) < ConstantProvider.ohc(21)) {
-                                        kmn(ref qualifiedTotals, itemCode, amount);
+                                        UpdateAmount(ref qualifiedTotals, itemCode, amount);
                                     }
                                 }
                                 bool addSpecial;
@@ -787,54 +787,54 @@ internal sealed partial class AutoBackupJob {
                                     addSpecial = StringEquality.pmg(kind, StringTable.GetString(569729)) || StringEquality.pmg(kind, StringTable.GetString(461670));
                                 }
                                 if (addSpecial && !CultureTags.IsSpecialKey(itemCode)) {
-                                    // kmo is used here where the detailed branch uses kmn.
-                                    kmo(ref specialTotals, itemCode, amount);
+                                    // UpdateTotal is used here where the detailed branch uses UpdateAmount.
+                                    UpdateTotal(ref specialTotals, itemCode, amount);
                                 }
                             }
                             if (StringEquality.pmg(InputValidator.opf(flagAValue), StringTable.GetString(577167)) || StringEquality.pmg(InputValidator.opf(flagAValue), StringTable.GetString(577156))) {
-                                kmn(ref flagATotals, itemCode, amount);
+                                UpdateAmount(ref flagATotals, itemCode, amount);
                             }
                             if (StringEquality.pmg(InputValidator.opf(flagBValue), StringTable.GetString(577147)) || StringEquality.pmg(InputValidator.opf(flagBValue), doubledUnit) || StringEquality.pmg(InputValidator.opf(flagBValue), StringTable.GetString(577117))) {
-                                kmn(ref flagBTotals, itemCode, amount);
+                                UpdateAmount(ref flagBTotals, itemCode, amount);
                             }
                             if (StringEquality.pmg(InputValidator.opf(flagBValue), StringTable.GetString(577117))) {
-                                kmn(ref flagCTotals, itemCode, amount);
+                                UpdateAmount(ref flagCTotals, itemCode, amount);
                             }
                             if (StringComparer2.pho(StringTrimmer.pmy(markValue), "")) {
-                                kmn(ref markedTotals, itemCode, amount);
+                                UpdateAmount(ref markedTotals, itemCode, amount);
                             }
                             string itemPrefix = CultureTags.KeyPrefix(itemCode);
                             if (StringEquality.pmg(InputValidator.opf(markValue), levelC)
                                 && (StringEquality.pmg(itemPrefix, categoryPrefix) || StringEquality.pmg(itemPrefix, StringTable.GetString(577076)) || StringEquality.pmg(itemPrefix, StringTable.GetString(577062)) || StringEquality.pmg(itemPrefix, doubledUnit))) {
-                                kmn(ref classifiedTotals, itemCode, amount);
+                                UpdateAmount(ref classifiedTotals, itemCode, amount);
                             } else if (StringEquality.pmg(InputValidator.opf(markValue), StringTable.GetString(461677))
                                 && (StringEquality.pmg(itemPrefix, StringTable.GetString(569768)) || StringEquality.pmg(itemPrefix, StringTable.GetString(577036)))) {
-                                kmn(ref classifiedTotals, itemCode, amount);
+                                UpdateAmount(ref classifiedTotals, itemCode, amount);
                             } else if (StringEquality.pmg(InputValidator.opf(markValue), StringTable.GetString(569729)) && StringEquality.pmg(itemPrefix, StringTable.GetString(577036))) {
-                                kmn(ref classifiedTotals, itemCode, amount);
+                                UpdateAmount(ref classifiedTotals, itemCode, amount);
                             }
                             bool detailedWithOption = StringEquality.pmg(Options.ReportMode, detailedMode) && Options.UseAlternate;
                             // The two group totals are exclusive per entry. kindB and kindA join
                             // them only in detailed mode with UseAlternate set.
                             if (StringEquality.pmg(kind, levelA) || StringEquality.pmg(kind, levelB) || StringEquality.pmg(kind, StringTable.GetString(569459)) || StringEquality.pmg(kind, StringTable.GetString(569729))
                                 || (StringEquality.pmg(kind, kindB) && detailedWithOption)) {
-                                kmn(ref groupATotals, itemCode, amount);
+                                UpdateAmount(ref groupATotals, itemCode, amount);
                             } else if (StringEquality.pmg(kind, levelC) || StringEquality.pmg(kind, StringTable.GetString(461677)) || StringEquality.pmg(kind, StringTable.GetString(461670))
                                 || (StringEquality.pmg(kind, kindA) && detailedWithOption)) {
-                                kmn(ref groupBTotals, itemCode, amount);
+                                UpdateAmount(ref groupBTotals, itemCode, amount);
                             }
                             // capacityTotals and capacityDivisors receive the same value, so the
                             // count-rate table divides countTotals by the summed entry rates.
-                            kmn(ref capacityTotals, itemCode, entryRate);
-                            kmn(ref capacityDivisors, itemCode, entryRate);
-                            kmn(ref demandTotals, itemCode, demand);
-                            kmp(ref rowCounts, itemCode, 1);
+                            UpdateAmount(ref capacityTotals, itemCode, entryRate);
+                            UpdateAmount(ref capacityDivisors, itemCode, entryRate);
+                            UpdateAmount(ref demandTotals, itemCode, demand);
+                            AddCount(ref rowCounts, itemCode, 1);
                             unitValue = baseRate;
                             if (overrideValue > ConstantProvider.ohe(0)) {
                                 unitValue = ConstantProvider.ohf(77) * NumberParser2.Square(dateNumber / ConstantProvider.ohf(204)) / (overrideValue / ConstantProvider.ohe(108));
                             }
-                            kmn(ref unitSums, itemCode, unitValue);
-                            kmn(ref unitSumsPerRow, itemCode, unitValue);
+                            UpdateAmount(ref unitSums, itemCode, unitValue);
+                            UpdateAmount(ref unitSumsPerRow, itemCode, unitValue);
                         } else if (StringEquality.pmg(Options.ReportMode, extendedMode) || (StringEquality.pmg(Options.ReportMode, detailedMode) && (!Options.UseAlternate || StringEquality.pmg(kind, kindB)))) {
                             amount = ConstantProvider.ohf(0);
                             multiplier = ConstantProvider.ohf(1);
@@ -860,8 +860,8 @@ internal sealed partial class AutoBackupJob {
                                     demand = ConstantProvider.ohf(77) * NumberParser2.Square(dateNumber / ConstantProvider.ohf(204)) / (overrideValue / ConstantProvider.ohe(108));
                                 }
                             }
-                            kmn(ref secondaryCapacityTotals, itemCode, secondaryRate);
-                            kmn(ref secondaryDemandTotals, itemCode, demand);
+                            UpdateAmount(ref secondaryCapacityTotals, itemCode, secondaryRate);
+                            UpdateAmount(ref secondaryDemandTotals, itemCode, demand);
                             if (StringEquality.pmg(kind, kindA) && Options.dus(StringTable.GetString(573822))) {
                                 if (Options.LayoutType == 1 || Options.LayoutType == 2) {
                                     bool firstExtraColumn = ColumnCount == 1;
@@ -873,7 +873,7 @@ internal sealed partial class AutoBackupJob {
                                     amount = NumberParser2.ParseDouble(ObjectToString.ovo(entry[entry.Count - 1]));
                                 }
                                 amount *= scaledFactor;
-                                kmn(ref extraNetTotals, itemCode, amount);
+                                UpdateAmount(ref extraNetTotals, itemCode, amount);
                             }
                         }
                     }
@@ -885,8 +885,8 @@ internal sealed partial class AutoBackupJob {
                     if (skipRate) {
                         continue;
                     }
-                    kmn(ref rateSums, itemCode, rowRate);
-                    kmn(ref rateSumsPerRow, itemCode, rowRate);
+                    UpdateAmount(ref rateSums, itemCode, rowRate);
+                    UpdateAmount(ref rateSumsPerRow, itemCode, rowRate);
                 }
                 // Squares are taken of the per-record sum for each item, not of each entry, so
                 // rateSquares holds the sum of squared record totals for the variance formula.
@@ -894,7 +894,7 @@ internal sealed partial class AutoBackupJob {
                     string squareKey = (string)squareObj;
                     double square = NumberParser2.ParseDouble(ObjectToString.ovo(rateSumsPerRow[squareKey]));
                     square = NumberParser2.Square(square);
-                    kmo(ref rateSquares, squareKey, square);
+                    UpdateTotal(ref rateSquares, squareKey, square);
                 }
                 foreach (object crossObj in rateSumsPerRow.Keys) {
                     string crossKey = (string)crossObj;
@@ -907,7 +907,7 @@ internal sealed partial class AutoBackupJob {
                         unitValue = ConstantProvider.ohf(77) * NumberParser2.Square(dateNumber / ConstantProvider.ohf(204)) / (overrideValue / ConstantProvider.ohe(108)) * rowCount;
                     }
                     double crossProduct = NumberParser2.ParseDouble(ObjectToString.ovo(rateSumsPerRow[crossKey])) * unitValue;
-                    kmo(ref rateCrossProducts, crossKey, crossProduct);
+                    UpdateTotal(ref rateCrossProducts, crossKey, crossProduct);
                 }
                 HashtableClearer.qev(rateSumsPerRow);
                 ColumnMapClearer.swv(rowCounts);
@@ -915,7 +915,7 @@ internal sealed partial class AutoBackupJob {
                     string unitKey = (string)unitObj;
                     double unitSquare = NumberParser2.ParseDouble(ObjectToString.ovo(unitSumsPerRow[unitKey]));
                     unitSquare = NumberParser2.Square(unitSquare);
-                    kmo(ref unitSquares, unitKey, unitSquare);
+                    UpdateTotal(ref unitSquares, unitKey, unitSquare);
                 }
                 HashtableClearer.qev(unitSumsPerRow);
             } else if (StringEquality.pmg(recordType, StringTable.GetString(577117))) {
@@ -953,12 +953,12 @@ internal sealed partial class AutoBackupJob {
                 }
                 extraCount = checked(extraCount + extraRecordCount);
             }
-            // Extended mode accumulates three extra totals per record through kmq; they become
+            // Extended mode accumulates three extra totals per record through AddEntries; they become
             // ratios of net at the end.
             if (StringEquality.pmg(Options.ReportMode, extendedMode)) {
-                kmq(Options.FirstGroupFilter, ref extraTotals1, recordId, recordType, groupKey, groupCode, columnLabel, ageText, unitCode, baseRate, overrideValue);
-                kmq(Options.SecondGroupFilter, ref extraTotals2, recordId, recordType, groupKey, groupCode, columnLabel, ageText, unitCode, baseRate, overrideValue);
-                kmq(Options.ThirdGroupFilter, ref extraTotals3, recordId, recordType, groupKey, groupCode, columnLabel, ageText, unitCode, baseRate, overrideValue);
+                AddEntries(Options.FirstGroupFilter, ref extraTotals1, recordId, recordType, groupKey, groupCode, columnLabel, ageText, unitCode, baseRate, overrideValue);
+                AddEntries(Options.SecondGroupFilter, ref extraTotals2, recordId, recordType, groupKey, groupCode, columnLabel, ageText, unitCode, baseRate, overrideValue);
+                AddEntries(Options.ThirdGroupFilter, ref extraTotals3, recordId, recordType, groupKey, groupCode, columnLabel, ageText, unitCode, baseRate, overrideValue);
             }
         }
         // Output starts here. Each block builds a fresh table and stores it in CurrentRow under

@@ -7,7 +7,7 @@ internal sealed partial class BackupRunner
 	/// Adds amount to the key's own total, to the grand total under 676515, and to either the
 	/// 676471 or the 676478 bucket depending on whether the key is a known alias.
 	/// </summary>
-	private void UpdateAmount(ref Hashtable totals, string key, double amount)
+	internal void UpdateAmount(ref Hashtable totals, string key, double amount)
 	{
 		double value = 0.0;
 		// The three bucket keys are refused as input, so a bucket is never counted into itself or
@@ -62,7 +62,7 @@ internal sealed partial class BackupRunner
 		}
 	}
 
-	private void UpdateTotal(ref Hashtable totals, string key, double amount)
+	internal void UpdateTotal(ref Hashtable totals, string key, double amount)
 	{
 		double value = 0.0;
 		// Same add-or-insert step as UpdateAmount, but without the grand-total and bucket updates.

@@ -50,7 +50,7 @@ internal sealed partial class RecordAccumulator
 
     internal float Position => YPosition;
 
-    // AutoBackupJob.kmq is this entry builder.
+    // AutoBackupJob.AddEntries is this entry builder.
     internal void AddEntries(Hashtable source, ref Hashtable totals, string groupKey, string mode, string category, string configKey, string label, string region, string tag, double rate, float factor)
         => ProcessEntries(source, ref totals, groupKey, mode, category, configKey, label, region, tag, rate, factor);
 }
