@@ -379,7 +379,7 @@ internal sealed partial class AutoBackupJob {
                             }
                         }
                         measurements.kwm(itemCode, Options.Culture, dateNumber, NumberParser2.ParseDouble(factorText), limitValue, ref measuredValue, groupCode);
-                        itemFactor = CultureTags.efu(itemCode, groupKey, kind, Options);
+                        itemFactor = CultureTags.GetFactor(itemCode, groupKey, kind, Options);
                         // scaledFactor includes itemFactor and unscaledFactor does not. Both
                         // divide by the square of the date number, so a zero or missing date gives
                         // an infinite factor.
@@ -400,10 +400,10 @@ internal sealed partial class AutoBackupJob {
                         bool include = (StringComparer2.pho(kind, kindA) && (StringComparer2.pho(kind, kindB) || (StringEquality.pmg(kind, kindB) && ListContains.qdl(Options.SecondaryKeys, entryKey))))
                             || (StringEquality.pmg(kind, kindA) && ListContains.qdl(Options.PrimaryKeys, entryKey));
                         if (include) {
-                            // The three percentages come from tags.efh and are divided by the
+                            // The three percentages come from tags.GetShareTable and are divided by the
                             // constant 6 wherever they are applied, so they are treated as
                             // percentages of the amount.
-                            table = tags.efh(recordId, entryId, itemCode, dateValue, kind, ageText);
+                            table = tags.GetShareTable(recordId, entryId, itemCode, dateValue, kind, ageText);
                             percentA = NumberParser2.ParseDouble(ObjectToString.ovo(table[StringTable.GetString(463782)]));
                             percentB = NumberParser2.ParseDouble(ObjectToString.ovo(table[StringTable.GetString(463745)]));
                             percentC = NumberParser2.ParseDouble(ObjectToString.ovo(table[StringTable.GetString(463729)]));
@@ -492,7 +492,7 @@ internal sealed partial class AutoBackupJob {
                                             detail4 = ObjectToString.ovo(detailRow[StringTable.GetString(504776)]);
                                         }
                                         tempC = NumberParser2.ParseDouble(ObjectToString.ovo(Options.ColumnValues[columnKey]));
-                                        tempB = tags.efa(netAmount, tempC, percentA, itemCode, percentC, percentB, columnNote, columnTag, factorText, detail1, detail2, detail3, detail4, kind, checked(column - 6), checked(entry.Count - ConstantProvider.ohc(15)));
+                                        tempB = tags.CalculateCharge(netAmount, tempC, percentA, itemCode, percentC, percentB, columnNote, columnTag, factorText, detail1, detail2, detail3, detail4, kind, checked(column - 6), checked(entry.Count - ConstantProvider.ohc(15)));
                                         adjustedSum += tempB;
                                         // The low and high splits partition columns at the
                                         // constant 112 on the ColumnValues value, so each column goes to
@@ -559,12 +559,12 @@ internal sealed partial class AutoBackupJob {
                                         if (Options.ColumnValues.ContainsKey(subColumnKey)) {
                                             tempC = NumberParser2.ParseDouble(ObjectToString.ovo(Options.ColumnValues[subColumnKey]));
                                             // The sub adjusted value is converted to a ratio of
-                                            // subNet, reduced by tags.efb for this kind and
+                                            // subNet, reduced by tags.GetChargeDeduction for this kind and
                                             // sub-code, then scaled back. A subNet of zero makes
                                             // the ratio NaN.
-                                            adjustedSum = tags.efa(subNet, tempC, percentA, itemCode, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", 0, 0);
+                                            adjustedSum = tags.CalculateCharge(subNet, tempC, percentA, itemCode, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", 0, 0);
                                             adjustedSum /= subNet;
-                                            adjustedSum -= tags.efb(kind, subCode);
+                                            adjustedSum -= tags.GetChargeDeduction(kind, subCode);
                                             adjustedSum *= subNet;
                                             UpdateAmount(ref subAdjusted, subKey, adjustedSum);
                                             if (tempC < ConstantProvider.ohf(112)) {
@@ -755,13 +755,13 @@ internal sealed partial class AutoBackupJob {
                                 if (StringEquality.pmg(ConfigReader.qhb(Options.Overrides, FormatJoiner.phc(recordId, separator, entryId, StringTable.GetString(480827))), StringTable.GetString(569768))) {
                                     UpdateAmount(ref qualifiedTotals, itemCode, amount);
                                 }
-                                if (StringEquality.pmg(ConfigReader.qhb(Options.Overrides, FormatJoiner.phc(recordId, separator, entryId, StringTable.GetString(480827))), StringTable.GetString(569768)) && !CultureTags.IsSpecialKey(itemCode)) {
+                                if (StringEquality.pmg(ConfigReader.qhb(Options.Overrides, FormatJoiner.phc(recordId, separator, entryId, StringTable.GetString(480827))), StringTable.GetString(569768)) && !CultureTags.IsSpecialCode(itemCode)) {
                                     UpdateAmount(ref specialTotals, itemCode, amount);
                                 }
                             } else {
                                 bool lowKind = StringEquality.pmg(kind, StringTable.GetString(569729)) || StringEquality.pmg(kind, StringTable.GetString(461670));
                                 bool levelKind = StringEquality.pmg(kind, levelA) || StringEquality.pmg(kind, levelB) || StringEquality.pmg(kind, levelC);
-                                if (CultureTags.IsSpecialKey(itemCode)) {
+                                if (CultureTags.IsSpecialCode(itemCode)) {
                                     if (lowKind) {
                                         UpdateAmount(ref qualifiedTotals, itemCode, amount);
                                     } else if (levelKind) {
@@ -786,7 +786,7 @@ internal sealed partial class AutoBackupJob {
                                 } else {
                                     addSpecial = StringEquality.pmg(kind, StringTable.GetString(569729)) || StringEquality.pmg(kind, StringTable.GetString(461670));
                                 }
-                                if (addSpecial && !CultureTags.IsSpecialKey(itemCode)) {
+                                if (addSpecial && !CultureTags.IsSpecialCode(itemCode)) {
                                     // UpdateTotal is used here where the detailed branch uses UpdateAmount.
                                     UpdateTotal(ref specialTotals, itemCode, amount);
                                 }
@@ -1363,7 +1363,7 @@ internal sealed partial class AutoBackupJob {
                 string b27 = (string)obj27;
                 // In detailed mode special totals are written as a placeholder for every item
                 // except the subtotal and total keys, which get a real percentage.
-                bool placeholder = !StringEquality.pmg(b27, subtotalKey) && !StringEquality.pmg(b27, totalKey) && (CultureTags.IsSpecialKey(b27) || !StringComparer2.pho(b27, totalKey));
+                bool placeholder = !StringEquality.pmg(b27, subtotalKey) && !StringEquality.pmg(b27, totalKey) && (CultureTags.IsSpecialCode(b27) || !StringComparer2.pho(b27, totalKey));
                 if (placeholder) {
                     HashtableWriter.qbp(table, b27, StringTable.GetString(547656));
                 } else {
@@ -1523,7 +1523,7 @@ internal sealed partial class AutoBackupJob {
                 if (StringComparer2.pho(b36, subtotalKey) && StringComparer2.pho(b36, totalKey) && StringComparer2.pho(b36, groupedKey)) {
                     weightAll += tempA;
                     weightedAll += tempC * tempA;
-                    if (CultureTags.IsSpecialKey(b36)) {
+                    if (CultureTags.IsSpecialCode(b36)) {
                         weightSpecial += tempA;
                         weightedSpecial += tempC * tempA;
                     } else {
@@ -1666,9 +1666,9 @@ internal sealed partial class AutoBackupJob {
                         tempA = ConstantProvider.ohf(0);
                     }
                     HashtableWriter.qbp(subTable, b40, SelfInstanceHolder020.qof(ref tempA));
-                    // The relative error is multiplied by the efi factor for nA + nB − 1 degrees
+                    // The relative error is multiplied by the StudentTFactor factor for nA + nB − 1 degrees
                     // of freedom.
-                    tempC = CultureTags.efi(checked(recordCountA + recordCountB - 1));
+                    tempC = CultureTags.StudentTFactor(checked(recordCountA + recordCountB - 1));
                     tempA = tempC * tempA;
                     if (InfinityChecker.pur(tempA)) {
                         tempA = ConstantProvider.ohf(0);

@@ -828,7 +828,7 @@ internal sealed partial class AutoBackupJob
 							writer.ebe(current, this.TextFont, BrushProvider.qmb(), num, this.LineY, stringFormat3);
 							// A localized form of the group name is drawn in brackets beside the
 							// raw name, offset into the label cell.
-							writer.ebe(StringJoiner.ConcatThree(StringTable.GetString(450155), CultureTags.eft(current, this.Options), StringTable.GetString(450130)), this.TextFont, BrushProvider.qmb(), num + num3 / ConstantProvider.ohe(3), this.LineY, stringFormat3);
+							writer.ebe(StringJoiner.ConcatThree(StringTable.GetString(450155), CultureTags.GetLabel(current, this.Options), StringTable.GetString(450130)), this.TextFont, BrushProvider.qmb(), num + num3 / ConstantProvider.ohe(3), this.LineY, stringFormat3);
 							num += num2;
 							num += num3 / ConstantProvider.ohe(157);
 							Dictionary<string, float> dictionary2 = groups[current];

@@ -190,7 +190,7 @@ internal sealed partial class AutoBackupJob
                     // The label slot for each group is its position in Options.ColumnOrder shifted by a
                     // constant, so labels come out in the order of that list rather than in load
                     // order.
-                    CultureTags.efj(ref labels, checked(SelfInstanceHolder405.rrz(Options.ColumnOrder, groupKey) + ConstantProvider.ohc(12)), groupKey, Options);
+                    CultureTags.InsertColumn(ref labels, checked(SelfInstanceHolder405.rrz(Options.ColumnOrder, groupKey) + ConstantProvider.ohc(12)), groupKey, Options);
                 }
             }
             finally
@@ -486,7 +486,7 @@ internal sealed partial class AutoBackupJob
                 string[] parts = new string[ConstantProvider.ohc(17)];
                 parts[ConstantProvider.ohc(1)] = ObjectToString.ovo(ListAccess.qdb(RowLabels, checked(ColumnCount - ConstantProvider.ohc(2))));
                 parts[ConstantProvider.ohc(3)] = StringTable.GetString(282946);
-                parts[ConstantProvider.ohc(2)] = CultureTags.egd(Options, ObjectToString.ovo(ListAccess.qdb(RowLabels, checked(ColumnCount - ConstantProvider.ohc(2)))));
+                parts[ConstantProvider.ohc(2)] = CultureTags.GetGroupLabel(Options, ObjectToString.ovo(ListAccess.qdb(RowLabels, checked(ColumnCount - ConstantProvider.ohc(2)))));
                 parts[ConstantProvider.ohc(12)] = StringTable.GetString(282942);
                 parts[ConstantProvider.ohc(13)] = ObjectToString.ovo(ListAccess.qdb(RowKeys, checked(ColumnCount - ConstantProvider.ohc(2))));
                 CurrentText = StringJoiner2.pke(parts);

@@ -915,7 +915,7 @@ internal sealed partial class BackupPlanner
 							graphics.ebe(groupName, BaseFont, BrushProvider.qmb(), xPos, YPosition, nearFormat);
 							// The group name is drawn twice: once as plain text and once wrapped
 							// with the culture text, offset a little to the right.
-							graphics.ebe(StringJoiner.ConcatThree(StringTable.GetString(156993), CultureTags.eft(groupName, ReportContext), StringTable.GetString(156955)), BaseFont, BrushProvider.qmb(), xPos + columnWidth / ConstantProvider.ohe(3), YPosition, nearFormat);
+							graphics.ebe(StringJoiner.ConcatThree(StringTable.GetString(156993), CultureTags.GetLabel(groupName, ReportContext), StringTable.GetString(156955)), BaseFont, BrushProvider.qmb(), xPos + columnWidth / ConstantProvider.ohe(3), YPosition, nearFormat);
 							xPos += labelWidth;
 							xPos += columnWidth / ConstantProvider.ohe(157);
 							Dictionary<string, float> values = groupedValues[groupName];

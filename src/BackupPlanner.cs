@@ -207,7 +207,7 @@ internal sealed partial class BackupPlanner
                 {
                     // Each column gets its stored width plus a fixed padding, so a label is never
                     // sized tighter than its saved width.
-                    CultureTags.AdjustColumn(ref columns, (SelfInstanceHolder405.GetValue(ReportContext.ColumnOrder, key) + ConstantProvider.GetInt(12)), key, ReportContext); //AUTO ADJUST THE COLUMN WIDTH
+                    CultureTags.InsertColumn(ref columns, (SelfInstanceHolder405.GetValue(ReportContext.ColumnOrder, key) + ConstantProvider.GetInt(12)), key, ReportContext); //AUTO ADJUST THE COLUMN WIDTH
                 }
                 for (index = ConstantProvider.GetInt(1); index < ListCounter.Count(columns); index = index + ConstantProvider.GetInt(3))
                 {

@@ -214,9 +214,9 @@ internal sealed partial class BackupRunner
 					breakdown = calculator.BuildTertiaryBreakdown(Context, includeExtra, total, amount, baseline, category, period, resolvedStatus, filter, settingKey, scope, notes, categoryLabel, flagText, itemValue, status, rate);
 					total = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(676113));
 				}
-				// The value from eez replaces total and is what gets added; the summed columns are
+				// The value from BuildEntry replaces total and is what gets added; the summed columns are
 				// only an input to it.
-				total = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(tags.eez(groupKey, period, region, itemId, category, status, itemValue, target, amount, total, ConstantProvider.ohc(1) != 0, rate), StringTable.GetString(676106))));
+				total = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(tags.BuildEntry(groupKey, period, region, itemId, category, status, itemValue, target, amount, total, ConstantProvider.ohc(1) != 0, rate), StringTable.GetString(676106))));
 				UpdateTotal(ref totals, category, total);
 			}
 		}

@@ -441,7 +441,7 @@ internal sealed partial class BackupRunner
             {
                 // Special keys and the total row get a fixed text instead of a number, but
                 // secondKey is always computed even though it is special.
-                if (key != secondKey && (CultureTags.IsSpecialKey(key) || key == totalKey))
+                if (key != secondKey && (CultureTags.IsSpecialCode(key) || key == totalKey))
                 {
                     values.Add(key, StringTable.GetString(475074));
                     continue;
@@ -670,7 +670,7 @@ internal sealed partial class BackupRunner
                 {
                     weightAll += part;
                     weightedAll += ratio * part;
-                    if (CultureTags.IsSpecialKey(key))
+                    if (CultureTags.IsSpecialCode(key))
                     {
                         weightSpecial += part;
                         weightedSpecial += ratio * part;

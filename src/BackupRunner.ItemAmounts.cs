@@ -595,7 +595,7 @@ internal sealed partial class BackupRunner
                                     // as an offset multiplier for factorRateTotals.
                                     measurements.kwm(itemName, Context.Culture, measure, NumberParser2.ParseDouble(secondaryText), limit, ref measuredFactor, modelName);
                                     kindFactor = ConstantProvider.ohf(1);
-                                    kindFactor = CultureTags.efu(itemName, itemKey, itemKind, Context);
+                                    kindFactor = CultureTags.GetFactor(itemName, itemKey, itemKind, Context);
                                     // scale and baseScale differ only by kindFactor. baseScale
                                     // feeds netAmount without the kind adjustment, and scale feeds
                                     // the gross and adjusted totals. With a measure of zero, both
@@ -640,7 +640,7 @@ internal sealed partial class BackupRunner
                                         // same units as the divisor applied to shareA, shareB and
                                         // shareC below. What remains after the three shares is the
                                         // amount that gets scaled.
-                                        table = cultureTags.efh(groupCode, entryCode, itemName, measureText, itemKind, statusCode);
+                                        table = cultureTags.GetShareTable(groupCode, entryCode, itemName, measureText, itemKind, statusCode);
                                         ratioA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(639670))));
                                         ratioB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(639657))));
                                         ratioC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(639621))));
@@ -750,7 +750,7 @@ internal sealed partial class BackupRunner
                                                             kindText = ObjectToString.ovo(HashtableReader.ppc(detailRecord, StringTable.GetString(531461)));
                                                         }
                                                         shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.ColumnValues, cellKey)));
-                                                        shareB = cultureTags.efa(cellAmount, shareC, ratioA, itemName, ratioC, ratioB, splitText, firstPart, secondaryText, quantityText, keyText, detailText, kindText,
+                                                        shareB = cultureTags.CalculateCharge(cellAmount, shareC, ratioA, itemName, ratioC, ratioB, splitText, firstPart, secondaryText, quantityText, keyText, detailText, kindText,
                                                             itemKind, checked(cellIndex - ConstantProvider.ohc(18)), checked(ListCounter.qdr(measurementRow) - ConstantProvider.ohc(15)));
                                                         allocated += shareB;
                                                         // The threshold on shareC routes each allocated cell
@@ -830,15 +830,15 @@ internal sealed partial class BackupRunner
                                                         if (KeyChecker.ppa(Context.ColumnValues, detailCellKey))
                                                         {
                                                             shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.ColumnValues, detailCellKey)));
-                                                            allocated = cultureTags.efa(detailAmount, shareC, ratioA, itemName, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "",
+                                                            allocated = cultureTags.CalculateCharge(detailAmount, shareC, ratioA, itemName, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "",
                                                                 "", "", ConstantProvider.ohc(1), ConstantProvider.ohc(1));
                                                             // The allocation is turned into a ratio of the
                                                             // detail amount, reduced by the kind adjustment from
-                                                            // efb, and scaled back. A zero detail amount makes
+                                                            // GetChargeDeduction, and scaled back. A zero detail amount makes
                                                             // this non-finite, and the check below then sets the
                                                             // allocation to zero.
                                                             allocated /= detailAmount;
-                                                            allocated -= cultureTags.efb(itemKind, detailKind);
+                                                            allocated -= cultureTags.GetChargeDeduction(itemKind, detailKind);
                                                             allocated *= detailAmount;
                                                             if (InfinityChecker.pur(allocated))
                                                             {

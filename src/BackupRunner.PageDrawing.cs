@@ -149,7 +149,7 @@ internal sealed partial class BackupRunner {
                             writer.ebe(key, this.BodyFont, BrushProvider.qmb(), left, this.CurrentY, nearFormat);
                             // A culture-dependent tag for the person is drawn next to the name,
                             // offset by part of a column width.
-                            writer.ebe(StringJoiner.ConcatThree(StringTable.GetString(362170), CultureTags.eft(key, this.Context), StringTable.GetString(362151)), this.BodyFont, BrushProvider.qmb(), left + (columnWidth / ConstantProvider.ohe(3)), this.CurrentY, nearFormat);
+                            writer.ebe(StringJoiner.ConcatThree(StringTable.GetString(362170), CultureTags.GetLabel(key, this.Context), StringTable.GetString(362151)), this.BodyFont, BrushProvider.qmb(), left + (columnWidth / ConstantProvider.ohe(3)), this.CurrentY, nearFormat);
                             left += height;
                             left += columnWidth / ConstantProvider.ohe(157);
                             Dictionary<string, float> dictionary2 = dictionary[key];

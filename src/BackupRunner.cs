@@ -175,7 +175,7 @@ internal sealed partial class BackupRunner
             ArrayList ordered = new ArrayList();
             foreach (string key in PageOrder.Keys)
             {
-                CultureTags.efj(ref ordered, checked(SelfInstanceHolder405.rrz(Context.ColumnOrder, key) + 3), key, Context);
+                CultureTags.InsertColumn(ref ordered, checked(SelfInstanceHolder405.rrz(Context.ColumnOrder, key) + 3), key, Context);
             }
 
             for (int i = 0; i < ordered.Count; i = checked(i + 1))
@@ -373,7 +373,7 @@ internal sealed partial class BackupRunner
             else if (ColumnIndex > 1 && Notes.Count > checked(ColumnIndex - 2))
             {
                 string note = ObjectToString.ovo(Notes[checked(ColumnIndex - 2)]);
-                CurrentText = string.Concat(CurrentText, note, StringTable.GetString(278140), CultureTags.egd(Context, note), StringTable.GetString(278046), NumberParser2.FormatFloat(TotalValue, StringTable.GetString(278148)));
+                CurrentText = string.Concat(CurrentText, note, StringTable.GetString(278140), CultureTags.GetGroupLabel(Context, note), StringTable.GetString(278046), NumberParser2.FormatFloat(TotalValue, StringTable.GetString(278148)));
                 SubtotalText = note;
                 TotalText = NumberParser2.FormatFloat(TotalValue, StringTable.GetString(278148));
             }

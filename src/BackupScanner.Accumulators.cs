@@ -287,8 +287,8 @@ internal sealed partial class BackupScanner
 				breakdown = calculator.BuildPrimaryBreakdown(Context, primary, amount, rate, baseAmount, itemCode, title, status, note, configKey, flags, categoryLabel, kindLabel, itemValue, itemType, factor);
 				amount = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(742392));
 			}
-			// The total receives the amount returned by eez, not the raw column sum.
-			detail = tags.eez(sectionKey, title, locale, itemId, itemCode, itemType, itemValue, reference, rate, amount, ConstantProvider.ohc(1) != 0, factor);
+			// The total receives the amount returned by BuildEntry, not the raw column sum.
+			detail = tags.BuildEntry(sectionKey, title, locale, itemId, itemCode, itemType, itemValue, reference, rate, amount, ConstantProvider.ohc(1) != 0, factor);
 			amount = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(742385))));
 			AddToBucketAndTotal(ref totals, bucket, amount);
 		}

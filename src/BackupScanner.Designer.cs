@@ -541,7 +541,7 @@ internal sealed partial class BackupScanner
 
                   measurementSet.kwm(entryCode, Context.Culture, size, NumberParser2.ParseDouble(entryFactor), threshold, ref measured, itemGroup);
                   adjustment = ConstantProvider.ohf(1);
-                  adjustment = CultureTags.efu(entryCode, filterKey, entryType, Context);
+                  adjustment = CultureTags.GetFactor(entryCode, filterKey, entryType, Context);
                   scale = baseValue * ConstantProvider.ohf(127) / (size * size) * ratio * adjustment;
                   baseScale = baseValue * ConstantProvider.ohf(127) / (size * size) * ratio * ConstantProvider.ohf(1);
                   if (overrideRate > ConstantProvider.ohe(0))
@@ -556,7 +556,7 @@ internal sealed partial class BackupScanner
                        StringEquality.pmg(entryType, StringTable.GetString(282905)) &&
                        ListContains.qdl(Context.SecondaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId))))
                   {
-                    table = cultureTags.efh(itemId, entryId, entryCode, entryValue, entryType, itemAge);
+                    table = cultureTags.GetShareTable(itemId, entryId, entryCode, entryValue, entryType, itemAge);
                     percentA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(370651))));
                     percentB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(369784))));
                     percentC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(369762))));
@@ -655,7 +655,7 @@ internal sealed partial class BackupScanner
                           }
 
                           valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.ColumnValues, periodKey)));
-                          valueB = checked(cultureTags.efa(periodNet, valueC, percentA, entryCode, percentC, percentB, code, codePrefix, entryFactor, detailA, detailB, detailC, detailState, entryType,
+                          valueB = checked(cultureTags.CalculateCharge(periodNet, valueC, percentA, entryCode, percentC, percentB, code, codePrefix, entryFactor, detailA, detailB, detailC, detailState, entryType,
                             periodIndex - ConstantProvider.ohc(18), ListCounter.qdr(entry) - ConstantProvider.ohc(15)));
                           periodSum = periodSum + valueB;
                           if (valueC < ConstantProvider.ohf(112))
@@ -731,9 +731,9 @@ internal sealed partial class BackupScanner
                           if (KeyChecker.ppa(Context.ColumnValues, categoryKey))
                           {
                             valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.ColumnValues, categoryKey)));
-                            periodSum = cultureTags.efa(categoryNet, valueC, percentA, entryCode, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", ConstantProvider.ohc(1), ConstantProvider.ohc(1));
+                            periodSum = cultureTags.CalculateCharge(categoryNet, valueC, percentA, entryCode, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", ConstantProvider.ohc(1), ConstantProvider.ohc(1));
                             periodSum = periodSum / categoryNet;
-                            periodSum = periodSum - cultureTags.efb(entryType, categoryCode);
+                            periodSum = periodSum - cultureTags.GetChargeDeduction(entryType, categoryCode);
                             periodSum = periodSum * categoryNet;
                             AddToBucketAndTotal(ref categoryAdjusted, categoryColumn, periodSum);
                             if (valueC < ConstantProvider.ohf(112))

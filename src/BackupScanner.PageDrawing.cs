@@ -341,7 +341,7 @@ internal sealed partial class BackupScanner
 						this.CurrentText = groupName;
 						writer.ebd(this.GridPen, x, this.CurrentY, labelWidth + columnWidth / ConstantProvider.ohe(157), this.LineHeight);
 						writer.ebe(groupName, this.BodyFont, BrushProvider.qmb(), x, this.CurrentY, nearFormat);
-						writer.ebe(StringJoiner.ConcatThree(StringTable.GetString(211543), CultureTags.eft(groupName, this.Context), StringTable.GetString(211541)), this.BodyFont, BrushProvider.qmb(), x + columnWidth / ConstantProvider.ohe(3), this.CurrentY, nearFormat);
+						writer.ebe(StringJoiner.ConcatThree(StringTable.GetString(211543), CultureTags.GetLabel(groupName, this.Context), StringTable.GetString(211541)), this.BodyFont, BrushProvider.qmb(), x + columnWidth / ConstantProvider.ohe(3), this.CurrentY, nearFormat);
 						x += labelWidth;
 						x += columnWidth / ConstantProvider.ohe(157);
 						Dictionary<string, float> groupValues = groups[groupName];

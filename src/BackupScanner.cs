@@ -518,7 +518,7 @@ internal sealed partial class BackupScanner
                 {
                     currentRowName,
                     StringTable.GetString(230567),
-                    CultureTags.egd(Context, currentRowName),
+                    CultureTags.GetGroupLabel(Context, currentRowName),
                     StringTable.GetString(236221),
                     NumberParser2.FormatFloat(total, StringTable.GetString(230582))
                 });

@@ -87,7 +87,7 @@ internal sealed partial class ConfigEntryProcessor
     /// <summary>
     /// For each entry under groupKey: apply the limit filter, rewrite status for override keys,
     /// load the matching order, sum the amount columns, apply the status and key-list filters,
-    /// optionally replace the amount with a scenario breakdown, then run ComputeEntry and add the
+    /// optionally replace the amount with a scenario breakdown, then run BuildEntry and add the
     /// result to totals by category.
     /// </summary>
     private void ProcessRecords(Hashtable source, ref Hashtable totals, string groupKey, string skipValue, string periodCode, string optionA, string settingKey, string optionB, string regionCode, string calcMode, double rate, float factor)
@@ -240,9 +240,9 @@ internal sealed partial class ConfigEntryProcessor
                 breakdown = calculator.BuildTertiaryBreakdown(Context, fullBreakdown, amount, rate, baseAmount, category, periodCode, resolvedStatus, optionA, settingKey, optionB, flags, categoryLabel, tierLabel, amountText, status, factor);
                 amount = SelfInstanceHolder022.GetValue(breakdown, StringTable.GetString(570022));
             }
-            // Every surviving entry goes through ComputeEntry, whose result replaces the amount
+            // Every surviving entry goes through BuildEntry, whose result replaces the amount
             // whether or not a breakdown ran.
-            amount = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.GetItem(tags.ComputeEntry(groupKey, periodCode, regionCode, itemId, category, status, amountText, calcMode, rate, amount, ConstantProvider.GetInt(1) != 0, factor), StringTable.GetString(569978))));
+            amount = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.GetItem(tags.BuildEntry(groupKey, periodCode, regionCode, itemId, category, status, amountText, calcMode, rate, amount, ConstantProvider.GetInt(1) != 0, factor), StringTable.GetString(569978))));
             AccumulateValue(ref totals, category, amount);
         }
     }

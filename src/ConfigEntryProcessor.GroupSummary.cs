@@ -441,10 +441,10 @@ internal sealed partial class ConfigEntryProcessor
                                 if (NumberParser2.ParseFloat(limitText) > ConstantProvider.ohf(0)) limit = NumberParser2.ParseFloat(limitText);
                             }
                             measurements.kwm(code, Context.Culture, size, NumberParser2.ParseDouble(amountText), limit, ref scanFactor, deviceText);
-                            factor = CultureTags.efu(code, memberKey, kind, Context);
+                            factor = CultureTags.GetFactor(code, memberKey, kind, Context);
                             // scale falls with the square of size: with baseValue, multiplier and
                             // factor fixed, doubling size quarters the scale. multiplier is ohf(1)
-                            // here, so factor from CultureTags.efu is the only per-code
+                            // here, so factor from CultureTags.GetFactor is the only per-code
                             // adjustment.
                             scale = baseValue * ConstantProvider.ohf(127) / (size * size) * multiplier * factor;
                             if (lengthOverride > ConstantProvider.ohe(0)) scale = ConstantProvider.ohe(108) / lengthOverride;
@@ -459,7 +459,7 @@ internal sealed partial class ConfigEntryProcessor
                             {
                                 // pctA, pctB and pctC are shares on the ohf(6) scale. Every use
                                 // divides them by ohf(6) before applying them to a value.
-                                table = tags.efh(entryId, itemId, code, sizeText, kind, classText);
+                                table = tags.GetShareTable(entryId, itemId, code, sizeText, kind, classText);
                                 pctA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(255722))));
                                 pctB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(255676))));
                                 pctC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(255556))));
@@ -557,7 +557,7 @@ internal sealed partial class ConfigEntryProcessor
                                             // column's threshold. The last two arguments are
                                             // derived from the column index and from the item's
                                             // length.
-                                            double charge = tags.efa(portion, threshold, pctA, code, pctC, pctB, partText, prefix, amountText, weightText, memberText, noteText, typeText, kind, checked(column - ConstantProvider.ohc(18)), checked(ListCounter.qdr(item) - ConstantProvider.ohc(15)));
+                                            double charge = tags.CalculateCharge(portion, threshold, pctA, code, pctC, pctB, partText, prefix, amountText, weightText, memberText, noteText, typeText, kind, checked(column - ConstantProvider.ohc(18)), checked(ListCounter.qdr(item) - ConstantProvider.ohc(15)));
                                             subtotal += charge;
                                             // Every charged column goes into the low group when
                                             // its threshold is below ohf(112), or into the high
@@ -628,14 +628,14 @@ internal sealed partial class ConfigEntryProcessor
                                                 double threshold = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Context.ColumnValues, columnKey)));
                                                 // Here subtotal holds only this column's value, not
                                                 // a running sum. The charge is turned into an amount
-                                                // per unit of portion, reduced by efb for the kind
+                                                // per unit of portion, reduced by GetChargeDeduction for the kind
                                                 // and suffix, and then scaled back by the portion. A
-                                                // charge of 30 on a portion of 100 with an efb of
+                                                // charge of 30 on a portion of 100 with an GetChargeDeduction of
                                                 // 0.1 gives (30 / 100 - 0.1) * 100 = 20. An infinite
                                                 // result is reset to zero before it is added.
-                                                subtotal = tags.efa(portion, threshold, pctA, code, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", StringTable.GetString(236620), ConstantProvider.ohc(1), ConstantProvider.ohc(1));
+                                                subtotal = tags.CalculateCharge(portion, threshold, pctA, code, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", StringTable.GetString(236620), ConstantProvider.ohc(1), ConstantProvider.ohc(1));
                                                 subtotal /= portion;
-                                                subtotal -= tags.efb(kind, suffix);
+                                                subtotal -= tags.GetChargeDeduction(kind, suffix);
                                                 subtotal *= portion;
                                                 if (InfinityChecker.pur(subtotal)) subtotal = ConstantProvider.ohf(0);
                                                 AccumulateTotals(ref subValue, subKey, subtotal);

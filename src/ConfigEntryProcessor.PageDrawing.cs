@@ -502,7 +502,7 @@ internal sealed partial class ConfigEntryProcessor
 							writer.ebe(current, this.HeaderFont, BrushProvider.qmb(), xPos, this.YPosition, labelFormat);
 							// The second text is placed a fraction of a column to the right of the
 							// name, on the same sub-line.
-							writer.ebe(StringJoiner.ConcatThree(StringTable.GetString(163248), CultureTags.eft(current, this.Context), StringTable.GetString(163220)), this.HeaderFont, BrushProvider.qmb(), xPos + columnWidth / ConstantProvider.ohe(3), this.YPosition, labelFormat);
+							writer.ebe(StringJoiner.ConcatThree(StringTable.GetString(163248), CultureTags.GetLabel(current, this.Context), StringTable.GetString(163220)), this.HeaderFont, BrushProvider.qmb(), xPos + columnWidth / ConstantProvider.ohe(3), this.YPosition, labelFormat);
 							xPos += labelWidth;
 							xPos += columnWidth / ConstantProvider.ohe(157);
 							Dictionary<string, float> dictionary2 = dictionary[current];

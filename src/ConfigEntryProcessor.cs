@@ -146,7 +146,7 @@ internal sealed partial class ConfigEntryProcessor
             foreach (string _skKey in GroupTotals.Keys)
             {
                 // An overflowing offset throws instead of wrapping.
-                CultureTags.efj(ref _arEntries, checked(SelfInstanceHolder405.rrz(Context.ColumnOrder, _skKey) + 12), _skKey, Context);
+                CultureTags.InsertColumn(ref _arEntries, checked(SelfInstanceHolder405.rrz(Context.ColumnOrder, _skKey) + 12), _skKey, Context);
             }
             for (int i = 0; i < _arEntries.Count; i++)
             {
@@ -336,7 +336,7 @@ internal sealed partial class ConfigEntryProcessor
                     CurrentText,
                     _skGroupName,
                     StringTable.GetString(132044),
-                    CultureTags.egd(Context, _skGroupName),
+                    CultureTags.GetGroupLabel(Context, _skGroupName),
                     StringTable.GetString(132033),
                     NumberParser2.FormatFloat(CurrentValue, StringTable.GetString(132047))
                 });

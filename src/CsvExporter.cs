@@ -110,7 +110,7 @@ internal sealed class CsvExporter
                 {
                     // Each distinct key adds its entries to extraFields; the offset of 3 is added
                     // to the value returned for that key before the call.
-                    CultureTags.efj(ref extraFields, SelfInstanceHolder405.rrz(Settings.ColumnOrder, key) + 3, key, Settings);
+                    CultureTags.InsertColumn(ref extraFields, SelfInstanceHolder405.rrz(Settings.ColumnOrder, key) + 3, key, Settings);
                 }
                 for (int i = 0; i < extraFields.Count; i++)
                 {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Members of CultureTags that callers use but no piece defines. Their bodies are lost: each is
 /// written from its callers (argument and result types, what the caller does with the result), and
 /// where the callers show no rule the result is the neutral one (factor 1, no deduction, no share,
-/// the key itself as its label). The short and readable spellings of one member share one body.
+/// the key itself as its label).
 /// </summary>
 internal sealed partial class CultureTags
 {
@@ -32,57 +32,41 @@ internal sealed partial class CultureTags
 	internal List<string> GetTags(int rangeStart, int rangeEnd) => new List<string>();
 
 	/// <summary>Puts key at slot index of the list, filling the slots before it with empty labels (callers skip those).</summary>
-	internal static void efj(ref ArrayList b, int d, string e, ReportModel g)
+	internal static void InsertColumn(ref ArrayList b, int d, string e, ReportModel g)
 	{
 		while (b.Count <= d)
 			b.Add("");
 		b[d] = e;
 	}
-	internal static void InsertColumn(ref ArrayList b, int d, string e, ReportModel g) => efj(ref b, d, e, g);
-	internal static void AdjustColumn(ref ArrayList b, int d, string e, ReportModel g) => efj(ref b, d, e, g);
 
 	/// <summary>The label of a group key; the key itself.</summary>
-	internal static string eft(string b, ReportModel d) => b;
-	internal static string GetLabel(string b, ReportModel d) => eft(b, d);
-	internal static string egd(ReportModel b, string d) => d;
-	internal static string GetGroupLabel(ReportModel b, string d) => egd(b, d);
+	internal static string GetLabel(string b, ReportModel d) => b;
+	internal static string GetGroupLabel(ReportModel b, string d) => d;
 
 	/// <summary>The correction factor of an entry; neutral.</summary>
-	internal static double efu(string b, string d, string e, ReportModel g) => 1.0;
-	internal static double GetFactor(string b, string d, string e, ReportModel g) => efu(b, d, e, g);
-	internal static double GetLineFactor(string b, string d, string e, ReportModel g) => efu(b, d, e, g);
-	internal static double GetWeight(string b, string d, string e, ReportModel g) => efu(b, d, e, g);
-	internal static double GetAdjustment(string b, string d, string e, ReportModel g) => efu(b, d, e, g);
+	internal static double GetFactor(string b, string d, string e, ReportModel g) => 1.0;
 	internal static float GetFactor(string b) => 1f;
 
 	/// <summary>The three share percentages of an entry; none are known, so callers read 0.</summary>
-	internal Hashtable efh(string b, string d, string e, string g, string l, string m) => new Hashtable();
-	internal Hashtable GetRates(string b, string d, string e, string g, string l, string m) => efh(b, d, e, g, l, m);
-	internal Hashtable GetShareTable(string b, string d, string e, string g, string l, string m) => efh(b, d, e, g, l, m);
+	internal Hashtable GetShareTable(string b, string d, string e, string g, string l, string m) => new Hashtable();
 
 	/// <summary>The adjusted value of a point: the point less its three share percentages (10 means 10 %).</summary>
-	internal double efa(double b, double d, double e, string g, double l, double m, string n, string o, string p, string q, string r, string s, string t, string u, int v, int w) => b * (1.0 - (e + l + m) / 100.0);
-	internal double CalculateCharge(double b, double d, double e, string g, double l, double m, string n, string o, string p, string q, string r, string s, string t, string u, int v, int w) => efa(b, d, e, g, l, m, n, o, p, q, r, s, t, u, v, w);
+	internal double CalculateCharge(double b, double d, double e, string g, double l, double m, string n, string o, string p, string q, string r, string s, string t, string u, int v, int w) => b * (1.0 - (e + l + m) / 100.0);
 
 	/// <summary>The deduction for a mode and sub-code; none.</summary>
-	internal double efb(string b, string d) => 0.0;
-	internal double GetChargeDeduction(string b, string d) => efb(b, d);
+	internal double GetChargeDeduction(string b, string d) => 0.0;
 
 	/// <summary>The parts of an entry's amount; the key each caller reads is its own hidden string.</summary>
-	internal Hashtable eez(string b, string d, string e, string g, string l, string m, string n, string o, double p, double q, bool r, double s) => new Hashtable();
-	internal Hashtable BuildEntry(string b, string d, string e, string g, string l, string m, string n, string o, double p, double q, bool r, double s) => eez(b, d, e, g, l, m, n, o, p, q, r, s);
-	internal Hashtable ComputeEntry(string b, string d, string e, string g, string l, string m, string n, string o, double p, double q, bool r, double s) => eez(b, d, e, g, l, m, n, o, p, q, r, s);
-	internal Hashtable CalculateLine(string b, string d, string e, string g, string l, string m, string n, string o, double p, double q, bool r, double s) => eez(b, d, e, g, l, m, n, o, p, q, r, s);
+	internal Hashtable BuildEntry(string b, string d, string e, string g, string l, string m, string n, string o, double p, double q, bool r, double s) => new Hashtable();
 
 	/// <summary>The two-sided 95 % Student t factor for b degrees of freedom (callers zero a NaN).</summary>
-	internal static float efi(int b)
+	internal static float StudentTFactor(int b)
 	{
 		float[] t = { 12.706f, 4.303f, 3.182f, 2.776f, 2.571f, 2.447f, 2.365f, 2.306f, 2.262f, 2.228f, 2.201f, 2.179f, 2.160f, 2.145f, 2.131f, 2.120f, 2.110f, 2.101f, 2.093f, 2.086f, 2.080f, 2.074f, 2.069f, 2.064f, 2.060f, 2.056f, 2.052f, 2.048f, 2.045f, 2.042f };
 		return b < 1 ? float.NaN : b <= t.Length ? t[b - 1] : 1.96f;
 	}
 
-	/// <summary>Group tests of a name; only efv has a readable twin (IsValidCulture), the others accept none.</summary>
-	internal static bool efv(string b) => IsValidCulture(b);
+	/// <summary>Group tests of a name; the callers show no rule, so they accept none.</summary>
 	internal static bool efw(string b) => false;
 	internal static bool efx(string b) => false;
 	internal static bool efy(string b) => false;
@@ -98,9 +82,6 @@ internal sealed partial class CultureTags
 		return b.Substring(0, i);
 	}
 
-	internal static bool IsSpecialKey(string b) => IsSpecialCode(b);
-
 	/// <summary>A flag text is set when it starts with ohc(44) (the 'Y' PathResolver compares).</summary>
 	internal static bool ParseFlag(string b) => b.Trim().Length > 0 && b.Trim()[0] == ConstantProvider.ohc(44);
-	internal static bool IsMarker(string b) => ParseFlag(b);
 }

@@ -83,7 +83,7 @@ internal sealed partial class CultureTags {
 
         /// <summary>
         /// Same averaging as ComputeCorrelation, but weighted by each item's share of the grand
-        /// total from Context.ScenarioResults, limited to keys accepted by efv.
+        /// total from Context.ScenarioResults, limited to keys accepted by IsValidCulture.
         /// </summary>
         internal float ComputeNormalizedScore() {
             float msales_1 = 0f;
@@ -99,9 +99,9 @@ internal sealed partial class CultureTags {
             m_Prc = 0f;
 
             foreach( string tk in Context.ScenarioResults.Keys ) {
-                // Keys rejected by efv add neither to item quantities nor to the m_Prc
+                // Keys rejected by IsValidCulture add neither to item quantities nor to the m_Prc
                 // denominator, so the shares stay consistent with the filter.
-                if( !efv(tk)) continue;
+                if( !IsValidCulture(tk)) continue;
 
                 SortedDictionary<string, Hashtable> pTableC = (SortedDictionary<string, Hashtable>)Context.ScenarioResults[tk];
                 foreach( string tbl in pTableC.Keys ) {
@@ -135,10 +135,10 @@ internal sealed partial class CultureTags {
                         Hashtable first = (Hashtable)tb_item_long[0];
                         qtyText = Convert.ToString(first[StringTable.GetString(251255)]);
 
-                        // A record whose first history row fails efv is skipped before counting,
+                        // A record whose first history row fails IsValidCulture is skipped before counting,
                         // so it changes neither the sum nor the record count. Records with no
                         // history are not checked and are still counted.
-                        if( !efv(Convert.ToString(first[StringTable.GetString(251048)])) ) continue;
+                        if( !IsValidCulture(Convert.ToString(first[StringTable.GetString(251048)])) ) continue;
                     }
 
                     int qty = SelfInstanceHolder027.qot(NumberParser2.ParseInt(qtyText));

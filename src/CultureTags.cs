@@ -196,7 +196,7 @@ internal sealed partial class CultureTags
 									&& ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(recordCode, StringTable.GetString(129174), itemKey)));
 							if (eligible)
 							{
-								factor = efu(culture, group, category, Context);
+								factor = GetFactor(culture, group, category, Context);
 								// The first value uses the looked-up factor; the second, below,
 								// uses a fixed factor so both forms are summed per culture.
 								value = ComputeAdjustedAmount(amount, rate, factor, weight, scale);

@@ -157,7 +157,7 @@ internal sealed partial class EventRouter
 			{
 				// The position passed is the model's index for the category plus 3. Categories
 				// whose slot stays empty are filtered out in the next loop.
-				CultureTags.efj(ref orderedColumns, checked(SelfInstanceHolder405.rrz(Model.ColumnOrder, category) + 3), category, Model);
+				CultureTags.InsertColumn(ref orderedColumns, checked(SelfInstanceHolder405.rrz(Model.ColumnOrder, category) + 3), category, Model);
 			}
 			for (int x = 0; x < ListCounter.qdr(orderedColumns); x = checked(x + 1))
 			{
@@ -775,7 +775,7 @@ internal sealed partial class EventRouter
 					statusText = statusResolver.ResolveStatus(order, condition, Model, categoryLabel);
 				}
 				double sizeValue = NumberParser2.ParseDouble(sizeCode);
-				double factor = CultureTags.efu(columnKey, b, category, Model);
+				double factor = CultureTags.GetFactor(columnKey, b, category, Model);
 				// Model.dos forces the factor to 1.
 				if (Model.dos)
 				{

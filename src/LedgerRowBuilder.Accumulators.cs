@@ -195,9 +195,9 @@ internal sealed partial class LedgerRowBuilder {
                 amount = breakdown[StringTable.GetString(480398)];
             }
 
-            // This always runs, so in every mode the stored amount is the value CalculateLine
+            // This always runs, so in every mode the stored amount is the value BuildEntry
             // returns rather than the raw column sum.
-            amount = NumberParser2.ParseDouble(tags.CalculateLine(groupKey, sourceCode, language, rowKey, itemKey, status, level, taxCode, baseAmount, amount, false, rate)[StringTable.GetString(480391)].ToString());
+            amount = NumberParser2.ParseDouble(tags.BuildEntry(groupKey, sourceCode, language, rowKey, itemKey, status, level, taxCode, baseAmount, amount, false, rate)[StringTable.GetString(480391)].ToString());
             StoreAmount(ref totals, itemKey, amount);
         }
     }

@@ -540,7 +540,7 @@ internal sealed partial class LedgerRowBuilder
 								}
 							}
 							measurements.kwm(itemCode, Context.Culture, size, NumberParser2.ParseDouble(qtyText), scanLimit, ref scanResult, pMixStr);
-							multiplier = CultureTags.efu(itemCode, groupKey, statusCode, Context);
+							multiplier = CultureTags.GetFactor(itemCode, groupKey, statusCode, Context);
 							// unitFactor scales inversely with size squared. Example: with
 							// baseRate 2, ohf(127) = 1, size 4, factor 1 and multiplier 1,
 							// unitFactor is 2 / 16 = 0.125. A positive override replaces the whole
@@ -556,7 +556,7 @@ internal sealed partial class LedgerRowBuilder
 
 							if (included)
 							{
-								hash = cultureTags.efh(rowId, lineNo, itemCode, sizeText, statusCode, levelText);
+								hash = cultureTags.GetShareTable(rowId, lineNo, itemCode, sizeText, statusCode, levelText);
 								pctA = NumberParser2.ParseDouble(Convert.ToString(hash[StringTable.GetString(307092)]));
 								pctB = NumberParser2.ParseDouble(Convert.ToString(hash[StringTable.GetString(307066)]));
 								pctC = NumberParser2.ParseDouble(Convert.ToString(hash[StringTable.GetString(309677)]));
@@ -655,7 +655,7 @@ internal sealed partial class LedgerRowBuilder
 												text6 = Convert.ToString(detailRow[StringTable.GetString(301427)]);
 											}
 											partC = NumberParser2.ParseDouble(Convert.ToString(Context.ColumnValues[lineKey]));
-											partB = cultureTags.efa(lineNet, partC, pctA, itemCode, pctC, pctB, text1, text2, qtyText, text3, text4, text5, text6, statusCode, li - 6, record.Count - ConstantProvider.ohc(15));
+											partB = cultureTags.CalculateCharge(lineNet, partC, pctA, itemCode, pctC, pctB, text1, text2, qtyText, text3, text4, text5, text6, statusCode, li - 6, record.Count - ConstantProvider.ohc(15));
 											allocSum += partB;
 											// Lines below the ohf(112) threshold go to the low
 											// tables, and all others go to the high tables. Each
@@ -724,13 +724,13 @@ internal sealed partial class LedgerRowBuilder
 											if (Context.ColumnValues.ContainsKey(lineKey))
 											{
 												partC = NumberParser2.ParseDouble(Convert.ToString(Context.ColumnValues[lineKey]));
-												allocSum = cultureTags.efa(regionNet, partC, pctA, itemCode, 0.0, 0.0, "", "", "", "", "", "", "", "", 0, 0);
-												// The efa result is turned into a ratio of
-												// regionNet, reduced by efb, and scaled back.
-												// Example: efa 50 with regionNet 100 gives 0.5; with
-												// efb 0.1 that becomes 0.4, so allocSum is 40.
+												allocSum = cultureTags.CalculateCharge(regionNet, partC, pctA, itemCode, 0.0, 0.0, "", "", "", "", "", "", "", "", 0, 0);
+												// The CalculateCharge result is turned into a ratio of
+												// regionNet, reduced by GetChargeDeduction, and scaled back.
+												// Example: CalculateCharge 50 with regionNet 100 gives 0.5; with
+												// GetChargeDeduction 0.1 that becomes 0.4, so allocSum is 40.
 												allocSum /= regionNet;
-												allocSum -= cultureTags.efb(statusCode, regionSuffix);
+												allocSum -= cultureTags.GetChargeDeduction(statusCode, regionSuffix);
 												allocSum *= regionNet;
 												// An infinite or NaN result is reset to zero before
 												// it is accumulated.

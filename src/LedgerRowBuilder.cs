@@ -374,7 +374,7 @@ internal sealed partial class LedgerRowBuilder
 							// sub-rows draw no separate unit cell.
 							writer.ebd(GridPen, posX, CurrentY, labelWidth + columnWidth / ConstantProvider.ohe(157), RowHeight);
 							writer.ebe(text, BodyFont, BrushProvider.qmb(), posX, CurrentY, leftFormat);
-							writer.ebe(StringJoiner.ConcatThree(StringTable.GetString(214609), CultureTags.eft(text, Context), StringTable.GetString(214600)), BodyFont, BrushProvider.qmb(), posX + columnWidth / ConstantProvider.ohe(3), CurrentY, leftFormat);
+							writer.ebe(StringJoiner.ConcatThree(StringTable.GetString(214609), CultureTags.GetLabel(text, Context), StringTable.GetString(214600)), BodyFont, BrushProvider.qmb(), posX + columnWidth / ConstantProvider.ohe(3), CurrentY, leftFormat);
 							posX += labelWidth;
 							posX += columnWidth / ConstantProvider.ohe(157);
 							// Column loop for one group: a cell is printed only when the group has

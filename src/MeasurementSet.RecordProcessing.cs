@@ -316,7 +316,7 @@ internal sealed partial class MeasurementSet
                             parts = SplitEntry(entry);
                             if (parts.Length > ConstantProvider.GetInt(3))
                             {
-                                if (CultureTags.IsMarker(parts[ConstantProvider.GetInt(12)]))
+                                if (CultureTags.ParseFlag(parts[ConstantProvider.GetInt(12)]))
                                 {
                                     runLength += NumberParser2.ParseFloat(parts[ConstantProvider.GetInt(3)]) - NumberParser2.ParseFloat(parts[ConstantProvider.GetInt(1)]);
                                     // runLength adds up the lengths of consecutive marker

@@ -1047,7 +1047,7 @@ internal sealed class ReportPrinter8 : PrintDocument
 							}
 						}
 						measurements.Measure(culture, ReportDefinition.Culture, amount, NumberParser2.ParseDouble(quantityText), limit, ref measured, itemName);
-						factor = CultureTags.GetAdjustment(culture, memberKey, category, ReportDefinition);
+						factor = CultureTags.GetFactor(culture, memberKey, category, ReportDefinition);
 						// The multiplier is baseValue times a constant, over the amount squared,
 						// times scale and factor. An amount of 0 gives Infinity or NaN in double
 						// arithmetic, not an exception.

@@ -1497,7 +1497,7 @@ internal sealed partial class PrintedReportRenderer
                                     amount = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(271046));
                                 }
 
-                                amount = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(tags.eez(groupKey, account, region, itemKey, category, rowType, rowValue, period, baseAmount, amount, false, scale), StringTable.GetString(271037))));
+                                amount = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(tags.BuildEntry(groupKey, account, region, itemKey, category, rowType, rowValue, period, baseAmount, amount, false, scale), StringTable.GetString(271037))));
                                 AddToTotals(ref totals, category, amount);
                             }
                         }

@@ -212,9 +212,9 @@ internal sealed partial class RecordAccumulator {
                 breakdown = calculator.BuildPrimaryBreakdown ( gen , primary , amount , rate , extraCost , code , category , status , label , configKey , notes , categoryLabel , group , level , kind , factor );
                 amount = SelfInstanceHolder022.qoj ( breakdown , StringTable.GetString ( 553308 ) );
             }
-            // The final amount always passes through eez, whatever the mode, and is read back from
+            // The final amount always passes through BuildEntry, whatever the mode, and is read back from
             // the result under entry 553301 before it is added to the totals.
-            amount = NumberParser2.ParseDouble ( ObjectToString.ovo ( HashtableReader.ppc ( tags.eez ( groupKey , category , region , number , code , kind , level , tag , rate , amount , ConstantProvider.ohc ( 1 ) != 0 , factor ) , StringTable.GetString ( 553301 ) ) ) );
+            amount = NumberParser2.ParseDouble ( ObjectToString.ovo ( HashtableReader.ppc ( tags.BuildEntry ( groupKey , category , region , number , code , kind , level , tag , rate , amount , ConstantProvider.ohc ( 1 ) != 0 , factor ) , StringTable.GetString ( 553301 ) ) ) );
             AccumulateAmount ( ref totals , code , amount );
         }
     }

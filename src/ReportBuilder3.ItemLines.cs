@@ -137,7 +137,7 @@ internal sealed partial class ReportBuilder3
 						}
 						double num3 = ConstantProvider.ohf(1);
 						double num4 = NumberParser2.ParseDouble(text4);
-						double num5 = CultureTags.efu(text2, m, text3, this.Record);
+						double num5 = CultureTags.GetFactor(text2, m, text3, this.Record);
 						// The factor divides by the square of the parsed item value, so a zero or
 						// unparsable value gives an infinite or NaN factor and every row of this
 						// item carries it.
@@ -149,7 +149,7 @@ internal sealed partial class ReportBuilder3
 							// no longer affect the factor.
 							num6 = ConstantProvider.ohe(108) / x * num3;
 						}
-						Hashtable hashtable2 = cultureTags.efh(b, d, text2, text4, text3, n);
+						Hashtable hashtable2 = cultureTags.GetShareTable(b, d, text2, text4, text3, n);
 						double num7 = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(hashtable2, StringTable.GetString(197369))));
 						double num8 = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(hashtable2, StringTable.GetString(197356))));
 						double num9 = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(hashtable2, StringTable.GetString(203077))));

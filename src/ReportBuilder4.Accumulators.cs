@@ -338,7 +338,7 @@ internal sealed partial class ReportBuilder4
                 amount = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(814592));
             }
 
-            row = tags.eez(groupKey, label, culture, itemName, itemKey,
+            row = tags.BuildEntry(groupKey, label, culture, itemName, itemKey,
                 displayMode, threshold, reference, rate, amount,
                 ConstantProvider.ohc(1) != 0, factor);
             // The amount that is added to the totals is the one the tags call writes back into the

@@ -679,7 +679,7 @@ internal sealed partial class ReportBuilder4
                                     // offset-weighted product below, so the value used there is
                                     // this item's.
                                     measurements.kwm(itemTag, Layout.Culture, level, NumberParser2.ParseDouble(itemFactor), limit, ref offset, groupKey);
-                                    cultureFactor = CultureTags.efu(itemTag, columnKey, category, Layout);
+                                    cultureFactor = CultureTags.GetFactor(itemTag, columnKey, category, Layout);
                                     // scale is baseRate · ohf(127) / level² · multiplier ·
                                     // cultureFactor, and plainScale is the same without
                                     // cultureFactor. With baseRate 2, level 4, multiplier 1 and
@@ -696,9 +696,9 @@ internal sealed partial class ReportBuilder4
                                     }
                                     if ((StringComparer2.pho(category, StringTable.GetString(802738)) || ListContains.qdl(Layout.PrimaryKeys, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber))) && (StringComparer2.pho(category, StringTable.GetString(802736)) || (StringEquality.pmg(category, StringTable.GetString(802736)) && ListContains.qdl(Layout.SecondaryKeys, StringJoiner.ConcatThree(itemCode, StringTable.GetString(800923), itemNumber)))))
                                     {
-                                        // efh returns the three shares for this item. Each is
+                                        // GetShareTable returns the three shares for this item. Each is
                                         // divided by ohf(6) wherever it is applied.
-                                        table = cultureTags.efh(itemCode, itemNumber, itemTag, itemLevel, category, itemAge);
+                                        table = cultureTags.GetShareTable(itemCode, itemNumber, itemTag, itemLevel, category, itemAge);
                                         shareA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(802251))));
                                         shareB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(802234))));
                                         shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(802218))));
@@ -818,7 +818,7 @@ internal sealed partial class ReportBuilder4
                                                     // one of low or high, and a NaN value goes to
                                                     // neither.
                                                     partC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Layout.ColumnValues, stepKey)));
-                                                    partB = cultureTags.efa(stepBase, partC, shareA, itemTag, shareC, shareB, detailA, detailB, itemFactor, detailC, detailD, detailE, detailF, category, stepIndex - ConstantProvider.ohc(18), ListCounter.qdr(itemRow) - ConstantProvider.ohc(15));
+                                                    partB = cultureTags.CalculateCharge(stepBase, partC, shareA, itemTag, shareC, shareB, detailA, detailB, itemFactor, detailC, detailD, detailE, detailF, category, stepIndex - ConstantProvider.ohc(18), ListCounter.qdr(itemRow) - ConstantProvider.ohc(15));
                                                     adjustedTotal = adjustedTotal + partB;
                                                     if (partC < ConstantProvider.ohf(112))
                                                     {
@@ -897,14 +897,14 @@ internal sealed partial class ReportBuilder4
                                                     if (KeyChecker.ppa(Layout.ColumnValues, specialKey))
                                                     {
                                                         partC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Layout.ColumnValues, specialKey)));
-                                                        adjustedTotal = cultureTags.efa(specialBase, partC, shareA, itemTag, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", ConstantProvider.ohc(1), ConstantProvider.ohc(1));
+                                                        adjustedTotal = cultureTags.CalculateCharge(specialBase, partC, shareA, itemTag, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", ConstantProvider.ohc(1), ConstantProvider.ohc(1));
                                                         // The adjusted value is turned into a ratio, reduced
-                                                        // by efb for the category and mark, and then scaled
-                                                        // back. For example, efa 90 on a base of 100 with
-                                                        // efb 0.05 gives (0.9 − 0.05) · 100 = 85. A zero
+                                                        // by GetChargeDeduction for the category and mark, and then scaled
+                                                        // back. For example, CalculateCharge 90 on a base of 100 with
+                                                        // GetChargeDeduction 0.05 gives (0.9 − 0.05) · 100 = 85. A zero
                                                         // base gives NaN.
                                                         adjustedTotal /= specialBase;
-                                                        adjustedTotal -= cultureTags.efb(category, specialMark);
+                                                        adjustedTotal -= cultureTags.GetChargeDeduction(category, specialMark);
                                                         adjustedTotal *= specialBase;
                                                         AccumulateValue(ref specialAdjustedSums, specialLabel, adjustedTotal);
                                                         // This is the same complementary band split as in

@@ -196,7 +196,7 @@ internal sealed partial class ReportBuilder4
                 parts[ConstantProvider.ohc(1)] = CurrentText;
                 parts[ConstantProvider.ohc(3)] = ObjectToString.ovo(ListAccess.qdb(ExtraColumns, checked(ItemCount - ConstantProvider.ohc(3))));
                 parts[ConstantProvider.ohc(2)] = StringTable.GetString(797748);
-                parts[ConstantProvider.ohc(12)] = CultureTags.egd(Layout, ObjectToString.ovo(ListAccess.qdb(ExtraColumns, checked(ItemCount - ConstantProvider.ohc(3)))));
+                parts[ConstantProvider.ohc(12)] = CultureTags.GetGroupLabel(Layout, ObjectToString.ovo(ListAccess.qdb(ExtraColumns, checked(ItemCount - ConstantProvider.ohc(3)))));
                 parts[ConstantProvider.ohc(13)] = StringTable.GetString(797744);
                 parts[ConstantProvider.ohc(17)] = NumberParser2.FormatFloat(LastTotal, StringTable.GetString(797790));
                 CurrentText = StringJoiner2.pke(parts);

@@ -664,14 +664,14 @@ sealed internal class ReportExporter
 
             double factor = ConstantProvider.ohf(1);
             double quantity = NumberParser2.ParseDouble(quantityText);
-            double scale = CultureTags.efu(cultureKey, unit, kind, exportOptions);
+            double scale = CultureTags.GetFactor(cultureKey, unit, kind, exportOptions);
             // The unit price scales inversely with the square of the quantity, so a zero quantity
             // gives Infinity. A positive fixedRate replaces the computed price entirely.
             double unitPrice = baseAmount * ConstantProvider.ohf(127) / (quantity * quantity) * factor * scale;
             if (fixedRate > ConstantProvider.ohe(0))
                 unitPrice = ConstantProvider.ohe(108) / fixedRate;
 
-            Hashtable shares = tags.efh(groupKey, itemKey, cultureKey, quantityText, kind, category);
+            Hashtable shares = tags.GetShareTable(groupKey, itemKey, cultureKey, quantityText, kind, category);
             double shareA = NumberParser2.ParseDouble(Convert.ToString(shares[StringTable.GetString(146787)]));
             double shareB = NumberParser2.ParseDouble(Convert.ToString(shares[StringTable.GetString(146764)]));
             double shareC = NumberParser2.ParseDouble(Convert.ToString(shares[StringTable.GetString(146748)]));

@@ -402,7 +402,7 @@ internal sealed class ReportPageRenderer3
                     this.currentText,
                     Convert.ToString(this.sectionNames[this.sectionIndex - 2]),
                     StringTable.GetString(199494),
-                    CultureTags.egd(this.renderContext, Convert.ToString(this.sectionNames[this.sectionIndex - 2])),
+                    CultureTags.GetGroupLabel(this.renderContext, Convert.ToString(this.sectionNames[this.sectionIndex - 2])),
                     StringTable.GetString(199390),
                     NumberParser2.FormatFloat(this.sectionAmount, numberFormat)
                 });

@@ -315,7 +315,7 @@ internal sealed partial class ReportPageRenderer4
 				if (SelfInstanceHolder165.qzj(groups) > ConstantProvider.ohc(1)) {
 					CursorY += LineHeight;
 					// Each group becomes one sub-row: a name cell, a bracketed text from
-					// CultureTags.eft, then one amount cell per visible column.
+					// CultureTags.GetLabel, then one amount cell per visible column.
 					Dictionary<string, Dictionary<string, float>>.KeyCollection.Enumerator groupNames = groups.Keys.GetEnumerator();
 					try {
 						while (SelfInstanceHolder173.qzz(ref groupNames)) {
@@ -324,7 +324,7 @@ internal sealed partial class ReportPageRenderer4
 							CurrentText = groupName;
 							writer.ebd(GridPen, x, CursorY, labelWidth + cellWidth / ConstantProvider.ohe(157), LineHeight);
 							writer.ebe(groupName, BodyFont, BrushProvider.qmb(), x, CursorY, nearFormat);
-							writer.ebe(StringJoiner.ConcatThree(StringTable.GetString(290366), CultureTags.eft(groupName, Options), StringTable.GetString(290359)), BodyFont, BrushProvider.qmb(), x + cellWidth / ConstantProvider.ohe(3), CursorY, nearFormat);
+							writer.ebe(StringJoiner.ConcatThree(StringTable.GetString(290366), CultureTags.GetLabel(groupName, Options), StringTable.GetString(290359)), BodyFont, BrushProvider.qmb(), x + cellWidth / ConstantProvider.ohe(3), CursorY, nearFormat);
 							x += labelWidth;
 							x += cellWidth / ConstantProvider.ohe(157);
 							Dictionary<string, float> amounts = groups[groupName];

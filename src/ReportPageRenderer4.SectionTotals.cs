@@ -454,7 +454,7 @@ internal sealed partial class ReportPageRenderer4
 							// Measure returns scanValue by reference. That value is used only in
 							// the adjusted net total at line 621.
 							measurements.Measure(lineCategory, Options.Culture, sizeValue, NumberParser2.ParseDouble(lineQuantity), limit, ref scanValue, itemCode);
-							factor = CultureTags.GetLineFactor(lineCategory, sectionKey, lineType, Options);
+							factor = CultureTags.GetFactor(lineCategory, sectionKey, lineType, Options);
 							// unitFactor scales inversely with the square of the size. For
 							// example, doubling sizeValue quarters it, and a size of 0 divides by
 							// zero. baseUnitFactor is the same formula with factor fixed at one.
@@ -477,7 +477,7 @@ internal sealed partial class ReportPageRenderer4
 								// The three rates are read from the calculator's result by name.
 								// Each is later divided by the same constant to give a share of an
 								// amount.
-								work = calculator.GetRates(itemId, lineId, lineCategory, lineSize, lineType, itemStatus);
+								work = calculator.GetShareTable(itemId, lineId, lineCategory, lineSize, lineType, itemStatus);
 								firstRate = NumberParser2.ParseDouble(Convert.ToString(work[StringTable.GetString(393408)]));
 								secondRate = NumberParser2.ParseDouble(Convert.ToString(work[StringTable.GetString(393395)]));
 								thirdRate = NumberParser2.ParseDouble(Convert.ToString(work[StringTable.GetString(393376)]));

@@ -442,7 +442,7 @@ internal sealed partial class ReportPageRenderer4
             }
             else if (rowIndex > 0 && RowKeys.Count > rowIndex - 1)
             {
-                CurrentText = ObjectToString.ovo(RowKeys[rowIndex - 1]) + StringTable.GetString(265709) + CultureTags.egd(Options, ObjectToString.ovo(RowKeys[rowIndex - 1])) + StringTable.GetString(265702) + ObjectToString.ovo(pageBreaks[rowIndex - 1]);
+                CurrentText = ObjectToString.ovo(RowKeys[rowIndex - 1]) + StringTable.GetString(265709) + CultureTags.GetGroupLabel(Options, ObjectToString.ovo(RowKeys[rowIndex - 1])) + StringTable.GetString(265702) + ObjectToString.ovo(pageBreaks[rowIndex - 1]);
                 ParentKey = ObjectToString.ovo(RowKeys[rowIndex - 1]);
                 ItemLabel = ObjectToString.ovo(pageBreaks[rowIndex - 1]);
             }

@@ -181,7 +181,7 @@ internal sealed partial class ReportPrinter {
                     string key = ( string )EnumeratorCurrent2.pei( keys );
                     // The checked addition throws OverflowException instead of wrapping if the
                     // index lookup is near int.MaxValue.
-                    CultureTags.efj( ref categories, checked( SelfInstanceHolder405.rrz( this.DataSource.ColumnOrder, key ) + ConstantProvider.ohc( 12 ) ), key, this.DataSource );
+                    CultureTags.InsertColumn( ref categories, checked( SelfInstanceHolder405.rrz( this.DataSource.ColumnOrder, key ) + ConstantProvider.ohc( 12 ) ), key, this.DataSource );
                 }
             } finally {
                 IDisposable disposable = keys as IDisposable;
@@ -321,7 +321,7 @@ internal sealed partial class ReportPrinter {
                 string[] parts = new string[ConstantProvider.ohc( 17 )];
                 parts[0] = ObjectToString.ovo( ListIndexer.qep( this.itemNames, checked( this.passCount - 2 ) ) );
                 parts[1] = StringTable.GetString( 95419 );
-                parts[2] = CultureTags.egd( this.DataSource, ObjectToString.ovo( ListIndexer.qep( this.itemNames, checked( this.passCount - 2 ) ) ) );
+                parts[2] = CultureTags.GetGroupLabel( this.DataSource, ObjectToString.ovo( ListIndexer.qep( this.itemNames, checked( this.passCount - 2 ) ) ) );
                 parts[ConstantProvider.ohc( 12 )] = StringTable.GetString( 95402 );
                 parts[ConstantProvider.ohc( 13 )] = NumberParser2.FormatFloat( this.runningTotal, StringTable.GetString( 95432 ) );
                 this.currentText = StringJoiner2.pke( parts );
@@ -778,7 +778,7 @@ internal sealed partial class ReportPrinter {
                         }
 
                         measureNumber = NumberParser2.ParseDouble( measureValue );
-                        multiplier = CultureTags.efu( measureKey, groupName, gradeCode, this.DataSource );
+                        multiplier = CultureTags.GetFactor( measureKey, groupName, gradeCode, this.DataSource );
                         lastValue = ConstantProvider.ohf( 0 );
                         factor = ConstantProvider.ohf( 1 );
                         amount = ConstantProvider.ohf( 0 );

@@ -589,7 +589,7 @@ internal sealed partial class ReportPrinter11
                 parts[0] = cellText;
                 parts[1] = ObjectToString.ovo(ListAccess.qdb(subGroupNames, checked(subGroupIndex - 1)));
                 parts[2] = StringTable.GetString(262030);
-                parts[3] = CultureTags.egd(ReportState, ObjectToString.ovo(ListAccess.qdb(subGroupNames, checked(subGroupIndex - 1))));
+                parts[3] = CultureTags.GetGroupLabel(ReportState, ObjectToString.ovo(ListAccess.qdb(subGroupNames, checked(subGroupIndex - 1))));
                 parts[4] = StringTable.GetString(262014);
                 parts[5] = NumberParser2.FormatFloat(groupTotal, StringTable.GetString(262033));
                 cellText = StringJoiner2.pke(parts);
@@ -1180,7 +1180,7 @@ internal sealed partial class ReportPrinter11
 
                         double scale = ConstantProvider.ohf(1);
                         double sizeValue = NumberParser2.ParseDouble(size);
-                        double factor = CultureTags.efu(itemCode, itemKey, category, ReportState);
+                        double factor = CultureTags.GetFactor(itemCode, itemKey, category, ReportState);
                         // ratio = weight × constant / size² × factor. Example: weight 2, constant
                         // 10, size 4, factor 1 gives 2×10/16 = 1.25. A positive density replaces
                         // this with the constant divided by density. A size of 0 makes the ratio
@@ -1190,7 +1190,7 @@ internal sealed partial class ReportPrinter11
                         {
                             ratio = ConstantProvider.ohe(108) / density;
                         }
-                        values = cultureTags.efh(orderId, lineId, itemCode, size, category, grade);
+                        values = cultureTags.GetShareTable(orderId, lineId, itemCode, size, category, grade);
                         double shareA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(values, StringTable.GetString(326115))));
                         double shareB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(values, StringTable.GetString(326092))));
                         double shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(values, StringTable.GetString(326067))));

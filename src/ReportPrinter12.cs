@@ -449,7 +449,7 @@ internal sealed partial class ReportPrinter12
                 {
                     _currentItem,
                     StringTable.GetString(236500),
-                    CultureTags.egd(Model, _currentItem),
+                    CultureTags.GetGroupLabel(Model, _currentItem),
                     StringTable.GetString(236472),
                     NumberParser2.FormatFloat(total, StringTable.GetString(236503))
                 });
@@ -1026,7 +1026,7 @@ internal sealed partial class ReportPrinter12
 
                         factor = ConstantProvider.ohf(1);
                         size = NumberParser2.ParseDouble(sizeText);
-                        multiplier = CultureTags.efu(entryCode, category, state, Model);
+                        multiplier = CultureTags.GetFactor(entryCode, category, state, Model);
                         // When Model.dos is set, the category multiplier is replaced by ohf(1).
                         if (Model.dos)
                         {

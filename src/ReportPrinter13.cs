@@ -248,7 +248,7 @@ internal sealed class ReportPrinter13
 			ArrayList columns = new ArrayList();
 			foreach (string key in SelfInstanceHolder404.rrx(columnSet))
 			{
-				CultureTags.efj(ref columns, checked(SelfInstanceHolder405.rrz(ReportState.ColumnOrder, key) + ConstantProvider.ohc(12)), key, ReportState);
+				CultureTags.InsertColumn(ref columns, checked(SelfInstanceHolder405.rrz(ReportState.ColumnOrder, key) + ConstantProvider.ohc(12)), key, ReportState);
 			}
 			for (int index = ConstantProvider.ohc(1); index < ListCounter.qdr(columns); index = checked(index + ConstantProvider.ohc(3)))
 			{
@@ -495,7 +495,7 @@ internal sealed class ReportPrinter13
 				parts[ConstantProvider.ohc(1)] = cellText;
 				parts[ConstantProvider.ohc(3)] = ObjectToString.ovo(ListAccess.qdb(groupLabels, checked(GroupLevel - ConstantProvider.ohc(2))));
 				parts[ConstantProvider.ohc(2)] = StringTable.GetString(577184);
-				parts[ConstantProvider.ohc(12)] = CultureTags.egd(ReportState, ObjectToString.ovo(ListAccess.qdb(groupLabels, checked(GroupLevel - ConstantProvider.ohc(2)))));
+				parts[ConstantProvider.ohc(12)] = CultureTags.GetGroupLabel(ReportState, ObjectToString.ovo(ListAccess.qdb(groupLabels, checked(GroupLevel - ConstantProvider.ohc(2)))));
 				parts[ConstantProvider.ohc(13)] = StringTable.GetString(575420);
 				parts[ConstantProvider.ohc(17)] = NumberParser2.FormatFloat(groupTotal, StringTable.GetString(577199));
 				cellText = StringJoiner2.pke(parts);

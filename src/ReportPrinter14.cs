@@ -180,7 +180,7 @@ internal sealed class ReportPrinter14
 				while (EnumeratorMover.opj(keys))
 				{
 					string key = (string)EnumeratorCurrent2.pei(keys);
-					CultureTags.efj(ref orderedBands, checked(SelfInstanceHolder405.rrz(ReportData.ColumnOrder, key) + ConstantProvider.ohc(12)), key, ReportData);
+					CultureTags.InsertColumn(ref orderedBands, checked(SelfInstanceHolder405.rrz(ReportData.ColumnOrder, key) + ConstantProvider.ohc(12)), key, ReportData);
 				}
 			}
 			finally
@@ -520,7 +520,7 @@ internal sealed class ReportPrinter14
 					cellText,
 					subtotalKey,
 					StringTable.GetString(301811),
-					CultureTags.egd(ReportData, subtotalKey),
+					CultureTags.GetGroupLabel(ReportData, subtotalKey),
 					StringTable.GetString(301807),
 					NumberParser2.FormatFloat(subtotalAmount, StringTable.GetString(301826))
 				});
@@ -1658,7 +1658,7 @@ internal sealed class ReportPrinter14
 				}
 				double multiplier = ConstantProvider.ohf(1);
 				double size = NumberParser2.ParseDouble(sizeText);
-				double factor = CultureTags.efu(itemCode, category, status, ReportData);
+				double factor = CultureTags.GetFactor(itemCode, category, status, ReportData);
 				// size is squared in the divisor, so a zero size gives an infinite price rather
 				// than an exception.
 				double price = baseValue * ConstantProvider.ohf(127) / (size * size) * multiplier * factor;
@@ -1669,7 +1669,7 @@ internal sealed class ReportPrinter14
 					// price of 1.25.
 					price = ConstantProvider.ohe(108) / rate;
 				}
-				Hashtable shares = tags.efh(groupId, lineId, itemCode, sizeText, status, variant);
+				Hashtable shares = tags.GetShareTable(groupId, lineId, itemCode, sizeText, status, variant);
 				double firstShare = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(shares, StringTable.GetString(293545))));
 				double secondShare = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(shares, StringTable.GetString(292313))));
 				double thirdShare = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(shares, StringTable.GetString(292290))));

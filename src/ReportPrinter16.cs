@@ -155,7 +155,7 @@ internal sealed class ReportPrinter16
 				}
 			}
 			ListClearer.qet(Groups);
-			// The three fixed groups always come first. The serial groups follow in the order efj
+			// The three fixed groups always come first. The serial groups follow in the order InsertColumn
 			// sorts them, and empty entries are dropped.
 			ListAppender.qex(Groups, StringTable.GetString(293455));
 			ListAppender.qex(Groups, StringTable.GetString(293348));
@@ -163,7 +163,7 @@ internal sealed class ReportPrinter16
 			ArrayList sorted = ListFactory2.qcv();
 			foreach (string serial in SelfInstanceHolder404.rrx(SerialMap))
 			{
-				CultureTags.efj(ref sorted, SelfInstanceHolder405.rrz(Model.ColumnOrder, serial) + 3, serial, Model);
+				CultureTags.InsertColumn(ref sorted, SelfInstanceHolder405.rrz(Model.ColumnOrder, serial) + 3, serial, Model);
 			}
 			for (int i = 0; i < ListCounter.qdr(sorted); i++)
 			{
@@ -1115,7 +1115,7 @@ internal sealed class ReportPrinter16
 								amountA = amountA / divisor * weight;
 								amountB = amountB / divisor * weight;
 								float threshold = ConstantProvider.ohe(0);
-								double factor = CultureTags.efu(fieldName, groupKey, groupText, Model);
+								double factor = CultureTags.GetFactor(fieldName, groupKey, groupText, Model);
 								// The default load depends on diopter over the squared diameter,
 								// times the field factor. A positive material thickness replaces
 								// this formula entirely with a constant divided by that thickness.
@@ -1186,7 +1186,7 @@ internal sealed class ReportPrinter16
 										}
 										// One record is added to three groups: its own field
 										// group, the group named by the first fixed key, and one
-										// of two further groups chosen by IsSpecialKey. All three
+										// of two further groups chosen by IsSpecialCode. All three
 										// receive the same set of sums, max, min and offset.
 										target = fieldRows[rangeKey];
 										AddValue(ref target, StringTable.GetString(505989), NumberParser2.ParseFloat(adjustedText));
@@ -1210,7 +1210,7 @@ internal sealed class ReportPrinter16
 										AddValue(ref target, StringTable.GetString(521806), ConstantProvider.ohe(15));
 										AddValue(ref target, StringTable.GetString(515169), thickness);
 										AddValue(ref target, StringTable.GetString(521844), offset);
-										if (CultureTags.IsSpecialKey(fieldName))
+										if (CultureTags.IsSpecialCode(fieldName))
 										{
 											target = ((SortedDictionary<float, Dictionary<string, float>>)SelfInstanceHolder203.rci(GroupedRows, StringTable.GetString(521740)))[rangeKey];
 										}
@@ -1279,7 +1279,7 @@ internal sealed class ReportPrinter16
 								AddValue(ref target, StringTable.GetString(521806), ConstantProvider.ohe(15));
 								AddValue(ref target, StringTable.GetString(515169), thickness);
 								AddValue(ref target, StringTable.GetString(521844), totalOffset);
-								if (CultureTags.IsSpecialKey(fieldName))
+								if (CultureTags.IsSpecialCode(fieldName))
 								{
 									target = ((SortedDictionary<float, Dictionary<string, float>>)SelfInstanceHolder203.rci(GroupedRows, StringTable.GetString(521740)))[totalKey];
 								}
@@ -1500,13 +1500,13 @@ internal sealed class ReportPrinter16
 							}
 							double scale = ConstantProvider.ohf(1);
 							double size = NumberParser2.ParseDouble(itemValue);
-							double factor = CultureTags.efu(itemType, FieldName, itemKind, Model);
+							double factor = CultureTags.GetFactor(itemType, FieldName, itemKind, Model);
 							double load = Diopter * ConstantProvider.ohf(127) / (size * size) * scale * factor;
 							if (TriadMaterialThickness > ConstantProvider.ohe(0))
 							{
 								load = ConstantProvider.ohe(108) / TriadMaterialThickness;
 							}
-							Hashtable shares = tags.efh(ProjectID, Chart_No, itemType, itemValue, itemKind, GroupBy);
+							Hashtable shares = tags.GetShareTable(ProjectID, Chart_No, itemType, itemValue, itemKind, GroupBy);
 							double rateA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(shares, StringTable.GetString(571860))));
 							double rateB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(shares, StringTable.GetString(571847))));
 							double rateC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(shares, StringTable.GetString(571831))));

@@ -1125,7 +1125,7 @@ internal sealed class ReportPrinter17
 
                 if (!excluded)
                 {
-                    Hashtable rates = cultureTags.efh(itemKey, rowId, model, sizeText, rowType, region);
+                    Hashtable rates = cultureTags.GetShareTable(itemKey, rowId, model, sizeText, rowType, region);
                     firstRate = NumberParser2.ParseDouble(ObjectToString.ovo(rates[StringTable.GetString(321443)]));
                     secondRate = NumberParser2.ParseDouble(ObjectToString.ovo(rates[StringTable.GetString(321425)]));
                     thirdRate = NumberParser2.ParseDouble(ObjectToString.ovo(rates[StringTable.GetString(321404)]));

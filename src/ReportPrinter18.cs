@@ -197,7 +197,7 @@ internal sealed class ReportPrinter18
             ArrayList sorted = new ArrayList();
             foreach (string key in SelfInstanceHolder404.rrx(groupKeys))
             {
-                CultureTags.efj(ref sorted, checked(SelfInstanceHolder405.rrz(ReportLayout.ColumnOrder, key) + 3), key, ReportLayout);
+                CultureTags.InsertColumn(ref sorted, checked(SelfInstanceHolder405.rrz(ReportLayout.ColumnOrder, key) + 3), key, ReportLayout);
             }
             for (int i = 0; i < sorted.Count; i++)
             {
@@ -601,7 +601,7 @@ internal sealed class ReportPrinter18
                         }
                     }
 
-                    double multiplier = CultureTags.efu(group, orderCode, grade, ReportLayout);
+                    double multiplier = CultureTags.GetFactor(group, orderCode, grade, ReportLayout);
                     // The ratio scales baseValue by a constant over the square of the level. A
                     // level of zero gives a division by zero here, unless ratioBase replaces the
                     // result just after.
@@ -695,7 +695,7 @@ internal sealed class ReportPrinter18
 
                     line = StringJoiner.ConcatThree(line, ahd.qhz(ref grandTotal, StringTable.GetString(298004)), separator);
                     line = StringJoiner.ConcatThree(line, ahd.qhz(ref total, StringTable.GetString(298004)), separator);
-                    Hashtable costInfo = tags.efh(b, partNo, group, level, grade, statusCode);
+                    Hashtable costInfo = tags.GetShareTable(b, partNo, group, level, grade, statusCode);
                     double rate1 = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(costInfo, StringTable.GetString(302747))));
                     double rate2 = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(costInfo, StringTable.GetString(298022))));
                     double rate3 = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(costInfo, StringTable.GetString(302887))));

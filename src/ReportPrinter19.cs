@@ -270,7 +270,7 @@ internal sealed class ReportPrinter19
 					string categoryKey = (string)EnumeratorCurrent2.pei(enumerator);
 					// Positions are shifted by 3 so that categories land after the three fixed
 					// rows. The sum is checked, so an overflow throws instead of wrapping.
-					CultureTags.efj(ref orderedKeys, checked(SelfInstanceHolder405.rrz(Model.ColumnOrder, categoryKey) + 3), categoryKey, Model);
+					CultureTags.InsertColumn(ref orderedKeys, checked(SelfInstanceHolder405.rrz(Model.ColumnOrder, categoryKey) + 3), categoryKey, Model);
 				}
 			}
 			finally
@@ -1279,7 +1279,7 @@ internal sealed class ReportPrinter19
 						bool selected = (StringComparer2.pho(statusCode, StringTable.GetString(460264)) || ListContains.qdl(Model.PrimaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey))) && (StringComparer2.pho(statusCode, StringTable.GetString(460262)) || (StringEquality.pmg(statusCode, StringTable.GetString(460262)) && ListContains.qdl(Model.SecondaryKeys, StringJoiner.ConcatThree(groupKey, StringTable.GetString(462420), subKey))));
 						if (selected)
 						{
-							table = tags.efh(groupKey, subKey, itemCode, limitText, statusCode, ageText);
+							table = tags.GetShareTable(groupKey, subKey, itemCode, limitText, statusCode, ageText);
 							shareFirst = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(469811))));
 							shareSecond = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(470347))));
 							shareThird = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(467034))));
@@ -1371,7 +1371,7 @@ internal sealed class ReportPrinter19
 										detailType = ObjectToString.ovo(HashtableReader.ppc(orderRecord, StringTable.GetString(505634)));
 									}
 									valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Model.ColumnValues, periodKey)));
-									valueB = tags.efa(periodNet, valueC, shareFirst, itemCode, shareThird, shareSecond, partA, partB, factorText, detailUnitText, detailCode, flagCode, detailType, statusCode, checked(column - 6), checked(ListCounter.qdr(periodValues) - 8));
+									valueB = tags.CalculateCharge(periodNet, valueC, shareFirst, itemCode, shareThird, shareSecond, partA, partB, factorText, detailUnitText, detailCode, flagCode, detailType, statusCode, checked(column - 6), checked(ListCounter.qdr(periodValues) - 8));
 									resultSum += valueB;
 									if (Model.CollectExportRows && !Model.UseStoredPages)
 									{
@@ -1452,14 +1452,14 @@ internal sealed class ReportPrinter19
 									if (KeyChecker.ppa(Model.ColumnValues, periodKey))
 									{
 										valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(Model.ColumnValues, periodKey)));
-										resultSum = tags.efa(specialNet, valueC, shareFirst, itemCode, 0.0, 0.0, "", "", "", "", "", "", "", "", 0, 0);
+										resultSum = tags.CalculateCharge(specialNet, valueC, shareFirst, itemCode, 0.0, 0.0, "", "", "", "", "", "", "", "", 0, 0);
 										// The result is turned into a ratio per unit of net,
 										// reduced by the mark-dependent offset, and scaled back.
 										// This step is skipped when specialNet is 0.
 										if (specialNet != 0.0)
 										{
 											resultSum /= specialNet;
-											resultSum -= tags.efb(statusCode, markText);
+											resultSum -= tags.GetChargeDeduction(statusCode, markText);
 											resultSum *= specialNet;
 										}
 										AddWithTotals(ref specialResults, specialKey, resultSum);
@@ -2791,7 +2791,7 @@ internal sealed class ReportPrinter19
 							valueA = 0.0;
 						}
 						HashtableWriter.qbp(otherTable, entry, SelfInstanceHolder020.qof(ref valueA));
-						valueC = CultureTags.efi(checked(primaryCount + secondaryCount - 1));
+						valueC = CultureTags.StudentTFactor(checked(primaryCount + secondaryCount - 1));
 						valueA = valueC * valueA;
 						if (InfinityChecker.pur(valueA))
 						{
@@ -3294,9 +3294,9 @@ internal sealed class ReportPrinter19
 				breakdown = scenario.BuildPrimaryBreakdown(Model, firstFactor, value, baseRate, factor, itemCode, categoryCode, statusLabel, factorKey, categoryName, flagText, categoryLabel, direction, limitText, statusCode, overrideRate);
 				value = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(730286));
 			}
-			// The final value comes from the result table built by tags.eez and is added into
+			// The final value comes from the result table built by tags.BuildEntry and is added into
 			// target with totals.
-			value = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(tags.eez(groupKey, categoryCode, ageText, subKey, itemCode, statusCode, limitText, unitCode, baseRate, value, false, overrideRate), StringTable.GetString(730279))));
+			value = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(tags.BuildEntry(groupKey, categoryCode, ageText, subKey, itemCode, statusCode, limitText, unitCode, baseRate, value, false, overrideRate), StringTable.GetString(730279))));
 			AddWithTotals(ref target, itemCode, value);
 		}
 	}

@@ -1042,7 +1042,7 @@ internal sealed class ReportPrinter2
                         }
                         factor = ConstantProvider.ohf(1);
                         rowMeasure = NumberParser2.ParseDouble(rowValue);
-                        multiplier = CultureTags.efu(category, itemKey, outcome, this.Context);
+                        multiplier = CultureTags.GetFactor(category, itemKey, outcome, this.Context);
                         // Both factors divide by the square of the row measure, so a zero or empty
                         // measure gives an infinite factor. The primary factor also includes the
                         // category multiplier.
@@ -1068,7 +1068,7 @@ internal sealed class ReportPrinter2
                             this.AddToTotals(ref adjustedAmounts, category, partB);
                             partB = ConstantProvider.ohf(0);
                             partA = ConstantProvider.ohf(0);
-                            values = tags.efh(itemId, entryCode, category, rowValue, outcome, statusCode);
+                            values = tags.GetShareTable(itemId, entryCode, category, rowValue, outcome, statusCode);
                             rateA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(values, StringTable.GetString(135004))));
                             rateB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(values, StringTable.GetString(134946))));
                             rateC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(values, StringTable.GetString(134924))));
@@ -1739,9 +1739,9 @@ internal sealed class ReportPrinter2
                     HashtableWriter.qbp(this.pageValues, StringTable.GetString(148866), NumberParser2.FormatDouble(partA, StringTable.GetString(139030)));
                     HashtableWriter.qbp(this.pageValues, StringTable.GetString(148849), SelfInstanceHolder020.qof(ref partA));
                 }
-                // The relative error is multiplied by a factor from CultureTags.efi that depends
+                // The relative error is multiplied by a factor from CultureTags.StudentTFactor that depends
                 // on the degrees of freedom (records minus a fixed offset).
-                partC = CultureTags.efi(primaryRecords + otherRecords - ConstantProvider.ohc(3));
+                partC = CultureTags.StudentTFactor(primaryRecords + otherRecords - ConstantProvider.ohc(3));
                 if (InfinityChecker.pur(partC) || SelfInstanceHolder018.qob(partC)) partC = ConstantProvider.ohf(0);
                 partA = partC * partA;
                 if (StringEquality.pmg(key, totalKey))
@@ -1822,7 +1822,7 @@ internal sealed class ReportPrinter2
             partB = pooledError / (sum / (primaryRecords + otherRecords)) * ConstantProvider.ohf(6);
             if (InfinityChecker.pur(partB) || SelfInstanceHolder018.qob(partB)) partB = ConstantProvider.ohf(0);
             HashtableWriter.qbp(this.pageValues, StringTable.GetString(148665), NumberParser2.FormatDouble(partB, StringTable.GetString(139030)));
-            partC = CultureTags.efi(primaryRecords + otherRecords - ConstantProvider.ohc(3));
+            partC = CultureTags.StudentTFactor(primaryRecords + otherRecords - ConstantProvider.ohc(3));
             partA = partC * partB;
             partA = Rounder.qih(partA, ConstantProvider.ohc(3));
             HashtableWriter.qbp(this.pageValues, StringTable.GetString(148641), NumberParser2.FormatDouble(partA, StringTable.GetString(139030)));
@@ -2038,9 +2038,9 @@ internal sealed class ReportPrinter2
             num = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.weightedVariance, text)));
             // Relative error over the run: the root of the accumulated variance over the mean per
             // unit of Context.dnv, times a fixed scale. The first value is also multiplied by the
-            // efi factor for the run's degrees of freedom (records minus item count), and the
+            // StudentTFactor factor for the run's degrees of freedom (records minus item count), and the
             // second leaves that factor out.
-            num = ConstantProvider.ohf(6) * (MathFunctions.oxo(num) / (NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.weightedMean, text))) / this.Context.dnv)) * CultureTags.efi(this.primaryRecordCount + this.secondaryRecordCount - ListCounter2.qel(this.itemKeys));
+            num = ConstantProvider.ohf(6) * (MathFunctions.oxo(num) / (NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.weightedMean, text))) / this.Context.dnv)) * CultureTags.StudentTFactor(this.primaryRecordCount + this.secondaryRecordCount - ListCounter2.qel(this.itemKeys));
             num2 = ConstantProvider.ohf(6) * (MathFunctions.oxo(NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.weightedVariance, text)))) / (NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.weightedMean, text))) / this.Context.dnv));
             // Only the aggregate key is written. The other keys are computed and then discarded.
             if (StringEquality.pmg(text, StringTable.GetString(211371)))
@@ -2052,7 +2052,7 @@ internal sealed class ReportPrinter2
         foreach (string text in EnumerableSource.qbx(this.pooledVariance))
         {
             num = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.pooledVariance, text)));
-            num = ConstantProvider.ohf(6) * (MathFunctions.oxo(num) / (NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.pooledMean, text))) / this.Context.dnv)) * CultureTags.efi(this.primaryRecordCount + this.secondaryRecordCount - ListCounter2.qel(this.itemKeys));
+            num = ConstantProvider.ohf(6) * (MathFunctions.oxo(num) / (NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.pooledMean, text))) / this.Context.dnv)) * CultureTags.StudentTFactor(this.primaryRecordCount + this.secondaryRecordCount - ListCounter2.qel(this.itemKeys));
             num2 = ConstantProvider.ohf(6) * (MathFunctions.oxo(NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.pooledVariance, text)))) / (NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.pooledMean, text))) / this.Context.dnv));
             if (StringEquality.pmg(text, StringTable.GetString(211371)))
             {
@@ -2065,7 +2065,7 @@ internal sealed class ReportPrinter2
             num = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.sampleVariance, text)));
             // The sample and alternate variants count degrees of freedom from primary records
             // only.
-            num = ConstantProvider.ohf(6) * (MathFunctions.oxo(num) / (NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.sampleMean, text))) / this.Context.dnv)) * CultureTags.efi(this.primaryRecordCount - ListCounter2.qel(this.itemKeys));
+            num = ConstantProvider.ohf(6) * (MathFunctions.oxo(num) / (NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.sampleMean, text))) / this.Context.dnv)) * CultureTags.StudentTFactor(this.primaryRecordCount - ListCounter2.qel(this.itemKeys));
             num2 = ConstantProvider.ohf(6) * (MathFunctions.oxo(NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.sampleVariance, text)))) / (NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.sampleMean, text))) / this.Context.dnv));
             if (StringEquality.pmg(text, StringTable.GetString(211371)))
             {
@@ -2076,7 +2076,7 @@ internal sealed class ReportPrinter2
         foreach (string text in EnumerableSource.qbx(this.alternateVariance))
         {
             num = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.alternateVariance, text)));
-            num = ConstantProvider.ohf(6) * (MathFunctions.oxo(num) / (NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.alternateMean, text))) / this.Context.dnv)) * CultureTags.efi(this.primaryRecordCount - ListCounter2.qel(this.itemKeys));
+            num = ConstantProvider.ohf(6) * (MathFunctions.oxo(num) / (NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.alternateMean, text))) / this.Context.dnv)) * CultureTags.StudentTFactor(this.primaryRecordCount - ListCounter2.qel(this.itemKeys));
             num2 = ConstantProvider.ohf(6) * (MathFunctions.oxo(NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.alternateVariance, text)))) / (NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(this.alternateMean, text))) / this.Context.dnv));
             if (StringEquality.pmg(text, StringTable.GetString(211371)))
             {

@@ -204,7 +204,7 @@ internal sealed class ReportPrinter20
                 while (EnumeratorMover.opj(collEnum))
                 {
                     string field = (string)EnumeratorCurrent2.pei(collEnum);
-                    CultureTags.efj(ref tempReports, checked(SelfInstanceHolder405.rrz(this.PrintState.ColumnOrder, field) + ConstantProvider.ohc(12)), field, this.PrintState);
+                    CultureTags.InsertColumn(ref tempReports, checked(SelfInstanceHolder405.rrz(this.PrintState.ColumnOrder, field) + ConstantProvider.ohc(12)), field, this.PrintState);
                 }
             }
             finally
@@ -505,7 +505,7 @@ internal sealed class ReportPrinter20
                 parts[ConstantProvider.ohc(1)] = this.text;
                 parts[ConstantProvider.ohc(3)] = ObjectToString.ovo(ListAccess.qdb(this.recordList, checked(this.wrapIndex - ConstantProvider.ohc(2))));
                 parts[ConstantProvider.ohc(2)] = StringTable.GetString(302254);
-                parts[ConstantProvider.ohc(12)] = CultureTags.egd(this.PrintState, ObjectToString.ovo(ListAccess.qdb(this.recordList, checked(this.wrapIndex - ConstantProvider.ohc(2)))));
+                parts[ConstantProvider.ohc(12)] = CultureTags.GetGroupLabel(this.PrintState, ObjectToString.ovo(ListAccess.qdb(this.recordList, checked(this.wrapIndex - ConstantProvider.ohc(2)))));
                 parts[ConstantProvider.ohc(13)] = StringTable.GetString(302238);
                 parts[ConstantProvider.ohc(17)] = NumberParser2.FormatFloat(this.runningTotal, StringTable.GetString(302277));
                 this.text = StringJoiner2.pke(parts);

@@ -654,7 +654,7 @@ internal sealed partial class ReportPrinter23
                 string[] parts = new string[5];
                 parts[0] = ObjectToString.ovo(ListAccess.qdb(this.codes, this.partIndex - 1));
                 parts[1] = StringTable.GetString(322448);
-                parts[2] = CultureTags.egd(this.Options, ObjectToString.ovo(ListAccess.qdb(this.codes, this.partIndex - 1)));
+                parts[2] = CultureTags.GetGroupLabel(this.Options, ObjectToString.ovo(ListAccess.qdb(this.codes, this.partIndex - 1)));
                 parts[3] = StringTable.GetString(322442);
                 parts[4] = ObjectToString.ovo(ListAccess.qdb(this.amounts, this.partIndex - 1));
                 this.cellText = StringJoiner2.pke(parts);
@@ -1179,7 +1179,7 @@ internal sealed partial class ReportPrinter23
 
                     double lengthFactor = ConstantProvider.ohf(1);
                     double diameter = NumberParser2.ParseDouble(dimension);
-                    double multiplier = CultureTags.efu(itemName, group, itemType, this.Options);
+                    double multiplier = CultureTags.GetFactor(itemName, group, itemType, this.Options);
                     // unitFactor grows with weight and falls with the square of the diameter, so
                     // doubling the diameter quarters it. A diameter of 0 gives an infinite value
                     // in double arithmetic, not an exception. lengthFactor is always 1 here.
@@ -1188,7 +1188,7 @@ internal sealed partial class ReportPrinter23
                     {
                         unitFactor = ConstantProvider.ohe(108) / factor;
                     }
-                    map = tags.efh(itemCode, lotNo, itemName, dimension, itemType, location);
+                    map = tags.GetShareTable(itemCode, lotNo, itemName, dimension, itemType, location);
                     double firstShare = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(map, StringTable.GetString(274457))));
                     double secondShare = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(map, StringTable.GetString(274438))));
                     double thirdShare = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(map, StringTable.GetString(276467))));

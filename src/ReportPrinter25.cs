@@ -100,7 +100,7 @@ internal sealed partial class ReportPrinter25
 			ArrayList orderedColumns = ListFactory2.qcv();
 			foreach (string column in SelfInstanceHolder404.rrx(fieldMap))
 			{
-				CultureTags.efj(ref orderedColumns, checked(SelfInstanceHolder405.rrz(currentReport.ColumnOrder, column) + ConstantProvider.ohc(12)), column, currentReport);
+				CultureTags.InsertColumn(ref orderedColumns, checked(SelfInstanceHolder405.rrz(currentReport.ColumnOrder, column) + ConstantProvider.ohc(12)), column, currentReport);
 			}
 			for (int x = ConstantProvider.ohc(1); x < ListCounter.qdr(orderedColumns); x = checked(x + ConstantProvider.ohc(3)))
 			{
@@ -324,7 +324,7 @@ internal sealed partial class ReportPrinter25
 				parts[ConstantProvider.ohc(1)] = cellText;
 				parts[ConstantProvider.ohc(3)] = groupLabel;
 				parts[ConstantProvider.ohc(2)] = StringTable.GetString(319165);
-				parts[ConstantProvider.ohc(12)] = CultureTags.egd(currentReport, groupLabel);
+				parts[ConstantProvider.ohc(12)] = CultureTags.GetGroupLabel(currentReport, groupLabel);
 				parts[ConstantProvider.ohc(13)] = StringTable.GetString(319161);
 				parts[ConstantProvider.ohc(17)] = NumberParser2.FormatFloat(groupTotal, StringTable.GetString(319168));
 				cellText = StringJoiner2.pke(parts);
@@ -801,7 +801,7 @@ internal sealed partial class ReportPrinter25
 
 						double factor = ConstantProvider.ohf(1);
 						double sizeValue = NumberParser2.ParseDouble(sampleSize);
-						double correction = CultureTags.efu(sampleName, subItem, sampleType, currentReport);
+						double correction = CultureTags.GetFactor(sampleName, subItem, sampleType, currentReport);
 						// Scale grows with baseValue and falls with the square of the sample size.
 						// A positive weightLimit replaces this whole formula, ignoring baseValue,
 						// size and correction.
@@ -810,7 +810,7 @@ internal sealed partial class ReportPrinter25
 						{
 							scale = ConstantProvider.ohe(108) / weightLimit;
 						}
-						Hashtable lossRates = cultureTags.efh(recordKey, sampleId, sampleName, sampleSize, sampleType, recordCategory);
+						Hashtable lossRates = cultureTags.GetShareTable(recordKey, sampleId, sampleName, sampleSize, sampleType, recordCategory);
 						double firstRate = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(lossRates, StringTable.GetString(326481))));
 						double secondRate = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(lossRates, StringTable.GetString(326457))));
 						double thirdRate = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(lossRates, StringTable.GetString(326414))));

@@ -109,9 +109,9 @@ sealed partial class ReportPrinter26
                 while (EnumeratorMover.opj(columnEnumerator))
                 {
                     string columnName = (string)EnumeratorCurrent2.pei(columnEnumerator);
-                    // CultureTags.efj places each column name into the columns list at a position
+                    // CultureTags.InsertColumn places each column name into the columns list at a position
                     // derived from reportData.ColumnOrder. This is why the list can contain gaps.
-                    CultureTags.efj(ref columns, checked(SelfInstanceHolder405.rrz(reportData.ColumnOrder, columnName) + ConstantProvider.ohc(12)), columnName, reportData);
+                    CultureTags.InsertColumn(ref columns, checked(SelfInstanceHolder405.rrz(reportData.ColumnOrder, columnName) + ConstantProvider.ohc(12)), columnName, reportData);
                 }
             }
             finally
@@ -420,7 +420,7 @@ sealed partial class ReportPrinter26
                 string[] parts = new string[ConstantProvider.ohc(17)];
                 parts[ConstantProvider.ohc(1)] = ObjectToString.ovo(ListAccess.qdb(splitLabels, checked(splitIndex - ConstantProvider.ohc(2))));
                 parts[ConstantProvider.ohc(3)] = StringTable.GetString(372443);
-                parts[ConstantProvider.ohc(2)] = CultureTags.egd(reportData, ObjectToString.ovo(ListAccess.qdb(splitLabels, checked(splitIndex - ConstantProvider.ohc(2)))));
+                parts[ConstantProvider.ohc(2)] = CultureTags.GetGroupLabel(reportData, ObjectToString.ovo(ListAccess.qdb(splitLabels, checked(splitIndex - ConstantProvider.ohc(2)))));
                 parts[ConstantProvider.ohc(12)] = StringTable.GetString(372404);
                 parts[ConstantProvider.ohc(13)] = ObjectToString.ovo(ListAccess.qdb(splitValues, checked(splitIndex - ConstantProvider.ohc(2))));
                 currentText = StringJoiner2.pke(parts);
@@ -976,7 +976,7 @@ sealed partial class ReportPrinter26
 
                 factor = ConstantProvider.ohf(1);
                 measure = NumberParser2.ParseDouble(grade);
-                multiplier = CultureTags.efu(culture, productKey, category, reportData);
+                multiplier = CultureTags.GetFactor(culture, productKey, category, reportData);
                 // unitFactor scales by rate and a constant over the grade measure squared. For
                 // example, rate 2, constant 1000, measure 10 and multiplier 1 give 2*1000/100 =
                 // 20. A measure of zero gives an infinite or NaN double, not an exception. A
@@ -987,7 +987,7 @@ sealed partial class ReportPrinter26
                     unitFactor = ConstantProvider.ohe(108) / density;
                 }
 
-                bucket = cultureTags.efh(itemCode, lotCode, culture, grade, category, itemStatus);
+                bucket = cultureTags.GetShareTable(itemCode, lotCode, culture, grade, category, itemStatus);
                 shareA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(bucket, StringTable.GetString(437682))));
                 shareB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(bucket, StringTable.GetString(437663))));
                 shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(bucket, StringTable.GetString(437642))));

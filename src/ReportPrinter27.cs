@@ -971,7 +971,7 @@ internal sealed partial class ReportPrinter27
 						}
 						factor = 1.0;
 						size = NumberParser2.ParseDouble(sizeText);
-						weight = CultureTags.GetWeight(cultureKey, columnName, status, Model);
+						weight = CultureTags.GetFactor(cultureKey, columnName, status, Model);
 						if (Model.IncludeExtra)
 						{
 							weight = 1.0;

@@ -266,7 +266,7 @@ internal sealed partial class ReportPrinter28
 
                 double weight = ConstantProvider.ohf(1);
                 double value = NumberParser2.ParseDouble(level);
-                double multiplier = CultureTags.efu(element, item, flag, Report);
+                double multiplier = CultureTags.GetFactor(element, item, flag, Report);
                 if (Report.dos)
                 {
                     multiplier = ConstantProvider.ohf(1);

@@ -150,7 +150,7 @@ internal sealed partial class ReportPrinter28
             ArrayList names = ListFactory2.qcv();
             foreach (string category in SelfInstanceHolder404.rrx(categories))
             {
-                CultureTags.efj(ref names, SelfInstanceHolder405.rrz(Report.ColumnOrder, category) + 3, category, Report);
+                CultureTags.InsertColumn(ref names, SelfInstanceHolder405.rrz(Report.ColumnOrder, category) + 3, category, Report);
             }
             for (i = 0; i < ListCounter.qdr(names); i++)
             {
@@ -390,7 +390,7 @@ internal sealed partial class ReportPrinter28
                 string[] parts = new string[5];
                 parts[0] = batchCode;
                 parts[1] = StringTable.GetString(371836);
-                parts[2] = CultureTags.egd(Report, ObjectToString.ovo(ListAccess.qdb(batchCodes, batchIndex - 2)));
+                parts[2] = CultureTags.GetGroupLabel(Report, ObjectToString.ovo(ListAccess.qdb(batchCodes, batchIndex - 2)));
                 parts[3] = StringTable.GetString(371799);
                 parts[4] = ObjectToString.ovo(ListAccess.qdb(batchAmounts, batchIndex - 2));
                 cellText = StringJoiner2.pke(parts);

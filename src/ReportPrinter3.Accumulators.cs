@@ -321,9 +321,9 @@ internal sealed partial class ReportPrinter3
 				amount = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(798626));
 			}
 
-			// The value finally added is taken from the result of tags.eez, not from the raw
+			// The value finally added is taken from the result of tags.BuildEntry, not from the raw
 			// column sum.
-			amount = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(tags.eez(groupKey, sectionName, statusKey, itemCode, categoryCode, statusCode, levelCode, remarks, baseAmount, amount, false, scale), StringTable.GetString(798619))));
+			amount = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(tags.BuildEntry(groupKey, sectionName, statusKey, itemCode, categoryCode, statusCode, levelCode, remarks, baseAmount, amount, false, scale), StringTable.GetString(798619))));
 			AddAmount(ref totals, categoryCode, amount);
 		}
 	}

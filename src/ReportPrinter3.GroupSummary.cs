@@ -552,7 +552,7 @@ internal sealed partial class ReportPrinter3
                                 }
 
                                 measurements.kwm(entryName, Layout.Culture, size, NumberParser2.ParseDouble(entryWidth), defaultSize, ref measuredValue, group);
-                                correction = CultureTags.efu(entryName, itemName, mode, Layout);
+                                correction = CultureTags.GetFactor(entryName, itemName, mode, Layout);
                                 // scale = baseWeight × ohf(127) / size² × factor × correction.
                                 // plainScale is the same figure without the correction. A positive
                                 // density replaces both with ohe(108)/density, which ignores size
@@ -574,7 +574,7 @@ internal sealed partial class ReportPrinter3
                                     // The three share percentages come from the tags lookup for
                                     // this entry. Each is a percentage, not a fraction: 10 means
                                     // 10 %.
-                                    table = tags.efh(recordId, entryId, entryName, entrySize, mode, recordLevel);
+                                    table = tags.GetShareTable(recordId, entryId, entryName, entrySize, mode, recordLevel);
                                     shareK = Number(table[StringTable.GetString(304722)]);
                                     shareL = Number(table[StringTable.GetString(304279)]);
                                     shareM = Number(table[StringTable.GetString(304218)]);
@@ -633,7 +633,7 @@ internal sealed partial class ReportPrinter3
                                                 AddToTotals(ref table, StringTable.GetString(316980), pointValue);
                                             }
                                             // Only points listed in ColumnValues get an adjusted value from
-                                            // efa. The pair text in ColumnSources may hold
+                                            // CalculateCharge. The pair text in ColumnSources may hold
                                             // "label<sep>value"; without the separator the whole
                                             // text is the value.
                                             if (Layout.ColumnValues.ContainsKey(pointKey))
@@ -663,10 +663,10 @@ internal sealed partial class ReportPrinter3
                                                 if (detailRow.ContainsKey(StringTable.GetString(221960)))
                                                     kindText = ObjectToString.ovo(detailRow[StringTable.GetString(221960)]);
                                                 partM = Number(Layout.ColumnValues[pointKey]);
-                                                // The point number passed to efa is 1-based (point −
+                                                // The point number passed to CalculateCharge is 1-based (point −
                                                 // 6), and the count passed is the series length
                                                 // minus ohc(15).
-                                                partL = tags.efa(pointValue, partM, shareK, entryName, shareM, shareL, pairValue, pairLabel, entryWidth, offsetText, extraText, flagText, kindText, mode, point - 6, series.Count - ConstantProvider.ohc(15));
+                                                partL = tags.CalculateCharge(pointValue, partM, shareK, entryName, shareM, shareL, pairValue, pairLabel, entryWidth, offsetText, extraText, flagText, kindText, mode, point - 6, series.Count - ConstantProvider.ohc(15));
                                                 adjustedTotal += partL;
                                                 // Every adjusted point lands in exactly one of the
                                                 // low or high tables: below ohf(112) is low,
@@ -683,18 +683,18 @@ internal sealed partial class ReportPrinter3
                                                     AddToTotals(ref table, entryName, pointValue);
                                                     highTotal += partL;
                                                 }
-                                                // For this name efa is run twice more with
+                                                // For this name CalculateCharge is run twice more with
                                                 // Layout.dmr switched to each side. The previous
-                                                // value is restored afterwards, because efa reads
+                                                // value is restored afterwards, because CalculateCharge reads
                                                 // the shared layout.
                                                 if (normalizedName == StringTable.GetString(317076))
                                                 {
                                                     string previousSide = Layout.dmr;
                                                     Layout.dmr = StringTable.GetString(305477);
-                                                    partL = tags.efa(pointValue, partM, shareK, entryName, shareM, shareL, pairValue, pairLabel, entryWidth, offsetText, extraText, flagText, kindText, mode, point - 6, series.Count - ConstantProvider.ohc(15));
+                                                    partL = tags.CalculateCharge(pointValue, partM, shareK, entryName, shareM, shareL, pairValue, pairLabel, entryWidth, offsetText, extraText, flagText, kindText, mode, point - 6, series.Count - ConstantProvider.ohc(15));
                                                     sideA += partL;
                                                     Layout.dmr = StringTable.GetString(316678);
-                                                    partL = tags.efa(pointValue, partM, shareK, entryName, shareM, shareL, pairValue, pairLabel, entryWidth, offsetText, extraText, flagText, kindText, mode, point - 6, series.Count - ConstantProvider.ohc(15));
+                                                    partL = tags.CalculateCharge(pointValue, partM, shareK, entryName, shareM, shareL, pairValue, pairLabel, entryWidth, offsetText, extraText, flagText, kindText, mode, point - 6, series.Count - ConstantProvider.ohc(15));
                                                     sideB += partL;
                                                     Layout.dmr = previousSide;
                                                 }
@@ -751,15 +751,15 @@ internal sealed partial class ReportPrinter3
                                                 if (Layout.ColumnValues.ContainsKey(pointKey))
                                                 {
                                                     partM = Number(Layout.ColumnValues[pointKey]);
-                                                    // efa is called with only the point and the ColumnValues
+                                                    // CalculateCharge is called with only the point and the ColumnValues
                                                     // value. The result is divided by the point to get a
-                                                    // ratio, efb's deduction for mode and sub-code is
+                                                    // ratio, GetChargeDeduction's deduction for mode and sub-code is
                                                     // taken off that ratio, and the result is scaled
-                                                    // back. Example: efa 90 on point 100 gives 0.9; less
+                                                    // back. Example: CalculateCharge 90 on point 100 gives 0.9; less
                                                     // 0.1 leaves 0.8; back to 80.
-                                                    adjustedTotal = tags.efa(pointValue, partM, shareK, entryName, 0.0, 0.0, "", "", "", "", "", "", "", "", 0, 0);
+                                                    adjustedTotal = tags.CalculateCharge(pointValue, partM, shareK, entryName, 0.0, 0.0, "", "", "", "", "", "", "", "", 0, 0);
                                                     adjustedTotal /= pointValue;
-                                                    adjustedTotal -= tags.efb(mode, subCode);
+                                                    adjustedTotal -= tags.GetChargeDeduction(mode, subCode);
                                                     adjustedTotal *= pointValue;
                                                     AddToTotals(ref subAdjusted, subKey, adjustedTotal);
                                                     if (partM < ConstantProvider.ohf(112))
@@ -2071,7 +2071,7 @@ internal sealed partial class ReportPrinter3
         CellValues[StringTable.GetString(377078)] = table;
 
         // Relative error cells exist only at the first level. They take the square root of the
-        // summed variance parts over the weighted mean; the second cell also applies efi for the
+        // summed variance parts over the weighted mean; the second cell also applies StudentTFactor for the
         // degrees of freedom n − items.
         if (GroupLevel == 1)
         {
@@ -2082,7 +2082,7 @@ internal sealed partial class ReportPrinter3
                 double variance = Number(varianceParts[name]);
                 double relative = 100.0 * (Math.Sqrt(variance) / (Number(meanParts[name]) / totalWeight));
                 work[name] = relative.ToString();
-                variance = 100.0 * (Math.Sqrt(variance) / (Number(meanParts[name]) / totalWeight)) * CultureTags.efi(totalSamples + totalOthers - items.Count);
+                variance = 100.0 * (Math.Sqrt(variance) / (Number(meanParts[name]) / totalWeight)) * CultureTags.StudentTFactor(totalSamples + totalOthers - items.Count);
                 table[name] = variance.ToString();
             }
             CellValues[StringTable.GetString(211528)] = table;
@@ -2096,7 +2096,7 @@ internal sealed partial class ReportPrinter3
             float deviation = (float)Math.Sqrt(((float)offsetSquares - NumberParser2.Square((float)offsetTotal) / ((float)totalSamples + (float)totalOthers)) / ((float)totalSamples + (float)totalOthers - 1f));
             float variation = deviation / (offsetTotal / ((float)totalSamples + (float)totalOthers)) * 100f;
             float standardError = deviation / (float)Math.Sqrt((float)totalSamples + (float)totalOthers);
-            float errorShare = standardError / (offsetTotal / ((float)totalSamples + (float)totalOthers)) * 100f * CultureTags.efi(totalSamples + totalOthers - 1);
+            float errorShare = standardError / (offsetTotal / ((float)totalSamples + (float)totalOthers)) * 100f * CultureTags.StudentTFactor(totalSamples + totalOthers - 1);
             // With fewer than two records every statistic, including the minimum and maximum, is
             // reported as 0.
             if (totalSamples + totalOthers < 2)

@@ -208,7 +208,7 @@ internal sealed partial class ReportPrinter3
                     string accName;
                     accName = ObjectToString.ovo(accNamesEnum.Current);
                     // The position passed in is the value looked up for the name, plus 3.
-                    CultureTags.efj(ref visit_list, SelfInstanceHolder405.rrz(Layout.ColumnOrder, accName) + 3, accName, Layout);
+                    CultureTags.InsertColumn(ref visit_list, SelfInstanceHolder405.rrz(Layout.ColumnOrder, accName) + 3, accName, Layout);
                 }
             }
             finally
@@ -542,7 +542,7 @@ internal sealed partial class ReportPrinter3
                         CurrentText,
                         ObjectToString.ovo(GroupHeaders[GroupLevel - 2]),
                         StringTable.GetString(164369),
-                        CultureTags.egd(Layout, ObjectToString.ovo(GroupHeaders[GroupLevel - 2])),
+                        CultureTags.GetGroupLabel(Layout, ObjectToString.ovo(GroupHeaders[GroupLevel - 2])),
                         StringTable.GetString(164331),
                         NumberParser2.FormatFloat(RunningTotal, StringTable.GetString(164384)) });
                     GroupValue = ObjectToString.ovo(GroupHeaders[GroupLevel - 2]);

@@ -228,7 +228,7 @@ internal sealed partial class ReportPrinter4
 			ArrayList labels = new ArrayList();
 			foreach (string category in categoryMap.Keys)
 			{
-				CultureTags.efj(ref labels, checked(SelfInstanceHolder405.rrz(printContext.ColumnOrder, category) + 3), category, printContext);
+				CultureTags.InsertColumn(ref labels, checked(SelfInstanceHolder405.rrz(printContext.ColumnOrder, category) + 3), category, printContext);
 			}
 			// Empty labels are left out so that no column has a blank heading.
 			for (int i = 0; i < labels.Count; i = checked(i + 1))
@@ -438,7 +438,7 @@ internal sealed partial class ReportPrinter4
 				{
 					subtotalKey,
 					StringTable.GetString(171348),
-					CultureTags.egd(printContext, subtotalKey),
+					CultureTags.GetGroupLabel(printContext, subtotalKey),
 					StringTable.GetString(171301),
 					ObjectToString.ovo(subtotalValues[checked(subtotalIndex - 2)])
 				});
@@ -821,7 +821,7 @@ internal sealed partial class ReportPrinter4
 					statusLabel = resolver.ResolveStatus(orderRow, statusCode, printContext, categoryLabel);
 				}
 				sizeValue = NumberParser2.ParseDouble(sizeText);
-				multiplier = CultureTags.efu(categoryCode, groupKey, entryType, printContext);
+				multiplier = CultureTags.GetFactor(categoryCode, groupKey, entryType, printContext);
 				lastValue = ConstantProvider.ohf(0);
 				factor = ConstantProvider.ohf(1);
 				amount = ConstantProvider.ohf(0);

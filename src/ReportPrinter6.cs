@@ -218,7 +218,7 @@ internal sealed partial class ReportPrinter6
                 while (EnumeratorMover.opj(enumerator))
                 {
                     string key = (string)EnumeratorCurrent2.pei(enumerator);
-                    CultureTags.efj(ref columns, checked(SelfInstanceHolder405.rrz(reportData.ColumnOrder, key) + ConstantProvider.ohc(12)), key, reportData);
+                    CultureTags.InsertColumn(ref columns, checked(SelfInstanceHolder405.rrz(reportData.ColumnOrder, key) + ConstantProvider.ohc(12)), key, reportData);
                 }
             }
             finally
@@ -381,7 +381,7 @@ internal sealed partial class ReportPrinter6
                 string[] parts = new string[ConstantProvider.ohc(17)];
                 parts[ConstantProvider.ohc(1)] = ObjectToString.ovo(ListIndexer.qep(groupNames, checked(statisticsPass - ConstantProvider.ohc(2))));
                 parts[ConstantProvider.ohc(3)] = StringTable.GetString(184510);
-                parts[ConstantProvider.ohc(2)] = CultureTags.egd(reportData, ObjectToString.ovo(ListIndexer.qep(groupNames, checked(statisticsPass - ConstantProvider.ohc(2)))));
+                parts[ConstantProvider.ohc(2)] = CultureTags.GetGroupLabel(reportData, ObjectToString.ovo(ListIndexer.qep(groupNames, checked(statisticsPass - ConstantProvider.ohc(2)))));
                 parts[ConstantProvider.ohc(12)] = StringTable.GetString(184453);
                 // summaryValue is reset to zero at the start of ComputeStatistics and is not
                 // changed there, so this formats the value left from that reset.

@@ -616,7 +616,7 @@ internal sealed partial class ReportPrinter7
                                     SortedAdder.swd(columnTitles, analyte, StringTable.GetString(320511));
                                 multiplier = ConstantProvider.ohf(1);
                                 level = NumberParser2.ParseDouble(levelText);
-                                adjustment = CultureTags.efu(analyte, itemName, category, ReportContext);
+                                adjustment = CultureTags.GetFactor(analyte, itemName, category, ReportContext);
                                 // Factor = baseValue * constant / level² * multiplier *
                                 // adjustment. baseFactor uses the same formula without the
                                 // adjustment. A level of zero makes both infinite. With an
@@ -639,10 +639,10 @@ internal sealed partial class ReportPrinter7
                                         table = (Hashtable)HashtableReader.ppc(cacheTable14, itemName);
                                         hej(ref table, analyte, ConstantProvider.ohf(1));
                                     }
-                                    // The three share percentages come from efh. Each share is
+                                    // The three share percentages come from GetShareTable. Each share is
                                     // taken as a fraction by dividing by the constant, and the net
                                     // part is what remains once the three shares are removed.
-                                    table = cultureTags.efh(sampleId, position, analyte, levelText, category, rankText);
+                                    table = cultureTags.GetShareTable(sampleId, position, analyte, levelText, category, rankText);
                                     shareA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(320453))));
                                     shareB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(320395))));
                                     shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(325781))));
@@ -728,11 +728,11 @@ internal sealed partial class ReportPrinter7
                                                 if (KeyChecker.ppa(detailRow, StringTable.GetString(308244)))
                                                     typeCode = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(308244)));
                                                 valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(ReportContext.ColumnValues, cellKey)));
-                                                // The scenario sum adds up efa over the cells that
+                                                // The scenario sum adds up CalculateCharge over the cells that
                                                 // have a ColumnValues entry. The cell index and the cell
                                                 // count are both passed with the same fixed offsets
                                                 // used for the per-cell keys.
-                                                scenarioSum += cultureTags.efa(cellAmount, valueC, shareA, analyte, shareC, shareB, pairSecond, pairFirst, positionLabel, spanText, itemText, flagText, typeCode, category, checked(cellIndex - ConstantProvider.ohc(18)), checked(ListCounter.qdr(dataRow) - ConstantProvider.ohc(15)));
+                                                scenarioSum += cultureTags.CalculateCharge(cellAmount, valueC, shareA, analyte, shareC, shareB, pairSecond, pairFirst, positionLabel, spanText, itemText, flagText, typeCode, category, checked(cellIndex - ConstantProvider.ohc(18)), checked(ListCounter.qdr(dataRow) - ConstantProvider.ohc(15)));
                                             }
                                         }
                                         table = DictionaryGetter2.qgt(sortedGroups, status);
@@ -783,13 +783,13 @@ internal sealed partial class ReportPrinter7
                                                 if (KeyChecker.ppa(ReportContext.ColumnValues, cellKey))
                                                 {
                                                     valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(ReportContext.ColumnValues, cellKey)));
-                                                    scenarioSum = cultureTags.efa(classAmount, valueC, shareA, analyte, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", ConstantProvider.ohc(1), ConstantProvider.ohc(1));
-                                                    // efa's result is turned into a rate per class
-                                                    // amount, reduced by efb for the category and class,
+                                                    scenarioSum = cultureTags.CalculateCharge(classAmount, valueC, shareA, analyte, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", ConstantProvider.ohc(1), ConstantProvider.ohc(1));
+                                                    // CalculateCharge's result is turned into a rate per class
+                                                    // amount, reduced by GetChargeDeduction for the category and class,
                                                     // and then scaled back. A zero class amount gives
                                                     // infinity or NaN, and only infinity is set to zero.
                                                     scenarioSum /= classAmount;
-                                                    scenarioSum -= cultureTags.efb(category, classCode);
+                                                    scenarioSum -= cultureTags.GetChargeDeduction(category, classCode);
                                                     scenarioSum *= classAmount;
                                                     if (InfinityChecker.pur(scenarioSum))
                                                         scenarioSum = ConstantProvider.ohf(0);
@@ -863,7 +863,7 @@ internal sealed partial class ReportPrinter7
                                     }
                                     valueB = repeatCount * rate;
                                     hek(ref countedAmounts, analyte, valueB);
-                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)) && CultureTags.efv(experimentName))
+                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)) && CultureTags.IsValidCulture(experimentName))
                                         hek(ref altCountedAmounts, analyte, valueB);
 
                                     // The same amount is split three times, with baseFactor for
@@ -883,7 +883,7 @@ internal sealed partial class ReportPrinter7
                                         weightedAmount *= ConstantProvider.ohf(8);
                                     weightedAmount = factor * weightedAmount;
                                     hek(ref weightedAmounts, analyte, weightedAmount);
-                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)) && CultureTags.efv(experimentName))
+                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)) && CultureTags.IsValidCulture(experimentName))
                                     {
                                         hek(ref altWeightedAmounts, analyte, weightedAmount);
                                         hek(ref altShareA, analyte, valueA);
@@ -899,7 +899,7 @@ internal sealed partial class ReportPrinter7
                                         amount *= ConstantProvider.ohf(8);
                                     hek(ref grossAmounts, analyte, amount);
                                     hej(ref cacheTable34, analyte, amount);
-                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)) && CultureTags.efv(experimentName))
+                                    if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)) && CultureTags.IsValidCulture(experimentName))
                                         hek(ref altGrossAmounts, analyte, amount);
                                     valueA = amount * (shareA / ConstantProvider.ohf(6));
                                     hek(ref shareATotals, analyte, valueA);
@@ -913,7 +913,7 @@ internal sealed partial class ReportPrinter7
                                     hej(ref netSums, analyte, amount);
                                     if (StringEquality.pmg(ReportContext.ReportMode, StringTable.GetString(314074)))
                                     {
-                                        if (CultureTags.efv(experimentName))
+                                        if (CultureTags.IsValidCulture(experimentName))
                                             hek(ref altNetTotals, analyte, amount);
                                         if (CultureTags.efx(experimentName))
                                             hek(ref netTotalsGroupA, analyte, amount);
@@ -932,7 +932,7 @@ internal sealed partial class ReportPrinter7
                                     if (StringEquality.pmg(InputValidator.opf(statusText), StringTable.GetString(324526)) || StringEquality.pmg(InputValidator.opf(statusText), StringTable.GetString(324514)))
                                     {
                                         hek(ref categoryANet, analyte, amount);
-                                        if (CultureTags.efv(experimentName))
+                                        if (CultureTags.IsValidCulture(experimentName))
                                             hek(ref altCategoryANet, analyte, amount);
                                     }
                                     if (StringEquality.pmg(InputValidator.opf(typeText), StringTable.GetString(324493)) || StringEquality.pmg(InputValidator.opf(typeText), StringTable.GetString(314673)) || StringEquality.pmg(InputValidator.opf(typeText), StringTable.GetString(324470)))
@@ -940,7 +940,7 @@ internal sealed partial class ReportPrinter7
                                     if (StringEquality.pmg(InputValidator.opf(typeText), StringTable.GetString(324470)))
                                     {
                                         hek(ref categoryCNet, analyte, amount);
-                                        if (CultureTags.efv(experimentName))
+                                        if (CultureTags.IsValidCulture(experimentName))
                                             hek(ref altCategoryCNet, analyte, amount);
                                     }
                                     if (StringEquality.pmg(InputValidator.opf(classText), StringTable.GetString(320511))

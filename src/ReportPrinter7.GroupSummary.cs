@@ -197,7 +197,7 @@ internal sealed partial class ReportPrinter7
 					table = sections[sectionName];
 					foreach (string key in table.Keys)
 					{
-						if (CultureTags.efv(groupName))
+						if (CultureTags.IsValidCulture(groupName))
 						{
 							firstSum += NumberParser2.ParseFloat(Convert.ToString(table[key]));
 						}
@@ -606,7 +606,7 @@ internal sealed partial class ReportPrinter7
 			result = NumberParser2.ParseDouble(Convert.ToString(cacheTable46[StringTable.GetString(224554)]));
 			// The checked sum throws OverflowException on int overflow, whereas the double
 			// division yields Infinity or NaN on zero.
-			result = ConstantProvider.ohf(6) * (MathFunctions.oxo(result) / (NumberParser2.ParseDouble(Convert.ToString(cacheTable47[StringTable.GetString(224554)])) / ReportContext.dnv)) * CultureTags.efi(checked(lastRowIndex + columnIndex - spareLines.Count));
+			result = ConstantProvider.ohf(6) * (MathFunctions.oxo(result) / (NumberParser2.ParseDouble(Convert.ToString(cacheTable47[StringTable.GetString(224554)])) / ReportContext.dnv)) * CultureTags.StudentTFactor(checked(lastRowIndex + columnIndex - spareLines.Count));
 		}
 		table = new Hashtable();
 		HashtableWriter.qbp(table, StringTable.GetString(224554), NumberParser2.FormatDouble(result, StringTable.GetString(302520)));

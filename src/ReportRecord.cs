@@ -86,7 +86,7 @@ internal sealed class ReportRecord
 			basePaths.Add(basePath);
 		}
 		// Columns are built once. The three fixed columns come first, then the extra columns for
-		// each category in first-seen order. Empty keys returned by efj are dropped.
+		// each category in first-seen order. Empty keys returned by InsertColumn are dropped.
 		if (columnKeys.Count == 0)
 		{
 			categoryMap.Clear();
@@ -114,7 +114,7 @@ internal sealed class ReportRecord
 			{
 				// The category's position in settings.ColumnOrder, offset by 3, is passed because the
 				// first three columns are the fixed ones.
-				CultureTags.efj(ref extraKeys, SelfInstanceHolder405.rrz(settings.ColumnOrder, category) + 3, category, settings);
+				CultureTags.InsertColumn(ref extraKeys, SelfInstanceHolder405.rrz(settings.ColumnOrder, category) + 3, category, settings);
 			}
 			for (int n = 0; n < extraKeys.Count; n++)
 			{
@@ -935,8 +935,8 @@ internal sealed class ReportRecord
 							}
 							measurements.kwm(itemCode, settings.Culture, size, NumberParser2.ParseDouble(factorText), limit, ref scanValue, currentGroup);
 							multiplier = ConstantProvider.ohf(1);
-							multiplier = CultureTags.efu(itemCode, sheetItem, kind, settings);
-							// unitFactor includes the per-item multiplier from efu and plainFactor
+							multiplier = CultureTags.GetFactor(itemCode, sheetItem, kind, settings);
+							// unitFactor includes the per-item multiplier from GetFactor and plainFactor
 							// does not. Both divide by size squared, so a zero or unparsable size
 							// gives an infinite factor unless fixedRate is set.
 							unitFactor = baseRate * ConstantProvider.ohf(127) / (size * size) * factor * multiplier;
@@ -1010,7 +1010,7 @@ internal sealed class ReportRecord
 								continue;
 							}
 
-							table = tags.efh(orderCode, lineNo, itemCode, sizeText, kind, statusCode);
+							table = tags.GetShareTable(orderCode, lineNo, itemCode, sizeText, kind, statusCode);
 							shareA = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(305421))));
 							shareB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(305408))));
 							shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(305390))));
@@ -1107,7 +1107,7 @@ internal sealed class ReportRecord
 											typeText = ObjectToString.ovo(HashtableReader.ppc(orderRow, StringTable.GetString(228528)));
 										}
 										valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(settings.ColumnValues, periodKey)));
-										valueB = tags.efa(periodNet, valueC, shareA, itemCode, shareC, shareB, splitValue, splitPrefix, factorText, quantityText, itemText, markText, typeText, kind, period - 6, detail.Count - 8);
+										valueB = tags.CalculateCharge(periodNet, valueC, shareA, itemCode, shareC, shareB, splitValue, splitPrefix, factorText, quantityText, itemText, markText, typeText, kind, period - 6, detail.Count - 8);
 										periodTotal += valueB;
 										// Each period goes into exactly one of the low and high
 										// tables, depending on the ColumnValues value against the same
@@ -1183,15 +1183,15 @@ internal sealed class ReportRecord
 										if (KeyChecker.ppa(settings.ColumnValues, periodKey))
 										{
 											valueC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(settings.ColumnValues, periodKey)));
-											periodTotal = tags.efa(periodNet, valueC, shareA, itemCode, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", 0, 0);
-											// efa is called here with zero shares and empty
+											periodTotal = tags.CalculateCharge(periodNet, valueC, shareA, itemCode, ConstantProvider.ohf(0), ConstantProvider.ohf(0), "", "", "", "", "", "", "", "", 0, 0);
+											// CalculateCharge is called here with zero shares and empty
 											// context. Its result is turned into a ratio over
-											// periodNet, reduced by efb for this kind and flag
+											// periodNet, reduced by GetChargeDeduction for this kind and flag
 											// suffix, and turned back into an amount. If periodNet
 											// is zero the ratio is not finite, and the check below
 											// stores zero.
 											periodTotal /= periodNet;
-											periodTotal -= tags.efb(kind, flagSuffix);
+											periodTotal -= tags.GetChargeDeduction(kind, flagSuffix);
 											periodTotal *= periodNet;
 											// This is the only place in the period loop that
 											// clears non-finite values. A zero periodNet would
@@ -2537,9 +2537,9 @@ internal sealed class ReportRecord
 				breakdown = calculator.BuildTertiaryBreakdown(settings, firstPeriod, amount, baseRate, multiplier, itemCode, sheetItem, statusKey, periodSheet, group, ownerSheet, flagMarks, categoryLabel, scenarioKind, sizeText, kind, fixedRate);
 				amount = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(479470));
 			}
-			// The final amount always comes from tags.eez, and in scenario modes the breakdown
+			// The final amount always comes from tags.BuildEntry, and in scenario modes the breakdown
 			// result feeds into it.
-			amount = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(tags.eez(orderCode, sheetItem, statusCode, lineNo, itemCode, kind, sizeText, taxKind, baseRate, amount, false, fixedRate), StringTable.GetString(479463))));
+			amount = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(tags.BuildEntry(orderCode, sheetItem, statusCode, lineNo, itemCode, kind, sizeText, taxKind, baseRate, amount, false, fixedRate), StringTable.GetString(479463))));
 			AddValue(ref target, itemCode, amount);
 		}
 	}

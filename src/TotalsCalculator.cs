@@ -326,7 +326,7 @@ internal sealed partial class TotalsCalculator
 				string[] pieces = new string[5];
 				pieces[0] = ObjectToString.ovo(ListAccess.qdb(this.splitKeys, this.splitIndex - 2));
 				pieces[1] = StringTable.GetString(165667);
-				pieces[2] = CultureTags.egd(this.model, ObjectToString.ovo(ListAccess.qdb(this.splitKeys, this.splitIndex - 2)));
+				pieces[2] = CultureTags.GetGroupLabel(this.model, ObjectToString.ovo(ListAccess.qdb(this.splitKeys, this.splitIndex - 2)));
 				pieces[3] = StringTable.GetString(165660);
 				pieces[4] = ObjectToString.ovo(ListAccess.qdb(this.splitValues, this.splitIndex - 2));
 				this.text = StringJoiner2.pke(pieces);
@@ -860,7 +860,7 @@ internal sealed partial class TotalsCalculator
 
 							double factor = ConstantProvider.ohf(1);
 							double diameter = NumberParser2.ParseDouble(value);
-							double multiplier = CultureTags.efu(code, entry, status, this.model);
+							double multiplier = CultureTags.GetFactor(code, entry, status, this.model);
 							double amount;
 							double radiusSize;
 							double share;
@@ -911,7 +911,7 @@ internal sealed partial class TotalsCalculator
 								sizeShare = ConstantProvider.ohe(108) / radius;
 							}
 
-							Hashtable rates = cultureTags.efh(itemId, pointId, code, value, status, itemCategory);
+							Hashtable rates = cultureTags.GetShareTable(itemId, pointId, code, value, status, itemCategory);
 							double firstRate = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(rates, StringTable.GetString(159639))));
 							double secondRate = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(rates, StringTable.GetString(159626))));
 							double thirdRate = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(rates, StringTable.GetString(159610))));

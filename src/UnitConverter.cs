@@ -480,7 +480,7 @@ internal sealed partial class UnitConverter
 						total += NumberParser2.ParseFloat(Convert.ToString(values[currentKey]));
 					}
 				}
-				text = string.Concat(currentKey, StringTable.GetString(247574), CultureTags.egd(Report, currentKey), StringTable.GetString(247570), NumberParser2.FormatFloat(total, StringTable.GetString(247577)));
+				text = string.Concat(currentKey, StringTable.GetString(247574), CultureTags.GetGroupLabel(Report, currentKey), StringTable.GetString(247570), NumberParser2.FormatFloat(total, StringTable.GetString(247577)));
 				periodLabel = SelfInstanceHolder082.qsz(ref total);
 				periodKey = currentKey;
 			}
@@ -999,7 +999,7 @@ internal sealed partial class UnitConverter
 
 						double factor = ConstantProvider.ohf(1);
 						double sizeValue = NumberParser2.ParseDouble(size);
-						double multiplier = CultureTags.efu(entryName, itemCode, kind, Report);
+						double multiplier = CultureTags.GetFactor(entryName, itemCode, kind, Report);
 						// The rate factor falls with the square of the size. For example, with
 						// baseRate 2, size 4 and the other factors at 1, it is 2·ohf(127)/16. A
 						// size of zero divides by zero.
@@ -1008,7 +1008,7 @@ internal sealed partial class UnitConverter
 						{
 							rateFactor = ConstantProvider.ohe(108) / rateOverride;
 						}
-						values = tags.efh(itemId, subId, entryName, size, kind, category);
+						values = tags.GetShareTable(itemId, subId, entryName, size, kind, category);
 						double firstShare = NumberParser2.ParseDouble(Convert.ToString(values[StringTable.GetString(199995)]));
 						double secondShare = NumberParser2.ParseDouble(Convert.ToString(values[StringTable.GetString(199965)]));
 						double thirdShare = NumberParser2.ParseDouble(Convert.ToString(values[StringTable.GetString(199941)]));
