@@ -36,7 +36,7 @@ internal sealed partial class GridEditorForm2 : Form
             }
             // Totals are recalculated only after every cell in the range has been cleared, so they
             // no longer include the values being hidden.
-            this.RecalculateTotals();
+            this.RecalculateColumnTotals();
         }
         // The text passed to OpenConnection is chosen from the new checkbox state, so hiding and
         // showing send different text.
@@ -72,7 +72,7 @@ internal sealed partial class GridEditorForm2 : Form
             {
                 CellWriter.sga(GridCellAccessor.qkb(this.nfg, CellTypeResolver.tih(this.nhp), i), "");
             }
-            this.RecalculateTotals();
+            this.RecalculateColumnTotals();
         }
         e = SelfInstanceHolder312.rku(this.nds) ? StringTable.GetString(687457) : StringTable.GetString(687349);
         ColumnVisibility.tfp(this.nhp, SelfInstanceHolder312.rku(this.nds));
@@ -103,7 +103,7 @@ internal sealed partial class GridEditorForm2 : Form
             {
                 CellWriter.sga(GridCellAccessor.qkb(this.nfg, CellTypeResolver.tih(this.nhr), i), "");
             }
-            this.RecalculateTotals();
+            this.RecalculateColumnTotals();
         }
         e = SelfInstanceHolder312.rku(this.ndr) ? StringTable.GetString(754890) : StringTable.GetString(754847);
         ColumnVisibility.tfp(this.nhr, SelfInstanceHolder312.rku(this.ndr));
@@ -134,7 +134,7 @@ internal sealed partial class GridEditorForm2 : Form
             {
                 CellWriter.sga(GridCellAccessor.qkb(this.nfg, CellTypeResolver.tih(this.nht), i), "");
             }
-            this.RecalculateTotals();
+            this.RecalculateColumnTotals();
         }
         e = SelfInstanceHolder312.rku(this.ndq) ? StringTable.GetString(760779) : StringTable.GetString(760736);
         ColumnVisibility.tfp(this.nht, SelfInstanceHolder312.rku(this.ndq));
@@ -165,7 +165,7 @@ internal sealed partial class GridEditorForm2 : Form
             {
                 CellWriter.sga(GridCellAccessor.qkb(this.nfg, CellTypeResolver.tih(this.nhu), i), "");
             }
-            this.RecalculateTotals();
+            this.RecalculateColumnTotals();
         }
         e = SelfInstanceHolder312.rku(this.ndo) ? StringTable.GetString(760559) : StringTable.GetString(760516);
         ColumnVisibility.tfp(this.nhu, SelfInstanceHolder312.rku(this.ndo));
@@ -196,7 +196,7 @@ internal sealed partial class GridEditorForm2 : Form
             {
                 CellWriter.sga(GridCellAccessor.qkb(this.nfg, CellTypeResolver.tih(this.nhv), i), "");
             }
-            this.RecalculateTotals();
+            this.RecalculateColumnTotals();
         }
         e = SelfInstanceHolder312.rku(this.ndn) ? StringTable.GetString(760367) : StringTable.GetString(760324);
         ColumnVisibility.tfp(this.nhv, SelfInstanceHolder312.rku(this.ndn));
@@ -227,7 +227,7 @@ internal sealed partial class GridEditorForm2 : Form
             {
                 CellWriter.sga(GridCellAccessor.qkb(this.nfg, CellTypeResolver.tih(this.nhw), i), "");
             }
-            this.RecalculateTotals();
+            this.RecalculateColumnTotals();
         }
         e = SelfInstanceHolder312.rku(this.ndm) ? StringTable.GetString(760182) : StringTable.GetString(760139);
         ColumnVisibility.tfp(this.nhw, SelfInstanceHolder312.rku(this.ndm));
@@ -239,6 +239,6 @@ internal sealed partial class GridEditorForm2 : Form
 
     private void GridCell_Handler(object b, DataGridViewCellEventArgs d)
     {
-        this.nvx(CellColumnIndexer.tjf(d), CellArgsReader.tjh(d), ConstantProvider.ohc(3) != 0);
+        this.UpdateDetailsCell(CellColumnIndexer.tjf(d), CellArgsReader.tjh(d), ConstantProvider.ohc(3) != 0);
     }
 }

@@ -19,12 +19,12 @@ internal sealed partial class GridEditorForm2 : Form
 			this.Options.WeeklySchedule = true;
 			this.ScheduleWeeklyRadio.Checked = true;
 			this.PathTextBox.Text = StringTable.GetString(836045);
-			this.ValidateTarget(this.PathTextBox.Text, StringTable.GetString(836042), false);
-			this.ValidateTarget(StringTable.GetString(836032), StringTable.GetString(836030), false);
+			this.ValidateEntry(this.PathTextBox.Text, StringTable.GetString(836042), false);
+			this.ValidateEntry(StringTable.GetString(836032), StringTable.GetString(836030), false);
 		}
 		else if (this.compressionNoneRadio.Checked)
 		{
-			this.ValidateTarget(StringTable.GetString(836011), StringTable.GetString(836030), false);
+			this.ValidateEntry(StringTable.GetString(836011), StringTable.GetString(836030), false);
 			if (this.Options.IncrementalMode)
 			{
 				this.ScheduleWeeklyRadio.Checked = true;
@@ -33,7 +33,7 @@ internal sealed partial class GridEditorForm2 : Form
 		else if (this.DifferentialRadio.Checked)
 		{
 			this.Options.DifferentialMode = true;
-			this.ValidateTarget(StringTable.GetString(836009), StringTable.GetString(836030), false);
+			this.ValidateEntry(StringTable.GetString(836009), StringTable.GetString(836030), false);
 			this.Options.IncrementalMode = false;
 			this.IncrementalModeRadio.Checked = false;
 			this.DefaultRadio.Checked = true;
@@ -42,13 +42,13 @@ internal sealed partial class GridEditorForm2 : Form
 		}
 		else
 		{
-			this.ValidateTarget(StringTable.GetString(836007), StringTable.GetString(836030), false);
+			this.ValidateEntry(StringTable.GetString(836007), StringTable.GetString(836030), false);
 			this.ScheduleDailyRadio.Checked = true;
 		}
 		if (this.Options.IncrementalMode)
 		{
 			this.PathTextBox.Text = this.Options.UseAlternate ? StringTable.GetString(836045) : StringTable.GetString(836005);
-			this.ValidateTarget(this.PathTextBox.Text, StringTable.GetString(836042), false);
+			this.ValidateEntry(this.PathTextBox.Text, StringTable.GetString(836042), false);
 		}
 		if (this.DifferentialRadio.Checked && !this.isLoading2 && MessageBox.Show(StringTable.GetString(836002), StringTable.GetString(835958), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
 		{

@@ -21,22 +21,22 @@ using System.Windows.Forms;
             {
                 e = StringTable.GetString(835235);
             }
-            ValidateSource(e, StringTable.GetString(835233), false);
+            ValidateEntry(e, StringTable.GetString(835233), false);
         }
 
         private void ValidateCodeField(object b, EventArgs d)
         {
-            ValidateSource(SelfInstanceHolder324.GetText(NoteBox), StringTable.GetString(835205), true);
+            ValidateEntry(SelfInstanceHolder324.GetText(NoteBox), StringTable.GetString(835205), true);
         }
 
         private void ValidateNameField(object b, EventArgs d)
         {
-            ValidateSource(SelfInstanceHolder324.GetText(LabelBox), StringTable.GetString(835179), true);
+            ValidateEntry(SelfInstanceHolder324.GetText(LabelBox), StringTable.GetString(835179), true);
         }
 
         private void ValidateDateField(object b, EventArgs d)
         {
-            ValidateSource(SelfInstanceHolder324.GetText(DetailBox), StringTable.GetString(835155), true);
+            ValidateEntry(SelfInstanceHolder324.GetText(DetailBox), StringTable.GetString(835155), true);
         }
 
         private void GridRowValidated(object b, DataGridViewRowEventArgs d)

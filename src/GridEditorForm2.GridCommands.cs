@@ -314,7 +314,7 @@ internal sealed partial class GridEditorForm2 : Form
         // FilterMode, so the last CheckedChanged event to fire sets the value.
         if (filterArchivedRadio.Checked)
         {
-            ValidateTarget(StringTable.GetString(750341), StringTable.GetString(750339), false);
+            ValidateEntry(StringTable.GetString(750341), StringTable.GetString(750339), false);
         }
 
         Options.FilterMode = 0;
@@ -329,7 +329,7 @@ internal sealed partial class GridEditorForm2 : Form
 
         if (filterActiveRadio.Checked)
         {
-            ValidateTarget(StringTable.GetString(750326), StringTable.GetString(750324), false);
+            ValidateEntry(StringTable.GetString(750326), StringTable.GetString(750324), false);
         }
 
         Options.FilterMode = 1;
@@ -344,7 +344,7 @@ internal sealed partial class GridEditorForm2 : Form
 
         if (filterAllRadio.Checked)
         {
-            ValidateTarget(StringTable.GetString(750311), StringTable.GetString(750309), false);
+            ValidateEntry(StringTable.GetString(750311), StringTable.GetString(750309), false);
         }
 
         Options.FilterMode = 2;

@@ -68,15 +68,15 @@ internal sealed partial class GridEditorForm2 : Form
                         ColumnCounter.thz(GridRows.qjt(this.FileGrid));
                         // The new row is taken as the second-to-last index. With 5 rows that is
                         // index 3.
-                        this.nux(ColumnEnd.ten(GridRows.qjt(this.FileGrid)) - 2);
+                        this.AddFileRow(ColumnEnd.ten(GridRows.qjt(this.FileGrid)) - 2);
                         CellWriter.sga(GridCellAccessor.qkb(this.FileGrid, 1, ColumnEnd.ten(GridRows.qjt(this.FileGrid)) - 2), name);
                         ProgressReset.qdz(this.encodingProgress);
                         // Lets the form repaint the progress bar after each added row.
                         UiPump.qeb();
-                        // Cleared before nur so that nur runs with the flag off, unlike the row
+                        // Cleared before UpdateFileCell so that UpdateFileCell runs with the flag off, unlike the row
                         // creation and the cell write above.
                         this.isLoading2 = false;
-                        this.nur(ColumnEnd.ten(GridRows.qjt(this.FileGrid)) - 2, 1);
+                        this.UpdateFileCell(ColumnEnd.ten(GridRows.qjt(this.FileGrid)) - 2, 1);
                     }
                 }
                 // The flag is set while the current cell moves to column 1 of the second-to-last
@@ -155,19 +155,19 @@ internal sealed partial class GridEditorForm2 : Form
 
                     if (!found)
                     {
-                        // Here the flag covers only the row creation. nvz, the name write and nvx
+                        // Here the flag covers only the row creation. AddDetailsRow, the name write and UpdateDetailsCell
                         // all run with isLoading2 false, so handlers that check the flag do react
                         // to them.
                         this.isLoading2 = true;
                         ColumnCounter.thz(GridRows.qjt(this.DetailsGrid));
                         this.isLoading2 = false;
-                        this.nvz(ColumnEnd.ten(GridRows.qjt(this.DetailsGrid)) - 2);
+                        this.AddDetailsRow(ColumnEnd.ten(GridRows.qjt(this.DetailsGrid)) - 2);
                         ProgressReset.qdz(this.encodingProgress);
                         UiPump.qeb();
                         // The name is written after the UI pump, so the row briefly shows without
                         // a name.
                         CellWriter.sga(GridCellAccessor.qkb(this.DetailsGrid, 1, ColumnEnd.ten(GridRows.qjt(this.DetailsGrid)) - 2), name);
-                        this.nvx(ColumnEnd.ten(GridRows.qjt(this.DetailsGrid)) - 2, 1, false);
+                        this.UpdateDetailsCell(ColumnEnd.ten(GridRows.qjt(this.DetailsGrid)) - 2, 1, false);
                     }
                 }
                 // Moves the current cell to column 1 of the second-to-last row, when a data row
@@ -226,7 +226,7 @@ internal sealed partial class GridEditorForm2 : Form
         }
     }
     /// <summary>
-    /// Does nothing while isLoading2 is true. ocs runs whether or not dol is set; only the sort
+    /// Does nothing while isLoading2 is true. AdjustGrid runs whether or not dol is set; only the sort
     /// depends on dol.
     /// </summary>
     private void ApplySecondarySorting()
@@ -237,7 +237,7 @@ internal sealed partial class GridEditorForm2 : Form
             {
                 GridSorter.tgp(this.DetailsGrid, ColumnAccessor.shk(ColumnAccess.ssi(this.DetailsGrid), 1), ListSortDirection.Ascending);
             }
-            this.ocs(this.DetailsGrid);
+            this.AdjustGrid(this.DetailsGrid);
         }
     }
     /// <summary>

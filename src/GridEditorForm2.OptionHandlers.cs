@@ -28,19 +28,19 @@ internal sealed partial class GridEditorForm2 : Form
 		int num3 = ItemCheckIndex.uiy(d);
 		if (num3 == 0)
 		{
-			this.ValidateTarget(IntToString.pvz(ref num), StringTable.GetString(716350), ConstantProvider.ohc(1) != 0);
+			this.ValidateEntry(IntToString.pvz(ref num), StringTable.GetString(716350), ConstantProvider.ohc(1) != 0);
 		}
 		else if (num3 == 1)
 		{
-			this.ValidateTarget(IntToString.pvz(ref num), StringTable.GetString(716223), ConstantProvider.ohc(1) != 0);
+			this.ValidateEntry(IntToString.pvz(ref num), StringTable.GetString(716223), ConstantProvider.ohc(1) != 0);
 		}
 		else if (num3 == 2)
 		{
-			this.ValidateTarget(IntToString.pvz(ref num), StringTable.GetString(713706), ConstantProvider.ohc(1) != 0);
+			this.ValidateEntry(IntToString.pvz(ref num), StringTable.GetString(713706), ConstantProvider.ohc(1) != 0);
 		}
 		else if (num3 == 3)
 		{
-			this.ValidateTarget(IntToString.pvz(ref num), StringTable.GetString(713644), ConstantProvider.ohc(1) != 0);
+			this.ValidateEntry(IntToString.pvz(ref num), StringTable.GetString(713644), ConstantProvider.ohc(1) != 0);
 			// Item 3 also drives the scheduler group: it is enabled and Options.SchedulerEnabled set only when
 			// the flag is not ohc(3).
 			if (num != ConstantProvider.ohc(3))
@@ -123,7 +123,7 @@ internal sealed partial class GridEditorForm2 : Form
 		}
 		// The final argument is the same in every handler here; only the rule cell handler passes
 		// the other flag.
-		this.ValidateTarget(text, StringTable.GetString(713465), ConstantProvider.ohc(1) != 0);
+		this.ValidateEntry(text, StringTable.GetString(713465), ConstantProvider.ohc(1) != 0);
 	}
 
 	private void OnApplyClick(object b, EventArgs d)
@@ -187,7 +187,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 		}
-		this.ValidateTarget(text, StringTable.GetString(713431), ConstantProvider.ohc(1) != 0);
+		this.ValidateEntry(text, StringTable.GetString(713431), ConstantProvider.ohc(1) != 0);
 	}
 
 	private void OnRestoreClick(object b, EventArgs d)
@@ -251,7 +251,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 		}
-		this.ValidateTarget(text, StringTable.GetString(713401), ConstantProvider.ohc(1) != 0);
+		this.ValidateEntry(text, StringTable.GetString(713401), ConstantProvider.ohc(1) != 0);
 	}
 
 	private void OnFilterChanged(object b, EventArgs d)
@@ -317,7 +317,7 @@ internal sealed partial class GridEditorForm2 : Form
 				SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 			}
 		}
-		this.ValidateTarget(text, StringTable.GetString(655488), ConstantProvider.ohc(1) != 0);
+		this.ValidateEntry(text, StringTable.GetString(655488), ConstantProvider.ohc(1) != 0);
 	}
 
 	private void OnIntervalChanged(object b, EventArgs d)
@@ -365,7 +365,7 @@ internal sealed partial class GridEditorForm2 : Form
 		// The index is read again after the branches so the recorded value matches the box at the
 		// time of recording.
 		int num3 = SelfInstanceHolder424.rtl(this.IntervalComboBox);
-		this.ValidateTarget(IntToString.pvz(ref num3), StringTable.GetString(655412), ConstantProvider.ohc(1) != 0);
+		this.ValidateEntry(IntToString.pvz(ref num3), StringTable.GetString(655412), ConstantProvider.ohc(1) != 0);
 	}
 
 	private void OnPathLeave(object b, EventArgs d)
@@ -411,7 +411,7 @@ internal sealed partial class GridEditorForm2 : Form
 			SelfInstanceHolder445.rvb(this.DefaultRadio, ConstantProvider.ohc(3) != 0);
 		}
 		// The text is recorded before SegmentLength is set from it, so both see the same post-reset value.
-		this.ValidateTarget(SelfInstanceHolder324.rls(this.PathTextBox), StringTable.GetString(657393), ConstantProvider.ohc(1) != 0);
+		this.ValidateEntry(SelfInstanceHolder324.rls(this.PathTextBox), StringTable.GetString(657393), ConstantProvider.ohc(1) != 0);
 		this.Options.SegmentLength = NumberParser2.ParseFloat(SelfInstanceHolder324.rls(this.PathTextBox));
 	}
 
@@ -462,7 +462,7 @@ internal sealed partial class GridEditorForm2 : Form
 				text = StringTable.GetString(657374);
 			}
 		}
-		this.ValidateTarget(text, StringTable.GetString(657372), ConstantProvider.ohc(1) != 0);
+		this.ValidateEntry(text, StringTable.GetString(657372), ConstantProvider.ohc(1) != 0);
 		int num4;
 		if (StringComparer2.pho(text, StringTable.GetString(657383)))
 		{
@@ -530,7 +530,7 @@ internal sealed partial class GridEditorForm2 : Form
 				text = StringTable.GetString(656938);
 			}
 		}
-		this.ValidateTarget(text, StringTable.GetString(656936), ConstantProvider.ohc(1) != 0);
+		this.ValidateEntry(text, StringTable.GetString(656936), ConstantProvider.ohc(1) != 0);
 		int num4;
 		// Daily and weekly share the same logic. Each handler compares against the daily string
 		// from its own lookup, so both must keep the same string for the daily case.
@@ -562,7 +562,7 @@ internal sealed partial class GridEditorForm2 : Form
 			MessageDisplay.qef(StringTable.GetString(656886), StringTable.GetString(656853), (MessageBoxButtons)ConstantProvider.ohc(1), (MessageBoxIcon)ConstantProvider.ohc(14));
 			SelfInstanceHolder302.rka(this.NameTextBox, StringTable.GetString(656823));
 		}
-		this.ValidateTarget(SelfInstanceHolder324.rls(this.NameTextBox), StringTable.GetString(656819), ConstantProvider.ohc(1) != 0);
+		this.ValidateEntry(SelfInstanceHolder324.rls(this.NameTextBox), StringTable.GetString(656819), ConstantProvider.ohc(1) != 0);
 		// MinimumRemainder is stored before the comparison below; any value other than ohe(2) marks the options
 		// modified and switches to incremental mode, whatever the current mode.
 		this.Options.MinimumRemainder = NumberParser2.ParseFloat(SelfInstanceHolder324.rls(this.NameTextBox));
@@ -637,7 +637,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 		}
-		this.ValidateTarget(text, StringTable.GetString(656789), ConstantProvider.ohc(1) != 0);
+		this.ValidateEntry(text, StringTable.GetString(656789), ConstantProvider.ohc(1) != 0);
 		int num5;
 		// Only the first retention choice marks the options modified. Choosing days or count
 		// records the value without switching mode.
@@ -718,7 +718,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 		}
-		this.ValidateTarget(text, StringTable.GetString(656675), ConstantProvider.ohc(1) != 0);
+		this.ValidateEntry(text, StringTable.GetString(656675), ConstantProvider.ohc(1) != 0);
 		int num5;
 		// Same rule as the handler above, using this handler's own string for the first choice.
 		if (StringComparer2.pho(text, StringTable.GetString(656709)))
@@ -798,7 +798,7 @@ internal sealed partial class GridEditorForm2 : Form
 				}
 			}
 		}
-		this.ValidateTarget(text, StringTable.GetString(656633), ConstantProvider.ohc(1) != 0);
+		this.ValidateEntry(text, StringTable.GetString(656633), ConstantProvider.ohc(1) != 0);
 		int num5;
 		// Same rule again. The three retention handlers must agree on which choice triggers the
 		// switch.
@@ -910,15 +910,15 @@ internal sealed partial class GridEditorForm2 : Form
 			{
 				// The value is read back from the cell after the writes above, so the validated
 				// string is the trimmed final content, not the raw edit.
-				this.ValidateTarget(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, CellArgsReader.tjh(d), CellColumnIndexer.tjf(d))))), StringTable.GetString(656490), ConstantProvider.ohc(3) != 0);
+				this.ValidateEntry(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, CellArgsReader.tjh(d), CellColumnIndexer.tjf(d))))), StringTable.GetString(656490), ConstantProvider.ohc(3) != 0);
 			}
 			else if (CellArgsReader.tjh(d) == ConstantProvider.ohc(3))
 			{
-				this.ValidateTarget(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, CellArgsReader.tjh(d), CellColumnIndexer.tjf(d))))), StringTable.GetString(656457), ConstantProvider.ohc(3) != 0);
+				this.ValidateEntry(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, CellArgsReader.tjh(d), CellColumnIndexer.tjf(d))))), StringTable.GetString(656457), ConstantProvider.ohc(3) != 0);
 			}
 			else if (CellArgsReader.tjh(d) == ConstantProvider.ohc(2))
 			{
-				this.ValidateTarget(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, CellArgsReader.tjh(d), CellColumnIndexer.tjf(d))))), StringTable.GetString(662525), ConstantProvider.ohc(3) != 0);
+				this.ValidateEntry(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, CellArgsReader.tjh(d), CellColumnIndexer.tjf(d))))), StringTable.GetString(662525), ConstantProvider.ohc(3) != 0);
 			}
 			int num7;
 			// The mode check compares fixed cells in the first rule column, not just the edited
@@ -960,15 +960,15 @@ internal sealed partial class GridEditorForm2 : Form
 		{
 			if (CellArgsReader.tjh(d) == 0)
 			{
-				this.ValidateTarget(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, CellArgsReader.tjh(d), CellColumnIndexer.tjf(d))))), StringTable.GetString(661754), ConstantProvider.ohc(3) != 0);
+				this.ValidateEntry(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, CellArgsReader.tjh(d), CellColumnIndexer.tjf(d))))), StringTable.GetString(661754), ConstantProvider.ohc(3) != 0);
 			}
 			else if (CellArgsReader.tjh(d) == ConstantProvider.ohc(3))
 			{
-				this.ValidateTarget(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, CellArgsReader.tjh(d), CellColumnIndexer.tjf(d))))), StringTable.GetString(661728), ConstantProvider.ohc(3) != 0);
+				this.ValidateEntry(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, CellArgsReader.tjh(d), CellColumnIndexer.tjf(d))))), StringTable.GetString(661728), ConstantProvider.ohc(3) != 0);
 			}
 			else if (CellArgsReader.tjh(d) == ConstantProvider.ohc(2))
 			{
-				this.ValidateTarget(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, CellArgsReader.tjh(d), CellColumnIndexer.tjf(d))))), StringTable.GetString(661589), ConstantProvider.ohc(3) != 0);
+				this.ValidateEntry(StringTrimmer.pmy(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(this.HistoryGrid, CellArgsReader.tjh(d), CellColumnIndexer.tjf(d))))), StringTable.GetString(661589), ConstantProvider.ohc(3) != 0);
 			}
 			// Same check for the second rule column, using its own expected strings. Any one
 			// differing cell marks the options modified and selects incremental mode.

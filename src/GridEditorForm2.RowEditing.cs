@@ -55,7 +55,7 @@ internal sealed partial class GridEditorForm2 : Form
 				MessageDisplay.Show(StringTable.GetString(770399), StringTable.GetString(770342), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
-		RecalculateTotals();
+		RecalculateColumnTotals();
 		ApplyChanges(rowIndex);
 	}
 
@@ -130,7 +130,7 @@ internal sealed partial class GridEditorForm2 : Form
 						{
 							CellWriter.SetValue(GridCellAccessor.GetCell(detailGrid2, column, row), total);
 							found = true;
-							UpdateDetailCell(row, column);
+							UpdateDetailGrid2Cell(row, column);
 							break;
 						}
 					}

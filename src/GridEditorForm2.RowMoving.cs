@@ -61,7 +61,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                         for (int column = minColumn; column <= maxColumn; column = column + 1) {
                             if (column != ConstantProvider.ohc(2)) {
                                 grid[column, row].Value = "";
-                                nvx(row, column, true);
+                                UpdateDetailsCell(row, column, true);
                             }
                         }
                     }
@@ -74,7 +74,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                 int lastIndex = DetailsGrid.Rows.Count - 1;
                 countBox.Text = lastIndex.ToString();
                 ValidateEntry(RowCountBox.Text, StringTable.GetString(821641), true);
-                ocs(DetailsGrid);
+                AdjustGrid(DetailsGrid);
             } catch (System.Runtime.InteropServices.ExternalException) {
                 System.Windows.Forms.MessageBox.Show(StringTable.GetString(821634), StringTable.GetString(821611), System.Windows.Forms.MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)ConstantProvider.ohc(14));
                 string closeMessage = StringTable.GetString(821657);
@@ -231,7 +231,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                     for (int row = minRow; row <= maxRow; row = row + 1) {
                         for (int column = minColumn; column <= maxColumn; column = column + 1) {
                             grid[column, row].Value = "";
-                            nur(row, column);
+                            UpdateFileCell(row, column);
                         }
                     }
                 }
@@ -303,7 +303,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
             Store.OpenConnection(message);
         }
         LoadSourceGrid();
-        RecalculateTotals();
+        RecalculateColumnTotals();
     }
     private void ClearDetailsRows(object sender, System.EventArgs e) {
         if (DetailsGrid.SelectedRows.Count == 0) {
@@ -345,6 +345,6 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
         int lastIndex = DetailsGrid.Rows.Count - 1;
         countBox.Text = lastIndex.ToString();
         ValidateEntry(RowCountBox.Text, StringTable.GetString(823056), true);
-        ocs(DetailsGrid);
+        AdjustGrid(DetailsGrid);
     }
 }

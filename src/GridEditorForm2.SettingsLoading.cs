@@ -539,7 +539,7 @@ internal sealed partial class GridEditorForm2 : Form
 
 				if (StringEquality.AreEqual(value, ""))
 				{
-					ValidateTarget(Str(779478), Str(783143), false);
+					ValidateEntry(Str(779478), Str(783143), false);
 					value = Str(779478);
 				}
 
@@ -566,7 +566,7 @@ internal sealed partial class GridEditorForm2 : Form
 					value = Read(row, 783124);
 					if (StringEquality.AreEqual(value, ""))
 					{
-						ValidateTarget(Str(779478), Str(782976), false);
+						ValidateEntry(Str(779478), Str(782976), false);
 						value = Str(779478);
 					}
 
@@ -1360,7 +1360,7 @@ internal sealed partial class GridEditorForm2 : Form
 					}
 				}
 
-				RecalculateTotals();
+				RecalculateColumnTotals();
 			}
 
 			if (Store.TryLoad(ref rows, Str(730316), Str(732028), "", false))

@@ -35,11 +35,6 @@ internal sealed partial class GridEditorForm2 : Form
 
 	private DataGridViewSelectedCellCollection selectedCells;
 
-	/// <summary>The pieces' other spellings of ValidateEntry (one setting written per call).</summary>
-	private bool ValidateTarget(string value, string field, bool raw) => ValidateEntry(value, field, raw);
-
-	private bool ValidateSource(string value, string field, bool raw) => ValidateEntry(value, field, raw);
-
 	/// <summary>One value written under both of its setting names.</summary>
 	private void RunCopyCommand(string value, string field, string field2, bool raw)
 	{
@@ -50,13 +45,8 @@ internal sealed partial class GridEditorForm2 : Form
 	/// <summary>A checkbox state written as a setting: 1 when checked, else 0.</summary>
 	private void BuildFlagArgument(bool flag, string field) => ValidateEntry(flag ? "1" : "0", field, true);
 
-	private void RecalculateTotals() => RecalculateColumnTotals();
-
 	/// <summary>Fits the columns to their contents after a grid is filled.</summary>
 	private void AdjustGrid(DataGridView grid) => grid.AutoResizeColumns();
-
-	/// <summary>After DetailsGrid is sorted: fits its columns again.</summary>
-	private void ocs(DataGridView grid) => AdjustGrid(grid);
 
 	/// <summary>A FileGrid row after one of its cells changed: repainted.</summary>
 	private void RefreshFileRow(int row) => FileGrid.InvalidateRow(row);
@@ -67,25 +57,15 @@ internal sealed partial class GridEditorForm2 : Form
 
 	private void UpdateFileCell(int row, int column) => FileGrid.InvalidateCell(column, row);
 
-	private void nur(int row, int column) => UpdateFileCell(row, column);
-
 	private void UpdateDetailsCell(int row, int column, bool save) => DetailsGrid.InvalidateCell(column, row);
 
-	private void nvx(int row, int column, bool save) => UpdateDetailsCell(row, column, save);
-
 	private void UpdateDetailGrid2Cell(int row, int column) => detailGrid2.InvalidateCell(column, row);
-
-	private void UpdateDetailCell(int row, int column) => UpdateDetailGrid2Cell(row, column);
 
 	private void AddGridRow(int row) => dataGrid.InvalidateRow(row);
 
 	private void AddFileRow(int row) => FileGrid.InvalidateRow(row);
 
-	private void nux(int row) => AddFileRow(row);
-
 	private void AddDetailsRow(int row) => DetailsGrid.InvalidateRow(row);
-
-	private void nvz(int row) => AddDetailsRow(row);
 
 	// The deletes of one DetailsGrid key (nxw) and one FileGrid key (nuy) before their rows are
 	// removed from the grid; the statements are unknown.
