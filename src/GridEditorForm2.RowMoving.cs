@@ -35,7 +35,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                     for (int i = rowIndexes.Count - 1; i >= 0; i = i - 1) {
                         System.Windows.Forms.DataGridViewRow row = grid.Rows[rowIndexes[i]];
                         if (!row.IsNewRow) {
-                            nxw(System.Convert.ToString(row.Cells[0].Value).Trim());
+                            DeleteDetailsKey(System.Convert.ToString(row.Cells[0].Value).Trim());
                             grid.Rows.Remove(row);
                             DeleteSelectedEntries(System.Convert.ToString(row.Cells[1].Value).Trim(), "");
                         }
@@ -197,7 +197,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                         while (rows.MoveNext()) {
                             System.Windows.Forms.DataGridViewRow row = (System.Windows.Forms.DataGridViewRow)rows.Current;
                             if (!row.IsNewRow) {
-                                nuy(System.Convert.ToString(row.Cells[0].Value).Trim());
+                                DeleteFileKey(System.Convert.ToString(row.Cells[0].Value).Trim());
                                 FileGrid.Rows.Remove(row);
                                 DeleteSelectedEntries("", System.Convert.ToString(row.Cells[1].Value).Trim());
                             }
@@ -286,7 +286,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                 while (rows.MoveNext()) {
                     System.Windows.Forms.DataGridViewRow row = (System.Windows.Forms.DataGridViewRow)rows.Current;
                     if (!row.IsNewRow) {
-                        nuy(System.Convert.ToString(row.Cells[0].Value).Trim());
+                        DeleteFileKey(System.Convert.ToString(row.Cells[0].Value).Trim());
                         FileGrid.Rows.Remove(row);
                         DeleteSelectedEntries("", System.Convert.ToString(row.Cells[1].Value).Trim());
                     }
@@ -324,7 +324,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                 while (rows.MoveNext()) {
                     System.Windows.Forms.DataGridViewRow row = (System.Windows.Forms.DataGridViewRow)rows.Current;
                     if (!row.IsNewRow) {
-                        nxw(System.Convert.ToString(row.Cells[0].Value).Trim());
+                        DeleteDetailsKey(System.Convert.ToString(row.Cells[0].Value).Trim());
                         DetailsGrid.Rows.Remove(row);
                         DeleteSelectedEntries(System.Convert.ToString(row.Cells[1].Value).Trim(), "");
                     }

@@ -14,9 +14,9 @@ internal sealed partial class GridEditorForm2 : Form
 
 	private CacheEntry statusHandler;
 
-	internal void TryReplaceEntry(CacheEntry b) => statusHandler = (CacheEntry)Delegate.Combine(statusHandler, b);
+	internal void AddStatusHandler(CacheEntry b) => statusHandler = (CacheEntry)Delegate.Combine(statusHandler, b);
 
-	internal void TryReplaceEntryLocked(CacheEntry b) => statusHandler = (CacheEntry)Delegate.Remove(statusHandler, b);
+	internal void RemoveStatusHandler(CacheEntry b) => statusHandler = (CacheEntry)Delegate.Remove(statusHandler, b);
 
 	/// <summary>After the lookup grids are reloaded: asks the main window to recount their rows.</summary>
 	private void RefreshStatus() => statusHandler?.Invoke("");
@@ -67,13 +67,13 @@ internal sealed partial class GridEditorForm2 : Form
 
 	private void AddDetailsRow(int row) => DetailsGrid.InvalidateRow(row);
 
-	// The deletes of one DetailsGrid key (nxw) and one FileGrid key (nuy) before their rows are
+	// The deletes of one DetailsGrid key and one FileGrid key before their rows are
 	// removed from the grid; the statements are unknown.
-	private void nxw(string key)
+	private void DeleteDetailsKey(string key)
 	{
 	}
 
-	private void nuy(string key)
+	private void DeleteFileKey(string key)
 	{
 	}
 

@@ -76,7 +76,7 @@ internal sealed partial class MainForm : Form
 		// Otherwise the discarded instances would keep calling BuildStatusText and RunRefresh.
 		ceh.uck(SelfInstanceHolder363.ros(cci.tym(splitContainer)), sessionState);
 		ceh.uck(SelfInstanceHolder363.ros(cci.tym(splitContainer)), backupJob);
-		backupJob.TryReplaceEntryLocked(new GridEditorForm2.CacheEntry(BuildStatusText));
+		backupJob.RemoveStatusHandler(new GridEditorForm2.CacheEntry(BuildStatusText));
 		backupJob.ReplaceState(new GridEditorForm2.BackupState(RunRefresh));
 		sessionState.RemoveSelectionHandler(new GridEditorForm.ItemHandler(BuildStatusText));
 		SelfInstanceHolder058.qrd(sessionState);
@@ -85,7 +85,7 @@ internal sealed partial class MainForm : Form
 		// ones.
 		sessionState = new GridEditorForm();
 		backupJob = new GridEditorForm2();
-		backupJob.TryReplaceEntry(new GridEditorForm2.CacheEntry(BuildStatusText));
+		backupJob.AddStatusHandler(new GridEditorForm2.CacheEntry(BuildStatusText));
 		backupJob.ApplyState(new GridEditorForm2.BackupState(RunRefresh));
 		sessionState.AddSelectionHandler(new GridEditorForm.ItemHandler(BuildStatusText));
 		ArrangeLayout();

@@ -454,7 +454,7 @@ internal sealed partial class MainForm : Form
             // settings set above.
             this.SyncOptions();
             // The editor callbacks are wired last, so they cannot fire against a half-built form.
-            this.backupJob.TryReplaceEntry(new GridEditorForm2.CacheEntry(this.BuildStatusText));
+            this.backupJob.AddStatusHandler(new GridEditorForm2.CacheEntry(this.BuildStatusText));
             this.backupJob.ApplyState(new GridEditorForm2.BackupState(this.RunRefresh));
             this.sessionState.AddSelectionHandler(new GridEditorForm.ItemHandler(this.BuildStatusText));
         }
