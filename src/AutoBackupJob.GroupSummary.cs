@@ -378,7 +378,7 @@ internal sealed partial class AutoBackupJob {
                                 limitValue = NumberParser2.ParseFloat(limitText);
                             }
                         }
-                        measurements.kwm(itemCode, Options.Culture, dateNumber, NumberParser2.ParseDouble(factorText), limitValue, ref measuredValue, groupCode);
+                        measurements.TryMeasure(itemCode, Options.Culture, dateNumber, NumberParser2.ParseDouble(factorText), limitValue, ref measuredValue, groupCode);
                         itemFactor = CultureTags.GetFactor(itemCode, groupKey, kind, Options);
                         // scaledFactor includes itemFactor and unscaledFactor does not. Both
                         // divide by the square of the date number, so a zero or missing date gives

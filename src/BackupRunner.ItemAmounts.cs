@@ -593,7 +593,7 @@ internal sealed partial class BackupRunner
                                     }
                                     // measuredFactor is filled by reference here. It is later used
                                     // as an offset multiplier for factorRateTotals.
-                                    measurements.kwm(itemName, Context.Culture, measure, NumberParser2.ParseDouble(secondaryText), limit, ref measuredFactor, modelName);
+                                    measurements.TryMeasure(itemName, Context.Culture, measure, NumberParser2.ParseDouble(secondaryText), limit, ref measuredFactor, modelName);
                                     kindFactor = ConstantProvider.ohf(1);
                                     kindFactor = CultureTags.GetFactor(itemName, itemKey, itemKind, Context);
                                     // scale and baseScale differ only by kindFactor. baseScale

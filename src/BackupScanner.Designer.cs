@@ -539,7 +539,7 @@ internal sealed partial class BackupScanner
                     }
                   }
 
-                  measurementSet.kwm(entryCode, Context.Culture, size, NumberParser2.ParseDouble(entryFactor), threshold, ref measured, itemGroup);
+                  measurementSet.TryMeasure(entryCode, Context.Culture, size, NumberParser2.ParseDouble(entryFactor), threshold, ref measured, itemGroup);
                   adjustment = ConstantProvider.ohf(1);
                   adjustment = CultureTags.GetFactor(entryCode, filterKey, entryType, Context);
                   scale = baseValue * ConstantProvider.ohf(127) / (size * size) * ratio * adjustment;

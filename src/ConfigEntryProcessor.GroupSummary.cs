@@ -440,7 +440,7 @@ internal sealed partial class ConfigEntryProcessor
                                 string limitText = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(code)), StringTable.GetString(255976)));
                                 if (NumberParser2.ParseFloat(limitText) > ConstantProvider.ohf(0)) limit = NumberParser2.ParseFloat(limitText);
                             }
-                            measurements.kwm(code, Context.Culture, size, NumberParser2.ParseDouble(amountText), limit, ref scanFactor, deviceText);
+                            measurements.TryMeasure(code, Context.Culture, size, NumberParser2.ParseDouble(amountText), limit, ref scanFactor, deviceText);
                             factor = CultureTags.GetFactor(code, memberKey, kind, Context);
                             // scale falls with the square of size: with baseValue, multiplier and
                             // factor fixed, doubling size quarters the scale. multiplier is ohf(1)

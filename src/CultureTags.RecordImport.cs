@@ -148,7 +148,7 @@ internal sealed partial class CultureTags
 								}
 								double num6 = 0.0;
 								// num6 receives the usable length.
-								measurements.Calculate(text3, Context.Culture, NumberParser2.ParseFloat(text4), NumberParser2.ParseFloat(text5), num, ref num6, text2);
+								measurements.TryMeasure(text3, Context.Culture, NumberParser2.ParseFloat(text4), NumberParser2.ParseFloat(text5), num, ref num6, text2);
 								// Entered amounts longer than the usable length reset the row;
 								// equal or shorter leaves it as is. A row with no usable amounts
 								// sums to 0 and is never reset.

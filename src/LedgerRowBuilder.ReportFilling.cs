@@ -539,7 +539,7 @@ internal sealed partial class LedgerRowBuilder
 									scanLimit = NumberParser2.ParseFloat(limitText);
 								}
 							}
-							measurements.kwm(itemCode, Context.Culture, size, NumberParser2.ParseDouble(qtyText), scanLimit, ref scanResult, pMixStr);
+							measurements.TryMeasure(itemCode, Context.Culture, size, NumberParser2.ParseDouble(qtyText), scanLimit, ref scanResult, pMixStr);
 							multiplier = CultureTags.GetFactor(itemCode, groupKey, statusCode, Context);
 							// unitFactor scales inversely with size squared. Example: with
 							// baseRate 2, ohf(127) = 1, size 4, factor 1 and multiplier 1,
@@ -813,7 +813,7 @@ internal sealed partial class LedgerRowBuilder
 								AccumulateAmount(ref remainingCharge, itemCode, charge);
 								// adjustedCharge is remainingCharge weighted by (scanResult -
 								// ohf(195)). The scanResult used is the one written by
-								// measurements.kwm for this record.
+								// measurements.TryMeasure for this record.
 								charge = unitRate * remaining * (scanResult - ConstantProvider.ohf(195));
 								AccumulateAmount(ref adjustedCharge, itemCode, charge);
 								// The extended amount is the record total plus elements [5] and

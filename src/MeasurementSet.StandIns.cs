@@ -29,18 +29,13 @@ internal sealed partial class MeasurementSet
     }
 
     /// <summary>
-    /// The measuring call (kwm/Measure/TryMeasure/Calculate/MeasureText are one member): TryCalculate
-    /// with the same first six arguments; the seventh (the caller's group or option) picks no table here.
+    /// The measuring call: TryCalculate with the same first six arguments; the seventh (the caller's
+    /// group or option) picks no table here.
     /// </summary>
-    internal bool kwm(string b, string d, double e, double g, double l, ref double m, string n) => TryCalculate(b, d, e, g, l, ref m);
-    internal bool Measure(string b, string d, double e, double g, double l, ref double m, string n) => kwm(b, d, e, g, l, ref m, n);
-    internal bool TryMeasure(string b, string d, double e, double g, double l, ref double m, string n) => kwm(b, d, e, g, l, ref m, n);
-    internal bool Calculate(string b, string d, double e, double g, double l, ref double m, string n) => kwm(b, d, e, g, l, ref m, n);
-    internal bool MeasureText(string b, string d, double e, double g, double l, ref double m, string n) => kwm(b, d, e, g, l, ref m, n);
+    internal bool TryMeasure(string b, string d, double e, double g, double l, ref double m, string n) => TryCalculate(b, d, e, g, l, ref m);
 
-    /// <summary>The alternate segment layout (kwo = BuildSegments): lost, so no segments.</summary>
-    internal ArrayList kwo(string b, string d, double e, double g, double l, float m, string n, string o) => new ArrayList();
-    internal ArrayList BuildSegments(string b, string d, double e, double g, double l, float m, string n, string o) => kwo(b, d, e, g, l, m, n, o);
+    /// <summary>The alternate segment layout: lost, so no segments.</summary>
+    internal ArrayList BuildSegments(string b, string d, double e, double g, double l, float m, string n, string o) => new ArrayList();
 
     /// <summary>The segments of a record: LayoutTextBlock over its first six arguments, with the group as option.</summary>
     internal ArrayList kwq(Hashtable b, string d, string e, double g, double l, double m, double n, string o, string p, string q, string r) => LayoutTextBlock(b, d, e, g, l, m, q);

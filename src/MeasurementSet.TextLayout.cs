@@ -50,7 +50,7 @@ internal sealed partial class MeasurementSet
         {
             // Nothing is laid out unless the check call succeeds. In that case the method returns
             // an empty list.
-            if (this.kwm(itemKey, itemText, width, height, allowance, ref firstAvailable, option))
+            if (this.TryMeasure(itemKey, itemText, width, height, allowance, ref firstAvailable, option))
             {
                 serial = StringTrimmer.pmy(InputValidator.opf(ObjectToString.ovo(HashtableReader.ppc(values, StringTable.GetString(527638)))));
                 lengthValue = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(values, StringTable.GetString(527632))));
@@ -65,7 +65,7 @@ internal sealed partial class MeasurementSet
                 // Its rows are returned as they are, with no segmenting done here.
                 if (StringEquality.pmg(lengthValue, StringTable.GetString(540280)) || StringEquality.pmg(lengthValue, StringTable.GetString(540178)))
                 {
-                    rows = this.kwo(itemKey, itemText, width, height, ConstantProvider.ohf(0), this.ScanModel.SegmentLength, option, label);
+                    rows = this.BuildSegments(itemKey, itemText, width, height, ConstantProvider.ohf(0), this.ScanModel.SegmentLength, option, label);
                     return rows;
                 }
                 if (StringComparer2.pho(lengthValue, ""))
@@ -96,7 +96,7 @@ internal sealed partial class MeasurementSet
                             // The check call refills the available length. When it returns false,
                             // the scan stops and the rows are built from whatever segments already
                             // exist.
-                            if (!this.kwm(itemKey, itemText, width, height, allowance, ref available, option))
+                            if (!this.TryMeasure(itemKey, itemText, width, height, allowance, ref available, option))
                             {
                                 break;
                             }

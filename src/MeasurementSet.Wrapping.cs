@@ -56,7 +56,7 @@ internal sealed partial class MeasurementSet
 			start = offset;
 		}
 
-		if (MeasureText(name, style, width, height, fontSize, ref totalLength, profile))
+		if (TryMeasure(name, style, width, height, fontSize, ref totalLength, profile))
 		{
 			kind = InputValidator.Validate(Convert.ToString(table[StringTable.GetString(546632)])).Trim();
 			if (ScanModel.UseAlternateKeys)

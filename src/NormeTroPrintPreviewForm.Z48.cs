@@ -1046,7 +1046,7 @@ internal sealed class ReportPrinter8 : PrintDocument
 								limit = NumberParser2.ParseFloat(limitText);
 							}
 						}
-						measurements.Measure(culture, ReportDefinition.Culture, amount, NumberParser2.ParseDouble(quantityText), limit, ref measured, itemName);
+						measurements.TryMeasure(culture, ReportDefinition.Culture, amount, NumberParser2.ParseDouble(quantityText), limit, ref measured, itemName);
 						factor = CultureTags.GetFactor(culture, memberKey, category, ReportDefinition);
 						// The multiplier is baseValue times a constant, over the amount squared,
 						// times scale and factor. An amount of 0 gives Infinity or NaN in double

@@ -256,7 +256,7 @@ internal sealed partial class ReportBuilder2
 			}
 			// Nothing is filled unless the first measurement succeeds. In that case an empty list
 			// is returned.
-			if (measurements.Measure(culture, source, start, limit, baseValue, ref firstResult, profile))
+			if (measurements.TryMeasure(culture, source, start, limit, baseValue, ref firstResult, profile))
 			{
 				label = ObjectToString.Convert(HashtableReader.Read(values, StringTable.GetString(220159)));
 				amount = ObjectToString.Convert(HashtableReader.Read(values, StringTable.GetString(220153)));
@@ -288,7 +288,7 @@ internal sealed partial class ReportBuilder2
 						// nothing added.
 						if (StringEquality.AreEqual(amount, StringTable.GetString(220135)) || StringEquality.AreEqual(amount, StringTable.GetString(221599)))
 						{
-							if (!measurements.Measure(culture, source, start, limit, baseValue, ref loopResult, profile))
+							if (!measurements.TryMeasure(culture, source, start, limit, baseValue, ref loopResult, profile))
 							{
 								break;
 							}

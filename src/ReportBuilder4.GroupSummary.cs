@@ -675,10 +675,10 @@ internal sealed partial class ReportBuilder4
                                             limit = NumberParser2.ParseFloat(limitText);
                                         }
                                     }
-                                    // kwm sets offset through ref. offset is only read in the
+                                    // TryMeasure sets offset through ref. offset is only read in the
                                     // offset-weighted product below, so the value used there is
                                     // this item's.
-                                    measurements.kwm(itemTag, Layout.Culture, level, NumberParser2.ParseDouble(itemFactor), limit, ref offset, groupKey);
+                                    measurements.TryMeasure(itemTag, Layout.Culture, level, NumberParser2.ParseDouble(itemFactor), limit, ref offset, groupKey);
                                     cultureFactor = CultureTags.GetFactor(itemTag, columnKey, category, Layout);
                                     // scale is baseRate · ohf(127) / level² · multiplier ·
                                     // cultureFactor, and plainScale is the same without

@@ -453,7 +453,7 @@ internal sealed partial class ReportPageRenderer4
 							}
 							// Measure returns scanValue by reference. That value is used only in
 							// the adjusted net total at line 621.
-							measurements.Measure(lineCategory, Options.Culture, sizeValue, NumberParser2.ParseDouble(lineQuantity), limit, ref scanValue, itemCode);
+							measurements.TryMeasure(lineCategory, Options.Culture, sizeValue, NumberParser2.ParseDouble(lineQuantity), limit, ref scanValue, itemCode);
 							factor = CultureTags.GetFactor(lineCategory, sectionKey, lineType, Options);
 							// unitFactor scales inversely with the square of the size. For
 							// example, doubling sizeValue quarters it, and a size of 0 divides by

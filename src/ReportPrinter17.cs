@@ -1097,7 +1097,7 @@ internal sealed class ReportPrinter17
                         limit = NumberParser2.ParseFloat(limitText);
                     }
                 }
-                measurements.kwm(model, ReportModel.Culture, sizeValue, NumberParser2.ParseDouble(rating), limit, ref maxValue, categoryCode);
+                measurements.TryMeasure(model, ReportModel.Culture, sizeValue, NumberParser2.ParseDouble(rating), limit, ref maxValue, categoryCode);
                 factor = ConstantProvider.ohf(1);
                 // The group factor scales the base value by the inverse square of the size. A size
                 // of zero gives an infinite or NaN factor, since this is double division.

@@ -1258,7 +1258,7 @@ internal sealed class ReportPrinter19
 								scanLimit = NumberParser2.ParseFloat(scanText);
 							}
 						}
-						measurements.kwm(itemCode, Model.Culture, limit, NumberParser2.ParseDouble(factorText), scanLimit, ref scanValue, categoryName);
+						measurements.TryMeasure(itemCode, Model.Culture, limit, NumberParser2.ParseDouble(factorText), scanLimit, ref scanValue, categoryName);
 						factor = 1.0;
 						// The rate factor scales with the base rate divided by the square of the
 						// limit. Example: base rate 2 and limit 4 give 2·k/16. A limit of 0 gives

@@ -551,7 +551,7 @@ internal sealed partial class ReportPrinter3
                                         defaultSize = NumberParser2.ParseFloat(sizeText);
                                 }
 
-                                measurements.kwm(entryName, Layout.Culture, size, NumberParser2.ParseDouble(entryWidth), defaultSize, ref measuredValue, group);
+                                measurements.TryMeasure(entryName, Layout.Culture, size, NumberParser2.ParseDouble(entryWidth), defaultSize, ref measuredValue, group);
                                 correction = CultureTags.GetFactor(entryName, itemName, mode, Layout);
                                 // scale = baseWeight × ohf(127) / size² × factor × correction.
                                 // plainScale is the same figure without the correction. A positive
@@ -840,7 +840,7 @@ internal sealed partial class ReportPrinter3
                                     double netLast = lastValue - partK;
                                     double product = rate * netLast;
                                     AddToTotals(ref netRates, entryName, product);
-                                    // measuredValue comes from kwm above and is offset by ohf(195)
+                                    // measuredValue comes from TryMeasure above and is offset by ohf(195)
                                     // before weighting.
                                     product = rate * netLast * (measuredValue - ConstantProvider.ohf(195));
                                     AddToTotals(ref adjustedNetRates, entryName, product);

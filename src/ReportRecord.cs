@@ -910,7 +910,7 @@ internal sealed class ReportRecord
 							}
 							factor = ConstantProvider.ohf(1);
 							size = NumberParser2.ParseDouble(sizeText);
-							// The limit passed to kwm defaults to a constant. It is replaced only
+							// The limit passed to TryMeasure defaults to a constant. It is replaced only
 							// by a positive value from the same AlternateThresholds or Thresholds table used for the
 							// minimum size.
 							double limit = ConstantProvider.ohf(116);
@@ -933,7 +933,7 @@ internal sealed class ReportRecord
 									limit = NumberParser2.ParseFloat(limitText);
 								}
 							}
-							measurements.kwm(itemCode, settings.Culture, size, NumberParser2.ParseDouble(factorText), limit, ref scanValue, currentGroup);
+							measurements.TryMeasure(itemCode, settings.Culture, size, NumberParser2.ParseDouble(factorText), limit, ref scanValue, currentGroup);
 							multiplier = ConstantProvider.ohf(1);
 							multiplier = CultureTags.GetFactor(itemCode, sheetItem, kind, settings);
 							// unitFactor includes the per-item multiplier from GetFactor and plainFactor
@@ -1275,8 +1275,8 @@ internal sealed class ReportRecord
 							double value = unitRate * netBase;
 							AddWithTotals(ref unitProductTotals, itemCode, value);
 							// The adjusted product scales by how far scanValue is from a constant.
-							// scanValue is written by measurements.kwm above through the ref
-							// argument, so kwm must run first.
+							// scanValue is written by measurements.TryMeasure above through the ref
+							// argument, so TryMeasure must run first.
 							value = unitRate * netBase * (scanValue - ConstantProvider.ohf(195));
 							AddWithTotals(ref adjustedProductTotals, itemCode, value);
 							// Indices 5 and 6 of detail are added to the last amount for the
