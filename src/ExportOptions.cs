@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// A small prompt dialog: a message, a description, an entry box and a "remember" box, with OK
-/// and Cancel. oeq is the message and oep the text entered.
+/// and Cancel. oep is the text entered.
 /// </summary>
 internal sealed class ExportOptions : Form
 {
@@ -26,6 +26,5 @@ internal sealed class ExportOptions : Form
     internal string Message { get => messageLabel.Text; set => messageLabel.Text = value; }
     internal string Description { get => descriptionLabel.Text; set => descriptionLabel.Text = value; }
     internal string Title { get => Text; set => Text = value; }
-    internal string oeq { get => Message; set => Message = value; }
     internal string oep { get => valueBox.Text; set => valueBox.Text = value; }
 }

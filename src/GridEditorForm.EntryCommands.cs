@@ -12,7 +12,7 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(661795);
+		options.Message = StringTable.GetString(661795);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
@@ -91,7 +91,7 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(664801);
+		options.Message = StringTable.GetString(664801);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
@@ -133,7 +133,7 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(670667);
+		options.Message = StringTable.GetString(670667);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
@@ -175,7 +175,7 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(670360);
+		options.Message = StringTable.GetString(670360);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
@@ -217,7 +217,7 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(669897);
+		options.Message = StringTable.GetString(669897);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
@@ -258,7 +258,7 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(670915);
+		options.Message = StringTable.GetString(670915);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
@@ -299,7 +299,7 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(672036);
+		options.Message = StringTable.GetString(672036);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;

@@ -336,7 +336,7 @@ internal sealed partial class GridEditorForm : Form
             return;
         }
         ExportOptions options = new ExportOptions();
-        options.oeq = column.HeaderText;
+        options.Message = column.HeaderText;
         if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
         {
             return;
