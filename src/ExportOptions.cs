@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 
 /// <summary>
-/// A small prompt dialog: a message, a description, an entry box and a "remember" box, with OK
-/// and Cancel. oep is the text entered.
+/// A small prompt dialog: a message, a description, an entry box (its text is Value) and a
+/// "remember" box, with OK and Cancel.
 /// </summary>
 internal sealed class ExportOptions : Form
 {
@@ -26,5 +26,5 @@ internal sealed class ExportOptions : Form
     internal string Message { get => messageLabel.Text; set => messageLabel.Text = value; }
     internal string Description { get => descriptionLabel.Text; set => descriptionLabel.Text = value; }
     internal string Title { get => Text; set => Text = value; }
-    internal string oep { get => valueBox.Text; set => valueBox.Text = value; }
+    internal string Value { get => valueBox.Text; set => valueBox.Text = value; }
 }

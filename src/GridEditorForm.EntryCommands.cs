@@ -17,7 +17,7 @@ internal sealed partial class GridEditorForm : Form
 		{
 			return;
 		}
-		string text = InputValidator.opf(StringTrimmer.pmy(options.oep));
+		string text = InputValidator.opf(StringTrimmer.pmy(options.Value));
 		if (StringComparer2.pho(text, StringTable.GetString(665398)) && StringComparer2.pho(text, StringTable.GetString(665396)))
 		{
 			MessageDisplay.qef(StringTable.GetString(665394), StringTable.GetString(665361), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -96,7 +96,7 @@ internal sealed partial class GridEditorForm : Form
 		{
 			return;
 		}
-		string text = InputValidator.opf(StringTrimmer.pmy(options.oep));
+		string text = InputValidator.opf(StringTrimmer.pmy(options.Value));
 		if (NumberParser2.ParseFloat(text) == ConstantProvider.ohe(0))
 		{
 			MessageDisplay.qef(StringTable.GetString(664860), StringTable.GetString(664809), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -138,7 +138,7 @@ internal sealed partial class GridEditorForm : Form
 		{
 			return;
 		}
-		string text = InputValidator.opf(StringTrimmer.pmy(options.oep));
+		string text = InputValidator.opf(StringTrimmer.pmy(options.Value));
 		if (NumberParser2.ParseFloat(text) < ConstantProvider.ohe(0))
 		{
 			MessageDisplay.qef(StringTable.GetString(670645), StringTable.GetString(670598), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -180,7 +180,7 @@ internal sealed partial class GridEditorForm : Form
 		{
 			return;
 		}
-		string text = InputValidator.opf(StringTrimmer.pmy(options.oep));
+		string text = InputValidator.opf(StringTrimmer.pmy(options.Value));
 		if (NumberParser2.ParseFloat(text) < ConstantProvider.ohe(0))
 		{
 			MessageDisplay.qef(StringTable.GetString(670333), StringTable.GetString(670283), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -222,7 +222,7 @@ internal sealed partial class GridEditorForm : Form
 		{
 			return;
 		}
-		string text = InputValidator.opf(StringTrimmer.pmy(options.oep));
+		string text = InputValidator.opf(StringTrimmer.pmy(options.Value));
 		if (NumberParser2.ParseFloat(text) > ConstantProvider.ohe(8) || NumberParser2.ParseFloat(text) < ConstantProvider.ohe(9))
 		{
 			MessageDisplay.qef(StringTable.GetString(669968), StringTable.GetString(669915), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -263,7 +263,7 @@ internal sealed partial class GridEditorForm : Form
 		{
 			return;
 		}
-		string text = StringTrimmer.pmy(options.oep);
+		string text = StringTrimmer.pmy(options.Value);
 		DateTime date = default(DateTime);
 		if (!xb.pnw(text, StringTable.GetString(670865), null, DateTimeStyles.None, ref date))
 		{
@@ -304,7 +304,7 @@ internal sealed partial class GridEditorForm : Form
 		{
 			return;
 		}
-		string text = InputValidator.opf(StringTrimmer.pmy(options.oep));
+		string text = InputValidator.opf(StringTrimmer.pmy(options.Value));
 		if (NumberParser2.ParseFloat(text) > ConstantProvider.ohe(8) || NumberParser2.ParseFloat(text) < ConstantProvider.ohe(9))
 		{
 			MessageDisplay.qef(StringTable.GetString(672011), StringTable.GetString(671960), MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -341,7 +341,7 @@ internal sealed partial class GridEditorForm : Form
         {
             return;
         }
-        string text = StringTrimmer.pmy(options.oep);
+        string text = StringTrimmer.pmy(options.Value);
         foreach (DataGridViewRow row in MainGrid.SelectedRows)
         {
             if (!row.IsNewRow && lgb(text, column.Name, Convert.ToString(row.Cells[1].Value), true))

@@ -215,7 +215,7 @@ public class EditorTests
             if (form is ExportOptions prompt)
             {
                 asked = prompt.Message;
-                prompt.oep = " done ";
+                prompt.Value = " done ";
             }
         }))
         using (GridEditorForm viewer = Viewer())
