@@ -26,7 +26,7 @@ internal sealed partial class BucketClassifier
     private string ResolveColor(string b, string d, string e) => b.Trim();
 
     /// <summary>Writes the rows to the file d, one line per row, cells separated by tabs.</summary>
-    private void esk(string d)
+    private void WriteRows(string d)
     {
         using (StreamWriter writer = new StreamWriter(d))
         {

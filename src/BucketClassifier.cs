@@ -23,7 +23,7 @@ internal sealed partial class BucketClassifier
         detailLine.eib();
         if (BuildReport())
         {
-            esk(d);
+            WriteRows(d);
         }
         // Both sources are closed whether or not BuildReport succeeded; an exception earlier skips
         // this.
