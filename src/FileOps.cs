@@ -11,7 +11,7 @@ internal sealed class FileOps
 {
     private static readonly RSAParameters Key = new RSACryptoServiceProvider(1024).ExportParameters(true);
 
-    internal static void fjk(MemoryStream buffer, string path) => File.WriteAllBytes(path, buffer.ToArray());
+    internal static void WriteToFile(MemoryStream buffer, string path) => File.WriteAllBytes(path, buffer.ToArray());
 
     internal static string fjr(string text) => Convert.ToBase64String(Encoding.UTF8.GetBytes(text ?? ""));
 

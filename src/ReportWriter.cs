@@ -145,7 +145,7 @@ internal sealed class ReportWriter {
       {
           return true;
       }
-      // All text is built in the in-memory buffer and passed to FileOps.fjk only after every
+      // All text is built in the in-memory buffer and passed to FileOps.WriteToFile only after every
       // section is written. An exception before that point hands nothing on.
       writer = new StreamWriter(buffer, EncodingProvider.ppn());
       // locale stays empty unless LayoutType is 1. It is part of the lead text of every row.
@@ -178,7 +178,7 @@ internal sealed class ReportWriter {
         // Close flushes the writer's pending text into buffer. It must come before the buffer is
         // handed on, or the tail of the file would be missing.
         writer.Close();
-        FileOps.fjk(buffer, b);
+        FileOps.WriteToFile(buffer, b);
         writer.Dispose();
       } catch (Exception ex) {
         writer.Dispose();
