@@ -137,9 +137,9 @@ internal sealed partial class GridEditorForm2 : Form
 
 				// A search term set in the options wins over the stored one, and it also makes the
 				// box read-only.
-				if (StringComparer2.AreDifferent(Options.GetSearchTerm(), ""))
+				if (StringComparer2.AreDifferent(Options.SearchTerm, ""))
 				{
-					SelfInstanceHolder302.SetText(searchTermBox, Options.GetSearchTerm());
+					SelfInstanceHolder302.SetText(searchTermBox, Options.SearchTerm);
 					SelfInstanceHolder466.SetReadOnly(searchTermBox, true);
 					ValidateEntry(SelfInstanceHolder324.GetText(searchTermBox), Str(779527), true);
 				}

@@ -228,8 +228,6 @@ internal sealed class ReportModel
     /// <summary>The program version the stored options were written by.</summary>
     internal string dut() => Application.ProductVersion;
 
-    internal string GetSearchTerm() => SearchTerm;
-
     /// <summary>Copies the stored options into mapping.</summary>
     internal void LoadMapping(ref Dictionary<string, string> mapping)
     {
