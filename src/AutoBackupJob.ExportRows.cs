@@ -116,7 +116,7 @@ internal sealed partial class AutoBackupJob
 						{
 							continue;
 						}
-						Options.dtj.AddRow(StringTable.GetString(405661), StringTable.GetString(405661), LastGroupKey, LastGroupValue, StringTable.GetString(405661), column, array[i], CurrentText, CurrentKey);
+						Options.ExportRows.AddRow(StringTable.GetString(405661), StringTable.GetString(405661), LastGroupKey, LastGroupValue, StringTable.GetString(405661), column, array[i], CurrentText, CurrentKey);
 					}
 				}
 			}
@@ -179,7 +179,7 @@ internal sealed partial class AutoBackupJob
 						{
 							continue;
 						}
-						Options.dtj.AddRow(CurrentKey, StringTable.GetString(507529), column, array[i], CurrentText);
+						Options.ExportRows.AddRow(CurrentKey, StringTable.GetString(507529), column, array[i], CurrentText);
 					}
 				}
 			}
@@ -195,6 +195,6 @@ internal sealed partial class AutoBackupJob
 		{
 			text = StringTable.GetString(507398);
 		}
-		Options.dtj.AddRow(CultureTags.NormalizeCulture(path), PathResolver.NormalizeUrlPrefix(path), text);
+		Options.ExportRows.AddRow(CultureTags.NormalizeCulture(path), PathResolver.NormalizeUrlPrefix(path), text);
 	}
 }

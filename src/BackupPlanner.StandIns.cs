@@ -11,7 +11,7 @@ internal sealed partial class BackupPlanner
         CurrentPageRow = new System.Collections.Hashtable();
     }
 
-    /// <summary>Queues the page's cells into ReportContext.dtj: the lists of what it queued are lost, so nothing.</summary>
+    /// <summary>Queues the page's cells into ReportContext.ExportRows: the lists of what it queued are lost, so nothing.</summary>
     private void QueueFullBackups()
     {
     }

@@ -93,7 +93,7 @@ internal sealed partial class BackupRunner {
                         }
                     }
 
-                    Context.dtj.AddRow(Caption, StringTable.GetString(507402), column, TotalText, sections[sectionIndex], CurrentText);
+                    Context.ExportRows.AddRow(Caption, StringTable.GetString(507402), column, TotalText, sections[sectionIndex], CurrentText);
                 }
             }
             sectionIndex = checked(sectionIndex + ConstantProvider.ohc(3));

@@ -544,7 +544,7 @@ internal sealed partial class BackupScanner
 							{
 								this.CurrentText = "";
 							}
-							this.Context.dtj.AddRow(StringTable.GetString(326429), ObjectToString.ovo(ListAccess.qdb(this.ColumnKeys, column)), this.TableName, this.ReportLabel, this.LabelKey, this.SubtotalKey, sections[section], this.CurrentText, StringTable.GetString(326368));
+							this.Context.ExportRows.AddRow(StringTable.GetString(326429), ObjectToString.ovo(ListAccess.qdb(this.ColumnKeys, column)), this.TableName, this.ReportLabel, this.LabelKey, this.SubtotalKey, sections[section], this.CurrentText, StringTable.GetString(326368));
 						}
 					}
 				}

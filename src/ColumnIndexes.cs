@@ -1,5 +1,5 @@
 /// <summary>
-/// The grid column indexes ReportModel.dth hands to the editors and SegmentWriter. Nothing in the
+/// The grid column indexes ReportModel.ColumnIndexes hands to the editors and SegmentWriter. Nothing in the
 /// code sets them, so every index is 0.
 /// </summary>
 internal sealed class ColumnIndexes

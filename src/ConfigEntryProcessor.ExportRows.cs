@@ -82,7 +82,7 @@ internal sealed partial class ConfigEntryProcessor
 							}
 						}
 						// Each stored value carries its group key and column name.
-						Context.dtj.AddRow(PreviousName, CurrentName, column, PreviousValue, keys[i], CurrentText);
+						Context.ExportRows.AddRow(PreviousName, CurrentName, column, PreviousValue, keys[i], CurrentText);
 					}
 				}
 			}

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// ReportModel.dtj: the printers push the cells of a page into it while they compute (when
+/// ReportModel.ExportRows: the printers push the cells of a page into it while they compute (when
 /// CollectExportRows is set); each AddRow call keeps its arguments as one row.
 /// </summary>
 internal sealed class ExportRowCollector

@@ -107,7 +107,7 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		CollectionCounter2.tfv(GridSelection.tib(MainGrid));
-		ApplyPlaceholder.epi(Options, ref text, StringTable.GetString(664721), Options.dth.edv);
+		ApplyPlaceholder.epi(Options, ref text, StringTable.GetString(664721), Options.ColumnIndexes.edv);
 		for (int row = 0; row < ColumnEnd.ten(GridRows.qjt(MainGrid)); row++)
 		{
 			if (bue.tid(GridSelection.tib(MainGrid), CellIndexGetter.qjv(GridRows.qjt(MainGrid), row)))

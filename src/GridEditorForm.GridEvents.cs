@@ -193,7 +193,7 @@ internal sealed partial class GridEditorForm : Form
     private void OnCellFormatting(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
     {
         Font rowFont = default;
-        if ((CellArgsReader.Read(e) == checked(Options.dth.ColumnOffset + 4)))
+        if ((CellArgsReader.Read(e) == checked(Options.ColumnIndexes.ColumnOffset + 4)))
         {
             System.Windows.Forms.DataGridViewCellStyle style = CellStyleFactory.Create();
             rowFont = CellFontGetter.Get(RowStyleReader.Get(CellIndexGetter.Get(GridRows.Get(ChildGrid), CellColumnIndexer.Get(e))));
@@ -218,7 +218,7 @@ internal sealed partial class GridEditorForm : Form
 
             // The highlight check reads the second-to-last row, not the row being formatted, and
             // it only runs when the column is ColumnOffset + 4.
-            if ((StringIndexOf.Find(InputValidator.Validate(ObjectToString.Convert(CellValueReader.Read(GridCellAccessor.Get(ChildGrid, checked(Options.dth.ColumnOffset + 4), (GridCounter.Count(ChildGrid) - 2))))), StringTable.GetString(685955)) > -1))
+            if ((StringIndexOf.Find(InputValidator.Validate(ObjectToString.Convert(CellValueReader.Read(GridCellAccessor.Get(ChildGrid, checked(Options.ColumnIndexes.ColumnOffset + 4), (GridCounter.Count(ChildGrid) - 2))))), StringTable.GetString(685955)) > -1))
             {
                 CellStyleAssigner.Assign(ColumnAlignGetter.Get(CellIndexGetter.Get(GridRows.Get(ChildGrid), (GridCounter.Count(ChildGrid) - 2))), HighlightColor.Get());
             }
@@ -305,9 +305,9 @@ internal sealed partial class GridEditorForm : Form
         if (e.KeyChar == '\u0003' || e.KeyChar == '\u0016' || e.KeyChar == '\u0018') { return; }
         // Typing is handled only in columns after FirstInputColumn, up to and including
         // LastInputColumn. Enter is left to the grid.
-        if ((CellColumnIndexGetter.Get(CurrentRowGetter.Get(ChildGrid)) > Options.dth.FirstInputColumn))
+        if ((CellColumnIndexGetter.Get(CurrentRowGetter.Get(ChildGrid)) > Options.ColumnIndexes.FirstInputColumn))
         {
-            if ((CellColumnIndexGetter.Get(CurrentRowGetter.Get(ChildGrid)) > Options.dth.LastInputColumn))
+            if ((CellColumnIndexGetter.Get(CurrentRowGetter.Get(ChildGrid)) > Options.ColumnIndexes.LastInputColumn))
             {
                 return;
             }
@@ -346,7 +346,7 @@ internal sealed partial class GridEditorForm : Form
                 while (!CellAvailability.IsUsable(GridCellAccessor.Get(ChildGrid, (CellColumnIndexGetter.Get(CurrentRowGetter.Get(ChildGrid)) + offset), CellColumnReader.Read(CurrentRowGetter.Get(ChildGrid)))))
                 {
                     offset = (offset + 1);
-                    if (((CellColumnIndexGetter.Get(CurrentRowGetter.Get(ChildGrid)) + offset) > Options.dth.LastInputColumn))
+                    if (((CellColumnIndexGetter.Get(CurrentRowGetter.Get(ChildGrid)) + offset) > Options.ColumnIndexes.LastInputColumn))
                     {
                         found = false;
                         break;

@@ -223,7 +223,7 @@ internal sealed partial class GridEditorForm : Form
 					// All the formatting below addresses the row at RowCount minus the same
 					// offset, which must stay in step with how the row was added. The null check
 					// keeps an empty flag cell from being converted.
-					if (CellValueReader.Value(GridCellAccessor.Cell(ChildGrid, checked(Options.dth.ColumnOffset + ConstantProvider.Value(13)), checked(GridCounter.RowCount(ChildGrid) - ConstantProvider.Value(2)))) != null)
+					if (CellValueReader.Value(GridCellAccessor.Cell(ChildGrid, checked(Options.ColumnIndexes.ColumnOffset + ConstantProvider.Value(13)), checked(GridCounter.RowCount(ChildGrid) - ConstantProvider.Value(2)))) != null)
 					{
 						// The current font is read before any change, so each check below compares
 						// against the row's existing state.
@@ -231,12 +231,12 @@ internal sealed partial class GridEditorForm : Form
 						// Bold is applied only when the marker is present and the row is not bold
 						// yet. It is removed only in the reverse case, so reloading an unchanged
 						// row leaves its font alone.
-						if (StringIndexOf.IndexOf(InputValidator.Clean(ObjectToString.Convert(CellValueReader.Value(GridCellAccessor.Cell(ChildGrid, checked(Options.dth.ColumnOffset + ConstantProvider.Value(13)), checked(GridCounter.RowCount(ChildGrid) - ConstantProvider.Value(2)))))), StringTable.GetString(694888)) > -1 && !FontBoldChecker.IsBold(font))
+						if (StringIndexOf.IndexOf(InputValidator.Clean(ObjectToString.Convert(CellValueReader.Value(GridCellAccessor.Cell(ChildGrid, checked(Options.ColumnIndexes.ColumnOffset + ConstantProvider.Value(13)), checked(GridCounter.RowCount(ChildGrid) - ConstantProvider.Value(2)))))), StringTable.GetString(694888)) > -1 && !FontBoldChecker.IsBold(font))
 						{
 							CellFontAssigner.Assign(dataGridViewCellStyle, FontStyleFactory3.Create(GridFontReader.Font(ChildGrid), (FontStyle)ConstantProvider.Value(15)));
 							CellStyleApplier.Apply(CellIndexGetter.Item(GridRows.Rows(ChildGrid), checked(GridCounter.RowCount(ChildGrid) - ConstantProvider.Value(2))), dataGridViewCellStyle);
 						}
-						if (StringIndexOf.IndexOf(InputValidator.Clean(ObjectToString.Convert(CellValueReader.Value(GridCellAccessor.Cell(ChildGrid, checked(Options.dth.ColumnOffset + ConstantProvider.Value(13)), checked(GridCounter.RowCount(ChildGrid) - ConstantProvider.Value(2)))))), StringTable.GetString(694888)) == -1 && FontBoldChecker.IsBold(font))
+						if (StringIndexOf.IndexOf(InputValidator.Clean(ObjectToString.Convert(CellValueReader.Value(GridCellAccessor.Cell(ChildGrid, checked(Options.ColumnIndexes.ColumnOffset + ConstantProvider.Value(13)), checked(GridCounter.RowCount(ChildGrid) - ConstantProvider.Value(2)))))), StringTable.GetString(694888)) == -1 && FontBoldChecker.IsBold(font))
 						{
 							CellFontAssigner.Assign(dataGridViewCellStyle, FontStyleFactory3.Create(GridFontReader.Font(ChildGrid), (FontStyle)ConstantProvider.Value(1)));
 							CellStyleApplier.Apply(CellIndexGetter.Item(GridRows.Rows(ChildGrid), checked(GridCounter.RowCount(ChildGrid) - ConstantProvider.Value(2))), dataGridViewCellStyle);
@@ -244,7 +244,7 @@ internal sealed partial class GridEditorForm : Form
 						// This marker resets the row to the default value. Otherwise, a row still
 						// at the default takes the value from a fixed row of SecondaryGrid, which
 						// must exist or the load ends in the exception handler.
-						if (StringIndexOf.IndexOf(InputValidator.Clean(ObjectToString.Convert(CellValueReader.Value(GridCellAccessor.Cell(ChildGrid, checked(Options.dth.ColumnOffset + ConstantProvider.Value(13)), checked(GridCounter.RowCount(ChildGrid) - ConstantProvider.Value(2)))))), StringTable.GetString(694886)) > -1)
+						if (StringIndexOf.IndexOf(InputValidator.Clean(ObjectToString.Convert(CellValueReader.Value(GridCellAccessor.Cell(ChildGrid, checked(Options.ColumnIndexes.ColumnOffset + ConstantProvider.Value(13)), checked(GridCounter.RowCount(ChildGrid) - ConstantProvider.Value(2)))))), StringTable.GetString(694886)) > -1)
 						{
 							CellStyleAssigner.Assign(ColumnAlignGetter.Get(CellIndexGetter.Item(GridRows.Rows(ChildGrid), checked(GridCounter.RowCount(ChildGrid) - ConstantProvider.Value(2)))), DefaultStyleProvider2.Get());
 						}

@@ -1020,7 +1020,7 @@ internal sealed partial class PrintedReportRenderer
 
                         if (StringComparer2.pho(cellText, ""))
                         {
-                            ReportState.dtj.AddRow(label, section, baseKey, lower, upper, category, columnKey, cellText);
+                            ReportState.ExportRows.AddRow(label, section, baseKey, lower, upper, category, columnKey, cellText);
                             written = true;
                         }
                     }
@@ -1031,7 +1031,7 @@ internal sealed partial class PrintedReportRenderer
             // empty ranges leave no record at all.
             if (written)
             {
-                ReportState.dtj.AddRow(label, section, baseKey, lower, upper, category, StringTable.GetString(231344), totalText);
+                ReportState.ExportRows.AddRow(label, section, baseKey, lower, upper, category, StringTable.GetString(231344), totalText);
             }
         }
     }

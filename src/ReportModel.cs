@@ -115,10 +115,10 @@ internal sealed class ReportModel
     internal Dictionary<string, SortedDictionary<string, Hashtable>> dtc = new Dictionary<string, SortedDictionary<string, Hashtable>>();
     internal Dictionary<string, Hashtable> dtd = new Dictionary<string, Hashtable>();
     internal Dictionary<string, Hashtable> dte = new Dictionary<string, Hashtable>();
-    internal ScenarioCalculator dtf = new ScenarioCalculator();
+    internal ScenarioCalculator ScenarioCalculator = new ScenarioCalculator();
     internal RecordLoader Loader;
-    internal ColumnIndexes dth = new ColumnIndexes();
-    internal ExportRowCollector dtj = new ExportRowCollector();
+    internal ColumnIndexes ColumnIndexes = new ColumnIndexes();
+    internal ExportRowCollector ExportRows = new ExportRowCollector();
     internal TitleDrawer TitlePrinter = new TitleDrawer();
     internal RegistrySettings dtx = new RegistrySettings();
 

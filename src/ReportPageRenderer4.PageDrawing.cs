@@ -530,7 +530,7 @@ internal sealed partial class ReportPageRenderer4
 				}
 				// The builder is called for every visible column even when the text is empty, so
 				// each footer row carries one entry per column.
-				Options.dtj.AddRow(StringTable.GetString(361856), column, ParentKey, ItemLabel, SortField, KeyField, fields[field], CurrentText, Category);
+				Options.ExportRows.AddRow(StringTable.GetString(361856), column, ParentKey, ItemLabel, SortField, KeyField, fields[field], CurrentText, Category);
 			}
 		}
 	}

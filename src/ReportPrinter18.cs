@@ -664,14 +664,14 @@ internal sealed class ReportPrinter18
                             Hashtable shares = (Hashtable)HashtableReader.ppc(ReportLayout.GroupPresets, orderCode);
                             foreach (string scenario in EnumerableSource.qbx(shares))
                             {
-                                double score = ReportLayout.dtf.ComputeScore(group, orderCode, status, scenario, orderCategory, remarks, category, extra, level, grade, ReportLayout);
+                                double score = ReportLayout.ScenarioCalculator.ComputeScore(group, orderCode, status, scenario, orderCategory, remarks, category, extra, level, grade, ReportLayout);
                                 value = NumberParser2.ParseDouble(ObjectToString.ovo(values[values.Count - 1]));
                                 total += value * score;
                             }
                         }
                         else
                         {
-                            weight = ReportLayout.dtf.ComputeScore(group, orderCode, status, StringTable.GetString(298087), orderCategory, remarks, category, extra, level, grade, ReportLayout);
+                            weight = ReportLayout.ScenarioCalculator.ComputeScore(group, orderCode, status, StringTable.GetString(298087), orderCategory, remarks, category, extra, level, grade, ReportLayout);
                             value = NumberParser2.ParseDouble(ObjectToString.ovo(values[values.Count - 1]));
                             total = value * weight;
                         }

@@ -832,7 +832,7 @@ internal sealed class ReportPrinter19
 		{
 			mode = StringTable.GetString(507009);
 		}
-		Model.dtj.AddRow(CultureTags.NormalizeCulture(categoryKey), PathResolver.NormalizeUrlPrefix(categoryKey), mode);
+		Model.ExportRows.AddRow(CultureTags.NormalizeCulture(categoryKey), PathResolver.NormalizeUrlPrefix(categoryKey), mode);
 	}
 
 	/// <summary>

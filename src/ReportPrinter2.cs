@@ -1255,8 +1255,8 @@ internal sealed class ReportPrinter2
                         weightAmount = unitPrice * factor;
                         if (this.Context.LayoutType == ConstantProvider.ohc(2) && !this.IsCompact)
                         {
-                            factor = this.Context.dtf.ComputeScore(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(133809))), itemKey, "", extraText, groupName, "", "", "", "", "", this.Context);
-                            if (this.Context.dtf.NeedsRecalc)
+                            factor = this.Context.ScenarioCalculator.ComputeScore(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(133809))), itemKey, "", extraText, groupName, "", "", "", "", "", this.Context);
+                            if (this.Context.ScenarioCalculator.NeedsRecalc)
                             {
                                 factor = ConstantProvider.ohf(1);
                             }
@@ -1293,7 +1293,7 @@ internal sealed class ReportPrinter2
                         }
                         foreach (string key in EnumerableSource.qbx(values))
                         {
-                            double score = this.Context.dtf.ComputeScore(category, itemKey, statusText, key, groupName, flagsText, categoryLabel, directionText, rowValue, outcome, this.Context);
+                            double score = this.Context.ScenarioCalculator.ComputeScore(category, itemKey, statusText, key, groupName, flagsText, categoryLabel, directionText, rowValue, outcome, this.Context);
                             weight = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(values, key)));
                             double portion = unitPrice * multiplier * score;
                             portion *= weight / weightSum;
@@ -1302,7 +1302,7 @@ internal sealed class ReportPrinter2
                     }
                     else
                     {
-                        factor = this.Context.dtf.ComputeScore(category, itemKey, statusText, StringTable.GetString(134591), groupName, flagsText, categoryLabel, directionText, rowValue, outcome, this.Context);
+                        factor = this.Context.ScenarioCalculator.ComputeScore(category, itemKey, statusText, StringTable.GetString(134591), groupName, flagsText, categoryLabel, directionText, rowValue, outcome, this.Context);
                         weightAmount = unitPrice * multiplier * factor;
                     }
                 }

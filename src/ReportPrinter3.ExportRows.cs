@@ -15,7 +15,7 @@ internal sealed partial class ReportPrinter3
         {
             text = StringTable.GetString(252163);
         }
-        Layout.dtj.AddRow(CultureTags.NormalizeCulture(b), PathResolver.NormalizeUrlPrefix(b), text);
+        Layout.ExportRows.AddRow(CultureTags.NormalizeCulture(b), PathResolver.NormalizeUrlPrefix(b), text);
     }
 
     /// <summary>
@@ -135,7 +135,7 @@ internal sealed partial class ReportPrinter3
                                     continue;
                                 }
                             }
-                            Layout.dtj.AddRow(CurrentKey, StringTable.GetString(204719), GroupValue, GroupTotalText, StringTable.GetString(204719), item, array[i], CurrentText, StringTable.GetString(207666));
+                            Layout.ExportRows.AddRow(CurrentKey, StringTable.GetString(204719), GroupValue, GroupTotalText, StringTable.GetString(204719), item, array[i], CurrentText, StringTable.GetString(207666));
                         }
                     }
                 }

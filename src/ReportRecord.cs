@@ -289,7 +289,7 @@ internal sealed class ReportRecord
 	}
 
 	/// <summary>
-	/// WriteSheetCells passes every field and column value to dtj.AddRow. One column is handled
+	/// WriteSheetCells passes every field and column value to ExportRows.AddRow. One column is handled
 	/// specially: the first field's value in that column becomes a threshold, and that column is
 	/// written only while the threshold is positive.
 	/// </summary>
@@ -345,7 +345,7 @@ internal sealed class ReportRecord
 						{
 							continue;
 						}
-						settings.dtj.AddRow(selectedSheet, reportKey, column, weightText, sheetFields[fieldIndex], workText);
+						settings.ExportRows.AddRow(selectedSheet, reportKey, column, weightText, sheetFields[fieldIndex], workText);
 					}
 				}
 			}

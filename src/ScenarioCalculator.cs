@@ -196,7 +196,7 @@ internal sealed class ScenarioCalculator
         {
             return SelfInstanceHolder022.qoj(model.RowCache, key);
         }
-        double score = model.dtf.ComputeScore(account, mode, option, level, category, items, amount, period, group, code, model);
+        double score = model.ScenarioCalculator.ComputeScore(account, mode, option, level, category, items, amount, period, group, code, model);
         SelfInstanceHolder152.qyj(model.RowCache, key, score);
         return score;
     }
@@ -301,7 +301,7 @@ internal sealed class ScenarioCalculator
         }
         else
         {
-            score = model.dtf.ComputeScore(account, mode, option, StringTable.GetString(93311), category, items, amount, period, group, code, model);
+            score = model.ScenarioCalculator.ComputeScore(account, mode, option, StringTable.GetString(93311), category, items, amount, period, group, code, model);
             total = baseAmount * score;
             ApplyRates(score, rate, size, span, out first, out second, out third);
         }
@@ -429,7 +429,7 @@ internal sealed class ScenarioCalculator
         }
         else
         {
-            score = model.dtf.ComputeScore(account, mode, option, StringTable.GetString(91836), category, items, amount, period, group, code, model);
+            score = model.ScenarioCalculator.ComputeScore(account, mode, option, StringTable.GetString(91836), category, items, amount, period, group, code, model);
             total = baseAmount * score;
             ApplyRates(score, rate, size, span, out first, out second, out third);
         }
@@ -557,7 +557,7 @@ internal sealed class ScenarioCalculator
         }
         else
         {
-            score = model.dtf.ComputeScore(account, mode, option, StringTable.GetString(97680), category, items, amount, period, group, code, model);
+            score = model.ScenarioCalculator.ComputeScore(account, mode, option, StringTable.GetString(97680), category, items, amount, period, group, code, model);
             total = baseAmount * score;
             ApplyRates(score, rate, size, span, out first, out second, out third);
         }

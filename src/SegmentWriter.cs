@@ -15,21 +15,21 @@ internal sealed class SegmentWriter
 		string text3 = "";
 		string tableName = "";
 		text3 = recordId.ToString();
-		if (column == model.dth.edx || column == checked(model.dth.edx + 6) || column == checked(model.dth.edx + 5) || column == checked(model.dth.edx + 4))
+		if (column == model.ColumnIndexes.edx || column == checked(model.ColumnIndexes.edx + 6) || column == checked(model.ColumnIndexes.edx + 5) || column == checked(model.ColumnIndexes.edx + 4))
 		{
-			if (column == model.dth.edx)
+			if (column == model.ColumnIndexes.edx)
 			{
 				num = 4;
 			}
-			else if (column == checked(model.dth.edx + 6))
+			else if (column == checked(model.ColumnIndexes.edx + 6))
 			{
 				num = 3;
 			}
-			else if (column == checked(model.dth.edx + 4))
+			else if (column == checked(model.ColumnIndexes.edx + 4))
 			{
 				num = 5;
 			}
-			else if (column == checked(model.dth.edx + 5))
+			else if (column == checked(model.ColumnIndexes.edx + 5))
 			{
 				num = 4;
 			}
@@ -56,17 +56,17 @@ internal sealed class SegmentWriter
 			text = StringTable.GetString(20997) + text + StringTable.GetString(20979) + recordId.ToString() + StringTable.GetString(20957) + periodId.ToString();
 			model.Loader.eim(text);
 		}
-		else if (column == model.dth.edv || column == model.dth.edu || column == model.dth.edw)
+		else if (column == model.ColumnIndexes.edv || column == model.ColumnIndexes.edu || column == model.ColumnIndexes.edw)
 		{
 			text2 = StringTable.GetString(21093) + checked(column + 1).ToString();
 			num2 = 1;
 			text = "";
 			fldName = EscapeSql(grid.GetCellText(row, column));
 			text = text + text2 + StringTable.GetString(21077) + fldName + StringTable.GetString(21000);
-			if (column == model.dth.edv)
+			if (column == model.ColumnIndexes.edv)
 			{
-				int num4 = model.dth.edz;
-				int num6 = model.dth.eea;
+				int num4 = model.ColumnIndexes.edz;
+				int num6 = model.ColumnIndexes.eea;
 				int num5 = num4;
 				int to2 = checked(num6 + 1);
 				if (num5 < to2)
@@ -84,10 +84,10 @@ internal sealed class SegmentWriter
 					while (num5 < to2);
 				}
 			}
-			if (column == model.dth.edu || column == model.dth.edw)
+			if (column == model.ColumnIndexes.edu || column == model.ColumnIndexes.edw)
 			{
-				int num4 = model.dth.edx;
-				int num6 = model.dth.edy;
+				int num4 = model.ColumnIndexes.edx;
+				int num6 = model.ColumnIndexes.edy;
 				int num5 = num4;
 				int to2 = checked(num6 + 1);
 				if (num5 < to2)
@@ -109,13 +109,13 @@ internal sealed class SegmentWriter
 			text = StringTable.GetString(20997) + text + StringTable.GetString(20979) + recordId.ToString() + StringTable.GetString(20957) + periodId.ToString();
 			model.Loader.eim(text);
 		}
-		else if (column < checked(model.dth.edm - 1) || column > checked(model.dth.edm + 11))
+		else if (column < checked(model.ColumnIndexes.edm - 1) || column > checked(model.ColumnIndexes.edm + 11))
 		{
-			if (column < checked(model.dth.edo - 1) || column > checked(model.dth.edp + 4))
+			if (column < checked(model.ColumnIndexes.edo - 1) || column > checked(model.ColumnIndexes.edp + 4))
 			{
-				if (column != model.dth.edf && column != model.dth.ede)
+				if (column != model.ColumnIndexes.edf && column != model.ColumnIndexes.ede)
 				{
-					if (column >= model.dth.edk && column <= model.dth.edl)
+					if (column >= model.ColumnIndexes.edk && column <= model.ColumnIndexes.edl)
 					{
 						fldName = EscapeSql(grid.GetCellText(row, column));
 						text2 = EscapeSql(grid.GetRowText(column));
@@ -126,7 +126,7 @@ internal sealed class SegmentWriter
 						text = StringTable.GetString(22427) + tableName + StringTable.GetString(22275) + text3 + StringTable.GetString(22211) + periodId.ToString() + StringTable.GetString(22190) + text2 + StringTable.GetString(31321) + fldName + StringTable.GetString(31313);
 						model.Loader.eim(text);
 					}
-					else if (column >= model.dth.edi && column <= model.dth.edj || column == model.dth.edd)
+					else if (column >= model.ColumnIndexes.edi && column <= model.ColumnIndexes.edj || column == model.ColumnIndexes.edd)
 					{
 						text2 = EscapeSql(grid.GetRowText(column));
 						tableName = StringTable.GetString(29571);

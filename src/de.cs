@@ -7,7 +7,7 @@ using System.IO;
 /// <summary>
 /// The Access database step of MainForm.ExportAllFormats (and of ct): fhp opens the database file,
 /// each table call writes the page rows set in fgo just before it (or the cells the printers
-/// collected in ReportModel.dtj) as one table of text columns, and fhq closes it. It needs the
+/// collected in ReportModel.ExportRows) as one table of text columns, and fhq closes it. It needs the
 /// Access engine (ACE OLE DB provider); where that is missing fhp fails at Open.
 /// </summary>
 internal sealed class de
@@ -39,11 +39,11 @@ internal sealed class de
 		connection.Close();
 	}
 
-	/// <summary>The collected cells of the print pass (ReportModel.dtj), one row per call.</summary>
+	/// <summary>The collected cells of the print pass (ReportModel.ExportRows), one row per call.</summary>
 	internal void fia(ref ReportModel options)
 	{
 		List<Hashtable> rows = new List<Hashtable>();
-		foreach (string[] cells in options.dtj.Rows)
+		foreach (string[] cells in options.ExportRows.Rows)
 		{
 			Hashtable row = new Hashtable();
 			for (int i = 0; i < cells.Length; i++)
