@@ -113,34 +113,34 @@ internal sealed partial class BackupScanner
 			itemCode = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(2)));
 			itemType = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(13)));
 			itemValue = ObjectToString.ovo(ListAccess.qdb(row, ConstantProvider.ohc(12)));
-			// Thresholds come from dqj only when both the config value and dng match. Otherwise
-			// they come from dqi. If dqj is chosen but has no entry for the code, dqi is not
+			// Thresholds come from AlternateThresholds only when both the config value and ReportMode match. Otherwise
+			// they come from Thresholds. If AlternateThresholds is chosen but has no entry for the code, Thresholds is not
 			// consulted. A code with no entry always passes. A value equal to its threshold
 			// passes; only a smaller one skips the row.
-			if (StringEquality.pmg(ConfigReader.qhb(Context.dsj, configKey), StringTable.GetString(744690)) && StringEquality.pmg(Context.dng, StringTable.GetString(744688)))
+			if (StringEquality.pmg(ConfigReader.qhb(Context.Settings, configKey), StringTable.GetString(744690)) && StringEquality.pmg(Context.ReportMode, StringTable.GetString(744688)))
 			{
-				if (KeyChecker.ppa(Context.dqj, CultureTags.NormalizeCulture(itemCode)))
+				if (KeyChecker.ppa(Context.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)))
 				{
-					string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqj, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(744685)));
+					string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.AlternateThresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(744685)));
 					if (NumberParser2.ParseFloat(itemValue) < NumberParser2.ParseFloat(threshold))
 					{
 						continue;
 					}
 				}
 			}
-			else if (KeyChecker.ppa(Context.dqi, CultureTags.NormalizeCulture(itemCode)))
+			else if (KeyChecker.ppa(Context.Thresholds, CultureTags.NormalizeCulture(itemCode)))
 			{
-				string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.dqi, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(744685)));
+				string threshold = ObjectToString.ovo(HashtableReader.ppc((Hashtable)HashtableReader.ppc(Context.Thresholds, CultureTags.NormalizeCulture(itemCode)), StringTable.GetString(744685)));
 				if (NumberParser2.ParseFloat(itemValue) < NumberParser2.ParseFloat(threshold))
 				{
 					continue;
 				}
 			}
 			string lookupKey = StringJoiner.ConcatThree(sectionKey, StringTable.GetString(744678), itemId);
-			// For rows listed in dqm, the type collapses to one of two values. The four listed
+			// For rows listed in MappedKeys, the type collapses to one of two values. The four listed
 			// types become the first value and every other type becomes the second. The key is
-			// section, separator and id, the same form used for drl and drm below.
-			if (KeyChecker.ppa(Context.dqm, lookupKey))
+			// section, separator and id, the same form used for PrimaryKeys and SecondaryKeys below.
+			if (KeyChecker.ppa(Context.MappedKeys, lookupKey))
 			{
 				if (StringEquality.pmg(itemType, StringTable.GetString(744676)) || StringEquality.pmg(itemType, StringTable.GetString(744674)) || StringEquality.pmg(itemType, StringTable.GetString(744672)) || StringEquality.pmg(itemType, StringTable.GetString(744670)))
 				{
@@ -184,30 +184,30 @@ internal sealed partial class BackupScanner
 				{
 					flags = StringAppender.ovq(flags, StringTable.GetString(744540));
 				}
-				categoryLabel = CultureTags.GetCategoryLabel(itemCode, itemType, locale, Context.dmn);
+				categoryLabel = CultureTags.GetCategoryLabel(itemCode, itemType, locale, Context.Culture);
 				status = statusResolver.ResolveStatus(header, locale, Context, categoryLabel);
 			}
 			// Rows are dropped here by code only after the detail query has already run for them.
-			if (StringComparer2.pho(itemCode, hia))
+			if (StringComparer2.pho(itemCode, SubtotalKey))
 			{
 				continue;
 			}
-			// hib picks which detail column supplies the bucket. If hib matches none of these
+			// LabelKey picks which detail column supplies the bucket. If LabelKey matches none of these
 			// values, flagColumn keeps whatever the previous row set, because it is not cleared
 			// per row.
-			if (StringEquality.pmg(hib, StringTable.GetString(744537)) || StringEquality.pmg(hib, StringTable.GetString(744528)))
+			if (StringEquality.pmg(LabelKey, StringTable.GetString(744537)) || StringEquality.pmg(LabelKey, StringTable.GetString(744528)))
 			{
 				flagColumn = StringTable.GetString(744546);
 			}
-			else if (StringEquality.pmg(hib, StringTable.GetString(744516)))
+			else if (StringEquality.pmg(LabelKey, StringTable.GetString(744516)))
 			{
 				flagColumn = StringTable.GetString(744592);
 			}
-			else if (StringEquality.pmg(hib, StringTable.GetString(744511)) || StringEquality.pmg(hib, StringTable.GetString(744504)))
+			else if (StringEquality.pmg(LabelKey, StringTable.GetString(744511)) || StringEquality.pmg(LabelKey, StringTable.GetString(744504)))
 			{
 				flagColumn = StringTable.GetString(744618);
 			}
-			else if (StringEquality.pmg(hib, StringTable.GetString(744474)))
+			else if (StringEquality.pmg(LabelKey, StringTable.GetString(744474)))
 			{
 				flagColumn = StringTable.GetString(744627);
 			}
@@ -220,13 +220,13 @@ internal sealed partial class BackupScanner
 				{
 					bucket = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detail, flagColumn)));
 				}
-				// For these two hib values, a non-blank flag column maps to a fixed bucket instead
+				// For these two LabelKey values, a non-blank flag column maps to a fixed bucket instead
 				// of the column's own text.
-				if (StringEquality.pmg(flagColumn, StringTable.GetString(744546)) && StringEquality.pmg(hib, StringTable.GetString(744528)) && StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(744546)))), ""))
+				if (StringEquality.pmg(flagColumn, StringTable.GetString(744546)) && StringEquality.pmg(LabelKey, StringTable.GetString(744528)) && StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(744546)))), ""))
 				{
 					bucket = StringTable.GetString(744678);
 				}
-				if (StringEquality.pmg(flagColumn, StringTable.GetString(744618)) && StringEquality.pmg(hib, StringTable.GetString(744504)) && StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(744618)))), ""))
+				if (StringEquality.pmg(flagColumn, StringTable.GetString(744618)) && StringEquality.pmg(LabelKey, StringTable.GetString(744504)) && StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(744618)))), ""))
 				{
 					bucket = StringTable.GetString(744678);
 				}
@@ -260,26 +260,26 @@ internal sealed partial class BackupScanner
 			{
 				amount += NumberParser2.ParseDouble(ObjectToString.ovo(ListAccess.qdb(row, column)));
 			}
-			// drl and drm gate the two collapsed item types. A row of either type must be listed
+			// PrimaryKeys and SecondaryKeys gate the two collapsed item types. A row of either type must be listed
 			// under section, separator and id to be totalled.
-			if (!StringComparer2.pho(itemType, StringTable.GetString(744670)) && !ListContains.qdl(Context.drl, StringJoiner.ConcatThree(sectionKey, StringTable.GetString(744678), itemId)))
+			if (!StringComparer2.pho(itemType, StringTable.GetString(744670)) && !ListContains.qdl(Context.PrimaryKeys, StringJoiner.ConcatThree(sectionKey, StringTable.GetString(744678), itemId)))
 			{
 				continue;
 			}
 			if (!StringComparer2.pho(itemType, StringTable.GetString(744668)))
 			{
-				if (!StringEquality.pmg(itemType, StringTable.GetString(744668)) || !ListContains.qdl(Context.drm, StringJoiner.ConcatThree(sectionKey, StringTable.GetString(744678), itemId)))
+				if (!StringEquality.pmg(itemType, StringTable.GetString(744668)) || !ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(sectionKey, StringTable.GetString(744678), itemId)))
 				{
 					continue;
 				}
 			}
-			// In these dno modes the summed amount is replaced by the calculator's breakdown
+			// In these LayoutType modes the summed amount is replaced by the calculator's breakdown
 			// value. baseAmount is passed at its initial value, because nothing in this method
 			// assigns it.
-			if (Context.dno == ConstantProvider.ohc(3) || Context.dno == ConstantProvider.ohc(2))
+			if (Context.LayoutType == ConstantProvider.ohc(3) || Context.LayoutType == ConstantProvider.ohc(2))
 			{
 				bool primary = ConstantProvider.ohc(1) != 0;
-				if (hhz == 0)
+				if (recordsOnPage == 0)
 				{
 					primary = ConstantProvider.ohc(3) != 0;
 				}
@@ -287,15 +287,15 @@ internal sealed partial class BackupScanner
 				breakdown = calculator.BuildPrimaryBreakdown(Context, primary, amount, rate, baseAmount, itemCode, title, status, note, configKey, flags, categoryLabel, kindLabel, itemValue, itemType, factor);
 				amount = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(742392));
 			}
-			// The total receives the amount returned by eez, not the raw column sum.
-			detail = tags.eez(sectionKey, title, locale, itemId, itemCode, itemType, itemValue, reference, rate, amount, ConstantProvider.ohc(1) != 0, factor);
+			// The total receives the amount returned by BuildEntry, not the raw column sum.
+			detail = tags.BuildEntry(sectionKey, title, locale, itemId, itemCode, itemType, itemValue, reference, rate, amount, ConstantProvider.ohc(1) != 0, factor);
 			amount = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(detail, StringTable.GetString(742385))));
 			AddToBucketAndTotal(ref totals, bucket, amount);
 		}
 	}
 
 	/// <summary>
-	/// Clears hhh and recreates its group maps: three always, a fourth only when dnz is set. Each
+	/// Clears cacheTables and recreates its group maps: three always, a fourth only when dnz is set. Each
 	/// group name goes into every map whose column is non-blank for an entry. Maps left empty are
 	/// then removed. groups ends up holding only names that no map received.
 	/// </summary>
@@ -309,13 +309,13 @@ internal sealed partial class BackupScanner
 		string query = "";
 		string sectionId = "";
 		string groupName = "";
-		DictClearer.suf(hhh);
-		SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741636), SelfInstanceHolder193.rbo());
-		SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741679), SelfInstanceHolder193.rbo());
-		SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741643), SelfInstanceHolder193.rbo());
+		DictClearer.suf(cacheTables);
+		SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741636), SelfInstanceHolder193.rbo());
+		SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741679), SelfInstanceHolder193.rbo());
+		SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741643), SelfInstanceHolder193.rbo());
 		if (Context.dnz)
 		{
-			SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741627), SelfInstanceHolder193.rbo());
+			SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741627), SelfInstanceHolder193.rbo());
 		}
 		GroupHelper.qgh(groups);
 		if (Prompter.LoadOrders(ref records, "", "", ConstantProvider.ohc(1) != 0))
@@ -323,11 +323,11 @@ internal sealed partial class BackupScanner
 			for (int index = ConstantProvider.ohc(1); index < ListCounter.qdr(records); index += ConstantProvider.ohc(3))
 			{
 				entry = (Hashtable)ListAccess.qdb(records, index);
-				if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741614)) && !ListContains.qdl(Context.drl, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
+				if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741614)) && !ListContains.qdl(Context.PrimaryKeys, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
 				{
 					continue;
 				}
-				if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741598)) && !ListContains.qdl(Context.drm, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
+				if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741598)) && !ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
 				{
 					continue;
 				}
@@ -353,11 +353,11 @@ internal sealed partial class BackupScanner
 				{
 					entry = (Hashtable)ListAccess.qdb(orders, orderIndex);
 					groupName = ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741596)));
-					if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741614)) && !ListContains.qdl(Context.drl, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
+					if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741614)) && !ListContains.qdl(Context.PrimaryKeys, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
 					{
 						continue;
 					}
-					if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741598)) && !ListContains.qdl(Context.drm, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
+					if (StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741619))), StringTable.GetString(741598)) && !ListContains.qdl(Context.SecondaryKeys, StringJoiner.ConcatThree(sectionId, StringTable.GetString(741612), ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741610))))))
 					{
 						continue;
 					}
@@ -367,11 +367,11 @@ internal sealed partial class BackupScanner
 					{
 						// A map missing at this point is recreated before use, so the cast below
 						// always finds one.
-						if (!SelfInstanceHolder403.rrv(hhh, StringTable.GetString(741636)))
+						if (!SelfInstanceHolder403.rrv(cacheTables, StringTable.GetString(741636)))
 						{
-							SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741636), SelfInstanceHolder193.rbo());
+							SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741636), SelfInstanceHolder193.rbo());
 						}
-						OrderedDictionary firstGroup = (OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741636));
+						OrderedDictionary firstGroup = (OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741636));
 						if (!SelfInstanceHolder403.rrv(firstGroup, groupName))
 						{
 							SelfInstanceHolder073.qsh(firstGroup, groupName, StringTable.GetString(741522));
@@ -383,11 +383,11 @@ internal sealed partial class BackupScanner
 					}
 					if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741520)))), ""))
 					{
-						if (!SelfInstanceHolder403.rrv(hhh, StringTable.GetString(741679)))
+						if (!SelfInstanceHolder403.rrv(cacheTables, StringTable.GetString(741679)))
 						{
-							SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741679), SelfInstanceHolder193.rbo());
+							SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741679), SelfInstanceHolder193.rbo());
 						}
-						OrderedDictionary secondGroup = (OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741679));
+						OrderedDictionary secondGroup = (OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741679));
 						if (!SelfInstanceHolder403.rrv(secondGroup, groupName))
 						{
 							SelfInstanceHolder073.qsh(secondGroup, groupName, StringTable.GetString(741522));
@@ -399,11 +399,11 @@ internal sealed partial class BackupScanner
 					}
 					if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741514)))), ""))
 					{
-						if (!SelfInstanceHolder403.rrv(hhh, StringTable.GetString(741643)))
+						if (!SelfInstanceHolder403.rrv(cacheTables, StringTable.GetString(741643)))
 						{
-							SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741643), SelfInstanceHolder193.rbo());
+							SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741643), SelfInstanceHolder193.rbo());
 						}
-						OrderedDictionary thirdGroup = (OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741643));
+						OrderedDictionary thirdGroup = (OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741643));
 						if (!SelfInstanceHolder403.rrv(thirdGroup, groupName))
 						{
 							SelfInstanceHolder073.qsh(thirdGroup, groupName, StringTable.GetString(741522));
@@ -415,11 +415,11 @@ internal sealed partial class BackupScanner
 					}
 					if (Context.dnz && StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(entry, StringTable.GetString(741508)))), ""))
 					{
-						if (!SelfInstanceHolder403.rrv(hhh, StringTable.GetString(741627)))
+						if (!SelfInstanceHolder403.rrv(cacheTables, StringTable.GetString(741627)))
 						{
-							SelfInstanceHolder073.qsh(hhh, StringTable.GetString(741627), SelfInstanceHolder193.rbo());
+							SelfInstanceHolder073.qsh(cacheTables, StringTable.GetString(741627), SelfInstanceHolder193.rbo());
 						}
-						OrderedDictionary fourthGroup = (OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741627));
+						OrderedDictionary fourthGroup = (OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741627));
 						if (!SelfInstanceHolder403.rrv(fourthGroup, groupName))
 						{
 							SelfInstanceHolder073.qsh(fourthGroup, groupName, StringTable.GetString(741522));
@@ -434,21 +434,21 @@ internal sealed partial class BackupScanner
 		}
 		// Empty maps are removed only after all entries are processed. The fourth map is checked
 		// only when dnz is set, matching the condition it was created under.
-		if (SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741636))) == 0)
+		if (SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741636))) == 0)
 		{
-			DictionaryKeyRemover.syr(hhh, StringTable.GetString(741636));
+			DictionaryKeyRemover.syr(cacheTables, StringTable.GetString(741636));
 		}
-		if (SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741679))) == 0)
+		if (SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741679))) == 0)
 		{
-			DictionaryKeyRemover.syr(hhh, StringTable.GetString(741679));
+			DictionaryKeyRemover.syr(cacheTables, StringTable.GetString(741679));
 		}
-		if (SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741643))) == 0)
+		if (SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741643))) == 0)
 		{
-			DictionaryKeyRemover.syr(hhh, StringTable.GetString(741643));
+			DictionaryKeyRemover.syr(cacheTables, StringTable.GetString(741643));
 		}
-		if (Context.dnz && SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(hhh, StringTable.GetString(741627))) == 0)
+		if (Context.dnz && SelfInstanceHolder195.rbs((OrderedDictionary)SelfInstanceHolder203.rci(cacheTables, StringTable.GetString(741627))) == 0)
 		{
-			DictionaryKeyRemover.syr(hhh, StringTable.GetString(741627));
+			DictionaryKeyRemover.syr(cacheTables, StringTable.GetString(741627));
 		}
 	}
 }

@@ -87,7 +87,7 @@ internal sealed partial class ConfigEntryProcessor
     /// <summary>
     /// For each entry under groupKey: apply the limit filter, rewrite status for override keys,
     /// load the matching order, sum the amount columns, apply the status and key-list filters,
-    /// optionally replace the amount with a scenario breakdown, then run ComputeEntry and add the
+    /// optionally replace the amount with a scenario breakdown, then run BuildEntry and add the
     /// result to totals by category.
     /// </summary>
     private void ProcessRecords(Hashtable source, ref Hashtable totals, string groupKey, string skipValue, string periodCode, string optionA, string settingKey, string optionB, string regionCode, string calcMode, double rate, float factor)
@@ -135,20 +135,20 @@ internal sealed partial class ConfigEntryProcessor
             // holds but the category is absent from the primary limits, no limit is checked at
             // all, not even a secondary one.
             bool settingMatches = StringEquality.AreEqual(ConfigReader.Read(Context.Settings, settingKey), StringTable.GetString(570264));
-            if (settingMatches && StringEquality.AreEqual(Context.Mode, StringTable.GetString(570262)))
+            if (settingMatches && StringEquality.AreEqual(Context.ReportMode, StringTable.GetString(570262)))
             {
-                if (KeyChecker.ContainsKey(Context.PrimaryLimits, CultureTags.NormalizeCulture(category)))
+                if (KeyChecker.ContainsKey(Context.AlternateThresholds, CultureTags.NormalizeCulture(category)))
                 {
-                    string limit = ObjectToString.Convert(HashtableReader.GetItem((Hashtable)HashtableReader.GetItem(Context.PrimaryLimits, CultureTags.NormalizeCulture(category)), StringTable.GetString(570259)));
+                    string limit = ObjectToString.Convert(HashtableReader.GetItem((Hashtable)HashtableReader.GetItem(Context.AlternateThresholds, CultureTags.NormalizeCulture(category)), StringTable.GetString(570259)));
                     if (NumberParser2.ParseFloat(amountText) < NumberParser2.ParseFloat(limit))
                     {
                         continue;
                     }
                 }
             }
-            else if (KeyChecker.ContainsKey(Context.SecondaryLimits, CultureTags.NormalizeCulture(category)))
+            else if (KeyChecker.ContainsKey(Context.Thresholds, CultureTags.NormalizeCulture(category)))
             {
-                string limit = ObjectToString.Convert(HashtableReader.GetItem((Hashtable)HashtableReader.GetItem(Context.SecondaryLimits, CultureTags.NormalizeCulture(category)), StringTable.GetString(570259)));
+                string limit = ObjectToString.Convert(HashtableReader.GetItem((Hashtable)HashtableReader.GetItem(Context.Thresholds, CultureTags.NormalizeCulture(category)), StringTable.GetString(570259)));
                 if (NumberParser2.ParseFloat(amountText) < NumberParser2.ParseFloat(limit))
                 {
                     continue;
@@ -157,7 +157,7 @@ internal sealed partial class ConfigEntryProcessor
             string entryKey = StringJoiner.ConcatThree(groupKey, StringTable.GetString(570252), itemId);
             // The override check must come before tierLabel and the filters below, since they read
             // the rewritten status.
-            if (KeyChecker.ContainsKey(Context.OverrideKeys, entryKey))
+            if (KeyChecker.ContainsKey(Context.MappedKeys, entryKey))
             {
                 if (StringEquality.AreEqual(status, StringTable.GetString(570230)) || StringEquality.AreEqual(status, StringTable.GetString(570228)) || StringEquality.AreEqual(status, StringTable.GetString(570226)) || StringEquality.AreEqual(status, StringTable.GetString(570171)))
                 {
@@ -229,7 +229,7 @@ internal sealed partial class ConfigEntryProcessor
             }
             // The breakdown result replaces the summed amount. ConfigMode 0 chooses a different
             // fullBreakdown flag.
-            if (Context.Level == ConstantProvider.GetInt(3) || Context.Level == ConstantProvider.GetInt(2))
+            if (Context.LayoutType == ConstantProvider.GetInt(3) || Context.LayoutType == ConstantProvider.GetInt(2))
             {
                 bool fullBreakdown = ConstantProvider.GetInt(1) != 0;
                 if (ConfigMode == 0)
@@ -240,9 +240,9 @@ internal sealed partial class ConfigEntryProcessor
                 breakdown = calculator.BuildTertiaryBreakdown(Context, fullBreakdown, amount, rate, baseAmount, category, periodCode, resolvedStatus, optionA, settingKey, optionB, flags, categoryLabel, tierLabel, amountText, status, factor);
                 amount = SelfInstanceHolder022.GetValue(breakdown, StringTable.GetString(570022));
             }
-            // Every surviving entry goes through ComputeEntry, whose result replaces the amount
+            // Every surviving entry goes through BuildEntry, whose result replaces the amount
             // whether or not a breakdown ran.
-            amount = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.GetItem(tags.ComputeEntry(groupKey, periodCode, regionCode, itemId, category, status, amountText, calcMode, rate, amount, ConstantProvider.GetInt(1) != 0, factor), StringTable.GetString(569978))));
+            amount = NumberParser2.ParseDouble(ObjectToString.Convert(HashtableReader.GetItem(tags.BuildEntry(groupKey, periodCode, regionCode, itemId, category, status, amountText, calcMode, rate, amount, ConstantProvider.GetInt(1) != 0, factor), StringTable.GetString(569978))));
             AccumulateValue(ref totals, category, amount);
         }
     }

@@ -12,12 +12,12 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(661795);
+		options.Message = StringTable.GetString(661795);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
 		}
-		string text = InputValidator.opf(StringTrimmer.pmy(options.oep));
+		string text = InputValidator.opf(StringTrimmer.pmy(options.Value));
 		if (StringComparer2.pho(text, StringTable.GetString(665398)) && StringComparer2.pho(text, StringTable.GetString(665396)))
 		{
 			MessageDisplay.qef(StringTable.GetString(665394), StringTable.GetString(665361), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -91,12 +91,12 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(664801);
+		options.Message = StringTable.GetString(664801);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
 		}
-		string text = InputValidator.opf(StringTrimmer.pmy(options.oep));
+		string text = InputValidator.opf(StringTrimmer.pmy(options.Value));
 		if (NumberParser2.ParseFloat(text) == ConstantProvider.ohe(0))
 		{
 			MessageDisplay.qef(StringTable.GetString(664860), StringTable.GetString(664809), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -107,7 +107,7 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		CollectionCounter2.tfv(GridSelection.tib(MainGrid));
-		ApplyPlaceholder.epi(Options, ref text, StringTable.GetString(664721), Options.dth.edv);
+		ApplyPlaceholder.epi(Options, ref text, StringTable.GetString(664721), Options.ColumnIndexes.edv);
 		for (int row = 0; row < ColumnEnd.ten(GridRows.qjt(MainGrid)); row++)
 		{
 			if (bue.tid(GridSelection.tib(MainGrid), CellIndexGetter.qjv(GridRows.qjt(MainGrid), row)))
@@ -133,12 +133,12 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(670667);
+		options.Message = StringTable.GetString(670667);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
 		}
-		string text = InputValidator.opf(StringTrimmer.pmy(options.oep));
+		string text = InputValidator.opf(StringTrimmer.pmy(options.Value));
 		if (NumberParser2.ParseFloat(text) < ConstantProvider.ohe(0))
 		{
 			MessageDisplay.qef(StringTable.GetString(670645), StringTable.GetString(670598), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -175,12 +175,12 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(670360);
+		options.Message = StringTable.GetString(670360);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
 		}
-		string text = InputValidator.opf(StringTrimmer.pmy(options.oep));
+		string text = InputValidator.opf(StringTrimmer.pmy(options.Value));
 		if (NumberParser2.ParseFloat(text) < ConstantProvider.ohe(0))
 		{
 			MessageDisplay.qef(StringTable.GetString(670333), StringTable.GetString(670283), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -217,12 +217,12 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(669897);
+		options.Message = StringTable.GetString(669897);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
 		}
-		string text = InputValidator.opf(StringTrimmer.pmy(options.oep));
+		string text = InputValidator.opf(StringTrimmer.pmy(options.Value));
 		if (NumberParser2.ParseFloat(text) > ConstantProvider.ohe(8) || NumberParser2.ParseFloat(text) < ConstantProvider.ohe(9))
 		{
 			MessageDisplay.qef(StringTable.GetString(669968), StringTable.GetString(669915), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -258,12 +258,12 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(670915);
+		options.Message = StringTable.GetString(670915);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
 		}
-		string text = StringTrimmer.pmy(options.oep);
+		string text = StringTrimmer.pmy(options.Value);
 		DateTime date = default(DateTime);
 		if (!xb.pnw(text, StringTable.GetString(670865), null, DateTimeStyles.None, ref date))
 		{
@@ -299,12 +299,12 @@ internal sealed partial class GridEditorForm : Form
 			return;
 		}
 		ExportOptions options = new ExportOptions();
-		options.oeq = StringTable.GetString(672036);
+		options.Message = StringTable.GetString(672036);
 		if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
 		{
 			return;
 		}
-		string text = InputValidator.opf(StringTrimmer.pmy(options.oep));
+		string text = InputValidator.opf(StringTrimmer.pmy(options.Value));
 		if (NumberParser2.ParseFloat(text) > ConstantProvider.ohe(8) || NumberParser2.ParseFloat(text) < ConstantProvider.ohe(9))
 		{
 			MessageDisplay.qef(StringTable.GetString(672011), StringTable.GetString(671960), MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -336,12 +336,12 @@ internal sealed partial class GridEditorForm : Form
             return;
         }
         ExportOptions options = new ExportOptions();
-        options.oeq = column.HeaderText;
+        options.Message = column.HeaderText;
         if (SelfInstanceHolder209.rcu(options) != DialogResult.OK)
         {
             return;
         }
-        string text = StringTrimmer.pmy(options.oep);
+        string text = StringTrimmer.pmy(options.Value);
         foreach (DataGridViewRow row in MainGrid.SelectedRows)
         {
             if (!row.IsNewRow && lgb(text, column.Name, Convert.ToString(row.Cells[1].Value), true))

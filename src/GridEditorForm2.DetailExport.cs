@@ -8,47 +8,47 @@ internal sealed partial class GridEditorForm2 : Form
 	{
 		this.Options.WeeklySchedule = false;
 		this.ScheduleWeeklyRadio.Checked = false;
-		this.Options.Uncompressed = this.compressionNoneRadio.Checked;
-		this.Options.Differential = false;
+		this.Options.UseAlternate = this.compressionNoneRadio.Checked;
+		this.Options.DifferentialMode = false;
 		if (this.cacheMemoryRadio.Checked)
 		{
-			this.Options.Uncompressed = true;
-			this.Options.Incremental = false;
+			this.Options.UseAlternate = true;
+			this.Options.IncrementalMode = false;
 			this.IncrementalModeRadio.Checked = false;
 			this.DefaultRadio.Checked = true;
 			this.Options.WeeklySchedule = true;
 			this.ScheduleWeeklyRadio.Checked = true;
 			this.PathTextBox.Text = StringTable.GetString(836045);
-			this.ValidateTarget(this.PathTextBox.Text, StringTable.GetString(836042), false);
-			this.ValidateTarget(StringTable.GetString(836032), StringTable.GetString(836030), false);
+			this.ValidateEntry(this.PathTextBox.Text, StringTable.GetString(836042), false);
+			this.ValidateEntry(StringTable.GetString(836032), StringTable.GetString(836030), false);
 		}
 		else if (this.compressionNoneRadio.Checked)
 		{
-			this.ValidateTarget(StringTable.GetString(836011), StringTable.GetString(836030), false);
-			if (this.Options.Incremental)
+			this.ValidateEntry(StringTable.GetString(836011), StringTable.GetString(836030), false);
+			if (this.Options.IncrementalMode)
 			{
 				this.ScheduleWeeklyRadio.Checked = true;
 			}
 		}
 		else if (this.DifferentialRadio.Checked)
 		{
-			this.Options.Differential = true;
-			this.ValidateTarget(StringTable.GetString(836009), StringTable.GetString(836030), false);
-			this.Options.Incremental = false;
+			this.Options.DifferentialMode = true;
+			this.ValidateEntry(StringTable.GetString(836009), StringTable.GetString(836030), false);
+			this.Options.IncrementalMode = false;
 			this.IncrementalModeRadio.Checked = false;
 			this.DefaultRadio.Checked = true;
-			this.Options.Uncompressed = true;
+			this.Options.UseAlternate = true;
 			this.ScheduleDailyRadio.Checked = true;
 		}
 		else
 		{
-			this.ValidateTarget(StringTable.GetString(836007), StringTable.GetString(836030), false);
+			this.ValidateEntry(StringTable.GetString(836007), StringTable.GetString(836030), false);
 			this.ScheduleDailyRadio.Checked = true;
 		}
-		if (this.Options.Incremental)
+		if (this.Options.IncrementalMode)
 		{
-			this.PathTextBox.Text = this.Options.Uncompressed ? StringTable.GetString(836045) : StringTable.GetString(836005);
-			this.ValidateTarget(this.PathTextBox.Text, StringTable.GetString(836042), false);
+			this.PathTextBox.Text = this.Options.UseAlternate ? StringTable.GetString(836045) : StringTable.GetString(836005);
+			this.ValidateEntry(this.PathTextBox.Text, StringTable.GetString(836042), false);
 		}
 		if (this.DifferentialRadio.Checked && !this.isLoading2 && MessageBox.Show(StringTable.GetString(836002), StringTable.GetString(835958), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
 		{

@@ -21,22 +21,22 @@ using System.Windows.Forms;
             {
                 e = StringTable.GetString(835235);
             }
-            ValidateSource(e, StringTable.GetString(835233), false);
+            ValidateEntry(e, StringTable.GetString(835233), false);
         }
 
         private void ValidateCodeField(object b, EventArgs d)
         {
-            ValidateSource(SelfInstanceHolder324.GetText(NoteBox), StringTable.GetString(835205), true);
+            ValidateEntry(SelfInstanceHolder324.GetText(NoteBox), StringTable.GetString(835205), true);
         }
 
         private void ValidateNameField(object b, EventArgs d)
         {
-            ValidateSource(SelfInstanceHolder324.GetText(LabelBox), StringTable.GetString(835179), true);
+            ValidateEntry(SelfInstanceHolder324.GetText(LabelBox), StringTable.GetString(835179), true);
         }
 
         private void ValidateDateField(object b, EventArgs d)
         {
-            ValidateSource(SelfInstanceHolder324.GetText(DetailBox), StringTable.GetString(835155), true);
+            ValidateEntry(SelfInstanceHolder324.GetText(DetailBox), StringTable.GetString(835155), true);
         }
 
         private void GridRowValidated(object b, DataGridViewRowEventArgs d)
@@ -205,7 +205,7 @@ using System.Windows.Forms;
                 string text = "";
                 StreamReader streamReader = SelfInstanceHolder240.CreateReader(SelfInstanceHolder323.GetFileName(openFileDialog), EncodingProvider.Get());
                 string cmdText = StringTable.GetString(832026);
-                Options.Database.OpenConnection(cmdText);
+                Options.Loader.OpenConnection(cmdText);
                 while ((text = SelfInstanceHolder241.ReadLine(streamReader)) != null)
                 {
                     if (StringEquality.AreEqual(ShapeSerialization.SubstringFromStart(text, 4), StringTable.GetString(831988)))
@@ -267,7 +267,7 @@ using System.Windows.Forms;
                                 StringTable.GetString(833530)
                             });
                         }
-                        if (!Options.Database.OpenConnection(cmdText))
+                        if (!Options.Loader.OpenConnection(cmdText))
                         {
                             MessageDisplay.Show(StringTable.GetString(831629), StringTable.GetString(831604), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
@@ -302,7 +302,7 @@ using System.Windows.Forms;
                                     Escape(array[9]),
                                     StringTable.GetString(831915)
                                 });
-                                if (!Options.Database.OpenConnection(cmdText))
+                                if (!Options.Loader.OpenConnection(cmdText))
                                 {
                                     MessageDisplay.Show(StringTable.GetString(831629), StringTable.GetString(831604), MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     return;
@@ -319,7 +319,7 @@ using System.Windows.Forms;
                                 Escape(array[1]),
                                 StringTable.GetString(833530)
                             });
-                            if (!Options.Database.OpenConnection(cmdText))
+                            if (!Options.Loader.OpenConnection(cmdText))
                             {
                                 MessageDisplay.Show(StringTable.GetString(831629), StringTable.GetString(831604), MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;

@@ -23,7 +23,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                     return;
                 }
                 string message = StringTable.GetString(821682);
-                if (Options.dms == StringTable.GetString(821664)) {
+                if (Options.ProviderName == StringTable.GetString(821664)) {
                     Store.OpenConnection(message);
                 }
                 if (grid.SelectedRows.Count > 0) {
@@ -35,7 +35,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                     for (int i = rowIndexes.Count - 1; i >= 0; i = i - 1) {
                         System.Windows.Forms.DataGridViewRow row = grid.Rows[rowIndexes[i]];
                         if (!row.IsNewRow) {
-                            nxw(System.Convert.ToString(row.Cells[0].Value).Trim());
+                            DeleteDetailsKey(System.Convert.ToString(row.Cells[0].Value).Trim());
                             grid.Rows.Remove(row);
                             DeleteSelectedEntries(System.Convert.ToString(row.Cells[1].Value).Trim(), "");
                         }
@@ -61,24 +61,24 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                         for (int column = minColumn; column <= maxColumn; column = column + 1) {
                             if (column != ConstantProvider.ohc(2)) {
                                 grid[column, row].Value = "";
-                                nvx(row, column, true);
+                                UpdateDetailsCell(row, column, true);
                             }
                         }
                     }
                 }
                 message = StringTable.GetString(821657);
-                if (Options.dms == StringTable.GetString(821664)) {
+                if (Options.ProviderName == StringTable.GetString(821664)) {
                     Store.OpenConnection(message);
                 }
                 System.Windows.Forms.TextBox countBox = RowCountBox;
                 int lastIndex = DetailsGrid.Rows.Count - 1;
                 countBox.Text = lastIndex.ToString();
                 ValidateEntry(RowCountBox.Text, StringTable.GetString(821641), true);
-                ocs(DetailsGrid);
+                AdjustGrid(DetailsGrid);
             } catch (System.Runtime.InteropServices.ExternalException) {
                 System.Windows.Forms.MessageBox.Show(StringTable.GetString(821634), StringTable.GetString(821611), System.Windows.Forms.MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)ConstantProvider.ohc(14));
                 string closeMessage = StringTable.GetString(821657);
-                if (Options.dms == StringTable.GetString(821664)) {
+                if (Options.ProviderName == StringTable.GetString(821664)) {
                     Store.OpenConnection(closeMessage);
                 }
             }
@@ -114,7 +114,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                     return;
                 }
                 string message = StringTable.GetString(821605);
-                if (Options.dms == StringTable.GetString(821587)) {
+                if (Options.ProviderName == StringTable.GetString(821587)) {
                     Store.OpenConnection(message);
                 }
                 int minColumn = ConstantProvider.ohc(364);
@@ -144,13 +144,13 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                     }
                 }
                 message = StringTable.GetString(821580);
-                if (Options.dms == StringTable.GetString(821587)) {
+                if (Options.ProviderName == StringTable.GetString(821587)) {
                     Store.OpenConnection(message);
                 }
             } catch (System.Runtime.InteropServices.ExternalException) {
                 System.Windows.Forms.MessageBox.Show(StringTable.GetString(821564), StringTable.GetString(821541), System.Windows.Forms.MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)ConstantProvider.ohc(14));
                 string closeMessage = StringTable.GetString(821580);
-                if (Options.dms == StringTable.GetString(821587)) {
+                if (Options.ProviderName == StringTable.GetString(821587)) {
                     Store.OpenConnection(closeMessage);
                 }
             }
@@ -188,7 +188,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                 System.Windows.Forms.DataGridView grid = (System.Windows.Forms.DataGridView)sender;
                 message = "";
                 message = StringTable.GetString(821508);
-                if (Options.dms == StringTable.GetString(821490)) {
+                if (Options.ProviderName == StringTable.GetString(821490)) {
                     Store.OpenConnection(message);
                 }
                 if (grid.SelectedRows.Count > 0) {
@@ -197,7 +197,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                         while (rows.MoveNext()) {
                             System.Windows.Forms.DataGridViewRow row = (System.Windows.Forms.DataGridViewRow)rows.Current;
                             if (!row.IsNewRow) {
-                                nuy(System.Convert.ToString(row.Cells[0].Value).Trim());
+                                DeleteFileKey(System.Convert.ToString(row.Cells[0].Value).Trim());
                                 FileGrid.Rows.Remove(row);
                                 DeleteSelectedEntries("", System.Convert.ToString(row.Cells[1].Value).Trim());
                             }
@@ -231,19 +231,19 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                     for (int row = minRow; row <= maxRow; row = row + 1) {
                         for (int column = minColumn; column <= maxColumn; column = column + 1) {
                             grid[column, row].Value = "";
-                            nur(row, column);
+                            UpdateFileCell(row, column);
                         }
                     }
                 }
                 message = StringTable.GetString(821483);
-                if (Options.dms == StringTable.GetString(821490)) {
+                if (Options.ProviderName == StringTable.GetString(821490)) {
                     Store.OpenConnection(message);
                 }
                 LoadSourceGrid();
             } catch (System.Runtime.InteropServices.ExternalException) {
                 System.Windows.Forms.MessageBox.Show(StringTable.GetString(821467), StringTable.GetString(821443), System.Windows.Forms.MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)ConstantProvider.ohc(14));
                 string closeMessage = StringTable.GetString(821483);
-                if (Options.dms == StringTable.GetString(821490)) {
+                if (Options.ProviderName == StringTable.GetString(821490)) {
                     Store.OpenConnection(closeMessage);
                 }
             }
@@ -277,7 +277,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
         }
         string message = "";
         message = StringTable.GetString(823191);
-        if (Options.dms == StringTable.GetString(823173)) {
+        if (Options.ProviderName == StringTable.GetString(823173)) {
             Store.OpenConnection(message);
         }
         if (FileGrid.SelectedRows.Count > 0) {
@@ -286,7 +286,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                 while (rows.MoveNext()) {
                     System.Windows.Forms.DataGridViewRow row = (System.Windows.Forms.DataGridViewRow)rows.Current;
                     if (!row.IsNewRow) {
-                        nuy(System.Convert.ToString(row.Cells[0].Value).Trim());
+                        DeleteFileKey(System.Convert.ToString(row.Cells[0].Value).Trim());
                         FileGrid.Rows.Remove(row);
                         DeleteSelectedEntries("", System.Convert.ToString(row.Cells[1].Value).Trim());
                     }
@@ -299,11 +299,11 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
             }
         }
         message = StringTable.GetString(823166);
-        if (Options.dms == StringTable.GetString(823173)) {
+        if (Options.ProviderName == StringTable.GetString(823173)) {
             Store.OpenConnection(message);
         }
         LoadSourceGrid();
-        RecalculateTotals();
+        RecalculateColumnTotals();
     }
     private void ClearDetailsRows(object sender, System.EventArgs e) {
         if (DetailsGrid.SelectedRows.Count == 0) {
@@ -315,7 +315,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
         }
         string message = "";
         message = StringTable.GetString(823097);
-        if (Options.dms == StringTable.GetString(823079)) {
+        if (Options.ProviderName == StringTable.GetString(823079)) {
             Store.OpenConnection(message);
         }
         if (DetailsGrid.SelectedRows.Count > 0) {
@@ -324,7 +324,7 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
                 while (rows.MoveNext()) {
                     System.Windows.Forms.DataGridViewRow row = (System.Windows.Forms.DataGridViewRow)rows.Current;
                     if (!row.IsNewRow) {
-                        nxw(System.Convert.ToString(row.Cells[0].Value).Trim());
+                        DeleteDetailsKey(System.Convert.ToString(row.Cells[0].Value).Trim());
                         DetailsGrid.Rows.Remove(row);
                         DeleteSelectedEntries(System.Convert.ToString(row.Cells[1].Value).Trim(), "");
                     }
@@ -338,13 +338,13 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form {
         }
         RecalculateColumnTotals();
         message = StringTable.GetString(823072);
-        if (Options.dms == StringTable.GetString(823079)) {
+        if (Options.ProviderName == StringTable.GetString(823079)) {
             Store.OpenConnection(message);
         }
         System.Windows.Forms.TextBox countBox = RowCountBox;
         int lastIndex = DetailsGrid.Rows.Count - 1;
         countBox.Text = lastIndex.ToString();
         ValidateEntry(RowCountBox.Text, StringTable.GetString(823056), true);
-        ocs(DetailsGrid);
+        AdjustGrid(DetailsGrid);
     }
 }

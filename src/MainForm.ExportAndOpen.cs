@@ -367,7 +367,7 @@ internal sealed partial class MainForm : Form
 				// A title shorter than the compared length throws and ends up in the catch block.
 				if (StringTrimmer2.psr(title.Substring(title.Length - ConstantProvider.ohc(13), ConstantProvider.ohc(13))) == StringTable.GetString(660441))
 				{
-					databaseLoader.ProviderName2 = options.dms;
+					databaseLoader.ProviderName2 = options.ProviderName;
 				}
 				else
 				{
@@ -385,14 +385,14 @@ internal sealed partial class MainForm : Form
 				options.dom = false;
 				records = new ArrayList();
 				text = StringTable.GetString(660366);
-				if (!options.doj)
+				if (!options.UseFixedRates)
 				{
 					if (databaseLoader.FillRecordMaps(ref records, StringTable.GetString(660351), StringTable.GetString(660343), text, false))
 					{
 						if (records.Count > 0)
 						{
 							MessageBox.Show(StringTable.GetString(660333), StringTable.GetString(660284), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(8));
-							if (options.doj)
+							if (options.UseFixedRates)
 								options.dom = true;
 						}
 					}
@@ -405,7 +405,7 @@ internal sealed partial class MainForm : Form
 
 				options.dtz();
 				ItemVisibilitySetter.trj(exportToolButton, true);
-				options.dur(StringTable.GetString(660069), ref databaseLoader);
+				options.RegisterLoader(StringTable.GetString(660069), ref databaseLoader);
 				databaseLoader.FillTables();
 				databaseLoader.Save("");
 				text = StringTable.GetString(660231);
@@ -440,7 +440,7 @@ internal sealed partial class MainForm : Form
 	{
 		ceg.uci(splitContainer);
 		// Any failure here blocks readiness regardless of showMessage.
-		if (!options.dtg.Save(""))
+		if (!options.Loader.Save(""))
 		{
 			MessageBox.Show(StringTable.GetString(666206), StringTable.GetString(666179), MessageBoxButtons.OK, (MessageBoxIcon)ConstantProvider.ohc(14));
 			return false;

@@ -76,7 +76,7 @@ internal sealed partial class MainForm : Form
 		// Otherwise the discarded instances would keep calling BuildStatusText and RunRefresh.
 		ceh.uck(SelfInstanceHolder363.ros(cci.tym(splitContainer)), gridEditorForm);
 		ceh.uck(SelfInstanceHolder363.ros(cci.tym(splitContainer)), gridEditorForm2);
-		gridEditorForm2.TryReplaceEntryLocked(new GridEditorForm2.CacheEntry(BuildStatusText));
+		gridEditorForm2.RemoveStatusHandler(new GridEditorForm2.CacheEntry(BuildStatusText));
 		gridEditorForm2.ReplaceState(new GridEditorForm2.BackupState(RunRefresh));
 		gridEditorForm.RemoveSelectionHandler(new GridEditorForm.ItemHandler(BuildStatusText));
 		SelfInstanceHolder058.qrd(gridEditorForm);
@@ -85,7 +85,7 @@ internal sealed partial class MainForm : Form
 		// ones.
 		gridEditorForm = new GridEditorForm();
 		gridEditorForm2 = new GridEditorForm2();
-		gridEditorForm2.TryReplaceEntry(new GridEditorForm2.CacheEntry(BuildStatusText));
+		gridEditorForm2.AddStatusHandler(new GridEditorForm2.CacheEntry(BuildStatusText));
 		gridEditorForm2.ApplyState(new GridEditorForm2.BackupState(RunRefresh));
 		gridEditorForm.AddSelectionHandler(new GridEditorForm.ItemHandler(BuildStatusText));
 		ArrangeLayout();
@@ -302,12 +302,12 @@ internal sealed partial class MainForm : Form
 			return;
 		try
 		{
-			if (StringEquality.pmg(options.dng, StringTable.GetString(747662)))
+			if (StringEquality.pmg(options.ReportMode, StringTable.GetString(747662)))
 			{
-				if (options.doo && (int)MessageDisplay.qef(StringTable.GetString(747659), StringTable.GetString(747601), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == (int)DialogResult.No)
+				if (options.UseAlternate && (int)MessageDisplay.qef(StringTable.GetString(747659), StringTable.GetString(747601), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == (int)DialogResult.No)
 					return;
 			}
-			if (!options.dny && (int)MessageDisplay.qef(StringTable.GetString(747586), StringTable.GetString(747601), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == (int)DialogResult.No)
+			if (!options.IncrementalMode && (int)MessageDisplay.qef(StringTable.GetString(747586), StringTable.GetString(747601), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == (int)DialogResult.No)
 				return;
 
 			bool exportFlag = false;
@@ -345,7 +345,7 @@ internal sealed partial class MainForm : Form
 			tables.fii(ref options);
 			tables.fia(ref options);
 			tables.fhq();
-			if (StringEquality.pmg(options.dng, StringTable.GetString(747662)))
+			if (StringEquality.pmg(options.ReportMode, StringTable.GetString(747662)))
 			{
 				tables.fgo = reportPrinter3.PageRecords;
 				tables.fic(ref options);

@@ -323,9 +323,9 @@ internal sealed partial class MainForm : Form
             // databaseLoader shares the same ReportModel instance, so the values written to options
             // below are visible through it as well.
             this.databaseLoader.Options = this.options;
-            this.options.dmy = mode;
+            this.options.SourceName = mode;
             this.options.dnc = dataName;
-            this.options.dnf = dataPath;
+            this.options.DatabaseName = dataPath;
             this.options.dnd = firstOption;
             this.options.dne = secondOption;
             // The timer fires every 500 ms on a thread-pool thread, not the UI thread. It is
@@ -454,7 +454,7 @@ internal sealed partial class MainForm : Form
             // settings set above.
             this.SyncOptions();
             // The editor callbacks are wired last, so they cannot fire against a half-built form.
-            this.gridEditorForm2.TryReplaceEntry(new GridEditorForm2.CacheEntry(this.BuildStatusText));
+            this.gridEditorForm2.AddStatusHandler(new GridEditorForm2.CacheEntry(this.BuildStatusText));
             this.gridEditorForm2.ApplyState(new GridEditorForm2.BackupState(this.RunRefresh));
             this.gridEditorForm.AddSelectionHandler(new GridEditorForm.ItemHandler(this.BuildStatusText));
         }

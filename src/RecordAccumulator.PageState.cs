@@ -27,7 +27,7 @@ internal sealed partial class RecordAccumulator
     internal RecordLoader Loader;
 
     /// <summary>
-    /// One page per call. Columns past the page limit gen.dnp continue on the next page from
+    /// One page per call. Columns past the page limit gen.ColumnsPerPage continue on the next page from
     /// BreakIndex (ItemCount is the first column not drawn); geh counts the pages of the run.
     /// </summary>
     internal void Print(ref PrintPageEventArgs e)
@@ -50,7 +50,7 @@ internal sealed partial class RecordAccumulator
 
     internal float Position => YPosition;
 
-    // AutoBackupJob.kmq is this entry builder.
+    // AutoBackupJob.AddEntries is this entry builder.
     internal void AddEntries(Hashtable source, ref Hashtable totals, string groupKey, string mode, string category, string configKey, string label, string region, string tag, double rate, float factor)
         => ProcessEntries(source, ref totals, groupKey, mode, category, configKey, label, region, tag, rate, factor);
 }
