@@ -410,11 +410,11 @@ internal sealed partial class MainForm : Form
 				databaseLoader.Save("");
 				text = StringTable.GetString(660231);
 				databaseLoader.OpenConnection(text);
-				options.dot = false;
+				mkj.dot = false;
 				if (mtg())
 				{
-					CheckBoxSetter.trl(connectItem, true);
-					options.dot = true;
+					CheckBoxSetter.trl(mjn, true);
+					mkj.dot = true;
 				}
 				ConfigureControls();
 				BuildBackupPath();

@@ -466,7 +466,8 @@ internal sealed partial class MainForm : Form
         }
     }
 
-    // The short names the licence check mtg still uses for two fields above.
+    // The short names the licence check mtg and its result still use for fields above.
+    private ToolStripMenuItem mjn => this.connectItem;
     private ActionHandler mkf => this.controller;
     private ReportModel mkj => this.options;
 
