@@ -33,7 +33,7 @@ internal sealed partial class MainForm : Form
     private ToolStripMenuItem fileMenu;
     private ToolStripMenuItem fileOpenItem;
     private ToolStripMenuItem copyMenuItem;
-    private ToolStripMenuItem fileCloseItem;
+    private ToolStripMenuItem recentFilesItem;
     private ToolStripSeparator fileSeparatorOne;
     private ToolStripMenuItem cutMenuItem;
     private ToolStripMenuItem editCopyItem;
@@ -120,8 +120,8 @@ internal sealed partial class MainForm : Form
     private ToolStripMenuItem sumItem;
     private ToolStripSeparator sumSeparator;
     private ToolStripMenuItem formatMenuItem;
-    private ToolStripButton boldButton;
-    private ToolStripButton disableButton;
+    private ToolStripButton nextPageButton;
+    private ToolStripButton previousPageButton;
     private ToolStripMenuItem underlineMenuItem;
     private ToolStripButton alignButton;
     private ToolStripMenuItem alignLeftItem;
@@ -179,8 +179,8 @@ internal sealed partial class MainForm : Form
     private ToolStripMenuItem debugTestItem;
     private ActionHandler controller;
     private Dictionary<string, System.Reflection.Assembly> assemblyCache;
-    private GridEditorForm sessionState;
-    private GridEditorForm2 backupJob;
+    private GridEditorForm gridEditorForm;
+    private GridEditorForm2 gridEditorForm2;
     private ReportModel options;
     internal string currentPath;
     internal string currentName;
@@ -200,7 +200,7 @@ internal sealed partial class MainForm : Form
     private string[] columnFormats;
     private string[] columnFooters;
     private string[] columnTypes;
-    private RecordLoader editorState;
+    private RecordLoader databaseLoader;
     private ArrayList pendingItems;
     private string currentFilter;
     private Dictionary<int, string> messageTexts;
@@ -214,57 +214,57 @@ internal sealed partial class MainForm : Form
     private Pen gridPen;
     private Pen accentPen;
     private Color gridColor;
-    private AutoBackupJob gridRenderer;
-    private ReportPageRenderer4 gridLayout;
-    private ReportPrinter7 exportHelper;
-    private ReportPageRenderer columnSizer;
-    private ReportPrinter bodyLayout;
-    private ReportPrinter4 dataBinder;
-    private ReportPrinter3 destinationFile;
-    private ReportBuilder4 archiveFile;
-    private ReportPrinter2 cellFormatter;
-    private ReportPrinter2 headerFormatter;
-    private BackupPlanner headerFont2;
-    private BackupScanner headerSpacing;
-    private TotalsCalculator footerSpacing;
-    private ConfigEntryProcessor filterBuilder;
-    private BackupRunner bodyFont2;
-    private PrintedReportRenderer bodySpacing;
-    private ReportPrinter29 columnSpacing;
+    private AutoBackupJob autoBackupJob;
+    private ReportPageRenderer4 reportPageRenderer4;
+    private ReportPrinter7 reportPrinter7;
+    private ReportPageRenderer reportPageRenderer;
+    private ReportPrinter reportPrinter;
+    private ReportPrinter4 reportPrinter4;
+    private ReportPrinter3 reportPrinter3;
+    private ReportBuilder4 reportBuilder4;
+    private ReportPrinter2 firstReportPrinter2;
+    private ReportPrinter2 secondReportPrinter2;
+    private BackupPlanner backupPlanner;
+    private BackupScanner backupScanner;
+    private TotalsCalculator totalsCalculator;
+    private ConfigEntryProcessor configEntryProcessor;
+    private BackupRunner backupRunner;
+    private PrintedReportRenderer printedReportRenderer;
+    private ReportPrinter29 reportPrinter29;
     private ImportReader importReader;
-    private ReportPrinter27 connectionManager;
-    private RenderContext gridWidth;
-    private ReportPrinter28 gridStyle;
-    private ReportPrinter25 gridOffset;
-    private PasswordVault cellPadding;
-    private ReportPrinter26 cellBorder;
-    private ReportPrinter24 logReader;
-    private ReportPrinter9 alignmentOptions;
-    private ReportPrinter10 scriptHost;
+    private ReportPrinter27 reportPrinter27;
+    private RenderContext renderContext;
+    private ReportPrinter28 reportPrinter28;
+    private ReportPrinter25 reportPrinter25;
+    private PasswordVault passwordVault;
+    private ReportPrinter26 reportPrinter26;
+    private ReportPrinter24 reportPrinter24;
+    private ReportPrinter9 reportPrinter9;
+    private ReportPrinter10 reportPrinter10;
     private TemplateLoader templateLoader;
-    private ReportPrinter23 lineOptions;
-    private ReportPageRenderer2 lineSpacing;
-    private ReportPrinter11 colorPalette;
-    private ReportPrinter12 fontCatalog;
-    private UnitConverter imageOffset;
-    private ReportPrinter22 dateFormatter;
-    private ReceiptPrinter numberFormatter;
-    private ReportPrinter13 pageOptions;
-    private ReportPrinter20 aliasResolver;
-    private ReportPageRenderer3 pageHeaderOptions;
-    private ReportPrinter21 exportQueue;
-    private ReportPrinter14 importQueue;
-    private ReportPrinter15 retryPolicy;
-    private ReportPrinter16 exportOptions;
-    private ReportPrinter19 clipboardBridge;
-    private LedgerRowBuilder bookmarkOptions;
-    private ReportPrinter18 linkOptions;
-    private PagePrinter annotationOptions;
-    private RecordAccumulator dialogFactory;
-    private ReportPrinter17 messageBus;
-    private EventRouter compressionOptions;
-    private ReportPrinter5 encryptionOptions;
-    private ReportPrinter6 permissionOptions;
+    private ReportPrinter23 reportPrinter23;
+    private ReportPageRenderer2 reportPageRenderer2;
+    private ReportPrinter11 reportPrinter11;
+    private ReportPrinter12 reportPrinter12;
+    private UnitConverter unitConverter;
+    private ReportPrinter22 reportPrinter22;
+    private ReceiptPrinter receiptPrinter;
+    private ReportPrinter13 reportPrinter13;
+    private ReportPrinter20 reportPrinter20;
+    private ReportPageRenderer3 reportPageRenderer3;
+    private ReportPrinter21 reportPrinter21;
+    private ReportPrinter14 reportPrinter14;
+    private ReportPrinter15 reportPrinter15;
+    private ReportPrinter16 reportPrinter16;
+    private ReportPrinter19 reportPrinter19;
+    private LedgerRowBuilder ledgerRowBuilder;
+    private ReportPrinter18 reportPrinter18;
+    private PagePrinter pagePrinter;
+    private RecordAccumulator recordAccumulator;
+    private ReportPrinter17 reportPrinter17;
+    private EventRouter eventRouter;
+    private ReportPrinter5 reportPrinter5;
+    private ReportPrinter6 reportPrinter6;
     private PrintDocument printDocument;
     private PrintSettingsHolder previewDocument;
     private List<string> itemNames;
@@ -275,8 +275,8 @@ internal sealed partial class MainForm : Form
     {
         this.configStore = new ConfigStore();
         this.assemblyCache = new Dictionary<string, System.Reflection.Assembly>();
-        this.sessionState = new GridEditorForm();
-        this.backupJob = new GridEditorForm2();
+        this.gridEditorForm = new GridEditorForm();
+        this.gridEditorForm2 = new GridEditorForm2();
         this.options = new ReportModel();
         this.currentPath = "";
         this.currentName = "";
@@ -301,7 +301,7 @@ internal sealed partial class MainForm : Form
         this.columnFormats = new string[] { "", "", "", "", "", "", "", "", "", "" };
         this.columnFooters = new string[] { "" };
         this.columnTypes = new string[] { "", "", "", "" };
-        this.editorState = new RecordLoader();
+        this.databaseLoader = new RecordLoader();
         this.pendingItems = new ArrayList();
         this.currentFilter = "";
         this.messageTexts = new Dictionary<int, string>();
@@ -312,7 +312,7 @@ internal sealed partial class MainForm : Form
         {
             // The resolver is hooked before InitializeComponents, so assemblies the designer code
             // loads can already be resolved through it.
-            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(moh);
+            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(ResolveEmbeddedAssembly);
             this.InitializeComponents();
             this.currentPath = "";
             this.FilePath = "";
@@ -320,25 +320,25 @@ internal sealed partial class MainForm : Form
             this.isSorted = false;
             this.isGrouped = false;
             this.isLoaded = false;
-            // editorState shares the same ReportModel instance, so the values written to options
+            // databaseLoader shares the same ReportModel instance, so the values written to options
             // below are visible through it as well.
-            this.editorState.Options = this.options;
-            this.options.dmy = mode;
+            this.databaseLoader.Options = this.options;
+            this.options.SourceName = mode;
             this.options.dnc = dataName;
-            this.options.dnf = dataPath;
+            this.options.DatabaseName = dataPath;
             this.options.dnd = firstOption;
             this.options.dne = secondOption;
             // The timer fires every 500 ms on a thread-pool thread, not the UI thread. It is
             // created here but not started.
             this.progressTimer = new System.Timers.Timer();
             this.progressTimer.Interval = (double)500;
-            this.progressTimer.Elapsed += new ElapsedEventHandler(this.mnx);
-            this.controller.cnt(new EventHandler(this.mny));
-            this.controller.cob(new EventHandler<f>(this.mnz));
-            this.controller.cnv(new EventHandler(this.mob));
-            this.controller.cnx(new EventHandler<c>(this.moc));
-            this.controller.cod(new EventHandler(this.mod));
-            this.controller.cnz(new EventHandler(this.moe));
+            this.progressTimer.Elapsed += new ElapsedEventHandler(this.StepProgressBar);
+            this.controller.cnt(new EventHandler(this.ShowProgressOverlay));
+            this.controller.cob(new EventHandler<f>(this.ShowControllerStatus));
+            this.controller.cnv(new EventHandler(this.HideProgressOverlay));
+            this.controller.cnx(new EventHandler<c>(this.ShowSignInError));
+            this.controller.cod(new EventHandler(this.HideLicenseButton));
+            this.controller.cnz(new EventHandler(this.ShowLicenseButton));
             this.options.dnl = arguments;
             // The dots are stripped from the product version and the digits are read as one
             // integer, so a version such as 4.5.2 is compared as 452. At 0x1C4 (452) and above,
@@ -454,9 +454,9 @@ internal sealed partial class MainForm : Form
             // settings set above.
             this.SyncOptions();
             // The editor callbacks are wired last, so they cannot fire against a half-built form.
-            this.backupJob.TryReplaceEntry(new GridEditorForm2.CacheEntry(this.BuildStatusText));
-            this.backupJob.ApplyState(new GridEditorForm2.BackupState(this.RunRefresh));
-            this.sessionState.AddSelectionHandler(new GridEditorForm.ItemHandler(this.BuildStatusText));
+            this.gridEditorForm2.AddStatusHandler(new GridEditorForm2.CacheEntry(this.BuildStatusText));
+            this.gridEditorForm2.ApplyState(new GridEditorForm2.BackupState(this.RunRefresh));
+            this.gridEditorForm.AddSelectionHandler(new GridEditorForm.ItemHandler(this.BuildStatusText));
         }
         catch (Exception exception)
         {
@@ -466,33 +466,23 @@ internal sealed partial class MainForm : Form
         }
     }
 
-    // The short names MainForm.2 uses for fields above: a name's place in the declaration
-    // order points to its field.
-    private OpenFileDialog mee => this.openFileDialog;
-    private SaveFileDialog meg => this.saveFileDialog;
-    private ToolStripMenuItem mer => this.fileCloseItem;
-    private SplitContainer mgm => this.splitContainer;
-    private ToolStripButton mgq => this.exportToolButton;
-    private ConfigStore mio => this.configStore;
+    // The short names the licence check mtg and its result still use for fields above.
     private ToolStripMenuItem mjn => this.connectItem;
     private ActionHandler mkf => this.controller;
     private ReportModel mkj => this.options;
-    private ref PageSettings mkr => ref this.pageSettings;
-    private ref RecordLoader mlc => ref this.editorState;
-    private ArrayList mld => this.pendingItems;
 
     /// <summary>
     /// Ticks the progress bar of the overlay while the controller works. The timer runs on a
     /// pool thread, so the step is handed to the window's thread.
     /// </summary>
-    private void mnx(object sender, ElapsedEventArgs e)
+    private void StepProgressBar(object sender, ElapsedEventArgs e)
     {
         if (this.IsHandleCreated)
             this.BeginInvoke(new MethodInvoker(delegate { this.progressBar.Value = (this.progressBar.Value + 10) % (this.progressBar.Maximum + 1); }));
     }
 
     // The controller's sign-in has started: the progress overlay shows and the timer ticks it.
-    private void mny(object sender, EventArgs e)
+    private void ShowProgressOverlay(object sender, EventArgs e)
     {
         this.actionPanel.Left = this.Width / 2 - this.actionPanel.Width / 2;
         this.actionPanel.Top = this.Height / 2 - this.actionPanel.Height;
@@ -502,13 +492,13 @@ internal sealed partial class MainForm : Form
     }
 
     // A status text of the controller (the licence server's answer) goes to the status bar.
-    private void mnz(object sender, f e)
+    private void ShowControllerStatus(object sender, f e)
     {
         this.statusBar.Text = e.Text;
     }
 
     // The sign-in has ended: the timer stops and the overlay goes.
-    private void mob(object sender, EventArgs e)
+    private void HideProgressOverlay(object sender, EventArgs e)
     {
         this.progressTimer.Stop();
         this.actionPanel.Visible = false;
@@ -516,21 +506,21 @@ internal sealed partial class MainForm : Form
     }
 
     // The licence server could not be asked.
-    private void moc(object sender, c e)
+    private void ShowSignInError(object sender, c e)
     {
         MessageBox.Show(e.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
     }
 
     // The server accepted the sign-in, so the licence button is no longer offered. The licence
     // flag itself is only ever set at start-up, from the stored key.
-    private void mod(object sender, EventArgs e)
+    private void HideLicenseButton(object sender, EventArgs e)
     {
         this.licenseButton.Visible = false;
     }
 
     // The server refused the sign-in: its answer is in the status bar and the licence button
     // stays offered.
-    private void moe(object sender, EventArgs e)
+    private void ShowLicenseButton(object sender, EventArgs e)
     {
         this.licenseButton.Visible = true;
     }
@@ -540,7 +530,7 @@ internal sealed partial class MainForm : Form
     /// request loads it and later ones are served from assemblyCache; other names are left to
     /// the runtime.
     /// </summary>
-    private System.Reflection.Assembly moh(object sender, ResolveEventArgs args)
+    private System.Reflection.Assembly ResolveEmbeddedAssembly(object sender, ResolveEventArgs args)
     {
         string name = new System.Reflection.AssemblyName(args.Name).Name;
         if (!this.assemblyCache.ContainsKey(name))
@@ -571,7 +561,7 @@ internal sealed partial class MainForm : Form
             foreach (string path in Convert.ToString(key.GetValue(StringTable.GetString(660473), "")).Split(new string[] { StringTable.GetString(660475) }, StringSplitOptions.RemoveEmptyEntries))
             {
                 this.pendingItems.Add(path);
-                this.fileCloseItem.DropDownItems.Add(path, null, new EventHandler(this.mph));
+                this.recentFilesItem.DropDownItems.Add(path, null, new EventHandler(this.OpenRecentFile));
             }
             // MainForm_Closing saves the margins in the order left, top, bottom, right.
             if (key.GetValue(StringTable.GetString(662652)) != null)

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 
 /// <summary>
-/// The printer MainForm holds as `columnSpacing` (section 777354). No source of this class survives and no
+/// The printer MainForm holds as `reportPrinter29` (section 777354). No source of this class survives and no
 /// existing class matches it: its callers show only a page counter, a done flag and the bottom Y,
 /// so it prints the section's title block on one page and ends.
 /// </summary>
@@ -21,8 +21,8 @@ internal sealed class ReportPrinter29
     internal void Print(ref PrintPageEventArgs e)
     {
         PageNumber++;
-        Model.dnq++;
-        Position = Model.dtl.gqc(StringTable.GetString(777319), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, PageNumber, false);
+        Model.PageCounter++;
+        Position = Model.TitlePrinter.gqc(StringTable.GetString(777319), e, BodyFont, TitleFont, Brushes.Black, Brushes.LightGray, BorderPen, e.MarginBounds.Top, PageNumber, false);
         IsLastPage = true;
     }
 }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// The convert, import, migrate and backup jobs of issue 16, each started from its own entry as
+/// The convert, import, migrate and backup jobs, each started from its own entry as
 /// MainForm calls it (ProcessSelectedFiles compares the last 4 or 5 characters of the picked
 /// name with 6-digit stand-in endings, so none of its branches can be picked), on files made here.
 /// No database opens (the connection text is hidden), so each job runs to its own message.
@@ -68,7 +68,7 @@ public class JobTests
             // The source loader as ProcessSelectedFiles makes it for the plain ending.
             RecordLoader sourceLoader = new RecordLoader { ProviderName2 = StringTable.GetString(673380), ConnectionString = source };
             OrderedDictionary records = new OrderedDictionary();
-            sourceLoader.Open();
+            sourceLoader.Connect();
 
             // MainForm builds no report and runs none of BackupForm's steps without records.
             Assert.False(sourceLoader.FillOrderedDictionary(ref records));
@@ -147,9 +147,9 @@ public class JobTests
             Running.Call(form, "OnSplitBackupClick", null, EventArgs.Empty);
             Assert.Empty(dialogs.Captions);
 
-            RecordLoader loader = Running.Get<RecordLoader>(form, "editorState");
+            RecordLoader loader = Running.Get<RecordLoader>(form, "databaseLoader");
             loader.ConnectionString = database;
-            Running.Get<ReportModel>(form, "options").dtg = loader;
+            Running.Get<ReportModel>(form, "options").Loader = loader;
             Running.Call(form, "OnSplitBackupClick", null, EventArgs.Empty);
 
             // The save's notice, the group read's message, then the job's result without a caption.
@@ -166,7 +166,7 @@ public class JobTests
         using (MainForm form = Running.Start())
         {
             // The parser as OnImportTextClick makes it.
-            LineParser parser = new LineParser { Options = Running.Get<ReportModel>(form, "options"), Output = Running.Get<RecordLoader>(form, "editorState") };
+            LineParser parser = new LineParser { Options = Running.Get<ReportModel>(form, "options"), Output = Running.Get<RecordLoader>(form, "databaseLoader") };
             parser.ReadFile(text);
 
             Assert.Equal(new object[] { StringTable.GetString(18599) + "Alice" }, Running.Get<ArrayList>(parser, "lines").ToArray());
@@ -194,7 +194,7 @@ public class JobTests
             BackupJob2 job = Job(form);
             // As ProcessSelectedFiles runs it in batch: the options' loader is the target.
             job.isAutomated = true;
-            job.settings.dtg = Running.Get<RecordLoader>(form, "editorState");
+            job.settings.Loader = Running.Get<RecordLoader>(form, "databaseLoader");
 
             // The statements go to the loader, which is not open, so the import reports failure.
             Assert.False(job.ImportBackup(backup, "", ref progress));
