@@ -134,7 +134,16 @@ public class EditorTests
     [Fact]
     public void ATextFileImportClearsTheTableAndStopsAtItsFirstFailedLine()
     {
-        string file = JobTests.TempFile("settings.txt", "a\u008Bb\r\nc\u008Bd\r\n");
+        // The clearing statement and the first line's insert fail; the second line is not tried.
+        string loader = StringTable.GetString(297673);
+        Assert.Equal(new[] { loader, loader, StringTable.GetString(831604) }, ImportSettingsFile("settings.txt", "a\u008Bb\r\nc\u008Bd\r\n"));
+    }
+
+    // Imports the text into the settings editor's category 16 through its Import button and gives the
+    // captions shown after the first.
+    private static string[] ImportSettingsFile(string name, string text)
+    {
+        string file = JobTests.TempFile(name, text);
         using (Dialogs dialogs = new Dialogs(DialogResult.OK, JobTests.PickFile))
         using (GridEditorForm2 editor = SettingsEditor())
         using (Form window = Host(editor))
@@ -147,10 +156,7 @@ public class EditorTests
             dialogs.Captions.Clear();
 
             Click(Running.Get<Panel>(editor, "DetailsPanel"), "ImportFileButton");
-
-            // The clearing statement and the first line's insert fail; the second line is not tried.
-            string loader = StringTable.GetString(297673);
-            Assert.Equal(new[] { loader, loader, StringTable.GetString(831604) }, dialogs.Captions.Skip(1));
+            return dialogs.Captions.Skip(1).ToArray();
         }
     }
 
@@ -387,23 +393,9 @@ public class EditorTests
     [Fact]
     public void ATextFileImportPassesOverALineWithoutASeparatorAndTriesTheNext()
     {
-        string file = JobTests.TempFile("settings-unseparated.txt", "\r\na\u008Bb\r\n");
-        using (Dialogs dialogs = new Dialogs(DialogResult.OK, JobTests.PickFile))
-        using (GridEditorForm2 editor = SettingsEditor())
-        using (Form window = Host(editor))
-        {
-            editor.Options.Loader = editor.Store;
-            Running.Get<OpenFileDialog>(editor, "openFileDialog").FileName = file;
-            DataGridView categories = Running.Get<DataGridView>(editor, "MainGrid");
-            categories.CurrentCell = categories[0, 16];
-            dialogs.Captions.Clear();
-
-            Click(Running.Get<Panel>(editor, "DetailsPanel"), "ImportFileButton");
-
-            // The empty line is passed over; the next line's insert is tried and fails.
-            string loader = StringTable.GetString(297673);
-            Assert.Equal(new[] { loader, loader, StringTable.GetString(831604) }, dialogs.Captions.Skip(1));
-        }
+        // The empty line is passed over; the next line's insert is tried and fails.
+        string loader = StringTable.GetString(297673);
+        Assert.Equal(new[] { loader, loader, StringTable.GetString(831604) }, ImportSettingsFile("settings-unseparated.txt", "\r\na\u008Bb\r\n"));
     }
 
     [Fact]

@@ -149,22 +149,29 @@ public class RuleTests
         Check(new ReportPrinter4(), "AddToTotal", StringTable.GetString(148610), StringTable.GetString(148597));
     }
 
+    // The section's groups as the loader's item table holds them, with the group settings the load gives.
+    private static ReportPrinter13 GroupPages(MainForm form, params string[] groups)
+    {
+        PrintContext.muj = new GraphicsWriter(Pens.Black);
+        DataTable items = Running.Get<DataTable>(Running.Get<RecordLoader>(form, "databaseLoader"), "PageTable");
+        items.Columns.Add(StringTable.GetString(480754));
+        foreach (string group in groups)
+        {
+            items.Rows.Add(group);
+            Running.Get<ReportModel>(form, "options").Settings[group] = "";
+        }
+        return Running.Get<ReportPrinter13>(form, "reportPrinter13");
+    }
+
     [Fact]
     public void ThePreviewStoresEachPageAndTheReplayAfterTheResetRedrawsTheStoredPages()
     {
         using (Dialogs dialogs = new Dialogs())
         using (MainForm form = Running.Start())
         {
-            PrintContext.muj = new GraphicsWriter(Pens.Black);
             string section = StringTable.GetString(774815);
             ReportModel options = Running.Get<ReportModel>(form, "options");
-            ReportPrinter13 printer = Running.Get<ReportPrinter13>(form, "reportPrinter13");
-            // The groups as the loader's item table holds them, with the group settings the load gives.
-            DataTable items = Running.Get<DataTable>(Running.Get<RecordLoader>(form, "databaseLoader"), "PageTable");
-            items.Columns.Add(StringTable.GetString(480754));
-            items.Rows.Add("g2");
-            items.Rows.Add("g1");
-            options.Settings["g1"] = options.Settings["g2"] = "";
+            ReportPrinter13 printer = GroupPages(form, "g2", "g1");
 
             Running.PrintPages(form, 20, out int pages, section);
 
@@ -243,15 +250,8 @@ public class RuleTests
         using (new Dialogs())
         using (MainForm form = Running.Start())
         {
-            PrintContext.muj = new GraphicsWriter(Pens.Black);
-            ReportModel options = Running.Get<ReportModel>(form, "options");
-            ReportPrinter13 printer = Running.Get<ReportPrinter13>(form, "reportPrinter13");
-            DataTable items = Running.Get<DataTable>(Running.Get<RecordLoader>(form, "databaseLoader"), "PageTable");
-            items.Columns.Add(StringTable.GetString(480754));
-            items.Rows.Add("g1");
-            items.Rows.Add("g2");
-            options.Settings["g1"] = options.Settings["g2"] = "";
-            options.ColumnsPerPage = 10;
+            ReportPrinter13 printer = GroupPages(form, "g1", "g2");
+            Running.Get<ReportModel>(form, "options").ColumnsPerPage = 10;
 
             Running.PrintPages(form, 20, out _, StringTable.GetString(774815));
 
