@@ -54,19 +54,26 @@ public class SettingsAndDataTests
         }
     }
 
+    // A new SQLite file in the temp folder, open, holding what the statements make.
+    private static SQLiteConnection NewDatabase(string name, string statements)
+    {
+        string file = Path.Combine(Path.GetTempPath(), name);
+        File.Delete(file);
+        SQLiteConnection connection = new SQLiteConnection("Data Source=" + file);
+        connection.Open();
+        new SQLiteCommand(statements, connection).ExecuteNonQuery();
+        return connection;
+    }
+
     [Fact]
     public void LoadingACatalogReadsTheComputersHardwareAndDriveSlots()
     {
-        string file = Path.Combine(Path.GetTempPath(), "norrorix-catalog.db");
-        File.Delete(file);
-        using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + file))
+        string names = string.Join("", Enumerable.Range(0, 10).Select(i => ", NAME" + i + " TEXT"));
+        using (SQLiteConnection connection = NewDatabase("norrorix-catalog.db", "CREATE TABLE hardwarereport (PcName TEXT" + names + "); INSERT INTO hardwarereport (PcName, NAME0) VALUES ('1PC', 'board');"
+            + "CREATE TABLE disksreport (GUID TEXT, PCNAME TEXT, DRIVELETTER INTEGER, DRIVETYPE TEXT, DESCRIPTION TEXT, BRANCH INTEGER, TITLE TEXT);"
+            + "INSERT INTO disksreport VALUES ('g1', '1PC', 2, 'fixed', 'disk', 0, '')"))
         using (Dialogs dialogs = new Dialogs())
         {
-            connection.Open();
-            string names = string.Join("", Enumerable.Range(0, 10).Select(i => ", NAME" + i + " TEXT"));
-            new SQLiteCommand("CREATE TABLE hardwarereport (PcName TEXT" + names + "); INSERT INTO hardwarereport (PcName, NAME0) VALUES ('1PC', 'board');"
-                + "CREATE TABLE disksreport (GUID TEXT, PCNAME TEXT, DRIVELETTER INTEGER, DRIVETYPE TEXT, DESCRIPTION TEXT, BRANCH INTEGER, TITLE TEXT);"
-                + "INSERT INTO disksreport VALUES ('g1', '1PC', 2, 'fixed', 'disk', 0, '')", connection).ExecuteNonQuery();
             // The loader's SQLite branch over the open file: Connect can't build its connection text here.
             RecordLoader loader = new RecordLoader { ProviderName2 = StringTable.GetString(170064) };
             Running.Set(loader, "sqliteConnection", connection);
@@ -86,14 +93,10 @@ public class SettingsAndDataTests
     [Fact]
     public void LoadingEntriesPadsTheListToSeventeenEntriesPerHeadPart()
     {
-        string file = Path.Combine(Path.GetTempPath(), "norrorix-entries.db");
-        File.Delete(file);
-        using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + file))
+        using (SQLiteConnection connection = NewDatabase("norrorix-entries.db", "CREATE TABLE spareskudetail (r_no INTEGER, c_no TEXT, kw TEXT); CREATE TABLE spareskulist (id INTEGER, skuPhoto TEXT, c_no TEXT, kw TEXT);"
+            + "CREATE TABLE headpart (kw TEXT); INSERT INTO headpart VALUES ('head')"))
         using (Dialogs dialogs = new Dialogs())
         {
-            connection.Open();
-            new SQLiteCommand("CREATE TABLE spareskudetail (r_no INTEGER, c_no TEXT, kw TEXT); CREATE TABLE spareskulist (id INTEGER, skuPhoto TEXT, c_no TEXT, kw TEXT);"
-                + "CREATE TABLE headpart (kw TEXT); INSERT INTO headpart VALUES ('head')", connection).ExecuteNonQuery();
             // "mdb" is the loader's SQLite branch here, over the open file.
             RecordLoader loader = new RecordLoader { ProviderName2 = "mdb" };
             Running.Set(loader, "sqliteConnection", connection);
