@@ -1986,9 +1986,8 @@ internal sealed partial class ReportBuilder4
         table = HashtableFactory.qer();
         foreach (string label in EnumerableSource.qbx(altRateTotals))
         {
-            // altRateTotals are divided by quantity, which here holds the value from the last
-            // column processed, not grandQuantity.
-            partB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(altRateTotals, label))) / quantity;
+            // altRateTotals, summed over all columns like rateTotals, are divided by grandQuantity.
+            partB = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(altRateTotals, label))) / grandQuantity;
             HashtableWriter.qbp(table, label, SelfInstanceHolder020.qof(ref partB));
         }
         HashtableWriter.qbp(ReportValues, StringTable.GetString(798876), table);
