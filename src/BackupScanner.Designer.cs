@@ -1147,13 +1147,13 @@ internal sealed partial class BackupScanner
               {
                 detailRow = (Hashtable)ListAccess.qdb(detailRows, rowIndex);
                 if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(324241))), StringTable.GetString(277962)) &&
-                    !ListContains.qdl(Context.PrimaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId)))
+                    !ListContains.qdl(Context.PrimaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(741610))))))
                 {
                   continue;
                 }
 
                 if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(324241))), StringTable.GetString(282905)) &&
-                    !ListContains.qdl(Context.SecondaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), entryId)))
+                    !ListContains.qdl(Context.SecondaryKeys, StringJoiner.pjo(itemId, StringTable.GetString(324215), ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(741610))))))
                 {
                   continue;
                 }
