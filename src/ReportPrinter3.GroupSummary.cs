@@ -1148,7 +1148,7 @@ internal sealed partial class ReportPrinter3
                             {
                                 detailRow = (Hashtable)lookupRows[lookupIndex];
                                 string detailMode = ObjectToString.ovo(detailRow[StringTable.GetString(221810)]);
-                                string entryKey = recordId + separator + entryId;
+                                string entryKey = recordId + separator + ObjectToString.ovo(detailRow[StringTable.GetString(741610)]);
                                 if (detailMode == modeA && !Layout.PrimaryKeys.Contains(entryKey))
                                     continue;
                                 if (detailMode == modeB && !Layout.SecondaryKeys.Contains(entryKey))
