@@ -925,12 +925,11 @@ internal sealed partial class AutoBackupJob {
                     for (int rowIndex = 0; rowIndex < rows.Count; rowIndex++) {
                         detailRow = (Hashtable)rows[rowIndex];
                         string rowKind = ObjectToString.ovo(detailRow[StringTable.GetString(504759)]);
-                        // These tests use entryId left over from the last entry of an earlier
-                        // record, not a value from the current row.
-                        if (!StringComparer2.pho(rowKind, kindA) && (!StringEquality.pmg(rowKind, kindA) || !ListContains.qdl(Options.PrimaryKeys, StringJoiner.ConcatThree(recordId, separator, entryId)))) {
+                        // These tests key the row by the record and the row's own line.
+                        if (!StringComparer2.pho(rowKind, kindA) && (!StringEquality.pmg(rowKind, kindA) || !ListContains.qdl(Options.PrimaryKeys, StringJoiner.ConcatThree(recordId, separator, ObjectToString.ovo(detailRow[StringTable.GetString(741610)]))))) {
                             continue;
                         }
-                        if (!StringComparer2.pho(rowKind, kindB) && !ListContains.qdl(Options.SecondaryKeys, StringJoiner.ConcatThree(recordId, separator, entryId))) {
+                        if (!StringComparer2.pho(rowKind, kindB) && !ListContains.qdl(Options.SecondaryKeys, StringJoiner.ConcatThree(recordId, separator, ObjectToString.ovo(detailRow[StringTable.GetString(741610)])))) {
                             continue;
                         }
                         dateValue = ObjectToString.ovo(detailRow[StringTable.GetString(504754)]);
