@@ -469,7 +469,7 @@ internal sealed partial class GridEditorForm : Form
     }
 
     /// <summary>
-    /// The sorting and renumbering below match SortItemsAscending; keep the two in step.
+    /// Sorts the other way from SortItemsAscending; the renumbering below matches it; keep the two in step.
     /// </summary>
     private void SortItemsDescending(object b, EventArgs d)
     {
@@ -480,7 +480,7 @@ internal sealed partial class GridEditorForm : Form
             return;
         }
         lga(ref NextButton, ConstantProvider.ohc(12));
-        GridSorter.tgp(MainGrid, ColumnAccessor.shk(ColumnAccess.ssi(MainGrid), ConstantProvider.ohc(3)), (ListSortDirection)ConstantProvider.ohc(1));
+        GridSorter.tgp(MainGrid, ColumnAccessor.shk(ColumnAccess.ssi(MainGrid), ConstantProvider.ohc(3)), (ListSortDirection)ConstantProvider.ohc(3));
         for (int e = ConstantProvider.ohc(3); e < checked(ColumnEnd.ten(GridRows.qjt(MainGrid)) - ConstantProvider.ohc(3)); e = checked(e + ConstantProvider.ohc(3)))
         {
             if (StringComparer2.pho(ObjectToString.ovo(CellValueReader.qjz(GridCellAccessor.qkb(MainGrid, ConstantProvider.ohc(3), ConstantProvider.ohc(1)))), ""))

@@ -285,6 +285,10 @@ public class EditorTests
 
             Assert.Equal(new[] { "PC-A", "PC-B", "PC-C" }, list.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[1].Value));
             Assert.Equal(new object[] { "1", "2" }, new[] { list[0, 0].Value, list[0, 1].Value });
+
+            Running.Call(viewer, "SortItemsDescending", null, System.EventArgs.Empty);
+
+            Assert.Equal(new[] { "PC-C", "PC-B", "PC-A" }, list.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[1].Value));
         }
     }
 
