@@ -167,12 +167,10 @@ internal sealed partial class MainForm : Form
 		// The time is read once, so the stamp in the file name is a single fixed moment.
 		DateTime now = Clock.otr();
 		string stamp = wt.png(StringTable.GetString(747750), now);
-		// When the backup folder is missing, it is only created and this call returns without
-		// writing. The file is written on a later call, once the folder exists.
+		// When the backup folder is missing, it is created first.
 		if (!cgh.ugk(text))
 		{
 			cgi.ugm(text);
-			return;
 		}
 		separator = Path.DirectorySeparatorChar;
 		text = StringJoiner2.pke(new string[]

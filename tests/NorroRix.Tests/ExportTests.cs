@@ -165,6 +165,29 @@ public class ExportTests
     }
 
     [Fact]
+    public void TheBackupAfterAnOpenCopiesTheDatabaseIntoANewBackupFolder()
+    {
+        string database = TempFile(".db");
+        File.WriteAllText(database, "records");
+        string folder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments), StringTable.GetString(747770), StringTable.GetString(747761));
+        if (Directory.Exists(folder))
+            Directory.Delete(folder, true);
+        using (new Dialogs())
+        using (MainForm form = Running.Start())
+        {
+            // As OpenFile leaves the options: the file's title and path.
+            ReportModel options = Running.Get<ReportModel>(form, "options");
+            options.dmt = "norrorix-export.db";
+            options.dmu = database;
+
+            // OpenFile's last step.
+            Running.Call(form, "BuildBackupPath");
+
+            Assert.Equal(new[] { "records" }, Directory.GetFiles(folder).Select(File.ReadAllText));
+        }
+    }
+
+    [Fact]
     public void TheGroupTableExportPassesOnAFileItCannotWrite()
     {
         string folder = Path.Combine(Path.GetTempPath(), "norrorix-missing");
