@@ -276,8 +276,9 @@ internal sealed partial class GridEditorForm2 : System.Windows.Forms.Form
 				MessageDisplay.qef(StringTable.GetString(828111), StringTable.GetString(828058), System.Windows.Forms.MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)ConstantProvider.ohc(14));
 			}
 		}
-		catch (System.Exception)
+		catch (System.Exception ex)
 		{
+			MessageDisplay.qef(StringAppender.ovq(StringTable.GetString(828111), ExceptionFormatter.qbt(ex)), StringTable.GetString(828058), System.Windows.Forms.MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)ConstantProvider.ohc(14));
 		}
 	}
 
