@@ -198,6 +198,7 @@ internal sealed partial class RecordLoader
             {
                 MessageBox.Show(ex.Message, StringTable.GetString(310221), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
+            return false;
         }
         if (alistDataPrm == null)
         {

@@ -91,6 +91,23 @@ public class SettingsAndDataTests
     }
 
     [Fact]
+    public void LoadingRecordsThatFailReportsFailureAndLeavesTheCallersList()
+    {
+        using (SQLiteConnection connection = NewDatabase("norrorix-records.db", "CREATE TABLE other (a TEXT)"))
+        using (Dialogs dialogs = new Dialogs())
+        {
+            // The loader's SQLite branch over the open file; its query (hidden text) fails here.
+            RecordLoader loader = new RecordLoader { ProviderName2 = StringTable.GetString(303494) };
+            Running.Set(loader, "sqliteConnection", connection);
+            ArrayList records = new ArrayList { "earlier" };
+
+            Assert.False(loader.LoadRecords("records", ref records));
+            Assert.Equal(new[] { StringTable.GetString(310221) }, dialogs.Captions);
+            Assert.Equal(new object[] { "earlier" }, records.ToArray());
+        }
+    }
+
+    [Fact]
     public void LoadingEntriesPadsTheListToSeventeenEntriesPerHeadPart()
     {
         using (SQLiteConnection connection = NewDatabase("norrorix-entries.db", "CREATE TABLE spareskudetail (r_no INTEGER, c_no TEXT, kw TEXT); CREATE TABLE spareskulist (id INTEGER, skuPhoto TEXT, c_no TEXT, kw TEXT);"
