@@ -286,7 +286,7 @@ internal sealed partial class BackupJob2
                 }
                 else
                 {
-                    for (int fieldIndex = 1; fieldIndex < checked(SelfInstanceHolder251.rgb(target.Queries, 0) - 2); fieldIndex = checked(fieldIndex + 1))
+                    for (int fieldIndex = 0; fieldIndex < checked(SelfInstanceHolder251.rgb(target.Queries, 0) - 2); fieldIndex = checked(fieldIndex + 1))
                     {
                         columnsText = StringJoiner.ConcatThree(columnsText, target.Queries[checked(fieldIndex + 1)], StringTable.GetString(740419));
                         valuesText = FormatJoiner.phc(valuesText, StringTable.GetString(735057), StringReplacer.plo(ObjectToString.ovo(HashtableReader.ppc(fieldValues, target.Queries[checked(fieldIndex + 1)])), StringTable.GetString(735057), StringTable.GetString(738116)), StringTable.GetString(738178));
