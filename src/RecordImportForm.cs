@@ -333,7 +333,7 @@ internal sealed partial class RecordImportForm : Form
 			};
 			string filter = string.Concat(new string[]
 			{
-				StringTable.GetString(408608), firstKey, StringTable.GetString(408584), secondKey, StringTable.GetString(406497)
+				StringTable.GetString(408608), firstKey.Replace("'", "''"), StringTable.GetString(408584), secondKey.Replace("'", "''"), StringTable.GetString(406497)
 			});
 			if (recordSource.FillRecordMaps(ref records, StringTable.GetString(408640), StringTable.GetString(408618), filter, false))
 			{
