@@ -52,8 +52,8 @@ internal sealed partial class BackupForm : Form
                         array[0] = StringTable.GetString(486823);
                         array[1] = IntToString.pvz(ref lng);
                         array[2] = StringTable.GetString(568759);
-                        // The row value is joined in without any escaping shown here.
-                        array[3] = ObjectToString.ovo(HashtableReader.ppc(sHash, StringTable.GetString(486881)));
+                        // The row value is joined in with its single quotes doubled.
+                        array[3] = EscapeSql(ObjectToString.ovo(HashtableReader.ppc(sHash, StringTable.GetString(486881))));
                         array[4] = StringTable.GetString(568739);
                         text = StringJoiner2.pke(array);
                         target.OpenConnection(text);
@@ -65,7 +65,7 @@ internal sealed partial class BackupForm : Form
                         array2[0] = StringTable.GetString(486823);
                         array2[1] = IntToString.pvz(ref lng);
                         array2[2] = StringTable.GetString(568666);
-                        array2[3] = ObjectToString.ovo(HashtableReader.ppc(sHash, StringTable.GetString(568721)));
+                        array2[3] = EscapeSql(ObjectToString.ovo(HashtableReader.ppc(sHash, StringTable.GetString(568721))));
                         array2[4] = StringTable.GetString(568739);
                         text = StringJoiner2.pke(array2);
                         target.OpenConnection(text);
@@ -77,7 +77,7 @@ internal sealed partial class BackupForm : Form
                         array3[0] = StringTable.GetString(486823);
                         array3[1] = IntToString.pvz(ref lng);
                         array3[2] = StringTable.GetString(568631);
-                        array3[3] = ObjectToString.ovo(HashtableReader.ppc(sHash, StringTable.GetString(568646)));
+                        array3[3] = EscapeSql(ObjectToString.ovo(HashtableReader.ppc(sHash, StringTable.GetString(568646))));
                         array3[4] = StringTable.GetString(568739);
                         text = StringJoiner2.pke(array3);
                         target.OpenConnection(text);
@@ -89,7 +89,7 @@ internal sealed partial class BackupForm : Form
                         array3[0] = StringTable.GetString(486823);
                         array3[1] = IntToString.pvz(ref lng);
                         array3[2] = StringTable.GetString(568596);
-                        array3[3] = ObjectToString.ovo(HashtableReader.ppc(sHash, StringTable.GetString(568611)));
+                        array3[3] = EscapeSql(ObjectToString.ovo(HashtableReader.ppc(sHash, StringTable.GetString(568611))));
                         array3[4] = StringTable.GetString(568739);
                         text = StringJoiner2.pke(array3);
                         target.OpenConnection(text);
@@ -101,7 +101,7 @@ internal sealed partial class BackupForm : Form
                         array3[0] = StringTable.GetString(486823);
                         array3[1] = IntToString.pvz(ref lng);
                         array3[2] = StringTable.GetString(568560);
-                        array3[3] = ObjectToString.ovo(HashtableReader.ppc(sHash, StringTable.GetString(568576)));
+                        array3[3] = EscapeSql(ObjectToString.ovo(HashtableReader.ppc(sHash, StringTable.GetString(568576))));
                         array3[4] = StringTable.GetString(568739);
                         text = StringJoiner2.pke(array3);
                         target.OpenConnection(text);
@@ -113,7 +113,7 @@ internal sealed partial class BackupForm : Form
                         array3[0] = StringTable.GetString(486823);
                         array3[1] = IntToString.pvz(ref lng);
                         array3[2] = StringTable.GetString(568518);
-                        array3[3] = ObjectToString.ovo(HashtableReader.ppc(sHash, StringTable.GetString(568539)));
+                        array3[3] = EscapeSql(ObjectToString.ovo(HashtableReader.ppc(sHash, StringTable.GetString(568539))));
                         array3[4] = StringTable.GetString(568739);
                         text = StringJoiner2.pke(array3);
                         target.OpenConnection(text);
@@ -137,7 +137,7 @@ internal sealed partial class BackupForm : Form
                     array4[0] = StringTable.GetString(568492);
                     array4[1] = IntToString.pvz(ref reportCount);
                     array4[2] = StringTable.GetString(566160);
-                    array4[3] = optLoc;
+                    array4[3] = EscapeSql(optLoc);
                     array4[4] = StringTable.GetString(568739);
                     text = StringJoiner2.pke(array4);
                     target.OpenConnection(text);
