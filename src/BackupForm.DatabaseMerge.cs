@@ -435,6 +435,20 @@ internal sealed partial class BackupForm : Form
                 row = (Hashtable)rows[0];
                 nextId = NumberParser2.ParseInt(FieldText(row, StringTable.GetString(602365)));
             }
+            // The rows' parents are found as the third table's other child rows are found: by the
+            // filter on the parent's old key. Each child's old key is mapped to its parent's new key.
+            Hashtable parentIdMap = new Hashtable();
+            foreach (string thirdId in thirdIdMap.Keys)
+            {
+                if (source.FillRecordMaps(ref childRows, StringTable.GetString(608701), StringTable.GetString(602339), StringTable.GetString(603312) + thirdId, false))
+                {
+                    for (int j = 0; j < childRows.Count; j = checked(j + 1))
+                    {
+                        childRow = (Hashtable)childRows[j];
+                        parentIdMap[FieldText(childRow, StringTable.GetString(602339))] = thirdIdMap[thirdId];
+                    }
+                }
+            }
             if (source.FillRecordMaps(ref rows, StringTable.GetString(608701), StringTable.GetString(602339), "", false))
             {
                 for (int i = 0; i < rows.Count; i = checked(i + 1))
@@ -443,13 +457,13 @@ internal sealed partial class BackupForm : Form
                     int oldId = NumberParser2.ParseInt(FieldText(row, StringTable.GetString(602339)));
                     nextId = checked(nextId + 1);
                     int parentId = 0;
-                    // A row is copied only when its own old key appears in thirdIdMap, the map of
-                    // keys from the block before. Its parent is the new key recorded there. Rows
-                    // without a match are dropped, but nextId has already been advanced for them,
-                    // which leaves gaps in the sequence.
-                    if (thirdIdMap.ContainsKey(oldId.ToString()))
+                    // A row is copied only when it is the child of a copied third-table row. Its
+                    // parent is that row's new key, recorded in parentIdMap. Rows without a match
+                    // are dropped, but nextId has already been advanced for them, which leaves gaps
+                    // in the sequence.
+                    if (parentIdMap.ContainsKey(oldId.ToString()))
                     {
-                        parentId = NumberParser2.ParseInt(FieldText(thirdIdMap, oldId.ToString()));
+                        parentId = NumberParser2.ParseInt(FieldText(parentIdMap, oldId.ToString()));
                         sql = string.Concat(new string[]
                         {
                             StringTable.GetString(608677),
