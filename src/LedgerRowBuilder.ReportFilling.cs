@@ -593,7 +593,7 @@ internal sealed partial class LedgerRowBuilder
 											}
 											if (unitFlag == StringTable.GetString(300803))
 											{
-												amount *= ConstantProvider.ohf(8);
+												lineAmount *= ConstantProvider.ohf(8);
 											}
 											scenario.Clear();
 											scenario = calculator.BuildTertiaryBreakdown(Context, firstColumn, lineAmount, baseRate, multiplier, itemCode, groupKey, statusKey, periodKey, pMixStr, ownerCode, flags, categoryLabel, modeCode, sizeText, statusCode, overrideValue);
@@ -707,7 +707,7 @@ internal sealed partial class LedgerRowBuilder
 												}
 												if (unitFlag == StringTable.GetString(300803))
 												{
-													amount *= ConstantProvider.ohf(8);
+													lineAmount *= ConstantProvider.ohf(8);
 												}
 												scenario.Clear();
 												scenario = calculator.BuildTertiaryBreakdown(Context, firstColumn, lineAmount, baseRate, multiplier, itemCode, groupKey, statusKey, periodKey, pMixStr, ownerCode, flags, categoryLabel, modeCode, sizeText, statusCode, overrideValue);
