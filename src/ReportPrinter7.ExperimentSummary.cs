@@ -677,11 +677,10 @@ internal sealed partial class ReportPrinter7
                                                 bool isSingle = ConstantProvider.ohc(1) != 0;
                                                 if (groupDepth == 0)
                                                     isSingle = ConstantProvider.ohc(3) != 0;
-                                                // This multiplies amount, not cellValue, so the cell
-                                                // value passed to the breakdown is unaffected by the
-                                                // mode.
+                                                // The mode in string 314673 scales the cell value
+                                                // passed to the breakdown.
                                                 if (StringEquality.pmg(mode, StringTable.GetString(314673)))
-                                                    amount *= ConstantProvider.ohf(8);
+                                                    cellValue *= ConstantProvider.ohf(8);
                                                 CacheClearer.qgf(breakdown);
                                                 breakdown = calculator.BuildTertiaryBreakdown(ReportContext, isSingle, cellValue, baseValue, adjustment, analyte, itemName, status, selectedKey, recordKey, owner, flags, categoryLabel, unitLabel, levelText, category, overrideValue);
                                                 cellValue = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(326889));
@@ -767,7 +766,7 @@ internal sealed partial class ReportPrinter7
                                                     if (groupDepth == 0)
                                                         isSingle = ConstantProvider.ohc(3) != 0;
                                                     if (StringEquality.pmg(mode, StringTable.GetString(314673)))
-                                                        amount *= ConstantProvider.ohf(8);
+                                                        cellValue *= ConstantProvider.ohf(8);
                                                     CacheClearer.qgf(breakdown);
                                                     breakdown = calculator.BuildTertiaryBreakdown(ReportContext, isSingle, cellValue, baseValue, adjustment, analyte, itemName, status, selectedKey, recordKey, owner, flags, categoryLabel, unitLabel, levelText, category, overrideValue);
                                                     cellValue = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(326889));
