@@ -1042,12 +1042,11 @@ internal sealed class ReportRecord
 										{
 											firstPeriod = true;
 										}
-										// This multiplies amount, not periodAmount, so the
-										// per-period value passed to the breakdown is never scaled
-										// by taxKind here.
+										// taxKind 301683 scales the per-period value passed to
+										// the breakdown.
 										if (StringEquality.pmg(taxKind, StringTable.GetString(301683)))
 										{
-											amount *= ConstantProvider.ohf(8);
+											periodAmount *= ConstantProvider.ohf(8);
 										}
 										CacheClearer.qgf(breakdown);
 										breakdown = calculator.BuildTertiaryBreakdown(settings, firstPeriod, periodAmount, baseRate, multiplier, itemCode, sheetItem, statusKey, periodSheet, currentGroup, ownerSheet, flagMarks, categoryLabel, scenarioKind, sizeText, kind, fixedRate);
@@ -1166,7 +1165,7 @@ internal sealed class ReportRecord
 											}
 											if (StringEquality.pmg(taxKind, StringTable.GetString(301683)))
 											{
-												amount *= ConstantProvider.ohf(8);
+												periodAmount *= ConstantProvider.ohf(8);
 											}
 											CacheClearer.qgf(breakdown);
 											breakdown = calculator.BuildTertiaryBreakdown(settings, firstPeriod, periodAmount, baseRate, multiplier, itemCode, sheetItem, statusKey, periodSheet, currentGroup, ownerSheet, flagMarks, categoryLabel, scenarioKind, sizeText, kind, fixedRate);
