@@ -484,7 +484,7 @@ internal sealed partial class LedgerRowBuilder
 							// lookup leaves them empty rather than holding the previous record's
 							// values.
 							detailRow.Clear();
-							if (Repository.LoadOrders(ref lookupList, query, "", false))
+							if (Repository.LoadOrders(ref lookupList, query, "", false) && lookupList.Count > 0)
 							{
 								detailRow = (Hashtable)lookupList[0];
 								attrA = Convert.ToString(detailRow[StringTable.GetString(305324)]).Trim();
@@ -562,7 +562,7 @@ internal sealed partial class LedgerRowBuilder
 								pctC = NumberParser2.ParseDouble(Convert.ToString(hash[StringTable.GetString(309677)]));
 								query = string.Concat(StringTable.GetString(300796), rowId, StringTable.GetString(300780), lineNo);
 								detailRow.Clear();
-								if (Repository.LoadOrders(ref lookupList, query, "", false))
+								if (Repository.LoadOrders(ref lookupList, query, "", false) && lookupList.Count > 0)
 								{
 									detailRow = (Hashtable)lookupList[0];
 								}
