@@ -595,7 +595,7 @@ internal sealed partial class ReportPrinter7
                                 // first detail row of the position. When the query fails, they
                                 // stay empty strings, and the status resolved from them is
                                 // skipped.
-                                if (Printer.LoadOrders(ref queryResult, query, "", ConstantProvider.ohc(1) != 0))
+                                if (Printer.LoadOrders(ref queryResult, query, "", ConstantProvider.ohc(1) != 0) && ListCounter.qdr(queryResult) > ConstantProvider.ohc(1))
                                 {
                                     detailRow = (Hashtable)ListAccess.qdb(queryResult, ConstantProvider.ohc(1));
                                     statusText = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(318671))));
@@ -648,7 +648,7 @@ internal sealed partial class ReportPrinter7
                                     shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(325781))));
                                     query = FormatJoiner.phc(StringTable.GetString(314642), sampleId, StringTable.GetString(318815), position);
                                     HashtableClearer.qev(detailRow);
-                                    if (Printer.LoadOrders(ref queryResult, query, "", ConstantProvider.ohc(1) != 0))
+                                    if (Printer.LoadOrders(ref queryResult, query, "", ConstantProvider.ohc(1) != 0) && ListCounter.qdr(queryResult) > ConstantProvider.ohc(1))
                                         detailRow = (Hashtable)ListAccess.qdb(queryResult, ConstantProvider.ohc(1));
 
                                     // The per-cell scenario breakdown is built only for samples
