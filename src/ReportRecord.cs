@@ -879,7 +879,7 @@ internal sealed class ReportRecord
 							HashtableClearer.qev(orderRow);
 							// The order row is cleared first, so when the lookup fails the flags,
 							// status and label stay empty for this line.
-							if (dataSource.LoadOrders(ref lookupRows, query, "", false))
+							if (dataSource.LoadOrders(ref lookupRows, query, "", false) && lookupRows.Count > 0)
 							{
 								orderRow = (Hashtable)lookupRows[0];
 								flagA = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(orderRow, StringTable.GetString(306103))));
@@ -1016,7 +1016,7 @@ internal sealed class ReportRecord
 							shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(305390))));
 							query = FormatJoiner.phc(StringTable.GetString(300754), orderCode, StringTable.GetString(300736), lineNo);
 							HashtableClearer.qev(orderRow);
-							if (dataSource.LoadOrders(ref lookupRows, query, "", false))
+							if (dataSource.LoadOrders(ref lookupRows, query, "", false) && lookupRows.Count > 0)
 							{
 								orderRow = (Hashtable)lookupRows[0];
 							}
@@ -2484,7 +2484,7 @@ internal sealed class ReportRecord
 			statusKey = "";
 			categoryLabel = "";
 			query = FormatJoiner.phc(StringTable.GetString(474496), orderCode, StringTable.GetString(474481), lineNo);
-			if (dataSource.LoadOrders(ref orderRows, query, "", false))
+			if (dataSource.LoadOrders(ref orderRows, query, "", false) && orderRows.Count > 0)
 			{
 				Hashtable orderRow = (Hashtable)orderRows[0];
 				if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(orderRow, StringTable.GetString(474443)))), ""))
