@@ -595,7 +595,7 @@ internal sealed partial class ReportPrinter7
                                 // first detail row of the position. When the query fails, they
                                 // stay empty strings, and the status resolved from them is
                                 // skipped.
-                                if (Printer.LoadOrders(ref queryResult, query, "", ConstantProvider.ohc(1) != 0))
+                                if (Printer.LoadOrders(ref queryResult, query, "", ConstantProvider.ohc(1) != 0) && ListCounter.qdr(queryResult) > ConstantProvider.ohc(1))
                                 {
                                     detailRow = (Hashtable)ListAccess.qdb(queryResult, ConstantProvider.ohc(1));
                                     statusText = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(318671))));
@@ -648,7 +648,7 @@ internal sealed partial class ReportPrinter7
                                     shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(325781))));
                                     query = FormatJoiner.phc(StringTable.GetString(314642), sampleId, StringTable.GetString(318815), position);
                                     HashtableClearer.qev(detailRow);
-                                    if (Printer.LoadOrders(ref queryResult, query, "", ConstantProvider.ohc(1) != 0))
+                                    if (Printer.LoadOrders(ref queryResult, query, "", ConstantProvider.ohc(1) != 0) && ListCounter.qdr(queryResult) > ConstantProvider.ohc(1))
                                         detailRow = (Hashtable)ListAccess.qdb(queryResult, ConstantProvider.ohc(1));
 
                                     // The per-cell scenario breakdown is built only for samples
@@ -677,11 +677,10 @@ internal sealed partial class ReportPrinter7
                                                 bool isSingle = ConstantProvider.ohc(1) != 0;
                                                 if (groupDepth == 0)
                                                     isSingle = ConstantProvider.ohc(3) != 0;
-                                                // This multiplies amount, not cellValue, so the cell
-                                                // value passed to the breakdown is unaffected by the
-                                                // mode.
+                                                // The mode in string 314673 scales the cell value
+                                                // passed to the breakdown.
                                                 if (StringEquality.pmg(mode, StringTable.GetString(314673)))
-                                                    amount *= ConstantProvider.ohf(8);
+                                                    cellValue *= ConstantProvider.ohf(8);
                                                 CacheClearer.qgf(breakdown);
                                                 breakdown = calculator.BuildTertiaryBreakdown(ReportContext, isSingle, cellValue, baseValue, adjustment, analyte, itemName, status, selectedKey, recordKey, owner, flags, categoryLabel, unitLabel, levelText, category, overrideValue);
                                                 cellValue = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(326889));
@@ -767,7 +766,7 @@ internal sealed partial class ReportPrinter7
                                                     if (groupDepth == 0)
                                                         isSingle = ConstantProvider.ohc(3) != 0;
                                                     if (StringEquality.pmg(mode, StringTable.GetString(314673)))
-                                                        amount *= ConstantProvider.ohf(8);
+                                                        cellValue *= ConstantProvider.ohf(8);
                                                     CacheClearer.qgf(breakdown);
                                                     breakdown = calculator.BuildTertiaryBreakdown(ReportContext, isSingle, cellValue, baseValue, adjustment, analyte, itemName, status, selectedKey, recordKey, owner, flags, categoryLabel, unitLabel, levelText, category, overrideValue);
                                                     cellValue = SelfInstanceHolder022.qoj(breakdown, StringTable.GetString(326889));
@@ -1160,13 +1159,13 @@ internal sealed partial class ReportPrinter7
                             for (int detailIndex = ConstantProvider.ohc(1); detailIndex < ListCounter.qdr(queryResult); detailIndex = checked(detailIndex + ConstantProvider.ohc(3)))
                             {
                                 detailRow = (Hashtable)ListAccess.qdb(queryResult, detailIndex);
-                                // The type-324470 branch reads owner and category, but position
-                                // and category still hold values left over from an earlier sample.
+                                // Both tests read the category from the detail row (field 308265), but
+                                // position still holds the value left over from an earlier sample.
                                 if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(308265))), StringTable.GetString(314709))
                                     && !ListContains.qdl(ReportContext.PrimaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
                                     continue;
-                                if (!StringComparer2.pho(category, StringTable.GetString(314696))
-                                    && !(StringEquality.pmg(category, StringTable.GetString(314696)) && ListContains.qdl(ReportContext.SecondaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position))))
+                                if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(308265))), StringTable.GetString(314696))
+                                    && !(StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(308265))), StringTable.GetString(314696)) && ListContains.qdl(ReportContext.SecondaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position))))
                                     continue;
                                 levelText = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(314278)));
                                 string otherAnalyte = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(314301)));

@@ -879,7 +879,7 @@ internal sealed class ReportRecord
 							HashtableClearer.qev(orderRow);
 							// The order row is cleared first, so when the lookup fails the flags,
 							// status and label stay empty for this line.
-							if (dataSource.LoadOrders(ref lookupRows, query, "", false))
+							if (dataSource.LoadOrders(ref lookupRows, query, "", false) && lookupRows.Count > 0)
 							{
 								orderRow = (Hashtable)lookupRows[0];
 								flagA = StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(orderRow, StringTable.GetString(306103))));
@@ -1016,7 +1016,7 @@ internal sealed class ReportRecord
 							shareC = NumberParser2.ParseDouble(ObjectToString.ovo(HashtableReader.ppc(table, StringTable.GetString(305390))));
 							query = FormatJoiner.phc(StringTable.GetString(300754), orderCode, StringTable.GetString(300736), lineNo);
 							HashtableClearer.qev(orderRow);
-							if (dataSource.LoadOrders(ref lookupRows, query, "", false))
+							if (dataSource.LoadOrders(ref lookupRows, query, "", false) && lookupRows.Count > 0)
 							{
 								orderRow = (Hashtable)lookupRows[0];
 							}
@@ -1042,12 +1042,11 @@ internal sealed class ReportRecord
 										{
 											firstPeriod = true;
 										}
-										// This multiplies amount, not periodAmount, so the
-										// per-period value passed to the breakdown is never scaled
-										// by taxKind here.
+										// taxKind 301683 scales the per-period value passed to
+										// the breakdown.
 										if (StringEquality.pmg(taxKind, StringTable.GetString(301683)))
 										{
-											amount *= ConstantProvider.ohf(8);
+											periodAmount *= ConstantProvider.ohf(8);
 										}
 										CacheClearer.qgf(breakdown);
 										breakdown = calculator.BuildTertiaryBreakdown(settings, firstPeriod, periodAmount, baseRate, multiplier, itemCode, sheetItem, statusKey, periodSheet, currentGroup, ownerSheet, flagMarks, categoryLabel, scenarioKind, sizeText, kind, fixedRate);
@@ -1166,7 +1165,7 @@ internal sealed class ReportRecord
 											}
 											if (StringEquality.pmg(taxKind, StringTable.GetString(301683)))
 											{
-												amount *= ConstantProvider.ohf(8);
+												periodAmount *= ConstantProvider.ohf(8);
 											}
 											CacheClearer.qgf(breakdown);
 											breakdown = calculator.BuildTertiaryBreakdown(settings, firstPeriod, periodAmount, baseRate, multiplier, itemCode, sheetItem, statusKey, periodSheet, currentGroup, ownerSheet, flagMarks, categoryLabel, scenarioKind, sizeText, kind, fixedRate);
@@ -2485,7 +2484,7 @@ internal sealed class ReportRecord
 			statusKey = "";
 			categoryLabel = "";
 			query = FormatJoiner.phc(StringTable.GetString(474496), orderCode, StringTable.GetString(474481), lineNo);
-			if (dataSource.LoadOrders(ref orderRows, query, "", false))
+			if (dataSource.LoadOrders(ref orderRows, query, "", false) && orderRows.Count > 0)
 			{
 				Hashtable orderRow = (Hashtable)orderRows[0];
 				if (StringComparer2.pho(StringTrimmer.pmy(ObjectToString.ovo(HashtableReader.ppc(orderRow, StringTable.GetString(474443)))), ""))
