@@ -1052,11 +1052,11 @@ internal sealed partial class LedgerRowBuilder
 							for (int k = 0; k < lookupList.Count; k++)
 							{
 								detailRow = (Hashtable)lookupList[k];
-								if (Convert.ToString(detailRow[StringTable.GetString(301666)]) == StringTable.GetString(300829) && !Context.PrimaryKeys.Contains(rowId + StringTable.GetString(301067) + lineNo))
+								if (Convert.ToString(detailRow[StringTable.GetString(301666)]) == StringTable.GetString(300829) && !Context.PrimaryKeys.Contains(rowId + StringTable.GetString(301067) + Convert.ToString(detailRow[StringTable.GetString(741610)])))
 								{
 									continue;
 								}
-								if (Convert.ToString(detailRow[StringTable.GetString(301666)]) == StringTable.GetString(300824) && !Context.SecondaryKeys.Contains(rowId + StringTable.GetString(301067) + lineNo))
+								if (Convert.ToString(detailRow[StringTable.GetString(301666)]) == StringTable.GetString(300824) && !Context.SecondaryKeys.Contains(rowId + StringTable.GetString(301067) + Convert.ToString(detailRow[StringTable.GetString(741610)])))
 								{
 									continue;
 								}

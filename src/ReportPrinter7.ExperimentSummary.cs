@@ -1159,13 +1159,12 @@ internal sealed partial class ReportPrinter7
                             for (int detailIndex = ConstantProvider.ohc(1); detailIndex < ListCounter.qdr(queryResult); detailIndex = checked(detailIndex + ConstantProvider.ohc(3)))
                             {
                                 detailRow = (Hashtable)ListAccess.qdb(queryResult, detailIndex);
-                                // Both tests read the category from the detail row (field 308265), but
-                                // position still holds the value left over from an earlier sample.
+                                // Both tests read the category and the position from the detail row.
                                 if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(308265))), StringTable.GetString(314709))
-                                    && !ListContains.qdl(ReportContext.PrimaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position)))
+                                    && !ListContains.qdl(ReportContext.PrimaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(741610))))))
                                     continue;
                                 if (!StringComparer2.pho(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(308265))), StringTable.GetString(314696))
-                                    && !(StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(308265))), StringTable.GetString(314696)) && ListContains.qdl(ReportContext.SecondaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), position))))
+                                    && !(StringEquality.pmg(ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(308265))), StringTable.GetString(314696)) && ListContains.qdl(ReportContext.SecondaryKeys, StringJoiner.pjo(sampleId, StringTable.GetString(314220), ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(741610)))))))
                                     continue;
                                 levelText = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(314278)));
                                 string otherAnalyte = ObjectToString.ovo(HashtableReader.ppc(detailRow, StringTable.GetString(314301)));

@@ -1446,13 +1446,12 @@ internal sealed class ReportRecord
 								orderRow = (Hashtable)lookupRows[rowIndex];
 								string rowKind = ObjectToString.ovo(HashtableReader.ppc(orderRow, StringTable.GetString(228917)));
 								// Supplement rows use the same two-list test as the main lines,
-								// but the key is built from the lineNo left over from the last
-								// main line, not from this row.
-								if (!StringComparer2.pho(rowKind, StringTable.GetString(301699)) && !ListContains.qdl(settings.PrimaryKeys, StringJoiner.ConcatThree(orderCode, StringTable.GetString(297154), lineNo)))
+								// keyed by the order and the row's own line.
+								if (!StringComparer2.pho(rowKind, StringTable.GetString(301699)) && !ListContains.qdl(settings.PrimaryKeys, StringJoiner.ConcatThree(orderCode, StringTable.GetString(297154), ObjectToString.ovo(HashtableReader.ppc(orderRow, StringTable.GetString(741610))))))
 								{
 									continue;
 								}
-								if (!StringComparer2.pho(rowKind, StringTable.GetString(301697)) && !ListContains.qdl(settings.SecondaryKeys, StringJoiner.ConcatThree(orderCode, StringTable.GetString(297154), lineNo)))
+								if (!StringComparer2.pho(rowKind, StringTable.GetString(301697)) && !ListContains.qdl(settings.SecondaryKeys, StringJoiner.ConcatThree(orderCode, StringTable.GetString(297154), ObjectToString.ovo(HashtableReader.ppc(orderRow, StringTable.GetString(741610))))))
 								{
 									continue;
 								}
